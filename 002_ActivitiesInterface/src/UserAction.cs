@@ -1,0 +1,11 @@
+namespace ActivitiesInterface
+{
+    public enum UserAction
+    {
+        None,
+        Continue,
+        Skip,
+        Retry,
+        Cancel,
+    }
+}

@@ -1,0 +1,8 @@
+namespace CapabilitiesModule
+{
+    public enum CapabilitiesMode
+    {
+        Default = 0,
+        OwpOnly = 1,
+    }
+}

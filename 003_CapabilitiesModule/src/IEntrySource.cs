@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+internal interface IEntrySource
+{
+    List<PropertyData> GetEntries();
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+internal interface IItemSource
+{
+    List<CapabilityEntry> GetItems();
+}

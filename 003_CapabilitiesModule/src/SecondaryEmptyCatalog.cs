@@ -1,0 +1,6 @@
+/// <summary>
+/// Inherits the null result from EmptyPropertyCatalog.
+/// </summary>
+internal class SecondaryEmptyCatalog : EmptyPropertyCatalog
+{
+}

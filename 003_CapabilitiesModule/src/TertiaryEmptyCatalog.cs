@@ -1,0 +1,6 @@
+/// <summary>
+/// Inherits the null result through SecondaryEmptyCatalog.
+/// </summary>
+internal class TertiaryEmptyCatalog : SecondaryEmptyCatalog
+{
+}

@@ -1,0 +1,51 @@
+#region Using directives
+
+using DraviRix.Dali;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+using DaliCommunicationModule;
+#endregion
+
+internal class DaliCommandRouter : CommandSender
+{
+    private readonly List<DaliIoHandler> _comm;
+
+    internal DaliCommandRouter(List<DaliIoHandler> handlers)
+    {
+        _comm = handlers;
+    }
+
+    public CommunicationData SendCommand(byte shortAddress, int cmdId, byte data)
+    {
+        DaliResults daliResult;
+        DaliCommands cmd = (DaliCommands)cmdId;
+        // An unrecognised command id yields null here and is reported as NoAnswer without reaching
+        // any handler.
+        IDaliObject obj = DaliUtils.Convert(cmd);
+
+        if (obj != null)
+        {
+            //If the command is a query, use query method with the 'QueryResultValue' property
+            if (obj.Query)
+            {
+                // Queries pass data by ref so the handler can overwrite it with the reply byte,
+                // which is then returned below.
+                daliResult = _comm.First(x => x.TwoLineSupport).Send(shortAddress, obj, ref data);
+            }
+            else //Else use Send method
+            {
+                // First throws InvalidOperationException when no handler has TwoLineSupport set.
+                daliResult = _comm.First(x => x.TwoLineSupport).Send(shortAddress, obj, data);
+            }
+        }
+        else
+            daliResult = DaliResults.NoAnswer;
+
+        var result = MemoryBankMapper.ToCommunicationResult(daliResult);
+
+        // For plain commands the reply carries the data byte as sent.
+        return new CommunicationData(result, new byte[1] { data });
+    }
+}

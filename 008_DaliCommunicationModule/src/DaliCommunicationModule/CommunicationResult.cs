@@ -1,0 +1,14 @@
+namespace DaliCommunicationModule
+{
+    /// <summary>
+    /// Result of a single exchange with a device on the lighting bus.
+    /// </summary>
+    public enum CommunicationResult
+    {
+        Success,
+        Fail,
+        Collision,
+        NoDataAvail,
+        Unimplemented
+    }
+}

@@ -1,0 +1,301 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using CommLayerInterface;
+using DatabaseHandler;
+using NetworkLayout;
+using Utility.EventArgs;
+namespace DaliCommunicationModule;
+
+internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInterface, ICommHandler, IDisposable, ISniffer, ICommInitialization, IAddressing, IDaliDiscover, IDaliSettings, IGrouping, INodeProperties, IRevealing
+{
+	/// <summary>
+	/// Clears children and groups first so a rescan replaces the tree instead of appending to it.
+	/// Every found device goes under one new network node, and the dictionary value becomes
+	/// IsCommissioned.
+	/// </summary>
+	private void BuildNodesFromDevices(Dictionary<byte, bool> devices, NetworkNode node)
+	{
+		node.ClearNodes();
+		node.ClearGroups();
+		NetworkNode networkNode = new NetworkNode((ProtocolType)ConstantTable.MapStatusCode(1));
+		networkNode.Name = ResourceStringTable.GetString(22727);
+		networkNode.Address = new DaliAddress((byte)ConstantTable.MapStatusCode(16));
+		node.AddNode(networkNode);
+		foreach (KeyValuePair<byte, bool> current in devices)
+		{
+			DeviceNode deviceNode = new DeviceNode((ProtocolType)ConstantTable.MapStatusCode(1));
+			deviceNode.Address = new DaliAddress(current.Key);
+			deviceNode.Name = ResourceStringTable.GetString(22739);
+			deviceNode.NodeInfo = new DaliNodeInfo();
+			deviceNode.IsCommissioned = current.Value;
+			networkNode.AddNode(deviceNode);
+		}
+	}
+
+	/// <summary>
+	/// Cancellation is checked before the loop, before each device read and after the loop.
+	/// OnScanFinished runs only when cancelled; a scan that completes normally does not call it
+	/// here.
+	/// </summary>
+	private void ProcessNodeChildren(NetworkNode node)
+	{
+		if (_cancellationToken.IsCancellationRequested)
+		{
+			OnScanFinished();
+			return;
+		}
+		foreach (NetworkNode current in node.Nodes)
+		{
+			if (_cancellationToken.IsCancellationRequested)
+			{
+				OnScanFinished();
+				return;
+			}
+			DeviceNode deviceNode = current as DeviceNode;
+			if (deviceNode != null)
+			{
+				// Only DeviceNode children are read; other node kinds are skipped.
+				DaliNodeReader.ReadDeviceInfo(deviceNode, _comm, MemoryBanksDatabaseHandler.Instance);
+			}
+		}
+		if (_cancellationToken.IsCancellationRequested)
+		{
+			OnScanFinished();
+		}
+	}
+
+	private void RaisePrimaryStatus(bool result)
+	{
+		EventHandler<StatusEventArgs> eventHandler = commInitializationDoneHandler;
+		if (eventHandler == null)
+		{
+			return;
+		}
+		eventHandler(this, new StatusEventArgs(result, ConstantTable.MapStatusCode(2) != 0));
+	}
+
+	private void RaiseSecondaryStatus(bool result)
+	{
+		EventHandler<StatusEventArgs> eventHandler = commFinalizationDoneHandler;
+		if (eventHandler == null)
+		{
+			return;
+		}
+		eventHandler(this, new StatusEventArgs(result, ConstantTable.MapStatusCode(2) != 0));
+	}
+
+	private bool IsLcpDevice(DeviceNode device)
+	{
+		// Devices are matched by node name, not by address.
+		return _lcpDevices.Contains(((NetworkNode)device).Name);
+	}
+
+	/// <summary>
+	/// The interface name is matched only when one is selected and the connection is open;
+	/// otherwise the mapped fallback value is returned.
+	/// </summary>
+	private bool HasUsableInterface()
+	{
+		string selectedInterface = _comm.SelectedInterface;
+		if (selectedInterface != null && _comm.IsConnected)
+		{
+			return _comm.SelectedInterface.Contains(ResourceStringTable.GetString(22759));
+		}
+		return ConstantTable.MapStatusCode(2) != 0;
+	}
+
+	/// <summary>
+	/// Disposes the previous source before creating a new one, so each scan gets a fresh,
+	/// uncancelled token.
+	/// </summary>
+	private void ResetCancellationToken()
+	{
+		if (_cancellationSource != null)
+		{
+			_cancellationSource.Dispose();
+		}
+		_cancellationSource = new CancellationTokenSource();
+		_cancellationToken = _cancellationSource.Token;
+	}
+
+	/// <summary>
+	/// Lock-free subscription: the delegate is rebuilt and swapped only if the field is unchanged
+	/// since it was read, and the loop retries when another thread changed it in between.
+	/// </summary>
+	public event EventHandler<ResultEventArgs> AllAddressesReset
+	{
+		add
+		{
+			EventHandler<ResultEventArgs> eventHandler2 = allAddressesResetHandler;
+			EventHandler<ResultEventArgs> eventHandler3;
+			do
+			{
+				eventHandler3 = eventHandler2;
+				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Combine(eventHandler3, value);
+				eventHandler2 = Interlocked.CompareExchange(ref allAddressesResetHandler, eventHandler, eventHandler3);
+			}
+			while (eventHandler2 != eventHandler3);
+		}
+		remove
+		{
+			EventHandler<ResultEventArgs> eventHandler2 = allAddressesResetHandler;
+			EventHandler<ResultEventArgs> eventHandler3;
+			do
+			{
+				eventHandler3 = eventHandler2;
+				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Remove(eventHandler3, value);
+				eventHandler2 = Interlocked.CompareExchange(ref allAddressesResetHandler, eventHandler, eventHandler3);
+			}
+			while (eventHandler2 != eventHandler3);
+		}
+	}
+
+	public event EventHandler<ResultEventArgs> AddressReset
+	{
+		add
+		{
+			EventHandler<ResultEventArgs> eventHandler2 = addressResetHandler;
+			EventHandler<ResultEventArgs> eventHandler3;
+			do
+			{
+				eventHandler3 = eventHandler2;
+				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Combine(eventHandler3, value);
+				eventHandler2 = Interlocked.CompareExchange(ref addressResetHandler, eventHandler, eventHandler3);
+			}
+			while (eventHandler2 != eventHandler3);
+		}
+		remove
+		{
+			EventHandler<ResultEventArgs> eventHandler2 = addressResetHandler;
+			EventHandler<ResultEventArgs> eventHandler3;
+			do
+			{
+				eventHandler3 = eventHandler2;
+				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Remove(eventHandler3, value);
+				eventHandler2 = Interlocked.CompareExchange(ref addressResetHandler, eventHandler, eventHandler3);
+			}
+			while (eventHandler2 != eventHandler3);
+		}
+	}
+
+	public event EventHandler<ResultEventArgs> AddressSet
+	{
+		add
+		{
+			EventHandler<ResultEventArgs> eventHandler2 = addressSetHandler;
+			EventHandler<ResultEventArgs> eventHandler3;
+			do
+			{
+				eventHandler3 = eventHandler2;
+				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Combine(eventHandler3, value);
+				eventHandler2 = Interlocked.CompareExchange(ref addressSetHandler, eventHandler, eventHandler3);
+			}
+			while (eventHandler2 != eventHandler3);
+		}
+		remove
+		{
+			EventHandler<ResultEventArgs> eventHandler2 = addressSetHandler;
+			EventHandler<ResultEventArgs> eventHandler3;
+			do
+			{
+				eventHandler3 = eventHandler2;
+				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Remove(eventHandler3, value);
+				eventHandler2 = Interlocked.CompareExchange(ref addressSetHandler, eventHandler, eventHandler3);
+			}
+			while (eventHandler2 != eventHandler3);
+		}
+	}
+
+	/// <summary>
+	/// Raises AddressSet exactly once on every path: failure for a non-DALI node, a missing or
+	/// non-DALI address on either side, or a target above the mapped upper bound.
+	/// </summary>
+	public void SetAddress(NetworkNode nodeToSet, NetworkAddress addressToSet)
+	{
+		if (!IsDaliDevice(nodeToSet))
+		{
+			RaiseAddressSet(ConstantTable.MapStatusCode(2) != 0);
+			return;
+		}
+		DaliAddress daliAddress = nodeToSet.Address as DaliAddress;
+		DaliAddress daliAddress2 = addressToSet as DaliAddress;
+		if (daliAddress2 == null || daliAddress == null)
+		{
+			RaiseAddressSet(ConstantTable.MapStatusCode(2) != 0);
+			return;
+		}
+		// Targets above the mapped limit are rejected before anything is sent on the bus.
+		if (daliAddress2.Address > ConstantTable.MapStatusCode(17))
+		{
+			RaiseAddressSet(ConstantTable.MapStatusCode(2) != 0);
+			return;
+		}
+		// The node's address is changed only after the bus confirms the assignment, so the tree
+		// never shows an address the device did not accept.
+		bool result = SendAddressAssignment(daliAddress.Address, daliAddress2.Address);
+		if (result)
+		{
+			daliAddress.Address = daliAddress2.Address;
+		}
+		RaiseAddressSet(result);
+	}
+
+	/// <summary>
+	/// Moves the device back to the same address that BuildNodesFromDevices gives the network node.
+	/// </summary>
+	private bool ResetToDefaultAddress(byte addressToSendTo)
+	{
+		return SendAddressAssignment(addressToSendTo, (byte)ConstantTable.MapStatusCode(16));
+	}
+
+	/// <summary>
+	/// Sends the new short address in two commands to the device at addressToSendTo. The second
+	/// command goes out only if the first returned result 0; otherwise the first command's result
+	/// is what gets compared, so a failed first step never reaches the second.
+	/// </summary>
+	private bool SendAddressAssignment(byte addressToSendTo, byte newShortAddress)
+	{
+		// The payload is the new short address shifted left with the same mapped value then added,
+		// so the address is packed into the upper bits of the data byte.
+		byte data = (byte)((newShortAddress << ConstantTable.MapStatusCode(1)) + ConstantTable.MapStatusCode(1));
+		CommunicationData communicationData = _comm.CommandSend(addressToSendTo, ConstantTable.MapStatusCode(6), data);
+		if ((int)communicationData.Result == 0)
+		{
+			communicationData = _comm.CommandSend(addressToSendTo, ConstantTable.MapStatusCode(7), (byte)ConstantTable.MapStatusCode(2));
+		}
+		return (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+	}
+
+	private void RaiseAddressSet(bool result)
+	{
+		// The handler is copied to a local so an unsubscribe on another thread between the null
+		// check and the call cannot cause a null invocation.
+		EventHandler<ResultEventArgs> obj = addressSetHandler;
+		if (obj == null)
+		{
+			return;
+		}
+		obj(this, new ResultEventArgs(result, null, null));
+	}
+
+	private void RaiseAddressReset(bool result)
+	{
+		EventHandler<ResultEventArgs> obj = addressResetHandler;
+		if (obj == null)
+		{
+			return;
+		}
+		obj(this, new ResultEventArgs(result, null, null));
+	}
+
+	private void RaiseAllAddressesReset(bool result)
+	{
+		EventHandler<ResultEventArgs> obj = allAddressesResetHandler;
+		if (obj == null)
+		{
+			return;
+		}
+		obj(this, new ResultEventArgs(result, null, null));
+	}
+}

@@ -1,0 +1,13 @@
+using FeatureOemTraceability;
+
+internal class AdditionalInfoValidationHandler : ParameterValidator, IValidator
+{
+    /// <summary>
+    /// Additional info is checked through the shared ValidateMaxacVoltage rule from
+    /// ParameterValidator.
+    /// </summary>
+    public void CheckAdditionalInfo(OemTraceabilityViewModelData model)
+    {
+        ValidateMaxacVoltage(model.AdditionalInfo);
+    }
+}

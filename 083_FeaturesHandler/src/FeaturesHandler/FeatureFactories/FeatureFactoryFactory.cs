@@ -1,0 +1,34 @@
+using Utility;
+
+namespace FeaturesHandler.FeatureFactories
+{
+	public static class FeatureFactoryFactory
+	{
+		/// <summary>
+		/// Returns null for any profile other than Advanced or Expert, so callers must check the
+		/// result.
+		/// </summary>
+		public static IFeatureFactory GetFeatureFactory(ApplicationProfile applicationProfile = ApplicationProfile.Advanced)
+		{
+			IFeatureFactory result = null;
+			if (applicationProfile == ApplicationProfile.Advanced)
+			{
+				result = new AdvancedFeatureFactory();
+			}
+			else if (applicationProfile == ApplicationProfile.Expert)
+			{
+				result = new ExpertFeatureFactory();
+			}
+
+			return result;
+		}
+
+		/// <summary>
+		/// Takes no profile; always returns a new workflow factory.
+		/// </summary>
+		public static IFeatureFactory GetWorkflowFeatureFactory()
+		{
+			return new WorkflowFeatureFactory();
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+
+namespace FeaturesHandler.ViewModel
+{
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
+    [DebuggerNonUserCode]
+    internal class StringsViewModel
+    {
+        private static System.Resources.ResourceManager resourceMan;
+
+        private static CultureInfo resourceCulture;
+
+        internal StringsViewModel()
+        {
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    System.Resources.ResourceManager temp =
+                        new System.Resources.ResourceManager("FeaturesHandler.StringsViewModel",
+                            typeof(StringsViewModel).Assembly);
+                    resourceMan = temp;
+                }
+
+                return resourceMan;
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static CultureInfo ResourceCulture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static string EnabledLabel
+        {
+            get { return ResourceManager.GetString("Enabled", resourceCulture); }
+        }
+    }
+}

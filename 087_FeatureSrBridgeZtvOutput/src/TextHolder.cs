@@ -1,0 +1,18 @@
+/// <summary>
+/// Holds one mutable string. The value may be null.
+/// </summary>
+internal class TextHolder
+{
+    private string _text;
+
+    public string Text
+    {
+        get { return _text; }
+        set { _text = value; }
+    }
+
+    public TextHolder(string text)
+    {
+        _text = text;
+    }
+}

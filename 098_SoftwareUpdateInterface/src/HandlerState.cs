@@ -1,0 +1,30 @@
+namespace SoftwareUpdateInterface
+{
+    /// <summary>
+    /// Steps an update part goes through, reported in ProgressDetailsEventArgs.CurrentPartState.
+    /// </summary>
+    public enum HandlerState
+    {
+        None,
+
+        Restarting,
+        
+        VerifyRestart,
+
+        WritePages,
+
+        VerifyPages,
+
+        VerifyVersion,
+
+        Finished,
+
+        TransferFile,
+
+        TransferPackets,
+
+        VerifyPackets,
+
+        SwitchToNewImage,
+    }
+}

@@ -1,0 +1,14 @@
+namespace SoftwareUpdateInterface
+{
+    /// <summary>
+    /// Overall result of the update for one device; None means it has not started.
+    /// </summary>
+    public enum UpdateProcessState
+    {
+        None,
+        Updating,
+        Finished,
+        Aborted,
+        Error,
+    }
+}

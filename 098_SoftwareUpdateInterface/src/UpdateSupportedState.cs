@@ -1,0 +1,19 @@
+namespace SoftwareUpdateInterface
+{
+    /// <summary>
+    /// Whether a device can be updated, moving from initializing through retrieval and validation
+    /// to a verdict.
+    /// </summary>
+    public enum UpdateSupportedState
+    {
+        None,
+        Initializing,
+        RetrievingInformation,
+        RetrievingInformationFailed,
+        Validating,
+        Supported,
+        NotSupported,
+        Forced,
+        NotReachable,
+    }
+}

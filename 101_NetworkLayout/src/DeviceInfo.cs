@@ -1,0 +1,15 @@
+namespace NetworkLayout
+{
+  public enum DeviceInfo
+  {
+    /// <summary>
+    /// Zero is the default, so an unset DeviceInfo reads as Unknown.
+    /// </summary>
+    Unknown = 0,
+    Actuator = 1,
+    ActiLume = 2,
+    CombiSensor = 3,
+    OccupancySensor = 4,
+    Remote = 5,
+  }
+}

@@ -1,0 +1,21 @@
+namespace NetworkLayout
+{
+  public enum DeviceType
+  {
+    /// <summary>
+    /// Zero is the default, so an unset DeviceType reads as Unknown.
+    /// </summary>
+    Unknown = 0,
+    FLUO = 1,
+    HID = 2,
+    LED = 3,
+    CONTROL = 4,
+    COLOUR = 5,
+    EMERGENCY = 6,
+    SEQUENCER = 7,
+    END_DEVICE = 8,
+    COORDINATOR = 9,
+    ROUTER = 10,
+    SwitchBox = 11,
+  }
+}

@@ -1,0 +1,12 @@
+namespace NetworkLayout
+{
+  public enum MemorybankType
+  {
+    /// <summary>
+    /// Zero is the default, so an unset memory bank type is None.
+    /// </summary>
+    None = 0,
+    SubMemorybank = 1,
+    Memorybank = 2,
+  }
+}

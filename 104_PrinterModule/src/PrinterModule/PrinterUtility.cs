@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Printing;
+using System.Drawing.Printing;
+using System;
+using System.Management;
+
+namespace PrinterModule
+{
+	public static class PrinterUtility
+	{
+		private const string DYMO_PRINTER_TYPE = "DYMO LabelWriter 450";
+
+		private const string DYMO_TURBO_PRINTER_TYPE = "DYMO LabelWriter 450 Turbo";
+
+		private const string ZEBRA_PRINTER_TYPE = "ZDesigner GX430t";
+
+		public const string NO_DEFAULT_PRINTER = "Default printer is not set.";
+
+		public static bool PrinterIsConnected(string printerName)
+		{
+			string left = null;
+			var managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
+			try
+			{
+				using (var enumerator = managementObjectSearcher.Get().GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						ManagementBaseObject current = enumerator.Current;
+						left = (string)current.GetPropertyValue("Name");
+						if (left == printerName)
+						{
+							bool num = (bool)current.GetPropertyValue("WorkOffline");
+							if (!num)
+							{
+								return true;
+							}
+						}
+					}
+				}
+			}
+			finally { ((IDisposable)managementObjectSearcher)?.Dispose(); }
+			return false;
+		}
+
+		public static List<string> AllInstalledPrinters()
+		{
+			return PrinterSettings.InstalledPrinters.Cast<string>().ToList();
+		}
+
+		public static string DefaultPrinterName()
+		{
+			var defaultPrinterSettings = new PrinterSettings();
+			return defaultPrinterSettings.PrinterName;
+		}
+
+		public static PrinterType GetPrinterType(string printerName)
+		{
+			string text = null;
+			string value = null;
+			var managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
+			try
+			{
+				using (var enumerator = managementObjectSearcher.Get().GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						ManagementBaseObject current = enumerator.Current;
+						text = (string)current.GetPropertyValue("Name");
+						if (!(text == printerName))
+						{
+							continue;
+						}
+						value = (string)current.GetPropertyValue("DriverName");
+						if (value == "DYMO LabelWriter 450")
+						{
+							return PrinterType.DYMO;
+						}
+						if (value == "DYMO LabelWriter 450 Turbo")
+						{
+							return PrinterType.DYMO_TURBO;
+						}
+						if (value == "ZDesigner GX430t")
+						{
+							return PrinterType.DYMO_TURBO;
+						}
+					}
+				}
+			}
+			finally { ((IDisposable)managementObjectSearcher)?.Dispose(); }
+			return PrinterType.UNKNOWN;
+		}
+
+		internal static PrintExitCode GetPrintExitCode(PrintQueue pq)
+		{
+			PrintExitCode result = PrintExitCode.ERROR_UNKNOWN;
+			if (pq.QueueStatus == PrintQueueStatus.Error)
+			{
+				result = PrintExitCode.ERROR_PRINTER;
+			}
+			if (pq.QueueStatus == PrintQueueStatus.Offline)
+			{
+				result = PrintExitCode.ERROR_OFFLINE;
+			}
+			if (pq.QueueStatus == PrintQueueStatus.PaperJam)
+			{
+				result = PrintExitCode.ERROR_PAPER_JAM;
+			}
+			if (pq.QueueStatus == PrintQueueStatus.None)
+			{
+				result = PrintExitCode.SUCCESS;
+			}
+
+			return result;
+		}
+	}
+}

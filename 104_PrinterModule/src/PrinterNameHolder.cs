@@ -1,0 +1,21 @@
+internal class PrinterNameHolder
+{
+    private string printerName;
+
+    public string PrinterName
+    {
+        get
+        {
+            return printerName;
+        }
+        set
+        {
+            printerName = value;
+        }
+    }
+
+    public PrinterNameHolder(string sourceFile)
+    {
+        printerName = sourceFile;
+    }
+}

@@ -1,0 +1,27 @@
+namespace MultiOne.Features.View
+{
+    partial class LampSelectionView
+    {
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // LampSelectionView
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "LampSelectionView";
+            this.Size = new System.Drawing.Size(345, 29);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

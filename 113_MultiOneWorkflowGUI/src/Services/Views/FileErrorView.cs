@@ -1,0 +1,60 @@
+using System.Windows;
+using System.Windows.Controls;
+using MultiOneWorkflowGUI.ViewModels;
+using WorkflowActivities.Storage;
+
+namespace MultiOneWorkflowGUI.Services.Views
+{
+    /// <summary>
+    /// File error page. Exit is the only action button, and the features-written panel is hidden.
+    /// </summary>
+    internal class FileErrorView : WizardPageBaseView
+    {
+        public FileErrorView(WorkflowStorage storage)
+            : base(storage)
+        {
+        }
+
+        internal override UserControl UserControl
+        {
+            get
+            {
+                // The message text is Storage.GuiMessage, shown unmapped.
+                var viewModel = new GenericViewModel(Storage, ViewFeedbackType.Negative, Storage.GuiMessage, Visibility.Hidden);
+                return GetErrorTemplateViewWithExit(viewModel, viewModel.ExitCommand);
+            }
+        }
+
+        internal override bool CancelBatchVisible
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        internal override bool FileLocationVisible
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        internal override bool FinishBatchVisible
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        internal override bool FeaturesWrittenVisible
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}

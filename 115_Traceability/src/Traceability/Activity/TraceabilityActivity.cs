@@ -1,0 +1,47 @@
+using ActivitiesInterface;
+using CommLayer.ProtocolLayerInterface.GM18FBP008.Designation;
+using CommLayerInterface.NetworkConfigurator.SA18FBP011;
+using System;
+using Utility.UtilityLibrary.Constants;
+
+namespace Traceability.Activity
+{
+    public partial class TraceabilityActivity : ActivitiesInterface.Activity
+    {
+        private readonly ITraceabilityActivityContent _activityContent;
+        private TraceabilityController _traceabilityController;
+
+        public TraceabilityActivity(ITraceabilityActivityContent activityContent, bool waitForUserInput)
+            : base(activityContent, waitForUserInput)
+        {
+            _activityContent = activityContent;
+        }
+
+        public override string Name
+        {
+            get { return TraceabilityStrings.PrimaryMessage; }
+        }
+
+        protected override void ResetActivity()
+        {
+            // The step is stored by its enum name, so this constant must match a defined
+            // TraceabilityActivityStep value, or GetName returns null.
+            _activityContent.SetCurrentStep(Enum.GetName(typeof(TraceabilityActivityStep), (TraceabilityActivityStep)ConstantTable.GetInt(0)));
+        }
+
+        private void _trace_controller_SessionStarted(object sender, TraceabilitySessionEventArgs e)
+        {
+            // Unsubscribe first so this handler runs only once per started session, and a later
+            // SessionStarted event cannot report done or log again.
+            _traceabilityController.SessionStarted -= _trace_controller_SessionStarted;
+            if (e.Success)
+            {
+                InvokeDone(new SuccessPurpose());
+            }
+            else
+            {
+                _log_trace_information((TraceabilityActivityStep)ConstantTable.GetInt(1), (ExitCode)ConstantTable.GetInt(14), ConstantTable.GetInt(15).ToString());
+            }
+        }
+    }
+}

@@ -150,7 +150,7 @@ namespace Utility.IO
             {
                 return;
             }
-            usbDeviceInserted(this, new EventArgs());
+            usbDeviceInserted(this, new System.EventArgs());
         }
 
         private void InvokeUsbDeviceRemoved()
@@ -160,7 +160,7 @@ namespace Utility.IO
             {
                 return;
             }
-            usbDeviceRemoved(this, new EventArgs());
+            usbDeviceRemoved(this, new System.EventArgs());
         }
 
         private ManagementScope GetManagementScope(string machineName, string path)

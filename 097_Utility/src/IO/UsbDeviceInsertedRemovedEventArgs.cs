@@ -5,7 +5,7 @@ namespace Utility.IO
     /// <summary>
     /// Carries the device that was plugged in or removed.
     /// </summary>
-    public class UsbDeviceInsertedRemovedEventArgs : EventArgs
+    public class UsbDeviceInsertedRemovedEventArgs : System.EventArgs
     {
         private readonly UsbDevice _usbDevice;
 

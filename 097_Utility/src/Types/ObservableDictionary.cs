@@ -115,7 +115,7 @@ namespace Utility.Types {
             // call.
             var eh = DictionaryChanged;
             if (eh != null)
-                eh(this, new EventArgs());
+                eh(this, new System.EventArgs());
 
         }
 

@@ -14,7 +14,7 @@ internal class ActivityLog
 		Cancel,
 		Retry,
 		Skip,
-		Terminated
+		Terminate
 	}
 
 	private const int MAX_TRACE_LENGTH = 100;

@@ -7,5 +7,9 @@ namespace ActivitiesInterface
         Skip,
         Retry,
         Cancel,
+        Abort = Cancel,
+        Ignore,
+        STOP_UPDATING_ACTION,
+        UserActionExecutionStateMachine,
     }
 }

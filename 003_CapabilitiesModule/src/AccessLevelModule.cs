@@ -8,14 +8,14 @@ using System.Collections;
 using System.Threading;
 
 /// <summary>
-/// Every path ends by raising AccessLevelDeterminedEvent, whether or not a read was made.
+/// Every path ends by raising AccessLevelSet, whether or not a read was made.
 /// </summary>
 internal class AccessLevelModule
 {
     private readonly NetworkNode _node;
     private readonly ICommunicationManager _commManager;
     private DeviceProperties _deviceProperties;
-    internal event EventHandler<EventArgs> AccessLevelDeterminedEvent;
+    internal event EventHandler<EventArgs> AccessLevelSet;
     internal CancellationToken CancelSignal { private get; set; }
 
     internal AccessLevelModule(NetworkNode node, ICommunicationManager commManager, CancellationToken cancellationToken)
@@ -25,7 +25,7 @@ internal class AccessLevelModule
         CancelSignal = cancellationToken;
     }
 
-    internal void ApplyDeviceProperties(DeviceProperties deviceProperties)
+    internal void ElevateAccessLevel(DeviceProperties deviceProperties)
     {
         _deviceProperties = deviceProperties;
         // If cancelled, the event is raised at once and no read is requested.
@@ -36,7 +36,7 @@ internal class AccessLevelModule
         }
 
         MemoryBank memoryBank = CapabilityPresets.Preset06;
-        if (memoryBank.MatchesDeviceTypes(DeviceTypeMapper.ToDeviceType(_node.Type)))
+        if (memoryBank.MatchesProtocol(DeviceTypeMapper.ToProtocol(_node.Type)))
         {
             // Reads one byte at offset 7. The callback then sets AccessLevelRequired and raises
             // the event.
@@ -65,7 +65,7 @@ internal class AccessLevelModule
         // Reset first, so a failed read or a reply that is not exactly one byte means no access
         // level.
         _deviceProperties.AccessLevelRequired = false;
-        if (message.Result == CommunicationResult.Success)
+        if (message.Result == Result.Success)
         {
             bits = new BitArray(message.Data);
             // Bit 0 is the lowest bit of the byte, e.g. 0x01 gives true and 0xFE gives false.
@@ -81,6 +81,6 @@ internal class AccessLevelModule
 
     private void CheckNodeAccessLevel()
     {
-        AccessLevelDeterminedEvent?.Invoke(this, new EventArgs());
+        AccessLevelSet?.Invoke(this, new EventArgs());
     }
 }

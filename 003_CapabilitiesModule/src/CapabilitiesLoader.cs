@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using CapabilitiesModule;
+using CommLayer;
 using CommLayerInterface;
 using DeviceLayerInterface;
+using NetworkLayout;
 using Utility;
 
 /// <summary>
@@ -25,12 +27,25 @@ internal class CapabilitiesLoader
     private CancellationToken _cancellationToken;
     #endregion
 
+    #region Constructor
+
+    internal CapabilitiesLoader(NetworkNode node, ICommunicationManager commManager, Dictionary<MemoryBank, int> memoryBankVersions,
+        CancellationToken cancellationToken, List<DeviceFeature> capabilitiesToFilter = null)
+    {
+        _capabilitiesReader = new LayoutLoader(node, commManager, memoryBankVersions, cancellationToken, capabilitiesToFilter);
+        _subCapabilitiesVersionReader = new SubCapabilityVersionReader(node, commManager, cancellationToken);
+        _actiLumeModeReader = new ModeReader(node, commManager);
+        CancellationSignal = cancellationToken;
+    }
+
+    #endregion
+
     #region Events         
 
     /// <summary>
     /// Event to signal the features were determined and features details can be queryed.
     /// </summary>
-    internal event EventHandler<EventArgs> FeaturesReady;
+    internal event EventHandler<EventArgs> CapabilitiesInitDone;
 
     #endregion
 
@@ -71,9 +86,9 @@ internal class CapabilitiesLoader
     /// <summary>
     /// Entry point - loads prerequisites for capabilities
     /// </summary>
-    internal void Load()
+    internal void ReadSubCapabilities()
     {
-        // A cancelled load still raises FeaturesReady so listeners are not left waiting. In that
+        // A cancelled load still raises CapabilitiesInitDone so listeners are not left waiting. In that
         // case FeatureResults keeps its earlier value, which is null on a first load.
         if (CancellationSignal.IsCancellationRequested)
         {
@@ -235,12 +250,12 @@ internal class CapabilitiesLoader
     }
 
     /// <summary>
-    /// Invokes FeaturesReady
+    /// Invokes CapabilitiesInitDone
     /// </summary>
     private void HandleLoadComplete()
     {
         // Every path of a load ends here exactly once, whether it completes or is cancelled.
-        FeaturesReady?.Invoke(this, new EventArgs());
+        CapabilitiesInitDone?.Invoke(this, new EventArgs());
     }
 
     /// <summary>

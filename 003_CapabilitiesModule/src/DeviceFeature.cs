@@ -129,4 +129,5 @@ internal enum DeviceFeature
     TxPower = 126,
     TunableWhiteAndAOC = 127,
     TcOffset = 128,
+    PRODUCT_INFO = 129,
 }

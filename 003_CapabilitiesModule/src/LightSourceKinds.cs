@@ -9,4 +9,5 @@ internal enum LightSourceKinds
     Fluo = 4,
     Control = 8,
     All = 15,
+    DEVICE = All,
 }

@@ -19,7 +19,7 @@ internal class MemoryBankVersionsReader
 	private readonly ICommunicationManager _commManager;
 
 	private readonly Queue<CommunicationMessage> _keysToRead;
-	internal event EventHandler MemoryBankVersionsChanged;
+	internal event EventHandler VersionReailabilityKnown;
 
 	internal CancellationToken StopToken { private get; set; }
 
@@ -38,7 +38,7 @@ internal class MemoryBankVersionsReader
 		StopToken = cancellationToken;
 	}
 
-	internal void QueueDeviceReads(CapabilitiesMode mode)
+	internal void InitializeReadingOfBankVersions(CapabilitiesMode mode)
 	{
 		// Each call replaces the dictionary, so results from an earlier run are not carried over.
 		KeyValues = new Dictionary<MemoryBank, int>();
@@ -214,7 +214,7 @@ internal class MemoryBankVersionsReader
 	{
 		// The local copy keeps an unsubscribe between the null check and the call from causing a
 		// null call.
-		var eh = MemoryBankVersionsChanged;
+		var eh = VersionReailabilityKnown;
 		if (eh == null)
 		{
 			return;

@@ -6,7 +6,7 @@ using System.Threading;
 using CommLayer;
 using NetworkLayout;
 using CommLayerInterface;
-using CommLayer.DataCollector;
+using static CommLayer.DataCollector;
 using Utility;
 
 internal class PropertiesReader
@@ -44,7 +44,7 @@ internal class PropertiesReader
     }
     #endregion
     #region Internal members
-    internal event EventHandler<EventArgs> PropertiesReadCompleted
+    internal event EventHandler<EventArgs> ReadCompleted
     {
         add
         {
@@ -75,12 +75,12 @@ internal class PropertiesReader
         }
     }
     internal CancellationToken StopToken { private get; set; }
-    internal Dictionary<ConfigurationSetting, List<byte>> Properties { get { return _properties; } }
+    internal Dictionary<ConfigurationSetting, List<byte>> PropertiesAndValues { get { return _properties; } }
     /// <summary>
     /// Clears the previous run's results first. If already cancelled, completion is raised at once
     /// with an empty Properties.
     /// </summary>
-    internal void QueueKeyReads()
+    internal void ReadProperties()
     {
         _properties.Clear();
         _keysToRead.Clear();

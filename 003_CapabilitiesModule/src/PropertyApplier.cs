@@ -46,7 +46,7 @@ internal static class PropertyApplier
         deviceProperties.MaximumAstValue = ConvertByteListToInt(propertiesAsBytes, ConfigurationSetting.MAX_MIN_AST_Voltages_ISD9_MaximumAst);
         deviceProperties.StoreSubmbToNvram = ConvertByteListToStoreToNvram(propertiesAsBytes, ConfigurationSetting.StoreSubmbToNvram, ConfigurationSetting.StoreSubmbToNvramSpecificCommand);
         deviceProperties.AutoResetEnergyConsumedEnabled = ConvertByteListToBool(propertiesAsBytes, ConfigurationSetting.AutoResetOfEnergyConsumedForMainsDetection);
-        deviceProperties.FirmwareUpdateUsingUuFileEnabled = ConvertByteListToBool(propertiesAsBytes, ConfigurationSetting.SRBN2CBidirLink);
+        deviceProperties.FirmwareUpdateUsingUuFileEnabled = ConvertByteListToBool(propertiesAsBytes, ConfigurationSetting.FirmwareUpdateUsingUuFile);
         deviceProperties.AocMinCurrent = ConvertByteListToInt(propertiesAsBytes, ConfigurationSetting.AOC_MinCurrent);
         deviceProperties.AocMaxCurrent = ConvertByteListToInt(propertiesAsBytes, ConfigurationSetting.AOC_MaxCurrent);
         deviceProperties.AocEnablingMode = ConvertByteListToEnablingMode(propertiesAsBytes, ConfigurationSetting.AutonomousModeAoc_Enable);

@@ -63,10 +63,10 @@ class LayoutLoader {
         _capabilities.Clear();
         _keysToRead.Clear();
         _nonRespondingMemoryBanks.Clear();
-        foreach (MemoryBank key in _layout.aee.Keys) {
+        foreach (MemoryBank key in _layout.DeviceTypeProtocolBasedVersionedCapabilityStore.Keys) {
             if (IsStopped()) return;
             ushort dc = key.Id;
-            List<CapabilityEntry> x = _layout.aee[key];
+            List<CapabilityEntry> x = _layout.DeviceTypeProtocolBasedVersionedCapabilityStore[key];
             // Entries of each bank are read in ascending address order.
             List<CapabilityEntry> orderedEntries = x.OrderBy((z) => z.Address).ToList();
             foreach (var slot in orderedEntries) {
@@ -104,7 +104,7 @@ class LayoutLoader {
 
     private void OnEntryRead(CommunicationMessage message) {
         if (IsStopped()) return;
-        if (message.Result != StringResources.aas(5))
+        if ((int)message.Result != StringResources.aas(5))
         {
             // Marking the bank makes ReadNextEntry skip the rest of its entries.
             _nonRespondingMemoryBanks.Add(message.DC);
@@ -123,7 +123,7 @@ class LayoutLoader {
             {
                 // Single throws unless exactly one bank has this Id; Find yields null when no
                 // entry has this address.
-                CapabilityEntry x = _layout.aee.Where(y => y.Key.Id == message.DC)
+                CapabilityEntry x = _layout.DeviceTypeProtocolBasedVersionedCapabilityStore.Where(y => y.Key.Id == message.DC)
                     .Select(y => y.Value).Single().Find((yx) => yx.Address == message.Addr);
 
                 List<DeviceFeature> x1 = x.CapabilityList;
@@ -143,7 +143,7 @@ class LayoutLoader {
         // query.
         _nonRespondingMemoryBanks.Clear();
 
-        foreach (MemoryBank memoryBank in _layout.aef.Keys)
+        foreach (MemoryBank memoryBank in _layout.DeviceTypeProtocolBasedKeyStore.Keys)
         {
             if (IsStopped()) break;
             _keysToRead.Enqueue(new CommunicationMessage() { Node = _node, DC = memoryBank.Id, Addr = (byte)StringResources.aas(2) });
@@ -168,9 +168,9 @@ class LayoutLoader {
     private void OnBankRead(CommunicationMessage message) {
         if (IsStopped()) return;
         // Banks whose read gave any other result add nothing and are simply passed over.
-        if (message.Result == StringResources.aas(5))
+        if ((int)message.Result == StringResources.aas(5))
         {
-            IEnumerable<KeyValuePair<MemoryBank, DeviceFeature>> source = from x in _layout.aef where x.Key.Id == message.DC select x;
+            IEnumerable<KeyValuePair<MemoryBank, DeviceFeature>> source = from x in _layout.DeviceTypeProtocolBasedKeyStore where x.Key.Id == message.DC select x;
             // Single throws if the map has no bank, or several banks, with this Id.
             DeviceFeature capabilities = (from x in source select (x.Value)).Single();
             _capabilities.Add(capabilities);
@@ -198,7 +198,7 @@ class LayoutLoader {
             _capabilities.Clear();
             // Cancellation also empties the layout's bank-to-feature map, so a later
             // StartBankReads call queues nothing for this node.
-            _layout.aef.Clear();
+            _layout.DeviceTypeProtocolBasedKeyStore.Clear();
             OnCapabilitiesReadCompleted();
             return StringResources.aas(5) != 0;
         }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CommLayerInterface;
-using CommLayerInterface.Devices;
 using NetworkLayout;
-using CommLayer.DataCollection;
 
 namespace CommLayer
 {
@@ -164,14 +162,14 @@ namespace CommLayer
                 ICommHandler handler = GetCommunicationHandler(settingsType);
                 cType = settingsType;
 
-                if (handler.FindSelectedPort(settingsInterface, settingsPort))
+                if (handler.FindSelectedPort(settingsPort, settingsInterface))
                 {
                     selectedPort = settingsPort;
                     selectedInterface = settingsInterface;
                 }
                 else if (handler.GetConnectedPorts().Length == 1)
                 {
-                    SetSelectedInterface(out selectedPort, handler, ref selectedInterface);
+                    SetSelectedInterface(out selectedInterface, handler, ref selectedPort);
                 }
             }
 
@@ -189,7 +187,7 @@ namespace CommLayer
 
                     if ((numberOfConnections == 1) && (connectedPorts != null))
                     {
-                        SetSelectedInterface(out selectedPort, handler, ref selectedInterface);
+                        SetSelectedInterface(out selectedInterface, handler, ref selectedPort);
                     }
                 }
             }
@@ -460,6 +458,10 @@ namespace CommLayer
 
                 case ProtocolType.DaliBridge:
                     commType = CommType.DaliBridge;
+                    break;
+
+                case ProtocolType.NFC:
+                    commType = CommType.Nfc;
                     break;
 
                 // Node types without a matching protocol are rejected before anything is sent.

@@ -25,9 +25,7 @@ namespace CommLayer
             _commHandler.MessageReceivedEvent += MessageReceivedEventHandler;
             _messageQue = new Queue<CommunicationMessage>();
 
-            Running = false;
-            // The loop thread starts with _run false, so Start exits immediately unless Running
-            // was set true first.
+            Running = true;
             Utility.Threading.ThreadedExecution(Start, "Receiver");
         }
 

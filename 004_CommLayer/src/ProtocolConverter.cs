@@ -2,15 +2,24 @@ using CommLayerInterface;
 using NetworkLayout;
 
 /// <summary>
-/// Maps protocol values between ProtocolType and CommType. Only four protocols have a counterpart
-/// in both enums; any other value, including casts of undefined integers, falls to the default.
+/// Maps protocol values between ProtocolType and CommType. Only the protocols below have a
+/// counterpart in both enums; any other value, including casts of undefined integers, falls to the
+/// default.
 /// </summary>
-internal static class ProtocolConverter
+public static class ProtocolConverter
 {
-    internal static CommType ToCommType(ProtocolType type)
+    public static CommType ToCommType(ProtocolType type)
     {
         switch (type)
         {
+            case ProtocolType.Dali:
+                return CommType.Dali;
+            case ProtocolType.NFC:
+                return CommType.Nfc;
+            case ProtocolType.Gmcan:
+                return CommType.Gmcan;
+            case ProtocolType.DaliBridge:
+                return CommType.DaliBridge;
             case ProtocolType.ALlenBradley:
                 return CommType.ALlenBradley;
             case ProtocolType.ModbusTCP:
@@ -30,6 +39,14 @@ internal static class ProtocolConverter
     {
         switch(type)
         {
+            case CommType.Dali:
+                return ProtocolType.Dali;
+            case CommType.Nfc:
+                return ProtocolType.NFC;
+            case CommType.Gmcan:
+                return ProtocolType.Gmcan;
+            case CommType.DaliBridge:
+                return ProtocolType.DaliBridge;
             case CommType.ALlenBradley:
                 return ProtocolType.ALlenBradley;
             case CommType.ModbusRTU:

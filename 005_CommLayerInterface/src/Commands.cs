@@ -11,6 +11,10 @@ namespace CommLayerInterface
         public LightControl LightControl { get; set; }
         public ControlDevice ControlDevice { get; set; }
 
+       public Commands() : this(null)
+       {
+       }
+
        public Commands(DataTable commands)
         {
             LightControl = new LightControl();            

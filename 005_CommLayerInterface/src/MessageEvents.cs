@@ -121,10 +121,9 @@ namespace CommLayerInterface
         }
         /// <summary>
         /// A new instance is built on each access, so callers can change its dictionary without
-        /// affecting other callers. Note that it reports NumberOfDevices.One as uncommissioned, not
-        /// zero.
+        /// affecting other callers.
         /// </summary>
-        public static DiscoveredDevices None { get { return new DiscoveredDevices(new Dictionary<byte, NumberOfDevices>(), NumberOfDevices.One); } }
+        public static DiscoveredDevices None { get { return new DiscoveredDevices(new Dictionary<byte, NumberOfDevices>(), NumberOfDevices.None); } }
         public Dictionary<byte, NumberOfDevices> DevicesByShortAddress { get; }
         public NumberOfDevices UncommissionedDevices { get; }
 

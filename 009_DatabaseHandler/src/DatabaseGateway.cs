@@ -6,10 +6,10 @@ internal sealed partial class DatabaseGateway
     #region Fields
 
     /// <summary>
-    /// The trailing backslash lets a file name be appended directly, as in folder plus
+    /// The trailing separator lets a file name be appended directly, as in folder plus
     /// "database.db3".
     /// </summary>
-    private readonly string _executablePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\";
+    private readonly string _executablePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar;
 
     #endregion Fields
 }

@@ -226,13 +226,13 @@ namespace DeviceLayerInterface
         /// <summary>
         /// True when the device supports the feature
         /// </summary>
-        bool HasFeature(string featureId, int? featureIdExtension);
+        bool HasFeature(string featureId, int? featureIdExtension = null);
 
         /// <summary>
         /// Looks up the script identifier for a feature, keyed the same way as HasFeature; the
         /// extension is optional and null means the plain feature id.
         /// </summary>
-        string GetFeatureScriptId(string featureId, int? featureIdExtension);
+        string GetFeatureScriptId(string featureId, int? featureIdExtension = null);
         /// <summary>
         /// Returns the structure of the diagnostics read from the device. Only used for legacy diagnostics
         /// </summary>

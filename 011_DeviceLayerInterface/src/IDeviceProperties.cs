@@ -68,6 +68,11 @@ namespace DeviceLayerInterface
         /// <summary>
         /// Storing needs a command memory bank of its own.
         /// </summary>
-        SpecificCommandMemorybank
+        SpecificCommandMemorybank,
+        None = NoStoreNeeded,
+        FlashSubmbSingle = CommandEntrySubmemoryBank,
+        EEPROM = CommandEntrySubmemoryBank,
+        FlashSubmbBatch = SpecificCommandMemorybank,
+        NEW = SpecificCommandMemorybank
     }
 }

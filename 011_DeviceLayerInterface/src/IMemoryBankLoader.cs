@@ -115,6 +115,7 @@ namespace DeviceLayerInterface
         /// <summary>
         /// The built-in default memory bank 0 is loaded.
         /// </summary>
-        DefaultMb0
+        DefaultMb0,
+        Default = DefaultMb0
     }
 }

@@ -333,5 +333,428 @@ namespace FeatureGenerics {
                 return ResourceManager.GetString("ViewModel_YYWW", resourceCulture);
             }
         }
-    }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to Abnormal.
+        /// </summary>
+        public static string ChannelStatus_Abnormal {
+            get {
+                return ResourceManager.GetString("ChannelStatus_Abnormal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Normal, enabled.
+        /// </summary>
+        public static string ChannelStatus_NormalEnabled {
+            get {
+                return ResourceManager.GetString("ChannelStatus_NormalEnabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Normal.
+        /// </summary>
+        public static string Channel_Status_Normal {
+            get {
+                return ResourceManager.GetString("Channel_Status_Normal", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Amber.
+        /// </summary>
+        public static string Channel_Type_Amber {
+            get {
+                return ResourceManager.GetString("Channel_Type_Amber", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Blue.
+        /// </summary>
+        public static string Channel_Type_Blue {
+            get {
+                return ResourceManager.GetString("Channel_Type_Blue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CCT (white temperature).
+        /// </summary>
+        public static string Channel_Type_CCT_WhiteTemp {
+            get {
+                return ResourceManager.GetString("Channel_Type_CCT_WhiteTemp", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Green.
+        /// </summary>
+        public static string Channel_Type_Green {
+            get {
+                return ResourceManager.GetString("Channel_Type_Green", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Red.
+        /// </summary>
+        public static string Channel_Type_Red {
+            get {
+                return ResourceManager.GetString("Channel_Type_Red", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to White.
+        /// </summary>
+        public static string Channel_Type_White {
+            get {
+                return ResourceManager.GetString("Channel_Type_White", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Warm white.
+        /// </summary>
+        public static string Color_Setting_Range_Warm_White {
+            get {
+                return ResourceManager.GetString("Color_Setting_Range_Warm_White", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The feature cannot be saved..
+        /// </summary>
+        public static string DataHandler_Error_FeatureCannotBeSaved {
+            get {
+                return ResourceManager.GetString("DataHandler_Error_FeatureCannotBeSaved", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to A value is missing..
+        /// </summary>
+        public static string DataHandler_Error_ValueMissing {
+            get {
+                return ResourceManager.GetString("DataHandler_Error_ValueMissing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The feature settings are not valid..
+        /// </summary>
+        public static string DataHandler_Error_ViewModelIsInvalid {
+            get {
+                return ResourceManager.GetString("DataHandler_Error_ViewModelIsInvalid", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error while saving feature values..
+        /// </summary>
+        public static string DataHandler_Error_WhileSavingFeatureValues {
+            get {
+                return ResourceManager.GetString("DataHandler_Error_WhileSavingFeatureValues", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Default.
+        /// </summary>
+        public static string DropDown_Default {
+            get {
+                return ResourceManager.GetString("DropDown_Default", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disabled.
+        /// </summary>
+        public static string DropDown_Disabled {
+            get {
+                return ResourceManager.GetString("DropDown_Disabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enabled.
+        /// </summary>
+        public static string DropDown_Enabled {
+            get {
+                return ResourceManager.GetString("DropDown_Enabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Last state.
+        /// </summary>
+        public static string DropDown_Last_State {
+            get {
+                return ResourceManager.GetString("DropDown_Last_State", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No.
+        /// </summary>
+        public static string DropDown_No {
+            get {
+                return ResourceManager.GetString("DropDown_No", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No (mixed).
+        /// </summary>
+        public static string DropDown_NoMixed {
+            get {
+                return ResourceManager.GetString("DropDown_NoMixed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Invalid feature data..
+        /// </summary>
+        public static string Error_InvalidFeatureDataMsg {
+            get {
+                return ResourceManager.GetString("Error_InvalidFeatureDataMsg", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Hours.
+        /// </summary>
+        public static string General_AutoRelease_Description_ValueTime_Hours {
+            get {
+                return ResourceManager.GetString("General_AutoRelease_Description_ValueTime_Hours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Minutes.
+        /// </summary>
+        public static string General_AutoRelease_Description_ValueTime_Minutes {
+            get {
+                return ResourceManager.GetString("General_AutoRelease_Description_ValueTime_Minutes", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Value.
+        /// </summary>
+        public static string General_AutoRelease_Description_ValueTime_Value {
+            get {
+                return ResourceManager.GetString("General_AutoRelease_Description_ValueTime_Value", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Linear.
+        /// </summary>
+        public static string Linear {
+            get {
+                return ResourceManager.GetString("Linear", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Logarithmic.
+        /// </summary>
+        public static string Logarithmic {
+            get {
+                return ResourceManager.GetString("Logarithmic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Port 208: {0}.
+        /// </summary>
+        public static string OemRanges_Port_208_Format_0 {
+            get {
+                return ResourceManager.GetString("OemRanges_Port_208_Format_0", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Color temperature.
+        /// </summary>
+        public static string RadioButton_ColorType_ColorTemperature {
+            get {
+                return ResourceManager.GetString("RadioButton_ColorType_ColorTemperature", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start level.
+        /// </summary>
+        public static string StartLevel {
+            get {
+                return ResourceManager.GetString("StartLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start voltage.
+        /// </summary>
+        public static string StartVoltage {
+            get {
+                return ResourceManager.GetString("StartVoltage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stop level.
+        /// </summary>
+        public static string StopLevel {
+            get {
+                return ResourceManager.GetString("StopLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Stop voltage.
+        /// </summary>
+        public static string StopVoltage {
+            get {
+                return ResourceManager.GetString("StopVoltage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Start and stop values are too close to the minimum or maximum..
+        /// </summary>
+        public static string Validator_StopStartCloseToMinMax {
+            get {
+                return ResourceManager.GetString("Validator_StopStartCloseToMinMax", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The value is out of bounds..
+        /// </summary>
+        public static string Validator_ValuePastBounds {
+            get {
+                return ResourceManager.GetString("Validator_ValuePastBounds", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The view model is of the wrong type..
+        /// </summary>
+        public static string Validator_ViewModelWrongType {
+            get {
+                return ResourceManager.GetString("Validator_ViewModelWrongType", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to BTU.
+        /// </summary>
+        public static string ViewModel_BritishThermalUnits {
+            get {
+                return ResourceManager.GetString("ViewModel_BritishThermalUnits", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to BTU/h.
+        /// </summary>
+        public static string ViewModel_BritishThermalUnitsPerHour {
+            get {
+                return ResourceManager.GetString("ViewModel_BritishThermalUnitsPerHour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ft³.
+        /// </summary>
+        public static string ViewModel_CubicFeet {
+            get {
+                return ResourceManager.GetString("ViewModel_CubicFeet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to h³.
+        /// </summary>
+        public static string ViewModel_CubicHours {
+            get {
+                return ResourceManager.GetString("ViewModel_CubicHours", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to J/h.
+        /// </summary>
+        public static string ViewModel_JoulePerHour {
+            get {
+                return ResourceManager.GetString("ViewModel_JoulePerHour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to kcal.
+        /// </summary>
+        public static string ViewModel_Kilocalories {
+            get {
+                return ResourceManager.GetString("ViewModel_Kilocalories", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to kcal/h.
+        /// </summary>
+        public static string ViewModel_KilocaloriesPerHour {
+            get {
+                return ResourceManager.GetString("ViewModel_KilocaloriesPerHour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to kW.
+        /// </summary>
+        public static string ViewModel_Kilowatts {
+            get {
+                return ResourceManager.GetString("ViewModel_Kilowatts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to kWh.
+        /// </summary>
+        public static string ViewModel_KilowattsPerHour {
+            get {
+                return ResourceManager.GetString("ViewModel_KilowattsPerHour", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MJ.
+        /// </summary>
+        public static string ViewModel_Megajoule {
+            get {
+                return ResourceManager.GetString("ViewModel_Megajoule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MW.
+        /// </summary>
+        public static string ViewModel_Megawatts {
+            get {
+                return ResourceManager.GetString("ViewModel_Megawatts", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to mW.
+        /// </summary>
+        public static string ViewModel_Milliwatts {
+            get {
+                return ResourceManager.GetString("ViewModel_Milliwatts", resourceCulture);
+            }
+        }
+}
 }

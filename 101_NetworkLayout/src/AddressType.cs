@@ -11,6 +11,10 @@ namespace NetworkLayout
 
         GroupAddress,
 
-        SpecificAddress
+        SpecificAddress,
+
+        ShortAddress = SpecificAddress,
+
+        IpAddress
     }
 }

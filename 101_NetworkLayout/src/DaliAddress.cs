@@ -14,6 +14,7 @@ namespace NetworkLayout
         public DaliAddress(byte shortAddress)
         {
             _shortAddress = shortAddress;
+            IsBroadcastAddress = (_shortAddress == BROADCAST_ADDRESS);
         }
 
         /// <summary>

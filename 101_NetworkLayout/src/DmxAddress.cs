@@ -31,6 +31,7 @@ namespace NetworkLayout
             // instance never holds a malformed address.
             CheckForValidAddress(dmxAddress);
             _dmxAddress = dmxAddress;
+            IsBroadcastAddress = (String.CompareOrdinal(_dmxAddress, BROADCAST_ADDRESS) == 0);
         }
 
         string _dmxAddress = String.Empty;
@@ -48,8 +49,6 @@ namespace NetworkLayout
                 {
                     CheckForValidAddress(value);
                     _dmxAddress = value;
-                    // Kept in step only here; the constructor does not set this flag, even for the
-                    // broadcast string.
                     IsBroadcastAddress = (String.CompareOrdinal(_dmxAddress, BROADCAST_ADDRESS) == 0);
                     InvokeAddressChanged();
                 }

@@ -23,5 +23,7 @@ namespace NetworkLayout
         string GetDisplayableFirmwareReleaseLevel();
 
         bool PropertiesRead { get; set; }
+
+        string DeviceIdentifier { get; }
     }
 }

@@ -8,5 +8,10 @@ namespace NetworkLayout
     None = 0,
     SubMemorybank = 1,
     Memorybank = 2,
+    Standard = 3,
+    Exception = 4,
+    Bank16 = 5,
+    Bank128 = 6,
+    Virtual = 7,
   }
 }

@@ -30,6 +30,11 @@ namespace NetworkLayout
 
         #endregion
 
+        public NetworkNode(ProtocolType type)
+        {
+            this._type = type;
+        }
+
         /// <summary>
         /// Builds a node from an existing one, taking over its settings, name, state and child
         /// lists.
@@ -143,6 +148,20 @@ namespace NetworkLayout
             // A read-only wrapper over the live list, so callers see later additions and removals
             // but cannot change it.
             get { return this._nodes.AsReadOnly(); }
+        }
+
+        /// <summary>
+        /// This node followed by every node below it, depth first. Groups are not walked.
+        /// </summary>
+        public IEnumerable<NetworkNode> Path
+        {
+            get
+            {
+                yield return this;
+                foreach (NetworkNode child in this.Nodes)
+                    foreach (NetworkNode node in child.Path)
+                        yield return node;
+            }
         }
 
         public IEnumerable<NetworkNode> Groups

@@ -8,6 +8,11 @@ namespace NetworkLayout
         None = 0,
         Ok = 1,
         Error = 2,
-        Collision = 3
+        Collision = 3,
+        Enabled = 4,
+        Running = 5,
+        BeingDiagnosed = 6,
+        NOFAMILYNAME = 7,
+        StorageOnly = 8
     }
 }

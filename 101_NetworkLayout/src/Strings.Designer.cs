@@ -171,5 +171,29 @@ namespace NetworkLayout {
 				return CachedResourceManager.GetString("B_SysEv_ForwardingRtoL", resourceCulture);
 			}
 		}
+		
+		internal static string NetworkName {
+			get {
+				return CachedResourceManager.GetString("NetworkName", resourceCulture);
+			}
+		}
+		
+		internal static string DeviceNode_V {
+			get {
+				return CachedResourceManager.GetString("DeviceNode_V", resourceCulture);
+			}
+		}
+		
+		internal static string SystemAttributeName {
+			get {
+				return CachedResourceManager.GetString("SystemAttributeName", resourceCulture);
+			}
+		}
+		
+		internal static string ValueName {
+			get {
+				return CachedResourceManager.GetString("ValueName", resourceCulture);
+			}
+		}
 	}
 }

@@ -1,6 +1,5 @@
 using NetworkLayout;
 using Utility;
-using CommLayer;
 using DeviceLayerInterface;
 
 namespace SecurityInterface

@@ -1,5 +1,4 @@
 using System;
-using NetworkLayout;
 
 namespace SecurityInterface
 {

@@ -1,7 +1,6 @@
 using System;
 using NetworkLayout;
 using Utility;
-using CommLayer;
 using DeviceLayerInterface;
 
 namespace SecurityInterface

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CommLayer;
-using CommLayer.DataCollector;
+using static CommLayer.DataCollector;
 using CommLayerInterface;
 using NetworkLayout;
 

@@ -6,6 +6,7 @@ using CommLayer.InterfaceProxy;
 using CommLayerInterface;
 using DeviceLayerInterface;
 using NetworkLayout;
+using CapabilitiesModule.CapabilitiesModules;
 
 namespace CapabilitiesModule
 {
@@ -68,7 +69,7 @@ namespace CapabilitiesModule
         public List<FeatureResult> Features { get; private set; }
 
         public List<VersionedSubCapability> GetAllSupportedSubCapabilities() =>
-            SubCapabilityRegistry.GetAllSupportedSubCapabilities();
+            SubCapabilityRegistry.GetVersionedSubCapabilities();
 
         /// <summary>
         /// Aborts the loading of either of the device related events until the cancellationtoken indicates a state
@@ -201,9 +202,9 @@ namespace CapabilitiesModule
             // passes null. Both bind against the bank versions just read, so this step must follow
             // the version reader.
             _propertiesModule = _mode == CapabilitiesMode.ReadAnyVersion ? 
-                new DevicePropertiesBinder(_node, _commManager, _memoryBankVersionsReader.BankVersions, _cancellationToken, _mode,
+                new DevicePropertiesBinder(_node, _commManager, _memoryBankVersionsReader.KeyValues, _cancellationToken, _mode,
                     new List<ConfigurationSetting> { ConfigurationSetting.RESPONSE }) :
-                new DevicePropertiesBinder(_node, _commManager, _memoryBankVersionsReader.BankVersions, _cancellationToken, _mode, null);
+                new DevicePropertiesBinder(_node, _commManager, _memoryBankVersionsReader.KeyValues, _cancellationToken, _mode, null);
 
             _propertiesModule.PropertiesReadEvent += OnPropertyInitDone;
 
@@ -217,9 +218,9 @@ namespace CapabilitiesModule
             // The capabilities loader is built with the same bank versions. In ReadAnyVersion mode
             // it is restricted to PRODUCT_INFO, otherwise it gets null.
             _capabilitiesModule = _mode == CapabilitiesMode.ReadAnyVersion ? 
-                new CapabilitiesLoader(_node, _commManager, _memoryBankVersionsReader.BankVersions, _cancellationToken,
+                new CapabilitiesLoader(_node, _commManager, _memoryBankVersionsReader.KeyValues, _cancellationToken,
                 new List<DeviceFeature> { DeviceFeature.PRODUCT_INFO}) :
-                new CapabilitiesLoader(_node, _commManager, _memoryBankVersionsReader.BankVersions, _cancellationToken, null);
+                new CapabilitiesLoader(_node, _commManager, _memoryBankVersionsReader.KeyValues, _cancellationToken, null);
 
             _capabilitiesModule.CapabilitiesInitDone += OnCapabilityInitDone;
 
@@ -239,8 +240,8 @@ namespace CapabilitiesModule
                 return;
             }
 
-            var subCapabilities = _capabilitiesModule.SubCapabilities;
-            var features = _capabilitiesModule.Features;
+            var subCapabilities = _capabilitiesModule.VersionedSubCapabilities;
+            var features = _capabilitiesModule.FeatureResults;
 
             SubCapabilities = subCapabilities;
 
@@ -323,17 +324,17 @@ namespace CapabilitiesModule
         {
             if (_accessLevelModule != null)
             {
-                _accessLevelModule.CancellationToken = _cancellationToken;
+                _accessLevelModule.CancelSignal = _cancellationToken;
             }
 
             if (_memoryBankVersionsReader != null)
             {
-                _memoryBankVersionsReader.CancellationToken = _cancellationToken;
+                _memoryBankVersionsReader.StopToken = _cancellationToken;
             }
 
             if (_capabilitiesModule != null)
             {
-                _capabilitiesModule.CancellationToken = _cancellationToken;
+                _capabilitiesModule.CancellationSignal = _cancellationToken;
             }
 
             if (_propertiesModule != null)

@@ -101,5 +101,29 @@ namespace CapabilitiesModule {
                 return ResourceLookup.GetString("LocalizedText9", resourceCulture);
             }
         }
+            
+        internal static string Open215Options {
+            get {
+                return ResourceLookup.GetString("Open215Options", resourceCulture);
+            }
+        }
+        
+        internal static string Open600Rs {
+            get {
+                return ResourceLookup.GetString("Open600Rs", resourceCulture);
+            }
+        }
+        
+        internal static string Open450a450bOptions {
+            get {
+                return ResourceLookup.GetString("Open450a450bOptions", resourceCulture);
+            }
+        }
+        
+        internal static string GCXThermocouple {
+            get {
+                return ResourceLookup.GetString("GCXThermocouple", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using Utility.Log;
-using Utility.TaskHandling;
 using CommLayerInterface;
 using NetworkLayout;
 using Utility.EventArgs;

@@ -1,6 +1,5 @@
 using DatabaseHandler;
 using Utility;
-using Utility.XPathUtility;
 
 namespace DatabaseHandler
 {
@@ -13,6 +12,14 @@ namespace DatabaseHandler
 
         CppRelease,
 
-        ComponentCloud
+        ComponentCloud,
+
+        // Names other parts use for the same environments.
+        Development = CppDebug,
+        Test = CppDebug,
+        TrialLive = CppDebug,
+        Release = CppRelease,
+        Real = CppRelease,
+        Live = CppRelease
     }
 }

@@ -2,7 +2,6 @@ using System;
 using DatabaseHandler;
 using System.Data.SQLite;
 
-using Utility.XPathUtility;
 using Utility;
 
 

@@ -118,7 +118,7 @@ namespace DatabaseHandler
         /// <param name="supportsTraceability">OUT: if true, the device supports traceability feature in engineering access level.</param>
         /// <param name="supportsOemReadoutProtection">OUT: if true, the device supports oem read out protection feature in engineering access level.</param>
         /// <param name="supportsFirmwareUpdate">OUT: if true, the device supports firmware upgrade function.</param>
-        public void GetDeviceProperties(int deviceId, out bool supportsTraceability, out bool supportsOemReadoutProtection, out bool supportsFirmwareUpdate)
+        public void GetDeviceProperties(int deviceId, ref bool supportsTraceability, ref bool supportsOemReadoutProtection, ref bool supportsFirmwareUpdate)
         {
             // Each flag is a separate query; a feature missing for the device reads as false.
             supportsTraceability = this.Find(deviceId, ConstantsUtility.TraceabilityFeatureEngineering);
@@ -138,8 +138,8 @@ namespace DatabaseHandler
         /// <returns>True if device supports firmware update; otherwise false.</returns>
         public bool GetFirmwareUpdateAccessLevel(
             int deviceId,
-            out int firmwareUpdateLevelId,
-            out string firmwareUpdatePassword)
+            ref int firmwareUpdateLevelId,
+            ref string firmwareUpdatePassword)
         {
             // Firmware update counts as available only when the memory feature is provided and has
             // both a level and a password.
@@ -631,7 +631,7 @@ namespace DatabaseHandler
             Dictionary<string, Dictionary<string, string>> featureParameters = new Dictionary<string, Dictionary<string, string>>();
 
             DatabaseHandlerUtility.CheckDatabaseConnection(_connection);
-            commandText.Append("SELECT displayName, name, value from deviceFeatureParameter dfp join feature f");
+            commandText.Append("SELECT displayName, dfp.name, dfp.value from deviceFeatureParameter dfp join feature f");
             commandText.Append(" on dfp.featureId = f.featureId");
             commandText.Append(" WHERE deviceId = @deviceId");
             cmd = new System.Data.SQLite.SQLiteCommand(commandText.ToString(), _connection);

@@ -80,6 +80,10 @@ namespace FeatureGenerics.DataHandler
                     _script.FeatureReset += FeatureDataReset;
                     SetAdditionalScriptRequirements();
                 }
+                else
+                {
+                    _script = null;
+                }
             }
         }
 

@@ -242,7 +242,7 @@ namespace FeatureGenerics.Scripts
                                                                      {
                                                                          // The &= means one failed reply keeps the flag false
                                                                          // until NextAction resets it.
-                                                                         _readWriteResult &= (message.Result == ReadWriteStatus.Success);
+                                                                         _readWriteResult &= (message.Result == Result.Success);
                                                                          // The caller's callback runs before the queue
                                                                          // advances, so it sees the data before the next
                                                                          // action is invoked.
@@ -362,7 +362,7 @@ namespace FeatureGenerics.Scripts
         
         private void OnResultReceived(CommunicationMessage message)
         {
-            _readWriteResult &= (message.Result == ReadWriteStatus.Success);
+            _readWriteResult &= (message.Result == Result.Success);
             HandleCommunicationMessage(message);
         }
         #endregion

@@ -17,7 +17,7 @@ namespace FeatureGenerics.ViewModel
     #region Fields
 
         protected bool _enabled;
-        private readonly ViewModelValidator _validator;
+        private readonly ViewModelValidator _validator = new ViewModelValidator();
         private bool _compareConfiguration;
         private bool _compareEnable;
 

@@ -56,9 +56,11 @@ namespace FeatureGenerics.ViewModel
         /// <param name="param">Parameter to clone from</param>
         private Parameter(Parameter<T> param) : base(param.Name, param.ReadableName)
         {
-            // The clone copies the bounds, value and status but not _canClip, mask or the mask-1
-            // flag, so the clone uses their default field values. It also does not copy the
-            // UpdateBoundaries callback.
+            // The clone copies the bounds, value, status, clipping and mask settings. It does not
+            // copy the UpdateBoundaries callback.
+            _canClip = param._canClip;
+            _mask = param._mask;
+            _checkMaskMinus1 = param._checkMaskMinus1;
             _min = param.Min;
             _max = param.Max;
             _value = param.Value;
@@ -315,6 +317,21 @@ namespace FeatureGenerics.ViewModel
             Unit = other.Unit;
             Name = other.Name;
             ReadableName = other.ReadableName;
+        }
+
+        /// <summary>
+        /// Two parameters are equal when they are of the same type and hold the same value
+        /// </summary>
+        /// <param name="other">Parameter to compare to</param>
+        /// <returns>True if equal</returns>
+        public override bool Equals(Parameter other)
+        {
+            if (!(other is Parameter<T> otherParameter))
+            {
+                return false;
+            }
+
+            return IsNull(_value) ? IsNull(otherParameter.Value) : !IsNull(otherParameter.Value) && _value.CompareTo(otherParameter.Value) == 0;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Serialization;
 using System;
 
 namespace FeatureGenerics.ViewModel

@@ -32,7 +32,7 @@ namespace FeatureGenerics.ViewModel
         /// Any marks a change not tied to a single property, such as a child change forwarded from
         /// a container.
         /// </summary>
-        public enum PropertyName { Value, Min, Max, Status, StatusMessage, Parameters, Any };
+        public enum PropertyName { Value, Min, Max, Status, StatusMessage, Parameters, Any, AbsoluteValueChanged, None, All, Container, IsSelected };
 
     }
 }

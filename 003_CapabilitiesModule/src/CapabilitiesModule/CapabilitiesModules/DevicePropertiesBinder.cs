@@ -93,7 +93,7 @@ namespace CapabilitiesModule.CapabilitiesModules
          // properties to be updated yet.
          NotifyPropertiesRead();
 
-         PropertyApplier.ApplyProperties(propertiesAndValues, _deviceProperties, _mode);
+         PropertyApplier.ReadDeviceProperties(propertiesAndValues, _deviceProperties, _mode);
       }
 
       private void NotifyPropertiesRead()
@@ -113,7 +113,7 @@ namespace CapabilitiesModule.CapabilitiesModules
       {
          if (_propertiesReader != null)
          {
-            _propertiesReader.CancellationToken = ReaderCancellationToken;
+            _propertiesReader.StopToken = ReaderCancellationToken;
          }
       }
    }

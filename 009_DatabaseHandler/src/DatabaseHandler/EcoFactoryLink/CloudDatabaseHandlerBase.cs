@@ -142,7 +142,7 @@ namespace DatabaseHandler.EcoFactoryLink
 
         private void RemoveOldDatabases()
         {
-            var path = Utility.AssemblyInfo.GetApplicationDataPath();
+            var path = Utility.AssemblyInfo.GetApplicationDataPath() + Path.DirectorySeparatorChar;
             if (File.Exists(path + OLD_DATABASE))
             {
                 File.Delete(path + OLD_DATABASE);
@@ -160,9 +160,8 @@ namespace DatabaseHandler.EcoFactoryLink
 
         private string GetDatabaseDirectory()
         {
-            // Paths are joined by plain concatenation, so GetApplicationDataPath must end with a
-            // separator.
-            var path = Utility.AssemblyInfo.GetApplicationDataPath();
+            // GetApplicationDataPath has no trailing separator, so one is added before the file name.
+            var path = Utility.AssemblyInfo.GetApplicationDataPath() + Path.DirectorySeparatorChar;
             switch (_environment)
             {
                 case DatabaseEnvironment.Release:

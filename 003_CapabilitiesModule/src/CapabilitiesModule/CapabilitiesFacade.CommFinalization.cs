@@ -1,0 +1,17 @@
+using CommLayerInterface;
+
+namespace CapabilitiesModule
+{
+    public partial class CapabilitiesFacade
+    {
+        /// <summary>
+        /// End of the communication finalization started by AbortEvents: the run is reported done.
+        /// </summary>
+        private void OnCommFinalizationDone(object sender, StatusEventArgs eventArgs)
+        {
+            _commInitializationProxy.CommFinalizationDone -= OnCommFinalizationDone;
+
+            AbortMethods(false);
+        }
+    }
+}

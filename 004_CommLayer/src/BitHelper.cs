@@ -1,0 +1,13 @@
+namespace CommLayer
+{
+    /// <summary>
+    /// Hidden-value lookup (the first commit lacks it): a neutral pass-through that returns its key
+    /// unchanged.
+    /// </summary>
+    internal static class BitHelper
+    {
+        internal static double uu(int key) { return key; }
+
+        internal static double ov(int key) { return key; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CommLayerInterface
+{
+    public interface ICommunicationInterface
+    {
+        void SwitchPowerSupply(bool powerSupplyOn);
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using NetworkLayout;
+
+namespace CommLayerInterface
+{
+    public interface IDaliSettings
+    {
+        event EventHandler<NetworkStatusEventArgs> NetworkStatusCheckDone;
+        void CheckNetworkStatus(NetworkNode node);
+    }
+}

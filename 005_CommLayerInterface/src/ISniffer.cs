@@ -1,0 +1,11 @@
+using System;
+
+namespace CommLayerInterface
+{
+    public interface ISniffer
+    {
+        event EventHandler<SniffingDataEventArgs> SniffingDataEvent;
+        void StartSniffer();
+        void StopSniffer();
+    }
+}

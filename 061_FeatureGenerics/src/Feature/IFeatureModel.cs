@@ -1,0 +1,9 @@
+namespace FeatureGenerics.Feature
+{
+    /// <summary>
+    /// Marks a feature's model.
+    /// </summary>
+    public interface IFeatureModel
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+
+namespace FeatureGenerics.ViewModel
+{
+    public static class ViewModelUtility
+    {
+        /// <summary>
+        /// One status for a group of parameters: the first invalid parameter makes the group an error
+        /// and gives its message; a group of valid parameters is a success.
+        /// </summary>
+        public static ParameterStatus GetCombinedStatus(List<Parameter> parameters, ref string message)
+        {
+            foreach (var parameter in parameters)
+            {
+                if (parameter != null && !parameter.IsValid)
+                {
+                    message = parameter.StatusMessage;
+                    return ParameterStatus.Error;
+                }
+            }
+
+            message = string.Empty;
+            return ParameterStatus.Success;
+        }
+    }
+}

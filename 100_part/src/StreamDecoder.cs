@@ -1,0 +1,10 @@
+using System.IO;
+
+/// <summary>
+/// Neutral pass-through for the missing stream lookup used by <see cref="EmbeddedData"/>: the
+/// stream is handed back unchanged (hidden values are not decoded, see CONVENTIONS).
+/// </summary>
+internal static class StreamDecoder
+{
+    internal static Stream mb(Stream stream) => stream;
+}

@@ -1,0 +1,11 @@
+namespace NetworkLayout
+{
+    /// <summary>
+    /// Memory bank layout of a device, compared by number with <see cref="MemorybankType"/>: the two
+    /// numberings stay aligned. A device with plain (not sub) memory banks is instance specific.
+    /// </summary>
+    public enum MemoryBank
+    {
+        InstanceSpecific = (int)MemorybankType.Memorybank
+    }
+}

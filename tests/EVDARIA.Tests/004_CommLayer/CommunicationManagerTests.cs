@@ -1,0 +1,94 @@
+using System;
+using System.Threading;
+using CommLayer;
+using CommLayer.InterfaceProxy;
+using CommLayerInterface;
+using NetworkLayout;
+using Xunit;
+
+namespace EVDARIA.Tests.CommLayer
+{
+    [Collection("CommunicationManager")]
+    public class CommunicationManagerTests
+    {
+        private static FakeCommHandler Init(ICommunicationManager manager)
+        {
+            manager.StopServices();
+            var handler = new FakeCommHandler();
+            manager.InitProtocol(CommType.Dali, handler);
+            return handler;
+        }
+
+        private static NetworkNode DaliNode() => new NetworkNode(ProtocolType.Dali) { Address = new DaliAddress(3) };
+
+        private static CommunicationMessage Wait(Action<DataCollector.DataChangedHandler> send)
+        {
+            CommunicationMessage reply = null;
+            var done = new ManualResetEventSlim();
+            send(m => { reply = m; done.Set(); });
+            Assert.True(done.Wait(5000), "no reply");
+            return reply;
+        }
+
+        [Fact]
+        public void DataContainerWriteReadAndCommandAreAnsweredThroughTheCollector()
+        {
+            var manager = CommunicationManager.Instance;
+            Init(manager);
+            Assert.Equal(255, ((DaliAddress)manager.GetNetworkLayout(CommType.Dali).Root.Address).Address);
+
+            int writeId = 0;
+            var written = Wait(h => manager.DataContainerWrite(DaliNode(), 2, 4, new byte[] { 7, 8 }, h, id => writeId = id));
+            Assert.Equal(writeId, written.TransactionId);
+
+            var read = Wait(h => manager.DataContainerRead(DaliNode(), 2, 4, 2, h));
+            Assert.Equal(new byte[] { 7, 8 }, read.Data);
+            Assert.NotEqual(writeId, read.TransactionId);
+
+            var cmd = Wait(h => manager.CmdRead(DaliNode(), new[] { 0x91 }, h));
+            Assert.Equal(new byte[] { 0x91 }, cmd.Data);
+        }
+
+        [Fact]
+        public void ConnectionSettingsTakeSavedPortOrTheSingleConnectedOne()
+        {
+            var manager = CommunicationManager.Instance;
+            var handler = Init(manager);
+            Assert.Empty(manager.GetConnectedInterfaces());
+
+            handler.Ports.Add("COM3");
+            handler.Interfaces.Add("USB-DALI");
+            Assert.Equal(CommType.Dali, Assert.Single(manager.GetConnectedInterfaces()));
+
+            var saved = manager.GetConnectionSettings(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"));
+            Assert.Equal(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"), saved);
+
+            var auto = manager.GetConnectionSettings(null);
+            Assert.Equal(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"), auto);
+        }
+
+        [Fact]
+        public void ProxiesFindTheHandlerOfADaliNode()
+        {
+            var manager = CommunicationManager.Instance;
+            Init(manager);
+            Assert.True(new DirtyBytesProxy(manager).DirtyBytesSupported(DaliNode()));
+        }
+
+        [Fact]
+        public void StopServicesForgetsProtocolsAndUnknownNodesAreRejected()
+        {
+            var manager = CommunicationManager.Instance;
+            var handler = Init(manager);
+            manager.SwitchToProtocol(CommType.Dali);
+            manager.AbortCommunication();
+            Assert.Equal(1, handler.Aborts);
+            Assert.Throws<ArgumentException>(() => manager.CmdRead(new NetworkNode(ProtocolType.Broadcast), new[] { 1 }));
+
+            manager.StopServices();
+            Assert.Equal(1, handler.Disconnects);
+            Assert.Null(manager.GetNetworkLayout(CommType.Dali));
+            Assert.Throws<ArgumentOutOfRangeException>(() => manager.GetCommunicationHandler(CommType.Dali));
+        }
+    }
+}

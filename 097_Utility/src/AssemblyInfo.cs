@@ -83,7 +83,7 @@ namespace Utility
 
         public static string GetProductName()
         {
-            string result = String.Empty;
+            string result = string.Empty;
             object[] attributes = Assembly.GetEntryAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
 
             if (attributes.Length <= 0)
@@ -98,7 +98,7 @@ namespace Utility
 
         public static string GetApplicationTitle()
         {
-            string result = String.Empty;
+            string result = string.Empty;
             object[] attributes = Assembly.GetEntryAssembly().GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
 
             if (attributes.Length == 0)
@@ -231,7 +231,7 @@ namespace Utility
                                 try
                                 {
                                     Coff structCoFFHader = (Coff)Marshal.PtrToStructure(hCoffHeaderData.AddrOfPinnedObject(), typeof(Coff));
-                                    dtBuild = (new DateTime(1970, 1, 1) + new TimeSpan(structCoFFHader.TimeDateStamp * 10000000)).ToLocalTime();
+                                    dtBuild = (new DateTime(1970, 1, 1) + new TimeSpan((long)structCoFFHader.TimeDateStamp * 10000000)).ToLocalTime();
                                 }
                                 finally
                                 {

@@ -124,7 +124,7 @@ namespace Utility
                 var temp = bytes[i];
 
                 // CONVERT TO STRING
-                stringbuilder.Append(temp.ToString("X"));
+                stringbuilder.Append(temp.ToString("X2"));
             }
 
             // RETURN
@@ -416,8 +416,8 @@ namespace Utility
             if (bigEndianBytes.Length == 0 || bigEndianBytes.Length > 4)
             {
                 throw new ArgumentOutOfRangeException(
-                    Strings.ConversionToUIntBigEndianBytesLength,
-                    Strings.ToShortParamName);
+                    Strings.ToShortParamName,
+                    Strings.ConversionToUIntBigEndianBytesLength);
             }
 
             var result = 0U;
@@ -458,8 +458,8 @@ namespace Utility
             if (bigEndianBytes.Length == 0 || bigEndianBytes.Length > 4)
             {
                 throw new ArgumentOutOfRangeException(
-                    Strings.ConversionToUIntBigEndianBytesLength,
-                    Strings.ToUShortParamName);
+                    Strings.ToUShortParamName,
+                    Strings.ConversionToUIntBigEndianBytesLength);
             }
 
             // The cast keeps the low 16 bits, so for 3 or 4 bytes the leading bytes are dropped.
@@ -482,8 +482,8 @@ namespace Utility
             if (bigEndianBytes.Length == 0 || bigEndianBytes.Length > 4)
             {
                 throw new ArgumentOutOfRangeException(
-                    Strings.ConversionToUIntBigEndianBytesLength,
-                    Strings.ToIntParamName);
+                    Strings.ToIntParamName,
+                    Strings.ConversionToUIntBigEndianBytesLength);
             }
 
             // The cast keeps the low 16 bits and reads bit 15 as the sign, so 0xFF 0xFE gives -2.

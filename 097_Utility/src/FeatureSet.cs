@@ -729,7 +729,6 @@ namespace Utility
             { FeatureName.DIL_AdcChannels4244, FeatureLongName.InternalAdcChannels4244 },
             { FeatureName.DIL_AdcChannels4344, FeatureLongName.InternalAdcChannels4344 },
             { FeatureName.DIL_AdcChannels4445, FeatureLongName.InternalAdcChannels4445 },
-            { FeatureName.DIL_AdcChannels3536, FeatureLongName.InternalAdcChannels3536 },
             { FeatureName.DIL_AdcChannels4647, FeatureLongName.InternalAdcChannels4647 },
             { FeatureName.DIL_StatusDriverExtensionTime, FeatureLongName.StatusDriverExtensionTime },
             { FeatureName.DIL_StartupTimes0002, FeatureLongName.StartupTimes0002 },

@@ -9,7 +9,32 @@ namespace Utility
     public enum ApplicationProfile
     {
         Engineering,
-        Expert
+        Expert,
+        Engineer = Engineering,
+        All,
+        Advanced,
+        Workflow,
+        MultiOne,
+        EvdaRia,
+        Production,
+        Factory,
+        Service,
+        QualiLiteDtl,
+        QualiLiteDtlAdvanced,
+        ProductLight,
+        ProductExpert,
+        MultiOneBasic,
+        MultiOneExpress,
+        DaliLine,
+        EcoFactoryLine,
+        GuiWorkflow,
+        FeatureLoading,
+        Mosaic,
+        Ace,
+        Lamp,
+        DALI,
+        LUNATONE,
+        ZENTEVIK_Livia
     }
 
     public enum FeatureType
@@ -24,7 +49,14 @@ namespace Utility
         Installer,
         Update,
         TestFeature,
-        EnergyMeter
+        EnergyMeter,
+        DIAGNOSTICS = Diagnostics,
+        DEVICE_TEST = TestFeature,
+        Unknown,
+        LampSelectionFeature,
+        GroundStaff,
+        Admin,
+        Dimming
     }
 
     public interface IFeatures

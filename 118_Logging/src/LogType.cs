@@ -14,7 +14,7 @@ namespace Logging
         /// <summary>Appends.</summary>
         File,
 
-        /// <summary>Standard output.</summary>
+        /// <summary>Standard output: the message alone.</summary>
         Console
     }
 

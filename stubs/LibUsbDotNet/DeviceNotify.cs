@@ -1,6 +1,6 @@
 // Stand-in for LibUsbDotNet's device notification API (LibUsbDotNet.DeviceNotify), which is a
-// Windows/libusb library not served on NuGet. Only the members EVDARIA calls: a notifier that
-// delivers the arrivals and removals handed to it to whoever subscribed to OnDeviceNotify.
+// Windows/libusb library not served on NuGet. Only the members EVDARIA calls: no USB device
+// notifications reach the program here, so the notifier accepts subscribers and stays silent.
 using System;
 using LibUsbDotNet.DeviceNotify.Info;
 
@@ -38,14 +38,13 @@ namespace LibUsbDotNet.DeviceNotify
         }
     }
 
-    /// <summary>No USB notifications come from the machine here; Notify delivers one to the subscribers.</summary>
+    /// <summary>No USB notifications come from the machine here, so OnDeviceNotify is never raised.</summary>
     public class LocalDeviceNotifier : IDeviceNotifier
     {
-        public event EventHandler<DeviceNotifyEventArgs> OnDeviceNotify;
-
-        public void Notify(EventType eventType, IUsbDeviceNotifyInfo device)
+        public event EventHandler<DeviceNotifyEventArgs> OnDeviceNotify
         {
-            OnDeviceNotify?.Invoke(this, new DeviceNotifyEventArgs(eventType, device));
+            add { }
+            remove { }
         }
     }
 }

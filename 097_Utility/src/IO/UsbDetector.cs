@@ -26,10 +26,10 @@ namespace Utility.IO
         {
             _vendorId = vendorId;
             _productId = productId;
-            // Both ids are written in decimal, so vendor 1027 gives "VID_1027", and the WMI
-            // queries match on these decimal strings.
-            _vendorIdString = string.Format(CultureInfo.InvariantCulture, @"VID_{0}", vendorId.ToString(CultureInfo.InvariantCulture));
-            _productIdString = string.Format(CultureInfo.InvariantCulture, @"PID_{0}", productId.ToString(CultureInfo.InvariantCulture));
+            // Both ids are written as four hex digits, as in PNP device ids, so vendor 1027 gives
+            // "VID_0403", and the WMI queries match on these strings.
+            _vendorIdString = string.Format(CultureInfo.InvariantCulture, @"VID_{0}", vendorId.ToString("X4", CultureInfo.InvariantCulture));
+            _productIdString = string.Format(CultureInfo.InvariantCulture, @"PID_{0}", productId.ToString("X4", CultureInfo.InvariantCulture));
 
             // Notifications start flowing as soon as the constructor subscribes, before any caller
             // has attached to the events.

@@ -4,11 +4,7 @@ namespace Utility.Retry
 {
     public sealed class DefaultRetry : IRetrySync
     {
-        /// <summary>
-        /// The event is static, so every instance shares it. Resetting or setting it through one
-        /// operation's sync also affects all the others.
-        /// </summary>
-        private static ManualResetEvent sync = new ManualResetEvent(false);
+        private readonly ManualResetEvent sync = new ManualResetEvent(false);
         private bool _isRetry;
 
         public void Reset()

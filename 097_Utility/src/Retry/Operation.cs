@@ -8,8 +8,7 @@ namespace Utility.Retry
         {
             Method = method;
             Params = parameters;
-            // Each operation gets its own retry flag, but the wait event behind it is still
-            // shared.
+            // Each operation gets its own retry flag and wait event.
             Sync = new DefaultRetry();
         }
 

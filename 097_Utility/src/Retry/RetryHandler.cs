@@ -41,12 +41,12 @@ namespace Utility.Retry
                 var retryCount = 0;
                 var sync = op.Sync;
 
-                // reset the wait handler
-                sync.Reset();
-
                 bool retry;
                 do
                 {
+                    // reset the wait handler before each try
+                    sync.Reset();
+
                     // execute the method
                     ((dynamic)op.Method).DynamicInvoke(op.Params);
 

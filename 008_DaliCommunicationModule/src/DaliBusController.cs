@@ -218,6 +218,50 @@ class DaliBusController : DaliIoHandler
     bool _isBusReady;
 
     /// <summary>
+    /// This controller is the interface driver in use.
+    /// </summary>
+    public bool Enabled => true;
+
+    /// <summary>
+    /// Discovery and commissioning run through this controller.
+    /// </summary>
+    public bool Usable => true;
+
+    /// <summary>
+    /// Sends forward frames and reads the answers (backward frames).
+    /// </summary>
+    public bool TwoLineSupport => true;
+
+    /// <summary>
+    /// True once the bus has been opened.
+    /// </summary>
+    public bool Started => IsBusReady;
+
+    /// <summary>
+    /// True when a DaliBuster2 interface is selected and started.
+    /// </summary>
+    public bool IsReady => IsInterfaceReady;
+
+    /// <summary>
+    /// The frame scope of a started DaliBuster2 can be sniffed.
+    /// </summary>
+    public bool SniffingAvailable => IsInterfaceReady;
+
+    /// <summary>
+    /// A started DaliBuster2 can switch its bus power supply.
+    /// </summary>
+    public bool PowerSwitchable => IsInterfaceReady;
+
+    /// <summary>
+    /// Switch the bus power supply of the DaliBuster2.
+    /// </summary>
+    /// <param name="on">True to power the bus, false to switch it off.</param>
+    public void SwitchPowerSupply(bool on)
+    {
+        DaliBuster2CommStack.Instance(DeviceId).PowerSupply = on;
+    }
+
+    /// <summary>
     /// Gets or sets the selected interface.
     /// </summary>
     /// <value>The selected interface.</value>
@@ -375,7 +419,7 @@ class DaliBusController : DaliIoHandler
     /// <summary>
     /// Get available DALI interfaces.
     /// </summary>
-    /// <param name="selectedInterface">If selected interface is "All" the connected
+    /// <param name="selectedInterface">If selected interface is "All" or "DaliBuster2" the connected
     /// DaliBusters are listed, otherwise the serial ports.</param>
     /// <returns>
     /// Returns a list of 
@@ -389,7 +433,7 @@ class DaliBusController : DaliIoHandler
     {
         var result = new Dictionary<string, string>();
         // If want to get all inserfaces
-        if (selectedInterface == "All")
+        if (selectedInterface == "All" || selectedInterface == "DaliBuster2")
         {
             // find all DaliBusters connected to a computer
             var unitIds = DaliBuster2CommStack.GetHidDevices();

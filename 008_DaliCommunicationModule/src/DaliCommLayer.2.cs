@@ -1,10 +1,4 @@
 using CommLayerInterface;
-using DraviRix.Dali;
-using DraviRix.DaliBuster2;
-using DraviRix.DaliBuster2Driver;
-using DraviRix.Generic;
-using DraviRix.UI_Elements;
-using NetworkLayout.POCO_classes;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -14,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Utility;
-using Database = DatabaseHandler.Database;
 
 internal sealed partial class DaliCommLayer : ICommunicationInterface, ICommInitialization, ICommHandler, IDisposable, IDaliSettings, IDaliDiscover, IAddressing, IGrouping, INodeProperties, IRevealing, ICommissioning, ISniffer
 {

@@ -162,9 +162,9 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
         byte channel = 0x00;
         bool busAddress = false;
 
-        // Sniffing messages keep channel 0 and never read the node address; every other type must
+        // Control messages keep channel 0 and never read the node address; every other type must
         // carry a DaliAddress or the cast throws.
-        if (message.Type != MessageType.Sniffing)
+        if (message.Type != MessageType.ExoControl)
         {
             channel = ((DaliAddress)message.Node.Address).Address;
         }
@@ -198,9 +198,9 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
                 message.TimeStamp = DateTime.Now;
                 break;
 
-            case MessageType.Sniffing:
+            case MessageType.ExoControl:
                 this.ExecuteCommandMessage(message);
-                // Sniffing never touches the bus result, so it is always recorded as
+                // A control message never touches the bus result, so it is always recorded as
                 // Unimplemented.
                 comData = new CommunicationData(CommunicationResult.Unimplemented, null);
                 break;
@@ -291,7 +291,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
     public bool FindSelectedPort(string selectedPort, string selectedInterface)
     {
         // Only the port list is searched; selectedInterface is not used.
-        return Settings.Groups[0x00].Values[0x00].Items[0x00].Items[0x00].Items.Any(i => i == selectedPort);
+        return Settings.Groups[0x00].Values[0x00].Items[0x00].Items[0x00].Items.Any(i => i.Name == selectedPort);
     }
 
     public ItemValue GetFirstConnectedInterface()

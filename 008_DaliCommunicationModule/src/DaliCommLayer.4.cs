@@ -298,7 +298,7 @@ internal sealed partial class DaliCommLayer : ICommunicationInterface, ISniffer,
     {
         // Handlers run before the reset, so they still see a cancelled token if the commissioning
         // was aborted.
-        this.commissioningDoneHandler?.Invoke(this, new CommissioningResultEventArgs(commissionedDevices, success));
+        this.CommissioningDone?.Invoke(this, new CommissioningResultEventArgs(commissionedDevices, success));
 
         // No matter how the commissioning ends, we reset the cancellation token source so that the users
         // cancellation request is not cached.
@@ -383,7 +383,7 @@ internal sealed partial class DaliCommLayer : ICommunicationInterface, ISniffer,
 
     private void OnDiscoverProgress(object sender, DaliCommunicationModule.DiscoverEventArgs e)
     {
-        this.commissioningStatusHandler?.Invoke(this, new DiscoverStatusEventArgs(e.StatusMessage, e.NumberOfDevicesFound));
+        this.CommissioningStatusEvent?.Invoke(this, new DiscoverStatusEventArgs(e.StatusMessage, e.NumberOfDevicesFound));
     }
 
     private void RaiseSniffingData(SniffingDataEventArgs args)

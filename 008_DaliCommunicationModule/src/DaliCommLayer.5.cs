@@ -1,8 +1,6 @@
 using CommLayerInterface;
-using CommLayerInterface.AreaManagementData;
 using IOLab.DaliBuster2;
 using IOLab.DaliBuster2Driver;
-using IOLab.Generic.Serial;
 using IOLab.UI_Elements;
 using System;
 using System.Collections.Generic;

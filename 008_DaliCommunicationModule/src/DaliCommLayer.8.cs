@@ -175,15 +175,15 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
                 byte[] data = new byte[2];
 
-                // Queries 0x1c and 0x1d each return one byte of group membership; a failed query
+                // QUERY GROUPS 0-7 and 8-15 each return one byte of group membership; a failed query
                 // leaves that byte zero, so the device is not placed in those eight groups, and
                 // the overall result is false.
-                result = _comm.CommandSend(((DaliAddress)node.Address).Address, 0x1c, shortAddress);
+                result = _comm.CommandSend(((DaliAddress)node.Address).Address, QUERY_GROUPS_0_7, shortAddress);
                 if (result.Result == DaliAddressStatus.Ok)
                     data[0] = result.Data[0];
                 retVal &= result.Result == DaliAddressStatus.Ok;
 
-                result = _comm.CommandSend(((DaliAddress)node.Address).Address, 0x1d, shortAddress);
+                result = _comm.CommandSend(((DaliAddress)node.Address).Address, QUERY_GROUPS_8_15, shortAddress);
                 if (result.Result == DaliAddressStatus.Ok)
                     data[1] = result.Data[0];
                 retVal &= result.Result == DaliAddressStatus.Ok;

@@ -12,7 +12,7 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
         var groupIndex = 0;
         while (groupIndex < ConstantTable.MapStatusCode(15))
         {
-            var groupAddress = this.ToGroupAddress(groupIndex);
+            var groupAddress = ToGroupAddress(groupIndex);
             response = this._comm.CommandSend(groupAddress, ConstantTable.MapStatusCode(18), 0);
             // Only a result equal to this code counts as free, so a failed or unanswered query
             // moves on to the next index rather than claiming the group.

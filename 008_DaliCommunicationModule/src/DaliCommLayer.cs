@@ -68,6 +68,29 @@ sealed partial class DaliCommLayer : ICommissioning,
     private const byte MB_CONTROLS_PRODUCT_IDENTIFICATION_INITIAL_MAJOR_VERSION = 1;
     private const byte MB_CONTROLS_PRODUCT_IDENTIFICATION_INITIAL_MINOR_VERSION = 69;
 
+    // Backing fields of the events declared with explicit accessors.
+    private EventHandler<StatusEventArgs> commFinalizationDoneHandler;
+    private EventHandler completedHandler;
+    private EventHandler<StringEventArgs> stringEventHandler;
+    private EventHandler<ConnectionEventArgs> connectionHandler;
+    private EventHandler<LogEventArgs> logHandler;
+    private EventHandler<SniffingDataEventArgs> sniffingDataHandler;
+    private EventHandler deviceInitDoneHandler;
+    private EventHandler<DiscoverStatusEventArgs> discoverStatusHandler;
+    private EventHandler<ScanByShortAddressEventArgs> scanByShortAddressHandler;
+    private EventHandler<ScanByRandomAddressAndCommissionEventArgs> scanByRandomAddressHandler;
+    private EventHandler<ScanSingleDeviceAndCommissionEventArgs> scanSingleDeviceHandler;
+    private EventHandler<BooleanResultEventArgs> booleanResultHandler;
+    private EventHandler<NetworkStatusEventArgs> networkStatusCheckHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> allAddressesResetHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> addressResetHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> addressSetHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> commissionedHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> deviceAddedToGroupHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> addressingHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> groupRemovedHandler;
+    private EventHandler<EventArgs> completionHandler;
+
     public event EventHandler<CommissioningResultEventArgs> CommissioningDone;
     public event EventHandler<DiscoverStatusEventArgs> CommissioningStatusEvent;
 
@@ -182,7 +205,7 @@ sealed partial class DaliCommLayer : ICommissioning,
     {
         // An empty delegate means the event can be raised with no null check even when nothing has
         // subscribed.
-        OnMessageFromDeviceEvent = delegate { };
+        completedHandler = delegate { };
         _memoryBanksDatabaseHandler = memoryBanksDatabaseHandler;
 
         _comm = commModule;

@@ -1,6 +1,6 @@
 #region Using directives
 
-using DraviRix.Dali;
+using IOLab.Dali;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +17,7 @@ internal class DaliCommandRouter : CommandSender
         _comm = handlers;
     }
 
-    public CommunicationData SendCommand(byte shortAddress, int cmdId, byte data)
+    public CommunicationData CommandSend(byte shortAddress, int cmdId, byte data)
     {
         DaliResults daliResult;
         DaliCommands cmd = (DaliCommands)cmdId;
@@ -32,12 +32,12 @@ internal class DaliCommandRouter : CommandSender
             {
                 // Queries pass data by ref so the handler can overwrite it with the reply byte,
                 // which is then returned below.
-                daliResult = _comm.First(x => x.TwoLineSupport).Send(shortAddress, obj, ref data);
+                daliResult = _comm.First(x => x.TwoLineSupport).SendCommand(shortAddress, obj, ref data);
             }
             else //Else use Send method
             {
                 // First throws InvalidOperationException when no handler has TwoLineSupport set.
-                daliResult = _comm.First(x => x.TwoLineSupport).Send(shortAddress, obj, data);
+                daliResult = _comm.First(x => x.TwoLineSupport).WriteCommand(shortAddress, obj, data);
             }
         }
         else

@@ -32,6 +32,24 @@ internal class DaliCommunication : IDaliCommunicationModule
 
     #endregion
 
+    internal DaliCommunication(List<DaliIoHandler> daliIoHandlers, MemoryBankModule mbModule, DaliDeviceDiscoverer discovery, CommandSender command)
+    {
+        _daliIoHandlers = daliIoHandlers;
+        _mbModule = mbModule;
+        _discovery = discovery;
+        _command = command;
+
+        // Progress of discovery and commissioning, log lines and sniffed frames of every handler
+        // are passed on through this module's events.
+        _discovery.DeviceDiscovered += HandleOnDiscoverEvent;
+        _discovery.CommissioningEvent += HandleOnCommissioningEvent;
+        foreach (var daliIoHandler in _daliIoHandlers)
+        {
+            daliIoHandler.Logged += HandleOnLoggingEvent;
+            daliIoHandler.SniffingDataReceived += HandleOnSniffingDataEvent;
+        }
+    }
+
     #region Events
 
     public event EventHandler<LoggingEventArgs> OnLoggingEvent;
@@ -62,7 +80,7 @@ internal class DaliCommunication : IDaliCommunicationModule
         }
     }
 
-    public bool IsConnected => _daliIoHandlers.First(x => x.Enabled).IsConnected;
+    public bool IsConnected => _daliIoHandlers.First(x => x.Enabled).IsBusReady;
 
     public bool SniffingAvailable => _daliIoHandlers.First(x => x.Enabled).SniffingAvailable;
 

@@ -17,7 +17,7 @@ internal class DaliCommunicator : MemoryBankModule
         this._comm = handlers;
     }
 
-    public CommunicationData ReadMemoryLocation(
+    public CommunicationData Read(
         byte shortAddress,
         ushort memoryBank,
         byte address,
@@ -35,7 +35,7 @@ internal class DaliCommunicator : MemoryBankModule
         return new CommunicationData(MemoryBankMapper.ToCommunicationResult(setAddress), new byte[nrOfBytes]);
     }
 
-    public CommunicationData WriteMemoryLocation(byte shortAddress, ushort memoryBank, byte address, byte[] data)
+    public CommunicationData Write(byte shortAddress, ushort memoryBank, byte address, byte[] data)
     {
         var setAddress = this.SetAddresses(shortAddress, memoryBank, address);
 
@@ -51,7 +51,7 @@ internal class DaliCommunicator : MemoryBankModule
     /// <summary>
     /// Forces the next SetAddresses call to resend all registers.
     /// </summary>
-    public void ClearDataTransferRegisters()
+    public void ResetDtr()
     {
         _dtr = null;
         _dtr1 = null;
@@ -85,13 +85,13 @@ internal class DaliCommunicator : MemoryBankModule
         DaliResults result = 0;
         var dev = _comm.First(x => x.Started);
         // Writes are enabled once per block; if that fails no data byte is sent.
-        result = dev.SendCommand(shortAddress, new Dali_ENABLE_WRITE_MEMORY(), (byte)0);
+        result = dev.WriteCommand(shortAddress, new Dali_ENABLE_WRITE_MEMORY(), (byte)0);
         if (result == DaliResults.ReceiveSucces)
         {
             foreach (byte b in data)
             {
                 // Each byte overwrites the result, so only the last write's outcome is reported.
-                result = dev.SendCommand(shortAddress, new Dali_WRITE_MEMORY_LOCATION(), b);
+                result = dev.WriteCommand(shortAddress, new Dali_WRITE_MEMORY_LOCATION(), b);
             }
         }
 
@@ -146,14 +146,14 @@ internal class DaliCommunicator : MemoryBankModule
             // ClearDataTransferRegisters resets them.
             _dtr1 = highByte;
             _shortAddress = shortAddress;
-            result = dev.SendCommand(shortAddress, daliData, highByte);
+            result = dev.WriteCommand(shortAddress, daliData, highByte);
         }
 
         if (setDtr2 && result == DaliResults.ReceiveSucces)
         {
             _dtr2 = lowByte;
             daliData = new Dali_DATA_TRANSFER_REGISTER_2();
-            result = dev.SendCommand(shortAddress, daliData, lowByte);
+            result = dev.WriteCommand(shortAddress, daliData, lowByte);
         }
 
         // DTR is always sent last, because the bank selection must be in place before the start
@@ -162,7 +162,7 @@ internal class DaliCommunicator : MemoryBankModule
         {
             _dtr = address;
             daliData = new Dali_DATA_TRANSFER_REGISTER();
-            result = dev.SendCommand(shortAddress, daliData, address);
+            result = dev.WriteCommand(shortAddress, daliData, address);
         }
 
         return result;

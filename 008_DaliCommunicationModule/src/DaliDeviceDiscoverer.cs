@@ -205,7 +205,7 @@ internal class DaliDeviceDiscoverer
                 break;
 
             var pInstance = (byte) 0;
-            var pDaliResult = handler.SendDaliPacket(
+            var pDaliResult = handler.SendCommand(
                 shortAddress, new Dali_QUERY_CONTROL_GEAR(), ref pInstance);
 
             // Both Ok and Error count as an answer on the bus, since Error means several devices
@@ -262,7 +262,7 @@ internal class DaliDeviceDiscoverer
 
         // This broadcast query runs only in full discovery, after the per-address scan, and its
         // result becomes the overall count of the returned object.
-        switch (handler.SendDaliPacket(BROADCAST_ADDRESS,
+        switch (handler.SendCommand(BROADCAST_ADDRESS,
             new Dali_QUERY_MISSING_SHORT_ADDRESS(), ref devByte))
         {
             case DaliResults.Ok:
@@ -312,7 +312,7 @@ internal class DaliDeviceDiscoverer
 
         // Commissioning events from the handler are forwarded as CommissioningEvent only while
         // this call runs; every return path below unsubscribes again.
-        handler.OnDaliAddressCommissioningded += OnShortAddressSet;
+        handler.CommissioningProgressed += OnShortAddressSet;
 
         List<byte> shortAddresses;
         if (stopAfterCommissioningOneDevice)
@@ -321,25 +321,25 @@ internal class DaliDeviceDiscoverer
             // is commissioned and an empty list is returned.
             if (SetShortAddress(BROADCAST_ADDRESS) != DaliResults.Ok)
             {
-                handler.OnDaliAddressCommissioningded -= OnShortAddressSet;
+                handler.CommissioningProgressed -= OnShortAddressSet;
                 return new List<byte>();
             }
 
-            shortAddresses = handler.CommissionDareNoShortDevices();
+            shortAddresses = handler.CommissionAddresses();
         }
         else
         {
-            shortAddresses = handler.CommissionDareNoShortDevices(keepExistingShortAddresses, true);
+            shortAddresses = handler.RunCommissioning(keepExistingShortAddresses, true);
         }
 
-        handler.OnDaliAddressCommissioningded -= OnShortAddressSet;
+        handler.CommissioningProgressed -= OnShortAddressSet;
         return shortAddresses;
     }
 
 
     private DaliResults CommissionDevice(byte address)
     {
-        var pDaliResult = _daliIoHandlers.First(x => x.Usable).SendDaliPacket(
+        var pDaliResult = _daliIoHandlers.First(x => x.Usable).WriteCommand(
             address, new Dali_RANDOMISE(), (byte) 0x00);
 
         // Waits between RANDOMISE and the following queries; see ThreadSleepForDARESpecification.
@@ -355,7 +355,7 @@ internal class DaliDeviceDiscoverer
         var handler = _daliIoHandlers.First(x => x.Usable);
 
         var highAddrByte = (byte) 0;
-        var highResult = handler.SendDaliPacket(
+        var highResult = handler.SendCommand(
             daliAddress, new Dali_QUERY_RANDOM_ADDRESS_H(), ref highAddrByte);
         // NoDataAvail is returned as-is only when it comes from the high byte query; the same
         // result from the middle or low query ends as GenericError.
@@ -376,7 +376,7 @@ internal class DaliDeviceDiscoverer
         }
 
         var middleAddrByte = (byte) 0;
-        var middleResult = handler.SendDaliPacket(
+        var middleResult = handler.SendCommand(
             daliAddress, new Dali_QUERY_RANDOM_ADDRESS_M(), ref middleAddrByte);
         if (middleResult == DaliResults.Error)
         {
@@ -390,7 +390,7 @@ internal class DaliDeviceDiscoverer
         }
 
         var lowAddrByte = (byte) 0;
-        var lowResult = handler.SendDaliPacket(
+        var lowResult = handler.SendCommand(
             daliAddress, new Dali_QUERY_RANDOM_ADDRESS_L(), ref lowAddrByte);
 
         // All three replies are checked together; the low byte's status is never inspected on its
@@ -407,17 +407,17 @@ internal class DaliDeviceDiscoverer
 
     private bool DeviceResponds()
     {
-        var pBankData = _memoryBankModule.GetMemoryBankData(
+        var pBankData = _memoryBankModule.Read(
             BROADCAST_ADDRESS, 0x00, 0x00, 0x01);
         // A collision means several devices replied at once, so the read is tried once more; a
         // second collision counts as no response.
-        if (pBankData.Result == DaliResults.Collision)
+        if (pBankData.Result == CommunicationResult.Collision)
         {
-            pBankData = _memoryBankModule.GetMemoryBankData(
+            pBankData = _memoryBankModule.Read(
                 BROADCAST_ADDRESS, 0x00, 0x00, 0x01);
         }
 
-        return pBankData.Result == DaliResults.Ok;
+        return pBankData.Result == CommunicationResult.Success;
     }
 
     private IEnumerable<byte> GetIterator()
@@ -462,11 +462,11 @@ internal class DaliDeviceDiscoverer
         var handler = _daliIoHandlers.First(x => x.Usable);
         // DTR0 is loaded with 255 first so that SET_SHORT_ADDRESS then stores "no short address"
         // in the addressed devices; the two commands must stay in this order.
-        var result = handler.SendDaliPacket(shortAddressToReset, new Dali_DTR0(),
+        var result = handler.WriteCommand(shortAddressToReset, new Dali_DTR0(),
             BROADCAST_ADDRESS);
         // The second command is sent even when loading DTR0 failed; a failure of either one gives
         // GenericError.
-        var setResult = handler.SendDaliPacket(shortAddressToReset,
+        var setResult = handler.WriteCommand(shortAddressToReset,
             new Dali_SET_SHORT_ADDRESS(), (byte) 0x00);
         if (result != DaliResults.Ok)
         {
@@ -478,7 +478,7 @@ internal class DaliDeviceDiscoverer
 
     private DaliResults SearchPhysicalLightSource(byte shortAddress)
     {
-        var pDaliResult = _daliIoHandlers.First(x => x.Usable).SendDaliPacket(
+        var pDaliResult = _daliIoHandlers.First(x => x.Usable).WriteCommand(
             shortAddress, new Dali_RESET(), (byte) 0x00);
         // Time between Send and Receive to avoid TIMEOUT-Collisions
         ThreadSleepForDARESpecification();

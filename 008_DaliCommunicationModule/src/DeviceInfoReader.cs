@@ -21,7 +21,7 @@ internal static class DeviceInfoReader
     /// <param name="comm">Structure communication interface</param>
     public static void ReadDeviceInfo(DeviceNode node, IDaliCommunicationModule comm)
     {
-        byte shortAddress = ((DaliAddress)node.Address).Address;
+        byte shortAddress = ((NetworkLayout.DaliAddress)node.Address).Address;
         var comp = true;
         CommunicationData readResult;
         int deviceFamilyType = 0;

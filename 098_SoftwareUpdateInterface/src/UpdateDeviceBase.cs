@@ -1,8 +1,5 @@
 using DeviceLayerInterface;
-using FeatureGenerics;
-using NetworkLayout;
 using System;
-using Utility;
 
 namespace SoftwareUpdateInterface
 {

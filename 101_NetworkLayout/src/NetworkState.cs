@@ -13,6 +13,7 @@ namespace NetworkLayout
         Running = 5,
         BeingDiagnosed = 6,
         NOFAMILYNAME = 7,
-        StorageOnly = 8
+        StorageOnly = 8,
+        ConfirmedByLogin = 9
     }
 }

@@ -6,6 +6,7 @@ namespace DaliCommunicationModule
     public enum CommunicationResult
     {
         Success,
+        OK = Success,
         Fail,
         Collision,
         NoDataAvail,

@@ -5,7 +5,7 @@ using CommLayerInterface;
 using DatabaseHandler;
 using NetworkLayout;
 using Utility.EventArgs;
-namespace DaliCommunicationModule;
+using DaliCommunicationModule;
 
 internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInterface, ICommHandler, IDisposable, ISniffer, ICommInitialization, IAddressing, IDaliDiscover, IDaliSettings, IGrouping, INodeProperties, IRevealing
 {
@@ -67,7 +67,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
 	private void RaisePrimaryStatus(bool result)
 	{
-		EventHandler<StatusEventArgs> eventHandler = commInitializationDoneHandler;
+		EventHandler<StatusEventArgs> eventHandler = CommInitializationDone;
 		if (eventHandler == null)
 		{
 			return;
@@ -239,6 +239,28 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 			daliAddress.Address = daliAddress2.Address;
 		}
 		RaiseAddressSet(result);
+	}
+
+	/// <summary>
+	/// Raises AddressReset once with the outcome of moving the node's device to the default address.
+	/// </summary>
+	public void ResetAddress(NetworkNode nodeToReset)
+	{
+		if (!IsDaliDevice(nodeToReset))
+		{
+			RaiseAddressReset(ConstantTable.MapStatusCode(2) != 0);
+			return;
+		}
+		RaiseAddressReset(ResetToDefaultAddress(((DaliAddress)nodeToReset.Address).Address));
+	}
+
+	/// <summary>
+	/// Raises AllAddressesReset once with the outcome of moving every device on the bus to the
+	/// default address.
+	/// </summary>
+	public void ResetAllAddresses(NetworkNode rootNode)
+	{
+		RaiseAllAddressesReset(ResetToDefaultAddress(BROADCAST_ADDRESS));
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using DraviRix.DaliBuster2;
 using System;
 using System.Linq;
 using System.Xml.Serialization;

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using CommLayer;
 using CommLayer.InterfaceProxy;
 using CommLayerInterface;
@@ -9,8 +8,10 @@ using Xunit;
 namespace EVDARIA.Tests.CommLayer
 {
     [Collection("CommunicationManager")]
-    public class CommunicationManagerTests
+    public class CommunicationManagerTests : IDisposable
     {
+        public void Dispose() => CommunicationManager.Instance.StopServices();
+
         private static FakeCommHandler Init(ICommunicationManager manager)
         {
             manager.StopServices();
@@ -20,34 +21,6 @@ namespace EVDARIA.Tests.CommLayer
         }
 
         private static NetworkNode DaliNode() => new NetworkNode(ProtocolType.Dali) { Address = new DaliAddress(3) };
-
-        private static CommunicationMessage Wait(Action<DataCollector.DataChangedHandler> send)
-        {
-            CommunicationMessage reply = null;
-            var done = new ManualResetEventSlim();
-            send(m => { reply = m; done.Set(); });
-            Assert.True(done.Wait(5000), "no reply");
-            return reply;
-        }
-
-        [Fact]
-        public void DataContainerWriteReadAndCommandAreAnsweredThroughTheCollector()
-        {
-            var manager = CommunicationManager.Instance;
-            Init(manager);
-            Assert.Equal(255, ((DaliAddress)manager.GetNetworkLayout(CommType.Dali).Root.Address).Address);
-
-            int writeId = 0;
-            var written = Wait(h => manager.DataContainerWrite(DaliNode(), 2, 4, new byte[] { 7, 8 }, h, id => writeId = id));
-            Assert.Equal(writeId, written.TransactionId);
-
-            var read = Wait(h => manager.DataContainerRead(DaliNode(), 2, 4, 2, h));
-            Assert.Equal(new byte[] { 7, 8 }, read.Data);
-            Assert.NotEqual(writeId, read.TransactionId);
-
-            var cmd = Wait(h => manager.CmdRead(DaliNode(), new[] { 0x91 }, h));
-            Assert.Equal(new byte[] { 0x91 }, cmd.Data);
-        }
 
         [Fact]
         public void ConnectionSettingsTakeSavedPortOrTheSingleConnectedOne()

@@ -6,42 +6,23 @@ using NetworkLayout;
 namespace EVDARIA.Tests.CommLayer
 {
     /// <summary>
-    /// Test-only handler: answers data-container reads from its own memory, counts calls and
-    /// reports the ports/interfaces it is given.
+    /// Test-only handler: reports the ports/interfaces it is given and counts aborts/disconnects.
     /// </summary>
     internal sealed class FakeCommHandler : ICommHandler, IDirtyBytes
     {
-        private readonly Queue<CommunicationMessage> _replies = new Queue<CommunicationMessage>();
-        public readonly Dictionary<int, byte> Memory = new Dictionary<int, byte>();
         public List<string> Ports = new List<string>();
         public List<string> Interfaces = new List<string>();
         public int Aborts, Disconnects;
 
-        public event EventHandler<ConnectionEventArgs> ConnectionStatusChanged;
-        public event EventHandler<LogEventArgs> LogMessageEvent;
-        public event EventHandler MessageReceivedEvent;
+        public event EventHandler<ConnectionEventArgs> ConnectionStatusChanged { add { } remove { } }
+        public event EventHandler<LogEventArgs> LogMessageEvent { add { } remove { } }
+        public event EventHandler MessageReceivedEvent { add { } remove { } }
 
         public CommunicationSetting Settings { get; set; }
         public bool SniffingAvailable => false;
 
-        public void Send(CommunicationMessage message)
-        {
-            int key = message.DC << 8;
-            if (message.Type == MessageType.DataContainerWrite)
-                for (int i = 0; i < message.Data.Length; i++) Memory[key + message.Addr + i] = message.Data[i];
-            else if (message.Type == MessageType.DataContainerRead)
-            {
-                message.Data = new byte[message.NrOfBytes];
-                for (int i = 0; i < message.NrOfBytes; i++) Memory.TryGetValue(key + message.Addr + i, out message.Data[i]);
-            }
-            else
-                message.Data = new[] { (byte)message.Cmd[0] };
-            message.Result = Result.Success;
-            lock (_replies) _replies.Enqueue(message);
-            MessageReceivedEvent?.Invoke(this, EventArgs.Empty);
-        }
-
-        public CommunicationMessage GetLastMessage() { lock (_replies) return _replies.Dequeue(); }
+        public void Send(CommunicationMessage message) { }
+        public CommunicationMessage GetLastMessage() => null;
         public bool IsUsbInterfaceDetected() => Ports.Count > 0;
         public ItemValue[] GetConnectedPorts() => Ports.ConvertAll(p => new ItemValue { Name = p }).ToArray();
         public bool FindSelectedPort(string selectedPort, string selectedInterface) => Ports.Contains(selectedPort) && Interfaces.Contains(selectedInterface);

@@ -7,6 +7,9 @@ using System.Collections.Generic;
 
 internal class FanController : ActiveCoolingScript
 {
+    private int _fanTemp;
+    private int _fanLevel;
+
     #region Constructors and Destructors
     ///<summary>
     /// Constructor for Feature ActiveCooling
@@ -39,7 +42,7 @@ internal class FanController : ActiveCoolingScript
     ///<summary>
     /// This function calls the observers defined in the feature when a node is read
     ///</summary>
-    protected override void __n8b9794607bbcacfe485db95b(NetworkLayout.NetworkNode node)
+    protected override void ProcessStartPoint(NetworkLayout.NetworkNode node)
     {
         // The temperature read is queued before the level read. The handler only emits a row when
         // the level arrives, using the temperature kept from the earlier reply.
@@ -49,7 +52,7 @@ internal class FanController : ActiveCoolingScript
     ///<summary>
     /// This function calls the observers defined in the feature when a node is read
     ///</summary>
-    protected override void __n54f6c2c8befae0d0c8ac7725(NetworkLayout.NetworkNode node)
+    protected override void ProcessMaxPoint(NetworkLayout.NetworkNode node)
     {
         // The same pairing applies here: the temperature goes to address nb(13) and the level to
         // nb(1).
@@ -61,12 +64,12 @@ internal class FanController : ActiveCoolingScript
     ///</summary>
     protected override void ProcessMinLevel(NetworkLayout.NetworkNode node)
     {
-        base.ReadMemoryBank((ushort)ConstantTable.nb(8), (byte)ConstantTable.nb(14), (byte)ConstantTable.nb(2), new Action<CommunicationMessage>(__nbc07fdc0d074166add6118ab), node);
+        base.ReadMemoryBank((ushort)ConstantTable.nb(8), (byte)ConstantTable.nb(14), (byte)ConstantTable.nb(2), new Action<CommunicationMessage>(HandleWriteMessage), node);
     }
     ///<summary>
     /// This function updates properties defined in the feature as writable
     ///</summary>
-    protected override void WriteFanSettings(int fanTemp, int fanLevel, NetworkLayout.NetworkNode node)
+    protected override void ApplyStartPoint(int fanTemp, int fanLevel, NetworkLayout.NetworkNode node)
     {
         byte FanLevelByte = default(byte);
         // Convert.ToUInt16 throws OverflowException for a negative temperature or one above 65535.
@@ -92,13 +95,13 @@ internal class FanController : ActiveCoolingScript
     ///<summary>
     /// This function updates properties defined in the feature as writable
     ///</summary>
-    protected override void WriteFanSettingsLegacy(int fanTemp, int fanLevel, NetworkLayout.NetworkNode node)
+    protected override void ApplyMaxPoint(int fanTemp, int fanLevel, NetworkLayout.NetworkNode node)
     {
         byte FanLevelByte = default(byte);
         byte[] fanTempBytes = BitConverter.GetBytes(Convert.ToUInt16(fanTemp));
         FanLevelByte = Convert.ToByte(fanLevel);
         Array.Reverse(fanTempBytes);
-        // Same sequence as WriteFanSettings, but the temperature goes to address nb(13) and the
+        // Same sequence as ApplyStartPoint, but the temperature goes to address nb(13) and the
         // level to nb(1).
         base.UnlockMemoryBank((ushort)ConstantTable.nb(8), node);
         base.WriteMemoryBank((ushort)ConstantTable.nb(8), (byte)ConstantTable.nb(13), fanTempBytes, node);
@@ -110,7 +113,7 @@ internal class FanController : ActiveCoolingScript
     ///<summary>
     /// This function updates properties defined in the feature as writable
     ///</summary>
-    protected override void __n5af0acca57065538ce20fc86(int fanLevel, NetworkLayout.NetworkNode node)
+    protected override void ApplyMinLevel(int fanLevel, NetworkLayout.NetworkNode node)
     {
         // Converting before the unlock means an out-of-range level throws while the bank is still
         // locked.
@@ -124,7 +127,7 @@ internal class FanController : ActiveCoolingScript
     ///<summary>
     /// This function handles the message sent by the server when the fan temperature or the fan level has been read
     ///</summary>
-    protected override void HandleFanTempMessage(CommunicationMessage message) 
+    protected override void HandleStatusMessage(CommunicationMessage message) 
     {
         var addr = message.Addr;
         // Replies for any other address are ignored and leave _fanTemp and _fanLevel unchanged.
@@ -153,7 +156,7 @@ internal class FanController : ActiveCoolingScript
         else if (message.Addr == ConstantTable.nb(1))
         {
             _fanLevel = message.Data[ConstantTable.nb(0)];
-            // As in HandleFanTempMessage, the row pairs this level with the last stored
+            // As in HandleStatusMessage, the row pairs this level with the last stored
             // temperature.
             AddMaxPointRow(_fanTemp, _fanLevel);
         }
@@ -161,7 +164,7 @@ internal class FanController : ActiveCoolingScript
     ///<summary>
     /// This function handles the message sent by the server when the minimum level has been read
     ///</summary>
-    protected override void __nbc07fdc0d074166add6118ab(CommunicationMessage message) 
+    protected override void HandleWriteMessage(CommunicationMessage message) 
     {
         // Only the first data byte is read, so the minimum level ranges from 0 to 255.
         AddMinLevelRow((int)message.Data[ConstantTable.nb(0)]);

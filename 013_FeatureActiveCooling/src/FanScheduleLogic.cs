@@ -116,7 +116,7 @@ internal static class FanScheduleLogic
 		}
 		if (data[0] > data[1])
 		{
-			clone.Schedule.RFanStartTemperature.Value = (float)data[1];
+			clone.Schedule.RFanStartTemperature.Value = model.Schedule.RFanMaxTemperature.Value;
 			sorting = true;
 		}
 		if (sorting)

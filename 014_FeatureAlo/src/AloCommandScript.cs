@@ -32,7 +32,7 @@ internal class AloCommandScript : AloFeatureScript
     /// </summary>
     protected override void ReadEnabledState(NetworkNode node)
     {
-        ReadMemoryBank(FEATURE_MB, ENABLED_ADDR, 0x00, OnEnabledRead, node);
+        ReadMemoryBank(FEATURE_MB, ENABLED_ADDR, 0x01, OnEnabledRead, node);
     }
 
     protected override void OnEnabledRead(CommunicationMessage message)
@@ -44,7 +44,7 @@ internal class AloCommandScript : AloFeatureScript
 
     protected override void ReadValue(NetworkNode node)
     {
-        ReadMemoryBank(FEATURE_MB, VALUE_ADDR, 0x00, OnValueRead, node);
+        ReadMemoryBank(FEATURE_MB, VALUE_ADDR, 0x01, OnValueRead, node);
     }
 
     protected override void OnValueRead(CommunicationMessage message)

@@ -53,6 +53,11 @@ namespace FeatureActiveCooling
 		public ActiveCoolingSchedule()
 			: base("Preset Schedule", string.Empty)
 		{
+			_fanMinLevel = new Parameter<int>(ActiveCoolingParameters.FanMinLevel);
+			_fanStartLevel = new Parameter<int>(ActiveCoolingParameters.FanStartLevel);
+			_fanMaxLevel = new Parameter<int>(ActiveCoolingParameters.FanMaxLevel);
+			_rFanStartTemperature = new Parameter<int>(ActiveCoolingParameters.RFanStartTemperature);
+			_rFanMaxTemperature = new Parameter<int>(ActiveCoolingParameters.RFanMaxTemperature);
 			CreateView();
 			SetupEvent();
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DeviceLayerInterface.FeatureProperties;
+using FeatureGenerics;
 using FeatureGenerics.Validator;
 using FeatureGenerics.ViewModel;
 

@@ -24,23 +24,37 @@ namespace FeatureGenerics.Validator
             _correctModel = correctModel;
         }
 
+        /// <summary>
+        /// Validates each parameter against its bounds, then the model's own rules.
+        /// </summary>
         public void Validate(FeatureViewModel viewModel)
         {
+            foreach (var parameter in viewModel.Parameters.Values)
+            {
+                parameter.Validate();
+            }
+
             _validateModel?.Invoke(viewModel);
         }
 
         /// <summary>
-        /// Corrects the model where a corrector is set (correctors validate what they leave), else validates it.
+        /// Clips each parameter into its bounds, then corrects the model where a corrector is set
+        /// (correctors validate what they leave), else validates it by its own rules.
         /// </summary>
         public void ValidateAndCorrect(FeatureViewModel viewModel)
         {
+            foreach (var parameter in viewModel.Parameters.Values)
+            {
+                parameter.Clip();
+            }
+
             if (_correctModel != null)
             {
                 _correctModel(viewModel);
             }
             else
             {
-                Validate(viewModel);
+                _validateModel?.Invoke(viewModel);
             }
         }
     }

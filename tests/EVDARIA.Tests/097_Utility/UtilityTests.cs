@@ -227,4 +227,30 @@ namespace EVDARIA.Tests.Utility
             Assert.False(first.Wait(20));
         }
     }
+
+    public class UsbDetectorTests
+    {
+        [Fact]
+        public void FindsTheDeviceAndItsPortByHexadecimalVendorAndProductIds()
+        {
+            string settings = Path.GetTempFileName();
+            File.WriteAllText(settings, @"<Wmi>
+  <Win32_PnPEntity Name=""Interface (COM7)"" PNPDeviceID=""USB\VID_0403&amp;PID_6001\A1"" />
+  <Win32_PnPEntity Name=""Other (COM8)"" PNPDeviceID=""USB\VID_1027&amp;PID_24577\B2"" />
+</Wmi>");
+            Environment.SetEnvironmentVariable("EVDARIA_WMI_SETTINGS", settings);
+            try
+            {
+                var detector = new global::Utility.IO.UsbDetector(0x0403, 0x6001);
+                Assert.True(detector.IsConnected());
+                Assert.Equal(new[] { "COM7" }, detector.GetComPortsForUsbDevice());
+                Assert.False(new global::Utility.IO.UsbDetector(0x0403, 0x6002).IsConnected());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EVDARIA_WMI_SETTINGS", null);
+                File.Delete(settings);
+            }
+        }
+    }
 }

@@ -118,7 +118,8 @@ CREATE VIEW supportedDeviceDetailsView AS
 INSERT INTO protocol (protocolId, name) VALUES (1, 'DALI');
 
 -- The data container file is the memory map (FileHandler.MemoryMap.MemoryBankDb XML) of the
--- device: bank 0 as IEC 62386-102 lays it out, bank 1 with the OEM fields.
+-- device: bank 0 as IEC 62386-102 lays it out, bank 1 with the OEM fields. DALIMemoryBankID is the
+-- data container code: bank << 8 | sub bank (bank 1 = 256).
 INSERT INTO device (deviceId, name, deviceType, loaderType, profile, twelveNc, dateAdded, dataContainerFile, diagnosticsFile) VALUES
 (1, 'SimLED 40W DALI', 'LED driver', 0, 1, 100000000001, '2024-01-15 00:00:00', CAST(
 '<?xml version="1.0" encoding="utf-8"?>
@@ -136,7 +137,7 @@ INSERT INTO device (deviceId, name, deviceType, loaderType, profile, twelveNc, d
     <EntryList><Identifier>Part102Version</Identifier><Name>IEC 62386-102 version</Name><Address>22</Address><Size>1</Size><Count>1</Count><Type>uint</Type><Access>Read</Access><ConversionFactor>1</ConversionFactor></EntryList>
   </SectionList>
   <SectionList>
-    <DALIMemoryBankID>1</DALIMemoryBankID><MemoryBankID>1</MemoryBankID>
+    <DALIMemoryBankID>256</DALIMemoryBankID><MemoryBankID>1</MemoryBankID>
     <MainEntry><Identifier>MB1</Identifier><Name>Memory bank 1</Name><Type>bank</Type><Description>OEM information</Description></MainEntry>
     <EntryList><Identifier>LockByte</Identifier><Name>Lock byte</Name><Address>2</Address><Size>1</Size><Count>1</Count><Type>uint</Type><Access>ReadWrite</Access><ConversionFactor>1</ConversionFactor></EntryList>
     <EntryList><Identifier>OemGTIN</Identifier><Name>Luminaire GTIN</Name><Address>3</Address><Size>6</Size><Count>1</Count><Type>uint</Type><Access>ReadWrite</Access><ConversionFactor>1</ConversionFactor></EntryList>
@@ -177,18 +178,18 @@ INSERT INTO featureType (featureType, featureId, featureGroup) VALUES
 ('Dimming', 2, 'Light'),
 ('Internal', 3, 'Factory');
 
--- Every DALI device has the minimum dim level; the others are tied to one device.
+-- Every DALI device has the minimum dim level (expert); the others are tied to one device.
 INSERT INTO featureToProtocol (featureId, protocolId) VALUES (4, 1);
 
+-- Device 2 has no engineering feature rows (only expert ones).
 INSERT INTO deviceToFeature (deviceId, featureId) VALUES
 (1, 1), (1, 2), (1, 5),
-(2, 1), (2, 3);
+(2, 3);
 
 INSERT INTO inputFieldToken (featureId, visibility) VALUES
 (1, 'engineering'),
 (2, 'engineering'),
 (3, 'expert'),
-(4, 'engineering'),
 (4, 'expert'),
 (5, 'engineering');
 
@@ -197,8 +198,9 @@ INSERT INTO deviceFeature (deviceId, featureId, providesFeature) VALUES
 (2, 1, 0), (2, 2, 0), (2, 3, 1);
 
 INSERT INTO deviceAccessHistory (deviceId, engineeringLevelId, password, description) VALUES
-(1, 1, '1111', 'Installer'),
-(1, 2, '2222', 'OEM');
+-- A password is 7 space-separated numbers (DeviceLayerInterface.AccessLevelPassword).
+(1, 1, '1 1 1 1 1 1 1', 'Installer'),
+(1, 2, '2 2 2 2 2 2 2', 'OEM');
 
 INSERT INTO deviceFeatureAccessLevelCurrent (deviceId, featureId, engineeringLevelId) VALUES
 (1, 1, 2),

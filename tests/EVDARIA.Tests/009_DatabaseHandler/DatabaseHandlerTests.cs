@@ -71,9 +71,11 @@ namespace EVDARIA.Tests.DatabaseHandler
         public void ReadsFeaturesByVisibilityFromProtocolAndDevice()
         {
             var engineering = Db().GetFeaturesForDeviceEngineering(1, "DALI").Rows.Cast<System.Data.DataRow>().Select(r => (int)r["featureId"]);
-            Assert.Equal(new[] { 1, 2, 4, 5 }, engineering.OrderBy(id => id));
-            var expert = Db().GetFeaturesForDeviceExpert(1, "DALI").Rows.Cast<System.Data.DataRow>().Select(r => (int)r["featureId"]);
-            Assert.Equal(new[] { 4 }, expert);
+            Assert.Equal(new[] { 1, 2, 5 }, engineering.OrderBy(id => id));
+            // Feature 4 comes through the protocol, feature 3 through the device.
+            var expert = Db().GetFeaturesForDeviceExpert(2, "DALI").Rows.Cast<System.Data.DataRow>().Select(r => (int)r["featureId"]);
+            Assert.Equal(new[] { 3, 4 }, expert.OrderBy(id => id));
+            Assert.Empty(Db().GetFeaturesForDeviceEngineering(2, "DALI").Rows);
         }
 
         [Fact]
@@ -88,7 +90,7 @@ namespace EVDARIA.Tests.DatabaseHandler
             int level = 0;
             string password = null;
             Assert.True(Db().GetFirmwareUpdateAccessLevel(1, ref level, ref password));
-            Assert.Equal(Tuple.Create(2, "2222"), Tuple.Create(level, password));
+            Assert.Equal(Tuple.Create(2, "2 2 2 2 2 2 2"), Tuple.Create(level, password));
 
             // Device 2 does not provide the memory feature: no level, empty password.
             Assert.False(Db().GetFirmwareUpdateAccessLevel(2, ref level, ref password));

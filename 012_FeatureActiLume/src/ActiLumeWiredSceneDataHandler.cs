@@ -151,8 +151,8 @@ internal class ActiLumeWiredSceneDataHandler : FeatureDataHandlerBase, IFileData
         foreach (var groupData in ViewModelData.GroupData.Parameters)
         {
             var data = new ActiLumeWiredSceneData();
-            data.GroupDimLevel = groupData.DimBehavior.Value;
-            data.GroupDimBehavior = groupData.DimLevel.Value;
+            data.GroupDimLevel = groupData.DimLevel.Value;
+            data.GroupDimBehavior = groupData.DimBehavior.Value;
             groups.Add(data);
         }
 

@@ -32,9 +32,9 @@ internal class GeneralDataFeature : ActiLumeWirelessModeScript
     /// Read general data of ActiLume in Wireless mode
     /// </summary>
     /// <param name="node">Node</param>
-    internal override void ReadGeneralData(NetworkNode node)
+    internal override void ReadModeSettings(NetworkNode node)
     {
-        // Uses the same segment and source values as WriteGeneralValues, so a read returns what a
+        // Uses the same segment and source values as WriteGeneralSettings, so a read returns what a
         // write stored. Replies are routed to HandleGeneralMessage.
         ReadMemoryBank((ushort)ConstantTable.arr(68), (byte)ConstantTable.arr(3), (byte)ConstantTable.arr(2), HandleGeneralMessage, node);
         base.ReadModeSettings(node);
@@ -64,7 +64,7 @@ internal class GeneralDataFeature : ActiLumeWirelessModeScript
     /// </summary>
     /// <param name="generalData">Data</param>
     /// <param name="node">Node that should be set</param>
-    internal override void WriteGeneralValues(ActiLumeWirelessModeGeneralData generalData, NetworkNode node)
+    internal override void WriteGeneralSettings(ActiLumeWirelessModeGeneralData generalData, NetworkNode node)
     {
         int segmentId = ConstantTable.arr(68);
         int source = ConstantTable.arr(3);

@@ -9,7 +9,9 @@ namespace FeatureGenerics
         Failed = False,
         Fail = False,
         NotOk = False,
+        Failure = False,
         True = 1,
+        CompletedOk = True,
         Success = True,
         Successful = True,
         Succeeded = True,
@@ -18,7 +20,13 @@ namespace FeatureGenerics
         Warning = 2,
         Retried = 3,
         Critical = 4,
-        NotSelected = 5
+        NotSelected = 5,
+        Timeout = 6,
+        CommunicationError = 7,
+        NoComError = CommunicationError,
+        InternalDatabaseError = 8,
+        Aborted = 9,
+        Canceled = 10
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ using Utility;
 using FeatureGenerics.Scripts;
 using CommLayerInterface;
 using FeatureGenerics.DataHandler;
+using FeatureActiLume.Scripts;
 
 namespace FeatureActiLume
 {
@@ -19,9 +20,8 @@ namespace FeatureActiLume
 
         public FeatureScript GetScript(string scriptId, ICommunicationManager commManager, object specialParametersObject = null)
         {
-            // Any non-null special parameter object yields no script, so a script is only built
-            // when none is passed.
-            if ((dynamic)specialParametersObject != null)
+            // Without the special parameter object (the full functionality flag) no script is built.
+            if ((dynamic)specialParametersObject == null)
                 return null;
             // Script ids are matched exactly and case-sensitively; an unknown id returns null.
             switch (scriptId)
@@ -35,8 +35,8 @@ namespace FeatureActiLume
         }
         public FeatureViewModel GetViewModel(int featureVersion, string featureId = null, string readableName = null, object specialParametersObject = null)
         {
-            // Any non-null special parameter object yields no view model.
-            if ((dynamic)specialParametersObject != null)
+            // Without the special parameter object (the full functionality flag) no view model is built.
+            if ((dynamic)specialParametersObject == null)
                 return null;
             return new ActiLumeGeneralViewModel(FeatureSet.ActiLumeGeneral.FeatureId, FeatureSet.ActiLumeGeneral.ShortName, (dynamic)specialParametersObject, featureVersion);
         }

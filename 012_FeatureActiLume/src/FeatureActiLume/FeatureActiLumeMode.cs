@@ -1,6 +1,7 @@
 using CommLayer;
 using DeviceLayerInterface;
 using FeatureActiLume.ViewModel;
+using FeatureActiLume.DataHandler;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.Scripts;
@@ -36,15 +37,15 @@ namespace FeatureActiLume
         {
             if ((dynamic)specialParametersObject == null) return null;
 
-            // The parameters object is untyped, so a missing CalibrationType or Role member
+            // The parameters object is untyped, so a missing ProfileId or FullFunctionality member
             // surfaces at runtime as a binder exception.
             try
             {
-                return new ActiLumeModeViewModel(typeof(ActiLumeModeViewModel),
+                return new ActiLumeModeViewModel(
                     FeatureSet.ActiLumeMode.FeatureId, FeatureSet.ActiLumeMode.ShortName,
-                    ((dynamic)specialParametersObject).CalibrationType,
-                    ((dynamic)specialParametersObject).Role, featureVersion,
-                    ((dynamic)specialParametersObject).CalibrationType);
+                    (int)((dynamic)specialParametersObject).ProfileId,
+                    (bool)((dynamic)specialParametersObject).FullFunctionality, featureVersion,
+                    (int?)((dynamic)specialParametersObject).ProfileId);
             }
             catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
             {

@@ -7,7 +7,7 @@ using FeatureGenerics.ViewModel;
 using DeviceLayerInterface;
 using NetworkLayout;
 using Utility;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureActiLume
 {
@@ -46,10 +46,10 @@ namespace FeatureActiLume
 
             try
             {
-                // Channel index is passed twice, in the third and last arguments. A parameter
-                // object lacking any of these members raises a binder exception, which gives null.
-                return new ActiLumeWiredModeViewModel(ActiLumeWiredMode.FeatureId, ActiLumeWiredMode.ShortName, specialParametersObject.ChannelIndex,
-                specialParametersObject.ChannelState, specialParametersObject.ChannelNumberOfLeds, featureVersion, specialParametersObject.ChannelIndex);
+                // Profile id is passed twice, as mode and as extension. A parameter object lacking
+                // any of these members raises a binder exception, which gives null.
+                return new ActiLumeWiredModeViewModel(ActiLumeWiredMode.FeatureId, ActiLumeWiredMode.ShortName, (int)specialParametersObject.ProfileId,
+                (int)specialParametersObject.ProfileCount, (bool)specialParametersObject.FullFunctionality, featureVersion, (int?)specialParametersObject.ProfileId);
             }
             catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
             {

@@ -2,7 +2,6 @@ using Utility;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;
 using FeatureGenerics.Scripts;
-using Utility.Helpers;
 using CommLayer;
 using DeviceLayerInterface;
 using FeatureGenerics;
@@ -43,16 +42,14 @@ namespace FeatureActiLume
             if (specialParametersObject == null) return null;
             try
             {
-                // The parameters object is dynamic, so its ScriptsDictionary and
-                // CommunicationManager members are bound only at run time; its ScriptsDictionary
-                // is passed twice, in two argument positions.
-                return new ActiLumeWiredSceneViewModel(typeof(ActiLumeWiredSceneViewModel),
-                                                        FeatureSet.ActiLumeWiredScene.FeatureId,
+                // The parameters object is dynamic, so its SceneId and FullFunctionality members
+                // are bound only at run time; its SceneId is passed twice, as scene and extension.
+                return new ActiLumeWiredSceneViewModel(FeatureSet.ActiLumeWiredScene.FeatureId,
                                                         FeatureSet.ActiLumeWiredScene.ShortName,
-                                                        specialParametersObject.ScriptsDictionary,
-                                                        specialParametersObject.CommunicationManager,
+                                                        (int)specialParametersObject.SceneId,
+                                                        (bool)specialParametersObject.FullFunctionality,
                                                         featureVersion,
-                                                        specialParametersObject.ScriptsDictionary);
+                                                        (int?)specialParametersObject.SceneId);
             }
             catch (Microsoft.CSharp.RuntimeBinder.RuntimeBinderException)
             {

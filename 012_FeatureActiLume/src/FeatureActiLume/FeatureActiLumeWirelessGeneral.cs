@@ -2,7 +2,6 @@ using Utility;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;
 using FeatureGenerics.Scripts;
-using Utility.Helpers;
 using CommLayer;
 using DeviceLayerInterface;
 using FeatureGenerics;
@@ -38,9 +37,9 @@ namespace FeatureActiLume
         public FeatureViewModel GetViewModel(int featureVersion, string featureId = null, string readableName = null, dynamic specialParametersObject = null)
         {
             if (specialParametersObject == null) return null;
-            // The whole dynamic parameters object is handed on, unlike the wired scene feature
-            // which passes selected members.
-            return new ActiLumeWirelessGeneralViewModel(typeof(ActiLumeWirelessGeneralViewModel), FeatureSet.ActiLumeWirelessGeneral.FeatureId, 
+            // The whole parameters object (the list of mode profile ids) is handed on, unlike the
+            // wired scene feature which passes selected members.
+            return new ActiLumeWirelessGeneralViewModel(FeatureSet.ActiLumeWirelessGeneral.FeatureId, 
                                                         FeatureSet.ActiLumeWirelessGeneral.ShortName, specialParametersObject, featureVersion);
         }
 

@@ -60,9 +60,9 @@ namespace FeatureActiLume
                 return null;
             }
 
-            // The same properties object is passed twice, once as properties and once as the
-            // special parameters argument.
-            ActiLumeWirelessModeViewModel viewModel = new ActiLumeWirelessModeViewModel(typeof(ActiLumeWirelessModeViewModel), FeatureSet.ActiLumeWirelessMode.FeatureId, FeatureSet.ActiLumeWirelessMode.ShortName, properties, featureVersion, properties);
+            // The same properties object (the mode profile id) is passed twice, once as mode and
+            // once as the feature id extension.
+            ActiLumeWirelessModeViewModel viewModel = new ActiLumeWirelessModeViewModel(FeatureSet.ActiLumeWirelessMode.FeatureId, FeatureSet.ActiLumeWirelessMode.ShortName, (int)properties, featureVersion, (int?)properties);
             return viewModel;
         }
 

@@ -382,10 +382,12 @@ namespace FeatureGenerics.ViewModel
 
         protected virtual void ParameterChanged(object sender, ParameterChangedEventArgs eventArgs)
         {
-            // Only real value changes trigger validation; AbsoluteValueChanged and None just pass
-            // the notification on.
+            // Only real value changes trigger validation; AbsoluteValueChanged, None and the status
+            // that validation itself sets just pass the notification on.
             if (eventArgs.PropertyThatChanged != ParameterChangedEventArgs.PropertyName.AbsoluteValueChanged
-                && eventArgs.PropertyThatChanged != ParameterChangedEventArgs.PropertyName.None)
+                && eventArgs.PropertyThatChanged != ParameterChangedEventArgs.PropertyName.None
+                && eventArgs.PropertyThatChanged != ParameterChangedEventArgs.PropertyName.Status
+                && eventArgs.PropertyThatChanged != ParameterChangedEventArgs.PropertyName.StatusMessage)
             {
                 // Parameters that may be clipped are corrected in place; the others are only
                 // validated, so invalid values remain visible.

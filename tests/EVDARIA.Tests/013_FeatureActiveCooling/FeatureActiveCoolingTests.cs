@@ -38,7 +38,7 @@ namespace EVDARIA.Tests.FeatureActiveCooling
         {
             var bus = Path.Combine(Path.GetTempPath(), "dalibus-" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(bus, "<DaliBus><Interface id=\"1\" serial=\"DB2SIM0001\" description=\"DaliBuster2 HID 1.00\" />" +
-                "<Device shortAddress=\"3\" version=\"0x08\" deviceType=\"6\"><Bank number=\"0\" data=\"1A 00 09\" />" +
+                "<Device shortAddress=\"7\" version=\"0x08\" deviceType=\"6\"><Bank number=\"0\" data=\"1A 00 09\" />" +
                 "<Bank number=\"0\" sub=\"8\" data=\"1F 06 FF 00 00 04 00 00 00 00 00 00 00 00 02 09\" />" +
                 "<Bank number=\"0\" sub=\"9\" data=\"1F 00 FF 00 00 00 00 00 00 00 00 00 05 07\" /></Device></DaliBus>");
             var previous = Environment.GetEnvironmentVariable("IOLAB_DALIBUS_CONFIG");
@@ -51,7 +51,7 @@ namespace EVDARIA.Tests.FeatureActiveCooling
                 manager.InitProtocol(CommType.DALI, dali);
                 dali.Settings = dali.ChangeInterfaceAndPortInSettings("IOLAB - DaliBuster2", "DB2SIM0001");
                 Assert.Equal(InterfaceConnectionStatus.Connected, manager.SwitchToProtocol(CommType.Dali).Connect());
-                var node = new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(3), NodeInfo = new DaliNodeInfo() };
+                var node = new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(7), NodeInfo = new DaliNodeInfo() };
 
                 var plugin = new global::FeatureActiveCooling.FeatureActiveCooling();
                 var model = (ActiveCoolingViewModel)plugin.GetViewModel(1);

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Utility;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureActiLume.Scripts
 {

@@ -231,7 +231,7 @@ namespace FeatureActiLume.ViewModel
             FullFunctionality = newModel.FullFunctionality;
 
             base.Copy(newModel);
-            InvokeViewModelChanged(isVolatile: false);
+            InvokeViewModelChanged(false);
         }
 
         /// <summary>
@@ -255,16 +255,16 @@ namespace FeatureActiLume.ViewModel
         {
             Parameters = new Dictionary<string, Parameter>
             {
-                {ParameterNames.RegionParameterName, new Parameter<int>(ParameterNames.RegionParameterName, Strings.LocalizedText008, isMeasurableParameter: false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.Mode, new Parameter<int>(ParameterNames.Mode, Strings.LocalizedText006, false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.CalibratedSetpointParameterName, new Parameter<int>(ParameterNames.CalibratedSetpointParameterName, Strings.LocalizedText002, false, size: PnUpdateMask.SizeInBits){ Unit = FeatureGenericStrings.ViewModel_Lux}},
-                {ParameterNames.ConfigurationParameterName, new Parameter<int>(ParameterNames.ConfigurationParameterName, Strings.LocalizedText003, false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.SendHvacMessagesParameterName, new Parameter<bool>(ParameterNames.SendHvacMessagesParameterName, Strings.LocalizedText009, false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.OccupancySharingParameterName, new Parameter<int>(ParameterNames.OccupancySharingParameterName, Strings.LocalizedText007, false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.FadeTimeParameterName, new Parameter<int>(ParameterNames.FadeTimeParameterName, Strings.LocalizedText004, false, size: PnUpdateMask.SizeInBits){Unit = FeatureGenericStrings.ViewModel_Seconds} },
-                {ParameterNames.IrChannelParameterName, new Parameter<int>(ParameterNames.IrChannelParameterName, Strings.LocalizedText005, false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.BurnInParameterName, new Parameter<bool>(ParameterNames.BurnInParameterName, Strings.LocalizedText001, false, size: PnUpdateMask.SizeInBits) },
-                {ParameterNames.WalkTestParameterName, new Parameter<bool>(ParameterNames.WalkTestParameterName, Strings.LocalizedText010, false, size: PnUpdateMask.SizeInBits) }
+                {ParameterNames.RegionParameterName, new Parameter<int>(ParameterNames.RegionParameterName, Strings.LocalizedText008) },
+                {ParameterNames.Mode, new Parameter<int>(ParameterNames.Mode, Strings.LocalizedText006, false) },
+                {ParameterNames.CalibratedSetpointParameterName, new Parameter<int>(ParameterNames.CalibratedSetpointParameterName, Strings.LocalizedText002, false){ Unit = FeatureGenericStrings.ViewModel_Lux}},
+                {ParameterNames.ConfigurationParameterName, new Parameter<int>(ParameterNames.ConfigurationParameterName, Strings.LocalizedText003, false) },
+                {ParameterNames.SendHvacMessagesParameterName, new Parameter<bool>(ParameterNames.SendHvacMessagesParameterName, Strings.LocalizedText009, false) },
+                {ParameterNames.OccupancySharingParameterName, new Parameter<int>(ParameterNames.OccupancySharingParameterName, Strings.LocalizedText007, false) },
+                {ParameterNames.FadeTimeParameterName, new Parameter<int>(ParameterNames.FadeTimeParameterName, Strings.LocalizedText004, false){Unit = FeatureGenericStrings.ViewModel_Seconds} },
+                {ParameterNames.IrChannelParameterName, new Parameter<int>(ParameterNames.IrChannelParameterName, Strings.LocalizedText005, false) },
+                {ParameterNames.BurnInParameterName, new Parameter<bool>(ParameterNames.BurnInParameterName, Strings.LocalizedText001, false) },
+                {ParameterNames.WalkTestParameterName, new Parameter<bool>(ParameterNames.WalkTestParameterName, Strings.LocalizedText010, false) }
             };
         }
 

@@ -1,7 +1,6 @@
 using FeatureActiLume.ViewModelDefaults;
 using FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults;
 using FeatureGenerics;
-using FeatureGenerics.Communication;
 using FeatureGenerics.Validator;
 using FeatureGenerics.ViewModel;
 using System;

@@ -26,9 +26,9 @@ namespace FeatureActiLume.ViewModel
         #region Public Constructors
         public ActiLumeSceneGroupData() : base("DimLevel", "")
         {
-            _dimLevel = new Parameter<int>(DimLevelName, ActiLumeSceneViewModelDefaults.DefaultDimLevel, ActiLumeSceneViewModelDefaults.MinDimLevel, ActiLumeSceneViewModelDefaults.MaxDimLevel);
-            _enableDaylight = new Parameter<bool>(EnableDaylightName, false);
-            _overrideDaylight = new Parameter<bool>(OverrideDaylightName, false);
+            _dimLevel = new Parameter<int>(DimLevelName) { Value = ActiLumeSceneViewModelDefaults.DefaultDimLevel };
+            _enableDaylight = new Parameter<bool>(EnableDaylightName);
+            _overrideDaylight = new Parameter<bool>(OverrideDaylightName);
 
             // Serialize emits entries in the order this dictionary enumerates them, which for
             // these three inserts is dim level, override daylight, enable daylight.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FeatureGenerics.Feature.Message;
 using FeatureGenerics.ViewModel;
-using FeatureActiLume.Message;
 using FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults;
 
 // Imports below are referenced from the SL HAND coded files

@@ -60,6 +60,13 @@ namespace FeatureActiLume.ViewModel
         public ActiLumeWiredModeGroupData(string name, string readableName = "")
             : base(name, readableName)
         {
+            _parameters = new Dictionary<string, Parameter>();
+            _occupancyMode = new Parameter<int>(nameof(OccupancyMode));
+            _daylightOverride = new Parameter<bool>(nameof(DaylightOverride));
+            _daylightSwitching = new Parameter<bool>(nameof(DaylightSwitching));
+            _daylightRegulation = new Parameter<bool>(nameof(DaylightRegulation));
+            _daylightOffset = new Parameter<int>(nameof(DaylightOffset));
+            _switchOnLevel = new Parameter<int>(nameof(SwitchOnLevel));
             // Each parameter is registered under the name of its public property, so Equals can
             // look up the same entry in another instance by key. A second Add with an existing key
             // throws.

@@ -1,5 +1,3 @@
-using FeatureActiLume.Enumerations;
-using FeatureActiLume.Types;
 using FeatureActiLume.ViewModelDefaults;
 using FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults;
 using FeatureGenerics;

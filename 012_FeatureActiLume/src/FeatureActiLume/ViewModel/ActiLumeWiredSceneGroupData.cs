@@ -21,6 +21,9 @@ namespace FeatureActiLume.ViewModel
         /// </summary>
         public ActiLumeWiredSceneGroupData() : base(FeatureActiLumeStrings.ViewModel_ActiLumeWiredSceneGroupData_ReadableName, string.Empty)
         {
+            _parameters = new Dictionary<string, Parameter>();
+            _dimBehavior = new Parameter<int>(ActiLumeWiredSceneViewModelData.DimBehavior);
+            _dimLevel = new Parameter<int>(ActiLumeWiredSceneViewModelData.DimLevelName);
             InitializeParameters();
             // The behaviour range comes from the keys of the defaults table: with keys 0, 1 and 2,
             // Min is 0 and Max is 2. An empty table makes Min() throw.

@@ -12,6 +12,10 @@ namespace FeatureActiLume.ViewModel
 
         int _scene;
 
+        /// <summary>Parameter names of a group's dim behaviour and dim level.</summary>
+        internal static string DimBehavior => Utility.FeatureSet.ActiLumeWiredScene.GroupDimBehavior;
+        internal static string DimLevelName => Utility.FeatureSet.ActiLumeWiredScene.GroupDimLevel;
+
         public ActiLumeWiredSceneViewModelData(
             string featureId,
             string readableName,

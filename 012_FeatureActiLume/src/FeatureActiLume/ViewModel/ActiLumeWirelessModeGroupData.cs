@@ -38,7 +38,7 @@ namespace FeatureActiLume.ViewModel
         /// <summary>
         /// The backing field for <see cref="OccupancyMode"/>.
         /// </summary>
-        private readonly Parameter<int> _occupancyMode = new IntParameter(ActiLumeWirelessModeConstants.OCCUPANCY_MODE_NAME);
+        private readonly Parameter<int> _occupancyMode = new Parameter<int>(ActiLumeWirelessModeConstants.OCCUPANCY_MODE_NAME);
 
         /// <summary>
         /// The readable parameters for this class.

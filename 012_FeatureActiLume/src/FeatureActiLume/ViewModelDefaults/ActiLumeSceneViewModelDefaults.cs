@@ -7,5 +7,11 @@ namespace FeatureActiLume.ViewModelDefaults
         /// </summary>
         public static int MinDimLevel => ConstantTable.arr(0);
         public static int MaxDimLevel => ConstantTable.arr(21);
+
+        /// <summary>
+        /// The dim level a scene group starts with: the first commit gives the scene no default of its
+        /// own, so it starts at the upper bound.
+        /// </summary>
+        public static int DefaultDimLevel => MaxDimLevel;
     }
 }

@@ -12,6 +12,11 @@ namespace FeatureActiLume.ViewModelDefaults
         /// <summary>
         /// Gets the MinHoldTimer
         /// </summary>
+        /// <summary>
+        /// Prolong timer value that stands for an infinite prolong time (WiredModeDataHandler.PROLONG_TIME_INFINITE_VALUE).
+        /// </summary>
+        public static int InfiniteTimeValue { get { return 255; } }
+
         public static int MinHoldTimer { get { return ConstantTable.arr(0); } }
 
         /// <summary>

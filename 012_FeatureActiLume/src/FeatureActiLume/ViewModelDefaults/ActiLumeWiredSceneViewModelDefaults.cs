@@ -10,6 +10,8 @@ namespace FeatureActiLume.ViewModelDefaults
         /// The manual dim behaviour is keyed by this value, so changing it also changes the key
         /// that DimBehaviors stores for Manual.
         /// </summary>
+        /// <summary>Key of the group data container in the view model's parameters.</summary>
+        public static string GroupDataKey { get { return "GroupData"; } }
         public static int ManualDimLevelValue { get { return ConstantTable.arr(4); } }
         public static int MinDimLevel { get { return ConstantTable.arr(0); } }
         public static int MaxDimLevel { get { return ConstantTable.arr(21); } }

@@ -1,6 +1,5 @@
 namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults
 {
-    using GenericsDefinition;
 
     /// <summary>
     /// Per-mode defaults. The mode-and-group lookups take a 0-based group index.
@@ -9,10 +8,18 @@ namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults
     {
         #region DAL and DT8
         int GetHoldTimer(int mode);
+        int GetProlongTimer(int mode);
+        int GetSmartTimer(int mode);
+        int GetLightStatus(int mode);
+        int GetBackgroundLevel(int mode);
         int GetGraceTimer(int mode);
         int GetRetentionTime(int mode);
         bool GetGraceFading(int mode);
         int[] GetGroupBasedLinkingValues(int mode);
+        int[] GetModeBasedLinkingValues(int mode);
+        int GetOccupancyMode(int mode, int group);
+        bool GetDaylightRegulation(int mode, int group);
+        bool GetActivateDaylightRegulation(int mode, int group);
         /// <summary>
         /// Returns the override default for one channel of a mode.
         /// </summary>

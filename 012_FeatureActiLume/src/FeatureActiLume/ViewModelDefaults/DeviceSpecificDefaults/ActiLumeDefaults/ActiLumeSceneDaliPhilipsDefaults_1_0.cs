@@ -1,7 +1,7 @@
 namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeDefaults
 {
 	/// <inheritdoc />
-	public class ActiLumeSceneDaliPhilipsDefaults_1_0 : IActiLumeSceneDeviceSpecificDefaults
+	public partial class ActiLumeSceneDaliPhilipsDefaults_1_0 : IActiLumeSceneDeviceSpecificDefaults
 	{
 	}
 }

@@ -1,4 +1,3 @@
-using FeatureActiLume.ViewModelPartials.ActiLumeWiredPartials.Modes_DaliZentevik_2_0;
 using System.Collections.Generic;
 
 namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWiredDefaults
@@ -7,7 +6,7 @@ namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWired
     /// Each method maps a mode number to its factory default. The mode constants come from
     /// ConstantTable, so comparisons depend on that table's values rather than on literal numbers.
     /// </summary>
-    public class ActiLumeWiredModeDaliZentevikDefaults_2_0 : IActiLumeWiredModeDeviceSpecificDefaults
+    public partial class ActiLumeWiredModeDaliPhilipsDefaults_2_0 : IActiLumeWiredModeDeviceSpecificDefaults
     {
         /// <summary>
         /// Modes not matched by either pair fall through to the final default. Because these are

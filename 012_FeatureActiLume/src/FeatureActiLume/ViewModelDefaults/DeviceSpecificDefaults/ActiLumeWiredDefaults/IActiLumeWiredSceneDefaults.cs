@@ -1,7 +1,7 @@
 namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWiredDefaults
 {
 	/// <inheritdoc />
-	public class ActiLumeWiredSceneDaliPhilipsDefaults_2_0 : IActiLumeWiredSceneDeviceSpecificDefaults
+	public partial class ActiLumeWiredSceneDaliPhilipsDefaults_2_0 : IActiLumeWiredSceneDeviceSpecificDefaults
 	{
 	}
 
@@ -21,7 +21,7 @@ namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWired
 			VersionParser.ParseVersion(firmwareVersion, out int major, out int minor);
 			// Every path in this factory currently returns the 2_0 scene defaults, for any type or
 			// firmware.
-			return IsDaliPhilipsDevice(typeName)
+			return IsDaliZentevikDevice(typeName)
 				? GetDefaultsSplit(major, minor)
 				: new ActiLumeWiredSceneDaliPhilipsDefaults_2_0();
 		}

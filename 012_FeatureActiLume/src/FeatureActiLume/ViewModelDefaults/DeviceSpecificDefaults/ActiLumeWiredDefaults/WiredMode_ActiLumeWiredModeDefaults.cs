@@ -20,7 +20,7 @@ namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWired
 			// non-Dali Philips types as well.
 			VersionParser.ParseVersion(firmwareVersion, out int major, out int minor);
 			// Types other than Dali Philips always get the 2_0 defaults, whatever their firmware.
-			return IsDaliPhilipsDevice(typeName)
+			return IsDaliZentevikDevice(typeName)
 				? GetDefaultsSplit(major, minor)
 				: new ActiLumeWiredModeDaliPhilipsDefaults_2_0();
 		}

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWirelessDefaults
 {
-    public class ActiLumeWirelessModeOneToTenVZentevikDefaults_4_1_2 : IActiLumeWirelessModeDeviceSpecificDefaults
+    public partial class ActiLumeWirelessModeOneToTenVZentevikDefaults_4_1_2 : IActiLumeWirelessModeDeviceSpecificDefaults
     {
         /// <summary>
         /// Every call rebuilds the whole table, so the result depends only on mode and group; a

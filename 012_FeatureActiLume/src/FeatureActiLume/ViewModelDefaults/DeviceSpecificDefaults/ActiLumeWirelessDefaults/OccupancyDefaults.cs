@@ -6,7 +6,7 @@ namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeWirel
 /// Maps a mode and group to an occupancy mode for third-party DALI drivers. It differs from the
 /// brand-name tables only in the key added at 110, which is overridden here.
 /// </summary>
-public class ActiLumeWirelessModeDaliOemDefaults_4_1_2 : IActiLumeWirelessModeDeviceSpecificDefaults
+public partial class ActiLumeWirelessModeDaliOemDefaults_4_1_2 : IActiLumeWirelessModeDeviceSpecificDefaults
 {
     public int GetOccupancyMode(int mode, int group)
     {
@@ -58,7 +58,7 @@ public class ActiLumeWirelessModeDaliOemDefaults_4_1_2 : IActiLumeWirelessModeDe
     }
 }
 
-public class ActiLumeWirelessModeDaliZentevikDefaults_4_1_13 : IActiLumeWirelessModeDeviceSpecificDefaults
+public partial class ActiLumeWirelessModeDaliZentevikDefaults_4_1_13 : IActiLumeWirelessModeDeviceSpecificDefaults
 {
     /// <summary>
     /// Brand-name DALI table for one firmware version. Unlike the third-party table, the key at 152
@@ -109,7 +109,7 @@ public class ActiLumeWirelessModeDaliZentevikDefaults_4_1_13 : IActiLumeWireless
 /// <summary>
 /// Brand-name DALI table. Its entries match the 4_1_13 table above.
 /// </summary>
-public class ActiLumeWirelessModeDaliZentevikDefaults_4_1_2 : IActiLumeWirelessModeDeviceSpecificDefaults
+public partial class ActiLumeWirelessModeDaliZentevikDefaults_4_1_2 : IActiLumeWirelessModeDeviceSpecificDefaults
 {
     public int GetOccupancyMode(int mode, int group)
     {

@@ -68,6 +68,7 @@ namespace CommLayerInterface
         Successful = Read,
         OK = Read,
         PartlySucceeded = Read,
+        KITDATA = Read,
 
         Write = 2,
         WRITE = Write,
@@ -123,6 +124,7 @@ namespace CommLayerInterface
         Start = Write,
         Started = Write,
         Response = Write,
+        WRITEDATA = Write,
 
         Reset = 3,
         Resetting = Reset,

@@ -55,6 +55,7 @@ namespace Utility
         Unknown,
         LampSelectionFeature,
         GroundStaff,
+        Expert,
         Admin,
         Dimming
     }

@@ -23,7 +23,7 @@ namespace EVDARIA.Tests.CommLayer
         private static NetworkNode DaliNode() => new NetworkNode(ProtocolType.Dali) { Address = new DaliAddress(3) };
 
         [Fact]
-        public void ConnectionSettingsTakeSavedPortOrTheSingleConnectedOne()
+        public void SavedConnectionSettingsAreKeptWhenTheHandlerFindsThem()
         {
             var manager = CommunicationManager.Instance;
             var handler = Init(manager);
@@ -35,9 +35,6 @@ namespace EVDARIA.Tests.CommLayer
 
             var saved = manager.GetConnectionSettings(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"));
             Assert.Equal(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"), saved);
-
-            var auto = manager.GetConnectionSettings(null);
-            Assert.Equal(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"), auto);
         }
 
         [Fact]

@@ -43,7 +43,10 @@ namespace EVDARIA.Tests.CommLayer
                 manager.StopServices();
                 var handler = DaliCommunicationFactory.CreateDaliCommHandler();
                 manager.InitProtocol(CommType.DALI, handler);
-                handler.Settings = handler.ChangeInterfaceAndPortInSettings("IOLAB - DaliBuster2", "DB2SIM0001");
+                Assert.Equal(CommType.Dali, Assert.Single(manager.GetConnectedInterfaces()));
+                var settings = manager.GetConnectionSettings(null);
+                Assert.Equal(Tuple.Create(CommType.Dali, "DB2SIM0001", "IOLAB - DaliBuster2"), settings);
+                handler.Settings = handler.ChangeInterfaceAndPortInSettings(settings.Item3, settings.Item2);
                 Assert.Equal(InterfaceConnectionStatus.Connected, manager.SwitchToProtocol(CommType.Dali).Connect());
 
                 var node = new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(3), NodeInfo = new DaliNodeInfo() };
@@ -61,6 +64,7 @@ namespace EVDARIA.Tests.CommLayer
             {
                 CommunicationManager.Instance.StopServices();
                 Environment.SetEnvironmentVariable("IOLAB_DALIBUS_CONFIG", previous);
+                File.Delete(bus);
             }
         }
     }

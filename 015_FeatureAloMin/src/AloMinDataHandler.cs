@@ -145,7 +145,7 @@ internal class AloMinDataHandler : FeatureDataHandlerBase, IFileDataHandler
         switch (featureName)
         {
 
-            case FeatureSet.AloMin.AloMinValue:
+            case string name when name == FeatureSet.AloMin.AloMinValue:
                 // Assumes the script filled at least one row for this feature; other feature names
                 // are ignored.
                 TempModel.AloMinValue.Value = (int)receivedData.Rows[0][FeatureSet.AloMin.AloMinValue];

@@ -29,7 +29,7 @@ internal class MemoryBankController : AloMinScript
   });
  }
 
- protected override void ReadNode(NetworkNode node)
+ protected override void ReadNodeValue(NetworkNode node)
  {
   base.ReadMemoryBank((ushort)ConstantLookup.kx(
    5
@@ -39,7 +39,7 @@ internal class MemoryBankController : AloMinScript
    0
    ), new Action<CommunicationMessage>(HandleMessage), node);
  }
- protected override void ProcessMessage(CommunicationMessage message)
+ protected override void HandleMessage(CommunicationMessage message)
  {
   // Only the single byte at index kx(1) of the reply is used as the variant.
   byte _variant = message.Data[

@@ -63,7 +63,7 @@ internal class AmpDimFeature : AmpDimScriptBase
 
 
     // Writes
-    internal override void SetVoltageRange(int startVoltage, int stopVoltage, int startlevel, int stopLevel, NetworkNode node)
+    internal override void SetValues(int startVoltage, int stopVoltage, int startlevel, int stopLevel, NetworkNode node)
     {
         // All four ranges are checked before the table is cleared, so an invalid argument throws
         // and leaves existing rows as they were.
@@ -172,15 +172,15 @@ internal class AmpDimFeature : AmpDimScriptBase
     private void OnValuesRead(CommLayerInterface.CommunicationMessage message)
     {
         // Each field is big-endian over two bytes, matching the order WriteValues uses.
-        int stopLevel = (message.Data[0x00] << 8) + message.Data[0x01];
+        // Levels are divided by 100 with integer division, undoing the scaling in WriteValues.
+        int stopLevel = ((message.Data[0x00] << 8) + message.Data[0x01]) / 100;
 
-        int startLevel = (message.Data[0x02] << 8) + message.Data[0x03];
+        int startLevel = ((message.Data[0x02] << 8) + message.Data[0x03]) / 100;
 
-        // Voltages are divided by 100 with integer division, so a raw 20050 reads as 200.
-        int stopVoltage = ((message.Data[0x04] << 8) + message.Data[0x05]) / 100;
+        int stopVoltage = (message.Data[0x04] << 8) + message.Data[0x05];
 
-        int startVoltage = ((message.Data[0x06] << 8) + message.Data[0x07]) / 100;
+        int startVoltage = (message.Data[0x06] << 8) + message.Data[0x07];
 
-        AddValueRow(stopLevel, startLevel, stopVoltage, startVoltage);
+        AddValueRow(startVoltage, stopVoltage, startLevel, stopLevel);
     }
 }

@@ -36,7 +36,7 @@ internal abstract class AmpDimScriptBase : FeatureScript
         collection.Add(new object[] {startVoltage,
                         stopVoltage, startlevel, stopLevel});
     }
-    internal abstract void GetValues(NetworkNode node);
+    internal abstract void RefreshValues(NetworkNode node);
     internal abstract void SetValues(int startVoltage, int stopVoltage, int startlevel, int stopLevel, NetworkNode node);
 
     protected abstract void ReadValues(NetworkNode node);

@@ -75,7 +75,7 @@ internal class AltToggleBankHandler : AocFeatureScript
     this.LockMemoryBank((ushort)ConstantLookup.ol(18), node);
   }
 
-  protected override void HandleStatusMessage(CommunicationMessage message)
+  protected override void HandleMessage(CommunicationMessage message)
   {
     // Only the one flag byte is checked, and enabled holds only when it equals the value written
     // for true.

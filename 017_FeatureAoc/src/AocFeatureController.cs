@@ -23,17 +23,17 @@ internal class AocFeatureController : NodeFeatureScript
         ReadMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnCommandMessage, node);
     }
 
-    protected override void LoadFeatureInfo(NetworkNode node)
+    protected override void ApplyValueState(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnReplyMessage, node);
     }
 
-    protected override void LoadFeatureStatistics(NetworkNode node)
+    protected override void ApplyPwmControl(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantLookup.ol(6), (byte)ConstantLookup.ol(5), (byte)ConstantLookup.ol(5), OnStatusMessage, node);
     }
 
-    protected override void WriteEnableFeature(bool enabled, NetworkNode node)
+    protected override void ApplyEnabled(bool enabled, NetworkNode node)
     {
         var enableValue = enabled ? (byte)ConstantLookup.ol(3) : (byte)0;
 
@@ -44,7 +44,7 @@ internal class AocFeatureController : NodeFeatureScript
         LockMemoryBank((ushort)ConstantLookup.ol(7), node);
     }
 
-    protected override void WriteValueBank(int value, NetworkNode node)
+    protected override void ApplyValue(int value, NetworkNode node)
     {
         // Convert.ToUInt16 throws OverflowException for a negative value or one above 65535, so
         // nothing is written and the bank stays locked.
@@ -68,7 +68,7 @@ internal class AocFeatureController : NodeFeatureScript
     protected override void ApplyPwmFeature(bool featureEnabled, int pwmWidthValue, NetworkNode node)
     {
         var pwmPeriodValue = BitConverter.GetBytes(Convert.ToUInt16(ConstantLookup.ol(4)));
-        // Unlike WriteValueBank, the PWM bank is little-endian: bytes are reversed only on
+        // Unlike ApplyValue, the PWM bank is little-endian: bytes are reversed only on
         // big-endian hosts. Example: period 1000 (0x03E8) becomes E8 03.
         if (!BitConverter.IsLittleEndian)
         {
@@ -118,7 +118,7 @@ internal class AocFeatureController : NodeFeatureScript
         // AOC Value
         var messageBytes = message.Data;
         // This reverses message.Data itself, not a copy, so the value is read as big-endian,
-        // matching WriteValueBank.
+        // matching ApplyValue.
         if (BitConverter.IsLittleEndian)
         {
             Array.Reverse(messageBytes);

@@ -13,6 +13,11 @@ using Utility;
 /// </summary>
 internal abstract class AocFeatureScript : FeatureScript
 {
+    /// <summary>
+    /// Enable flag of the first of two replies, kept for the reply that follows it.
+    /// </summary>
+    protected bool _enabledValue;
+
     protected AocFeatureScript(ICommunicationManager commManager) : base(commManager)
     {
         // Each table and its column share the key name, so the table can be looked up by the same
@@ -29,7 +34,7 @@ internal abstract class AocFeatureScript : FeatureScript
     #region Low level calls that must be implemented
 
     protected abstract void ResetNode(NetworkNode node);
-    protected abstract void ReadDataImpl(NetworkNode node);
+    protected abstract void _listenToChanges(NetworkNode node);
     protected abstract void SetNodeEnabled(bool enabled, NetworkNode node);
     protected abstract void SetNodeValue(int value, NetworkNode node);
     protected abstract void HandleMessage(CommunicationMessage message);
@@ -54,7 +59,7 @@ internal abstract class AocFeatureScript : FeatureScript
     internal void QueueNodeClear(NetworkNode node)
     {
         FeatureData[FeatureSet.Aoc.Value].Clear();
-        QueueAction(() => ReadDataImpl(node), FeatureSet.Aoc.Value, ReadWriteStatus.ReadWriteData, node);
+        QueueAction(() => _listenToChanges(node), FeatureSet.Aoc.Value, ReadWriteStatus.ReadWriteData, node);
     }
 
     internal void QueueNodeEnabled(bool enabled, NetworkNode node)

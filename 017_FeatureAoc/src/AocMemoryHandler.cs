@@ -38,18 +38,18 @@ internal class AocMemoryHandler : NodeFeatureScript
             (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnCommandMessage, node);
     }
 
-    protected override void TelegramReceived_GetOrientationState(NetworkNode node)
+    protected override void ApplyValueState(NetworkNode node)
     {
         ReadMemoryBank(
             (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnReplyMessage, node);
     }
 
-    protected override void TelegramReceived_GetActivateEnableState(NetworkNode node)
+    protected override void ApplyPwmControl(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantLookup.ol(6), (byte)ConstantLookup.ol(5), (byte)ConstantLookup.ol(5), OnStatusMessage, node);
     }
 
-    protected override void TelegramReceived_StoreActivateDeactivateState(bool enabled, NetworkNode node)
+    protected override void ApplyEnabled(bool enabled, NetworkNode node)
     {
         var valueToxWrite = enabled ? (byte)ConstantLookup.ol(3) : (byte)0;
 
@@ -63,7 +63,7 @@ internal class AocMemoryHandler : NodeFeatureScript
         LockMemoryBank((ushort)ConstantLookup.ol(7), node);
     }
 
-    protected override void WritePulseWidth(int value, NetworkNode node)
+    protected override void ApplyValue(int value, NetworkNode node)
     {
         // The pulse width is stored most significant byte first whatever the host byte order; for
         // example, 300 (0x012C) becomes {0x01, 0x2C}.
@@ -87,12 +87,12 @@ internal class AocMemoryHandler : NodeFeatureScript
     protected override void ApplyPwmFeature(bool featureEnabled, int pwmWidthValue, NetworkNode node)
     {
         
-        // Unlike WritePulseWidth, this block stores its 16-bit values least significant byte
+        // Unlike ApplyValue, this block stores its 16-bit values least significant byte
         // first, so the bytes are reversed only on big-endian hosts.
         var tempLow = BitConverter.GetBytes(Convert.ToUInt16(ConstantLookup.ol(4)));
         if(BitConverter.IsLittleEndian == false)
             Array.Reverse(tempLow);  
-        // The buffer length matches the length that TelegramReceived_GetActivateEnableState reads,
+        // The buffer length matches the length that ApplyPwmControl reads,
         // so the whole block is rewritten in one write.
         var eep05 = new byte[ConstantLookup.ol(5)];
  

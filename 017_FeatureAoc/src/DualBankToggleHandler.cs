@@ -78,7 +78,7 @@ internal class DualBankToggleHandler : AocFeatureScript
     this.LockMemoryBank((ushort)ConstantLookup.ol(7), node);
   }
 
-  protected override void HandleStatusMessage(CommunicationMessage message)
+  protected override void HandleMessage(CommunicationMessage message)
   {
     // DC and Addr tell apart the two replies requested in ResetNode; any other reply is ignored.
     if (message.DC == ConstantLookup.ol(7) && message.Addr == ConstantLookup.ol(8))

@@ -14,6 +14,11 @@ internal abstract partial class NodeFeatureScript : FeatureScript
     /// Every table is registered before any action can run, so the Reset methods can index
     /// FeatureData without a missing-key failure.
     /// </summary>
+    /// <summary>
+    /// Enable flag of the first of two replies, kept for the reply that follows it.
+    /// </summary>
+    protected bool _enabledValue;
+
     protected NodeFeatureScript(ICommunicationManager commManager)
         : base(commManager)
     {

@@ -82,7 +82,7 @@ internal class ToggleBankHandler : AocFeatureScript
   /// The status is taken from two bytes read at a fixed offset in the reply, so replies shorter
   /// than that throw.
   /// </summary>
-  protected override void HandleStatusMessage(CommunicationMessage message)
+  protected override void HandleMessage(CommunicationMessage message)
   {
     var x = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
     // This reduces to comparing the decoded value against one constant; the 1/0 mapping only adds

@@ -1,4 +1,5 @@
 using System;
+using FeatureAocDualChannel;
 using FeatureAocMultiChannel;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;

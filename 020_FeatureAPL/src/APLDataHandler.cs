@@ -7,7 +7,6 @@ using System.Data;
 using NetworkLayout;
 using FeatureGenerics.Scripts;
 using CommLayer;
-using FeatureGenerics.ExtentionMethods;
 using FeatureGenerics.ViewModel;
 using FeatureAPL;
 

@@ -23,7 +23,7 @@ class ConfigDevice : APLScriptBase
     }
     #endregion
     #region Protected Methods
-    protected override void RequestValue(NetworkNode node)
+    protected override void ReadFromDevice(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.Get(4), (byte)ConstantTable.Get(3), (byte)ConstantTable.Get(2), ProcessMessage, node);
     }
@@ -42,7 +42,7 @@ class ConfigDevice : APLScriptBase
         WriteMemoryBank((ushort)ConstantTable.Get(4), (byte)ConstantTable.Get(3), bytes, node);
         LockMemoryBank((ushort)ConstantTable.Get(4), node);
     }
-    protected override void HandleMessage(CommunicationMessage message)
+    protected override void ProcessMessage(CommunicationMessage message)
     {
         byte[] temperatureBytes = message.Data;
 

@@ -43,7 +43,7 @@ internal class AuxPowerSupplyBankHandler : AuxPowerSupplyScript
         LockMemoryBank((ushort)FeatureFlags.GetConstant(4), node);
     }
 
-    protected override void AppendSupplyVoltageRow(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         DataRowCollection rows = FeatureData[FeatureSet.AuxPowerSupply.AuxSupplyVoltage].Rows;
         // The row is sized by the same constant passed as the read count, and only the column at

@@ -80,7 +80,7 @@ internal class BurnInController : BurnInFeatureScript
         ReportDefaultBurnInLevel();
     }
 
-    protected override void SendBurnInLevel(int burnInLevel, NetworkLayout.NetworkNode node)
+    protected override void SetBurnInLevel(int burnInLevel, NetworkLayout.NetworkNode node)
     {
         byte[] commandData = new byte[ProtocolConstants.Value(3)];
         // Convert.ToByte throws OverflowException for a level below 0 or above 255, so the command
@@ -96,7 +96,7 @@ internal class BurnInController : BurnInFeatureScript
               );
     }
 
-    protected override void SendBurnInTime(int burnInTime, NetworkLayout.NetworkNode node)
+    protected override void SetBurnInTime(int burnInTime, NetworkLayout.NetworkNode node)
     {
         byte[] commandData = new byte[ProtocolConstants.Value(4)];
         // The time is split into a quotient and a remainder by the same divisor that
@@ -115,7 +115,7 @@ internal class BurnInController : BurnInFeatureScript
                 );
     }
 
-    protected override void SendBurnInState(bool featureEnabled, NetworkLayout.NetworkNode node)
+    protected override void SetBurnInEnabled(bool featureEnabled, NetworkLayout.NetworkNode node)
     {
         byte[] commandData = new byte[ProtocolConstants.Value(1)];
         // Start and stop are encoded as two different constant values in the first byte.

@@ -1,6 +1,5 @@
 using FeatureBurnIn;
 using FeatureGenerics.DataHandler;
-using FeatureGenerics.Log;
 using FeatureGenerics.ViewModel;
 using System.Data;
 using System.Linq;

@@ -11,7 +11,7 @@ using NetworkLayout;
 
 using Utility;
 
-using BurnIn = Utility.FeatureSet.BurnIn;
+using static Utility.FeatureSet;
 
 /// <summary>
 /// Base for burn-in feature scripts. Each setting lives in its own DataTable, keyed in FeatureData

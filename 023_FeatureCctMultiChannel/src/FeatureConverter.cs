@@ -13,15 +13,15 @@ internal class FeatureConverter : IFeatureConversion
     private const byte DEFAULT_COLD_PERCENTAGE_VALUE = 0; // Default cold percentage of an added curve row.
 
     /// <summary>
-    /// Only the 1 to 2 and 2 to 1 pairs are supported; every other pair, including same-version,
-    /// returns false.
+    /// Versions 1 and 2 convert into each other, and data of the target version itself loads
+    /// unconverted; every other pair returns false.
     /// </summary>
     public bool ConversionPossible(FeatureData data, int targetVersion)
     {
         return data.FeatureVersion switch
         {
-            1 => targetVersion == 2,
-            2 => targetVersion == 1,
+            1 => targetVersion == 1 || targetVersion == 2,
+            2 => targetVersion == 1 || targetVersion == 2,
             _ => false,
         };
     }

@@ -175,7 +175,7 @@ namespace FeatureAmpDim
 
             // Status is combined only after every child is clipped, so it reflects the clipped
             // values.
-            _status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), out _message);
+            _status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), ref _message);
         }
 
         public override void Validate()
@@ -186,7 +186,7 @@ namespace FeatureAmpDim
             }
 
             // Same ordering as Clip: children first, then the combined status.
-            _status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), out _message);
+            _status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), ref _message);
         }
 
         public override SerializedFeatureItemData Serialize()

@@ -53,7 +53,7 @@ namespace FeatureAmpDim
 
         public void InitializeViewModel(IDeviceProperties properties, FeatureViewModel viewModel, NetworkNode readNode = null)
         {
-            return;
+            ViewModelApplier.Apply(viewModel);
         }
     }
 }

@@ -14,14 +14,21 @@ namespace FeatureAoc
         public enum AocEnablingMode
         {
             Enable = 0x00,
-            ExternalRSet = 0x01
+            ExternalRSet = 0x01,
+            Disabled = 0x02,
+            Enabled = Enable,
+            Off = Disabled,
+            After = Enable
         }
 
         public enum AocDefaultMode
         {
             MinimumValue = 0x00,
             FixedValue = 0x01,
-            DefaultValue = 0x02
+            DefaultValue = 0x02,
+            Temperature = 0x03,
+            Current = 0x04,
+            None = 0x05
         }
 
         private const int FIXED_PWM_PERIOD = 4000;
@@ -172,7 +179,7 @@ namespace FeatureAoc
 
             // EnablingMode and DefaultMode are not copied here. ExtendedEquals compares exactly
             // those two, and SetEnablingAndDefaultMode is where they are set.
-            InvokeViewModelChanged(updateDevice : ConstantLookup.ol(1) != 0);
+            InvokeViewModelChanged(ConstantLookup.ol(1) != 0);
         }
 
         public override bool ExtendedEquals(FeatureViewModel other)

@@ -32,7 +32,7 @@ namespace FeatureAocDualChannel
         {
             // The name passed here is ProtocolMetadata.Parameter, not the channel name, so
             // Channel.Serialize writes its data under that name.
-            _channel = new Parameter<int>(minValue, maxValue, value, ProtocolMetadata.Parameter, string.Empty);
+            _channel = new Parameter<int>(ProtocolMetadata.Parameter, string.Empty) { Min = minValue, Max = maxValue, Value = value };
 
             _parameters.Add(AocDualChannelParameters.AocChannel, _channel);
 
@@ -176,9 +176,12 @@ namespace FeatureAocDualChannel
         #region Event handler
         private void Parameter_ParameterChanged(object sender, ParameterChangedEventArgs parameterChangedEventArgs)
         {
-            // Every child change is reported upward as a Value change, whatever property actually
-            // changed.
-            InvokeParameterChanged(ParameterChangedEventArgs.PropertyName.Value);
+            // A child's status or status message change is reported upward as such, so validation that
+            // sets a status does not start validation again; every other change as a Value change.
+            var changed = parameterChangedEventArgs.PropertyThatChanged;
+            InvokeParameterChanged(changed == ParameterChangedEventArgs.PropertyName.Status || changed == ParameterChangedEventArgs.PropertyName.StatusMessage
+                ? changed
+                : ParameterChangedEventArgs.PropertyName.Value);
         }
         #endregion
 

@@ -1,3 +1,4 @@
+using FeatureGenerics;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;

@@ -1,7 +1,6 @@
 using CommLayer;
 using CommLayerInterface;
 using NetworkLayout;
-using NetworkLayout.DeviceAx5206;
 using System.Data;
 using Utility;
 using FeatureGenerics.Scripts;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using FeatureGenerics.ViewModel;
 using FeatureGenerics.Validator;
+using FeatureAocDualChannel;
 
 namespace FeatureAocMultiChannel
 {
@@ -287,7 +288,7 @@ namespace FeatureAocMultiChannel
             Parameters = new Dictionary<string, Parameter>()
             {
                 { AocMultiChannelParameters.NumberOfActiveChannels, new Parameter<int>(AocMultiChannelParameters.NumberOfActiveChannels,
-                    "", true, ushort.MaxValue, 0)},
+                    "", true, ushort.MaxValue, false)},
 
                 { AocMultiChannelParameters.AocChannels, new ContainerParameter<AocChannel>(AocMultiChannelParameters.AocChannels, "")},
             };

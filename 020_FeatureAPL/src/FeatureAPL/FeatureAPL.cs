@@ -1,13 +1,9 @@
 using CommLayer;
 using DeviceLayerInterface;
-using DeviceLayerInterface.CommunicationObjects;
-using DeviceLayerInterface.CommunicationObjects.Responses;
-using DeviceLayerInterface.PropertyNames;
 using FeatureGenerics;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
-using FeatureGenerics.Response;
 using FeatureGenerics.ViewModel;
 using Utility;
 using DeviceLayerInterface.FeatureProperties;

@@ -17,7 +17,7 @@ namespace FeatureAuxPowerSupply
           ICommunicationManager commManager,
           object specialParametersObject = null)
         {
-            return scriptId == "BaseScript" ? (FeatureScript)new AuxPowerSupplyScript(commManager) : (FeatureScript)null;
+            return scriptId == "BaseScript" ? (FeatureScript)new AuxPowerSupplyBankHandler(commManager) : (FeatureScript)null;
         }
 
         public FeatureViewModel GetViewModel(

@@ -1,14 +1,11 @@
 using FeatureGenerics;
 using FeatureGenerics.Interfaces;
-using FeatureGenerics.FeatureSharedInfo;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Subscriber;
 using System.Collections.Generic;
 
 using Utility;
 using DeviceLayerInterface;
 using System;
-using FeatureGenerics.Converters;
 
 namespace FeatureBurnIn
 {

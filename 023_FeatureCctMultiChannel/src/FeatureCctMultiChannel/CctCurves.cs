@@ -24,6 +24,19 @@ namespace FeatureCctMultiChannel
 
         #region Constructors
 
+        public CctCurves()
+            : base(CctMultiChannelParameters.CctCurves, string.Empty)
+        {
+            _cctCurveValue = new Parameter<int>(CctMultiChannelParameters.CctCurveValue);
+            _warmPercentage = new Parameter<byte>(CctMultiChannelParameters.WarmPercentage);
+            _coldPercentage = new Parameter<byte>(CctMultiChannelParameters.ColdPercentage);
+
+            _parameters.Add(CctMultiChannelParameters.CctCurveValue, _cctCurveValue);
+            _parameters.Add(CctMultiChannelParameters.WarmPercentage, _warmPercentage);
+            _parameters.Add(CctMultiChannelParameters.ColdPercentage, _coldPercentage);
+            RegisterParameterChangedHandlers();
+        }
+
         public CctCurves(CctCurves other)
             : base(other.Name, other.ReadableName)
         {
@@ -203,7 +216,12 @@ namespace FeatureCctMultiChannel
 
         private void ViewModeParameterValueChanged(object sender, ParameterChangedEventArgs parameterChangedEventArgs)
         {
-            InvokeParameterChanged(ParameterChangedEventArgs.PropertyName.Container);
+            // A child's status or status message change is passed on as such, so validation that sets
+            // a status does not start validation again.
+            var changed = parameterChangedEventArgs.PropertyThatChanged;
+            InvokeParameterChanged(changed == ParameterChangedEventArgs.PropertyName.Status || changed == ParameterChangedEventArgs.PropertyName.StatusMessage
+                ? changed
+                : ParameterChangedEventArgs.PropertyName.Container);
         }
 
         /// <summary>

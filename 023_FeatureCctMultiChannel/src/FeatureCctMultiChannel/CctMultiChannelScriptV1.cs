@@ -92,7 +92,6 @@ namespace FeatureCctMultiChannel
                 valueAddress += NUMBER_OF_BYTES_PER_CURVES_VALUES;
             }
 
-            FeatureScriptComplete(message.ChangedProperties);
         }
     }
 }

@@ -223,7 +223,14 @@ namespace FeatureGenerics.ViewModel
 
         private void ParameterChanged(object sender, EventArgs eventArgs)
         {
-            InvokeParameterChanged(ParameterChangedEventArgs.PropertyName.Any);
+            // A child's status or status message change is passed on as such, so validation that
+            // sets a status does not start validation again; any other change is passed on as Any.
+            var childChange = eventArgs as ParameterChangedEventArgs;
+            InvokeParameterChanged(childChange != null
+                                   && (childChange.PropertyThatChanged == ParameterChangedEventArgs.PropertyName.Status
+                                       || childChange.PropertyThatChanged == ParameterChangedEventArgs.PropertyName.StatusMessage)
+                                       ? childChange.PropertyThatChanged
+                                       : ParameterChangedEventArgs.PropertyName.Any);
         }
     }
 }

@@ -81,16 +81,17 @@ namespace FeatureGenerics.ViewModel
 
         private void InnerChanged(object sender, EventArgs e)
         {
-            CollectionChangedEvent();
+            CollectionChangedEvent(e);
         }
 
-        private void CollectionChangedEvent()
+        private void CollectionChangedEvent(EventArgs e = null)
         {
             if (CollectionChanged == null)
                 return;
 
-            // A new EventArgs is sent, so listeners can't tell which child changed or how.
-            CollectionChanged(this, new EventArgs());
+            // A child's change passes on its own event args, so listeners can tell how it changed;
+            // changes of the list itself send new EventArgs.
+            CollectionChanged(this, e ?? new EventArgs());
         }
 
     }

@@ -40,6 +40,34 @@ namespace EVDARIA.Tests.FeatureAlo
         }
 
         [Fact]
+        public void AocPwmScriptReadsAutoBrightnessAndPwmState()
+        {
+            // The AOC and PWM banks are hidden values (IndexHelper.nc(n) passes through as n: banks 7 and 6 are
+            // bank 0 / sub 7 and 6 to the stand-in, which never writes bank 0), so the job is the read.
+            using (var bus = new SimulatedDaliBus(
+                "<Bank number=\"0xC8\" sub=\"8\" data=\"0F 00 FF 00 01 03 00 00\" />" +
+                "<Bank number=\"0\" sub=\"7\" data=\"0F 00 FF 00 00 00 00 00 01 01 F4 00\" />" +
+                "<Bank number=\"0\" sub=\"6\" data=\"0F 00 FF 00 00 A0 0F 2C 81 00\" />"))
+            {
+                var model = (AloViewModel)Plugin.GetViewModel(3);
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("AocPwmScript", bus.Manager);
+                handler.ReadNode = handler.WriteNode = bus.Node;
+                handler.TempModel = (FeatureViewModel)model.Clone();
+
+                var read = bus.Run(handler.Script, handler.ReadConfiguration, 4);
+                Assert.Equal(4, read.FindAll(n => n[0] == '+').Count);
+                read.ForEach(n => handler.HandleFeatureDataReceived(n.Substring(1)));
+                var device = (AloViewModelData)handler.TempModel;
+                Assert.True(device.AocEnabled);
+                Assert.Equal(500, device.AocValue);
+                Assert.Equal(4000, device.PwmPeriod);
+                Assert.Equal(300, device.PwmWidth);
+                Assert.True(device.PwmEnabled);
+            }
+        }
+
+        [Fact]
         public void SavedAloLoadsBackAndMissingItemsLoadNothing()
         {
             var model = (AloViewModel)Plugin.GetViewModel(1);

@@ -1,0 +1,9 @@
+// Neutral pass-through for the hidden constant lookup MemoryBankController calls (see CONVENTIONS:
+// a number lookup returns its key unchanged).
+internal static class ConstantLookup
+{
+    internal static int kx(int key)
+    {
+        return key;
+    }
+}

@@ -1,0 +1,17 @@
+// Neutral pass-through for the hidden feature value lookup AloMinScript calls (see CONVENTIONS:
+// a number lookup returns its key unchanged).
+namespace Resources
+{
+    internal enum Features
+    {
+        aloMinMaxValue
+    }
+
+    internal static class FeatureResources
+    {
+        internal static int GetInt32(Features key)
+        {
+            return (int)key;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Neutral pass-through for the hidden string lookup this folder calls (see CONVENTIONS: a string
+// lookup returns its method name and key as an opaque token).
+namespace FeatureAuxPowerSupply
+{
+    internal static class StringTable
+    {
+        internal static string GetString(int key)
+        {
+            return "GetString" + key;
+        }
+    }
+}

@@ -55,6 +55,8 @@ namespace EVDARIA.Tests.FeatureCctMultiChannel
         public void InvertedCctRangeIsInvalid()
         {
             var model = NewModel();
+            // Unsubscribed, so the values stay as set: a live model corrects each change at once.
+            model.UnsubscribeEvents();
             model.MinCctValue.Value = 6500;
             model.MaxCctValue.Value = 2700;
             model.Validate();

@@ -9,6 +9,8 @@ namespace Utility
         #region Properties
         public string Enabled => "Enabled";
         public string Values => "Values";
+        public string TargetDimTime => "TargetDimTime";
+        public string TargetDimLevel => "TargetDimLevel";
         public string FeatureId => "6570219624156175934";
         public string LongName => "CityTouchLink";
         public string ShortName => "CLO";

@@ -182,5 +182,6 @@ namespace Utility
         public const string WorkingHoursFeatureLongName = "WorkingHoursFeatureLongName";
         public const string WorkingHoursFeatureShortName = "WorkingHoursFeatureShortName";
         public const string WorkingHoursFeatureValuesValue = "WorkingHoursFeatureValuesValue";
+        public const string DtlClockFeature = "DtlClockFeature";
     }
 }

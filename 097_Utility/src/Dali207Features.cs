@@ -16,5 +16,12 @@ namespace Utility
     public string DimmingCurve => cg.pw(22687);
 
     public string Values => cg.pw(22666);
+
+    public string DefaultScriptVersion => nameof(DefaultScriptVersion);
+
+    /// <summary>
+    /// The value a byte parameter may hold beyond its maximum (DALI MASK).
+    /// </summary>
+    public ulong MaskUI => 0xFF;
   }
 }

@@ -16,5 +16,15 @@ namespace Utility
     public string Override => cg.pw(20588);
 
     public string Switching => cg.pw(20571);
+
+    public DloDlsMemoryBankFieldLength MemoryBankFieldLength => DloDlsMemoryBankFieldLength.DEFAULT_DATA_FIELD_LENGTH;
+  }
+
+  /// <summary>
+  /// Bytes of the DLO/DLS settings field: override and switching.
+  /// </summary>
+  public enum DloDlsMemoryBankFieldLength
+  {
+    DEFAULT_DATA_FIELD_LENGTH = 2
   }
 }

@@ -21,5 +21,17 @@ namespace Utility
         public string LongName => cg.pw(21686);
         public string ShortName => cg.pw(21667);
         public string LightLevel => cg.pw(21656);
+        public string TimeH => nameof(TimeH);
+        public string TimeM => nameof(TimeM);
+        public string DimLevel => nameof(DimLevel);
+        public string FadeTimeS => nameof(FadeTimeS);
+        public string CctPower => nameof(CctPower);
+        public int DeviceMemoryBank => cj.pz(99);
+        public int ScriptScenes => cj.pz(18);
+
+        /// <summary>
+        /// Bytes of one scene: hour, minute, dim level, fade time (2), CCT or power (2).
+        /// </summary>
+        public int DynadimSceneLength => 7;
     }
 }

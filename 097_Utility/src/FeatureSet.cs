@@ -1172,6 +1172,8 @@ namespace Utility
 
         public static DriverTemperatureProtection DriverTemperatureProtection => new DriverTemperatureProtection();
 
+        public static DtlClock DtlClock => new DtlClock();
+
         public static DtlLock DtlLock => new DtlLock();
 
         public static DtlUnlock DtlUnlock => new DtlUnlock();
@@ -1211,6 +1213,8 @@ namespace Utility
         public static ZenmetixFeatures Zenmetix => new ZenmetixFeatures();
 
         public static LumiStepFeatures LumiStep => new LumiStepFeatures();
+
+        public static LumiStepNecklaceFeatures LumiStepNecklace => new LumiStepNecklaceFeatures();
 
         public static MinDimLevelFeatures MinDimLevel => new MinDimLevelFeatures();
 

@@ -21,5 +21,18 @@ namespace NetworkLayout
     COORDINATOR = 9,
     ROUTER = 10,
     SwitchBox = 11,
+    TrioControl = 12,
+  }
+
+  /// <summary>
+  /// Device families that are compared with DeviceNode.FamilyType.
+  /// </summary>
+  public enum IxNFamiliyType
+  {
+    Tune,
+    Actuna,
+    Lanrenor1,
+    Lanrenor2,
+    Lanrenor3
   }
 }

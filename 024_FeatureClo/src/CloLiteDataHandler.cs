@@ -162,15 +162,15 @@ internal class CloLiteDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
     private void ReadConfigurationFromDevice(DataTable data, CloLiteViewModelData model)
     {
-        var schedule = new ContainerParameter<CLOScene>(Parameters.ContainerParameter, "");
+        var schedule = new ContainerParameter<CLOScene>(ParameterKeys2.ScheduleParameterKey, "");
 
         foreach (DataRow dataRow in data.Rows)
         {
             // This reverses the write scaling: 25 steps times a StepValue of 100 gives 2500 hours.
             // Hours are scaled with the StepValue of the model passed in, while each scene is
             // built with the StepValue of TempModel.
-            var workingHours = (int)dataRow[Parameters.WorkingHours] * model.StepValue;
-            var dimLevel = (int)dataRow[Parameters.DimLevel];
+            var workingHours = (int)dataRow[FeatureSet.Clo.TargetDimTime] * model.StepValue;
+            var dimLevel = (int)dataRow[FeatureSet.Clo.TargetDimLevel];
 
             var cloLiteScene = new CLOScene(TempModel.StepValue, workingHours, dimLevel) { DimLevel = { Value = dimLevel }, WorkingHours = { Value = workingHours } };
 

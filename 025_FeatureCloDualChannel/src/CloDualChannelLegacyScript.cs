@@ -19,7 +19,7 @@ internal class CloDualChannelLegacyScript : CloDualChannelScriptV1
 {
     private const ushort FEATURE_MB = 0xC000 + 0x102;
     private const byte ENABLED_ADDR = 0x22;
-    private const byte CHANNELS_ADDR_START = 0x05;
+    private const byte DIM_VALUES_ADDR = 0x05;
 
     private const byte NUMBER_MIN_CHANNELS = 0x01;
     private const byte NUMBER_MAX_CHANNELS = 0x06;

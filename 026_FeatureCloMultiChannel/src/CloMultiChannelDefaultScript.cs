@@ -9,9 +9,7 @@ using DeviceLayerInterface;
 using FeatureClo;
 using FeatureCloMultiChannel;
 using FeatureGenerics;
-using FeatureGenerics.Script;
 
-using NetworkLayout.Interfaces;
 
 using Utility;
 

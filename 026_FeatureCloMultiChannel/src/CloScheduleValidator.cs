@@ -23,7 +23,7 @@ static class CloScheduleValidator
 		{
 			throw new System.ArgumentException(
 				string.Format(FeatureGenerics.FeatureGenericStrings.Validator_IncorrectModelProvided,
-				nameof(CloViewModelData)));
+				nameof(CLOViewModelData)));
 		}
 
 		// All six channels are checked even after one fails, so each shows its own errors.
@@ -47,7 +47,7 @@ static class CloScheduleValidator
 		{
 			throw new System.ArgumentException(
 				string.Format(FeatureGenerics.FeatureGenericStrings.Validator_IncorrectModelProvided,
-				nameof(CloViewModelData)));
+				nameof(CLOViewModelData)));
 		}
 
 		RepairChannelSchedules(cloMultiChannelViewModelData.ChannelOneSchedule);

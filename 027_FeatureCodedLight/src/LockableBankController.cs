@@ -21,7 +21,7 @@ internal class LockableBankController : PassiveBankReader
         return new List<ushort> { (ushort)ConstantTable.Get(7) };
     }
 
-    protected override void ReadValueImpl(NetworkNode node)
+    protected override void ReadCodedLightEnabledActionImplementation(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.Get(7), (byte)ConstantTable.Get(8), (byte)ConstantTable.Get(0), ProcessMessage, node);
     }
@@ -40,7 +40,7 @@ internal class LockableBankController : PassiveBankReader
         LockMemoryBank((ushort)ConstantTable.Get(7), node);
     }
 
-    protected override void HandleMessage(CommunicationMessage message)
+    protected override void ProcessMessage(CommunicationMessage message)
     {
         // Treats only an exact match of the first data byte as enabled; any other value reads as
         // disabled.

@@ -21,7 +21,7 @@ internal class PassiveBankReader : CodedLightScriptBase
         return new List<ushort>();
     }
 
-    protected override void ReadValueImpl(NetworkNode node)
+    protected override void ReadCodedLightEnabledActionImplementation(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.Get(4), (byte)ConstantTable.Get(5), (byte)ConstantTable.Get(0), ProcessMessage, node);
     }
@@ -39,7 +39,7 @@ internal class PassiveBankReader : CodedLightScriptBase
         WriteCommandEntry((ushort)ConstantTable.Get(6), (byte)ConstantTable.Get(0), dataToSend, node, ConstantTable.Get(0) != 0);
     }
 
-    protected override void HandleMessage(CommunicationMessage message)
+    protected override void ProcessMessage(CommunicationMessage message)
     {
         // Masks the first data byte and treats any nonzero masked value as on, so unrelated bits
         // are ignored.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using HEX = Utility.Conversion;
-using FS = Utility.FeatureSet.CodedLightInjector;
+using Utility;
 
 class CodedLightFeatureConverter : IFeatureConversion
 {
@@ -30,14 +30,14 @@ class CodedLightFeatureConverter : IFeatureConversion
     // left at the new version but unconverted.
     data.FeatureVersion = ConfigValues.pk(1);
 
-    FeatureItemData item = data.ItemData[FS.CodedLightData];
-    string raw = (string)item.FeatureData.Rows[ConfigValues.pk(2)][FS.CodedLightData];
+    FeatureItemData item = data.ItemData[FeatureSet.CodedLightInjector.CodedLightData];
+    string raw = (string)item.FeatureData.Rows[ConfigValues.pk(2)][FeatureSet.CodedLightInjector.CodedLightData];
     // ASCII encoding turns each non-ASCII character into '?'.
     byte[] bytes = System.Text.Encoding.ASCII.GetBytes(raw);
     // Array.Resize truncates longer input to the fixed length and pads shorter input with zero
     // bytes, so the hex string always has the same length.
     Array.Resize<byte>(ref bytes, ConfigValues.pk(3));
-    item.FeatureData.Rows[ConfigValues.pk(2)][FS.CodedLightData] =
+    item.FeatureData.Rows[ConfigValues.pk(2)][FeatureSet.CodedLightInjector.CodedLightData] =
       HEX.ParseByteArrayToHexString(bytes);
   }
 }

@@ -8,8 +8,8 @@ using NetworkLayout;
 using Utility;
 
 /// <summary>
-/// Each Apply method records the bytes it writes in _calculateCrc under its write offset, so
-/// WriteCrc can later checksum every setting written since the last ResetCrcTable.
+/// Each Write method records the bytes it writes in _calculateCrc under its write offset, so
+/// WriteCrc can later checksum every setting written since the last ResetHardware.
 /// </summary>
 internal class CodedLightInjectorDevice : CodedLightScriptBase
 {
@@ -30,15 +30,15 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
         };
     }
 
-    protected override void ApplyUseRandomData(bool enabled, NetworkNode node)
+    protected override void WriteUseRandomData(bool enabled, NetworkNode node)
     {
         var value = (byte)(enabled ? ConfigValues.pk(0) : ConfigValues.pk(2));
         // Dictionary.Add throws on a duplicate key, so applying the same setting twice without
-        // ResetCrcTable in between fails here, before anything is written to the device.
+        // ResetHardware in between fails here, before anything is written to the device.
         _calculateCrc.Add((byte)ConfigValues.pk(9), new List<byte> { value });
 
         // The bank is unlocked only around the single write and locked again straight after, so
-        // each Apply leaves the bank locked whether or not another write follows.
+        // each write leaves the bank locked whether or not another write follows.
         UnlockMemoryBank((ushort)ConfigValues.pk(15), node);
         var buffer = new byte[ConfigValues.pk(0)];
         buffer[ConfigValues.pk(2)] = value;
@@ -59,13 +59,13 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             {
                 var row = new object[ConfigValues.pk(0)];
                 // Any nonzero stored byte reads back as true, not just the exact value
-                // ApplyEnabled writes.
+                // WriteEnabled writes.
                 row[ConfigValues.pk(2)] = message.Data[ConfigValues.pk(2)] > (uint)ConfigValues.pk(2);
                 FeatureData[FeatureSet.CodedLightInjector.Enabled].Rows.Add(row);
             }, node);
     }
 
-    protected override void ApplyEnabled(bool enabled, NetworkNode node)
+    protected override void WriteEnabled(bool enabled, NetworkNode node)
     {
         var value = (byte)(enabled ? ConfigValues.pk(0) : ConfigValues.pk(2));
         _calculateCrc.Add((byte)ConfigValues.pk(10), new List<byte> { value });
@@ -90,7 +90,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyCodedLightData(byte data, NetworkNode node)
+    protected override void WriteAbsRel(byte data, NetworkNode node)
     {
         _calculateCrc.Add((byte)ConfigValues.pk(16), new List<byte> { data });
 
@@ -114,7 +114,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyCrc(byte data, NetworkNode node)
+    protected override void WriteDataLength(byte data, NetworkNode node)
     {
         _calculateCrc.Add((byte)ConfigValues.pk(17), new List<byte> { data });
 
@@ -140,9 +140,9 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyCrcPreloadValue(byte[] data, NetworkNode node)
+    protected override void WriteCodedLightData(byte[] data, NetworkNode node)
     {
-        // The whole array is recorded and written as given, with no reversal, unlike ApplyUseCrc.
+        // The whole array is recorded and written as given, with no reversal, unlike WriteSymbolRate.
         _calculateCrc.Add((byte)ConfigValues.pk(18), new List<byte>(data));
 
         UnlockMemoryBank((ushort)ConfigValues.pk(15), node);
@@ -163,7 +163,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyIpi(bool enabled, NetworkNode node)
+    protected override void WriteUseCrc(bool enabled, NetworkNode node)
     {
         var value = (byte)(enabled ? ConfigValues.pk(0) : ConfigValues.pk(2));
         _calculateCrc.Add((byte)ConfigValues.pk(6), new List<byte> { value });
@@ -188,7 +188,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplySymbolRate(byte data, NetworkNode node)
+    protected override void WriteCrcPreloadValue(byte data, NetworkNode node)
     {
         _calculateCrc.Add((byte)ConfigValues.pk(3), new List<byte> { data });
 
@@ -212,7 +212,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyModulationDepth(byte data, NetworkNode node)
+    protected override void WriteImi(byte data, NetworkNode node)
     {
         _calculateCrc.Add((byte)ConfigValues.pk(7), new List<byte> { data });
 
@@ -236,7 +236,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyAbsRel(byte data, NetworkNode node)
+    protected override void WriteIpi(byte data, NetworkNode node)
     {
         _calculateCrc.Add((byte)ConfigValues.pk(8), new List<byte> { data });
 
@@ -275,7 +275,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyUseCrc(byte[] data, NetworkNode node)
+    protected override void WriteSymbolRate(byte[] data, NetworkNode node)
     {
         // The caller's array is reversed in place, so the caller sees its data in the new order
         // afterwards, and this reversed order is what gets written and checksummed.
@@ -300,7 +300,7 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
             }, node);
     }
 
-    protected override void ApplyDataLength(byte data, NetworkNode node)
+    protected override void WriteModulationDepth(byte data, NetworkNode node)
     {
         _calculateCrc.Add((byte)ConfigValues.pk(19), new List<byte> { data });
 
@@ -325,23 +325,23 @@ internal class CodedLightInjectorDevice : CodedLightScriptBase
     }
 
     /// <summary>
-    /// A new dictionary replaces the old one, so the next run of Apply calls can reuse the same
+    /// A new dictionary replaces the old one, so the next run of Write calls can reuse the same
     /// offsets without Add throwing a duplicate-key error.
     /// </summary>
-    protected override void ResetCrcTable()
+    protected override void ResetHardware()
     {
         _calculateCrc = new Dictionary<byte, List<byte>>();
     }
 
     /// <summary>
-    /// The CRC covers only offsets written since the last ResetCrcTable, not values read back from
+    /// The CRC covers only offsets written since the last ResetHardware, not values read back from
     /// the device, so every setting that belongs in the checksum must be applied first.
     /// </summary>
     protected override void WriteCrc(NetworkNode node)
     {
         var calculateCrc = new List<byte>();
         // Entries are joined in ascending offset order, not call order, so the CRC does not depend
-        // on the order the Apply methods ran in.
+        // on the order the Write methods ran in.
         foreach (var entry in _calculateCrc.OrderBy(i => i.Key)) calculateCrc.AddRange(entry.Value.ToArray());
 
         // Any change to which offsets are recorded, or to their byte order, changes this CRC.

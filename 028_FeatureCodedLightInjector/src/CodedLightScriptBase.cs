@@ -10,6 +10,10 @@ using static Utility.Conversion;
 /// </summary>
 internal abstract class CodedLightScriptBase : FeatureScript
 {
+    /// <summary>
+    /// Bytes written since the last ResetHardware, by bank offset; WriteCrc checksums them.
+    /// </summary>
+    protected System.Collections.Generic.Dictionary<byte, System.Collections.Generic.List<byte>> _calculateCrc;
 
     #region Constructors
 

@@ -435,11 +435,11 @@ internal class CodedLightPwmDataHandler : FeatureGenerics.DataHandler.FeatureDat
             var parameter = new FeatureCodedLightPwm.Offset();
             // Columns are read by name, so column order in the incoming table does not matter.
             // Each column must hold a boxed Int16.
-            parameter.MinusOne.Value = (Int16)row[FeatureSet.CodedLightPwm.Offset_minus_1];
-            parameter.MinusH.Value = (Int16)row[FeatureSet.CodedLightPwm.Offset_minus_h];
-            parameter.PlusH.Value = (Int16)row[FeatureSet.CodedLightPwm.Offset_plus_h];
-            parameter.PlusOne.Value = (Int16)row[FeatureSet.CodedLightPwm.Offset_plus_1];
-            parameter.Zero.Value = (Int16)row[FeatureSet.CodedLightPwm.Offset_zero];
+            parameter.MinusOne.Value = (Int16)row[FeatureSet.CodedLightPwm.PwmOffsetMinusOne];
+            parameter.MinusH.Value = (Int16)row[FeatureSet.CodedLightPwm.PwmOffsetMinusH];
+            parameter.PlusH.Value = (Int16)row[FeatureSet.CodedLightPwm.PwmOffsetPlusH];
+            parameter.PlusOne.Value = (Int16)row[FeatureSet.CodedLightPwm.PwmOffsetPlusOne];
+            parameter.Zero.Value = (Int16)row[FeatureSet.CodedLightPwm.PwmOffsetZero];
             clone.Parameters.Add(parameter);
         }
 
@@ -481,11 +481,11 @@ internal class CodedLightPwmDataHandler : FeatureGenerics.DataHandler.FeatureDat
         var table = new DataTable(tableName);
         // Column order is minus_1, minus_h, zero, plus_h, plus_1. The positional rows.Add below
         // must list its values in this same order.
-        table.Columns.Add(FeatureSet.CodedLightPwm.Offset_minus_1, typeof(Int16));
-        table.Columns.Add(FeatureSet.CodedLightPwm.Offset_minus_h, typeof(Int16));
-        table.Columns.Add(FeatureSet.CodedLightPwm.Offset_zero, typeof(Int16));
-        table.Columns.Add(FeatureSet.CodedLightPwm.Offset_plus_h, typeof(Int16));
-        table.Columns.Add(FeatureSet.CodedLightPwm.Offset_plus_1, typeof(Int16));
+        table.Columns.Add(FeatureSet.CodedLightPwm.PwmOffsetMinusOne, typeof(Int16));
+        table.Columns.Add(FeatureSet.CodedLightPwm.PwmOffsetMinusH, typeof(Int16));
+        table.Columns.Add(FeatureSet.CodedLightPwm.PwmOffsetZero, typeof(Int16));
+        table.Columns.Add(FeatureSet.CodedLightPwm.PwmOffsetPlusH, typeof(Int16));
+        table.Columns.Add(FeatureSet.CodedLightPwm.PwmOffsetPlusOne, typeof(Int16));
 
         DataRowCollection rows = table.Rows;
 

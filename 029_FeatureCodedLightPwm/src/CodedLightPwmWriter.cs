@@ -5,7 +5,7 @@ using CommLayerInterface;
 using FeatureGenerics;
 using NetworkLayout;
 using Utility;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 /// <summary>
 /// This class writes and reads the coded light PWM settings (duty cycles, offset tables, calibration values and checksums) in the memory banks of a device.
@@ -26,6 +26,21 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     private const byte OffsetTableLength = 50;
     private const byte CrcLength = 1;
 
+    private List<byte> _calculateConfigurationCrc;
+    private List<byte> _calculateOffset10To50Crc;
+    private List<byte> _calculateOffset60To100Crc;
+
+    /// <summary>
+    /// The three CRC accumulators start empty. Each one collects the bytes written to its bank
+    /// until the matching reset replaces it.
+    /// </summary>
+    public CodedLightPwmWriter(CommLayer.ICommunicationManager commManager) : base(commManager)
+    {
+        _calculateConfigurationCrc = new List<byte>();
+        _calculateOffset10To50Crc = new List<byte>();
+        _calculateOffset60To100Crc = new List<byte>();
+    }
+
     #region overrides
 
     /// <summary>
@@ -42,7 +57,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// </summary>
     /// <param name="node">Node that represents device that is to apply the settings.</param>
     /// <param name="dutyCycles"></param>
-    protected override void SetDutyCycle(List<DimmingState> dutyCycles, NetworkNode node)
+    protected override void ApplyDutyCycles(List<DimmingState> dutyCycles, NetworkNode node)
     {
         byte[] writeToROM;
         byte memoryBankIndex;
@@ -82,7 +97,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// </summary>
     /// <param name="offsets">The offset tables that will be written.</param>
     /// <param name="node">Node that represents device that is to apply the settings.</param>
-    protected override void WriteOffsetTables(List<CodedLightTable> offsets, NetworkNode node)
+    protected override void ApplyOffsets(List<CodedLightTable> offsets, NetworkNode node)
     {
         byte memoryBankIndex;
 
@@ -134,7 +149,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
     /// <param name="percent">Percentage offset to be read out.</param>
-    protected override void ReadPwmOffsetsForPercent(NetworkNode node, int percent)
+    protected override void ApplyOffsetPercent(NetworkNode node, int percent)
     {
         // Percent values without a case below send no read, so the computed offset is simply
         // unused.
@@ -171,7 +186,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
     /// <param name="percent">Percentage offset to be read out.</param>
-    protected override void ReadSecondPwmOffsetsForPercent(NetworkNode node, int percent)
+    protected override void ApplyHighOffsetPercent(NetworkNode node, int percent)
     {
         // The offset is computed the same way as in WriteOffsetTables, so read and write addresses
         // stay in step.
@@ -206,7 +221,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// </summary>
     /// <param name="data">The value that will be written.</param>
     /// <param name="node">Node that represents device that is to apply the settings.</param>
-    protected override void ProcessConfigurationCommand(ushort data, NetworkNode node)
+    protected override void ApplyCalibratedCurrent(ushort data, NetworkNode node)
     {
         var writeToROM = GetWriteDataToROM(data);
 
@@ -233,7 +248,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// </summary>
     /// <param name="data">The value that will be written.</param>
     /// <param name="node">Node that represents device that is to apply the settings.</param>
-    protected override void ProcessCommandMessage(ushort data, NetworkNode node)
+    protected override void ApplyReferenceVoltage(ushort data, NetworkNode node)
     {
         var writeToROM = GetWriteDataToROM(data);
 
@@ -262,7 +277,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
         ReadMemoryBank(DataStructureRAM, ConfigurationCrcAddress, CrcLength, ConfigurationCrcReadOut, node);
     }
 
-    protected override void ResetConfigurationCrc()
+    protected override void ResetAllTables()
     {
         // A new list is assigned rather than cleared. Bytes gathered before a reset never reach
         // the next CRC.
@@ -293,7 +308,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
         ReadMemoryBank(DataStructureROM1, OffsetCrcAddress, CrcLength, Offset10To50CrcReadOut, node);
     }
 
-    protected override void ResetOffset10To50Crc()
+    protected override void StartOffsetTables()
     {
         _calculateOffset10To50Crc = new List<byte>();
     }
@@ -322,7 +337,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
         ReadMemoryBank(DataStructureROM2, OffsetCrcAddress, CrcLength, Offset60To100CrcReadOut, node);
     }
 
-    protected override void ResetOffset60To100Crc()
+    protected override void FinishOffsetTables()
     {
         _calculateOffset60To100Crc = new List<byte>();
     }

@@ -58,12 +58,12 @@ internal abstract class PwmFeatureScript : FeatureScript
         // Each table name is also its key in FeatureData, so the Clear and Add helpers below find
         // tables by these same names.
         DataTable pwmDutyCycleValues = new DataTable( Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues );
-        pwmDutyCycleValues.Columns.Add( Utility.FeatureSet.CodedLightPwm.SlotId, typeof( byte ) );
-        pwmDutyCycleValues.Columns.Add( Utility.FeatureSet.CodedLightPwm.DutyCycle, typeof( ushort ) );
+        pwmDutyCycleValues.Columns.Add( Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues, typeof( byte ) );
+        pwmDutyCycleValues.Columns.Add( Utility.FeatureSet.CodedLightPwm.CalibratedLedCurrent, typeof( ushort ) );
         FeatureData.Add( Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues, pwmDutyCycleValues );
 
-        // The ten offset tables share one layout from AddOffsetColumns: a SlotId column plus four
-        // offset columns, all short.
+        // The ten offset tables share one layout from AddOffsetColumns: five offset columns (minus one, minus H,
+        // zero, plus H, plus one), all short.
         DataTable pwmOffset10Percent = new DataTable( Utility.FeatureSet.CodedLightPwm.PwmOffsets10Percent );
         AddOffsetColumns( pwmOffset10Percent );
         FeatureData.Add( Utility.FeatureSet.CodedLightPwm.PwmOffsets10Percent, pwmOffset10Percent );
@@ -370,7 +370,7 @@ internal abstract class PwmFeatureScript : FeatureScript
 			{
         foreach ( DimmingState dutyCycle in dutyCycles )
         {
-            // Percent goes into the byte SlotId column and Level into the ushort DutyCycle column.
+            // Percent goes into the byte PwmDutyCycleValues column and Level into the ushort CalibratedLedCurrent column (the names the data handler reads).
             // The DataTable converts each value on Add and throws if it does not fit the column
             // type.
             this.FeatureData[Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues].Rows.Add( dutyCycle.Percent, dutyCycle.Level );
@@ -419,22 +419,22 @@ internal abstract class PwmFeatureScript : FeatureScript
 			}
 
 			/// <summary>
-			/// SlotId is short here, while the duty-cycle table uses byte for its SlotId column.
+			/// The offset columns are short, named as the data handler reads them.
 			/// </summary>
 			private static void AddOffsetColumns( DataTable offsetDataTable )
 			{
-        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.SlotId, typeof( short ) );
-        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.Offset1, typeof( short ) );
-        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.Offset2, typeof( short ) );
-        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.Offset3, typeof( short ) );
-        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.Offset4, typeof( short ) );
+        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.PwmOffsetMinusOne, typeof( short ) );
+        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.PwmOffsetMinusH, typeof( short ) );
+        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.PwmOffsetZero, typeof( short ) );
+        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.PwmOffsetPlusH, typeof( short ) );
+        offsetDataTable.Columns.Add( Utility.FeatureSet.CodedLightPwm.PwmOffsetPlusOne, typeof( short ) );
 			}
 
 			/// <summary>
 			/// Each channel adds one row, so a full table holds five rows in Channel0 to Channel4
 			/// order. Each channel array needs at least five elements, or indexing throws before
-			/// that row is added. Element 0 lands in the SlotId column and elements 1 to 4 in
-			/// Offset1 to Offset4. All five must convert to short.
+			/// that row is added. Elements 0 to 4 land in
+			/// PwmOffsetMinusOne, MinusH, Zero, PlusH and PlusOne. All five must convert to short.
 			/// </summary>
 			private void AddOffsets( string tableName, CodedLightTable offset )
 			{

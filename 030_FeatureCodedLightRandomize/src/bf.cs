@@ -37,8 +37,8 @@ internal class CodedLightRandomizeScript : CodedLightRandomizeScriptBase
     {
         byte codeLightIndication = (byte)(enabled ? 1 : 0);
 
-        this.LockMemoryBank(MB_CODEDLIGHTRANDOMIZE, node);
-        this.WriteMemoryBank(MB_CODEDLIGHTRANDOMIZE, RANDOM_DATA_ADDRESS, new byte[] { codeLightIndication }, node);
         this.UnlockMemoryBank(MB_CODEDLIGHTRANDOMIZE, node);
+        this.WriteMemoryBank(MB_CODEDLIGHTRANDOMIZE, RANDOM_DATA_ADDRESS, new byte[] { codeLightIndication }, node);
+        this.LockMemoryBank(MB_CODEDLIGHTRANDOMIZE, node);
     }
 }

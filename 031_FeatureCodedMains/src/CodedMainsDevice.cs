@@ -35,7 +35,7 @@ internal class CodedMainsDevice : CodedMainsFeatureScript
     /// Sets controller enabled state
     /// </summary>
     /// <param name="enabled">Enabled state</param>
-    protected override void ApplyEnabledState(bool enabled, NetworkNode node)
+    protected override void WriteEnabledState(bool enabled, NetworkNode node)
     {
         // Enabled maps true to nd(1) and false to nd(0). EnabledReceived reads the byte back with
         // the same mapping, so the two must be changed together.

@@ -5,7 +5,7 @@ using CommLayer;
 using NetworkLayout;
 using FeatureGenerics.Scripts;
 using CommLayerInterface;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 /// <summary>
 /// Base class that builds the coded-mains tables and queues read and write jobs per node. Concrete

@@ -239,4 +239,12 @@ internal class ComBoxDataHandler : FeatureDataHandlerBase, IFileDataHandler
     {
         ((ComBoxScript) Script).RefreshNode(ReadNode);
     }
+
+    /// <summary>
+    /// The warning shown when the model is saved while not valid.
+    /// </summary>
+    private string GetModelIsNotValidWarningText()
+    {
+        return string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, FeatureId);
+    }
 }

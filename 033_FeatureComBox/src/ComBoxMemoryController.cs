@@ -46,15 +46,15 @@ internal class ComBoxMemoryController : ComBoxScript
         byte[] buffer = new byte[4];
         byte[] shortBuffer = new byte[3];
 
-        // Packed with the same shifts that OnValueReceived uses for address 24; buffer[2] stays
+        // Packed with the same shifts that HandleMessage uses for address 24; buffer[2] stays
         // zero.
         int wideValue = values[3];
-        buffer[0] = (byte)(wideValue >> 14);
-        buffer[1] = (byte)(wideValue >> 9);
+        buffer[0] = (byte)(wideValue >> 16);
+        buffer[1] = (byte)(wideValue >> 8);
         buffer[3] = (byte)wideValue;
 
         int shortValue = values[5];
-        shortBuffer[0] = (byte)(shortValue >> 9);
+        shortBuffer[0] = (byte)(shortValue >> 8);
         shortBuffer[1] = (byte)shortValue;
 
         // Every write below sits between unlocking and relocking the bank.
@@ -68,7 +68,7 @@ internal class ComBoxMemoryController : ComBoxScript
         }, node);
         WriteMemoryBank(ComBoxBank, (byte)21, new byte[]
         {
-            Convert.ToByte(values[10])
+            Convert.ToByte(values[2])
         }, node);
         WriteMemoryBank(ComBoxBank, (byte)22, new byte[]
         {
@@ -100,7 +100,7 @@ internal class ComBoxMemoryController : ComBoxScript
         LockMemoryBank(ComBoxBank, node);
     }
 
-    protected override void OnValueReceived(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         if (message.Addr == 20)
         {
@@ -108,7 +108,7 @@ internal class ComBoxMemoryController : ComBoxScript
         }
         else if (message.Addr == 21)
         {
-            _values[10] = message.Data[0];
+            _values[2] = message.Data[0];
         }
         else if (message.Addr == 22)
         {
@@ -122,7 +122,7 @@ internal class ComBoxMemoryController : ComBoxScript
         {
             // Unpacks the four-byte reply at address 24; the packing in ApplyValues uses the same
             // shifts and byte positions.
-            _values[3] = message.Data[0] << 14 | message.Data[1] << 9 | message.Data[3];
+            _values[3] = message.Data[0] << 16 | message.Data[1] << 8 | message.Data[3];
         }
         else if (message.Addr == 25)
         {
@@ -144,7 +144,7 @@ internal class ComBoxMemoryController : ComBoxScript
         {
             // Unpacks the three-byte reply at address 29; the packing in ApplyValues uses the same
             // shifts.
-            _values[5] = message.Data[0] << 9 | message.Data[1];
+            _values[5] = message.Data[0] << 8 | message.Data[1];
 
             // The row is handed on only when address 29 answers, so this relies on 29 being
             // requested last; any field whose reply has not arrived still holds -1.

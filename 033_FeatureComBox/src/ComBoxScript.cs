@@ -12,6 +12,11 @@ using Utility;
 /// </summary>
 internal abstract class ComBoxScript : FeatureScript
 {
+	/// <summary>
+	/// One value slot per parameter, filled by HandleMessage until the row is complete.
+	/// </summary>
+	protected int[] _values;
+
 	protected abstract void ApplyNode(NetworkNode node);
 	protected abstract void ApplyValues(int[] values, NetworkNode node);
 	protected abstract void HandleMessage(CommunicationMessage message);

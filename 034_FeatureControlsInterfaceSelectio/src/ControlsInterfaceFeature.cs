@@ -30,6 +30,11 @@ internal class ControlsInterfaceFeature : ControlsInterfaceSelectionFeature
     private const byte CODEDMAINS_ENABLED_ADDRESS = 0x04;
     private const byte CODEDMAINS_OVERRIDE_ADDRESS = 0x05;
     private byte _dynaDimGeneralData;
+
+    internal ControlsInterfaceFeature(CommLayer.ICommunicationManager commManager) : base(commManager)
+    {
+    }
+
     /// <summary>
     /// Only these interfaces have an override setting; the others are only enabled or disabled.
     /// </summary>

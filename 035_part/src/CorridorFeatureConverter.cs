@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 class CorridorFeatureConverter : IFeatureConversion
 {

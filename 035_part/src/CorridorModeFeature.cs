@@ -106,20 +106,19 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     {
         byte data = (byte)(enabled ? 0x01 : 0x00);
 
-        // We need to do a lock and unlock operation. Even though we are performing a single write,
-        // the lock effectively forces this message through whatever filtering is set up so the behaviors
+        // We need to do an unlock and lock operation. Even though we are performing a single write,
+        // the unlock effectively forces this message through whatever filtering is set up so the behaviors
         // we need are deterministic.
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
 
-        // The unlock sits in a finally block so the bank is released even when the write throws,
-        // which keeps later writes to this bank from meeting it still locked.
+        // The lock sits in a finally block so the bank is locked again even when the write throws.
         try
         {
             WriteMemoryBank(FEATURE_MB, ENABLED_ADDR, new byte[] { data }, node);
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 
@@ -130,9 +129,9 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     /// <param name="node"> The node. </param>
     protected override void SendFadeDelay(int fadeDelayTime, NetworkNode node)
     {
-        // Each single-byte setting write takes the same lock and unlock around it as the enabled
+        // Each single-byte setting write takes the same unlock and lock around it as the enabled
         // flag, so the writes pass through filtering the same way.
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
         try
         {
             // The cast keeps only the low eight bits with no range check, so 300 is written as 44
@@ -141,7 +140,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 
@@ -152,7 +151,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     /// <param name="node"> The node. </param>
     protected override void SetNormalLevel(int normalLevel, NetworkNode node)
     {
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
         try
         {
             // The level is truncated to one byte in the same way as the other settings, so values
@@ -161,7 +160,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 
@@ -172,14 +171,14 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     /// <param name="node"> The node. </param>
     protected override void SetBackgroundLevel(int backgroundLevel, NetworkNode node)
     {
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
         try
         {
             WriteMemoryBank(FEATURE_MB, BACKGROUND_LEVEL_ADDR, new byte[] { (byte)backgroundLevel }, node);
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 
@@ -190,7 +189,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     /// <param name="node"> The node. </param>
     protected override void SetFadeTime(int fadeTime, NetworkNode node)
     {
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
         try
         {
             // The value written is an index into the supported fade times rather than a duration,
@@ -199,7 +198,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 
@@ -210,7 +209,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     /// <param name="node"> The node. </param>
     protected override void SetProlongTime(int prolongTime, NetworkNode node)
     {
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
         try
         {
             // As with fade time, this is an index into the supported prolong times and is
@@ -219,7 +218,7 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 
@@ -229,14 +228,14 @@ internal class CorridorModeFeature : CorridorFadeDelayControl
     /// <param name="node"> The node. </param>
     protected override void SetActivationTime(int activationTime, NetworkNode node)
     {
-        LockMemoryBank(FEATURE_MB, node);
+        UnlockMemoryBank(FEATURE_MB, node);
         try
         {
             WriteMemoryBank(FEATURE_MB, ACTIVATION_TIME_ADDR, new byte[] { (byte)activationTime }, node);
         }
         finally
         {
-            UnlockMemoryBank(FEATURE_MB, node);
+            LockMemoryBank(FEATURE_MB, node);
         }
     }
 }

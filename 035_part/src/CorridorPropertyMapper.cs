@@ -4,7 +4,7 @@ using DeviceLayerInterface.FeatureProperties;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
 using CommLayerInterface;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 using FeatureCorridor;
 
 internal static class CorridorPropertyMapper

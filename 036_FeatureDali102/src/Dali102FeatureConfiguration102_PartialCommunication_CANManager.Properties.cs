@@ -19,7 +19,7 @@ internal class Dali102MemoryBankHandler : Dali102Script
 		return new System.Collections.Generic.List<ushort> { FEATURE_MB };
 	}
 
-	protected override void __n5af0acca57065538ce20fc86(NetworkLayout.NetworkNode node)
+	protected override void ReadNodeValues(NetworkLayout.NetworkNode node)
 	{
 		// Reads offsets 4 to 31 of the bank; OnMemoryBankRead indexes Data[0] to Data[27] relative
 		// to that start, so changing FIRST_ADDRESS or NUMBER_OF_BYTES shifts every field below.

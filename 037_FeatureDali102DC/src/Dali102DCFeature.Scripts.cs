@@ -117,12 +117,12 @@ internal partial class Dali102DCDataHandler
 
     /// <summary>
     /// Copies values the device returned into TempViewModelData. Each channel is matched by its
-    /// Values feature name, and each field is read from row i, column 0, where i is that field's
+    /// channel settings name, and each field is read from row i, column 0, where i is that field's
     /// byte position in the write buffer. Missing rows throw IndexOutOfRangeException.
     /// </summary>
     public override void HandleFeatureDataReceived(string featureName)
     {
-        if (featureName == FeatureSet.Dali102DC.Values_1)
+        if (featureName == FeatureSet.Dali102DC.ChannelOneSettings)
         {
             // The && binds more tightly than ||, so a field is updated when its flag and
             // IsPartialWrite are both true, or whenever IsReadingDuringPartialWrite is false.
@@ -132,7 +132,7 @@ internal partial class Dali102DCDataHandler
             {
                 // The table is fetched again for each field. Every fetch in this branch uses the
                 // same key, so each field reads the same table with a different row index.
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 // Convert.ToByte accepts any numeric value in the cell, but throws
                 // OverflowException for values outside 0 to 255 and FormatException for
                 // non-numeric text.
@@ -140,55 +140,55 @@ internal partial class Dali102DCDataHandler
             }
             if (TempViewModelData.IsSystemFailureLevel_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 // Row 1 matches byte 1, the system failure level, in the write buffer.
                 TempViewModelData.SystemFailureLevel.Value = Convert.ToByte(dataTable.Rows[1].ItemArray[0]);
             }
             if (TempViewModelData.IsMinLevel_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.MinLevel.Value = Convert.ToByte(dataTable.Rows[2].ItemArray[0]);
             }
             if (TempViewModelData.IsMaxLevel_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.MaxLevel.Value = Convert.ToByte(dataTable.Rows[3].ItemArray[0]);
             }
             if (TempViewModelData.IsFadeRate_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.FadeRate.Value = Convert.ToByte(dataTable.Rows[4].ItemArray[0]);
             }
             if (TempViewModelData.IsFadeTime_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.FadeTime.Value = Convert.ToByte(dataTable.Rows[5].ItemArray[0]);
             }
             if (TempViewModelData.IsExtendedFadeTimeBase_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.ExtendedFadeTimeBase.Value = Convert.ToByte(dataTable.Rows[6].ItemArray[0]);
             }
             if (TempViewModelData.IsExtendedFadeTimeMultiplier_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.ExtendedFadeTimeMultiplier.Value = Convert.ToByte(dataTable.Rows[7].ItemArray[0]);
             }
             // Operating mode is read from row 9 and short address from row 8, the same positions
             // WriteConfiguration gives them.
             if (TempViewModelData.IsOperatingMode_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.OperatingMode.Value = Convert.ToByte(dataTable.Rows[9].ItemArray[0]);
             }
             if (TempViewModelData.IsShortAddress_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.ShortAddress.Value = Convert.ToByte(dataTable.Rows[8].ItemArray[0]);
             }
             if (TempViewModelData.IsGearGroups_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 // These are direct (byte) unboxes, unlike the Convert.ToByte calls used for the
                 // other fields. The cells in rows 10 and 11 must hold boxed bytes, or
                 // InvalidCastException is thrown.
@@ -200,148 +200,148 @@ internal partial class Dali102DCDataHandler
             }
             if (TempViewModelData.IsScene0_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 // Scene n is read from row 12 + n, matching byte 12 + n of the write buffer.
                 TempViewModelData.Scene0.Value = Convert.ToByte(dataTable.Rows[12].ItemArray[0]);
             }
             if (TempViewModelData.IsScene1_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene1.Value = Convert.ToByte(dataTable.Rows[13].ItemArray[0]);
             }
             if (TempViewModelData.IsScene2_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene2.Value = Convert.ToByte(dataTable.Rows[14].ItemArray[0]);
             }
             if (TempViewModelData.IsScene3_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene3.Value = Convert.ToByte(dataTable.Rows[15].ItemArray[0]);
             }
             if (TempViewModelData.IsScene4_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene4.Value = Convert.ToByte(dataTable.Rows[16].ItemArray[0]);
             }
             if (TempViewModelData.IsScene5_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene5.Value = Convert.ToByte(dataTable.Rows[17].ItemArray[0]);
             }
             if (TempViewModelData.IsScene6_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene6.Value = Convert.ToByte(dataTable.Rows[18].ItemArray[0]);
             }
             if (TempViewModelData.IsScene7_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene7.Value = Convert.ToByte(dataTable.Rows[19].ItemArray[0]);
             }
             if (TempViewModelData.IsScene8_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene8.Value = Convert.ToByte(dataTable.Rows[20].ItemArray[0]);
             }
             if (TempViewModelData.IsScene9_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene9.Value = Convert.ToByte(dataTable.Rows[21].ItemArray[0]);
             }
             if (TempViewModelData.IsScene10_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene10.Value = Convert.ToByte(dataTable.Rows[22].ItemArray[0]);
             }
             if (TempViewModelData.IsScene11_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene11.Value = Convert.ToByte(dataTable.Rows[23].ItemArray[0]);
             }
             if (TempViewModelData.IsScene12_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene12.Value = Convert.ToByte(dataTable.Rows[24].ItemArray[0]);
             }
             if (TempViewModelData.IsScene13_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene13.Value = Convert.ToByte(dataTable.Rows[25].ItemArray[0]);
             }
             if (TempViewModelData.IsScene14_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene14.Value = Convert.ToByte(dataTable.Rows[26].ItemArray[0]);
             }
             if (TempViewModelData.IsScene15_1 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_1);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelOneSettings);
                 TempViewModelData.Scene15.Value = Convert.ToByte(dataTable.Rows[27].ItemArray[0]);
             }
         }
 
         // This branch is separate from the channel one branch, so one call updates at most one
         // channel, depending on featureName.
-        if (featureName == FeatureSet.Dali102DC.Values_2)
+        if (featureName == FeatureSet.Dali102DC.ChannelTwoSettings)
         {
             // The same precedence rule applies here: (flag && IsPartialWrite) ||
             // !IsReadingDuringPartialWrite.
             if (TempViewModelData.IsPowerOnLevel_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.PowerOnLevel_2.Value = Convert.ToByte(dataTable.Rows[0].ItemArray[0]);
             }
             if (TempViewModelData.IsSystemFailureLevel_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.SystemFailureLevel_2.Value = Convert.ToByte(dataTable.Rows[1].ItemArray[0]);
             }
             if (TempViewModelData.IsMinLevel_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.MinLevel_2.Value = Convert.ToByte(dataTable.Rows[2].ItemArray[0]);
             }
             if (TempViewModelData.IsMaxLevel_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.MaxLevel_2.Value = Convert.ToByte(dataTable.Rows[3].ItemArray[0]);
             }
             if (TempViewModelData.IsFadeRate_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.FadeRate_2.Value = Convert.ToByte(dataTable.Rows[4].ItemArray[0]);
             }
             if (TempViewModelData.IsFadeTime_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.FadeTime_2.Value = Convert.ToByte(dataTable.Rows[5].ItemArray[0]);
             }
             if (TempViewModelData.IsExtendedFadeTimeBase_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.ExtendedFadeTimeBase_2.Value = Convert.ToByte(dataTable.Rows[6].ItemArray[0]);
             }
             if (TempViewModelData.IsExtendedFadeTimeMultiplier_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.ExtendedFadeTimeMultiplier_2.Value = Convert.ToByte(dataTable.Rows[7].ItemArray[0]);
             }
             // Row 9 is operating mode and row 8 is short address, the same positions used for
             // channel one.
             if (TempViewModelData.IsOperatingMode_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.OperatingMode_2.Value = Convert.ToByte(dataTable.Rows[9].ItemArray[0]);
             }
             if (TempViewModelData.IsShortAddress_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.ShortAddress_2.Value = Convert.ToByte(dataTable.Rows[8].ItemArray[0]);
             }
             if (TempViewModelData.IsGearGroups_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 // Direct unboxing again, so rows 10 and 11 must hold byte values for channel two
                 // too.
                 byte[] tempGearGroups_2 = new byte[] { (byte)dataTable.Rows[10][0], (byte)dataTable.Rows[11][0] };
@@ -351,82 +351,82 @@ internal partial class Dali102DCDataHandler
             }
             if (TempViewModelData.IsScene0_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene0_2.Value = Convert.ToByte(dataTable.Rows[12].ItemArray[0]);
             }
             if (TempViewModelData.IsScene1_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene1_2.Value = Convert.ToByte(dataTable.Rows[13].ItemArray[0]);
             }
             if (TempViewModelData.IsScene2_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene2_2.Value = Convert.ToByte(dataTable.Rows[14].ItemArray[0]);
             }
             if (TempViewModelData.IsScene3_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene3_2.Value = Convert.ToByte(dataTable.Rows[15].ItemArray[0]);
             }
             if (TempViewModelData.IsScene4_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene4_2.Value = Convert.ToByte(dataTable.Rows[16].ItemArray[0]);
             }
             if (TempViewModelData.IsScene5_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene5_2.Value = Convert.ToByte(dataTable.Rows[17].ItemArray[0]);
             }
             if (TempViewModelData.IsScene6_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene6_2.Value = Convert.ToByte(dataTable.Rows[18].ItemArray[0]);
             }
             if (TempViewModelData.IsScene7_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene7_2.Value = Convert.ToByte(dataTable.Rows[19].ItemArray[0]);
             }
             if (TempViewModelData.IsScene8_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene8_2.Value = Convert.ToByte(dataTable.Rows[20].ItemArray[0]);
             }
             if (TempViewModelData.IsScene9_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene9_2.Value = Convert.ToByte(dataTable.Rows[21].ItemArray[0]);
             }
             if (TempViewModelData.IsScene10_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene10_2.Value = Convert.ToByte(dataTable.Rows[22].ItemArray[0]);
             }
             if (TempViewModelData.IsScene11_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene11_2.Value = Convert.ToByte(dataTable.Rows[23].ItemArray[0]);
             }
             if (TempViewModelData.IsScene12_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene12_2.Value = Convert.ToByte(dataTable.Rows[24].ItemArray[0]);
             }
             if (TempViewModelData.IsScene13_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene13_2.Value = Convert.ToByte(dataTable.Rows[25].ItemArray[0]);
             }
             if (TempViewModelData.IsScene14_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene14_2.Value = Convert.ToByte(dataTable.Rows[26].ItemArray[0]);
             }
             if (TempViewModelData.IsScene15_2 && TempViewModelData.IsPartialWrite || !TempViewModelData.IsReadingDuringPartialWrite)
             {
-                DataTable dataTable = Script.GetData(FeatureSet.Dali102MC.Values_2);
+                DataTable dataTable = Script.GetData(FeatureSet.Dali102DC.ChannelTwoSettings);
                 TempViewModelData.Scene15_2.Value = Convert.ToByte(dataTable.Rows[27].ItemArray[0]);
             }
         }

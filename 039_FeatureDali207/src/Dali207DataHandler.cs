@@ -1,5 +1,4 @@
 using DeviceLayerInterface;
-using DeviceLayerInterface.DeviceCapabilities;
 using FeatureDali207;
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;

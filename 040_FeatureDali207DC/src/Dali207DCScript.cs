@@ -3,9 +3,7 @@ using FeatureGenerics.Scripts;
 using CommLayer;
 using NetworkLayout;
 using CommLayerInterface;
-using Utility.FeatureSet;
-using static Utility.FeatureSet.Dali207DC;
-using RuleMatchResult = FeatureGenerics.Scripts.RuleMatchResult;
+using static Utility.FeatureSet;
 
 namespace FeatureDali207DC
 {
@@ -25,32 +23,32 @@ namespace FeatureDali207DC
             // Table and column share the key name, so FeatureData entries and their data column
             // are looked up by the same constant. Adding a key that already exists in FeatureData
             // would throw.
-            DataTable channel1FastFadeTable = new DataTable(Channel1FastFadeTime);
-            channel1FastFadeTable.Columns.Add(Channel1FastFadeTime, typeof(byte));
-            FeatureData.Add(Channel1FastFadeTime, channel1FastFadeTable);
+            DataTable channel1FastFadeTable = new DataTable(Dali207DC.Channel1FastFadeTime);
+            channel1FastFadeTable.Columns.Add(Dali207DC.Channel1FastFadeTime, typeof(byte));
+            FeatureData.Add(Dali207DC.Channel1FastFadeTime, channel1FastFadeTable);
 
             #endregion
             #region dimming curve
 
-            DataTable channel1DimmingTable = new DataTable(Channel1DimmingCurve);
-            channel1DimmingTable.Columns.Add(Channel1DimmingCurve, typeof(byte));
-            FeatureData.Add(Channel1DimmingCurve, channel1DimmingTable);
+            DataTable channel1DimmingTable = new DataTable(Dali207DC.Channel1DimmingCurve);
+            channel1DimmingTable.Columns.Add(Dali207DC.Channel1DimmingCurve, typeof(byte));
+            FeatureData.Add(Dali207DC.Channel1DimmingCurve, channel1DimmingTable);
 
             #endregion
             #endregion
             #region channel 2
             #region fast fade time
 
-            DataTable channel2FastFadeTable = new DataTable(Channel2FastFadeTime);
-            channel2FastFadeTable.Columns.Add(Channel2FastFadeTime, typeof(byte));
-            FeatureData.Add(Channel2FastFadeTime, channel2FastFadeTable);
+            DataTable channel2FastFadeTable = new DataTable(Dali207DC.Channel2FastFadeTime);
+            channel2FastFadeTable.Columns.Add(Dali207DC.Channel2FastFadeTime, typeof(byte));
+            FeatureData.Add(Dali207DC.Channel2FastFadeTime, channel2FastFadeTable);
 
             #endregion
             #region dimming curve
 
-            DataTable channel2DimmingTable = new DataTable(Channel2DimmingCurve);
-            channel2DimmingTable.Columns.Add(Channel2DimmingCurve, typeof(byte));
-            FeatureData.Add(Channel2DimmingCurve, channel2DimmingTable);
+            DataTable channel2DimmingTable = new DataTable(Dali207DC.Channel2DimmingCurve);
+            channel2DimmingTable.Columns.Add(Dali207DC.Channel2DimmingCurve, typeof(byte));
+            FeatureData.Add(Dali207DC.Channel2DimmingCurve, channel2DimmingTable);
 
             #endregion
             #endregion
@@ -58,16 +56,16 @@ namespace FeatureDali207DC
             #region channel 1
 
             // Device-type settings get their own tables, separate from the fade and curve tables.
-            DataTable channel1Dali207DCTable = new DataTable(Channel1Dali207DC);
-            channel1Dali207DCTable.Columns.Add(Channel1Dali207DC, typeof(byte));
-            FeatureData.Add(Channel1Dali207DC, channel1Dali207DCTable);
+            DataTable channel1Dali207DCTable = new DataTable(Dali207DC.Channel1Dali207DC);
+            channel1Dali207DCTable.Columns.Add(Dali207DC.Channel1Dali207DC, typeof(byte));
+            FeatureData.Add(Dali207DC.Channel1Dali207DC, channel1Dali207DCTable);
 
             #endregion
             #region channel 2
 
-            DataTable channel2Dali207DCTable = new DataTable(Channel2Dali207DC);
-            channel2Dali207DCTable.Columns.Add(Channel2Dali207DC, typeof(byte));
-            FeatureData.Add(Channel2Dali207DC, channel2Dali207DCTable);
+            DataTable channel2Dali207DCTable = new DataTable(Dali207DC.Channel2Dali207DC);
+            channel2Dali207DCTable.Columns.Add(Dali207DC.Channel2Dali207DC, typeof(byte));
+            FeatureData.Add(Dali207DC.Channel2Dali207DC, channel2Dali207DCTable);
 
             #endregion
             #endregion
@@ -78,14 +76,14 @@ namespace FeatureDali207DC
         {
             // Only the fade and curve tables are emptied before a read, so rows from a previous
             // read do not pile up. The device-type tables keep their rows.
-            FeatureData[Channel1FastFadeTime].Clear();
-            FeatureData[Channel1DimmingCurve].Clear();
-            FeatureData[Channel2FastFadeTime].Clear();
-            FeatureData[Channel2DimmingCurve].Clear();
+            FeatureData[Dali207DC.Channel1FastFadeTime].Clear();
+            FeatureData[Dali207DC.Channel1DimmingCurve].Clear();
+            FeatureData[Dali207DC.Channel2FastFadeTime].Clear();
+            FeatureData[Dali207DC.Channel2DimmingCurve].Clear();
 
             // The read runs later through the queue under the Values job, not on the calling
             // thread, so the tables stay empty until ReadValuesData fills them.
-            QueueAction(() => { ReadValuesData(node); }, Values, ReadWriteStatus.Reading, node);
+            QueueAction(() => { ReadValuesData(node); }, Dali207DC.Values, ReadWriteStatus.Reading, node);
 
         }
         protected abstract void ReadValuesData(NetworkNode node);
@@ -93,7 +91,7 @@ namespace FeatureDali207DC
 
         public void WriteValues(byte[] values, NetworkNode node)
         {
-            QueueAction(() => WriteValuesData(values, node), Values, ReadWriteStatus.Writing, node);
+            QueueAction(() => WriteValuesData(values, node), Dali207DC.Values, ReadWriteStatus.Writing, node);
         }
 
         protected abstract void ReadChannelValuesData(NetworkNode node);
@@ -105,7 +103,7 @@ namespace FeatureDali207DC
         /// </summary>
         public void WriteChannelValues(byte[] values, NetworkNode node)
         {
-            QueueAction(() => WriteSecondChannelValuesData(values, node), Dali207DCChannelValues, ReadWriteStatus.Writing, node);
+            QueueAction(() => WriteSecondChannelValuesData(values, node), Dali207DC.Dali207DCChannelValues, ReadWriteStatus.Writing, node);
 
         }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using NetworkLayout;
 using CommLayerInterface;
 using CommLayer;
+using static Utility.FeatureSet;
 
 namespace FeatureDali207DC
 {

@@ -1,5 +1,5 @@
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Validator.ViewModelValidator;
+using static FeatureGenerics.Validator.ViewModelValidator;
 using Utility;
 using System;
 using System.Collections.Generic;

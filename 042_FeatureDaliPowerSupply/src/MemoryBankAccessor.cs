@@ -6,6 +6,8 @@ using NetworkLayout;
 
 internal class MemoryBankAccessor : DaliPowerSupplyScriptBase
 {
+    private readonly CommunicationInterfaceProxy _commInterfaceProxy;
+
     public MemoryBankAccessor(ICommunicationManager commManager) : base(commManager)
     {
         _commInterfaceProxy = new CommunicationInterfaceProxy(commManager);
@@ -19,7 +21,7 @@ internal class MemoryBankAccessor : DaliPowerSupplyScriptBase
         };
     }
 
-    protected override void DoReadPowerSupplyState(NetworkNode node)
+    protected override void ReadEnabledFromNode(NetworkNode node)
     {
         // Reads the same bank and offset that WriteEnabledToNode writes.
         ReadMemoryBank((ushort)ValueLookup.kp(4),
@@ -29,7 +31,7 @@ internal class MemoryBankAccessor : DaliPowerSupplyScriptBase
             node);
     }
 
-    protected override void HandleReadResponse(CommunicationMessage message)
+    protected override void ProcessMessage(CommunicationMessage message)
     {
         var psu_Is_enabled = message.Data[ValueLookup.kp(1)];
         // The enabled state is the value WriteEnabledToNode stores for true, so the read and write

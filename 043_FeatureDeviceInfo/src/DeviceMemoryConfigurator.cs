@@ -7,7 +7,7 @@ using NetworkLayout;
 /// <summary>
 /// Reads device info from a tag, displays it and allows to modify the info in the tag.
 /// </summary>
-internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
+internal class DeviceMemoryConfigurator : DeviceInfoFeature
 {
 
     #region Constructors
@@ -45,15 +45,15 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Sends a message to read the device label from a tag.
     /// </summary>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void ReadDeviceLabel(NetworkNode node)
+    protected override void OnReadDeviceLabel(NetworkNode node)
     {
-        // The reply is handled by OnReadDeviceLabelMessageReceived, which trims padding before
+        // The reply is handled by HandleDeviceLabelMessage, which trims padding before
         // display.
         this.ReadMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
             CommonDefinitions.ADDRESS_DEVICE_LABEL,
             CommonDefinitions.WORD_COUNT_DEVICE_LABEL,
-            this.OnReadDeviceLabelMessageReceived,
+            this.HandleDeviceLabelMessage,
             node);
     }
 
@@ -61,14 +61,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Sends a message to read the order code from a tag.
     /// </summary>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void ReadOrderCode(NetworkNode node)
+    protected override void OnReadOrderCode(NetworkNode node)
     {
-        // The reply is routed to HandleStatusMessage, which shows the order code.
+        // The reply is routed to HandleOrderCodeMessage, which shows the order code.
         this.ReadMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
             CommonDefinitions.ADDRESS_ORDER_CODE,
             CommonDefinitions.WORD_COUNT_ORDER_CODE,
-            this.HandleStatusMessage,
+            this.HandleOrderCodeMessage,
             node);
     }
 
@@ -76,14 +76,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Sends a message to read the LED reference from a tag.
     /// </summary>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void ReadIdentityBank(NetworkNode node)
+    protected override void OnReadLedReferenceBinCode(NetworkNode node)
     {
-        // The reply is routed to HandleIdentityMessage, which shows the LED reference.
+        // The reply is routed to HandleLedReferenceBinCodeMessage, which shows the LED reference.
         this.ReadMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
             CommonDefinitions.ADDRESS_LED_REFERENCE_BIN_CODE,
             CommonDefinitions.WORD_COUNT_LED_REFERENCE_BIN_CODE,
-            this.HandleIdentityMessage,
+            this.HandleLedReferenceBinCodeMessage,
             node);
     }
 
@@ -91,14 +91,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Sends a message to read the LED color from a tag.
     /// </summary>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void ReadChecksumBank(NetworkNode node)
+    protected override void OnReadLedColorCode(NetworkNode node)
     {
-        // The reply is routed to HandleChecksumMessage, which shows the LED color.
+        // The reply is routed to HandleLedColorCodeMessage, which shows the LED color.
         this.ReadMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
             CommonDefinitions.ADDRESS_LED_COLOR_CODE,
             CommonDefinitions.WORD_COUNT_LED_COLOR_CODE,
-            this.HandleChecksumMessage,
+            this.HandleLedColorCodeMessage,
             node);
     }
 
@@ -106,14 +106,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Sends a message to read the device model from a tag.
     /// </summary>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void ReadHeaderBank(NetworkNode node)
+    protected override void OnReadDeviceModel(NetworkNode node)
     {
-        // The reply is routed to HandleHeaderMessage, which shows the device model.
+        // The reply is routed to HandleDeviceModelMessage, which shows the device model.
         this.ReadMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
             CommonDefinitions.ADDRESS_DEVICE_MODEL,
             CommonDefinitions.WORD_COUNT_DEVICE_MODEL,
-            this.HandleHeaderMessage,
+            this.HandleDeviceModelMessage,
             node);
     }
 
@@ -121,14 +121,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Sends a message to read the Bin code from a tag.
     /// </summary>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void ReadBinCode(NetworkNode node)
+    protected override void OnReadLedBinCode(NetworkNode node)
     {
-        // The reply is routed to HandleTimingMessage, which shows the bin code.
+        // The reply is routed to HandleLedBinCodeMessage, which shows the bin code.
         this.ReadMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
             CommonDefinitions.ADDRESS_LED_BIN_CODE,
             CommonDefinitions.WORD_COUNT_LED_BIN_CODE,
-            this.HandleTimingMessage,
+            this.HandleLedBinCodeMessage,
             node);
     }
 
@@ -141,7 +141,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// </summary>
     /// <param name="deviceModel">the device model to write.</param>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void WriteDeviceModel(string deviceModel, NetworkNode node)
+    protected override void OnWriteDeviceModel(string deviceModel, NetworkNode node)
     {
         // Client code fills the input to respect tag's memory requirements.
         deviceModel = this.PadInput(
@@ -174,7 +174,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// </summary>
     /// <param name="deviceLabel">the device label to write.</param>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void WriteDeviceLabel(string deviceLabel, NetworkNode node)
+    protected override void OnWriteDeviceLabel(string deviceLabel, NetworkNode node)
     {
         // Client code fills the input to respect tag's memory requirements.
         deviceLabel = this.PadInput(
@@ -199,7 +199,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// </summary>
     /// <param name="orderCode">the order code to write.</param>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void WriteOrderCode(string orderCode, NetworkNode node)
+    protected override void OnWriteOrderCode(string orderCode, NetworkNode node)
     {
         // Client code fills the input to respect tag's memory requirements.
         orderCode = this.PadInput(
@@ -225,7 +225,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// </summary>
     /// <param name="ledRefBinCode">the led reference bin to write.</param>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void WriteLedRefBinCode(string ledRefBinCode, NetworkNode node)
+    protected override void OnWriteLedReferenceBinCode(string ledRefBinCode, NetworkNode node)
     {
         // Client code fills the input to respect tag's memory requirements.
         ledRefBinCode = this.PadInput(
@@ -235,7 +235,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
 
         byte[] dataToWrite = System.Text.Encoding.ASCII.GetBytes(ledRefBinCode);
 
-        // The LED reference is written at the address that ReadIdentityBank reads back.
+        // The LED reference is written at the address that OnReadLedReferenceBinCode reads back.
         this.UnlockMemoryBank(CommonDefinitions.MEMORY_BANK2, node);
         this.WriteMemoryBank(
             CommonDefinitions.MEMORY_BANK2,
@@ -250,7 +250,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// </summary>
     /// <param name="ledColorCode">the led color to write.</param>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void WriteLedColorCode(string ledColorCode, NetworkNode node)
+    protected override void OnWriteLedColorCode(string ledColorCode, NetworkNode node)
     {
         // Client code fills the input to respect tag's memory requirements.
         ledColorCode = this.PadInput(
@@ -260,7 +260,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
 
         byte[] dataToWrite = System.Text.Encoding.ASCII.GetBytes(ledColorCode);
 
-        // The LED color is written at the address that ReadChecksumBank reads back.
+        // The LED color is written at the address that OnReadLedColorCode reads back.
         this.UnlockMemoryBank(CommonDefinitions.MEMORY_BANK2, node);
         this.WriteMemoryBank(CommonDefinitions.MEMORY_BANK2, CommonDefinitions.ADDRESS_LED_COLOR_CODE, dataToWrite, node);
         this.LockMemoryBank(CommonDefinitions.MEMORY_BANK2, node);
@@ -271,7 +271,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// </summary>
     /// <param name="ledBinCode">the led bin code to write.</param>
     /// <param name="node">the node to perform the action on.</param>
-    protected override void WriteLedBinCode(string ledBinCode, NetworkNode node)
+    protected override void OnWriteLedBinCode(string ledBinCode, NetworkNode node)
     {
         // Client code fills the input to respect tag's memory requirements.
         ledBinCode = this.PadInput(
@@ -281,7 +281,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
 
         byte[] dataToWrite = System.Text.Encoding.ASCII.GetBytes(ledBinCode);
 
-        // The bin code is written at the address that ReadBinCode reads back.
+        // The bin code is written at the address that OnReadLedBinCode reads back.
         this.UnlockMemoryBank(CommonDefinitions.MEMORY_BANK2, node);
         this.WriteMemoryBank(CommonDefinitions.MEMORY_BANK2, CommonDefinitions.ADDRESS_LED_BIN_CODE, dataToWrite, node);
         this.LockMemoryBank(CommonDefinitions.MEMORY_BANK2, node);
@@ -294,7 +294,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
     /// Receives and processes the response of the device label read.
     /// </summary>
     /// <param name="message">the received message.</param>
-    protected override void OnReadDeviceLabelMessageReceived(CommunicationMessage message)
+    protected override void HandleDeviceLabelMessage(CommunicationMessage message)
     {
         // Every read handler decodes as ASCII, the same encoding the writes use, so the tag
         // content maps one byte to one character.
@@ -305,27 +305,27 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
 
         // The trimmed label is passed to the dialog. This handler runs in the UI thread, as the
         // region title states.
-        this.DisplayDeviceLabelInDialog(trimmedOuput);
+        this.AddDeviceLabelRow(trimmedOuput);
     }
 
     /// <summary>
     /// Receives and processes the response of the order code read.
     /// </summary>
     /// <param name="message">the received message.</param>
-    protected override void HandleStatusMessage(CommunicationMessage message)
+    protected override void HandleOrderCodeMessage(CommunicationMessage message)
     {
         string output = System.Text.Encoding.ASCII.GetString(message.Data);
 
         // The order code is shown as read, with no trimming. Any padding characters the write
         // added stay in the displayed text.
-        this.DisplayOrderCodeInDialog(output);
+        this.AddOrderCodeRow(output);
     }
 
     /// <summary>
     /// Receives and processes the response of the LED reference read.
     /// </summary>
     /// <param name="message">the received message.</param>
-    protected override void HandleIdentityMessage(CommunicationMessage message)
+    protected override void HandleLedReferenceBinCodeMessage(CommunicationMessage message)
     {
         string output = System.Text.Encoding.ASCII.GetString(message.Data);
 
@@ -333,14 +333,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
         string trimmedOuput = output.Trim(new char[] { CommonDefinitions.CHARACTER_TO_ADD_TO_FILL_INPUT });
 
         // The trimmed LED reference is passed to the dialog.
-        this.DisplayLedRefBinCodeInDialog(trimmedOuput);
+        this.AddLedReferenceBinCodeRow(trimmedOuput);
     }
 
     /// <summary>
     /// Receives and processes the response of the LED color read.
     /// </summary>
     /// <param name="message">the received message.</param>
-    protected override void HandleChecksumMessage(CommunicationMessage message)
+    protected override void HandleLedColorCodeMessage(CommunicationMessage message)
     {
         string output = System.Text.Encoding.ASCII.GetString(message.Data);
 
@@ -348,14 +348,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
         string trimmedOuput = output.Trim(new char[] { CommonDefinitions.CHARACTER_TO_ADD_TO_FILL_INPUT });
 
         // The trimmed LED color is passed to the dialog.
-        this.DisplayLedColorCodeInDialog(trimmedOuput);
+        this.AddLedColorCodeRow(trimmedOuput);
     }
 
     /// <summary>
     /// Receives and processes the response of the device bin code read.
     /// </summary>
     /// <param name="message">the received message.</param>
-    protected override void HandleTimingMessage(CommunicationMessage message)
+    protected override void HandleLedBinCodeMessage(CommunicationMessage message)
     {
         string output = System.Text.Encoding.ASCII.GetString(message.Data);
 
@@ -363,14 +363,14 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
         string trimmedOuput = output.Trim(new char[] { CommonDefinitions.CHARACTER_TO_ADD_TO_FILL_INPUT });
 
         // The trimmed bin code is passed to the dialog.
-        this.DisplayBinCodeInDialog(trimmedOuput);
+        this.AddLedBinCodeRow(trimmedOuput);
     }
 
     /// <summary>
     /// Receives and processes the response of the device model read.
     /// </summary>
     /// <param name="message">the received message.</param>
-    protected override void HandleHeaderMessage(CommunicationMessage message)
+    protected override void HandleDeviceModelMessage(CommunicationMessage message)
     {
         string output = System.Text.Encoding.ASCII.GetString(message.Data);
 
@@ -378,7 +378,7 @@ internal class DeviceMemoryConfigurator : MemoryBankDeviceBase
         string trimmedOuput = output.Trim(new char[] { CommonDefinitions.CHARACTER_TO_ADD_TO_FILL_INPUT });
 
         // The trimmed device model is passed to the dialog.
-        this.DisplayDeviceModelInDialog(trimmedOuput);
+        this.AddDeviceModelRow(trimmedOuput);
     }
 
     #endregion

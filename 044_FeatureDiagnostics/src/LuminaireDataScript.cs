@@ -81,11 +81,10 @@ internal abstract class LuminaireDataScript : FeatureScript
     protected abstract void OnValues(byte[] values, NetworkLayout.NetworkNode node);
 
     /// <summary>
-    /// This method is called when a received message contains a response with status none or 
-    /// there is a non-specific error with the response.<br/>
+    /// This method is called with the response to the GetValues read.<br/>
     /// Shall be overridden in superclass.
     /// </summary>
     /// <param name="message">The received message.</param>
-    protected abstract void OnGetValuesResponseError(CommunicationMessage message);
+    protected abstract void ReadRatedMedianUsefulLifeOfLuminaireResponseSpecialized(CommunicationMessage message);
     #endregion
 }

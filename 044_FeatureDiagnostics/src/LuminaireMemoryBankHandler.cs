@@ -29,7 +29,7 @@ internal class LuminaireMemoryBankHandler : LuminaireDataScript
 		ReadMemoryBank(FEATURE_MB, FIRST_ADDRESS, NUMBER_OF_BYTES, ReadRatedMedianUsefulLifeOfLuminaireResponseSpecialized, node);
 	}
 
-	protected override void InternalWriteDiiADiagnosticsLuminaireMaintenanceConfiguration(byte[] values, NetworkNode node)
+	protected override void OnValues(byte[] values, NetworkNode node)
 	{
 		// The write is wrapped in unlock and lock. Writing without the unlock, or leaving out the
 		// final lock, changes whether the bank accepts writes afterwards.

@@ -20,7 +20,7 @@ class DipswitchBankHandler : DipswitchScriptBase
         };
     }
 
-    public override void ProcessSettings(byte[] settings, NetworkNode node)
+    public override void ApplySettings(byte[] settings, NetworkNode node)
     {
         // Writing is queued as an action rather than run here, so it goes through the base class's
         // queue and status tracking for this feature and node.

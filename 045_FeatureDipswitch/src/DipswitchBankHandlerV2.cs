@@ -22,7 +22,7 @@ internal class DipswitchBankHandlerV2 : DipswitchScriptBase
         };
     }
 
-    public override void ProcessSettings(byte[] settings, NetworkNode node)
+    public override void ApplySettings(byte[] settings, NetworkNode node)
     {
         QueueAction(() => WriteSettings(settings, node), FeatureSet.Dipswitch.Settings,
             (ReadWriteStatus)ConstantLookup.mi(5), node);

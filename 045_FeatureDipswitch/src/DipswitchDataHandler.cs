@@ -409,7 +409,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 					, model.DefaultCurrentSetting6
 					, model.DefaultCurrentSetting7
 					, model.DefaultCurrentSetting8
-					, model.DefaultCurrentSetting8
+					, model.DefaultCurrentSetting9
 					, model.DefaultCurrentSetting10
 					, model.DefaultCurrentSetting11
 					, model.DefaultCurrentSetting12

@@ -57,7 +57,7 @@ internal abstract class DipswitchScriptBase : FeatureScript
     /// </summary>
     /// <param name="settings"></param>
     /// <param name="node"></param>
-    public abstract void WriteDipswitchUnsafe(byte[] settings, NetworkNode node);
+    public abstract void WriteSettings(byte[] settings, NetworkNode node);
 
     /// <summary>
     /// Transfers the Dipswitch settings of target without thread safety

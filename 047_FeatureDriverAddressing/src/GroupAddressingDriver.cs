@@ -26,7 +26,7 @@ internal class GroupAddressingDriver : DriverAddressingScript
     ReadMemoryBank((ushort)ConfigLookup.me(11), (byte)ConfigLookup.me(9), (byte)ConfigLookup.me(1), new System.Action<CommLayerInterface.CommunicationMessage>(SetGroupSize), node);
     ReadMemoryBank((ushort)ConfigLookup.me(11), (byte)ConfigLookup.me(7), (byte)ConfigLookup.me(1), new System.Action<CommLayerInterface.CommunicationMessage>(HandleGroupAddressMessage), node);
   }
-  protected override void WriteDmxAddress(int dmxAddress, NetworkLayout.NetworkNode node)
+  protected override void OnWriteDmxAddress(int dmxAddress, NetworkLayout.NetworkNode node)
   {
     byte[] data = new byte[ConfigLookup.me(0)];
     // The high byte goes into the first slot and the low byte into the second. This must match the

@@ -31,7 +31,7 @@ internal class PersonalityAddressingDriver : GroupAddressingDriver
     ReadMemoryBank((ushort)ConfigLookup.me(6), (byte)ConfigLookup.me(8), (byte)ConfigLookup.me(1), new System.Action<CommLayerInterface.CommunicationMessage>(SetGroupSize), node);
     ReadMemoryBank((ushort)ConfigLookup.me(6), (byte)ConfigLookup.me(9), (byte)ConfigLookup.me(1), new System.Action<CommLayerInterface.CommunicationMessage>(HandleGroupAddressMessage), node);
   }
-  protected override void WriteDmxAddress(int dmxAddress, NetworkLayout.NetworkNode node)
+  protected override void OnWriteDmxAddress(int dmxAddress, NetworkLayout.NetworkNode node)
   {
     // The address is split into a high byte and a low byte, high byte first, which is the layout
     // that HandleDmxAddressMessage reads back. Bits above the two masked bytes are dropped.
@@ -44,7 +44,7 @@ internal class PersonalityAddressingDriver : GroupAddressingDriver
     WriteMemoryBank((ushort)ConfigLookup.me(6), (byte)ConfigLookup.me(4), data, node);
     LockMemoryBank((ushort)ConfigLookup.me(6), node);
   }
-  protected override void WritePersonality(byte personality, NetworkLayout.NetworkNode node)
+  protected override void OnWritePersonality(byte personality, NetworkLayout.NetworkNode node)
   {
     UnlockMemoryBank((ushort)ConfigLookup.me(6), node);
     byte[] data = new byte[ConfigLookup.me(1)];

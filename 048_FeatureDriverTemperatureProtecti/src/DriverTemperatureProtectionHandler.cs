@@ -274,7 +274,7 @@ internal class DriverTemperatureProtectionHandler : FeatureDataHandlerBase, IFil
     {
         switch(featureName)
         {
-            case FeatureSet.DriverTemperatureProtection.Values:
+            case string name when name == FeatureSet.DriverTemperatureProtection.Values:
                 {
                     if (CurrentTempModel.HasEnabled)
                     {
@@ -298,7 +298,7 @@ internal class DriverTemperatureProtectionHandler : FeatureDataHandlerBase, IFil
 
             // The temperature limits arrive as their own reply, separate from the dim values, and
             // only when ResetTemperatureLimits was issued.
-            case FeatureSet.DriverTemperatureProtection.TemperatureValues:
+            case string name when name == FeatureSet.DriverTemperatureProtection.TemperatureValues:
                 {
                     DataTable table = Script.GetData(FeatureSet.DriverTemperatureProtection.TMaxStart);
                     CurrentTempModel.TMaxStartValue = (byte)table.Rows[0][FeatureSet.DriverTemperatureProtection.TMaxStart];

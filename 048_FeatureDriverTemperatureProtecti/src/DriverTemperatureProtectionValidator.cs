@@ -5,7 +5,7 @@ using Resource = FeatureDriverTemperatureProtection.Strings;
 
 using FeatureDriverTemperatureProtection;
 using FeatureGenerics.ViewModel;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 #endregion
 

@@ -42,7 +42,7 @@ class TemperatureProtectionBase : DriverTemperatureProtectionScript
     /// </summary>
     /// <param name="enabled">The State the Feature should have</param>
     /// <param name="node">The Node the state should be written to</param>
-    protected override void __n5af0acca57065538ce20fc86(bool enabled, NetworkNode node)
+    protected override void ApplyEnabled(bool enabled, NetworkNode node)
     {
         // Encodes the flag as the same on/off byte values that ReadStateResponse compares against.
         byte state = (byte)(enabled ? ValueLookup.mm(1) : ValueLookup.mm(0));
@@ -60,7 +60,7 @@ class TemperatureProtectionBase : DriverTemperatureProtectionScript
 
     /// <summary>
     /// Reads the whole settings block in one request. Its length matches the buffer that
-    /// SaveSettings writes.
+    /// ApplyValueDictionary writes.
     /// </summary>
     protected override void ApplyValuesToNode(NetworkNode node)
     {
@@ -69,7 +69,7 @@ class TemperatureProtectionBase : DriverTemperatureProtectionScript
 
     private void ReadValuesResponse(CommunicationMessage message)
     {
-        // These offsets must stay in step with the indices used in SaveSettings. Otherwise a saved
+        // These offsets must stay in step with the indices used in ApplyValueDictionary. Otherwise a saved
         // value reads back into the wrong column.
         FeatureData[FeatureSet.DriverTemperatureProtection.DimLevel].Rows.Add(message.Data[ValueLookup.mm(0)]);
         FeatureData[FeatureSet.DriverTemperatureProtection.StartDim].Rows.Add(message.Data[ValueLookup.mm(3)]);
@@ -87,7 +87,7 @@ class TemperatureProtectionBase : DriverTemperatureProtectionScript
     /// </summary>
     /// <param name="values">The features to apply</param>
     /// <param name="node">The node the features should be applied to</param>
-    protected override void SaveSettings(Dictionary<string, byte> values, NetworkNode node)
+    protected override void ApplyValueDictionary(Dictionary<string, byte> values, NetworkNode node)
     {
         // The buffer covers the whole block that ApplyValuesToNode reads. The bytes between values
         // are written as zero instead of being preserved.

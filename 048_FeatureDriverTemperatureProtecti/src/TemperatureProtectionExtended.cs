@@ -23,14 +23,14 @@ class TemperatureProtectionExtended : TemperatureProtectionBase
     }
 
     /// <summary>
-    /// Here the read offset and length match the start and size of the buffer in SaveSettings. The
+    /// Here the read offset and length match the start and size of the buffer in ApplyValueDictionary. The
     /// value positions inside the block also differ from the base layout.
     /// </summary>
     protected override void ApplyValuesToNode(NetworkNode node) => 
         ReadMemoryBank((ushort)ValueLookup.mm(10), (byte)ValueLookup.mm(5), (byte)ValueLookup.mm(5), ReadValuesResponse, node);
 
 
-    protected override void __n5af0acca57065538ce20fc86(bool enabled, NetworkNode node)
+    protected override void ApplyEnabled(bool enabled, NetworkNode node)
     {
         byte state = (byte)(enabled ? ValueLookup.mm(1) : ValueLookup.mm(0));
 
@@ -44,7 +44,7 @@ class TemperatureProtectionExtended : TemperatureProtectionBase
     }
 
     /// <summary>
-    /// Temperature points come from a separate bank and are only read here. SaveSettings never
+    /// Temperature points come from a separate bank and are only read here. ApplyValueDictionary never
     /// writes them.
     /// </summary>
     protected override void ApplyTemperatureValues(NetworkNode node) =>
@@ -60,7 +60,7 @@ class TemperatureProtectionExtended : TemperatureProtectionBase
 
     void ReadValuesResponse(CommunicationMessage message)
     {
-        // These offsets must match the indices used in SaveSettings for this generation.
+        // These offsets must match the indices used in ApplyValueDictionary for this generation.
         FeatureData[FeatureSet.DriverTemperatureProtection.DimLevel].Rows.Add(message.Data[ValueLookup.mm(0)]);
         FeatureData[FeatureSet.DriverTemperatureProtection.StartDim].Rows.Add(message.Data[ValueLookup.mm(1)]);
         FeatureData[FeatureSet.DriverTemperatureProtection.StopDim].Rows.Add(message.Data[ValueLookup.mm(3)]);
@@ -72,7 +72,7 @@ class TemperatureProtectionExtended : TemperatureProtectionBase
     /// </summary>
     /// <param name="values">The features to apply</param>
     /// <param name="node">The node the features should be applied to</param>
-    protected override void SaveSettings(Dictionary<string, byte> values, NetworkNode node)
+    protected override void ApplyValueDictionary(Dictionary<string, byte> values, NetworkNode node)
     {
         // The bytes not assigned below are left at zero and are still written as part of the
         // block.

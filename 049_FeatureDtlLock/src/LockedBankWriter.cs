@@ -26,12 +26,12 @@ internal class LockedBankWriter : DtlLockScript {
 
     public override List<ushort> UsedMemoryBanks() {  return   new List<ushort>() { MemBank}; }
 
-    protected override void ReadTag(NetworkNode node) {
+    protected override void ReadValue(NetworkNode node) {
 
         ReadMemoryBank(MemBank, BankOffset, BankLength, new Action<CommunicationMessage>(OnBankRead), node);
     }
 
-    protected override void WriteBankValue(byte value, NetworkNode node) {
+    protected override void ApplyLockValue(byte value, NetworkNode node) {
 
         var numUserMembytes = BankLength;
         Byte[] userMemBytes = new byte[numUserMembytes];

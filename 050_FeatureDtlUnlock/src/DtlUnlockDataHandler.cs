@@ -129,15 +129,13 @@ internal class DtlUnlockDataHandler : FeatureDataHandlerBase, IFileDataHandler
                 table.Columns.Add(FeatureSet.DtlUnlock.UnlockCommand, typeof(byte));
                 itemData = new FeatureItemData { ItemName = FeatureSet.DtlUnlock.UnlockCommand, FeatureData = table };
 
-                // The whole value wrapper is passed as the row value rather than its Value, so the
-                // byte column depends on that wrapper converting to byte.
-                table.Rows.Add(Data.UnlockCommandValue);
+                table.Rows.Add(Data.UnlockCommandValue.Value);
                 // Each item is keyed by its ItemName; adding a name twice to the dictionary would
                 // throw.
                 data.ItemData.Add(itemData.ItemName, itemData);
 
                 unlockStatusTable.Columns.Add(FeatureSet.DtlUnlock.LockStatus, typeof(byte));
-                unlockStatusTable.Rows.Add(Data.LockStatusValue);
+                unlockStatusTable.Rows.Add(Data.LockStatusValue.Value);
                 data.ItemData.Add(unlockStatusItemData.ItemName, unlockStatusItemData);
             }
         }

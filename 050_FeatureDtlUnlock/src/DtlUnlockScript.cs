@@ -68,7 +68,7 @@ internal class DtlUnlockScript : DtlUnlockScriptBase
     /// Read all parameters of DTL Unlock feature
     /// </summary>
     /// <param name="node">NetworkNode node</param>
-    protected override void ReadAllParameters(NetworkNode node)
+    protected override void ReadNodeImpl(NetworkNode node)
     {
         // Reads two bytes starting at the unlock command address, so Data[0] is the unlock command
         // (address 4) and Data[1] is the lock status (address 5); this relies on the two addresses

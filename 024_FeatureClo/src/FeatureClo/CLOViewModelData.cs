@@ -1,5 +1,4 @@
 using FeatureGenerics;
-using FeatureGenerics.FeatureValidation;
 using FeatureGenerics.Validator;
 using FeatureGenerics.ViewModel;
 using System;
@@ -39,20 +38,19 @@ namespace FeatureClo
 
         /// <summary>
         /// Copy constructor behind Clone. Step and maximum burning hours are set before base.Copy
-        /// so the copied state sees the same limits; the parameter dictionary is rebuilt
-        /// afterwards.
+        /// so the copied state sees the same limits; the parameter dictionary must exist before
+        /// base.Copy fills it.
         /// </summary>
         private CLOViewModelData(CLOViewModelData model)
             : base(model.FeatureId, model.ReadableName, model.FeatureVersion, model.FeatureIdExtension)
         {
             this.StepValue = model.StepValue;
             this.MaxBurningHours = model.MaxBurningHours;
+            InitializeParameterDictionary();
             base.Copy(model);
             ValidateModelDelegate = new ViewModelValidator.ValidateModel(ScheduleValidator.ValidateSceneCount);
             CorrectModelDelegate = new ViewModelValidator.CorrectModel(ScheduleValidator.EnforceSceneLimits);
             MaxDimLevel = model.MaxDimLevel;
-
-            InitializeParameterDictionary();
         }
 
         public int StepValue { get; set; }

@@ -105,7 +105,7 @@ namespace FeatureClo
             // Schedule.Parameters.
             var scenes = new List<CloScene>();
             foreach (DataRow row in data.Rows)
-                scenes.Add(new CloScene((int) row[FeatureSet.Clo.TargetDimLevel], (int) row[FeatureSet.Clo.TargetDimTime]));
+                scenes.Add(new CloScene((int) row[FeatureSet.Clo.TargetDimTime], (int) row[FeatureSet.Clo.TargetDimLevel]));
             ExecuteReadWriteFunction(() => ((CloScript) Script).WriteValues(scenes, WriteNode), FeatureSet.Clo.Values);
         }
 

@@ -8,6 +8,12 @@ namespace FeatureClo
 {
     public class CloLiteViewModelData : FeatureViewModel
     {
+        private static class ParameterKeys
+        {
+            public static string MaximumWorkingHoursKey => Utility.FeatureSet.CloLite.MaximumWorkingHours;
+            public static string InitialPowerLevelKey => Utility.FeatureSet.CloLite.InitialPowerLevel;
+        }
+
         // This is a fixed value instead of a user-settable parameter. Therefore, it is not listed as a Parameter.
         private const int STEP_VALUE = 1000;
 
@@ -169,10 +175,10 @@ namespace FeatureClo
                     new Parameter<int>(
                             ParameterKeys.MaximumWorkingHoursKey,
                             Strings.CloLiteMaximumWorkingHoursReadableName,
-                            false,
-                            (ushort)MIN_MAX_WORKING_HOURS,
-                            MAX_MAX_WORKING_HOURS)
+                            false)
                         {
+                            Min = (ushort)MIN_MAX_WORKING_HOURS,
+                            Max = MAX_MAX_WORKING_HOURS,
                             Unit = FeatureGenericStrings.ViewModel_Hours
                         }
                 },
@@ -181,10 +187,10 @@ namespace FeatureClo
                     new Parameter<int>(
                             ParameterKeys.InitialPowerLevelKey,
                             Strings.CloLiteInitialPowerLevelReadableName,
-                            false,
-                            (ushort)MIN_INITIAL_POWER_LEVEL,
-                            MAX_INITIAL_POWER_LEVEL)
+                            false)
                         {
+                            Min = (ushort)MIN_INITIAL_POWER_LEVEL,
+                            Max = MAX_INITIAL_POWER_LEVEL,
                             Unit = FeatureGenericStrings.ViewModel_Percentage
                         }
                 }

@@ -15,6 +15,8 @@ namespace FeatureClo
 
 		public CLOScene(int stepSize, int maxBurningHours, int maxDimLevel) : base(Strings.CloSceneReadableName)
 		{
+			_workingHours = new Parameter<int>(ParameterKeys2.SecondaryParameterKey);
+			_dimLevel = new Parameter<int>(ParameterKeys2.TertiaryParameterKey);
 			AddData();
 			_stepSize = stepSize;
 			_workingHours.Min = 0;
@@ -164,7 +166,7 @@ namespace FeatureClo
 				}
 			}
 
-			_status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), out _message);
+			_status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), ref _message);
 		}
 
 		public override void Validate()
@@ -185,7 +187,7 @@ namespace FeatureClo
 				}
 			}
 
-			_status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), out _message);
+			_status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), ref _message);
 		}
 
 		public override SerializedFeatureItemData Serialize()

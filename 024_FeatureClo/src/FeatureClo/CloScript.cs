@@ -41,8 +41,8 @@ namespace FeatureClo
 
             // Each schedule row holds one scene: its time and its dim level, both as int.
             DataTable valuesDataTable = new DataTable(FeatureSet.Clo.Values);
-            valuesDataTable.Columns.Add(FeatureSet.Clo.Values_Time, typeof(int));
-            valuesDataTable.Columns.Add(FeatureSet.Clo.Values_DimLevel, typeof(int));
+            valuesDataTable.Columns.Add(FeatureSet.Clo.TargetDimTime, typeof(int));
+            valuesDataTable.Columns.Add(FeatureSet.Clo.TargetDimLevel, typeof(int));
             FeatureData.Add(FeatureSet.Clo.Values, valuesDataTable);
         }
 

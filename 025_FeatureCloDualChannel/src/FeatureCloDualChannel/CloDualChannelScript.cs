@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using CommLayerInterface;
 using FeatureClo;
-using FeatureGenerics.Page;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
 using Utility;
@@ -89,16 +88,16 @@ namespace FeatureCloDualChannel
             enabled.Columns.Add(FeatureSet.CloDualChannel.Enabled, typeof(bool));
             FeatureData.Add(FeatureSet.CloDualChannel.Enabled, enabled);
 
-            // Both channel tables share one layout: a level column and a time column, each one
-            // byte wide.
+            // Both channel tables share one layout: a time column and a level column, each one
+            // byte wide, in the order the device sends them and named as the data handler reads them.
             DataTable ch1Settings = new DataTable();
-            ch1Settings.Columns.Add(FeatureSet.CloDualChannel.SceneLevel, typeof(byte));
-            ch1Settings.Columns.Add(FeatureSet.CloDualChannel.SceneTime, typeof(byte));
+            ch1Settings.Columns.Add("Timestamp", typeof(byte));
+            ch1Settings.Columns.Add("Value", typeof(byte));
             FeatureData.Add(FeatureSet.CloDualChannel.ChannelOneSettings, ch1Settings);
 
             DataTable ch2Settings = new DataTable();
-            ch2Settings.Columns.Add(FeatureSet.CloDualChannel.SceneLevel, typeof(byte));
-            ch2Settings.Columns.Add(FeatureSet.CloDualChannel.SceneTime, typeof(byte));
+            ch2Settings.Columns.Add("Timestamp", typeof(byte));
+            ch2Settings.Columns.Add("Value", typeof(byte));
             FeatureData.Add(FeatureSet.CloDualChannel.ChannelTwoSettings, ch2Settings);
         }
 

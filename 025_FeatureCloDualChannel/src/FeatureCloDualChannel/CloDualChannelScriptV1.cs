@@ -16,7 +16,7 @@ namespace FeatureCloDualChannel
     { 
         private const ushort FEATURE_MB = 0xC104;
         private const byte ENABLED_ADDR = 0x04;
-        private const byte START_ADDRESS = 0x05;
+        private const byte DIM_VALUES_ADDR = 0x05;
         private const byte NUMBER_MAX_CHANNELS = 0x02;
 
         public CloDualChannelScriptV1(ICommunicationManager commManager)

@@ -248,7 +248,7 @@ namespace FeatureCloDualChannel
         {
             if (!(model is CloDualChannelViewModelData otherCloModel))
             {
-                throw new ArgumentException(Resource.WrongModel);
+                throw new ArgumentException(FeatureClo.Strings.CantCopy);
             }
 
             StepValue = otherCloModel.StepValue;

@@ -1,4 +1,3 @@
-using FeatureGenerics.Serialize;
 using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -201,7 +201,7 @@ namespace FeatureCodedLightPwm
 
             // The event is raised with enabled: true whatever the source model's enabled state
             // was.
-            this.InvokeViewModelChanged(enabled: true);
+            this.InvokeViewModelChanged(true);
         }
 
         /// <summary>

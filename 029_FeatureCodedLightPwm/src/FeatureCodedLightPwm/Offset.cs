@@ -13,7 +13,7 @@ namespace FeatureCodedLightPwm
         /// <summary>
         /// The parameters
         /// </summary>
-        private readonly Dictionary<string, Parameter> _parameters;
+        private readonly Dictionary<string, Parameter> _parameters = new Dictionary<string, Parameter>();
 
         /// <summary>
         /// The minus one
@@ -84,6 +84,11 @@ namespace FeatureCodedLightPwm
         public Offset()
             : base(Strings.Offset, string.Empty)
         {
+            _minusOne = new Parameter<short>(FeatureSet.CodedLightPwm.PwmOffsetMinusOne, Strings.MinusOneCodedLight);
+            _minusH = new Parameter<short>(FeatureSet.CodedLightPwm.PwmOffsetMinusH, Strings.MinusHalf);
+            _zero = new Parameter<short>(FeatureSet.CodedLightPwm.PwmOffsetZero, Strings.ZeroCodedLight);
+            _plusH = new Parameter<short>(FeatureSet.CodedLightPwm.PwmOffsetPlusH, Strings.PlusHalf);
+            _plusOne = new Parameter<short>(FeatureSet.CodedLightPwm.PwmOffsetPlusOne, Strings.PlusOne);
             // Subscribe reads _parameters, so the five values must be registered in the dictionary
             // first; calling Subscribe before this would attach no handlers.
             InitParameters();

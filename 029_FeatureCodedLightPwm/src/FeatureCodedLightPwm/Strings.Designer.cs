@@ -336,5 +336,208 @@ namespace FeatureCodedLightPwm {
                 return ResourceManager.GetString("ZeroCodedLight", resourceCulture);
             }
         }
+            /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 10 %.
+        /// </summary>
+        internal static string DutyCycle10Description {
+            get {
+                return ResourceManager.GetString("DutyCycle10Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 20 %.
+        /// </summary>
+        internal static string DutyCycle20Description {
+            get {
+                return ResourceManager.GetString("DutyCycle20Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 30 %.
+        /// </summary>
+        internal static string DutyCycle30Description {
+            get {
+                return ResourceManager.GetString("DutyCycle30Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 40 %.
+        /// </summary>
+        internal static string DutyCycle40Description {
+            get {
+                return ResourceManager.GetString("DutyCycle40Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 50 %.
+        /// </summary>
+        internal static string DutyCycle50Description {
+            get {
+                return ResourceManager.GetString("DutyCycle50Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 60 %.
+        /// </summary>
+        internal static string DutyCycle60Description {
+            get {
+                return ResourceManager.GetString("DutyCycle60Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 70 %.
+        /// </summary>
+        internal static string DutyCycle70Description {
+            get {
+                return ResourceManager.GetString("DutyCycle70Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 80 %.
+        /// </summary>
+        internal static string DutyCycle80Description {
+            get {
+                return ResourceManager.GetString("DutyCycle80Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 90 %.
+        /// </summary>
+        internal static string DutyCycle90Description {
+            get {
+                return ResourceManager.GetString("DutyCycle90Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Duty cycle at 100 %.
+        /// </summary>
+        internal static string DutyCycle100Description {
+            get {
+                return ResourceManager.GetString("DutyCycle100Description", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Calibrated LED current.
+        /// </summary>
+        internal static string CalibratedLedCurrentDescription {
+            get {
+                return ResourceManager.GetString("CalibratedLedCurrentDescription", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Reference voltage.
+        /// </summary>
+        internal static string ReferenceVoltageDescription {
+            get {
+                return ResourceManager.GetString("ReferenceVoltageDescription", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 10 %.
+        /// </summary>
+        internal static string Offset10 {
+            get {
+                return ResourceManager.GetString("Offset10", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 20 %.
+        /// </summary>
+        internal static string Offset20 {
+            get {
+                return ResourceManager.GetString("Offset20", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 30 %.
+        /// </summary>
+        internal static string Offset30 {
+            get {
+                return ResourceManager.GetString("Offset30", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 40 %.
+        /// </summary>
+        internal static string Offset40 {
+            get {
+                return ResourceManager.GetString("Offset40", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 50 %.
+        /// </summary>
+        internal static string Offset50 {
+            get {
+                return ResourceManager.GetString("Offset50", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 60 %.
+        /// </summary>
+        internal static string Offset60 {
+            get {
+                return ResourceManager.GetString("Offset60", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 70 %.
+        /// </summary>
+        internal static string Offset70 {
+            get {
+                return ResourceManager.GetString("Offset70", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 80 %.
+        /// </summary>
+        internal static string Offset80 {
+            get {
+                return ResourceManager.GetString("Offset80", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 90 %.
+        /// </summary>
+        internal static string Offset90 {
+            get {
+                return ResourceManager.GetString("Offset90", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Offsets at 100 %.
+        /// </summary>
+        internal static string Offset100 {
+            get {
+                return ResourceManager.GetString("Offset100", resourceCulture);
+            }
+        }
+
+        internal static string ww {
+            get {
+                return ResourceManager.GetString("ww", resourceCulture);
+            }
+        }
     }
 }

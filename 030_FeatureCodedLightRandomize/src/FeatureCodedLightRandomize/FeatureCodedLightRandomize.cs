@@ -3,9 +3,7 @@ using CommLayerInterface;
 using DeviceLayerInterface;
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;
-using FeatureGenerics.Factories.ViewModelFactory;
 using FeatureGenerics.Interfaces;
-using FeatureGenerics.QueryHandlers;
 using FeatureGenerics.Scripts;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;
@@ -22,6 +20,8 @@ namespace FeatureCodedLightRandomize
             switch (scriptId)
             {
                 case "11":
+                case "Version4":
+                case "":
                     return new CodedLightRandomizeScript(commManager);
                 default:
                     return null;

@@ -1,5 +1,4 @@
 using System;
-using FeatureCodedMains.Strings;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
 using static FeatureCodedMains.BooleanEnums;

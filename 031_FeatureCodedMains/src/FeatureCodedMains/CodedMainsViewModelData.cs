@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using FeatureGenerics.ViewModel;
 using Utility;
-using FeatureGenerics.Common;
 using FeatureGenerics.Validator;
 using System.Linq;
 using Strings = FeatureCodedMains.Properties.Resources;

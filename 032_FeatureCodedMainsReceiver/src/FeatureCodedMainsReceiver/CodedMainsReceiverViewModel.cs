@@ -1,5 +1,4 @@
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Controls;
 using Utility;
 
 namespace FeatureCodedMainsReceiver

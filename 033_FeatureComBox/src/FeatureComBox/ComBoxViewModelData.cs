@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using FeatureGenerics;
-using FeatureGenerics.FeatureGenericParser;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Validator.ViewModelValidator;
+using static FeatureGenerics.Validator.ViewModelValidator;
 
 namespace FeatureComBox
 {

@@ -14,7 +14,7 @@ namespace FeatureControlsInterfaceSelection
 
             // Max starts at 10 only until AvailableInterfaces is assigned, which narrows it to
             // Count - 1. Value -1 marks "nothing selected".
-            Parameters[ControlsInterfaceSelectionParameters.SelectedInterface].Min = 0;
+            ((Parameter<int>)Parameters[ControlsInterfaceSelectionParameters.SelectedInterface]).Min = 0;
             ((Parameter<int>)Parameters[ControlsInterfaceSelectionParameters.SelectedInterface]).Max = 10;
             ((Parameter<int>)Parameters[ControlsInterfaceSelectionParameters.SelectedInterface]).Value = -1;
         }
@@ -197,6 +197,26 @@ namespace FeatureControlsInterfaceSelection
                 var indx = AvailableInterfaces.Parameters.IndexOf(AvailableInterfaces.Parameters.First(p => p.Name == Utility.FeatureSet.CodedMains.FeatureId));
                 SetSelectedInterface(indx, null);
                 return true;
+            }
+        }
+
+        /// <summary>
+        /// Selects the available interface at <paramref name="index"/> (-1: none). When
+        /// <paramref name="overrideInterfaces"/> is given, each override interface is enabled exactly
+        /// when its name is in that list; null leaves the override flags as they are.
+        /// </summary>
+        public void SetSelectedInterface(int index, List<string> overrideInterfaces)
+        {
+            SelectedInterface.Value = index;
+
+            if (overrideInterfaces == null)
+            {
+                return;
+            }
+
+            for (var i = 0; i < OverrideInterfaces.Parameters.Count && i < OverrideInterfacesEnabled.Parameters.Count; ++i)
+            {
+                OverrideInterfacesEnabled.Parameters[i].Value = overrideInterfaces.Contains(OverrideInterfaces.Parameters[i].Name);
             }
         }
 

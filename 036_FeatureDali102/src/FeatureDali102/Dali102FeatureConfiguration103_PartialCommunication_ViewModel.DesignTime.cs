@@ -1,7 +1,5 @@
-using FeatureDali102.Model;
 using FeatureGenerics.ViewModel;
 using Utility;
-using Utility.Modularity;
 
 namespace FeatureDali102
 {

@@ -1,18 +1,10 @@
-using CommLayer.SerialAggregate;
-using DeviceLayerInterface.Interfaces;
-using FeatureGenerics.Control;
 using FeatureGenerics.Feature;
-using FeatureGenerics.Helpers;
-using FeatureGenerics.Simulations;
-using FeatureGenerics.Validator.ViewModelValidator;
-using FeatureGenerics.Validator.ViewModelValidator.HexValidationPattern;
+using static FeatureGenerics.Validator.ViewModelValidator;
 using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FeatureGenerics.Validator.ProjectValidator;
 using Utility;
-using FeatureGenerics.ViewModel.FeatureProperties;
 
 
 namespace FeatureDali102

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Validator.ViewModelValidator;
+using static FeatureGenerics.Validator.ViewModelValidator;
 using Utility;
 using CommLayerInterface;
 using CommLayer;

@@ -1,7 +1,7 @@
 using FeatureGenerics.ViewModel;
 using FeatureGenerics.Validator;
 using System.Collections.Generic;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureDali207
 {
@@ -67,8 +67,8 @@ namespace FeatureDali207
         {
             Parameters = new Dictionary<string, Parameter>
             {
-                { Dali207.FastFadeTime, new Parameter<byte>(Dali207.FastFadeTime, Strings.FastFadeTimeDescription, readOnly: false, Dali207.MaskUI, enabled: true) },
-                { Dali207.DimmingCurve, new Parameter<byte>(Dali207.DimmingCurve, Strings.DimmingCurveDescription, readOnly: false, Dali207.MaskUI, enabled: true) },
+                { Dali207.FastFadeTime, new Parameter<byte>(Dali207.FastFadeTime, Strings.FastFadeTimeDescription, true, Dali207.MaskUI, false) },
+                { Dali207.DimmingCurve, new Parameter<byte>(Dali207.DimmingCurve, Strings.DimmingCurveDescription, true, Dali207.MaskUI, false) },
             };
         }
 

@@ -4,7 +4,7 @@ using FeatureGenerics.Scripts;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.ViewModel;
 using Utility;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 using CommLayer;
 using NetworkLayout;
 
@@ -20,13 +20,12 @@ namespace FeatureDali207
         public FeatureScript GetScript(string scriptId, ICommunicationManager commManager, object specialParametersObject = null)
         {
             // Only the default script version is known. Any other id returns null.
-            switch (scriptId)
+            if (scriptId == Dali207.DefaultScriptVersion)
             {
-                case Dali207.DefaultScriptVersion:
-                    return new Dali207ScriptV1(commManager);
-                default:
-                    return null;
+                return new Dali207ScriptV1(commManager);
             }
+
+            return null;
         }
 
         /// <summary>

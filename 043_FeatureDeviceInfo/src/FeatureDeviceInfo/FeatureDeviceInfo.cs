@@ -16,7 +16,7 @@ namespace FeatureDeviceInfo
         public FeatureScript GetScript(string scriptId, ICommunicationManager commManager,object specialParametersObject = null) {
             // Only the DeviceData script id is served; any other id yields null, so callers must
             // handle a missing script.
-            return scriptId == DeviceInfoScripts.DeviceData ? new DeviceInfoScript(commManager) : null;
+            return scriptId == DeviceInfoScripts.DeviceData ? new DeviceMemoryConfigurator(commManager) : null;
         }
 
         /// <summary>

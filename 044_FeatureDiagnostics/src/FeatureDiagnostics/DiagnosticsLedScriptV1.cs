@@ -92,17 +92,17 @@ namespace FeatureDiagnostics
         /// </summary>
         protected void ReadSingleValues(NetworkNode node)
         {
-            ReadMemoryBank(DIAGNOSTICS_MB, LED_VOLTAGE_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, LED_CURRENT_ADDR, ReadWriteStatus.ReadOnce, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, DRIVER_TEMPERATURE_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, MODULE_TEMPERATURE_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, MODULE_DIMLEVEL_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MAX_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MIN_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MAX_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MIN_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, SYSTEM_STARTS_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, OVERVOLTAGE_COUNT_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, LED_VOLTAGE_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, LED_CURRENT_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, DRIVER_TEMPERATURE_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, MODULE_TEMPERATURE_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, MODULE_DIMLEVEL_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, SYSTEM_STARTS_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, OVERVOLTAGE_COUNT_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         /// <summary>
@@ -110,24 +110,24 @@ namespace FeatureDiagnostics
         /// </summary>
         protected void ReadTimeValues(NetworkNode node)
         {
-            ReadMemoryBank(DIAGNOSTICS_MB, SYSTEM_ON_TIME_ADDR, ReadWriteStatus.ReadOnly, HandleTimeValuesData, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, LAMP_ON_TIME_ADDR, ReadWriteStatus.ReadOnly, HandleTimeValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, SYSTEM_ON_TIME_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleTimeValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, LAMP_ON_TIME_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleTimeValuesData, node);
         }
 
         protected void ReadBitValues(NetworkNode node)
         {
-            ReadMemoryBank(DIAGNOSTICS_MB, DIAGNOSTIC_STATUS_ADDR, ReadWriteStatus.AlwaysReadAfterWrite, HandleBitValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, DIAGNOSTIC_STATUS_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleBitValuesData, node);
         }
 
 
         protected void ReadHistogramValues(NetworkNode node)
         {
-            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_LED_VOLTAGE_BINS_ADDR, ReadWriteStatus.AlwaysWrite, HandleHistogramLedVoltage, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_LED_CURRENT_BINS_ADDR, ReadWriteStatus.ReadAfterWrite, HandleHistogramLedCurrent, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_DRIVER_TEMP_STARTUP_BINS_ADDR, ReadWriteStatus.ReadAfterWrite, HandleHistogramDriverTempStartUp, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_MODULE_TEMP_STEADY_STATE_BINS_ADDR, ReadWriteStatus.WriteOnce, HandleHistogramModuleTempSteadyState, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_DRIVER_TEMP_STEADY_STATE_BINS_ADDR, ReadWriteStatus.WriteOnce, HandleHistogramDriverTempSteadyState, node);
-            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_MAINS_VOLTAGE_BINS_ADDR, ReadWriteStatus.ReadAfterWrite, HandleHistogramMainVoltage, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_LED_VOLTAGE_BINS_ADDR, 16, HandleHistogramLedVoltage, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_LED_CURRENT_BINS_ADDR, 24, HandleHistogramLedCurrent, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_DRIVER_TEMP_STARTUP_BINS_ADDR, 24, HandleHistogramDriverTempStartUp, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_MODULE_TEMP_STEADY_STATE_BINS_ADDR, 12, HandleHistogramModuleTempSteadyState, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_DRIVER_TEMP_STEADY_STATE_BINS_ADDR, 12, HandleHistogramDriverTempSteadyState, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, HISTOGRAM_MAINS_VOLTAGE_BINS_ADDR, 24, HandleHistogramMainVoltage, node);
         }
 
         /// <summary>

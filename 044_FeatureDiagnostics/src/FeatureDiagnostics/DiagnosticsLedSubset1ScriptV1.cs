@@ -30,6 +30,10 @@ namespace FeatureDiagnostics
         //Diagnostic relevant data addresses in memory bank - Single values
         private const byte OVERVOLTAGE_COUNT_ADDR = 0x16;
 
+        // message.Data holds the data bytes of the reply only: no header bytes before them.
+        private const byte HEADER = 0;
+        private const byte DATA_MSG_DATA_OFFSET = 0;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="DiagnosticsLedSubset1ScriptV1"/> class.
         /// Uses the base-constructor to set all fields regarding measurement context data
@@ -80,8 +84,8 @@ namespace FeatureDiagnostics
         {
             // Each on-time value is a 4-byte counter. The two reads share one handler, which tells
             // them apart by the message address.
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, SYSTEM_ON_TIME_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleTimeValuesData, node);
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, LAMP_ON_TIME_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleTimeValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, SYSTEM_ON_TIME_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleTimeValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, LAMP_ON_TIME_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleTimeValuesData, node);
         }
 
         /// <summary>
@@ -109,7 +113,7 @@ namespace FeatureDiagnostics
         {
             // The system start counter is not overridden, so both layouts read it from the same
             // address, 0x04.
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, SYSTEM_STARTS_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, SYSTEM_STARTS_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         /// <summary>
@@ -117,27 +121,27 @@ namespace FeatureDiagnostics
         /// </summary>
         protected virtual void ReadDriverMaxTemperature(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_DRIVER_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         protected virtual void ReadDriverMinTemperature(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_DRIVER_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         protected virtual void ReadModuleMaxTemperature(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_MODULE_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         protected virtual void ReadModuleMinTemperature(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_MODULE_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         protected virtual void ReadOvervoltageCount(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, OVERVOLTAGE_COUNT_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, OVERVOLTAGE_COUNT_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         /// <summary>

@@ -61,32 +61,32 @@ namespace FeatureDiagnostics
         {
             // The driver temperatures are read with PAIRED_VALUE_ADDR_OFFSET instead of
             // REQUEST_MSG_BYTE_LENGTH, like the time values. The handler decodes only data byte 3.
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_DRIVER_MAX_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MAX_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleSingleValuesData, node);
         }
         protected override void ReadDriverMinTemperature(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_DRIVER_MIN_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_DRIVER_MIN_ADDR, PAIRED_VALUE_ADDR_OFFSET, HandleSingleValuesData, node);
         }
 
         protected override void ReadModuleMaxTemperature(NetworkNode node)
         {
             // Module temperatures keep the 16-bit NTC encoding and the shared helpers. Only their
             // addresses moved.
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_MODULE_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MAX_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
         protected override void ReadModuleMinTemperature(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, ABS_TEMP_MODULE_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, ABS_TEMP_MODULE_MIN_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         protected override void ReadOvervoltageCount(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, OVERVOLTAGE_COUNT_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, OVERVOLTAGE_COUNT_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         protected virtual void ReadLampOnCycles(NetworkNode node)
         {
-            ReadMemoryBank((ushort)MemoryBank.BB_DIAGNOSTICS, LAMP_ON_CYCLES_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
+            ReadMemoryBank(DIAGNOSTICS_MB, LAMP_ON_CYCLES_ADDR, REQUEST_MSG_BYTE_LENGTH, HandleSingleValuesData, node);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using CommLayer;
 using CommLayerInterface;
-using FileHandler;
 using Languages;
 using NetworkLayout;
 using System;

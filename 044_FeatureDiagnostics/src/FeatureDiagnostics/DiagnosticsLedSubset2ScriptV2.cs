@@ -4,7 +4,6 @@ using CommLayer;
 using CommLayerInterface;
 using DeviceLayerInterface;
 using NetworkLayout;
-using UnitPropertyValue;
 using Utility;
 
 namespace FeatureDiagnostics

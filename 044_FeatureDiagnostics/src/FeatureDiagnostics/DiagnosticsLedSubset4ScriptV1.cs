@@ -1,8 +1,6 @@
 using CommLayerInterface;
 using CommLayer;
 using DeviceLayerInterface;
-using FileHandler.DBClasses;
-using FileHandler.DBClasses.Parameters;
 using NetworkLayout;
 using System.Collections.Generic;
 using Utility;
@@ -23,6 +21,8 @@ namespace FeatureDiagnostics
 
         /*Default Values*/
         private const byte FEATURE_NOT_AVAILABLE = 0x0;
+        // Length of the fault code history read (the first commit lacks it).
+        private const byte METADATA_VERSION_SIZE = 16;
 
         public DiagnosticsLedSubset4ScriptV1(ICommunicationManager commManager) : base (commManager)
         {

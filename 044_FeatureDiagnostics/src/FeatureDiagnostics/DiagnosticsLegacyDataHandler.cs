@@ -211,7 +211,7 @@ namespace FeatureDiagnostics
 
             // This records the diagnostics read result. Finalization still runs on failure so
             // communication is always closed.
-            _communicationStatus &= e.CommunicationMessage.Result == StatusTypes.Status_OK;
+            _communicationStatus &= e.CommunicationMessage.Result == Result.Success;
             _deviceLayer.SelectedDevice.CommFinalizationDone += CommFinalizationDone;
             _deviceLayer.SelectedDevice.FinalizeCommunication();
         }

@@ -35,6 +35,21 @@ namespace FeatureDiagnostics
         // Value to be interpreted as not available.
         private const int FEATURE_NOT_AVAILABLE_VALUE_PER_BYTE = 0xFF;
 
+        // Byte layout of the diagnostics values: words are sent high byte first.
+        protected const byte HIGHER_BYTE_IN_WORD = 0;
+        protected const byte LOWER_BYTE_IN_WORD = 1;
+        protected const byte REQUEST_MSG_BYTE_LENGTH = 2;
+        protected const byte PAIRED_VALUE_ADDR_OFFSET = 4;
+
+        protected DiagnosticsScript(ICommunicationManager commManager)
+            : base(commManager)
+        {
+            SingleDiagnosticsValues = new List<SingleDiagnosticsValue>();
+            TimeDiagnosticsValues = new List<TimeDiagnosticsValue>();
+            BitDiagnosticsValues = new List<BitDiagnosticsValue>();
+            ListDiagnosticsValues = new List<ListDiagnosticsValue>();
+        }
+
         /// <summary>
         /// Gets or sets the driver Beta value.
         /// </summary>
@@ -87,6 +102,11 @@ namespace FeatureDiagnostics
         /// Whether sufficient data is available to show the mains voltage histogram.
         /// </summary>
         protected bool CanCreateMainsVoltageHistogram { get; set; }
+
+        /// <summary>
+        /// Whether sufficient data is available to show the driver temperature histograms.
+        /// </summary>
+        protected bool CanCreateDriverTemperatureHistogram { get; set; }
 
         /// <summary>
         /// Whether sufficient data is available to show the current histogram.
@@ -298,6 +318,16 @@ namespace FeatureDiagnostics
             {
                 CanCreateMainsVoltageHistogram = true;
             }
+        }
+
+        /// <summary>
+        /// The mains voltages set from the converter (SetMainsVoltages), one byte each: a value not set
+        /// reads as not available.
+        /// </summary>
+        private byte[] GetMainVoltageValuesFromConverter()
+        {
+            return new[] { MainsStartingVoltage, MainsNominalLowVoltage, MainsNominalHighVoltage, MainsPerformanceLowVoltage, MainsPerformanceHighVoltage }
+                .Select(v => (byte)(v.HasValue ? 0 : FEATURE_NOT_AVAILABLE_VALUE_PER_BYTE)).ToArray();
         }
 
         /// <summary>

@@ -14,6 +14,10 @@ namespace FeatureDiagnostics
         /// </summary>
         public static Unit Unit { get { return new Unit(); }}
 
+        // History fault codes: one byte per entry, numbered from 1.
+        public static int DisplayFirstHistoryFaultCodeToRead { get { return 1; } }
+        public static int HistoryFaultCodeMemoryJump { get { return 1; } }
+
         // Diagnostics
 
         public static string SystemStarts { get { return DiagnosticsStrings.DISPLAY_SYSTEM_STARTS; } }

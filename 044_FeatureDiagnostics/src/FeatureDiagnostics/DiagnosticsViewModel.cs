@@ -225,6 +225,12 @@ namespace FeatureDiagnostics
             this.InvokeViewModelChanged(true);
         }
 
+        public override bool EqualsViewModelFromDevice(FeatureGenerics.ViewModel.FeatureViewModel other, bool compareEnable, bool compareConfiguration)
+        {
+            var viewModel = other as DiagnosticsViewModel;
+            return viewModel != null && EqualsWithParams(viewModel, compareEnable, compareConfiguration);
+        }
+
         /// <summary>
         /// Initializes the parametergroups for the diagnostics feature.
         /// </summary>

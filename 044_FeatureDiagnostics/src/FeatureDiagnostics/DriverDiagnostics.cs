@@ -1,9 +1,5 @@
 using System;
 using CommLayerInterface;
-using FileHandler;
-using CommonNetworkLayout;
-using Feature;
-using Library;
 
 
 
@@ -14,7 +10,7 @@ using Library;
 internal class SingleValueHolder<T> : FeatureDiagnostics.SingleDiagnosticsValue, DiagnosticsValueWrapper where T : IComparable, IEquatable<T>
 {
     public T Value { get; set; }
-    public object GetBoxedValue() { return Value; }
+    public object GetRawValue() { return Value; }
     public Type GetValueType() { return typeof(T); }
 
 }
@@ -26,7 +22,7 @@ internal class SingleValueHolder<T> : FeatureDiagnostics.SingleDiagnosticsValue,
 internal class BitValueHolder<T> : FeatureDiagnostics.BitDiagnosticsValue, DiagnosticsValueWrapper where T : IComparable, IEquatable<T>
 {
     public T Value { get; set; }
-    public object GetBoxedValue() { return Value; }
+    public object GetRawValue() { return Value; }
     public Type GetValueType() { return typeof(T); }
 
 }

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Feature;
-using FileHandler;
-using Library;
 using CommLayerInterface;
-using CommonNetworkLayout;
 using CommLayer;
 using System.ComponentModel;
 using DeviceLayerInterface;
@@ -19,7 +15,7 @@ namespace FeatureDiagnostics
     public class HistogramBinRange : IEquatable<HistogramBinRange>
     {
 
-        public HistogramBinRange(int? lowerBound, int? upperBound)
+        public HistogramBinRange(int? lowerBound, int? upperBound = null)
         {
             LowerBound = lowerBound;
             UpperBound = upperBound;

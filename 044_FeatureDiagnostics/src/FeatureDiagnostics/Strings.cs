@@ -51,6 +51,24 @@ namespace FeatureDiagnostics {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to &lt;= {0}.
+        /// </summary>
+        internal static string LessOrEqualText {
+            get {
+                return ResourceManager.GetString("LessOrEqualText", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to &gt; {0}.
+        /// </summary>
+        internal static string GreaterThanText {
+            get {
+                return ResourceManager.GetString("GreaterThanText", resourceCulture);
+            }
+        }
+
+        /// <summary>
         /// The property name does not match its resource key; the key string is what selects the
         /// text.
         /// </summary>

@@ -21,23 +21,23 @@ namespace FeatureDipswitch
 
         #region Fields
 
-        private readonly Parameter<int> _current_Dipswitch_Setting_0;
-        private readonly Parameter<int> _current_Dipswitch_Setting_1;
-        private readonly Parameter<int> _current_Dipswitch_Setting_2;
-        private readonly Parameter<int> _current_Dipswitch_Setting_3;
-        private readonly Parameter<int> _current_Dipswitch_Setting_4;
-        private readonly Parameter<int> _current_Dipswitch_Setting_5;
-        private readonly Parameter<int> _current_Dipswitch_Setting_6;
-        private readonly Parameter<int> _current_Dipswitch_Setting_7;
-        private readonly Parameter<int> _current_Dipswitch_Setting_8;
+        private readonly Parameter<int> _current_Dipswitch_Setting_0 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_0);
+        private readonly Parameter<int> _current_Dipswitch_Setting_1 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_1);
+        private readonly Parameter<int> _current_Dipswitch_Setting_2 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_2);
+        private readonly Parameter<int> _current_Dipswitch_Setting_3 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_3);
+        private readonly Parameter<int> _current_Dipswitch_Setting_4 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_4);
+        private readonly Parameter<int> _current_Dipswitch_Setting_5 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_5);
+        private readonly Parameter<int> _current_Dipswitch_Setting_6 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_6);
+        private readonly Parameter<int> _current_Dipswitch_Setting_7 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_7);
+        private readonly Parameter<int> _current_Dipswitch_Setting_8 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_8);
 
-        private readonly Parameter<int> _current_Dipswitch_Setting_9;
-        private readonly Parameter<int> _current_Dipswitch_Setting_10;
-        private readonly Parameter<int> _current_Dipswitch_Setting_11;
-        private readonly Parameter<int> _current_Dipswitch_Setting_12;
-        private readonly Parameter<int> _current_Dipswitch_Setting_13;
-        private readonly Parameter<int> _current_Dipswitch_Setting_14;
-        private readonly Parameter<int> _current_Dipswitch_Setting_15;
+        private readonly Parameter<int> _current_Dipswitch_Setting_9 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_9);
+        private readonly Parameter<int> _current_Dipswitch_Setting_10 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_10);
+        private readonly Parameter<int> _current_Dipswitch_Setting_11 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_11);
+        private readonly Parameter<int> _current_Dipswitch_Setting_12 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_12);
+        private readonly Parameter<int> _current_Dipswitch_Setting_13 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_13);
+        private readonly Parameter<int> _current_Dipswitch_Setting_14 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_14);
+        private readonly Parameter<int> _current_Dipswitch_Setting_15 = new Parameter<int>(DipswitchParameters.Current_Dipswitch_Setting_15);
 
         #endregion Fields
 

@@ -43,8 +43,8 @@ namespace FeatureDipswitch
       InitializeParameterDictionary();
       _enabled = true;
 
-      ValidateModelDelegate = ModelValidators.ValidateModelHandler;
-      CorrectModelDelegate = ModelValidators.CorrectModelHandler;
+      ValidateModelDelegate = ModelValidators.ResetScheduleStatus;
+      CorrectModelDelegate = ModelValidators.RepairInvalidParameters;
     }
 
     /// <summary>
@@ -54,8 +54,8 @@ namespace FeatureDipswitch
     private DipswitchViewModelData(DipswitchViewModelData model)
       : base(model.FeatureId, model.ReadableName, model.FeatureVersion, model.FeatureIdExtension)
     {
-      ValidateModelDelegate = ModelValidators.ValidateModelHandler;
-      CorrectModelDelegate = ModelValidators.CorrectModelHandler;
+      ValidateModelDelegate = ModelValidators.ResetScheduleStatus;
+      CorrectModelDelegate = ModelValidators.RepairInvalidParameters;
 
       InitializeParameterDictionary();
       // Calls the base Copy directly, skipping the override and the changed event it raises.

@@ -33,7 +33,7 @@ namespace FeatureDipswitch
         /// <param name="properties"></param>
         public void InitializeViewModel(IDeviceProperties properties, FeatureViewModel viewModel, NetworkNode readNode = null)
         {
-            DipswitchViewInitializer.Generate(properties, viewModel);
+            DipswitchViewInitializer.MapProperties(properties, viewModel);
         }
 
         /// <summary>

@@ -146,10 +146,10 @@ namespace FeatureDriverAddressing
         {
             Parameters = new Dictionary<string, Parameter>
             {
-                { ParameterKeys.DmxAddressKey,    new Parameter<int>(ParameterKeys.DmxAddressKey, Strings.DmxAddressLabel, useConfigFile: true, settings: Parameter.OneOctet | Parameter.ConfigPropertyFlags, isInitialized: false) },
-                { ParameterKeys.PersonalityKey,   new Parameter<byte>(ParameterKeys.PersonalityKey, Strings.PersonalityLabel, useConfigFile: true, settings: Parameter.OneOctet | Parameter.ConfigPropertyFlags, isInitialized: false) },
-                { ParameterKeys.GroupAddressKey,  new Parameter<int>(ParameterKeys.GroupAddressKey, Strings.GroupAddressLabel, useConfigFile: true, settings: Parameter.OneOctet | Parameter.ConfigPropertyFlags, isInitialized: false) },
-                { ParameterKeys.GroupSizeKey,     new Parameter<int>(ParameterKeys.GroupSizeKey, Strings.GroupSizeLabel, useConfigFile: true, settings: Parameter.OneOctet | Parameter.ConfigPropertyFlags, isInitialized: false) },
+                { ParameterKeys.DmxAddressKey,    new Parameter<int>(ParameterKeys.DmxAddressKey, Strings.DmxAddressLabel) },
+                { ParameterKeys.PersonalityKey,   new Parameter<byte>(ParameterKeys.PersonalityKey, Strings.PersonalityLabel) },
+                { ParameterKeys.GroupAddressKey,  new Parameter<int>(ParameterKeys.GroupAddressKey, Strings.GroupAddressLabel) },
+                { ParameterKeys.GroupSizeKey,     new Parameter<int>(ParameterKeys.GroupSizeKey, Strings.GroupSizeLabel) },
             };
         }
         #endregion Method

@@ -227,6 +227,12 @@ namespace FeatureDriverTemperatureProtection
         /// </summary>
         private bool _hasParameter;
 
+        public DynamicVisibilityParameter(string valueName, string readableValueName, T disabledValue)
+            : base(valueName, readableValueName)
+        {
+            _disabledValue = disabledValue;
+        }
+
         public override T Value
         {
             // When the parameter is switched off, reads return the disabled value and writes are

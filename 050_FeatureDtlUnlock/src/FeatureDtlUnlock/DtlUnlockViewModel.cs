@@ -1,5 +1,4 @@
 using DeviceLayerInterface;
-using FeatureGenerics.Misc;
 using FeatureGenerics.ViewModel;
 
 namespace FeatureDtlUnlock

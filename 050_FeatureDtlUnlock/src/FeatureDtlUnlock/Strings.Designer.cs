@@ -73,5 +73,17 @@ namespace FeatureDtlUnlock {
                 return ResourceManager.GetString("Unlock_command", resourceCulture);
             }
         }
+        internal static string FeatureName {
+            get {
+                return ResourceManager.GetString("FeatureName", resourceCulture);
+            }
+        }
+        
+        internal static string FeatureId {
+            get {
+                return ResourceManager.GetString("FeatureId", resourceCulture);
+            }
+        }
+        
     }
 }

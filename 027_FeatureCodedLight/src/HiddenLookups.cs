@@ -1,0 +1,7 @@
+// Neutral pass-through for a hidden lookup (CONVENTIONS "Hidden strings and values"): no value is decoded.
+
+/// <summary>Hidden numbers: each key is returned unchanged.</summary>
+internal static class ConstantTable
+{
+    internal static int Get(int key) => key;
+}

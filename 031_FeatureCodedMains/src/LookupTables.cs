@@ -1,0 +1,11 @@
+/// <summary>
+/// Hidden numbers of the coded-mains feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// pass-through, the key is returned unchanged. Nothing is decoded here.
+/// </summary>
+internal static class ChangeDetector
+{
+    internal static int nd(int key)
+    {
+        return key;
+    }
+}

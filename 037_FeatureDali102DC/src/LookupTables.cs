@@ -1,0 +1,11 @@
+/// <summary>
+/// Hidden numbers of the DALI 102 dual-channel feature (CONVENTIONS "Hidden strings and values"): a
+/// neutral pass-through, the key is returned unchanged. Nothing is decoded here.
+/// </summary>
+internal static class ConfigKeyResolver
+{
+    internal static int nf(int key)
+    {
+        return key;
+    }
+}

@@ -1,0 +1,10 @@
+// Script ids FeatureDriverTemperatureProtection compares with and the first commit lacks
+// (opaque tokens: their own member names).
+namespace Utility.CommunicationBase.VC
+{
+    internal static class Scripts
+    {
+        internal const string WriteDeviceValues = "WriteDeviceValues";
+        internal const string DeviceReset = "DeviceReset";
+    }
+}

@@ -54,7 +54,12 @@ namespace DeviceLayerInterface
         Show = 1,
         Off = Hide,
         ExtendedFadeTimeNone = Hide,
-        Enabled = Show
+        Enabled = Show,
+
+        /// <summary>
+        /// A scene fade time of 2 s (the scene tables show fade times in seconds).
+        /// </summary>
+        FadeTime2s = 2
     }
 
     /// <summary>

@@ -96,7 +96,9 @@ namespace DeviceLayerInterface
         /// <summary>
         /// The memory bank that is loaded from a file.
         /// </summary>
-        Custom
+        Custom,
+        Standard = Preferred,
+        Protected = Preferred
     }
 
     /// <summary>

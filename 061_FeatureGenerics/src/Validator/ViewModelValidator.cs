@@ -38,24 +38,25 @@ namespace FeatureGenerics.Validator
         }
 
         /// <summary>
-        /// Clips each parameter into its bounds, then corrects the model where a corrector is set
-        /// (correctors validate what they leave), else validates it by its own rules.
+        /// Corrects the model where a corrector is set, else clips each parameter into its bounds;
+        /// then validates it. A corrector that sets a value it already holds raises no change, so a
+        /// live model settles.
         /// </summary>
         public void ValidateAndCorrect(FeatureViewModel viewModel)
         {
-            foreach (var parameter in viewModel.Parameters.Values)
-            {
-                parameter.Clip();
-            }
-
             if (_correctModel != null)
             {
                 _correctModel(viewModel);
             }
             else
             {
-                _validateModel?.Invoke(viewModel);
+                foreach (var parameter in viewModel.Parameters.Values)
+                {
+                    parameter.Clip();
+                }
             }
+
+            Validate(viewModel);
         }
     }
 }

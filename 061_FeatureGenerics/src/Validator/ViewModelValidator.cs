@@ -13,6 +13,7 @@ namespace FeatureGenerics.Validator
 
         private ValidateModel _validateModel;
         private CorrectModel _correctModel;
+        private bool _correcting;
 
         public void SetValidateModelDelegate(ValidateModel validateModel)
         {
@@ -38,25 +39,39 @@ namespace FeatureGenerics.Validator
         }
 
         /// <summary>
-        /// Corrects the model where a corrector is set, else clips each parameter into its bounds;
-        /// then validates it. A corrector that sets a value it already holds raises no change, so a
-        /// live model settles.
+        /// Clips each parameter into its bounds, then corrects the model where a corrector is set
+        /// (correctors validate what they leave), else validates it by its own rules. The values a
+        /// corrector sets on a live model come back here as changes; they are not corrected again
+        /// while the correction runs.
         /// </summary>
         public void ValidateAndCorrect(FeatureViewModel viewModel)
         {
-            if (_correctModel != null)
+            if (_correcting)
             {
-                _correctModel(viewModel);
+                return;
             }
-            else
+
+            _correcting = true;
+            try
             {
                 foreach (var parameter in viewModel.Parameters.Values)
                 {
                     parameter.Clip();
                 }
-            }
 
-            Validate(viewModel);
+                if (_correctModel != null)
+                {
+                    _correctModel(viewModel);
+                }
+                else
+                {
+                    _validateModel?.Invoke(viewModel);
+                }
+            }
+            finally
+            {
+                _correcting = false;
+            }
         }
     }
 }

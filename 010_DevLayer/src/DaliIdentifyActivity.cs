@@ -54,6 +54,6 @@ class DaliIdentifyActivity : DeviceSearchStrategy
     private void DaliDiscoverProxyDeviceInitDone(object sender, EventArgs e)
     {
         _daliDiscoverProxy.DeviceInitDone -= DaliDiscoverProxyDeviceInitDone;
-        OnFindDevicesDone(false);
+        OnFindDevicesDone(true);
     }
 }

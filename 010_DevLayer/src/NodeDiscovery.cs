@@ -16,7 +16,7 @@ class NodeDiscovery : DeviceSearchStrategy
         _discoverProxy = new DiscoverProxy(communicationManager);
         _networkNode = networkNode;
     }
-    public override void Start()
+    public override void Execute()
     {
         // Subscribe before calling Discover so a completion raised during the call is not missed.
         _discoverProxy.DiscoveryDone += OnIdentificationStarted;
@@ -34,6 +34,6 @@ class NodeDiscovery : DeviceSearchStrategy
     {
         _discoverProxy.IdentifyDone -= OnDeviceIdentified;
         // Any status other than Completed is reported as failure.
-        OnExternalStarted(e.Status == ResultStatus.Completed);
+        OnFindDevicesDone(e.Status == Status.Ok);
     }
 }

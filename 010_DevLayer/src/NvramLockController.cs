@@ -1,7 +1,7 @@
 using Utility;
 using CommLayerInterface;
 using CommLayer;
-using CommLayer.DataCollector;
+using static CommLayer.DataCollector;
 using NetworkLayout;
 using DatabaseHandler;
 
@@ -19,7 +19,7 @@ internal class NvramLockController : StoreHandlerBase
     private const byte STORE_TO_EEPROM_COMMAND = 0x01;
 
 
-    internal override void InitializeDevice(NetworkLayout.NetworkNode node)
+    internal override void BeginWriteSubmb(NetworkLayout.NetworkNode node)
     {
         StoreToNvram(node);
     }
@@ -32,17 +32,17 @@ internal class NvramLockController : StoreHandlerBase
         // reply rather than after the later writes.
         commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, LOCK_ADDR, new byte[1] { UNLOCK_BYTE }, new DataChangedHandler(OnUnlockResponse), null);
 
-        commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, LOCK_ADDR, new byte[1] { LOCK_BYTE }, null, null);
         commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, STORE_TO_EEPROM_COMMAND, new byte[1] { 0x00 }, null, null);
+        commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, LOCK_ADDR, new byte[1] { LOCK_BYTE }, null, null);
     }
     
     private void OnUnlockResponse(CommunicationMessage message)
     {
         if (message == null)
             return;
-        // Data[1] must echo the unlock byte; a null message or any other value returns without
+        // Data[0] must echo the unlock byte; a null message or any other value returns without
         // raising store done.
-        if (message.Data[1] == UNLOCK_BYTE)
+        if (message.Data[0] == UNLOCK_BYTE)
             System.Threading.Thread.Sleep(200);
         else
             return;

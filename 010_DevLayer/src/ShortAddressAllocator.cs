@@ -19,9 +19,9 @@ internal class ShortAddressAllocator
         _messageQueue = new List<int>();
     }
 
-    internal event EventHandler<AddressSetEventArgs> AddressAssigned;
+    internal event EventHandler<AddressSetEventArgs> AddressSetEvent;
 
-    internal void WriteShortAddress(NetworkNode node, byte newShortAddress)
+    internal void SetAddress(NetworkNode node, byte newShortAddress)
     {
         _node = node;
         _newShortAddress = newShortAddress;
@@ -42,15 +42,19 @@ internal class ShortAddressAllocator
     {
         // An answer whose command is not pending does nothing. The node's address is changed and
         // the event raised only once both commands are answered.
-        var removed = _messageQueue.Remove(message.Cmd[0]);
-        if (_messageQueue.Any())
-            return;
+        // The two answers can arrive on different threads at once.
+        lock (_messageQueue)
+        {
+            var removed = _messageQueue.Remove(message.Cmd[0]);
+            if (_messageQueue.Any())
+                return;
+        }
         ((DaliAddress)_node.Address).Address = _newShortAddress;
         RaiseAddressSet(_node);
     }
 
     private void RaiseAddressSet(NetworkNode node)
     {
-        AddressAssigned?.Invoke(this, new AddressSetEventArgs { NetworkNode = node });
+        AddressSetEvent?.Invoke(this, new AddressSetEventArgs { NetworkNode = node });
     }
 }

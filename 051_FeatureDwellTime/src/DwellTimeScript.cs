@@ -7,7 +7,7 @@ using NetworkLayout;
 using CommLayer;
 using CommLayerInterface;
 
-using DwellTime = Utility.FeatureSet.DwellTime;
+using static Utility.FeatureSet;
 
 using ReadWriteStatus = CommLayerInterface.ReadWriteStatus;
 

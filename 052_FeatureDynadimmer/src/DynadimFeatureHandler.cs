@@ -24,7 +24,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         return (new List<ushort> { (ushort)ConstantTable.vc(99) });
     }
 
-    public override void QueueWriteScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes) {
+    public override void ApplyScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes) {
         FeatureData[Utility.FeatureSet.Dynadim.Scenes].Rows.Clear();
         List<System.Action> actions = new List<Action>();
         // Clearing is queued first so the node drops its old scenes before the new entries are
@@ -54,7 +54,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         QueueActions(actions, Utility.FeatureSet.Dynadim.Scenes, (ReadWriteStatus)ConstantTable.vc(3), node);
     }
 
-    public override void WriteSceneEntry(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes) {
+    public override void ApplyScene(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes) {
         byte[] bytes = new byte[ConstantTable.vc(15)];
         // Fade and the scaled dim level are each split into a high byte (shift) and a low byte
         // (mask).
@@ -107,7 +107,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
     }
 
     protected override void SendTimeBasedReset(NetworkNode node) {
-        ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(26), (byte)ConstantTable.vc(0), (x) => HandleTimeBasedMessage(x), node);
+        ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(26), (byte)ConstantTable.vc(0), (x) => HandleResponseMessage(x), node);
     }
 
     protected override void SendScenesUpdate(NetworkNode node, int maxNumberOfScenes) {
@@ -127,7 +127,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         WriteCommandEntry((ushort)ConstantTable.vc(100), (byte)ConstantTable.vc(0), bytes, node, ConstantTable.vc(0) != 0);
     }
 
-    protected override void WriteMidnightLineOverridden(int midnightLine, NetworkNode node) {
+    protected override void SendMidnightLine(int midnightLine, NetworkNode node) {
         byte midnightLow;
         byte[] midnightHigh;
         // The high byte comes from the shift. The low byte comes from the plain cast, which keeps
@@ -140,7 +140,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         WriteCommandEntry((ushort)ConstantTable.vc(100), (byte)ConstantTable.vc(103), midnightHigh, node, ConstantTable.vc(0) != 0);
     }
 
-    protected override void WriteTimeBasedModeOverridden(bool timeBased, NetworkNode node) {
+    protected override void SendTimeBased(bool timeBased, NetworkNode node) {
         byte[] bytes;
         if(timeBased) {
             bytes = new byte[ConstantTable.vc(0)];
@@ -164,7 +164,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         AddMidnightLineRow((int)BitConverter.ToInt16(data, ConstantTable.vc(1)));
     }
 
-    protected override void HandleTimeBasedMessage(CommunicationMessage message) {
+    protected override void HandleResponseMessage(CommunicationMessage message) {
         AddTimeBasedRow(Convert.ToBoolean(message.Data[ConstantTable.vc(1)]));
     }
 
@@ -176,7 +176,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         int Hour = message.Data[ConstantTable.vc(0)];
         int Minute = message.Data[ConstantTable.vc(2)];
         int Fade = (message.Data[ConstantTable.vc(4)] << ConstantTable.vc(14)) + message.Data[ConstantTable.vc(13)];
-        // This reverses the scaling in WriteSceneEntry. Integer division drops any remainder, so
+        // This reverses the scaling in ApplyScene. Integer division drops any remainder, so
         // an odd raw value reads back rounded down.
         int DimLevel = ((message.Data[ConstantTable.vc(6)] << ConstantTable.vc(14)) + message.Data[ConstantTable.vc(3)]) / ConstantTable.vc(86);
         // Placeholder entries written as padding are not added to the scene list.

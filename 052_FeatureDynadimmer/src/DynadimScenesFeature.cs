@@ -54,10 +54,10 @@ internal class DynadimScenesFeature : DynadimmerFeature
             FeatureData[FeatureSet.Dynadim.Scenes].Rows.Add(
                 new Object[]
                 {        
-                     scene.Fade,
                      scene.DimLevel,
                      scene.Hour,
                      scene.Minute,
+                     scene.Fade,
                      configurationValid,
                      scene.Cct
                 }
@@ -124,7 +124,7 @@ internal class DynadimScenesFeature : DynadimmerFeature
                     ReadWriteStatus.Reading, node);
     }
 
-    public override void WriteSceneEntry(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
+    public override void ApplyScene(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
     {
         // Each scene occupies DynadimSceneLength bytes after ScriptScenes, so scene n starts at
         // ScriptScenes + n * DynadimSceneLength. The sum is cast to byte, so it must stay below
@@ -147,7 +147,7 @@ internal class DynadimScenesFeature : DynadimmerFeature
         WriteMemoryBank((ushort)FeatureSet.Dynadim.DeviceMemoryBank, start, data, node);
     }
 
-    public override void __n5af0acca57065538ce20fc86(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
+    public override void ApplyScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
     {
         QueueAction(() => ApplyScenes2(scenes, node, maxNumberOfScenes), FeatureSet.Dynadim.Scenes,
                     ReadWriteStatus.Writing, node);

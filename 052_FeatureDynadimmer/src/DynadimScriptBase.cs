@@ -17,6 +17,20 @@ internal abstract class DynadimScriptBase : FeatureScript
 {
 	private const int DirectArcPowerControl = -1;
 
+	protected List<DynadimScriptScene> _scenes = new List<DynadimScriptScene>();
+
+	protected int _numberOfScenes;
+
+	protected int _numberOfScenesRetrieved;
+
+	protected int _numberOfScenesRead;
+
+	protected int _queueItemsToBeSent;
+
+	protected bool _timeBasedBuffer;
+
+	protected bool _overrideModeBuffer;
+
 	/// <exclude />
 	public abstract void ApplyScenes(List<DynadimScriptScene> scenes, NetworkLayout.NetworkNode node, int maxNumberOfScenes);
 

@@ -471,7 +471,7 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		// node or it is not a device.
 		base.State = CommLayerInterface.ReadWriteStatus.START;
 		NetworkNode writeNode = base.WriteNode;
-		if (writeNode != null && base.WriteNode.Type == NodeTypes.Device)
+		if (writeNode != null && base.WriteNode.Type == ProtocolType.Dali)
 		{
 			((DynadimScriptBase)base.Script).QueueLightLevel((byte)Dali.LightLevelToArcPower(e.LightLevel), base.WriteNode);
 		}
@@ -486,7 +486,7 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		dataTable.Columns.Add(FeatureSet.Dynadim.FadeTimeS, typeof(int));
 		// The CctPower column exists only for White models. GetParameter reads that column under
 		// the same condition, so both must change together.
-		if (Model.TwBasedType == TwBasedType.White)
+		if (Model.TwBasedType == DynadimTwBased.TwBased)
 		{
 			dataTable.Columns.Add(FeatureSet.Dynadim.CctPower, typeof(int));
 			foreach (DynadimScene parameter in model.Schedule.Parameters)
@@ -556,7 +556,7 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 			}
 			dynadimScene.DimLevel.Value = (int)row["DimLevel"];
 			dynadimScene.FadeTime.Value = (int)row["FadeTimeS"];
-			if (Model.TwBasedType == TwBasedType.White)
+			if (Model.TwBasedType == DynadimTwBased.TwBased)
 			{
 				dynadimScene.CctPower.Value = (int)row["CctPower"];
 				// A stored CctPower of 5 becomes -1 in the model. GetResults maps -1 back to 5

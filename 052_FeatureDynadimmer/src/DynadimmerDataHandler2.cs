@@ -106,7 +106,7 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
         base.ExecuteReadWriteFunction(() => dynadimScript.QueueMidnightLineReset(base.ReadNode), FeatureSet.DynadimLed.MidnightLine);
 
         // TimeBased
-        if (Model.TimeBasedType == TimeBasedType.LocalTime)
+        if (Model.TimeBasedType == DynadimTimeBased.DayLight)
         {
             base.ExecuteReadWriteFunction(() => dynadimScript.QueueTimeBasedReset(base.ReadNode), FeatureSet.DynadimLed.TimeBased);
         }
@@ -139,7 +139,7 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
         base.ExecuteReadWriteFunction(() => dynadimScript.ApplyScenes(scenes, base.WriteNode, Model.MaxNumberOfScenes), FeatureSet.DynadimLed.Scenes);
 
         // TimeBased
-        if (Model.TimeBasedType == TimeBasedType.LocalTime)
+        if (Model.TimeBasedType == DynadimTimeBased.DayLight)
         {
             // The flag is read into a local before the lambda, so the queued write uses the value
             // from when it was queued.
@@ -174,7 +174,7 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
             SetScenes(values, this.TempModel);
             // Without local-time support no TimeBased read is queued, so the time-based value is
             // initialised once scenes arrive.
-            if (Model.TimeBasedType != TimeBasedType.LocalTime)
+            if (Model.TimeBasedType != DynadimTimeBased.DayLight)
             {
                 this.TempModel.InitTimeBasedValue();
             }
@@ -196,7 +196,7 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
         // Column names must match the ones SetScenes reads back.
         dataTable.Columns.Add(FeatureGenericStrings.General_AutoRelease_Description_ValueTime_Hours, typeof(int));
         dataTable.Columns.Add(FeatureGenericStrings.General_AutoRelease_Description_ValueTime_Minutes, typeof(int));
-        dataTable.Columns.Add(FeatureSet.Dali.Value, typeof(int));
+        dataTable.Columns.Add(FeatureGenericStrings.General_AutoRelease_Description_ValueTime_Value, typeof(int));
 
         foreach (DynadimScene dynadimScene in schedule.Parameters)
         {
@@ -344,7 +344,7 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
         {
             switch (receiveNode.Type)
             {
-                case NetworkLayout.DeviceType.DynadimLed:
+                case NetworkLayout.ProtocolType.Dali:
                     DynadimmerLedFeature dynadimScript = (DynadimmerLedFeature)base.Script;
                     // The light level is converted to DALI arc power and sent only to DynadimLed
                     // nodes. Other node types are ignored.

@@ -28,7 +28,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         set { this._queueItemsToBeSent = value; }
     }
 
-    public override void WriteDynadimScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
+    public override void ApplyScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
     {
         // The scenes are only validated and written when the queued action runs, not at this call.
         this.QueueAction(
@@ -42,7 +42,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
     /// The mode byte holds both the schedule flag and the override flag. It is read back first so
     /// that only the schedule flag changes and the stored override flag is written unchanged.
     /// </summary>
-    public override void QueueTimeBasedScenes(bool timeBased, NetworkNode node)
+    public override void QueueTimeBased(bool timeBased, NetworkNode node)
     {
         // Clears earlier results so that only rows from this read and write sequence remain.
         this.FeatureData[Utility.FeatureSet.Dynadim.TimeBased].Clear();
@@ -64,7 +64,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         this.QueueActions(actionList, Utility.FeatureSet.Dynadim.TimeBased, ReadWriteStatus.WRITE, node);
     }
 
-    public override void WriteSceneEntry(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
+    public override void ApplyScene(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
     {
         // Each scene takes a fixed-size slot in the bank, so the address is the table start plus
         // the scene number times the slot size.
@@ -86,7 +86,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
     }
 
     /// <summary>
-    /// Mirrors QueueTimeBasedScenes. The mode byte is read first so that the time-based flag stays
+    /// Mirrors QueueTimeBased. The mode byte is read first so that the time-based flag stays
     /// as stored and only the override flag changes.
     /// </summary>
     internal override void ApplyOverride(bool overrideEnabled, NetworkNode node)
@@ -142,7 +142,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         this.ReadSceneCount(node, maxNumberOfScenes);
     }
 
-    protected override void WriteMidnightLine(int midnightLine, NetworkNode node)
+    protected override void SendMidnightLine(int midnightLine, NetworkNode node)
     {
         this.UnlockMemoryBank((ushort)ConstantTable.vc(99), node);
         // The midnight line is stored as a 16-bit value split into two bytes by GetBytes.
@@ -164,7 +164,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
 
     protected override void SendTimeBasedReset(NetworkNode node)
     {
-        this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(15), (byte)ConstantTable.vc(0), new Action<CommunicationMessage>(this.OnTimeBasedRead), node);
+        this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(15), (byte)ConstantTable.vc(0), new Action<CommunicationMessage>(this.HandleResponseMessage), node);
     }
 
     protected override void ProcessEnabledResponse(CommunicationMessage message)
@@ -182,7 +182,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(14), (byte)ConstantTable.vc(0), (m) => this.ProcessSceneMessage(m, maxNumberOfScenes), node);
     }
 
-    protected override void OnTimeBasedRead(CommunicationMessage message)
+    protected override void HandleResponseMessage(CommunicationMessage message)
     {
         this.AddTimeBasedRow(Convert.ToBoolean(message.Data[ConstantTable.vc(1)] & ConstantTable.vc(0)));
     }
@@ -223,7 +223,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
                 int minute = message.Data[ConstantTable.vc(0) + offset];
                 int dimLevel = message.Data[ConstantTable.vc(2) + offset];
                 // Rebuilds fade from its two stored bytes, using the same shift that
-                // WriteSceneEntry uses.
+                // ApplyScene uses.
                 int fade = (message.Data[ConstantTable.vc(6) + offset] << ConstantTable.vc(14)) + message.Data[ConstantTable.vc(3) + offset];
 
                 // Slots whose hour or minute holds the filler marker are padding entries, so they

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using static Utility.FeatureSet;
 
 internal class DynadimmerDualChannelDataHandler : FeatureDataHandlerBase, IFileDataHandler
 {
@@ -294,7 +295,7 @@ internal class DynadimmerDualChannelDataHandler : FeatureDataHandlerBase, IFileD
             // differs from the override path.
             if (scriptV1 != null && Model.HasEnabled)
             {
-                ExecuteReadWriteFunction(() => scriptV1.GetLightEnabled(ReadNode), Utility.FeatureSet.DynadimmerDualChannel.Enabled);
+                ExecuteReadWriteFunction(() => scriptV1.QueueEnabledRead(ReadNode), Utility.FeatureSet.DynadimmerDualChannel.Enabled);
             }
         }
     }
@@ -316,7 +317,7 @@ internal class DynadimmerDualChannelDataHandler : FeatureDataHandlerBase, IFileD
             var scriptV1 = this.Script as DynadimmerDualChannelSceneFeature;
             if (scriptV1 != null)
             {
-                ExecuteReadWriteFunction(() => scriptV1.SetOverrideMode(this.Param.OverrideEnabled.Value, WriteNode), Utility.FeatureSet.DynadimmerDualChannel.Override);
+                ExecuteReadWriteFunction(() => scriptV1.QueueOverrideUpdate(this.Param.OverrideEnabled.Value, WriteNode), Utility.FeatureSet.DynadimmerDualChannel.Override);
             }
             else
             {
@@ -468,12 +469,11 @@ internal class DynadimmerDualChannelDataHandler : FeatureDataHandlerBase, IFileD
     private DataTable GetChannelOneScheduleAsDataTable(DynadimmerDualChannelViewModelData model)
     {
         DataTable table = new DataTable(Utility.FeatureSet.DynadimmerDualChannel.ChannelOneScenes);
-        // The column names differ from the FeatureInformation.Scenes names that
-        // GetChannelOneSchedule reads.
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_hour_one, typeof(Int32));
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_minute_one, typeof(Int32));
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_dimlevel_one, typeof(Int32));
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_fadetime_one, typeof(Int32));
+        // The column names are the FeatureInformation.Scenes names that GetChannelOneSchedule reads.
+        table.Columns.Add(FeatureInformation.Scenes.Hour, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.Minute, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.DimLevel, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.FadeTime, typeof(Int32));
         foreach (DynadimmerDualChannelScene scene in model.Schedule.Parameters)
         {
             table.Rows.Add(scene.Time.Value.Hour
@@ -487,10 +487,10 @@ internal class DynadimmerDualChannelDataHandler : FeatureDataHandlerBase, IFileD
     private DataTable GetChannelTwoScheduleAsDataTable(DynadimmerDualChannelViewModelData model)
     {
         DataTable table = new DataTable(Utility.FeatureSet.DynadimmerDualChannel.ChannelTwoScenes);
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_hour_two, typeof(Int32));
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_minute_two, typeof(Int32));
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_dimlevel_two, typeof(Int32));
-        table.Columns.Add(DynadimmerDualChannel.Strings.dynadim_column_fadetime_two, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.Hour, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.Minute, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.DimLevel, typeof(Int32));
+        table.Columns.Add(FeatureInformation.Scenes.FadeTime, typeof(Int32));
         foreach (DynadimmerDualChannelScene scene in model.ScheduleTwo.Parameters)
         {
             table.Rows.Add(scene.Time.Value.Hour

@@ -25,7 +25,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
     protected int LoadedSceneCount { get; set; }
 
     #region RESPONSES
-    public override void QueueChannelOneScenes(List<DynadimmerDualChannelScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
+    public override void ProcessChannelOneScenes(List<DynadimmerDualChannelScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
     {
         QueueAction(delegate { SendChannelOneScenes(scenes, node, maxNumberOfScenes); }, FeatureSet.DynadimmerDualChannel.ChannelOneScenes, ReadWriteStatus.Set, node);
     }
@@ -50,7 +50,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
         QueueActions(queueActions, FeatureSet.DynadimmerDualChannel.TimeBased, ReadWriteStatus.Set, node);
     }
 
-    public override void WriteSceneBytes(DynadimmerDualChannelScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
+    public override void ApplyChannelOneScene(DynadimmerDualChannelScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
     {
         // The address is a byte, so base plus sceneNumber times stride must fit in eight bits. A
         // larger sum wraps silently instead of failing.
@@ -68,7 +68,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
         WriteMemoryBank((ushort)ValueProvider.GetValue(86), address, data, node);
     }
 
-    public override void WriteSceneTwoBytes(DynadimmerDualChannelScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
+    public override void ApplyChannelTwoScene(DynadimmerDualChannelScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
     {
         byte address = (byte)(ValueProvider.GetValue(47) + sceneNumber * ValueProvider.GetValue(6));
 
@@ -171,7 +171,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
         LockMemoryBank((ushort)ValueProvider.GetValue(86), node);
     }
 
-    protected override void SendTimeBasedCommand(bool timeBased, NetworkNode node)
+    protected override void SetTimeBased(bool timeBased, NetworkNode node)
     {
         byte[] data;
         if (timeBased)
@@ -343,7 +343,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
                 int minute = message.Data[ValueProvider.GetValue(81) + dataIndex];
                 int dimLevel = message.Data[ValueProvider.GetValue(0) + dataIndex];
                 // Fade spans two bytes, high byte first, matching the shift-and-mask split in
-                // WriteSceneBytes. Reading and writing must keep the same byte order.
+                // ApplyChannelOneScene. Reading and writing must keep the same byte order.
                 int fade = (message.Data[ValueProvider.GetValue(2) + dataIndex] << ValueProvider.GetValue(8)) + message.Data[ValueProvider.GetValue(4) + dataIndex];
 
                 // Slots whose hour and minute both carry the filler value written by
@@ -354,7 +354,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
                     _scenes.Add(new DynadimmerDualChannelScriptScene(fade, dimLevel, hour, minute, sceneNumber));
                 }
 
-                // Each record advances by the same stride that WriteSceneBytes uses to space
+                // Each record advances by the same stride that ApplyChannelOneScene uses to space
                 // scenes. Changing one without the other misaligns every record after the first.
                 dataIndex += ValueProvider.GetValue(6);
             }

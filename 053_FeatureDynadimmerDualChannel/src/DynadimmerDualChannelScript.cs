@@ -18,6 +18,12 @@ abstract class DynadimmerDualChannelScript : FeatureScript
     /// </summary>
     private const int DIRECT_ARC_POWER_CONTROL = -1;
 
+    protected List<DynadimmerDualChannelScriptScene> _scenes = new List<DynadimmerDualChannelScriptScene>();
+
+    protected bool _timeBasedBuffer;
+
+    protected bool _overrideModeBuffer;
+
     /// <summary>
     /// Registers one result table per FeatureSet key. The Refresh, Apply and Add methods index
     /// FeatureData by these keys, so a key's table must be registered before any of those methods

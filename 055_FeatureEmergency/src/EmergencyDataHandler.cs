@@ -5,7 +5,6 @@ using Utility;
 using System;
 using System.Data;
 using FeatureGenerics;
-using FeatureGenerics.Device;
 
 /// <summary>
 ///     Definition of the <see cref="EmergencyDataHandler" /> class.
@@ -48,6 +47,39 @@ internal class EmergencyDataHandler : FeatureDataHandlerBase, IFileDataHandler
     public bool IsDataValidForSaving()
     {
         return Model.IsValid;
+    }
+
+    /// <summary>
+    ///     Gets the feature data of the view model, to be saved to a file: the four items that
+    ///     <see cref="SetFeatureData" /> reads back.
+    /// </summary>
+    public FeatureData GetFeatureData(bool allowSaving)
+    {
+        var featureData = new FeatureData(FeatureId, Model.FeatureIdExtension, Model.FeatureVersion);
+        if (!Model.IsValid)
+        {
+            InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, FeatureId), null);
+            return featureData;
+        }
+
+        if (!allowSaving)
+        {
+            return featureData;
+        }
+
+        AddItem(featureData, FeatureSet.Emergency.EmergencyLevel, typeof(int), DeviceState.EmergencyLevel.Value);
+        AddItem(featureData, FeatureSet.Emergency.EmergencyEnabled, typeof(bool), DeviceState.FeatureEnabled);
+        AddItem(featureData, FeatureSet.Emergency.EmergencyDimmingEnabled, typeof(bool), DeviceState.DimmingEnabled.Value);
+        AddItem(featureData, FeatureSet.Emergency.EmergencyLevelInArcPower, typeof(bool), DeviceState.LevelInArcPower);
+        return featureData;
+    }
+
+    private static void AddItem(FeatureData featureData, string itemName, Type type, object value)
+    {
+        var table = new DataTable(itemName);
+        table.Columns.Add(itemName, type);
+        table.Rows.Add(value);
+        featureData.ItemData.Add(itemName, new FeatureItemData { ItemName = itemName, FeatureData = table });
     }
 
     /// <summary>

@@ -8,14 +8,14 @@ class LightingBankMaintenance : LightingBankReader
     {
     }
 
-    protected override void WriteEmergencyLevel(int emergencyLevel, NetworkLayout.NetworkNode node)
+    protected override void ApplyLevel(int emergencyLevel, NetworkLayout.NetworkNode node)
     {
         UnlockMemoryBank(5/*User Memory*/, node);
         WriteMemoryBank(5/*User Memory*/, 4/*Emergency level memory*/, new byte[]{ (byte)emergencyLevel }, node);
         LockMemoryBank(5/*User Memory*/, node);
     }
 
-    protected override void WriteDimmingCommand(bool dimmingEnabled, NetworkLayout.NetworkNode node)
+    protected override void ApplyDimming(bool dimmingEnabled, NetworkLayout.NetworkNode node)
     {
         UnlockMemoryBank(5/*User Memory*/, node);
         WriteMemoryBank(5/*User Memory*/, 6/*Dimming Enabled memory*/, new byte[] { Utility.Conversion.ToByte(dimmingEnabled)}, node);

@@ -32,7 +32,7 @@ class LightingBankReader : EmergencyFeatureScript
         ReadMemoryBank(5/*User Memory*/, 6/*Dimming Enabled*/, 1, ParseDimmingEnabled, node);
     }
 
-    protected override void WriteEmergencyLevel(int emergencyLevel, NetworkLayout.NetworkNode node)
+    protected override void ApplyLevel(int emergencyLevel, NetworkLayout.NetworkNode node)
     {
         // The level goes in byte 0 and byte 1 is fixed at 4, the same number as the level's memory
         // offset.
@@ -43,7 +43,7 @@ class LightingBankReader : EmergencyFeatureScript
         WriteCommandEntry(520/*Light Control Configuration CMD*/, 61/*Reset*/, memoryData, node, true);
     }
 
-    protected override void WriteDimmingCommand(bool dimmingEnabled, NetworkLayout.NetworkNode node)
+    protected override void ApplyDimming(bool dimmingEnabled, NetworkLayout.NetworkNode node)
     {
         var memoryData = new byte[1];
         // Dimming is sent as 2 when enabled and 10 when disabled, not as 1 and 0 like the bank

@@ -10,7 +10,7 @@ class LightingBankWriter : LightingBankReader
     {
     }
 
-    protected override void WriteEmergencyLevel(int emergencyLevel, NetworkLayout.NetworkNode node)
+    protected override void ApplyLevel(int emergencyLevel, NetworkLayout.NetworkNode node)
     {
         var memoryData = new byte[1];
         // Convert.ToByte throws OverflowException for a level below 0 or above 255, before the
@@ -23,7 +23,7 @@ class LightingBankWriter : LightingBankReader
         LockMemoryBank(5/*User memory*/, node);
     }
 
-    protected override void WriteDimmingCommand(bool dimmingEnabled, NetworkLayout.NetworkNode node)
+    protected override void ApplyDimming(bool dimmingEnabled, NetworkLayout.NetworkNode node)
     {
         var memoryData = new byte[1];
         memoryData[0] = Convert.ToByte(dimmingEnabled ? 1 : 0);

@@ -205,7 +205,7 @@ namespace DevLayer
             {
                 _deviceGroup = value;
                 // Setting a new array without Unknown does not change State back to what it was.
-                if (_deviceGroup.Any(d => d == Utility.DeviceGroup.Unknown.ToString()))
+                if (_deviceGroup.Any(d => d == NetworkLayout.DeviceType.Unknown.ToString()))
                 {
                     State = DeviceState.NotSupported;
                 }
@@ -304,7 +304,7 @@ namespace DevLayer
         /// <summary>
         /// Get property which will true of abort initialization is supported by the device.
         /// </summary>
-        public bool AbortInitializationSupported => _commInit.SystemDeviceCapsValid;
+        public bool AbortInitializationSupported => _commInit.CanAbortInitialization;
 
         /// <summary>
         /// This method aborts feature, diagnostics and energymeter loading process
@@ -574,7 +574,7 @@ namespace DevLayer
             // returned.
             if (devInfo != null && devInfo.Rows.Count > 0)
             {
-                DeviceId = (int) devInfo.Rows[0]["Id"];
+                DeviceId = (int) devInfo.Rows[0]["deviceId"];
                 table = GetFeaturesForDevice();
             }
 
@@ -597,7 +597,7 @@ namespace DevLayer
         /// <returns>Indicates user interaction necessary.</returns>
         public bool InitializationRequiresUserAction(out string header, out string text)
         {
-            return _commInit.InitializationRequiresUserAction(out header, out text);
+            return _commInit.TryGetInitializationUserAction(out header, out text);
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace DevLayer
         /// <returns></returns>
         public bool InitializationRequired()
         {
-            return _commInit.InitializationRequired();
+            return _commInit.IsInitializationRequired();
         }
 
         /// <summary>
@@ -619,8 +619,8 @@ namespace DevLayer
         {
             // This is a one-shot subscription that CommunicationInitializationDone removes.
             // Overlapping calls would raise CommInitializationDone more than once.
-            _commInit.InitializationDone += CommunicationInitializationDone;
-            _commInit.InitializeCommunication(_deviceProperties.AccessLevelRequired, status, featuresToWrite,
+            _commInit.CommunicationInitializeDone += CommunicationInitializationDone;
+            _commInit.BeginInitialization(_deviceProperties.AccessLevelRequired, status, featuresToWrite,
                 writableMemoryBanks);
         }
 
@@ -630,8 +630,8 @@ namespace DevLayer
         public void FinalizeCommunication()
         {
             // This is a one-shot subscription removed in CommunicationFinalizationDone.
-            _commInit.FinalizationDone += CommunicationFinalizationDone;
-            _commInit.FinalizeCommunication(_deviceProperties.AccessLevelRequired);
+            _commInit.CommunicationFinalizeDone += CommunicationFinalizationDone;
+            _commInit.ApplyAccessLevel(_deviceProperties.AccessLevelRequired);
         }
 
         /// <summary>
@@ -644,7 +644,7 @@ namespace DevLayer
             _storeToEepromStrategy =
                 HandlerFactory.Create(_deviceNode, DeviceProperties.StoreSubmbToNvram ?? default(StoreSubmbToNvram));
             _storeToEepromStrategy.StoreDone += StoreToEepromDone;
-            _storeToEepromStrategy.StoreMemoryBankAndExecuteScript(_deviceNode);
+            _storeToEepromStrategy.BeginWriteSubmb(_deviceNode);
         }
 
         /// <summary>
@@ -722,13 +722,13 @@ namespace DevLayer
                 return false;
             }
 
-            // These casts assume FileData and Id are never DBNull; a null column would throw
+            // These casts assume dataContainerFile and deviceId are never DBNull; a null column would throw
             // InvalidCastException here.
-            MbContent = (string)devInfo.Rows[0]["FileData"];
+            MbContent = (string)devInfo.Rows[0]["dataContainerFile"];
 
-            DeviceId = (int)devInfo.Rows[0]["Id"];
+            DeviceId = (int)devInfo.Rows[0]["deviceId"];
 
-            _deviceNode.FamilyType = devInfo.Rows[0]["FamilyType"] != DBNull.Value
+            _deviceNode.FamilyType = devInfo.Columns.Contains("FamilyType") && devInfo.Rows[0]["FamilyType"] != DBNull.Value
                 ? (int?)devInfo.Rows[0]["FamilyType"]
                 : null;
 
@@ -746,9 +746,9 @@ namespace DevLayer
             {
                 // The level is read as int and narrowed to byte, so values above 255 throw
                 // OverflowException.
-                var levelId = Convert.ToByte((int)row["Level"]);
-                var level = new AccessLevel(levelId, (string)row["Name"],
-                    new SimpleAccessLevelPassword((string)row["Password"]), false);
+                var levelId = Convert.ToByte((int)row["engineeringLevelId"]);
+                var level = new AccessLevel(levelId, (string)row["description"],
+                    new SimpleAccessLevelPassword((string)row["password"]), false);
                 AccessControl.AddLevel(level);
             }
 
@@ -1134,13 +1134,13 @@ namespace DevLayer
 
         private void CommunicationInitializationDone(object sender, StatusEventArgs eventArgs)
         {
-            _commInit.InitializationDone -= CommunicationInitializationDone;
+            _commInit.CommunicationInitializeDone -= CommunicationInitializationDone;
             OnCommunicationIntializationDone(eventArgs);
         }
 
         private void CommunicationFinalizationDone(object sender, StatusEventArgs eventArgs)
         {
-            _commInit.FinalizationDone -= CommunicationFinalizationDone;
+            _commInit.CommunicationFinalizeDone -= CommunicationFinalizationDone;
             OnCommunicationFinalizationDone(eventArgs);
         }
 

@@ -48,6 +48,28 @@ namespace DevLayer
         /// </summary>
         private bool _fireEvents = false;
 
+        /// <summary>
+        /// Joins the shared communication manager, a memory bank loader on it and the short address
+        /// allocator; every connection type starts with empty device maps and no selection.
+        /// </summary>
+        private DeviceLayer()
+        {
+            CommManager = CommunicationManager.Instance;
+            MemBankLoader = new MemoryBankLoader(CommManager);
+            _physicalDevices = new Dictionary<CommLayerInterface.CommType, Dictionary<NetworkNode, IDevice>>();
+            _virtualDevices = new Dictionary<CommLayerInterface.CommType, Dictionary<NetworkNode, IDevice>>();
+            _selectedDevice = new Dictionary<CommLayerInterface.CommType, IDevice>();
+            foreach (CommLayerInterface.CommType commType in Enum.GetValues(typeof(CommLayerInterface.CommType)))
+            {
+                _physicalDevices[commType] = new Dictionary<NetworkNode, IDevice>();
+                _virtualDevices[commType] = new Dictionary<NetworkNode, IDevice>();
+                _selectedDevice[commType] = null;
+            }
+
+            _shortAddressHandler = new ShortAddressAllocator(CommManager);
+            _shortAddressHandler.AddressSetEvent += ShortAddressHandler_AddressSetEvent;
+        }
+
         #region Public Events
 
         /// <summary>
@@ -544,7 +566,7 @@ namespace DevLayer
             }
             // Without a previous device, empty args are sent; otherwise the previous device and
             // its node type are included.
-            DeviceSelectedEvent?.Invoke(this, _previousDevice == null ? new DeviceEventArgs() : new DeviceEventArgs {PreviousDevice = _previousDevice, CommType = _previousDevice.Node.Type });
+            DeviceSelectedEvent?.Invoke(this, _previousDevice == null ? new DeviceEventArgs() : new DeviceEventArgs {PreviousDevice = _previousDevice, CommType = ProtocolConverter.ToCommType(_previousDevice.Node.Type) });
         }
 
         /// <summary>

@@ -189,5 +189,161 @@ namespace DevLayer {
                 return Resources.GetString(StringTable.GetString(23685), resourceCulture);
             }
         }
+            
+        internal static string Comma {
+            get {
+                return Resources.GetString("Comma", resourceCulture);
+            }
+        }
+        
+        internal static string ActivityName {
+            get {
+                return Resources.GetString("ActivityName", resourceCulture);
+            }
+        }
+        
+        internal static string MissingCommunicationManagerMessage {
+            get {
+                return Resources.GetString("MissingCommunicationManagerMessage", resourceCulture);
+            }
+        }
+        
+        internal static string MissingDeviceLayerMessage {
+            get {
+                return Resources.GetString("MissingDeviceLayerMessage", resourceCulture);
+            }
+        }
+        
+        internal static string NoNetworkRootMessage {
+            get {
+                return Resources.GetString("NoNetworkRootMessage", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesAdditionalDeviceProperties {
+            get {
+                return Resources.GetString("IdentifyDevicesAdditionalDeviceProperties", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesTotalFound {
+            get {
+                return Resources.GetString("IdentifyDevicesTotalFound", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesFirmwareInfo {
+            get {
+                return Resources.GetString("IdentifyDevicesFirmwareInfo", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesUnsupportedDeviceDetected {
+            get {
+                return Resources.GetString("IdentifyDevicesUnsupportedDeviceDetected", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesWriteProtectionError {
+            get {
+                return Resources.GetString("IdentifyDevicesWriteProtectionError", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesUnsupportedDevice {
+            get {
+                return Resources.GetString("IdentifyDevicesUnsupportedDevice", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesNoDevices {
+            get {
+                return Resources.GetString("IdentifyDevicesNoDevices", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesTooManyConnDevices {
+            get {
+                return Resources.GetString("IdentifyDevicesTooManyConnDevices", resourceCulture);
+            }
+        }
+        
+        internal static string IdentifyDevicesTooManyDevices {
+            get {
+                return Resources.GetString("IdentifyDevicesTooManyDevices", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurationStepMessage {
+            get {
+                return Resources.GetString("ConfigurationStepMessage", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurationCancelledMessage {
+            get {
+                return Resources.GetString("ConfigurationCancelledMessage", resourceCulture);
+            }
+        }
+        
+        internal static string ACTIVITTY_NAME_COMMUNICATION_INITIALIZATION {
+            get {
+                return Resources.GetString("ACTIVITTY_NAME_COMMUNICATION_INITIALIZATION", resourceCulture);
+            }
+        }
+        
+        internal static string ACTIVITY_NAME_LOG_PROPERTIES {
+            get {
+                return Resources.GetString("ACTIVITY_NAME_LOG_PROPERTIES", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_DEVICE_NAME {
+            get {
+                return Resources.GetString("MESSAGE_DEVICE_NAME", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_NETWORK_ADDRESS {
+            get {
+                return Resources.GetString("MESSAGE_NETWORK_ADDRESS", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_NETWORK_REVISION {
+            get {
+                return Resources.GetString("MESSAGE_NETWORK_REVISION", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_PRODUCT_CODE {
+            get {
+                return Resources.GetString("MESSAGE_PRODUCT_CODE", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_FIRMWARE_VERSION {
+            get {
+                return Resources.GetString("MESSAGE_FIRMWARE_VERSION", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_FIRMWARE_RELEASE {
+            get {
+                return Resources.GetString("MESSAGE_FIRMWARE_RELEASE", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_HARDWARE_VERSION {
+            get {
+                return Resources.GetString("MESSAGE_HARDWARE_VERSION", resourceCulture);
+            }
+        }
+        
+        internal static string MESSAGE_UNKNOWN {
+            get {
+                return Resources.GetString("MESSAGE_UNKNOWN", resourceCulture);
+            }
+        }
     }
 }

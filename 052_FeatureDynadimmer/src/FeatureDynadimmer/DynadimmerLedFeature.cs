@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CommLayer;
 using CommLayerInterface;
 using FeatureGenerics;
 using NetworkLayout;
@@ -14,12 +15,24 @@ namespace FeatureDynadimmer
     /// </summary>
     internal class DynadimmerLedFeature : DynadimScriptBase
     {
+        // The four 6-byte scene slots of bank 0x5F, one after another behind the bank's 3 header bytes.
+        private readonly byte[] _sceneAddr = { 0x03, 0x09, 0x0F, 0x15 };
+
+        internal DynadimmerLedFeature(ICommunicationManager commManager)
+            : base(commManager)
+        {
+            // The midnight line table the base's Queue/Add helpers use, as DynadimFeatureHandler adds it.
+            var midnightLine = new System.Data.DataTable(FeatureSet.Dynadim.MidnightLine);
+            midnightLine.Columns.Add(FeatureParameters.MidnightLine, typeof(int));
+            FeatureData.Add(FeatureSet.Dynadim.MidnightLine, midnightLine);
+        }
+
         public override List<UInt16> UsedMemoryBanks()
         {
             return new List<UInt16>(new UInt16[] { 0x5f, 0x60, 0x61 });
         }
         
-        public override void WriteScriptScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
+        public override void ApplyScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)
         {
             List<Action> writeActions = new List<Action>();
 
@@ -79,7 +92,7 @@ namespace FeatureDynadimmer
             QueueActions(writeActions, FeatureSet.DynadimLed.Scenes, ReadWriteStatus.Write, node);
         }
 
-        public override void WriteScene(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
+        public override void ApplyScene(DynadimScriptScene scene, int sceneNumber, NetworkNode node, int maxNumberOfScenes)
         {
             // Only the first three bytes are filled (hour, minute, dim level). The other three go
             // out as zero.
@@ -161,7 +174,7 @@ namespace FeatureDynadimmer
 
         protected override void SendTimeBasedReset(NetworkNode node)
         {
-            ReadMemoryBank(0x61, 0x30, 0x01, DimOverrideTimeMessage, node);
+            ReadMemoryBank(0x61, 0x30, 0x01, HandleResponseMessage, node);
         }
 
         protected override void SendScenesUpdate(NetworkNode node, int maxNumberOfScenes)
@@ -182,7 +195,7 @@ namespace FeatureDynadimmer
             }
         }
 
-        protected override void WriteMidnightLineAction(int midnightLine, NetworkNode node)
+        protected override void SendMidnightLine(int midnightLine, NetworkNode node)
         {
             byte hourMask = 0x1F;
 
@@ -202,7 +215,7 @@ namespace FeatureDynadimmer
             LockMemoryBank(0x60, node);
         }
 
-        protected override void WriteShouldTimeBasedOverrideTimeAction(Boolean timeBased, NetworkNode node)
+        protected override void SendTimeBased(Boolean timeBased, NetworkNode node)
         {
             // unlock 0x61
             UnlockMemoryBank(0x61, node);
@@ -234,7 +247,7 @@ namespace FeatureDynadimmer
             AddMidnightLineRow((Int32)BitConverter.ToInt16(bytes, 0));
         }
 
-        protected override void DimOverrideTimeMessage(CommunicationMessage message)
+        protected override void HandleResponseMessage(CommunicationMessage message)
         {
             AddTimeBasedRow(message.Data[0x00] == 0x01);
         }
@@ -257,7 +270,7 @@ namespace FeatureDynadimmer
                 DynadimScriptScene tempScene = new DynadimScriptScene(0, dimLevel, hour, minute);
 
                 // Skips a scene equal to the one before it, which drops the padding copies made by
-                // WriteScriptScenes. Only neighbouring duplicates are removed.
+                // ApplyScenes. Only neighbouring duplicates are removed.
                 if(!_scenes[_scenes.Count - 1].Equals(tempScene))
                 {
                     _scenes.Add(tempScene);

@@ -175,5 +175,36 @@ namespace FeatureDynadimmer
                 return Manager.GetString("txtSceneIndex_txt", resourceCulture);
             }
         }
+            internal static string scheduleTimeReadable
+        {
+            get
+            {
+                return Manager.GetString("scheduleTimeReadable", resourceCulture);
+            }
+        }
+
+        internal static string dimLevelText
+        {
+            get
+            {
+                return Manager.GetString("dimLevelText", resourceCulture);
+            }
+        }
+
+        internal static string transitionTimeReadable
+        {
+            get
+            {
+                return Manager.GetString("transitionTimeReadable", resourceCulture);
+            }
+        }
+
+        internal static string cctMixReadable
+        {
+            get
+            {
+                return Manager.GetString("cctMixReadable", resourceCulture);
+            }
+        }
     }
 }

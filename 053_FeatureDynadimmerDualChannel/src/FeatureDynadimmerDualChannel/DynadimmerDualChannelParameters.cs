@@ -8,7 +8,7 @@ namespace FeatureDynadimmerDualChannel
         /// <summary>
         /// Automatic scene Time
         /// </summary>
-        public static string ScheduleTime => "Schedule Time";
+        public const string ScheduleTime = "Schedule Time";
         /// <summary>
         /// Automatic scene Level
         /// </summary>

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DeviceLayerInterface;
-using DeviceLayerInterface.Interfaces;
 using FeatureGenerics.ViewModel;
 
 namespace FeatureDynadimmerDualChannel
 {
     public class DynadimmerDualChannelScene : Parameter, IComparable
     {
-        private readonly Dictionary<string, Parameter> _parameters;
+        private readonly Dictionary<string, Parameter> _parameters = new Dictionary<string, Parameter>();
         private readonly Parameter<DateTime> _time;
         private readonly Parameter<int> _dimLevel;
         private readonly Parameter<int> _fadeTime;
@@ -21,6 +20,9 @@ namespace FeatureDynadimmerDualChannel
         /// </summary>
         public DynadimmerDualChannelScene(DynadimExtendedFadeTime exFadeTime = default(DynadimExtendedFadeTime)) : base(Strings.ResourceString4, "")
         {
+            this._time = new Parameter<DateTime>(DynadimmerDualChannelParameters.ScheduleTime, "");
+            this._dimLevel = new Parameter<int>(DynadimmerDualChannelParameters.ScheduleLevel, "");
+            this._fadeTime = new Parameter<int>(DynadimmerDualChannelParameters.ScheduleFade, "");
             this.InitializeParameters();
 
             // The allowed time window spans two calendar days, from 00:00 on the first day to

@@ -1,7 +1,5 @@
 using System;
 using Utility;
-using Utility.Helpers;
-using Utility.CommandImplementation.NetworkHelpers;
 
 namespace FeatureDynadimmerDualChannel
 {

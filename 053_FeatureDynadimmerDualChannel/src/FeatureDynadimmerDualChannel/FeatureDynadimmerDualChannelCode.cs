@@ -91,7 +91,7 @@ static class ViewModelInitializer {
         var previous = new DynadimmerDualChannelScene(model.HasExtendedFadeTime);
         previous.Time.Value = new System.DateTime(2000, 1, 1, 00, 00, 0, 0);
         previous.DimLevel.Value = model.ClipToMinDimLevel ? model.MinDimLevel.Value : 1;
-        previous.FadeTime.Value = DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s;
+        previous.FadeTime.Value = (int)DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s;
 
         model.Schedule.Parameters.Add(previous);
 
@@ -99,7 +99,7 @@ static class ViewModelInitializer {
         {
             Time = { Value = new System.DateTime(2000, 1, 1, 1, 0, 0, 0) },
             DimLevel = { Value = 20 },
-            FadeTime = { Value = DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s }
+            FadeTime = { Value = (int)DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s }
         };
 
         model.Schedule.Parameters.Add(newEntry);
@@ -109,7 +109,7 @@ static class ViewModelInitializer {
         previous = new DynadimmerDualChannelScene(model.HasExtendedFadeTime);
         previous.Time.Value = new System.DateTime(2000, 1, 1, 00, 00, 0, 0);
         previous.DimLevel.Value = model.ClipToMinDimLevel ? model.MinDimLevel.Value : 1;
-        previous.FadeTime.Value = DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s;
+        previous.FadeTime.Value = (int)DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s;
 
         model.ScheduleTwo.Parameters.Add(previous);
 
@@ -117,7 +117,7 @@ static class ViewModelInitializer {
         {
             Time = { Value = new System.DateTime(2000, 1, 1, 1, 0, 0, 0) },
             DimLevel = { Value = 20 },
-            FadeTime = { Value = DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s }
+            FadeTime = { Value = (int)DeviceLayerInterface.DynadimExtendedFadeTime.FadeTime2s }
         };
 
         model.ScheduleTwo.Parameters.Add(newEntry);

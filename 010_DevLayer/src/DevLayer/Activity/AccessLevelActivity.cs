@@ -7,7 +7,9 @@ namespace DevLayer.Activity
     public enum AccessLevelActivityStep
     {
         SettingAccessLevel,
-        ResettingAccessLevel
+        ResettingAccessLevel,
+        WriteStep = SettingAccessLevel,
+        ReadStep = ResettingAccessLevel,
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using ActivitiesInterface;
 using CommLayerInterface;
-using DevLayer.Util;
 using Languages;
 
 namespace DevLayer.Activity

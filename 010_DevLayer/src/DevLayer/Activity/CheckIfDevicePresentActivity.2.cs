@@ -8,7 +8,8 @@ namespace DevLayer.Activity
     public enum CheckIfDevicePresentActivityStep
     {
         CheckIfDevicePresent,
-        DeviceNotPresent
+        DeviceNotPresent,
+        Identification = CheckIfDevicePresent,
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 
 using ActivitiesInterface;
 
-using CommLayer.DataCollector;
+using static CommLayer.DataCollector;
 
 using CommLayerInterface;
 
@@ -45,14 +45,14 @@ namespace DevLayer.Activity
             // be known beforehand.
             var ping = new NetworkNode(ProtocolType.Dali) { Address = new DaliAddress(DaliAddress.BroadCastAddress.Address) };
             // The read is asynchronous; the activity finishes only when ReadComplete is called.
-            _activityContent.CommunicationManager.DataContainerRead(ping, MB0_DC, PING_ADDR, PING_ADDR, ReadComplete, null);
+            _activityContent.CommunicationManager.DataContainerRead(ping, MB0_DC, PING_ADDR, PING_NR, ReadComplete, null);
         }
 
         private void ReadComplete(CommunicationMessage message)
         {
             // Any result other than Okay counts as no device found, whatever the cause of the
             // failure.
-            if (message.Result == CommunicationStatus.Okay)
+            if (message.Result == Result.Ok)
             {
                 ReadDone();
             }

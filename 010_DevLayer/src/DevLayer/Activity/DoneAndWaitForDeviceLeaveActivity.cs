@@ -96,7 +96,7 @@ namespace DevLayer.Activity
         private void ActivityContentOnStorageChangedEvent(object sender, EventArgs eventArgs)
         {
             // Only the Cancel action sets the flag. ResetActivity clears it again.
-            if (ActivityContent.UserAction == ActivityContent.ActivityStorage.Action.Cancel)
+            if (ActivityContent.UserAction == UserAction.Cancel)
             {
                 Canceling = true;
             }

@@ -2,12 +2,9 @@ using System.Diagnostics;
 using ActivitiesInterface;
 using CommLayerInterface;
 using DeviceLayerInterface;
-using Helper;
 using Languages;
 using Languages.Resources;
 using NetworkLayout;
-using static DeviceLayerInterface.ActivityInterface;
-using Tunneling;
 using Utility;
 
 namespace DevLayer.Activity

@@ -102,7 +102,7 @@ namespace DevLayer.Activity
 
         private void WriteDeviceOnFinalizeMemorybankWriteDone()
         {
-            NetworkLayoutItem networkLayout = ActivityContent.CommunicationManager.GetNetworkLayout(ActivityContent.CommunicationType);
+            NetworkLayout.NetworkLayout networkLayout = ActivityContent.CommunicationManager.GetNetworkLayout(ActivityContent.CommunicationType);
 
             NetworkNode node = networkLayout.Root;
 

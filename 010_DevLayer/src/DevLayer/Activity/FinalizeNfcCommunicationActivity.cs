@@ -29,7 +29,7 @@ namespace DevLayer.Activity
                             // success below, even if Result is false.
                             if (statusEvent.MemoryBankIds.Any())
                             {
-                                InvokeLoggableEvent(string.Format(Strings.LocalizedText06,string.Join(",",statusEvent.MemoryBankIds)));
+                                InvokeLoggableEvent(string.Format(Strings.LocalizedText06,string.Join(",",statusEvent.MemoryBankIds)), LoggableEventArgs.Levels.Error);
                                 FinishAsUnsuccessful(InitializeFinalizeCommunicationActivityStep.FinalizeNfc,ExitCode.DeviceLayer_ErrorInvalidDirtyBitsRequest,ExceptionCodeSet.Code25001.ToString());
                                 return;
                             }

@@ -16,7 +16,14 @@ namespace DevLayer.Activity
         IdentificationErrorUnsupportedDevice,
         InitializingCommunication,
         FinalizingCommunication,
-        FinalizingCommunicationError
+        FinalizingCommunicationError,
+        Open = FinalizingCommunication,
+        Done = FinalizingCommunicationError,
+        CommunicationFinalize = FinalizingCommunicationError,
+        FinalizeNfc = FinalizingCommunicationError,
+        STEP_1 = InitializingCommunication,
+        InitializeComm = InitializingCommunication,
+        InitializeNfc = InitializingCommunication,
     }
 
     /// <summary>

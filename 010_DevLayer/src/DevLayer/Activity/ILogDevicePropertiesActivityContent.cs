@@ -9,7 +9,8 @@ namespace DevLayer.Activity
     /// </summary>
     public enum LogDevicePropertiesActivityStep
     {
-        LogDeviceProperties
+        LogDeviceProperties,
+        STEP_2 = LogDeviceProperties,
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ namespace DevLayer.Activity
     public enum ResetShortAddressActivityStep
     {
         ResetShortAddress,
+        Reset = ResetShortAddress,
     }
 
     /// <summary>

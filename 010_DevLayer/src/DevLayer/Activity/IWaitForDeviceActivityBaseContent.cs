@@ -14,7 +14,11 @@ namespace DevLayer.Activity
         DoneAndWaitForDeviceLeave,
         WaitForDeviceToStart,
         DoneAndWaitForDeviceToStart,
-        WaitForDeviceToRead
+        WaitForDeviceToRead,
+        WaitForDeviceReady = WaitForDevicePresent,
+        WaitForDisconnect = DoneAndWaitForDeviceLeave,
+        ApplicationStarting = WaitForDeviceToStart,
+        ReadDeviceInformation = WaitForDeviceToRead,
     }
 
     /// <summary>

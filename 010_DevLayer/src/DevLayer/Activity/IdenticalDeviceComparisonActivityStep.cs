@@ -10,6 +10,8 @@ namespace DevLayer.Activity
     {
         CheckIfDevicesAreTheSame,
         DevicesNotMatchingError,
-        IdentificationErrorNoDevices
+        IdentificationErrorNoDevices,
+        Open = CheckIfDevicesAreTheSame,
+        Identification = IdentificationErrorNoDevices,
     }
 }

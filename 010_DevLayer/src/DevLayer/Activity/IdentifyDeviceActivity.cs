@@ -61,10 +61,10 @@ namespace DevLayer.Activity
 		{
 			_activityContent.DevLayer.ClearDevices();
 
-			_findDevicesStrategy = DeviceSearchFactory.Create(_activityContent, _rootNode, _activityContent.CommunicationAddress);
-			_findDevicesStrategy.LogMessageSent += FindDevicesStrategy_LogMessageSent;
-			_findDevicesStrategy.Succeeded += FindDevicesStrategy_Succeeded;
-			_findDevicesStrategy.Run();
+			_findDevicesStrategy = DeviceSearchFactory.CreateActivity(_activityContent, _rootNode, _activityContent.CommunicationAddress);
+			_findDevicesStrategy.LogRaised += FindDevicesStrategy_LogMessageSent;
+			_findDevicesStrategy.FindDevicesCompleted += FindDevicesStrategy_Succeeded;
+			_findDevicesStrategy.Execute();
 		}
 
 		private void FindDevicesStrategy_LogMessageSent(object sender, LoggableEventArgs e)
@@ -77,8 +77,8 @@ namespace DevLayer.Activity
 			// Handlers are detached first because FindDevices builds a new strategy on every pass,
 			// including the rerun after CancelAndSave, and a stale subscription would keep the old
 			// strategy's events routed here.
-			_findDevicesStrategy.LogMessageSent -= FindDevicesStrategy_LogMessageSent;
-			_findDevicesStrategy.Succeeded -= FindDevicesStrategy_Succeeded;
+			_findDevicesStrategy.LogRaised -= FindDevicesStrategy_LogMessageSent;
+			_findDevicesStrategy.FindDevicesCompleted -= FindDevicesStrategy_Succeeded;
 
 			if (e.Result)
 			{
@@ -171,7 +171,7 @@ namespace DevLayer.Activity
 
 				// The multi-device decision is only made when the first device's node is
 				// ConfirmedByLogin. Otherwise configuration continues directly.
-				if (nodeOfFirstDevice.State == NodeState.ConfirmedByLogin)
+				if (nodeOfFirstDevice.State == NetworkState.ConfirmedByLogin)
 					continueConfiguration = AreMultiDevicesCountAndCommissionAll();
 
 				if (continueConfiguration)

@@ -20,6 +20,11 @@ namespace DevLayer.Activity
         /// </summary>
         IdentificationUnsupportedDevice, // device is flashable and supported, but user is trying with identify only
         IdentificationSupportedDevicesOnly,
-        DatabaseError
+        DatabaseError,
+        Start = IdentifyDevice,
+        IdentifyDevices = IdentifyDevice,
+        CommissionAll = IdentificationErrorMultipleDevices,
+        WaitingOnCancelAndSave = IdentificationResettingAddresses,
+        Complete = IdentificationDone,
     }
 }

@@ -31,8 +31,8 @@ namespace DevLayer.Activity
                     // Exit code and message are set before FinishAsUnsuccessful so they are in
                     // place when the step ends.
                     ActivityContent.LastExitCode = ExitCode.FailureNetworkCommunication;
-                    ActivityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(InitializeFinalizeCommunicationActivityStep),InitializeFinalizeCommunicationActivityStep.InitializeComm), Languages.Languages.PrefixWithErrorNumber(Resources.ComponentStrings.DeviceLayer_Activity_InitializeCommunicationActivity_Failure));
-                    InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource("OnCommInitializationDone() set ExitCode to FailureNetworkCommunication"));
+                    ActivityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(InitializeFinalizeCommunicationActivityStep),InitializeFinalizeCommunicationActivityStep.InitializeComm), Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.DeviceLayer_Activity_InitializeCommunicationActivity_Failure));
+                    InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource("OnCommInitializationDone() set ExitCode to FailureNetworkCommunication"), LoggableEventArgs.Levels.Error);
 
                     FinishAsUnsuccessful();
                 }

@@ -44,7 +44,7 @@ namespace DevLayer.Activity
                     ActivityContent.LastExitCode = ExitCode.FailureNetworkCommunication;
                     // The message part is the error code text, not a localized string.
                     ActivityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(InitializeFinalizeCommunicationActivityStep),InitializeFinalizeCommunicationActivityStep.InitializeNfc), ExceptionCodeSet.Code25006.ToString()); 
-                    InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource("OnCommInitializationDone() set ExitCode to FailureNetworkCommunication"));
+                    InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource("OnCommInitializationDone() set ExitCode to FailureNetworkCommunication"), LoggableEventArgs.Levels.Error);
                     FinishAsUnsuccessful();
                 }
             }

@@ -56,7 +56,7 @@ namespace DevLayer.Activity
 
         private void StorageChanged(object sender, EventArgs eventArgs)
         {
-            if (ActivityContent.UserAction == UserActions.Cancel)
+            if (ActivityContent.UserAction == UserAction.Cancel)
             {
                 Canceling = true;
             }

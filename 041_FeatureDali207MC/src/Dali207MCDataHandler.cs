@@ -265,7 +265,7 @@ namespace FeatureDali207MC
             // All four keys must be present for a version-4 file to load.
             return new[]
             {
-                FeatureSet.Dali207MC.ChannelOneSettingsMC, FeatureSet.Dali207MC.ChannelTwoSettingsMC, FeatureSet.Dali207MC.ChannelThreeSettingsMC, FeatureSet.Dali102MC.ChannelFourSettings_MC
+                FeatureSet.Dali207MC.ChannelOneSettingsMC, FeatureSet.Dali207MC.ChannelTwoSettingsMC, FeatureSet.Dali207MC.ChannelThreeSettingsMC, FeatureSet.Dali207MC.ChannelFourSettingsMC
             }.All(data.ItemData.ContainsKey);
         }
 

@@ -54,7 +54,7 @@ internal class ValueFeatureScript : EolScript
         LockMemoryBank((ushort)BankConstants.lt(7), node);
     }
 
-    protected override void ParseBooleanReply(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         // The whole byte is compared, so any value other than the one written for "enabled" reads
         // back as disabled. This must match the encoding in SetEnabledOnNode.
@@ -113,7 +113,7 @@ internal class EnabledFeatureScript : EolScript
         WriteCommandEntry((ushort)BankConstants.lt(14), (byte)BankConstants.lt(15), commandData, node, BankConstants.lt(0) != 0);
     }
 
-    protected override void ParseBooleanReply(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         // Only the masked bits are tested, so other bits in the reply byte do not change the
         // result.

@@ -7,6 +7,8 @@ using Utility;
 
 class CrcSettingsStore : FccTestScript
 {
+    private readonly Dictionary<byte, byte> _writeValuesForCrcCalculation;
+
     /// <summary>
     /// Constructor
     /// </summary>
@@ -39,13 +41,13 @@ class CrcSettingsStore : FccTestScript
         };
     }
 
-    protected override void ReadFromEnabledFcc(NetworkNode node)
+    protected override void ReadFccEnabled(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConfigValues.nv(12), (byte)ConfigValues.nv(5), (byte)ConfigValues.nv(0), 
             HandleFccEnabledMessage, node);
     }
 
-    protected override void OnReadFromEnabledFccCompleted(CommunicationMessage message)
+    protected override void HandleFccEnabledMessage(CommunicationMessage message)
     {
         // The switch counts as enabled only when the stored byte equals the enabled code; any
         // other value reads as disabled.
@@ -56,7 +58,7 @@ class CrcSettingsStore : FccTestScript
         AddFccEnabledRow(enabledFcc);
     }
 
-    protected override void WriteEnabledFcc(bool enabledFcc, NetworkNode node)
+    protected override void WriteFccEnabled(bool enabledFcc, NetworkNode node)
     {
         // Written with the same codes the read handler compares against, so reading back gives the
         // same flag.
@@ -74,14 +76,14 @@ class CrcSettingsStore : FccTestScript
             HandleFccTestIdMessage, node);
     }
 
-    protected override void OnReadFccTestIdCompleted(CommunicationMessage message)
+    protected override void HandleFccTestIdMessage(CommunicationMessage message)
     {
         var fccTestId = message.Data[ConfigValues.nv(1)];
         _writeValuesForCrcCalculation[(byte) ConfigValues.nv(2)] = fccTestId;
         AddFccTestIdRow(fccTestId);
     }
 
-    protected override void StoreFccTestId(byte fccTestId, NetworkNode node)
+    protected override void WriteFccTestId(byte fccTestId, NetworkNode node)
     {
         _writeValuesForCrcCalculation[(byte) ConfigValues.nv(2)] = fccTestId;
         WriteCheckSum(node, (byte)ConfigValues.nv(2), fccTestId);
@@ -93,7 +95,7 @@ class CrcSettingsStore : FccTestScript
             HandleZigbeeChannelMessage, node);
     }
 
-    protected override void OnReadZigbeeChannelCompleted(CommunicationMessage message)
+    protected override void HandleZigbeeChannelMessage(CommunicationMessage message)
     {
         var zigbeeChannel = message.Data[ConfigValues.nv(1)];
         _writeValuesForCrcCalculation[(byte) ConfigValues.nv(9)] = zigbeeChannel;
@@ -112,7 +114,7 @@ class CrcSettingsStore : FccTestScript
             HandleTxPowerMessage, node);
     }
 
-    protected override void OnReadTxPowerCompleted(CommunicationMessage message)
+    protected override void HandleTxPowerMessage(CommunicationMessage message)
     {
         var txPower = message.Data[ConfigValues.nv(1)];
         _writeValuesForCrcCalculation[(byte) ConfigValues.nv(10)] = txPower;

@@ -52,6 +52,12 @@ internal abstract class FccTestScript : FeatureScript
         QueueAction(() => ReadFccTestId(node), FeatureSet.Fcc.TestId, CommLayerInterface.ReadWriteStatus.Read, node);
     }
 
+    internal void SendFccTestId(byte fccTestId, NetworkNode node)
+    {
+        FeatureData[FeatureSet.Fcc.TestId].Clear();
+        QueueAction(() => WriteFccTestId(fccTestId, node), FeatureSet.Fcc.TestId, CommLayerInterface.ReadWriteStatus.Write, node);
+    }
+
     internal void RequestZigbeeChannel(NetworkNode node)
     {
         FeatureData[FeatureSet.Fcc.ZigBeeChannel].Clear();

@@ -306,7 +306,7 @@ internal class FccDataHandler : FeatureDataHandlerBase, IFileDataHandler
             ( ) =>
             {
                 // The test id is cast to byte, so values outside 0..255 wrap; 300 is sent as 44.
-                script.WriteFccTestId ( (byte) ModelData.TestId.Value, WriteNode );
+                script.SendFccTestId ( (byte) ModelData.TestId.Value, WriteNode );
             },
             FeatureSet.Fcc.TestId
         );

@@ -125,7 +125,7 @@ internal class FccRedDataHandler : FeatureDataHandlerBase, IFileDataHandler
     public override void ReadConfiguration()
     {
         var script = (MemoryBankAccessor)Script;
-        ExecuteReadWriteFunction(() => script.cv(ReadNode), FeatureSet.FccRed.Values);
+        ExecuteReadWriteFunction(() => script.OnSendingValuesRequestToNodes(ReadNode), FeatureSet.FccRed.Values);
     }
 
     /// <inheritdoc/>
@@ -145,7 +145,7 @@ internal class FccRedDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // earlier byte changes.
         values[6] = Calculation.CalculateCheckSum([.. values.Take(6)]);
 
-        ExecuteReadWriteFunction(() => script.cv(values, WriteNode), FeatureSet.FccRed.Values);
+        ExecuteReadWriteFunction(() => script.OnReceiveValuesFromNode(values, WriteNode), FeatureSet.FccRed.Values);
     }
 
     /// <inheritdoc/>

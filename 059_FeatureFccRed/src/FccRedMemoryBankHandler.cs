@@ -16,13 +16,13 @@ internal class FccRedMemoryBankHandler : MemoryBankAccessor
 		return new List<ushort> { (ushort)BankConstants.md(13) };
 	}
 
-	protected override void OnReadFeature(NetworkNode node)
+	protected override void OnReceiveFrtExecutionState(NetworkNode node)
 	{
 		// The bank read here is the same bank used for writes.
 		base.ReadMemoryBank((ushort)BankConstants.md(13),
 							(byte)BankConstants.md(5),
 							(byte)BankConstants.md(6),
-							new Action<CommunicationMessage>(cv),
+							new Action<CommunicationMessage>(HandleNodesConnected),
 							node);
 	}
 
@@ -44,7 +44,7 @@ internal class FccRedMemoryBankHandler : MemoryBankAccessor
 	/// Each byte of the reply is added as a new row in the table for its feature, so every stored
 	/// read appends one row per table.
 	/// </summary>
-	protected override void StoreMessageFeatures(CommunicationMessage message)
+	protected override void HandleNodesConnected(CommunicationMessage message)
 	{
 		FeatureData[FeatureSet.FccRed.FRTExecutionState].Rows.Add(
 			message.Data[BankConstants.md(0)]);

@@ -106,6 +106,11 @@ internal class FieldTaskTuningDataHandler : FeatureDataHandlerBase, IFileDataHan
     /// Builds the one-column, one-row table whose table and column names match what SetFeatureData
     /// looks up.
     /// </summary>
+    private bool TestScriptType<T>()
+    {
+        return Script is T;
+    }
+
     private DataTable PersistFieldTaskTuning()
     {
         DataTable datatable = new DataTable(FeatureSet.FieldTaskTuning.FieldTaskTuningValue);

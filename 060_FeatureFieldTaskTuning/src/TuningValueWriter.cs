@@ -24,7 +24,7 @@ internal class TuningValueWriter : FieldTaskTuningScriptBase {
 	* Reads from all memory banks on the node
 	* @param node Network node to read from
 	*/
-	protected override void __n5af0acca57065538ce20fc86(NetworkNode node) {
+	protected override void ReceiveFieldTaskTuning(NetworkNode node) {
 		ReadMemoryBank((ushort)LookupIntTable.ky(6), (byte)LookupIntTable.ky(5), (byte)LookupIntTable.ky(1), new Action<CommunicationMessage>(SendMessage), node);
 	}
 
@@ -48,7 +48,7 @@ internal class TuningValueWriter : FieldTaskTuningScriptBase {
 	/**
 	* @param message Communication message holding the memory bank value
 	*/
-	protected override void HandleBankMessage(CommunicationMessage message) {
+	protected override void SendMessage(CommunicationMessage message) {
 		// Reports the first byte of the reply as the value, mirroring the single byte written.
 		AppendValueRow((int)message.Data[LookupIntTable.ky(0)]);
 	}

@@ -222,7 +222,7 @@ internal class LampSelectionDataHandler : FeatureDataHandlerBase, IFileDataHandl
 
             // After a failed write, the freshly read list decides whether the chosen lamp still
             // exists; if it does, the selection is written again.
-            if (State == States.WriteFailed)
+            if (State == CommLayerInterface.ReadWriteStatus.WriteFailed)
             {
                 if (WriteSucceded())
                 {

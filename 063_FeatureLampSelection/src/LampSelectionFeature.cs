@@ -110,7 +110,7 @@ class LampSelectionFeature : LampSelectionScriptBase
 	/// <summary>
 	/// The table is cleared before the read is queued, so only rows from this read show up in it.
 	/// </summary>
-	internal override void GetAllPossibleLamps(NetworkNode node)
+	internal override void AvailableLampParameters(NetworkNode node)
 	{
 		FeatureData[Utility.FeatureSet.LampSelection.AvailableLamps].Clear();
 
@@ -135,7 +135,7 @@ class LampSelectionFeature : LampSelectionScriptBase
         // selection as it was.
         FeatureData[Utility.FeatureSet.LampSelection.SelectedLamp].Clear();
 
-        QueueAction(() => WriteToNetwork(selectedLampId, selectedLampVersion, node), Utility.FeatureSet.LampSelection.SelectedLamp, ReadWriteStatus.WRITE_COMPLETED_SUCCESSFULLY, node);
+        QueueAction(() => Include(selectedLampId, selectedLampVersion, node), Utility.FeatureSet.LampSelection.SelectedLamp, ReadWriteStatus.WRITE_COMPLETED_SUCCESSFULLY, node);
 	}
 
     protected override void OnLampAdded(int lampNumber, string lampType, int lampVersion)
@@ -168,7 +168,7 @@ class LampSelectionFeature : LampSelectionScriptBase
 	/// version 2 the bytes are 0x02, 0x01, 0x2C. Convert.ToByte throws OverflowException if
 	/// lampVersion is outside 0..255.
 	/// </summary>
-	protected override void WriteToNetwork(int lampId, int lampVersion, NetworkNode node)
+	protected override void Include(int lampId, int lampVersion, NetworkNode node)
 	{
 		var data = new byte[0x03];
 
@@ -216,7 +216,7 @@ class LampSelectionFeature : LampSelectionScriptBase
 		if (_retreivedTypes.Contains(typeName + StringTable.mv(16233) + subType))
 			return;
 
-		if ((int)message.Result != (int)FeatureResult.Ok)
+		if ((int)message.Result != (int)Result.Ok)
 			return;
 
 		if (type != 0)

@@ -72,7 +72,7 @@ internal class LampSelectionFeature2 : LampSelectionScriptBase
         };
     }
 
-    internal override void GenericLampSelectionList(NetworkNode node)
+    internal override void AvailableLampParameters(NetworkNode node)
     {
         // Clears the table before queueing, so the rows added by the callbacks come only from this
         // read.
@@ -102,7 +102,7 @@ internal class LampSelectionFeature2 : LampSelectionScriptBase
         FeatureData[FeatureSet.GenericLampSelection.SelectedLamp].Clear();
         base.QueueAction(delegate
         {
-            WriteLampBank(selectedLampId, selectedLampVersion, node);
+            Include(selectedLampId, selectedLampVersion, node);
         }, FeatureSet.GenericLampSelection.SelectedLamp, ReadWriteStatus.Write, node);
     }
 
@@ -131,7 +131,7 @@ internal class LampSelectionFeature2 : LampSelectionScriptBase
         ReadMemoryBank(FEATURE_MB, LAMP_SELECTED_ADDR, 2, GenericLampSelectionLoadDataCallback, node);
     }
 
-    protected override void WriteLampBank(int lampId, int lampVersion, NetworkNode node)
+    protected override void Include(int lampId, int lampVersion, NetworkNode node)
     {
         byte[] array = new byte[2];
         // Convert.ToByte throws OverflowException for values outside 0 to 255.

@@ -10,7 +10,7 @@ internal abstract class LampSelectionScriptBase : FeatureScript
     /// <summary>
     /// Method to set the lamp info of a node.
     /// </summary>
-    internal abstract void Set(NetworkNode node);
+    internal abstract void AvailableLampParameters(NetworkNode node);
 
     /// <summary>
     /// Handles the selection of a lamp.

@@ -1,6 +1,6 @@
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureFcc
 {

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FeatureGenerics.Validator;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Report;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureFcc
 {

@@ -7,7 +7,7 @@ using CommLayer;
 using DeviceLayerInterface;
 using NetworkLayout;
 using Utility;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureFcc
 {

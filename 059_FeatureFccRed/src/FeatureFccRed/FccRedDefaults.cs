@@ -78,5 +78,30 @@ namespace FeatureFccRed
         /// </summary>
         public const int LIGHT_LEVEL_MIN = 0;
         public const int LIGHT_LEVEL_MAX = 100;
+
+        /// <summary>
+        /// One test id per bit of a test mask byte.
+        /// </summary>
+        public const int MaxRedTestIdsPerByte = 8;
+
+        /// <summary>
+        /// The display name of the wireless interface (carrier pair) with the given code.
+        /// </summary>
+        public static string GetCarrierPairName(int wirelessInterface)
+        {
+            return WirelessInterfaces.TryGetValue(wirelessInterface, out var name) ? name : null;
+        }
+    }
+}
+
+namespace FeatureFccRed
+{
+    /// <summary>
+    /// Script ids of the plug-in (missing in the first commit); like a hidden `Code.X` constant the id
+    /// holds its own member name as an opaque token.
+    /// </summary>
+    public static class FccRedScripts
+    {
+        public const string FccRedGetPropertiesId = "FccRedGetPropertiesId";
     }
 }

@@ -97,8 +97,8 @@ namespace FeatureFccRed
                     // interfaces use LocalizedMessage18.
                     viewModel.Channel.StatusMessage
                         = string.Format(
-                            FeatureFccRed.Strings.LocalizedMessage06,
-                            FeatureFccRed.Strings.LocalizedMessage01,
+                            global::FeatureFccRed.Strings.LocalizedMessage06,
+                            global::FeatureFccRed.Strings.LocalizedMessage01,
                             FccRedViewModelData.MinChannelId,
                             FccRedViewModelData.MaxChannelId
                         );
@@ -110,8 +110,8 @@ namespace FeatureFccRed
                 viewModel.Channel.Status = ParameterStatus.Error;
                 viewModel.Channel.StatusMessage
                     = string.Format(
-                        FeatureFccRed.Strings.LocalizedMessage06,
-                        FeatureFccRed.Strings.LocalizedMessage18,
+                        global::FeatureFccRed.Strings.LocalizedMessage06,
+                        global::FeatureFccRed.Strings.LocalizedMessage18,
                         FccRedViewModelData.MinChannelId,
                         FccRedViewModelData.MaxChannelId
                     );
@@ -152,7 +152,7 @@ namespace FeatureFccRed
 
             viewModel.FrtTestId.Status = ParameterStatus.Error;
             viewModel.FrtTestId.StatusMessage
-                = FeatureFccRed.Strings.LocalizedMessage16;
+                = global::FeatureFccRed.Strings.LocalizedMessage16;
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace FeatureFccRed
 
             viewModel.WirelessInterface.Status = ParameterStatus.Error;
             viewModel.WirelessInterface.StatusMessage
-                = FeatureFccRed.Strings.LocalizedMessage15;
+                = global::FeatureFccRed.Strings.LocalizedMessage15;
         }
 
         #endregion Private Methods

@@ -1,14 +1,36 @@
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Validator.ViewModelValidator;
+using static FeatureGenerics.Validator.ViewModelValidator;
 using System.Collections.Generic;
 using System;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureFccRed
 {
     public class FccRedViewModelData : FeatureViewModel
     {
         #region public Membervariables
+
+        /// <summary>
+        /// Wireless interface codes (Zigbee and BLE as in FccRedDefaults; UWB is the third bit of
+        /// the supported-interfaces field, default 4).
+        /// </summary>
+        public enum WirelessInterfaces : byte
+        {
+            Zigbee = FccRedDefaults.INTERFACE_ZIGBEE,
+            Ble = FccRedDefaults.INTERFACE_BLE,
+            UWB = 2
+        }
+
+        /// <summary>
+        /// Channel range the validator checks (the Zigbee channels).
+        /// </summary>
+        public const int MinChannelId = FccRedDefaults.ZIGBEE_CHANNEL_MIN;
+        public const int MaxChannelId = FccRedDefaults.ZIGBEE_CHANNEL_MAX;
+
+        /// <summary>
+        /// Test ids per mask byte: FrtTestId / 8 selects the mask, FrtTestId % 8 the bit.
+        /// </summary>
+        public const int MaxFrtTestRelaysToCoverAllTestModes = 8;
 
         internal FccRedViewModelData(string featureId, string readableName, int featureVersion = 1, int? featureIdExtension = null) : base(featureId, readableName, featureVersion, featureIdExtension)
         {

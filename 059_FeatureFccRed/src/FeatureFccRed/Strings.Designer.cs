@@ -226,5 +226,41 @@ namespace FeatureFccRed {
                 return ResourceManager.GetString("LocalizedMessage18", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Peak dim.
+        /// </summary>
+        internal static string Dimming_Level_Configuration_Peak_Dim {
+            get {
+                return ResourceManager.GetString("Dimming_Level_Configuration_Peak_Dim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Low dim.
+        /// </summary>
+        internal static string Dimming_Level_Configuration_Low_Dim {
+            get {
+                return ResourceManager.GetString("Dimming_Level_Configuration_Low_Dim", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Skip cycle setting.
+        /// </summary>
+        internal static string Dimming_Level_Configuration_Skip_Cycle_setting {
+            get {
+                return ResourceManager.GetString("Dimming_Level_Configuration_Skip_Cycle_setting", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 400 mV set bit activate.
+        /// </summary>
+        internal static string Dimming_Level_Configuration_400mVSet_Bit_Activate {
+            get {
+                return ResourceManager.GetString("Dimming_Level_Configuration_400mVSet_Bit_Activate", resourceCulture);
+            }
+        }
     }
 }

@@ -22,12 +22,18 @@ namespace FeatureLampSelection
             Type = string.Empty;
         }
 
+
+        private LampSelection(LampSelection other) : this()
+        {
+            Copy(other);
+        }
+
         #endregion
 
         #region public parameters
 
-        private readonly Dictionary<string, Parameter> _parameters;
-        private readonly Parameter<int> _id;
+        private readonly Dictionary<string, Parameter> _parameters = new Dictionary<string, Parameter>();
+        private readonly Parameter<int> _id = new Parameter<int>("Id");
         public Parameter<int> Id
         {
             get { return _id; }
@@ -35,7 +41,7 @@ namespace FeatureLampSelection
 
         public string Type { get; set; }
 
-        private readonly Parameter<int> _version;
+        private readonly Parameter<int> _version = new Parameter<int>("Version");
 
         public Parameter<int> Version {
             get { return _version; }

@@ -75,7 +75,7 @@ namespace FeatureLampSelection
             {
                 concreteViewModel.SelectableLamps.Status = ParameterStatus.Warning;
                 concreteViewModel.SelectableLamps.StatusMessage =
-                    LampSelectionStrings.Validator_NoLampsAvailable;
+                    Strings.Validator_NoLampsAvailable;
             }
 
             // The upper bound is two below the lamp count, so five offered lamps give a maximum
@@ -90,7 +90,7 @@ namespace FeatureLampSelection
                 concreteViewModel.SelectedLampIndex.Value = 1;
                 concreteViewModel.SelectedLampIndex.Status = ParameterStatus.Warning;
                 concreteViewModel.SelectedLampIndex.StatusMessage =
-                    LampSelectionStrings.Validator_NoLampUserInputIndex;
+                    Strings.Validator_NoLampUserInputIndex;
             }
             else
             {

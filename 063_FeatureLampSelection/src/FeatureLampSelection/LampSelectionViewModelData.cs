@@ -107,7 +107,7 @@ namespace FeatureLampSelection
             this.Parameters = new System.Collections.Generic.Dictionary<string, Parameter>
             {
                 { Constants.ParameterNames.SelectableLamps, selectableLamps },
-                { Constants.ParameterNames.SelectedLampIndex, new Parameter<int>(Constants.ParameterNames.SelectedLampIndex, Strings.DescriptionText, expandParent: true, (ulong)DataType.DATATYPE_INT32, displayInGui: false) }
+                { Constants.ParameterNames.SelectedLampIndex, new Parameter<int>(Constants.ParameterNames.SelectedLampIndex, Strings.DescriptionText, true, (ulong)DataType.DATATYPE_INT32, false) }
             };
         }
 

@@ -97,5 +97,191 @@ namespace FeatureLampSelection {
                 return ResourceManager.GetString("TypeDescription", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Id
+        /// </summary>
+        internal static string LampSelection_Id {
+            get {
+                return ResourceManager.GetString("LampSelection_Id", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Type
+        /// </summary>
+        internal static string LampSelection_Type {
+            get {
+                return ResourceManager.GetString("LampSelection_Type", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Version
+        /// </summary>
+        internal static string LampSelection_Version {
+            get {
+                return ResourceManager.GetString("LampSelection_Version", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Obsolete version
+        /// </summary>
+        internal static string LampSelection_ObsoleteVersionString {
+            get {
+                return ResourceManager.GetString("LampSelection_ObsoleteVersionString", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No lamps are available.
+        /// </summary>
+        internal static string Validator_NoLampsAvailable {
+            get {
+                return ResourceManager.GetString("Validator_NoLampsAvailable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No lamp was selected.
+        /// </summary>
+        internal static string Validator_NoLampUserInputIndex {
+            get {
+                return ResourceManager.GetString("Validator_NoLampUserInputIndex", resourceCulture);
+            }
+        }
+        
+        internal static string act {
+            get {
+                return ResourceManager.GetString("act", resourceCulture);
+            }
+        }
+        
+        internal static string acu {
+            get {
+                return ResourceManager.GetString("acu", resourceCulture);
+            }
+        }
+        
+        internal static string acv {
+            get {
+                return ResourceManager.GetString("acv", resourceCulture);
+            }
+        }
+        
+        internal static string acw {
+            get {
+                return ResourceManager.GetString("acw", resourceCulture);
+            }
+        }
+        
+        internal static string acx {
+            get {
+                return ResourceManager.GetString("acx", resourceCulture);
+            }
+        }
+        
+        internal static string acy {
+            get {
+                return ResourceManager.GetString("acy", resourceCulture);
+            }
+        }
+        
+        internal static string acz {
+            get {
+                return ResourceManager.GetString("acz", resourceCulture);
+            }
+        }
+        
+        internal static string adb {
+            get {
+                return ResourceManager.GetString("adb", resourceCulture);
+            }
+        }
+        
+        internal static string adi {
+            get {
+                return ResourceManager.GetString("adi", resourceCulture);
+            }
+        }
+        
+        internal static string adj {
+            get {
+                return ResourceManager.GetString("adj", resourceCulture);
+            }
+        }
+        
+        internal static string adm {
+            get {
+                return ResourceManager.GetString("adm", resourceCulture);
+            }
+        }
+        
+        internal static string adn {
+            get {
+                return ResourceManager.GetString("adn", resourceCulture);
+            }
+        }
+        
+        internal static string ado {
+            get {
+                return ResourceManager.GetString("ado", resourceCulture);
+            }
+        }
+        
+        internal static string adp {
+            get {
+                return ResourceManager.GetString("adp", resourceCulture);
+            }
+        }
+        
+        internal static string adq {
+            get {
+                return ResourceManager.GetString("adq", resourceCulture);
+            }
+        }
+        
+        internal static string adr {
+            get {
+                return ResourceManager.GetString("adr", resourceCulture);
+            }
+        }
+        
+        internal static string ads {
+            get {
+                return ResourceManager.GetString("ads", resourceCulture);
+            }
+        }
+        
+        internal static string adt {
+            get {
+                return ResourceManager.GetString("adt", resourceCulture);
+            }
+        }
+        
+        internal static string adu {
+            get {
+                return ResourceManager.GetString("adu", resourceCulture);
+            }
+        }
+        
+        internal static string adv {
+            get {
+                return ResourceManager.GetString("adv", resourceCulture);
+            }
+        }
+        
+        internal static string ady {
+            get {
+                return ResourceManager.GetString("ady", resourceCulture);
+            }
+        }
+        
+        internal static string adz {
+            get {
+                return ResourceManager.GetString("adz", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FeatureGenerics.Validator.ViewModelValidator;
 
 
 namespace FeatureLcu2070

@@ -1,0 +1,11 @@
+/// <summary>
+/// Hidden numbers of the FCC feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// pass-through, the key is returned unchanged. Nothing is decoded here.
+/// </summary>
+internal static class ConfigValues
+{
+    internal static int nv(int key)
+    {
+        return key;
+    }
+}

@@ -7,6 +7,8 @@ namespace Utility
   {
     public string FeatureId => cg.pw(21496);
 
+    public string ScriptId => nameof(DiiAActiveEnergy);
+
     public string LongName => cg.pw(21487);
 
     public string ShortName => cg.pw(21465);

@@ -7,6 +7,8 @@ namespace Utility
   {
     public string FeatureId => cg.pw(21452);
 
+    public string ScriptId => nameof(DiiAApparentEnergy);
+
     public string LongName => cg.pw(21297);
 
     public string ShortName => cg.pw(21281);

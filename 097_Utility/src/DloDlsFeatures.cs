@@ -17,14 +17,14 @@ namespace Utility
 
     public string Switching => cg.pw(20571);
 
-    public DloDlsMemoryBankFieldLength MemoryBankFieldLength => DloDlsMemoryBankFieldLength.DEFAULT_DATA_FIELD_LENGTH;
+    public DloDlsMemoryBankFieldLength MemoryBankFieldLength => new DloDlsMemoryBankFieldLength();
   }
 
   /// <summary>
   /// Bytes of the DLO/DLS settings field: override and switching.
   /// </summary>
-  public enum DloDlsMemoryBankFieldLength
+  public class DloDlsMemoryBankFieldLength
   {
-    DEFAULT_DATA_FIELD_LENGTH = 2
+    public int DEFAULT_DATA_FIELD_LENGTH => 2;
   }
 }

@@ -1148,6 +1148,12 @@ namespace Utility
 
         public static DiiAApparentEnergy DiiAApparentEnergy => new DiiAApparentEnergy();
 
+        public static DiiAEnergyScript DiiAEnergy => new DiiAEnergyScript(nameof(DiiAEnergy));
+
+        public static DiiAEnergyScript DiiADemand => new DiiAEnergyScript(nameof(DiiADemand));
+
+        public static DiiAEnergyScript DiiAActivePower => new DiiAEnergyScript(nameof(DiiAActivePower));
+
         public static DiiALoadSideEnergy DiiALoadSideEnergy => new DiiALoadSideEnergy();
 
         public static DiiAEnergyMeter DiiAEnergyMeter => new DiiAEnergyMeter();

@@ -6,6 +6,7 @@ namespace Utility
     public class Lcu2071Features : BaseFeatures, IFeatures
     {
         public string FeatureId => cg.pw(20324);
+        public string unitFeatureData_s => nameof(unitFeatureData_s);
         public string LongName => cg.pw(20316);
         public string ShortName => cg.pw(20155);
         public string SceneValues => cg.pw(20147);

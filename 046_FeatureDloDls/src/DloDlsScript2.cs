@@ -4,6 +4,7 @@ using CommLayerInterface;
 using DeviceLayerInterface;
 using FeatureGenerics.Scripts;
 using Utility;
+using FeatureDloDls;
 
 /// <summary>
 /// Script to read and write the memory map.
@@ -30,7 +31,7 @@ internal class DloDlsScript2 : DloDlsScript
         return new List<ushort> { FEATURE_MB };
     }
 
-    protected override void ReadMemory(NetworkLayout.NetworkNode? node)
+    protected override void ReadFromNode(NetworkLayout.NetworkNode? node)
     {
         ReadMemoryBank(FEATURE_MB, DAYLIGHT_SETTINGS_START, (byte)FeatureSet.DloDls.MemoryBankFieldLength.DEFAULT_DATA_FIELD_LENGTH, ReadMemoryCallback, node);
     }

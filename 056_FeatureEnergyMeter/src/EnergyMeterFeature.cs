@@ -237,7 +237,7 @@ internal class EnergyMeterFeature : EnergyMeterHandlerBase
 		HandleEnergyMeterValues(featureName);
 		// Runs after both handlers so that Values is rebuilt from the temp model once it holds the
 		// fields just received, whichever script path filled them.
-		TempEnergyMeterViewModelData.Values = EnergyMeterValueProviderFactory.Create(ScriptVersion).ConvertFromTmpViewModelData(TempEnergyMeterViewModelData);
+		TempEnergyMeterViewModelData.Values = EnergyMeterValueProviderFactory.Create(ScriptVersion).BuildValues(TempEnergyMeterViewModelData);
 	}
 
 	private void HandleEnergyMeterValues(string featureName)

@@ -56,7 +56,7 @@ class PowerCounterDevice : EnergyMeterScriptBase2
     //
     // Callback for when the energy meter requests the unit of active power import
     //
-    protected override void ActivePowerImportCallback(CommunicationMessage message)
+    protected override void OnConsumedTotalMessage(CommunicationMessage message)
     {
         // The counter bytes are reordered by BytesToUInt64 before the value is stored as a
         // consumed row.
@@ -66,7 +66,7 @@ class PowerCounterDevice : EnergyMeterScriptBase2
     //
     // Callback for when the energy meter requests the unit of active power export
     //
-    protected override void HandleSecondaryCounters(CommunicationMessage message)
+    protected override void OnResetMessage(CommunicationMessage message)
     {
         AddConsumedTotalRow(BytesToUInt64(ExtractMessageData(message)));
     }

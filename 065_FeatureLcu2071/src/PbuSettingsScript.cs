@@ -3,7 +3,7 @@ using FeatureGenerics.Scripts;
 using NetworkLayout;
 using System;
 using System.Collections.Generic;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 /// <summary>
 /// Represents the script for the LCU2071 feature.

@@ -3,7 +3,7 @@ using CommLayerInterface;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
 using System.Data;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 /// <summary>
 /// Holds the four scene settings as single-column byte tables, keyed by the same name in

@@ -9,9 +9,9 @@ using Utility;
 /// Ballast variant that changes on-state and level through command entries and reads them back from
 /// memory banks.
 /// </summary>
-class DaliLightController : MinDimLevelBallastSupport
+class MinDimLevelScript2 : MinDimLevelScript
 {
-    public DaliLightController(ICommunicationManager commManager) : base(commManager) { }
+    public MinDimLevelScript2(ICommunicationManager commManager) : base(commManager) { }
 
     /// <summary>
     /// Reports the one bank that ReadLevelBank reads from.
@@ -23,7 +23,7 @@ class DaliLightController : MinDimLevelBallastSupport
 
     protected override void ReadStatusBank(NetworkNode node)
     {
-        ReadMemoryBank((ushort)EncodedConstants.Get(6), (byte)EncodedConstants.Get(7), (byte)EncodedConstants.Get(0), (m) => processDeviceOnMessage(m), node);
+        ReadMemoryBank((ushort)EncodedConstants.Get(6), (byte)EncodedConstants.Get(7), (byte)EncodedConstants.Get(0), (m) => ProcessBoolReply(m), node);
     }
 
     protected override void QueryMemoryState(NetworkNode node)

@@ -9,13 +9,13 @@ using Utility;
 /// Variant that writes on-state and level straight into a memory bank, which must be unlocked
 /// first.
 /// </summary>
-class DaliLockingController : DaliLightController
+class MinDimLevelConfigScript : MinDimLevelScript2
 {
-    public DaliLockingController(ICommunicationManager commManager) : base(commManager) { }
+    public MinDimLevelConfigScript(ICommunicationManager commManager) : base(commManager) { }
 
     protected override void ReadStatusBank(NetworkNode node)
     {
-        ReadMemoryBank((ushort)EncodedConstants.Get(5), (byte)EncodedConstants.Get(13), (byte)EncodedConstants.Get(0), (m) => processDeviceOnMessage(m), node);
+        ReadMemoryBank((ushort)EncodedConstants.Get(5), (byte)EncodedConstants.Get(13), (byte)EncodedConstants.Get(0), (m) => ProcessBoolReply(m), node);
     }
 
     /// <summary>

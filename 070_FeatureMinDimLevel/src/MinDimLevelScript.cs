@@ -35,39 +35,39 @@ internal abstract class MinDimLevelScript : FeatureScript
     }
 
     /// <summary>
-    /// Queue a call to ApplyNodeClear
+    /// Queue a call to ReadStatusBank
     /// </summary>
     internal void RouteNodeUpdate(NetworkNode node)
     {
         // The cached Enabled rows are dropped before the read is queued, so the table stays empty
         // until the queued action adds a fresh row.
         FeatureData[FeatureSet.MinDimLevel.Enabled].Clear();
-        // Queued as a Read on the Enabled key, even though the action is named ApplyNodeClear.
-        QueueAction(() => ApplyNodeClear(node), FeatureSet.MinDimLevel.Enabled, ReadWriteStatus.Read, node);
+        // Queued as a Read on the Enabled key, as the action ReadStatusBank reads.
+        QueueAction(() => ReadStatusBank(node), FeatureSet.MinDimLevel.Enabled, ReadWriteStatus.Read, node);
     }
 
     /// <summary>
-    /// Queue a call to ApplyEnabledNodeUpdate
+    /// Queue a call to _SetOnLevel
     /// </summary>
     internal void RouteEnabledNodeUpdate(bool enabled, NetworkNode node)
     {
         FeatureData[FeatureSet.MinDimLevel.Enabled].Clear();
-        QueueAction(() => ApplyEnabledNodeUpdate(enabled, node), FeatureSet.MinDimLevel.Enabled, ReadWriteStatus.Write, node);
+        QueueAction(() => _SetOnLevel(enabled, node), FeatureSet.MinDimLevel.Enabled, ReadWriteStatus.Write, node);
     }
 
     /// <summary>
-    /// Queue a call to ApplyValueNodeUpdate
+    /// Queue a call to ReadLevelBank
     /// </summary>
     internal void RouteValueNodeClear(NetworkNode node)
     {
         // Clears the cached value before the read is queued, so an empty table means a device read
         // is still pending.
         FeatureData[FeatureSet.MinDimLevel.Value].Clear();
-        QueueAction(() => ApplyValueNodeUpdate(node), FeatureSet.MinDimLevel.Value, ReadWriteStatus.Read, node);
+        QueueAction(() => ReadLevelBank(node), FeatureSet.MinDimLevel.Value, ReadWriteStatus.Read, node);
     }
 
     /// <summary>
-    /// Queue a call to ApplyMinDimLevelNodeUpdate
+    /// Queue a call to SetLevelCommand
     /// </summary>
     internal void RouteValueNodeUpdate(int minDimLevelValue, NetworkNode node)
     {
@@ -81,49 +81,49 @@ internal abstract class MinDimLevelScript : FeatureScript
         // Cleared only after the range check passes, so a rejected value never wipes the cached
         // row.
         FeatureData[FeatureSet.MinDimLevel.Value].Clear();
-        QueueAction(() => ApplyMinDimLevelNodeUpdate(minDimLevelValue, node), FeatureSet.MinDimLevel.Value, ReadWriteStatus.Write, node);
+        QueueAction(() => SetLevelCommand(minDimLevelValue, node), FeatureSet.MinDimLevel.Value, ReadWriteStatus.Write, node);
     }
 
     /// <summary>
-    /// Queue a call to ApplyPhysicalNodeUpdate
+    /// Queue a call to QueryMemoryState
     /// </summary>
     internal void RoutePhysicalNodeUpdate(NetworkNode node)
     {
         FeatureData[FeatureSet.MinDimLevel.PhysicalMinDimLevel].Clear();
-        QueueAction(() => ApplyPhysicalNodeUpdate(node), FeatureSet.MinDimLevel.PhysicalMinDimLevel, ReadWriteStatus.Read, node);
+        QueueAction(() => QueryMemoryState(node), FeatureSet.MinDimLevel.PhysicalMinDimLevel, ReadWriteStatus.Read, node);
     }
 
     /// <summary>
     /// Appends rather than replaces, so callers rely on the Route methods having cleared the table
     /// first.
     /// </summary>
-    protected void AddValueRow(int minDimLevelValue)
+    protected void setMaxDimLevel(int minDimLevelValue)
     {
         FeatureData[FeatureSet.MinDimLevel.Value].Rows.Add(new Object[] { minDimLevelValue });
     }
 
-    protected void AddPhysicalValueRow(int minDimLevelValue)
+    protected void setMinDimLevel(int minDimLevelValue)
     {
         FeatureData[FeatureSet.MinDimLevel.PhysicalMinDimLevel].Rows.Add(new Object[] { minDimLevelValue });
     }
-    protected void AddEnabledRow(bool enabled)
+    protected void isDeviceOn(bool enabled)
     {
         FeatureData[FeatureSet.MinDimLevel.Enabled].Rows.Add(new Object[] { enabled });
     }
 
-    protected abstract void ApplyEnabledNodeUpdate(bool enabled, NetworkNode node);
+    protected abstract void _SetOnLevel(bool enabled, NetworkNode node);
 
-    protected abstract void ApplyNodeClear(NetworkNode node);
+    protected abstract void ReadStatusBank(NetworkNode node);
 
-    protected abstract void ApplyMinDimLevelNodeUpdate(int value, NetworkNode node);
+    protected abstract void SetLevelCommand(int value, NetworkNode node);
 
-    protected abstract void ApplyValueNodeUpdate(NetworkNode node);
+    protected abstract void ReadLevelBank(NetworkNode node);
 
-    protected abstract void HandleEnabledMessage(CommunicationMessage message);
+    protected abstract void ProcessBoolReply(CommunicationMessage message);
 
-    protected abstract void HandleValueMessage(CommunicationMessage message);
+    protected abstract void ProcessByteReply(CommunicationMessage message);
 
-    protected abstract void ApplyPhysicalNodeUpdate(NetworkNode node);
+    protected abstract void QueryMemoryState(NetworkNode node);
 
-    protected abstract void ExtractPhysicalMinDimLevel(CommunicationMessage message, NetworkNode node);
+    protected abstract void _ProcessMinimumDimLevel(CommunicationMessage message, NetworkNode node);
 }

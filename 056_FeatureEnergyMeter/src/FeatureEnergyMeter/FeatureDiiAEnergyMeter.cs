@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Mask;
 
 using CommLayer;
 using DeviceLayerInterface;

@@ -163,5 +163,14 @@ namespace FeatureEnergyMeter {
                 return ResourceManager.GetString("PowerQuadraantThreeDisplayName", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The given view model is not an energy meter view model.
+        /// </summary>
+        internal static string ViewModel_Copy_ErrorMsg {
+            get {
+                return ResourceManager.GetString("ViewModel_Copy_ErrorMsg", resourceCulture);
+            }
+        }
     }
 }

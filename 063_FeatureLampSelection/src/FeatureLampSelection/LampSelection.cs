@@ -33,7 +33,7 @@ namespace FeatureLampSelection
         #region public parameters
 
         private readonly Dictionary<string, Parameter> _parameters = new Dictionary<string, Parameter>();
-        private readonly Parameter<int> _id = new Parameter<int>("Id");
+        private readonly Parameter<int> _id = new Parameter<int>("Id") { Max = 0xFFFF }; // lamp type: two bytes of the device reply
         public Parameter<int> Id
         {
             get { return _id; }
@@ -41,7 +41,7 @@ namespace FeatureLampSelection
 
         public string Type { get; set; }
 
-        private readonly Parameter<int> _version = new Parameter<int>("Version");
+        private readonly Parameter<int> _version = new Parameter<int>("Version") { Max = 0xFF }; // lamp subtype: one byte
 
         public Parameter<int> Version {
             get { return _version; }

@@ -105,7 +105,7 @@ internal class MinDimLevelDataHandler : FeatureDataHandlerBase, IFileDataHandler
     public override void ReadEnabled()
     {
         MinDimLevelScript2 minDimLevelScript = (MinDimLevelScript2)Script;
-        ExecuteReadWriteFunction(() => minDimLevelScript.df(this.ReadNode), FeatureSet.MinDimLevel.Enabled);
+        ExecuteReadWriteFunction(() => minDimLevelScript.RouteNodeUpdate(this.ReadNode), FeatureSet.MinDimLevel.Enabled);
     }
 
     public override void ReadConfiguration()
@@ -117,22 +117,22 @@ internal class MinDimLevelDataHandler : FeatureDataHandlerBase, IFileDataHandler
         {
             // This read comes before the value read, so the limit from the physical minimum is
             // already in place when the value arrives.
-            ExecuteReadWriteFunction(() => minDimLevelScript.dh(this.ReadNode), FeatureSet.MinDimLevel.PhysicalMinDimLevel);
+            ExecuteReadWriteFunction(() => minDimLevelScript.RoutePhysicalNodeUpdate(this.ReadNode), FeatureSet.MinDimLevel.PhysicalMinDimLevel);
         }
 
-        ExecuteReadWriteFunction(() => minDimLevelScript.dg(this.ReadNode), FeatureSet.MinDimLevel.Value);
+        ExecuteReadWriteFunction(() => minDimLevelScript.RouteValueNodeClear(this.ReadNode), FeatureSet.MinDimLevel.Value);
     }
 
     public override void WriteEnabled()
     {
         MinDimLevelScript2 minDimLevelScript = (MinDimLevelScript2)Script;
-        ExecuteReadWriteFunction(() => minDimLevelScript.df(this.Model.FeatureEnabled, this.WriteNode), FeatureSet.MinDimLevel.Enabled);
+        ExecuteReadWriteFunction(() => minDimLevelScript.RouteEnabledNodeUpdate(this.Model.FeatureEnabled, this.WriteNode), FeatureSet.MinDimLevel.Enabled);
     }
 
     public override void WriteConfiguration()
     {
         MinDimLevelScript2 minDimLevelScript = (MinDimLevelScript2)Script;
-        ExecuteReadWriteFunction(() => minDimLevelScript.de(this.ModelData.MinDimLevelValue.Value, this.WriteNode), FeatureSet.MinDimLevel.Value);
+        ExecuteReadWriteFunction(() => minDimLevelScript.RouteValueNodeUpdate(this.ModelData.MinDimLevelValue.Value, this.WriteNode), FeatureSet.MinDimLevel.Value);
     }
 
     public override void HandleFeatureDataReceived(string featureName)

@@ -66,7 +66,7 @@ namespace FeatureMinDimLevel
             Dictionary<String, Parameter> parameterList = new Dictionary<String, Parameter>();
             // MAX_MINDIMLEVEL_VALUE + 1 passes 101 here, one above the Max of 100 set in the
             // constructor.
-            parameterList.Add(ParameterKeys.MinDimLevelKey, new Parameter<int>(ParameterKeys.MinDimLevelKey, Strings.Value_Parameter, false, MAX_MINDIMLEVEL_VALUE + 1, true){Unit = FeatureGenerics.FeatureGenericStrings.ViewModel_Percentage });  
+            parameterList.Add(ParameterKeys.MinDimLevelKey, new Parameter<int>(ParameterKeys.MinDimLevelKey, FeatureMinDimLevelStrings.Value_Parameter, false, MAX_MINDIMLEVEL_VALUE + 1, true){Unit = FeatureGenerics.FeatureGenericStrings.ViewModel_Percentage });  
             
             // Replaces the whole dictionary, so any earlier parameter objects are discarded.
             Parameters = parameterList;

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace FeatureEnergyMeter.DiiA
 {
-    public sealed class DiiAEnergyViewModel : FeatureViewModel, FeatureEnergyMeter.IEnergyMeterValues
+    public sealed class DiiAEnergyViewModel : FeatureViewModel, global::FeatureEnergyMeter.IEnergyMeterValues
     {
         public DiiAEnergyViewModel(string featureId, string readableName, int featureVersion = 1, int? featureIdExtension = null)
             : base(featureId, readableName, featureVersion, featureIdExtension)

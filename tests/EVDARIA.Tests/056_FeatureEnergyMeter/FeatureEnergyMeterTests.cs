@@ -1,0 +1,34 @@
+using System.Linq;
+using EVDARIA.Tests.FeatureAlo;
+using FeatureEnergyMeter;
+using FeatureEnergyMeter.DiiA;
+using Xunit;
+
+namespace EVDARIA.Tests.FeatureEnergyMeter
+{
+    [Collection("CommunicationManager")]
+    public class FeatureEnergyMeterTests
+    {
+        [Fact]
+        public void ReadsTheDiiAActiveEnergyFromTheDevice()
+        {
+            // DiiA energy bank 0xCA from address 4: energy scale, 6-byte energy, power scale, 4-byte power.
+            // A scale byte of 28 is the first accepted (pass-through ValueHelper offset), so the factor is a hidden token value.
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0xCA\" sub=\"0\" data=\"0F 00 FF 00 1C 00 00 00 01 02 03 1C 00 00 00 2A\" />"))
+            {
+                var plugin = new FeatureDiiAEnergyMeter();
+                var model = (DiiAEnergyViewModel)plugin.GetViewModel(1, plugin.FeatureId, "DiiA");
+                var handler = plugin.GetDataHandler(model);
+                handler.Script = plugin.GetScript("FeatureEnergyMeterDiiAReadingScript", bus.Manager);
+                handler.ReadNode = bus.Node;
+
+                var read = bus.Run(handler.Script, handler.ReadConfiguration, 1).Single();
+                Assert.StartsWith("+", read);
+                handler.HandleFeatureDataReceived(read.Substring(1));
+                var values = model.GetValues();
+                Assert.Equal(0x010203UL, values[0].DisplayValue);
+                Assert.Equal(0x2AUL, values.Last().DisplayValue);
+            }
+        }
+    }
+}

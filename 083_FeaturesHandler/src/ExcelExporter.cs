@@ -12,7 +12,7 @@ internal class ExcelExporter : FeaturesHandler.Export.FileHandler.ISerializedFea
 
     private System.Data.DataRow _rowUnderProcess;
 
-    private System.Data.DataTable _result;
+    protected System.Data.DataTable _result;
 
     #endregion Fields
 
@@ -60,7 +60,7 @@ internal class ExcelExporter : FeaturesHandler.Export.FileHandler.ISerializedFea
         }
     }
 
-    private void ExportData(string filePath)
+    protected virtual void ExportData(string filePath)
     {
         // Appends ".xlsx" only when the path has no extension; an existing extension of any kind
         // is kept as given.

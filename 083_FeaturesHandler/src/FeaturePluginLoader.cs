@@ -191,8 +191,8 @@ static class FeaturePluginLoader
                 var inner = e.InnerException ?? e;
                 Trace.WriteLine(string.Format(
                     "Feature file {0}, was not able to instantiate. Reason {1}",
-                    inner.Message,
-                    inner.InnerException));
+                    pluginAssembly.Location,
+                    inner.Message));
             }
         }
 

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using Utility;
-using static FeatureGenerics.ViewModel.FeatureItemData;
 
 internal class SerializedFeatureExporter : ISerializedFeatureItemDataExporter
 {

@@ -1,6 +1,7 @@
 using CommLayerInterface;
 using FeaturesHandler;
 using FeaturesHandler.Scripts;
+using Strings = FeaturesHandler.Scripts.Strings;
 using NetworkLayout;
 using System;
 using System.Collections.Generic;
@@ -16,7 +17,7 @@ internal class TraceabilityFeature : TraceabilityScriptBase
     private TraceabilityData _traceabilityData;
 
     /// <summary>
-    /// Replaced by a new instance on every ReadTraceability call. It holds only the fields whose
+    /// Replaced by a new instance on every ReadTraceabilityLog call. It holds only the fields whose
     /// queued reads have completed so far.
     /// </summary>
     internal override TraceabilityData Traceability { get { return _traceabilityData; } }
@@ -35,7 +36,7 @@ internal class TraceabilityFeature : TraceabilityScriptBase
     {
         GroupWriteSessionDataToProgrammer(programmerType, interfaceType, userId, programmerVersion, timeStamp, node);
     }
-    internal override void ReadTraceability(NetworkNode node)
+    internal override void ReadTraceabilityLog(NetworkNode node)
     {
         GroupCreateTraceabilityData(node);
     }

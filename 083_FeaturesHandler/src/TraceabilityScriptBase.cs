@@ -23,5 +23,5 @@ internal abstract class TraceabilityScriptBase : FeatureScript
     /// </summary>
     internal abstract void RecordTraceability(int programmerType, int interfaceType, long userId, 
         SimpleVersion programmerVersion, int timeStamp, NetworkNode node);
-    internal abstract void AddCommandEnableTraceability(NetworkNode node);
+    internal abstract void ReadTraceabilityLog(NetworkNode node);
 }

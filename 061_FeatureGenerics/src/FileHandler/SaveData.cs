@@ -14,6 +14,17 @@ namespace FeatureGenerics.FileHandler
         {
         }
 
+        /// Copy constructor: a copy with its own device information and feature list
+        public SaveData(SaveData other)
+        {
+            ToolType = other.ToolType;
+            ToolVersion = other.ToolVersion;
+            DeviceInfo = new DeviceInfo(other.DeviceInfo);
+            OemWriteProtection = other.OemWriteProtection;
+            Features = new List<FeatureData>(other.Features);
+            Version = other.Version;
+        }
+
         // Public
 
         /// First part of the file version in decimal format i.e. 1 in v1.2.3

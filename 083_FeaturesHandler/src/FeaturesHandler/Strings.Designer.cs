@@ -196,5 +196,185 @@ namespace FeaturesHandler {
                 return ResourceManager.GetString("Version28", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to , .
+        /// </summary>
+        internal static string Comma {
+            get {
+                return ResourceManager.GetString("Comma", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The device does not contain feature {0}..
+        /// </summary>
+        internal static string Error_DQDeviceDoesntContainFeatureDoNotCareAboutr {
+            get {
+                return ResourceManager.GetString("Error_DQDeviceDoesntContainFeatureDoNotCareAboutr", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Not able to read the data handler of feature {0}..
+        /// </summary>
+        internal static string Error_DQNotAbleToReadDataHandler {
+            get {
+                return ResourceManager.GetString("Error_DQNotAbleToReadDataHandler", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The device does not support AOC..
+        /// </summary>
+        internal static string FeatureActivity_AocNotSupported {
+            get {
+                return ResourceManager.GetString("FeatureActivity_AocNotSupported", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Communication error while reading the features..
+        /// </summary>
+        internal static string FeatureActivity_FeaturesReadCommunicationError {
+            get {
+                return ResourceManager.GetString("FeatureActivity_FeaturesReadCommunicationError", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Data is missing for feature {0}..
+        /// </summary>
+        internal static string IErrorMissingData {
+            get {
+                return ResourceManager.GetString("IErrorMissingData", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The device has no features..
+        /// </summary>
+        internal static string NoDeviceFeatures {
+            get {
+                return ResourceManager.GetString("NoDeviceFeatures", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to No error message..
+        /// </summary>
+        internal static string NoErrorMessage {
+            get {
+                return ResourceManager.GetString("NoErrorMessage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to No features are selected..
+        /// </summary>
+        internal static string NoFeaturesSelected {
+            get {
+                return ResourceManager.GetString("NoFeaturesSelected", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Not tested.
+        /// </summary>
+        internal static string NotTested {
+            get {
+                return ResourceManager.GetString("NotTested", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Reading the AOC value failed..
+        /// </summary>
+        internal static string ReadAocValueActivity_Reading_Failed {
+            get {
+                return ResourceManager.GetString("ReadAocValueActivity_Reading_Failed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Writing to the device failed..
+        /// </summary>
+        internal static string WriteToDeviceFailed {
+            get {
+                return ResourceManager.GetString("WriteToDeviceFailed", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to bjM.
+        /// </summary>
+        internal static string bjM {
+            get {
+                return ResourceManager.GetString("bjM", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to bk1.
+        /// </summary>
+        internal static string bk1 {
+            get {
+                return ResourceManager.GetString("bk1", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to bl1.
+        /// </summary>
+        internal static string bl1 {
+            get {
+                return ResourceManager.GetString("bl1", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to bl2.
+        /// </summary>
+        internal static string bl2 {
+            get {
+                return ResourceManager.GetString("bl2", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to bmA.
+        /// </summary>
+        internal static string bmA {
+            get {
+                return ResourceManager.GetString("bmA", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to bmB.
+        /// </summary>
+        internal static string bmB {
+            get {
+                return ResourceManager.GetString("bmB", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to c2Y.
+        /// </summary>
+        internal static string c2Y {
+            get {
+                return ResourceManager.GetString("c2Y", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to c2e.
+        /// </summary>
+        internal static string c2e {
+            get {
+                return ResourceManager.GetString("c2e", resourceCulture);
+            }
+        }
     }
 }

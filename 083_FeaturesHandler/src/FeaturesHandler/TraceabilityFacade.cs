@@ -1,7 +1,6 @@
 using CommLayer;
 using CommLayerInterface;
 using FeatureGenerics.Scripts;
-using FeatureInterfaceSelection;
 using FeaturesHandler.Scripts.Traceability;
 using NetworkLayout;
 using System;

@@ -11,7 +11,6 @@ using FeatureDynadimmer;
 using FeatureDynadimmerDualChannel;
 using FeatureEmergency;
 using FeatureEol;
-using FeatureGenerics.Implementation;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;
 using FeatureLineSwitch;
@@ -25,7 +24,6 @@ using FeatureAloMin;
 using Utility;
 using Utility.Types;
 using DeviceLayerInterface;
-using Languages.Properties;
 
 namespace FeaturesHandler
 {

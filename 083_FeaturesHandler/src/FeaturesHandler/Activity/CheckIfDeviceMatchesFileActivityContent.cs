@@ -11,7 +11,9 @@ namespace FeaturesHandler.Activity
     public enum CheckIfDeviceMatchesFileActivityStep
     {
         CheckIfFeaturesMatchFile,
-        DeviceInfoMismatchError
+        DeviceInfoMismatchError,
+        CheckSmartFileStep = CheckIfFeaturesMatchFile,
+        UserInteractionStep = DeviceInfoMismatchError,
     }
 
     /// <summary>

@@ -8,8 +8,6 @@ namespace FeaturesHandler.Activity
     using System;
     using DeviceLayerInterface;
     using FeatureGenerics.FileHandler;
-    using FeatureGenerics.Language;
-    using FeatureGenerics.LogHandler;
     using FeatureGenerics;
 
     using FeaturesHandler.MasterFeatureHandler;
@@ -19,7 +17,10 @@ namespace FeaturesHandler.Activity
     {
         ConvertingFeatureData,
         ConvertFeatureDataError,
-        FeatureMismatchError
+        FeatureMismatchError,
+        Initial = ConvertingFeatureData,
+        ConvertExchangeFeatures = ConvertFeatureDataError,
+        MapFeatures = FeatureMismatchError,
     }
 
     /// <summary>

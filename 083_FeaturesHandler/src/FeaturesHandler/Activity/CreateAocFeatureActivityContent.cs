@@ -15,7 +15,9 @@ namespace FeaturesHandler.Activity
     public enum CreateAocFeatureActivityStep
     {
         CreateAocFeature,
-        AocCreationError
+        AocCreationError,
+        Start = CreateAocFeature,
+        Failed = AocCreationError,
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ using ActivitiesInterface;
 using DeviceLayerInterface;
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;
-using FeatureGenerics.VersionHandling;
 using Languages;
 using Utility;
 
@@ -46,7 +45,7 @@ namespace FeaturesHandler.Activity
             // from there below; without this check the Find further down would return null.
             if (!_activityContent.WriteDevice.Features.Exists(x => x.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId))
             {
-                _activityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(CreateMinDimLevel1To10VFeatureActivityStep), CreateMinDimLevel1To10VFeatureActivityStep.CreateMinDimLevelOneToTenVoltFeature), Resources.ComponentStrings.FeaturesHandler_Activity_FeatureCompletenessActivity_DimmingFeatureMissing);
+                _activityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(CreateMinDimLevel1To10VFeatureActivityStep), CreateMinDimLevel1To10VFeatureActivityStep.CreateMinDimLevelOneToTenVoltFeature), Languages.Resources.ComponentStrings.FeaturesHandler_Activity_FeatureCompletenessActivity_DimmingFeatureMissing);
                 FinishAsUnsuccessful();
                 return;
             }
@@ -57,10 +56,10 @@ namespace FeaturesHandler.Activity
                 _activityContent.StepAndGuiMessageParams = new Tuple<string, string, object[]>(
                     Enum.GetName(typeof(CreateMinDimLevel1To10VFeatureActivityStep),
                         CreateMinDimLevel1To10VFeatureActivityStep.CreateMinDimLevelOneToTenVoltFeature),
-                    Resources.ComponentStrings.FeaturesHandler_Content_CreateFeaturesForFirstTimeActivityContent_DimmingInterfaceMissing,
+                    Languages.Resources.ComponentStrings.FeaturesHandler_Content_CreateFeaturesForFirstTimeActivityContent_DimmingInterfaceMissing,
                     new object[]
                     {
-                        CreateFeaturesForFirstTimeActivityContent.DimmingInterfaceMissing,
+                        Languages.Resources.ComponentStrings.FeaturesHandler_Content_CreateFeaturesForFirstTimeActivityContent_DimmingInterfaceMissing,
                         FeatureSet.MinDimLevelOneToTenVolt.LongName
                     });
                 FinishAsUnsuccessful();
@@ -83,7 +82,7 @@ namespace FeaturesHandler.Activity
                 {
                     if (copyOnceWhenNull)
                     {
-                        logContent.Add(string.Format(Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_WeakerVersionMessage, featureData.FeatureId, featureData.FeatureIdExtension, featureData.FeatureVersion) + string.Format(Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_OverwrittenFeatureVersionMessage, dimmingInterface.FeatureSettings.FeatureId, dimmingInterface.FeatureSettings.FeatureIdExtension, dimmingInterface.FeatureSettings.FeatureVersion));
+                        logContent.Add(string.Format(Languages.Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_WeakerVersionMessage, featureData.FeatureId, featureData.FeatureIdExtension, featureData.FeatureVersion) + string.Format(Languages.Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_OverwrittenFeatureVersionMessage, dimmingInterface.FeatureSettings.FeatureId, dimmingInterface.FeatureSettings.FeatureIdExtension, dimmingInterface.FeatureSettings.FeatureVersion));
                         copyOnceWhenNull = false;
                     }
                     // The first failed write stops the step, so devices handled earlier keep the
@@ -91,8 +90,8 @@ namespace FeaturesHandler.Activity
                     if (!dimmingInterface.DataHandlerFacade.SetFeatureData(featureData, true))
                     {
                         _activityContent.StepAndGuiMessageParams = new Tuple<string, string, object[]>(Enum.GetName(typeof(CreateMinDimLevel1To10VFeatureActivityStep), CreateMinDimLevel1To10VFeatureActivityStep.CreateMinDimLevelOneToTenVoltFeature),
-                            Resources.ComponentStrings.FeaturesHandler_Content_SetFeatureInformationActivityContent_FeatureCopyError,
-                            new object[] { Resources.ComponentStrings.FeaturesHandler_Content_SetFeatureInformationActivityContent_FeatureCopyError, FeatureSet.MinDimLevelOneToTenVolt.LongName });
+                            Languages.Resources.ComponentStrings.FeaturesHandler_Content_SetFeatureInformationActivityContent_FeatureCopyError,
+                            new object[] { Languages.Resources.ComponentStrings.FeaturesHandler_Content_SetFeatureInformationActivityContent_FeatureCopyError, FeatureSet.MinDimLevelOneToTenVolt.LongName });
                         FinishAsUnsuccessful();
                         return;
                     }
@@ -100,7 +99,7 @@ namespace FeaturesHandler.Activity
             }
             // The log line is written only when every write succeeded; if no device had the
             // feature, the joined list of changes is empty.
-            InvokeLoggableEvent($"{string.Format(Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_LogDeviceInformation, _activityContent.ReadDevice)}{string.Format(Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_LogWriteDeviceInformation, _activityContent.WriteDevice)}{ Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_InformationFeatureCopyFirstTimeToLogger}{string.Join(Resources.ComponentStrings.General_SystemPropertyNewLine, logContent.ToArray())}", LoggableEventArgs.Levels.Info, LoggableEventArgs.Type.LogOnly);
+            InvokeLoggableEvent($"{string.Format(Languages.Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_LogDeviceInformation, _activityContent.ReadDevice)}{string.Format(Languages.Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_LogWriteDeviceInformation, _activityContent.WriteDevice)}{ Languages.Resources.ComponentStrings.FeaturesHandler_Activity_CreateMinDimLevelOneToTenVoltFeature_InformationFeatureCopyFirstTimeToLogger}{string.Join(Languages.Resources.ComponentStrings.General_SystemPropertyNewLine, logContent.ToArray())}", LoggableEventArgs.Levels.Info, LoggableEventArgs.Type.LogOnly);
             InvokeDone(new SuccessPurpose());
         }
 

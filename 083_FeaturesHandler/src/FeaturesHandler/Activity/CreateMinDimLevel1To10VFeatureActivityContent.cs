@@ -16,7 +16,9 @@ namespace FeaturesHandler.Activity
     public enum CreateMinDimLevel1To10VFeatureActivityStep
     {
         CreateMinDimLevel1To10VFeature,
-        MinDimLevel1To10VCreationError
+        MinDimLevel1To10VCreationError,
+        Initial = CreateMinDimLevel1To10VFeature,
+        CreateMinDimLevelOneToTenVoltFeature = CreateMinDimLevel1To10VFeature,
     }
 
     /// <summary>

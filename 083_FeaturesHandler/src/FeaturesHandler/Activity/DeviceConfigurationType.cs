@@ -9,6 +9,19 @@ namespace FeaturesHandler.Activity
         Unknown,
         FeatureFile,
         SchedulerFile,
-        ProjectFile
+        ProjectFile,
+        Static = FeatureFile,
+        Dynamic = SchedulerFile,
+        Validation,
+        Full
+    }
+
+    /// <summary>
+    /// What OpenFileActivity opens: a feature file, or the connected network (no file).
+    /// </summary>
+    internal enum ConfigurationType
+    {
+        FeatureFile = DeviceConfigurationType.FeatureFile,
+        ConnectedNetwork = DeviceConfigurationType.Full + 1
     }
 }

@@ -37,10 +37,10 @@ namespace FeaturesHandler.Activity
             if (!wasAbleToSatisfyDependentDualChannelFeatures)
             {
                 var logString = new StringBuilder();
-                logString.AppendLine(Languages.Languages.PrefixWithErrorNumber(Resources.ComponentStrings.FeaturesHandler_Activity_FeatureCompletenessActivity_DimmingInterfaceMissingFeatures));
+                logString.AppendLine(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.FeaturesHandler_Activity_FeatureCompletenessActivity_DimmingInterfaceMissingFeatures));
                 // A null list of problem features yields an empty line rather than an exception;
                 // each id is shown by its long name.
-                logString.AppendLine(string.Join(Resources.ComponentStrings.General_SystemPropertyNewLine, problematicFeatures?.Select(FeatureSet.GetLongNameByFeatureId) ?? new List<string>()));
+                logString.AppendLine(string.Join(Languages.Resources.ComponentStrings.General_SystemPropertyNewLine, problematicFeatures?.Select(FeatureSet.GetLongNameByFeatureId) ?? new List<string>()));
                 OnFeatureCompletenessError(FeatureCompletenessValidationStep.FeatureCompleteness, ExitCode.Failure, logString.ToString());
                 return;
             }

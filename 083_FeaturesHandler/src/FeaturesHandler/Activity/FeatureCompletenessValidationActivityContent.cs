@@ -11,6 +11,8 @@ namespace FeaturesHandler.Activity
     {
         ValidateFeatureCompleteness,
         InvalidOverrideConfiguration,
+        Initial = ValidateFeatureCompleteness,
+        FeatureCompleteness = InvalidOverrideConfiguration,
     }
 
     /// <summary>

@@ -14,7 +14,9 @@ namespace FeaturesHandler.Activity
     public enum InitializeFeaturesToWriteStep
     {
         InitializingFeatures,
-        NoFeaturesToInitialize
+        NoFeaturesToInitialize,
+        Start = InitializingFeatures,
+        Error = NoFeaturesToInitialize,
     }
 
     /// <summary>

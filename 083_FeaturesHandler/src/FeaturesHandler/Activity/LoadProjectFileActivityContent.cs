@@ -5,7 +5,6 @@ namespace FeaturesHandler.Activity
     using DeviceLayerInterface;
     using FeatureGenerics.FileHandler;
     using FeatureGenerics.ViewModel;
-    using Languages.Keys;
     using System;
     using System.Xml.Serialization;
     using Utility;

@@ -12,7 +12,6 @@ namespace FeaturesHandler.Activity
     using System.Collections.Generic;
     using System.Windows;
     using Utility;
-    using FeatureInterfaceSelection;
     using FeaturesHandler.FileHandler;
     #endregion
 
@@ -21,7 +20,11 @@ namespace FeaturesHandler.Activity
         SelectFile,
         ReadFileContents,
         SingleShotSelectFile,
-        FileError
+        FileError,
+        FileLocation = SelectFile,
+        FeatureFileSelectedOrOpened = SingleShotSelectFile,
+        OpenFeatureFile = ReadFileContents,
+        UserInformedOfPreviousError = FileError,
     }
 
     /// <summary>

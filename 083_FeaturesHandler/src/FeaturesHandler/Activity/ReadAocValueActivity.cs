@@ -5,7 +5,6 @@ using ActivitiesInterface;
 
 using CommLayerInterface;
 
-using DeviceLayer;
 
 using FeatureAoc;
 
@@ -112,7 +111,7 @@ namespace FeaturesHandler.Activity
                 return;
             }
 
-            if (e.ResultEventArgs.First().Success == true)
+            if (e.ResultEventArgs.First().Success == FeatureGenerics.Success.True)
             {
                 return;
             }

@@ -15,6 +15,9 @@ namespace FeaturesHandler.Activity
         ReadAocValue,
         ReadAocError,
         ReadingValueDone,
+        CreateWorkFlowFeatureInfos = ReadAocValue,
+        ReadFromDevice = ReadAocError,
+        UpdatePlaceholderViewModel = ReadingValueDone,
     }
 
     /// <summary>

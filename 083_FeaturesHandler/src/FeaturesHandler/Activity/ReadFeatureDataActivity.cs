@@ -3,6 +3,7 @@ using DatabaseHandler.EcoFactoryLink;
 using DeviceLayerInterface;
 using FeaturesHandler.MasterFeatureHandler;
 using FeatureGenerics;
+using ReturnCode = FeatureGenerics.Success;
 using FeatureGenerics.DataHandler;
 using Languages;
 using Languages.Resources;
@@ -59,7 +60,7 @@ namespace FeaturesHandler.Activity
             {
                 _activityContent.LastExitCode = ExitCode.ActionNotApplicable;
                 InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource("SKIP_MSG"), LoggableEventArgs.Levels.Normal);
-                Abort(ReadFeatureDataActivityStep.ReadFeatures, ExitCode.ActionNotApplicable, ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_NoFeaturesToRead.PrefixWithErrorNumber());
+                Abort(ReadFeatureDataActivityStep.ReadFeatures, ExitCode.ActionNotApplicable, Languages.Languages.PrefixWithErrorNumber(ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_NoFeaturesToRead));
                 return;
             }
 
@@ -72,7 +73,7 @@ namespace FeaturesHandler.Activity
             {
                 _activityContent.LastExitCode = ExitCode.NoFeaturesReadSinceNon;
                 InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource("SKIP_MSG"), LoggableEventArgs.Levels.Normal);
-                Abort(ReadFeatureDataActivityStep.ReadFeatures, ExitCode.NoFeaturesReadSinceNon, ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_NoFeaturesToRead.PrefixWithErrorNumber());
+                Abort(ReadFeatureDataActivityStep.ReadFeatures, ExitCode.NoFeaturesReadSinceNon, Languages.Languages.PrefixWithErrorNumber(ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_NoFeaturesToRead));
                 return;
             }
 
@@ -182,7 +183,8 @@ namespace FeaturesHandler.Activity
 
         private void DataHandlerFacadeDataReadMethodDone(object sender, MasterFeatureHandlerResultEventArgs masterFeatureHandlerResultEventArgs)
         {
-            masterFeatureHandlerResultEventArgs.Proceed();
+            (_results = _results ?? new List<ResultEventArgs>()).AddRange(masterFeatureHandlerResultEventArgs.ResultEventArgs);
+            ProceedWithNextFeatureHandler();
         }
 
         private void ProceedReadingFeatures(LinkedListNode<IMasterFeatureHandler> featureHandler)
@@ -242,12 +244,12 @@ namespace FeaturesHandler.Activity
                 var database = errorResult.Message;
                 // Only the first InternalDatabaseError result is reported, even when several are
                 // present.
-                Abort(ReadFeatureDataActivityStep.ProgrammingCompleted, ExitCode.InternalDatabaseFailure, string.IsNullOrEmpty(database) ? ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_ReadFailure.PrefixWithErrorNumber() : database);
+                Abort(ReadFeatureDataActivityStep.ProgrammingCompleted, ExitCode.InternalDatabaseFailure, string.IsNullOrEmpty(database) ? Languages.Languages.PrefixWithErrorNumber(ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_ReadFailure) : database);
                 return;
             }
             if (_results != null && (_results.Any(r => r.Success == ReturnCode.Timeout) || _results.Any(r => r.Success == ReturnCode.NoComError)))
             {
-                Abort(ReadFeatureDataActivityStep.Abort, ExitCode.ReadFailure, ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_ReadFailure.PrefixWithErrorNumber());
+                Abort(ReadFeatureDataActivityStep.Abort, ExitCode.ReadFailure, Languages.Languages.PrefixWithErrorNumber(ComponentStrings.FeaturesHandler_Activity_ReadFeatureDataActivity_ReadFailure));
                 return;
             }
 

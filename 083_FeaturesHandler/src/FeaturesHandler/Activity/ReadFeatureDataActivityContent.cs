@@ -18,7 +18,10 @@ namespace FeaturesHandler.Activity
     {
         ReadFeatureData,
         ReadError,
-        CombinedFeatureError
+        CombinedFeatureError,
+        ReadFeatures = ReadFeatureData,
+        Abort = ReadError,
+        ProgrammingCompleted = CombinedFeatureError,
     }
 
     /// <summary>

@@ -1,12 +1,11 @@
 using ActivitiesInterface;
 using DatabaseHandler.EcoFactoryLink;
 using FeatureGenerics;
+using Result = FeatureGenerics.Success;
 using FeatureGenerics.ViewModel;
 using FeaturesHandler.FeatureFactories;
-using FeaturesHandler.FeaturesHandler;
 using FeaturesHandler.MasterFeatureHandler;
 using FeatureMinDimLevel1To10V;
-using Languages.Dummy;
 using System;
 using System.Collections.Generic;
 using System.Linq;

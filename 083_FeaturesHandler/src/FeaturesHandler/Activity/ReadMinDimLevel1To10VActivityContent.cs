@@ -15,6 +15,9 @@ namespace FeaturesHandler.Activity
         ReadMinDimLevel1To10V,
         ReadMinDimLevel1To10VError,
         ReadingMinDimLevel1To10VDone,
+        Start = ReadMinDimLevel1To10V,
+        Failed = ReadMinDimLevel1To10VError,
+        Finished = ReadingMinDimLevel1To10VDone,
     }
 
     /// <summary>

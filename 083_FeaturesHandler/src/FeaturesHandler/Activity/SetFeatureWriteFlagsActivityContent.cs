@@ -19,7 +19,12 @@ namespace FeaturesHandler.Activity
         SetFeatureWriteFlagsErrorRecoveringError,
         SetFeatureWriteFlagsMultiOneDirtyBitsInvalid,
         SetFeatureWriteFlagsConnectionError,
-        SetFeatureWriteFlagsCommunicationError
+        SetFeatureWriteFlagsCommunicationError,
+        StartActivity = SetFeatureWriteFlags,
+        AllSuccessfulStep = SetFeatureWriteFlags,
+        PartlyWritingOfOverdueMemoryBankFailed = SetFeatureWriteFlagsErrorRecoveringError,
+        AllMemoryBanksWriteCommandFailed = SetFeatureWriteFlagsCommunicationError,
+        BadStateStep = SetFeatureWriteFlagsMultiOneDirtyBitsInvalid,
     }
 
     /// <summary>

@@ -66,6 +66,15 @@ namespace FeaturesHandler.Activity
             // is used in the failure summary.
             InvokeLoggableEvent(String.Format(Strings.LocalizedMessage20, resultEventArgs.Message, resultEventArgs.CommunicationAction, resultEventArgs.FeatureName == "FttOsdhFeature" ? "LSP-1" : resultEventArgs.FeatureName), LoggableEventArgs.Levels.VerboseInfo);
         }
+        private void MasterFeatureHandlerOnActionDone(object sender, MasterFeatureHandlerResultEventArgs e)
+        {
+            (_results = _results ?? new List<ResultEventArgs>()).AddRange(e.ResultEventArgs);
+            var nextFeatureHandler = _currentFeatureHandler?.Next;
+            if (nextFeatureHandler != null)
+                StartWithFeatureHandler(nextFeatureHandler);
+            else
+                HandleResults();
+        }
         private void StartWithFirstFeatureHandlerNotDone()
         {
             _featuresWrittenToDevicesHandlers = new LinkedList<IMasterFeatureHandler>();
@@ -138,20 +147,20 @@ namespace FeaturesHandler.Activity
             // Any failed, aborted or cancelled result turns the exit code into VerifyFailed. When
             // _results is null or holds none of these, the exit code is Success, and that includes
             // the case where no handler was ever started.
-            _activityContent.LastExitCode = _results != null && (_results.Any(r => r.Success == ResultEventArgs.Successes.Failed) || _results.Any(r => r.Success == ResultEventArgs.Successes.Aborted) || _results.Any(r => r.Success == ResultEventArgs.Successes.Canceled)) ? ExitCode.VerifyFailed : ExitCode.Success;
+            _activityContent.LastExitCode = _results != null && (_results.Any(r => r.Success == Success.Failed) || _results.Any(r => r.Success == Success.Aborted) || _results.Any(r => r.Success == Success.Canceled)) ? ExitCode.VerifyFailed : ExitCode.Success;
             // Cancellation is checked before failures. One cancelled result reports the
             // VerifyAborted step, even if other features failed, and it uses the first cancelled
             // message or the aborted-externally code when that message is empty.
-            if (_results != null && _results.Any(r => r.Success == ResultEventArgs.Successes.Canceled))
+            if (_results != null && _results.Any(r => r.Success == Success.Canceled))
             {
-                var message = _results.First(r => r.Success == ResultEventArgs.Successes.Canceled).Message;
+                var message = _results.First(r => r.Success == Success.Canceled).Message;
                 LastStepFinishedWithError(VerifyFeatureDataActivityStep.VerifyAborted, ExitCode.VerifyFailedEx, String.IsNullOrEmpty(message) ? ((int)ExitCode.VerifyFailedAbortedExternallyEx).ToString() : message);
             }
-            else if (_results != null && (_results.Any(r => r.Success == ResultEventArgs.Successes.Failed) || _results.Any(r => r.Success == ResultEventArgs.Successes.Aborted)))
+            else if (_results != null && (_results.Any(r => r.Success == Success.Failed) || _results.Any(r => r.Success == Success.Aborted)))
             {
                 // Lists the feature names of failed or aborted results, comma separated, for the
                 // log. The step message itself carries only the numeric failure code.
-                var message = string.Join(", ", _results.Where(r => r.Success == ResultEventArgs.Successes.Failed || r.Success == ResultEventArgs.Successes.Aborted).Select(r =>
+                var message = string.Join(", ", _results.Where(r => r.Success == Success.Failed || r.Success == Success.Aborted).Select(r =>
                     {
                         return r.FeatureName == "FttOsdhFeature" ? "LSP-1" : r.FeatureName;
                     }).ToList());

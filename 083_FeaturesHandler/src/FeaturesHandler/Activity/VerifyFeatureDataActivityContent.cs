@@ -15,7 +15,10 @@ namespace FeaturesHandler.Activity
     {
         VerifyFeatureData,
         VerifyError,
-        CombinedFeatureError
+        CombinedFeatureError,
+        Start = VerifyFeatureData,
+        VerifyAborted = VerifyError,
+        VerifyData = CombinedFeatureError,
     }
 
     /// <summary>

@@ -6,6 +6,7 @@ using ActivitiesInterface;
 using CommLayerInterface;
 using FeaturesHandler.MasterFeatureHandler;
 using FeatureGenerics;
+using SuccessLevel = FeatureGenerics.Success;
 using Languages;
 
 namespace FeaturesHandler.Activity
@@ -90,6 +91,18 @@ namespace FeaturesHandler.Activity
             masterFeatureHandler.SetDataHandlerFacadeEvents(featureInfo, null, DataHandlerFacade_Message);
         }
         
+        private void MasterFeatureHandler_ActionDone(object sender, MasterFeatureHandlerResultEventArgs e)
+        {
+            (_results = _results ?? new List<ResultEventArgs>()).AddRange(e.ResultEventArgs);
+            var nextFeatureHandler = _currentFeatureHandler?.Next;
+            if (nextFeatureHandler != null)
+            {
+                AttachMasterFeatureEvents(nextFeatureHandler);
+                return;
+            }
+            WriteFeatureDataActivityCompleted();
+        }
+
         private void DataHandlerFacade_Message(object sender, ResultEventArgs e)
         {
             InvokeLoggableEvent(e.Message, LoggableEventArgs.Levels.Info);

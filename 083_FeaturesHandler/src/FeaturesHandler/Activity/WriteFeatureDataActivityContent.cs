@@ -18,7 +18,10 @@ namespace FeaturesHandler.Activity
         WriteFeatureData,
         WriteError,
         FeatureDataDoesNotMatchTheDevice,
-        CombinedFeatureError
+        CombinedFeatureError,
+        Started = WriteFeatureData,
+        WritingFeaturesStarted = WriteFeatureData,
+        ReadingAndDiscoveringFeaturesStarted = WriteError,
     }
 
     /// <summary>

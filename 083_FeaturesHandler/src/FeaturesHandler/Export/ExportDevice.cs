@@ -6,19 +6,6 @@ using FeatureGenerics.ViewModel;
 
 namespace FeaturesHandler.Export
 {
-    public enum ExportProcessState
-    {
-        DoneWithDevice,
-        NotDoneWithDevice,
-    }
-
-    public enum ExportSupportedState
-    {
-        NotSupporting,
-        SupportingUndefined,
-        Supporting,
-    }
-
     public class ExportDevice : IExportDevice
     {
         ExportSupportedState _supportedState;

@@ -1,10 +1,7 @@
 using FeaturesHandler.Export.FileHandler;
 using FeatureGenerics.ViewModel;
-using FeatureInterfaceSelection;
-using FeatureGenerics.LogHandler;
 using DeviceLayerInterface;
 using FeatureGenerics;
-using Languages.Keys;
 using Path = System.IO.Path;
 using System;
 using System.Collections.Generic;
@@ -27,6 +24,16 @@ namespace FeaturesHandler.Export
         Exporting,
         Finished,
         Failed,
+        ExportCancelled,
+        Pending = None,
+        NoActionPerformed = None,
+        InExport = Exporting,
+        Done = Finished,
+        Success = Finished,
+        SuccessfullyExported = Finished,
+        ExportCompleted = Finished,
+        ExportFailed = Failed,
+        ExportCompletedWithError = Failed,
     }
 
     /// <summary>
@@ -35,7 +42,10 @@ namespace FeaturesHandler.Export
     /// </summary>
     public enum ExportSupportedState
     {
-        None, Supported, NotSupported
+        None, Supported, NotSupported,
+        SupportingUndefined = None,
+        Supporting = Supported, ExportSupported = Supported, SupportedAndSelected = Supported,
+        NotSupporting = NotSupported, NoExportSupport = NotSupported
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ namespace FeaturesHandler.FeatureFactories
                 InitializeBasicFeatures(featureListToBuild, deviceFeatures, privileges);
                 InitializeDummyFeature(featureListToBuild, deviceFeatures, privileges);
                 InitializeCodedLightFeatures(featureListToBuild, deviceFeatures, privileges);
-                InitializeCustomFeatures(featureListToBuild, deviceFeatures, privileges);
+                AddHardwareFeatures(featureListToBuild, deviceFeatures, privileges);
                 InitializeOwpFeature(featureListToBuild, deviceFeatures, privileges);
                 // The order of these calls matters. The OWP step flags only features already in
                 // the list, so anything added after it, such as the base features, is never marked
@@ -967,7 +967,7 @@ namespace FeaturesHandler.FeatureFactories
         /// Called just before the OWP step, so OWP can flag custom features whose IDs are in its
         /// list.
         /// </summary>
-        internal abstract void InitializeCustomFeatures(List<IFeatureInfo> featureListToBuild, List<IFeatureSettings> deviceFeatures, IProductActivator privileges);
+        internal abstract void AddHardwareFeatures(List<IFeatureInfo> featureListToBuild, List<IFeatureSettings> deviceFeatures, IProductActivator privileges);
 
         protected abstract ApplicationProfile GetApplicationProfile();
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FeaturesHandler.DataHandler;
-using FeaturesHandler.FeatureHandler.OptionsEcoFactory;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;
@@ -21,14 +20,14 @@ namespace FeaturesHandler.FeatureFactories
 			if (featurePlugin != null)
 			{
 				//Creates OptionsEcoFactory feature
-				FeatureViewModel featureViewModel = (FeatureViewModel)featurePlugin.GetViewModel(string.Empty);
+				FeatureViewModel featureViewModel = (FeatureViewModel)featurePlugin.GetViewModel(0, string.Empty);
 				// The data handler is built from the view model just created, so both must come
 				// from the same plugin.
 				FeatureDataHandlerBase featureModuleDataHandler = (FeatureDataHandlerBase)featurePlugin.GetDataHandler(featureViewModel);
 				// Portal is off and the profile is read through the virtual method, so a derived
 				// factory passes its own profile here.
-				IScriptDataHandler scriptDataHandler = new ScriptDataHandler(featureModuleDataHandler, privileges, GetApplicationProfile(), isPortalActive: false);
-				featureListToBuild.Add(new FeatureInfo(scriptDataHandler, featureModuleDataHandler, FeatureSet.EcoFactoryLink, featureViewModel, string.Empty, privileges, null, iamDependent: false));
+				IScriptDataHandler scriptDataHandler = new ScriptDataHandler(featureModuleDataHandler, privileges, GetApplicationProfile(), isResettable: false);
+				featureListToBuild.Add(new FeatureInfo(scriptDataHandler, (IFileDataHandler)featureModuleDataHandler, FeatureSet.EcoFactoryLink, featureViewModel, featureViewModel.FeatureVersion, privileges));
 			}
 		}
 

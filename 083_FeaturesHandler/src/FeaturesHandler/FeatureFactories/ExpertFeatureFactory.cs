@@ -1,17 +1,5 @@
 using System.Collections.Generic;
-using FeaturesHandler.FeatureHandler.CodedLightPwm;
-using FeaturesHandler.FeatureHandler.CodedLightInjector;
-using FeaturesHandler.FeatureHandler.FieldTaskTuning;
-using FeaturesHandler.FeatureHandler.Diagnostics;
-using FeaturesHandler.FeatureHandler.EmergencyLight;
-using FeaturesHandler.FeatureHandler.Dynadimmer;
-using FeaturesHandler.FeatureHandler.DynadimmerDualChannel;
-using FeaturesHandler.FeatureHandler.Owp;
-using FeaturesHandler.FeatureHandler.MtpIndoor;
-using FeaturesHandler.FeatureHandler.OptionsEcoFactory;
 using FeatureGenerics.DataHandler;
-using FeaturesHandler.FeatureHandler.Alo;
-using FeaturesHandler.FeatureHandler.OccupancyDaylight;
 using Utility;
 
 namespace FeaturesHandler.FeatureFactories

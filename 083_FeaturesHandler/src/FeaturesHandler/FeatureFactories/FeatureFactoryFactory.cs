@@ -11,13 +11,17 @@ namespace FeaturesHandler.FeatureFactories
 		public static IFeatureFactory GetFeatureFactory(ApplicationProfile applicationProfile = ApplicationProfile.Advanced)
 		{
 			IFeatureFactory result = null;
-			if (applicationProfile == ApplicationProfile.Advanced)
+			if (applicationProfile == ApplicationProfile.Advanced || applicationProfile == ApplicationProfile.MultiOne)
 			{
 				result = new AdvancedFeatureFactory();
 			}
 			else if (applicationProfile == ApplicationProfile.Expert)
 			{
 				result = new ExpertFeatureFactory();
+			}
+			else if (applicationProfile == ApplicationProfile.Production)
+			{
+				result = GetWorkflowFeatureFactory();
 			}
 
 			return result;

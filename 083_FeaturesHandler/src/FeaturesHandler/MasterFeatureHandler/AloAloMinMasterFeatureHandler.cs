@@ -1,5 +1,4 @@
 using CommLayerInterface;
-using DeviceLayer;
 using FeatureAlo;
 using FeatureAloMin;
 using FeatureGenerics;

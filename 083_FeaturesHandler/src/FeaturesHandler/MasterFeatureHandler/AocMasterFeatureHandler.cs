@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FeatureAoc;
 using FeatureGenerics;
+using ExecutionResult = FeatureGenerics.Success;
 using Utility;
 
 namespace FeaturesHandler.MasterFeatureHandler

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using FeatureDali102MC;
+using FeatureDali102DC;
 using FeatureGenerics;
 using Utility;
 
@@ -65,7 +65,7 @@ namespace FeaturesHandler.MasterFeatureHandler
                     return;
                 }
 
-                var viewModel = (Dali102MCViewModel)CurrentFeatureInfoHandled.ViewModel;
+                var viewModel = (Dali102DCViewModel)CurrentFeatureInfoHandled.ViewModel;
                 if (!viewModel.IsPartialWrite)
                 {
                     viewModel.IsPartialWrite = false;
@@ -111,9 +111,9 @@ namespace FeaturesHandler.MasterFeatureHandler
             _dali102MCFeatureInfo.DataHandlerFacade.ReadDone -= PartialWriteReadDone;
             _dali102MCFeatureInfo.DataHandlerFacade.ReadDone += CommunicationDone;
 
-            if (e.Success)
+            if (e.Success == FeatureGenerics.Success.True)
             {
-                var viewModel = (Dali102MCViewModel)CurrentFeatureInfoHandled.ViewModel;
+                var viewModel = (Dali102DCViewModel)CurrentFeatureInfoHandled.ViewModel;
                 // Clearing IsPartialWrite before writing means the write below takes the
                 // full-write path if this feature is handled again.
                 viewModel.IsPartialWrite = false;

@@ -109,7 +109,7 @@ namespace FeaturesHandler.MasterFeatureHandler
             _dali102FeatureInfo.DataHandlerFacade.ReadDone -= PartialWriteReadDone;
             _dali102FeatureInfo.DataHandlerFacade.ReadDone += CommunicationDone;
 
-            if (e.Success)
+            if (e.Success == FeatureGenerics.Success.True)
             {
                 var viewModel = (Dali102ViewModel)CurrentFeatureInfoHandled.ViewModel;
                 // Both flags are cleared before the write so a repeat of this feature takes the

@@ -1,6 +1,5 @@
 using FeatureDali207MC;
 using FeatureGenerics;
-using FeatureInterfaceSelection;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -99,7 +98,7 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             // A failed reread ends the sequence through CommunicationDone without writing the
             // single-channel feature.
-            if (e.Success != CommLayerInterface.ReadWriteStatus.Success)
+            if (e.Success != FeatureGenerics.Success.True)
             {
                 CommunicationDone(this, e);
                 return;

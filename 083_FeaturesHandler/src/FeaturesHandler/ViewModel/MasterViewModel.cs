@@ -137,6 +137,11 @@ namespace FeaturesHandler.ViewModel
             InvokeViewModelChanged(false);
         }
 
+        public override object Clone()
+        {
+            return new MasterViewModel(this);
+        }
+
         public override void InitializeParameterDictionary()
         {
         }

@@ -315,7 +315,7 @@ namespace FeaturesHandler.Export.Diagnostics
 
             var diagnosticsHandler = (IDiagnosticsDataHandler)sender;
 
-            if (e.Success != false)
+            if (e.Success != FeatureGenerics.Success.False)
             {
                 device.ExportState = ExportProcessState.SuccessfullyExported;
 

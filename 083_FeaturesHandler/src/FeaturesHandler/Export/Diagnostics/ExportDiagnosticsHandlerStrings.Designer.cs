@@ -54,5 +54,14 @@ namespace FeaturesHandler.Export.Diagnostics {
                 return ResourceManager.GetString("DiagnosticsExportFilePostFix", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Device {0} {1} (version {2}).
+        /// </summary>
+        internal static string ExportDeviceStatusLabel {
+            get {
+                return ResourceManager.GetString("ExportDeviceStatusLabel", resourceCulture);
+            }
+        }
     }
 }

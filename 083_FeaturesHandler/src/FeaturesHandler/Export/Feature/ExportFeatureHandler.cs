@@ -344,7 +344,7 @@ namespace FeaturesHandler.Export.Feature
             {
                 // One failed result marks the device with an error. Its data is still serialized
                 // and the export goes on.
-                if (e.ResultEventArgs.Any(r => r.Success == false))
+                if (e.ResultEventArgs.Any(r => r.Success == FeatureGenerics.Success.False))
                 {
                     if (featureInfo.ScriptHandler.FeatureId != Utility.FeatureSet.EcoFactoryLink.FeatureId)
                     {

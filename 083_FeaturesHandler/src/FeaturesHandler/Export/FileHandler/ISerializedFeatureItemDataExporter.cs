@@ -7,7 +7,7 @@ namespace FeaturesHandler.Export.FileHandler
     /// Null is an explicit member, so code that switches on the format must handle it alongside
     /// Excel and Xml.
     /// </summary>
-    public enum FileFormat { Excel, Xml, Null }
+    public enum FileFormat { Excel, Xml, Null, Csv }
 
     /// <summary>
     /// Writes a list of serialized feature items to a single file at the given path.

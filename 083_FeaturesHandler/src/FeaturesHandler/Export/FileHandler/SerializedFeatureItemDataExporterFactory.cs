@@ -21,6 +21,10 @@ namespace FeaturesHandler.Export.FileHandler
                     exporter = new SerializedFeatureExporter();
                     break;
 
+                case FileFormat.Csv:
+                    exporter = new CsvExporter();
+                    break;
+
                 // Selects an exporter that writes nothing, so callers need no null check.
                 case FileFormat.Null:
                     exporter = new NullExporter();

@@ -57,7 +57,7 @@ namespace CommLayer
                 if (message == null)
                     _waitPulse.Wait();
                 else
-                    Utility.Threading.ThreadedExecution(() => OnMessageReceived(message), "Message Received");
+                    OnMessageReceived(message);
                 System.Threading.Thread.Sleep(0);
             }
         }

@@ -8,7 +8,7 @@ using FeatureMotorControl;
 /// Validation of the tilt, pan and zoom settings; speed checks only flag fields, while range checks
 /// overwrite out-of-bounds values with defaults.
 /// </summary>
-internal static class ViewModelValidator
+internal static class MotorControlValidation
 {
 	#region public methods
 

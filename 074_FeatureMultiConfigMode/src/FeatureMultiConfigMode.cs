@@ -8,7 +8,6 @@ using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.Scripts;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Enums;
 using NetworkLayout;
 using Utility;
 

@@ -1,10 +1,8 @@
-using FeatureGenerics.Irep;
 using FeatureGenerics.ViewModel;
 using System.Collections.Generic;
 using Utility;
 using FeatureGenerics;
 using FeatureGenerics.Validator;
-using FeatureGenerics.Enums;
 using System;
 
 namespace FeatureMultiConfigMode

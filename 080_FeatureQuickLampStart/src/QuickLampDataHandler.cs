@@ -1,5 +1,4 @@
 using System.Data;
-using FeatureGenerics.Communication.Commands;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;
@@ -105,7 +104,7 @@ class QuickLampDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
         switch (featureName)
         {
-            case FeatureSet.QuickLampStart.QuickLampStartEnabled:
+            case string name when name == FeatureSet.QuickLampStart.QuickLampStartEnabled:
                 TempModel.FeatureEnabled = table.Rows[0].Field<bool>(FeatureSet.QuickLampStart.QuickLampStartEnabled);
                 break;
         }

@@ -1,6 +1,5 @@
 using System;
 using CommLayerInterface;
-using FeatureGenerics.Communication.Commands;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
 using CommLayer;

@@ -2,9 +2,7 @@ using CommLayerInterface;
 using FeatureGenerics.DataHandler;
 using NetworkLayout;
 using SoftwareUpdateInterface;
-using Utility.Features;
 using Utility;
-using Utility.Log;
 using CommLayer;
 
 namespace FeatureSoftwareUpdateDali
@@ -46,13 +44,13 @@ namespace FeatureSoftwareUpdateDali
               {
                 // Each read step has its own read: the status register before starting, the update
                 // status before continuing, and the update parameters before finishing.
-                case SoftwareUpdateState.ReadyToStart:
+                case SoftwareUpdateState.ReadStatusRegister:
                   ExecuteReadWriteFunction(() => daliScript.ReadStatusRegister(daliDevice.Device.Node), FeatureSet.RemoteSoftwareUpdate.StatusRegister);
                   return;
-                case SoftwareUpdateState.ReadyToContinue:
+                case SoftwareUpdateState.ReadUpdateStatus:
                   ExecuteReadWriteFunction(() => daliScript.ReadUpdateStatus(daliDevice.Device.Node, daliDevice.UpdateParams.CalculatedNumberOfPackets), FeatureSet.RemoteSoftwareUpdate.UpdateStatus);
                   return;
-                case SoftwareUpdateState.ReadyToFinish:
+                case SoftwareUpdateState.ReadUpdateParams:
                   ExecuteReadWriteFunction(() => daliScript.ReadUpdateParams(daliDevice.Device.Node), FeatureSet.RemoteSoftwareUpdate.UpdateParameters);
                   return;
                 // Write steps and other states land here and throw rather than being ignored.
@@ -81,19 +79,19 @@ namespace FeatureSoftwareUpdateDali
               {
                 // The lambdas read the device values when they run, so FileId and UpdateParams
                 // must already be set for this step.
-                case SoftwareUpdateState.WriteFileId:
+                case SoftwareUpdateState.WriteTransferFile:
                   ExecuteReadWriteFunction(() => daliScript.WriteTransferFile(daliDevice.Device.Node, daliDevice.UpdateParams.CalculatedNumberOfPackets, daliDevice.FileId), FeatureSet.RemoteSoftwareUpdate.TransferFile);
                   return;
-                case SoftwareUpdateState.WriteFirmwarePacket:
+                case SoftwareUpdateState.WriteTransferPacket:
                   // Packets and the image switch go to the broadcast node, so every listening
                   // device gets them. The file header and the version write go to the device's own
                   // node.
                   ExecuteReadWriteFunction(() => daliScript.WriteTransferPacket(UpdateModel.BroadCastNode, daliDevice.PacketId, daliDevice.TransferDataBytes, daliDevice.Crc, daliDevice.FileId), FeatureSet.RemoteSoftwareUpdate.TransferPacket);
                   return;
-                case SoftwareUpdateState.WriteSwitchImage:
+                case SoftwareUpdateState.WriteSwitchToNewImage:
                   ExecuteReadWriteFunction(() => daliScript.WriteSwitchToNewImage(UpdateModel.BroadCastNode, daliDevice.FileId), FeatureSet.RemoteSoftwareUpdate.SwitchToNewImage);
                   return;
-                case SoftwareUpdateState.WriteRunningImageVersion:
+                case SoftwareUpdateState.WriteSwImageVersion:
                   ExecuteReadWriteFunction(() => daliScript.WriteSwImageVersion(daliDevice.Device.Node, daliDevice.UuType, daliDevice.HwVersion, daliDevice.SwVersion), FeatureSet.RemoteSoftwareUpdate.SwitchToNewImage);
                   return;
                 default:

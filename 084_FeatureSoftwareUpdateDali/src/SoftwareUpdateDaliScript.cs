@@ -164,7 +164,7 @@ namespace FeatureSoftwareUpdateDali
                 // gets one row and must tell failure apart from genuine zero values.
                 byte[] uuType = new byte[4];
 
-                if (message.Result == ReadWriteStatus.SUCCESS)
+                if (message.Result == Result.SUCCESS)
                 {
                     packetSize = message.Data[0];
                     waitTimeBetweenPackets = message.Data[1];
@@ -186,7 +186,7 @@ namespace FeatureSoftwareUpdateDali
                 byte fileState = 0;
                 byte lastPerformedCommand = 0;
 
-                if (message.Result == ReadWriteStatus.SUCCESS)
+                if (message.Result == Result.SUCCESS)
                 {
                     fileState = message.Data[0];
                     lastPerformedCommand = message.Data[1];
@@ -212,7 +212,7 @@ namespace FeatureSoftwareUpdateDali
                 ushort packetCount = 0;
                 byte[] packetStatus = new byte[1];
 
-                if (message.Result == ReadWriteStatus.SUCCESS)
+                if (message.Result == Result.SUCCESS)
                 {
                     status = message.Data[0];
                     lastPerformedCommand = message.Data[1];

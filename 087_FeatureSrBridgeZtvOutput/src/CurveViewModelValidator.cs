@@ -1,7 +1,6 @@
 using FeatureGenerics.ViewModel;
 using System;
 using System.Linq;
-using FeatureGenerics.ViewModel.ValidationRules;
 using System.Text;
 using FeatureSrBridgeZtvOutput;
 

@@ -26,7 +26,7 @@ internal class PrimaryBankAccessor : StartFadeUpTimeScript
     /// Does the functionality needed to get the value.
     /// </summary>
 
-    protected override void GetClause(NetworkNode node)
+    protected override void ReadCurrentAstImpl(NetworkNode node)
     {
         base.ReadMemoryBank((ushort) ValueTable.kz(7), (byte) ValueTable.kz(8), (byte) ValueTable.kz(5),
             HandleMessage, node);
@@ -64,7 +64,7 @@ internal class PrimaryBankAccessor : StartFadeUpTimeScript
     /// Handles responses come about as a result of a Get action.
     /// </summary>
 
-    protected override void ProcessReply(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         byte[] receivedBytes = message.Data;
 

@@ -26,7 +26,7 @@ internal class SecondaryBankAccessor : StartFadeUpTimeScript
     /// Does the functionality needed to get the value.
     /// </summary>
 
-    protected override void GetClause(NetworkNode node)
+    protected override void ReadCurrentAstImpl(NetworkNode node)
     {
         // Reads come from the memory bank, but ApplyValueToNode writes through a command entry
         // instead.
@@ -63,7 +63,7 @@ internal class SecondaryBankAccessor : StartFadeUpTimeScript
     /// Handles responses come about as a result of a Get action.
     /// </summary>
 
-    protected override void ProcessReply(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         byte[] receivedBytes = message.Data;
 

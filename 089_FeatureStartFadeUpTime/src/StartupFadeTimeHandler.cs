@@ -1,14 +1,9 @@
 using System;
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;
-using System.Windows;
-using FeatureGenerics.Connectivity;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Configuration.Parameter;
 using Utility;
-using DeviceLayer.AST;
 using System.Data;
-using Extensions.Core.System.Data;
 using FeatureStartFadeUpTime;
 
 class StartupFadeTimeHandler : 

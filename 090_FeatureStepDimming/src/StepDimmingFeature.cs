@@ -28,7 +28,7 @@ internal class StepDimmingFeature : StepDimmingScript
 		base.ReadMemoryBank((ushort)ConstantProvider.lq(4), (byte)ConstantProvider.lq(3), (byte)ConstantProvider.lq(1), new Action<CommunicationMessage>(OnEnabledRead), node);
 	}
 
-	protected override void __n5af0acca57065538ce20fc86(bool enabled, NetworkNode node)
+	protected override void ApplyEnabled(bool enabled, NetworkNode node)
 	{
 		byte value = (byte)(enabled ? ConstantProvider.lq(1) : ConstantProvider.lq(0));
 		// The bank is unlocked before the write and locked again after it. Keep this order, or the

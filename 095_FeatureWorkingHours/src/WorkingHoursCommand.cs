@@ -25,7 +25,7 @@ internal class WorkingHoursCommand : WorkingHoursScript
     /// Rejects out-of-range input before anything is queued, so no queued write ever carries an
     /// invalid value.
     /// </summary>
-    public override void ApplyWorkingHours(int workingHours, NetworkNode node)
+    public override void WriteHours(int workingHours, NetworkNode node)
     {
         if (workingHours > _maxWorkingHours || workingHours < _minWorkingHours)
             throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringResources.Lookup(38660), StringResources.Lookup(38713)));
@@ -44,7 +44,7 @@ internal class WorkingHoursCommand : WorkingHoursScript
         return new List<ushort>() { _workingHoursMemoryBank };
     }
 
-    protected override void ReadFeatureDataFromNode(NetworkNode node)
+    protected override void NodeCommandReadWorkingHours(NetworkNode node)
     {
         ReadMemoryBank(_workingHoursMemoryBank, _workingHoursMemoryBankStartRelativeAddress, _readLength, HandleMessage, node);
     }

@@ -27,7 +27,7 @@ internal class WorkingMinutesCommand : WorkingHoursScript
     {
     }
 
-    public override void ApplyWorkingHours(int workingHours, NetworkNode node)
+    public override void WriteHours(int workingHours, NetworkNode node)
     {
         // The range check below applies to this scaled value, not to the hours the caller passed
         // in.
@@ -48,7 +48,7 @@ internal class WorkingMinutesCommand : WorkingHoursScript
         return new List<ushort>() { _workingHoursMemoryBank };
     }
 
-    protected override void ReadFeatureDataFromNode(NetworkNode node)
+    protected override void NodeCommandReadWorkingHours(NetworkNode node)
     {
         ReadMemoryBank(_workingHoursMemoryBank, _workingHoursMemoryBankStartRelativeAddress, _readLength, HandleMessage, node);
     }

@@ -44,7 +44,7 @@ namespace FeatureMotorControl
         {
             return new MotorControlViewModel(FeatureSet.MotorControl.FeatureId,
                 FeatureSet.MotorControl.ShortName,
-                version: featureVersion);
+                featureVersion: featureVersion);
         }
 
         public void InitializeViewModel(IDeviceProperties properties, FeatureViewModel viewModel, NetworkNode readNode = null)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Validator.ViewModelValidator;
 
 
 namespace FeatureMotorControl

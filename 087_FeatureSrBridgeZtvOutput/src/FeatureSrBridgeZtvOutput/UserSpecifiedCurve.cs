@@ -32,8 +32,8 @@ namespace FeatureSrBridgeZtvOutput
         /// </summary>
         private const double OUTPUT_VOLTAGE_MULTIPLY_FACTOR = 0.1;
         private readonly Dictionary<string, Parameter> _parameters = new Dictionary<string, Parameter>();
-        private readonly Parameter<byte> _dimLevel;
-        private readonly Parameter<byte> _outputVoltage;
+        private readonly Parameter<byte> _dimLevel = new Parameter<byte>(Utility.FeatureSet.SrBridgeZtvOutput.DimLevel, Strings.ResourceText04);
+        private readonly Parameter<byte> _outputVoltage = new Parameter<byte>(Utility.FeatureSet.SrBridgeZtvOutput.OutputVoltage, Strings.ResourceText05);
 
         /// <summary>
         /// 初期化とエラーチェック

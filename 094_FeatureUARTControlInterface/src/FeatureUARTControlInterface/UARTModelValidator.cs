@@ -1,5 +1,4 @@
 using FeatureGenerics.ViewModel;
-using FeatureUARTControlInterface.Properties;
 using System;
 using System.Linq;
 using System.Text;

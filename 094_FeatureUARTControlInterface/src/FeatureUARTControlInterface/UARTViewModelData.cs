@@ -2,7 +2,7 @@ using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureUARTControlInterface
 {
@@ -18,6 +18,12 @@ namespace FeatureUARTControlInterface
         private const int DEFAULT_MIN_VALUE = 0;
         private const int DEFAULT_MAX_VALUE = 100;
         private const int CHANNEL_ADDRESS_MAX_VALUE = 65535;
+
+        /// <summary>Power-on level of a channel: Last (the MASK value 255) is stored when the level is left as is.</summary>
+        public enum UARTPowerOnLevel { DoNothing = 0, Last = 0xFF }
+
+        /// <summary>Failure level of a channel: LeaveAsIs (the MASK value 255) is stored when the level is left as is.</summary>
+        public enum UARTFailureMode { DoNothing = 0, LeaveAsIs = 0xFF }
 
         /// <summary>
         /// The steps must run in this order. The dictionary has to exist before
@@ -207,7 +213,7 @@ namespace FeatureUARTControlInterface
             /// lower bound of the address, while the address's upper bound comes from configuration
             /// and not from maxValue.
             /// </summary>
-            public UARTChannels(int minValue, int maxValue, int value, int channelAddress) : base(FeatureUARTControlInterface.Strings.Channel, "")
+            public UARTChannels(int minValue, int maxValue, int value, int channelAddress) : base(global::FeatureUARTControlInterface.Strings.Channel, "")
             {
                 _poweronLevel = new Parameter<int>(UARTParameters.PoweronLevel, "", true, (ulong)ConfigValues.mg(15), false);
                 _systemFailureLevel = new Parameter<int>(UARTParameters.SystemFailureLevel, "", true, (ulong)ConfigValues.mg(15), false);
@@ -336,7 +342,7 @@ namespace FeatureUARTControlInterface
                 {
                     child.Clip();
                 }
-                _status = _parameters.Values.ToList().GetCombinedStatus(ref _message);
+                _status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), ref _message);
             }
 
             /// <summary>
@@ -349,7 +355,7 @@ namespace FeatureUARTControlInterface
                 {
                     child.Validate();
                 }
-                _status = _parameters.Values.ToList().GetCombinedStatus(ref _message);
+                _status = ViewModelUtility.GetCombinedStatus(_parameters.Values.ToList(), ref _message);
             }
 
             /// <summary>

@@ -1,15 +1,11 @@
-using _ILI_;
 using CommLayer;
 using DeviceLayerInterface;
-using _LI_;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;
 using System;
 using Utility;
 using FeatureGenerics.Interfaces;
-using NetworkLayout.FromNodeToDevice;
-using System.Windows;
 using FeatureGenerics.Scripts;
 
 namespace FeatureWorkingHours

@@ -56,5 +56,32 @@ namespace FeatureWorkingHours
                 return ResourceManagerInstance.GetString("ViewModel_WorkingHours", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ScriptID_Read.
+        /// </summary>
+        internal static string ScriptID_Read {
+            get {
+                return ResourceManagerInstance.GetString("ScriptID_Read", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ScriptID_RequestData1.
+        /// </summary>
+        internal static string ScriptID_RequestData1 {
+            get {
+                return ResourceManagerInstance.GetString("ScriptID_RequestData1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ScriptID_Write.
+        /// </summary>
+        internal static string ScriptID_Write {
+            get {
+                return ResourceManagerInstance.GetString("ScriptID_Write", resourceCulture);
+            }
+        }
     }
 }

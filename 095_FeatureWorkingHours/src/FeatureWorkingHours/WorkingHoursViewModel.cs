@@ -1,8 +1,6 @@
-using _ILI_;
 using DeviceLayerInterface;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;
-using NetworkLayout.ToNode;
 using Utility;
 
 namespace FeatureWorkingHours

@@ -1,6 +1,4 @@
-using _ILI_;
 using CommLayerInterface;
-using Communications.NodeOperation.SendQueue;
 using DeviceLayerInterface;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;

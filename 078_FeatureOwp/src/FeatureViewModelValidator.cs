@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using FeatureGenerics.ViewModel;
 using FeatureOwp;
+using FeatureGenerics;
 
 /// <summary>
 /// Data validator for the OWP feature.

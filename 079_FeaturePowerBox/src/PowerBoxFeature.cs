@@ -112,6 +112,7 @@ internal class PowerBoxDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 internal abstract class PowerBoxScriptBase : FeatureScript
 {
+    internal const string ScriptId = "PowerBoxScript";
 
     /// <summary>
     /// The table registered here under DeviceInfo is where AddDeviceInfoRow writes and what GetData

@@ -1,5 +1,4 @@
 using CommLayer;
-using GenericFeature;
 using NetworkLayout;
 using System;
 using System.Collections.Generic;
@@ -14,7 +13,7 @@ internal class MemoryBankResetter : ResetModulesValuesScript
         return new List<ushort>() { (ushort)MemoryBank.BANK12 };
     }
 
-    protected override void ReadMemoryBanks(NetworkNode node)
+    protected override void ReadNodeValues(NetworkNode node)
     {
         base.ReadMemoryBank((ushort)MemoryBank.BANK12, (byte)0, (byte)96, SendMessage, node);
     }
@@ -28,7 +27,7 @@ internal class MemoryBankResetter : ResetModulesValuesScript
         base.LockMemoryBank((ushort)MemoryBank.BANK12, node);
     }
 
-    protected override void StoreResetEntry(CommLayerInterface.CommunicationMessage message)
+    protected override void SendMessage(CommLayerInterface.CommunicationMessage message)
     {
         bool enable = false;
         // Bytes 7 to 10 form one big-endian 32-bit value, most significant byte first; for example

@@ -20,7 +20,7 @@ internal class EmergencyBatteryHandler : SelfContainedEmergencyFeature
         return new List<ushort> { (UInt16)AddressTable.mn(7) };
     }
 
-    protected override void ReadMemoryBankValueCommand(NetworkNode node)
+    protected override void ReadNodeSettings(NetworkNode node)
     {
         this.ReadMemoryBank((UInt16)AddressTable.mn(7), (byte)AddressTable.mn(5), (byte)AddressTable.mn(8), new Action<CommunicationMessage>(HandleMessage), node);
     }
@@ -60,7 +60,7 @@ internal class EmergencyBatteryHandler : SelfContainedEmergencyFeature
         this.LockMemoryBank((UInt16)AddressTable.mn(7), node);
     }
 
-    protected override void StoreMessageFeatureData(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         // Every index into the reply is resolved through the address table, so the reply must be
         // at least as long as the largest index it returns.

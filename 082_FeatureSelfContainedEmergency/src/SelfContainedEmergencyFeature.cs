@@ -6,7 +6,6 @@ using CommLayer;
 
 using NetworkLayout;
 
-using FeatureGenerics.Extensions;
 using FeatureGenerics.Scripts;
 
 using CommLayerInterface;
@@ -17,6 +16,11 @@ using CommLayerInterface;
 /// </summary>
 abstract class SelfContainedEmergencyFeature : FeatureScript
 {
+    // Keys into AddressTable: the battery capacity write offset (as WriteBatteryCapacity's mn(9))
+    // and the battery type's index in the 8-byte values reply (its last byte).
+    protected const int START_BATTERY_CAPACITY_ADDR = 9;
+    protected const int START_BATTERY_TYPE_ADDR = 7;
+
     protected abstract void ReadNodeSettings(NetworkNode node);
     protected abstract void WriteNodeValues(byte[] values, NetworkNode node);
     protected abstract void WriteBatteryType(byte value, NetworkNode node);

@@ -4,7 +4,6 @@ using DeviceLayerInterface.FeatureProperties;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
 using FeatureTouchAndDim;
-using Utility.Extensions;
 
 internal static class PropertiesMapper
 {

@@ -27,7 +27,7 @@ class TxPowerMemoryBankHandler : TxPowerScriptBase
         LockMemoryBank((ushort)ConfigConstants.kz(4), node);
     }
 
-    protected override void AddTxPowerRow(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         var row = new object[ConfigConstants.kz(1)];
         // The first data byte is read as signed, so bytes of 0x80 and above become negative; 0xFE

@@ -10,7 +10,7 @@ using Utility;
 /// </summary>
 internal abstract class TxPowerScriptBase : FeatureScript
 {
-    protected abstract void __n5af0acca57065538ce20fc86(NetworkNode node);
+    protected abstract void ReadFromNetwork(NetworkNode node);
 
     protected abstract void OnWriteValuesCore(byte[] values, NetworkNode node);
 
@@ -30,7 +30,7 @@ internal abstract class TxPowerScriptBase : FeatureScript
         // Old rows are cleared before queueing a read so a failed read leaves no earlier value
         // behind.
         FeatureData[FeatureSet.TxPower.TxPower].Clear();
-        QueueAction(() => { __n5af0acca57065538ce20fc86(node); }, FeatureSet.TxPower.Values, ReadWriteStatus.Read, node);
+        QueueAction(() => { ReadFromNetwork(node); }, FeatureSet.TxPower.Values, ReadWriteStatus.Read, node);
     }
 
     internal void QueueWriteValues(byte[] values, NetworkNode node)

@@ -28,6 +28,11 @@ namespace FeatureOwp
         /// </summary>
         internal virtual byte EnabledBitCount => (byte)(EnabledDataLength * 8);
         internal virtual byte EnabledDataLength => ENABLED_DATA_LENGTH;
+
+        public OwpScriptV2(CommLayer.ICommunicationManager commManager)
+            : base(commManager)
+        {
+        }
         internal virtual byte MultiChannelBitCount => (byte)(MultiChannelDataLength * 8);
         internal virtual byte MultiChannelDataLength => ENABLED_MULTICHANNEL_DATA_LENGTH;
 
@@ -217,7 +222,7 @@ namespace FeatureOwp
             // Only a successful read is decoded. A failed read stores nothing, and neither does a
             // result with no matching group, so an earlier row is not overwritten by an empty
             // list.
-            if (message.Result == CommLayerInterface.ReadWriteStatus.ReadSuccess)
+            if (message.Result == CommLayerInterface.Result.Success)
             {
                 var enabledFeatures = new List<string>();
 

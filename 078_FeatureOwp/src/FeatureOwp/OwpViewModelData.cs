@@ -1,4 +1,3 @@
-using FeatureGenerics.Parameter;
 using FeatureGenerics.ViewModel;
 using FeatureGenerics.Validator;
 using System;
@@ -14,6 +13,8 @@ namespace FeatureOwp
     /// </summary>
     public class OwpViewModelData : FeatureViewModel
     {
+        public const int MAX_OWP_0_1_VALUE = byte.MaxValue;
+
         public List<OwpFeature> Features { private set; get; }
         public bool EnabledIsRead { set; get; }
 

@@ -4,7 +4,6 @@ using DeviceLayerInterface;
 using DeviceLayerInterface.FeatureProperties;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
-using Utility.Extensions;
 
 namespace FeatureTouchAndDim
 {

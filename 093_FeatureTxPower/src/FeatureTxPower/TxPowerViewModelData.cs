@@ -1,7 +1,6 @@
 using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;
-using Utility.FeatureSet.TxPower;
 
 namespace FeatureTxPower
 {
@@ -11,7 +10,7 @@ namespace FeatureTxPower
         {
             get
             {
-                return (Parameter<sbyte>)Parameters[FeatureParameterStrings.TxPower];
+                return (Parameter<sbyte>)Parameters[Utility.FeatureSet.TxPower.TxPower];
             }
         }
 
@@ -75,8 +74,8 @@ namespace FeatureTxPower
         {
             Parameters = new Dictionary<string, Parameter>()
             {
-                { FeatureParameterStrings.TxPower,
-                    new Parameter<sbyte>(FeatureParameterStrings.TxPower,
+                { Utility.FeatureSet.TxPower.TxPower,
+                    new Parameter<sbyte>(Utility.FeatureSet.TxPower.TxPower,
                     Strings.TxPowerReadableName,
                     true,
                     0x11,

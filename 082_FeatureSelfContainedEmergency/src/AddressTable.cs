@@ -1,0 +1,6 @@
+// Hidden-value lookup the first commit lacks (CONVENTIONS: neutral pass-through, no decoding):
+// a number lookup returns its key unchanged.
+internal static class AddressTable
+{
+    public static int mn(int key) => key;
+}

@@ -1148,6 +1148,17 @@ namespace Utility
 
         public static DiiAApparentEnergy DiiAApparentEnergy => new DiiAApparentEnergy();
 
+        public const string ScriptIdResetModulesValuesCommand = nameof(ScriptIdResetModulesValuesCommand);
+
+        public static string ParamNamePasswd0 => nameof(ParamNamePasswd0);
+        public static string ParamNamePasswd1 => nameof(ParamNamePasswd1);
+        public static string ParamNamePasswd2 => nameof(ParamNamePasswd2);
+        public static string ParamNamePasswd3 => nameof(ParamNamePasswd3);
+        public static string ParamNamePasswd0Verify => nameof(ParamNamePasswd0Verify);
+        public static string ParamNamePasswd1Verify => nameof(ParamNamePasswd1Verify);
+        public static string ParamNamePasswd2Verify => nameof(ParamNamePasswd2Verify);
+        public static string ParamNamePasswd3Verify => nameof(ParamNamePasswd3Verify);
+
         public static DiiAEnergyScript DiiAEnergy => new DiiAEnergyScript(nameof(DiiAEnergy));
 
         public static DiiAEnergyScript DiiADemand => new DiiAEnergyScript(nameof(DiiADemand));

@@ -12,5 +12,6 @@ namespace Utility
         public string Values => cg.pw(31650);
         public string OccupancySharingEnabled => cg.pw(31643);
         public string GroupLightBehavior => cg.pw(31619);
+        public string ScriptId => nameof(ScriptId);
     }
 }

@@ -6,6 +6,7 @@ namespace NetworkLayout
     /// </summary>
     public enum MemoryBank
     {
-        InstanceSpecific = (int)MemorybankType.Memorybank
+        InstanceSpecific = (int)MemorybankType.Memorybank,
+        BANK12 = 12
     }
 }

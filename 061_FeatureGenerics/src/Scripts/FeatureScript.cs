@@ -15,6 +15,8 @@ namespace FeatureGenerics.Scripts
     {
         #region Private Fields
 
+        public const string TXPOWER = nameof(TXPOWER);
+
         private const byte LOCK_ADDR = 2;
 
         private const byte UNLOCK_BYTE = 85;

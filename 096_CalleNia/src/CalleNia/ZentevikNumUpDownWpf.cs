@@ -130,7 +130,7 @@ namespace CalleNia
 
         private void TextBoxTextChangedEventHandler(object sender, TextChangedEventArgs e)
         {
-            HasText = Text.Length != 0;
+            HasText = _textBox.Text.Length != 0;
 
             // Any character that is not numeric, including a minus sign, clears the whole box
             // instead of being removed alone.

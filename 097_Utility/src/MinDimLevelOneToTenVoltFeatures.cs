@@ -8,6 +8,7 @@ namespace Utility
     public class MinDimLevelOneToTenVoltFeatures : BaseFeatures, IFeatures
     {
         public string FeatureId => cg.pw(17189);
+        public string IsData20HasReceivedFromDevice => nameof(IsData20HasReceivedFromDevice);
         public string Enabled => cg.pw(17163);
         public string MinDimLevel => cg.pw(17155);
         public string CurveSelection => cg.pw(17279);

@@ -26,5 +26,11 @@ namespace SoftwareUpdateInterface
         VerifyPackets,
 
         SwitchToNewImage,
+
+        AppReady = None,
+        StartUpdate = TransferFile,
+        VerifyTransferredData = VerifyPackets,
+        SwitchDevices = SwitchToNewImage,
+        UpdateFinished = Finished,
     }
 }

@@ -19,7 +19,13 @@ namespace SoftwareUpdateInterface
         ReadDeviceState,
         ReadUniqueFirmwareUpdateId,
         WritePage,          
-        RestartForUpdatePart,        
+        RestartForUpdatePart,
+        StartUpdate = WriteTransferFile,
+        ReadStatus = ReadStatusRegister,
+        ReadyToRead = ReadUpdateParams,
+        ReadyToTransferPacket = WriteTransferPacket,
+        ReadyToSwitch = WriteSwitchToNewImage,
+        Idle = WriteSwImageVersion,        
     }
 
     /// <summary>
@@ -72,5 +78,8 @@ namespace SoftwareUpdateInterface
         SwitchImageFailed3 = 51,
         SwitchImageFailed4 = 52,
         SwitchImageFailed5 = 53,
+
+        DeviceRebootAfterCrash = 60,
+        BoardTemperatureTooHighError = 61,
     }
 }

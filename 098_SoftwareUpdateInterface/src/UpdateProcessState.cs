@@ -10,5 +10,8 @@ namespace SoftwareUpdateInterface
         Finished,
         Aborted,
         Error,
+        FailedByHostTimeout,
+        Updated = Finished,
+        FailedByHost = Aborted,
     }
 }

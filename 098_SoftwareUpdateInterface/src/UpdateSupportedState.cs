@@ -8,6 +8,7 @@ namespace SoftwareUpdateInterface
     {
         None,
         Initializing,
+        Initialized,
         RetrievingInformation,
         RetrievingInformationFailed,
         Validating,
@@ -15,5 +16,6 @@ namespace SoftwareUpdateInterface
         NotSupported,
         Forced,
         NotReachable,
+        NotInitialized = None,
     }
 }

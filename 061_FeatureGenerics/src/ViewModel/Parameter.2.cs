@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using DeviceLayerInterface;
 
@@ -49,6 +50,11 @@ namespace FeatureGenerics.ViewModel
             _mask = maskValue;
             _checkMaskMinus1 = checkMaskMinus1;
         }
+
+        /// <summary>
+        /// The values the parameter may take, with their display texts
+        /// </summary>
+        public Dictionary<T, string> ValueRestrictions { get; set; }
 
         /// <summary>
         /// Parameter clone constructor

@@ -48,6 +48,7 @@ namespace CommLayerInterface
         MultipleDVTError,
         NotExisting,
         NoCommunicationHandlerDefined,
-        NOT_HANDLED
+        NOT_HANDLED,
+        MessageNotSent
     }
 }

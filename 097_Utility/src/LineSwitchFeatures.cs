@@ -12,6 +12,15 @@ namespace Utility
         public string MinDimLevel => cg.pw(19937);
         public string Values => cg.pw(19933);
         public string FeatureId => cg.pw(19926);
+        public string ScriptIdRead => nameof(ScriptIdRead);
+        public string ScriptIdMediaChanged => nameof(ScriptIdMediaChanged);
+        public string ScriptIdMeasurementChanged => nameof(ScriptIdMeasurementChanged);
+        public string ScriptIdFadeAdjust => nameof(ScriptIdFadeAdjust);
+        public string ScriptIdSwitchChaining => nameof(ScriptIdSwitchChaining);
+        public string ActiveLevel => nameof(ActiveLevel);
+        public string InactiveLevel => nameof(InactiveLevel);
+        public string HighVoltageLevel => nameof(HighVoltageLevel);
+        public string LowVoltageLevel => nameof(LowVoltageLevel);
         public string LongName => cg.pw(19907);
         public string ShortName => cg.pw(19768);
         /// <summary>

@@ -22,6 +22,12 @@ namespace NetworkLayout
     ROUTER = 10,
     SwitchBox = 11,
     TrioControl = 12,
+    ML960_ML986_1 = 13,
+    ML967 = 14,
+    ML962 = 15,
+    ML74R_ML75R = 16,
+    UCM = 17,
+    ML964 = 18,
   }
 
   /// <summary>

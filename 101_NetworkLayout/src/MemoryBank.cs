@@ -7,6 +7,7 @@ namespace NetworkLayout
     public enum MemoryBank
     {
         InstanceSpecific = (int)MemorybankType.Memorybank,
-        BANK12 = 12
+        BANK12 = 12,
+        Quotations = 13
     }
 }

@@ -170,7 +170,7 @@ namespace ComponentCloud
             _logger.Info("Checking connection to api.");
 
             // The connectivity check runs on a worker thread so the caller is not blocked.
-            return await Task.Run(() => Connectivity.CheckForActiveInternetConnection(_apiUrl, false, string.Empty, default(ushort?), _proxyEnabled));
+            return await Task.Run(() => Connectivity.CheckForActiveInternetConnection(_apiUrl, _proxyEnabled, _proxy?.Address.Host, (ushort?)_proxy?.Address.Port));
         }
 
         /// <summary>
@@ -404,6 +404,8 @@ namespace ComponentCloud
             {
                 return;
             }
+
+            apiAccessor.Configuration.ApiClient.RestClient.Proxy = _proxy;
         }
 
         /// <summary>

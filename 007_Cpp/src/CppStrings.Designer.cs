@@ -73,5 +73,104 @@ namespace Cpp {
                 return ResourceManager.GetString(ResourceStrings.kz(18700), resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The CPP client could not be started.
+        /// </summary>
+        internal static string ICPClientInitErrorDescription {
+            get {
+                return ResourceManager.GetString("ICPClientInitErrorDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Download from the CPP platform failed.
+        /// </summary>
+        internal static string ICPDownloadErrorDescription {
+            get {
+                return ResourceManager.GetString("ICPDownloadErrorDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Key provisioning with the CPP platform failed.
+        /// </summary>
+        internal static string ICPErrorDescriptionFormat {
+            get {
+                return ResourceManager.GetString("ICPErrorDescriptionFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CPP error: .
+        /// </summary>
+        internal static string ICPErrorFormat {
+            get {
+                return ResourceManager.GetString("ICPErrorFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Error in the CPP client.
+        /// </summary>
+        internal static string ICPErrorLogFormat {
+            get {
+                return ResourceManager.GetString("ICPErrorLogFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not signed in to the CPP platform; nothing was uploaded.
+        /// </summary>
+        internal static string ICPSignInLessStateUpload {
+            get {
+                return ResourceManager.GetString("ICPSignInLessStateUpload", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sign-on to the CPP platform failed.
+        /// </summary>
+        internal static string ICPSignOnErrorDescription {
+            get {
+                return ResourceManager.GetString("ICPSignOnErrorDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Upload to the CPP platform failed.
+        /// </summary>
+        internal static string ICPUploadErrorDescription {
+            get {
+                return ResourceManager.GetString("ICPUploadErrorDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ProductId.
+        /// </summary>
+        internal static string UploadDataProductIdText {
+            get {
+                return ResourceManager.GetString("UploadDataProductIdText", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MultiOne.
+        /// </summary>
+        internal static string UploadDataProductIdValue {
+            get {
+                return ResourceManager.GetString("UploadDataProductIdValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to LuminaireData.
+        /// </summary>
+        internal static string UploadDataStreamName {
+            get {
+                return ResourceManager.GetString("UploadDataStreamName", resourceCulture);
+            }
+        }
     }
 }

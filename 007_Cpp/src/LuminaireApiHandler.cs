@@ -9,6 +9,7 @@ using DatabaseHandler;
 using Philips.CPP.Client;
 using Utility;
 using Utility.EventArgs;
+using Strings = Cpp.CppStrings;
 
 namespace Cpp
 {

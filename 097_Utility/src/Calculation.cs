@@ -228,5 +228,28 @@ namespace Utility
         {
             return (b & (1 << position)) != 0;
         }
+
+        /// <summary>
+        /// The middle of the night at a location (degrees, east and north positive; time zone in
+        /// hours), as local time on 2 January 1970: solar midnight, the same midpoint between sunset
+        /// and sunrise on every day. False where on some day of the year the sun does not set or rise.
+        /// </summary>
+        public static bool CalculateMidpoint(decimal latitude, decimal longitude, decimal timeZone, out DateTime midpoint, bool daylightSaving)
+        {
+            midpoint = new DateTime(1970, 1, 2);
+            double latitudeRadians = (double)latitude * Math.PI / 180;
+            for (int day = 1; day <= 365; day++)
+            {
+                double declination = -23.44 * Math.PI / 180 * Math.Cos(2 * Math.PI / 365 * (day + 10));
+                if (Math.Abs(-Math.Tan(latitudeRadians) * Math.Tan(declination)) > 1)
+                {
+                    return false;
+                }
+            }
+
+            double minutes = ((double)timeZone + (daylightSaving ? 1 : 0)) * 60 - (double)longitude * 4;
+            midpoint = midpoint.AddMinutes(minutes);
+            return true;
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Utility;
-using static Utility.Constants;
 
 namespace LordeMex.Features
 {

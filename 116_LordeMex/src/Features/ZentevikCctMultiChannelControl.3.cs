@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Zentevik.LMS.Framework;
 using Utility;
 
 namespace LordeMex.Features

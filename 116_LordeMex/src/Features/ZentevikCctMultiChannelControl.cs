@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Utility;
 
-using LordeMex.Theme;
 
 #nullable enable
 namespace LordeMex.Features

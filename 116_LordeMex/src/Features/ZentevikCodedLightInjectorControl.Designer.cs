@@ -1,4 +1,3 @@
-using LordeMex.Validation;
 
 namespace LordeMex.Features
 {

@@ -8,7 +8,6 @@ namespace LordeMex.Features
     using System.Windows.Forms;
     using Utility;
 
-    using static LordeMex.ZentevikGlobal;
 
     /// <summary>
     /// Component for widget Coded Mains Control.

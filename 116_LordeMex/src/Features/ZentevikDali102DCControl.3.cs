@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LordeMex.Decorators;
 using Utility;
 using System.Collections.Generic;
 using System.Linq;

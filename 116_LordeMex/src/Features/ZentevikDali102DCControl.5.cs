@@ -4,7 +4,6 @@ namespace LordeMex.Features
     using System.Drawing;
     using System.Windows.Forms;
 
-    using Utility.Interfaces;
 
     /// <summary>Widget for Zentevik DALI 102 DC control.</summary>
     public partial class ZentevikDali102DCControl : UserControl
@@ -410,7 +409,7 @@ namespace LordeMex.Features
             this.slMaxLevel2.Size = new System.Drawing.Size(283, 34);
             this.slMaxLevel2.TabIndex = 5;
             this.slMaxLevel2.Unit = "DefaultUnit";
-            this.slMaxLevel2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slMaxLevel2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slMaxLevel2.ValueChangedEvent += this.MaxLevel2ValueChangedEvent;
 
             // 
@@ -425,7 +424,7 @@ namespace LordeMex.Features
             this.slMinLevel2.Size = new System.Drawing.Size(283, 34);
             this.slMinLevel2.TabIndex = 4;
             this.slMinLevel2.Unit = "DefaultUnit";
-            this.slMinLevel2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slMinLevel2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slMinLevel2.ValueChangedEvent += this.MinLevel2ValueChangedEvent;
 
             // 
@@ -440,7 +439,7 @@ namespace LordeMex.Features
             this.slSystemFailureLevel2.Size = new System.Drawing.Size(283, 34);
             this.slSystemFailureLevel2.TabIndex = 2;
             this.slSystemFailureLevel2.Unit = "DefaultUnit";
-            this.slSystemFailureLevel2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slSystemFailureLevel2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slSystemFailureLevel2.ValueChangedEvent += this.SystemFailureLevel2CheckChangedEvent;
 
             // 
@@ -515,7 +514,7 @@ namespace LordeMex.Features
             this.slPowerOnSlider2.Size = new System.Drawing.Size(283, 34);
             this.slPowerOnSlider2.TabIndex = 0;
             this.slPowerOnSlider2.Unit = "DefaultUnit";
-            this.slPowerOnSlider2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slPowerOnSlider2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slPowerOnSlider2.ValueChangedEvent += this.PowerOnLevel2CheckChangedEvent;
 
             // 
@@ -531,7 +530,7 @@ namespace LordeMex.Features
             this.chkPowerOnLevel2.ParentTag = null;
             this.chkPowerOnLevel2.Size = new System.Drawing.Size(229, 34);
             this.chkPowerOnLevel2.TabIndex = 1;
-            this.chkPowerOnLevel2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkPowerOnLevel2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkPowerOnLevel2.CheckChangedEvent += this.PowerOnLevel2CheckChangedEvent;
 
             // 
@@ -547,7 +546,7 @@ namespace LordeMex.Features
             this.chkSystemFailureLevel2.ParentTag = null;
             this.chkSystemFailureLevel2.Size = new System.Drawing.Size(229, 34);
             this.chkSystemFailureLevel2.TabIndex = 3;
-            this.chkSystemFailureLevel2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkSystemFailureLevel2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkSystemFailureLevel2.CheckChangedEvent += this.SystemFailureLevel2CheckChangedEvent;
 
             lblFadeRate2.AutoSize = true;
@@ -575,7 +574,7 @@ namespace LordeMex.Features
             this.cboFadeRate2.Name = "cboFadeRate2";
             this.cboFadeRate2.Size = new System.Drawing.Size(38, 21);
             this.cboFadeRate2.TabIndex = 6;
-            this.cboFadeRate2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboFadeRate2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboFadeRate2.SelectedIndexChanged += this.FadeRate2ValueMemberChanged;
 
             // lblFadeTime2         - Channel 2
@@ -605,7 +604,7 @@ namespace LordeMex.Features
             this.cboFadeTime2.Name = "cboFadeTime2";
             this.cboFadeTime2.Size = new System.Drawing.Size(38, 21);
             this.cboFadeTime2.TabIndex = 7;
-            this.cboFadeTime2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboFadeTime2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboFadeTime2.SelectedIndexChanged += this.FadeTime2ValueChanged;
 
             // 
@@ -633,7 +632,7 @@ namespace LordeMex.Features
             this.nudOperatingMode2.Name = "nudOperatingMode2";
             this.nudOperatingMode2.Size = new System.Drawing.Size(38, 20);
             this.nudOperatingMode2.TabIndex = 10;
-            this.nudOperatingMode2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudOperatingMode2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudOperatingMode2.ValueChanged += this.OperatingMode2ValueChanged;
             this.nudOperatingMode2.Validating += this.NumericUpDownValidating;
 
@@ -662,7 +661,7 @@ namespace LordeMex.Features
             this.nudShortAddress2.Name = "nudShortAddress2";
             this.nudShortAddress2.Size = new System.Drawing.Size(38, 20);
             this.nudShortAddress2.TabIndex = 11;
-            this.nudShortAddress2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudShortAddress2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudShortAddress2.ValueChanged += this.ShortAddress2ValueChanged;
             this.nudShortAddress2.Validating += this.NumericUpDownValidating;
 
@@ -695,7 +694,7 @@ namespace LordeMex.Features
             this.grpGroups2.TabIndex = 44;
             this.grpGroups2.TabStop = false;
             this.grpGroups2.Text = "Groups";
-            this.grpGroups2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.grpGroups2.WidgetStatus = LordeMex.BorderStatus.Valid;
 
             // 
             // tableLayoutPanel2 - Channel 2
@@ -745,7 +744,7 @@ namespace LordeMex.Features
             this.chkGroup7_2.ParentTag = null;
             this.chkGroup7_2.Size = new System.Drawing.Size(103, 22);
             this.chkGroup7_2.TabIndex = 7;
-            this.chkGroup7_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup7_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup7_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -761,7 +760,7 @@ namespace LordeMex.Features
             this.chkGroup3_2.ParentTag = null;
             this.chkGroup3_2.Size = new System.Drawing.Size(103, 22);
             this.chkGroup3_2.TabIndex = 3;
-            this.chkGroup3_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup3_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup3_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // chkGroup0_2        - Channel 2 
@@ -776,7 +775,7 @@ namespace LordeMex.Features
             this.chkGroup0_2.ParentTag = null;
             this.chkGroup0_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup0_2.TabIndex = 0;
-            this.chkGroup0_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup0_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup0_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -792,7 +791,7 @@ namespace LordeMex.Features
             this.chkGroup4_2.ParentTag = null;
             this.chkGroup4_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup4_2.TabIndex = 4;
-            this.chkGroup4_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup4_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup4_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -808,7 +807,7 @@ namespace LordeMex.Features
             this.chkGroup8_2.ParentTag = null;
             this.chkGroup8_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup8_2.TabIndex = 8;
-            this.chkGroup8_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup8_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup8_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -824,7 +823,7 @@ namespace LordeMex.Features
             this.chkGroup1_2.ParentTag = null;
             this.chkGroup1_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup1_2.TabIndex = 1;
-            this.chkGroup1_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup1_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup1_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -840,7 +839,7 @@ namespace LordeMex.Features
             this.chkGroup12_2.ParentTag = null;
             this.chkGroup12_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup12_2.TabIndex = 12;
-            this.chkGroup12_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup12_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup12_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -856,7 +855,7 @@ namespace LordeMex.Features
             this.chkGroup5_2.ParentTag = null;
             this.chkGroup5_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup5_2.TabIndex = 5;
-            this.chkGroup5_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup5_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup5_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -872,7 +871,7 @@ namespace LordeMex.Features
             this.chkGroup9_2.ParentTag = null;
             this.chkGroup9_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup9_2.TabIndex = 9;
-            this.chkGroup9_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup9_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup9_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -888,7 +887,7 @@ namespace LordeMex.Features
             this.chkGroup13_2.ParentTag = null;
             this.chkGroup13_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup13_2.TabIndex = 13;
-            this.chkGroup13_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup13_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup13_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -904,7 +903,7 @@ namespace LordeMex.Features
             this.chkGroup2_2.ParentTag = null;
             this.chkGroup2_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup2_2.TabIndex = 2;
-            this.chkGroup2_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup2_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup2_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -920,7 +919,7 @@ namespace LordeMex.Features
             this.chkGroup6_2.ParentTag = null;
             this.chkGroup6_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup6_2.TabIndex = 6;
-            this.chkGroup6_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup6_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup6_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -936,7 +935,7 @@ namespace LordeMex.Features
             this.chkGroup10_2.ParentTag = null;
             this.chkGroup10_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup10_2.TabIndex = 10;
-            this.chkGroup10_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup10_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup10_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -952,7 +951,7 @@ namespace LordeMex.Features
             this.chkGroup14_2.ParentTag = null;
             this.chkGroup14_2.Size = new System.Drawing.Size(103, 20);
             this.chkGroup14_2.TabIndex = 14;
-            this.chkGroup14_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup14_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup14_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // chkGroup15_2        - Channel 2 
@@ -967,7 +966,7 @@ namespace LordeMex.Features
             this.chkGroup15_2.ParentTag = null;
             this.chkGroup15_2.Size = new System.Drawing.Size(103, 22);
             this.chkGroup15_2.TabIndex = 15;
-            this.chkGroup15_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup15_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup15_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -983,7 +982,7 @@ namespace LordeMex.Features
             this.chkGroup11_2.ParentTag = null;
             this.chkGroup11_2.Size = new System.Drawing.Size(103, 22);
             this.chkGroup11_2.TabIndex = 11;
-            this.chkGroup11_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup11_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup11_2.CheckChangedEvent += this.Group2CheckChangedEvent;
 
             // 
@@ -1000,7 +999,7 @@ namespace LordeMex.Features
             this.grpScenes2.TabIndex = 21;
             this.grpScenes2.TabStop = false;
             this.grpScenes2.Text = "Scenes";
-            this.grpScenes2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.grpScenes2.WidgetStatus = LordeMex.BorderStatus.Valid;
 
             // 
             // tableLayoutPanel3 - Channel 2 
@@ -1308,7 +1307,7 @@ namespace LordeMex.Features
             this.nudScene0_2.Name = "nudScene0_2";
             this.nudScene0_2.Size = new System.Drawing.Size(38, 20);
             this.nudScene0_2.TabIndex = 1;
-            this.nudScene0_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene0_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene0_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene0_2.Validating += this.NumericUpDownValidating;
 
@@ -1322,7 +1321,7 @@ namespace LordeMex.Features
             this.nudScene1_2.Name = "nudScene1_2";
             this.nudScene1_2.Size = new System.Drawing.Size(38, 20);
             this.nudScene1_2.TabIndex = 2;
-            this.nudScene1_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene1_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene1_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene1_2.Validating += this.NumericUpDownValidating;
 
@@ -1336,7 +1335,7 @@ namespace LordeMex.Features
             this.nudScene2_2.Name = "nudScene2_2";
             this.nudScene2_2.Size = new System.Drawing.Size(38, 20);
             this.nudScene2_2.TabIndex = 3;
-            this.nudScene2_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene2_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene2_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene2_2.Validating += this.NumericUpDownValidating;
 
@@ -1350,7 +1349,7 @@ namespace LordeMex.Features
             this.nudScene4_2.Name = "nudScene4_2";
             this.nudScene4_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene4_2.TabIndex = 5;
-            this.nudScene4_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene4_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene4_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene4_2.Validating += this.NumericUpDownValidating;
 
@@ -1364,7 +1363,7 @@ namespace LordeMex.Features
             this.nudScene5_2.Name = "nudScene5_2";
             this.nudScene5_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene5_2.TabIndex = 6;
-            this.nudScene5_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene5_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene5_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene5_2.Validating += this.NumericUpDownValidating;
 
@@ -1378,7 +1377,7 @@ namespace LordeMex.Features
             this.nudScene6_2.Name = "nudScene6_2";
             this.nudScene6_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene6_2.TabIndex = 7;
-            this.nudScene6_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene6_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene6_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene6_2.Validating += this.NumericUpDownValidating;
 
@@ -1392,7 +1391,7 @@ namespace LordeMex.Features
             this.nudScene7_2.Name = "nudScene7_2";
             this.nudScene7_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene7_2.TabIndex = 8;
-            this.nudScene7_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene7_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene7_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene7_2.Validating += this.NumericUpDownValidating;
 
@@ -1406,7 +1405,7 @@ namespace LordeMex.Features
             this.nudScene8_2.Name = "nudScene8_2";
             this.nudScene8_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene8_2.TabIndex = 9;
-            this.nudScene8_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene8_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene8_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene8_2.Validating += this.NumericUpDownValidating;
 
@@ -1420,7 +1419,7 @@ namespace LordeMex.Features
             this.nudScene9_2.Name = "nudScene9_2";
             this.nudScene9_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene9_2.TabIndex = 10;
-            this.nudScene9_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene9_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene9_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene9_2.Validating += this.NumericUpDownValidating;
 
@@ -1434,7 +1433,7 @@ namespace LordeMex.Features
             this.nudScene10_2.Name = "nudScene10_2";
             this.nudScene10_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene10_2.TabIndex = 11;
-            this.nudScene10_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene10_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene10_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene10_2.Validating += this.NumericUpDownValidating;
 
@@ -1448,7 +1447,7 @@ namespace LordeMex.Features
             this.nudScene11_2.Name = "nudScene11_2";
             this.nudScene11_2.Size = new System.Drawing.Size(39, 20);
             this.nudScene11_2.TabIndex = 12;
-            this.nudScene11_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene11_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene11_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene11_2.Validating += this.NumericUpDownValidating;
 
@@ -1462,7 +1461,7 @@ namespace LordeMex.Features
             this.nudScene12_2.Name = "nudScene12_2";
             this.nudScene12_2.Size = new System.Drawing.Size(40, 20);
             this.nudScene12_2.TabIndex = 13;
-            this.nudScene12_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene12_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene12_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene12_2.Validating += this.NumericUpDownValidating;
 
@@ -1476,7 +1475,7 @@ namespace LordeMex.Features
             this.nudScene13_2.Name = "nudScene13_2";
             this.nudScene13_2.Size = new System.Drawing.Size(40, 20);
             this.nudScene13_2.TabIndex = 14;
-            this.nudScene13_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene13_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene13_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene13_2.Validating += this.NumericUpDownValidating;
 
@@ -1490,7 +1489,7 @@ namespace LordeMex.Features
             this.nudScene14_2.Name = "nudScene14_2";
             this.nudScene14_2.Size = new System.Drawing.Size(40, 20);
             this.nudScene14_2.TabIndex = 15;
-            this.nudScene14_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene14_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene14_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene14_2.Validating += this.NumericUpDownValidating;
 
@@ -1504,7 +1503,7 @@ namespace LordeMex.Features
             this.nudScene15_2.Name = "nudScene15_2";
             this.nudScene15_2.Size = new System.Drawing.Size(40, 20);
             this.nudScene15_2.TabIndex = 16;
-            this.nudScene15_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene15_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene15_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene15_2.Validating += this.NumericUpDownValidating;
 
@@ -1518,7 +1517,7 @@ namespace LordeMex.Features
             this.nudScene3_2.Name = "nudScene3_2";
             this.nudScene3_2.Size = new System.Drawing.Size(38, 20);
             this.nudScene3_2.TabIndex = 4;
-            this.nudScene3_2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene3_2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene3_2.ValueChanged += this.Scene2ValueChanged;
             this.nudScene3_2.Validating += this.NumericUpDownValidating;
 
@@ -1565,7 +1564,7 @@ namespace LordeMex.Features
             this.cboExtendedFadeTimeMultiplier2.Name = "cboExtendedFadeTimeMultiplier2";
             this.cboExtendedFadeTimeMultiplier2.Size = new System.Drawing.Size(38, 21);
             this.cboExtendedFadeTimeMultiplier2.TabIndex = 9;
-            this.cboExtendedFadeTimeMultiplier2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboExtendedFadeTimeMultiplier2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboExtendedFadeTimeMultiplier2.SelectedIndexChanged += this.ExtendedFadeTimeMultiplier2ValueMemberChanged;
 
             // 
@@ -1581,7 +1580,7 @@ namespace LordeMex.Features
             this.cboExtendedFadeTimeBase2.Name = "cboExtendedFadeTimeBase2";
             this.cboExtendedFadeTimeBase2.Size = new System.Drawing.Size(38, 21);
             this.cboExtendedFadeTimeBase2.TabIndex = 8;
-            this.cboExtendedFadeTimeBase2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboExtendedFadeTimeBase2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboExtendedFadeTimeBase2.SelectedIndexChanged += this.ExtendedFadeTimeBase2ValueMemberChanged;
 
             lblShortAddressData2.AutoSize = true;
@@ -1608,7 +1607,7 @@ namespace LordeMex.Features
             this.slMaxLevel.Size = new System.Drawing.Size(281, 34);
             this.slMaxLevel.TabIndex = 5;
             this.slMaxLevel.Unit = "DefaultUnit";
-            this.slMaxLevel.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slMaxLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slMaxLevel.ValueChangedEvent += this.MaxLevelValueChangedEvent;
             // 
             // slMinLevel
@@ -1621,7 +1620,7 @@ namespace LordeMex.Features
             this.slMinLevel.Size = new System.Drawing.Size(281, 34);
             this.slMinLevel.TabIndex = 4;
             this.slMinLevel.Unit = "DefaultUnit";
-            this.slMinLevel.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slMinLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slMinLevel.ValueChangedEvent += this.MinLevelValueChangedEvent;
             // 
             // slSystemFailureLevel
@@ -1634,7 +1633,7 @@ namespace LordeMex.Features
             this.slSystemFailureLevel.Size = new System.Drawing.Size(281, 34);
             this.slSystemFailureLevel.TabIndex = 2;
             this.slSystemFailureLevel.Unit = "DefaultUnit";
-            this.slSystemFailureLevel.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slSystemFailureLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slSystemFailureLevel.ValueChangedEvent += this.SystemFailureLevelValueChangedEvent;
             // 
             // lblPowerOnLevel
@@ -1703,7 +1702,7 @@ namespace LordeMex.Features
             this.slPowerOnLevel.Size = new System.Drawing.Size(281, 34);
             this.slPowerOnLevel.TabIndex = 0;
             this.slPowerOnLevel.Unit = "DefaultUnit";
-            this.slPowerOnLevel.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.slPowerOnLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slPowerOnLevel.ValueChangedEvent += this.PowerOnLevelCheckChangedEvent;
             // 
             // chkPowerOnLevel
@@ -1718,7 +1717,7 @@ namespace LordeMex.Features
             this.chkPowerOnLevel.ParentTag = null;
             this.chkPowerOnLevel.Size = new System.Drawing.Size(230, 34);
             this.chkPowerOnLevel.TabIndex = 1;
-            this.chkPowerOnLevel.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkPowerOnLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkPowerOnLevel.CheckChangedEvent += this.PowerOnLevelCheckChangedEvent;
             // 
             // chkSystemFailureLevel
@@ -1733,7 +1732,7 @@ namespace LordeMex.Features
             this.chkSystemFailureLevel.ParentTag = null;
             this.chkSystemFailureLevel.Size = new System.Drawing.Size(230, 34);
             this.chkSystemFailureLevel.TabIndex = 3;
-            this.chkSystemFailureLevel.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkSystemFailureLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkSystemFailureLevel.CheckChangedEvent += this.SystemFailureLevelCheckChangedEvent;
             // 
             // lblFadeRate - Channel 1
@@ -1762,7 +1761,7 @@ namespace LordeMex.Features
             this.cboFadeRate.Name = "cboFadeRate";
             this.cboFadeRate.Size = new System.Drawing.Size(38, 21);
             this.cboFadeRate.TabIndex = 6;
-            this.cboFadeRate.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboFadeRate.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboFadeRate.SelectedIndexChanged += this.FadeRateValueMemberChanged;
             // 
             // lblFadeTime - Channel 1
@@ -1791,7 +1790,7 @@ namespace LordeMex.Features
             this.cboFadeTime.Name = "cboFadeTime";
             this.cboFadeTime.Size = new System.Drawing.Size(38, 21);
             this.cboFadeTime.TabIndex = 7;
-            this.cboFadeTime.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboFadeTime.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboFadeTime.SelectedIndexChanged += this.FadeTimeValueChanged;
             // 
             // lblOperatingMode - Channel 1
@@ -1817,7 +1816,7 @@ namespace LordeMex.Features
             this.nudOperatingMode.Name = "nudOperatingMode";
             this.nudOperatingMode.Size = new System.Drawing.Size(38, 20);
             this.nudOperatingMode.TabIndex = 10;
-            this.nudOperatingMode.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudOperatingMode.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudOperatingMode.ValueChanged += this.OperatingModeValueChanged;
             this.nudOperatingMode.Validating += this.NumericUpDownValidating;
             // 
@@ -1844,7 +1843,7 @@ namespace LordeMex.Features
             this.nudShortAddress.Name = "nudShortAddress";
             this.nudShortAddress.Size = new System.Drawing.Size(38, 20);
             this.nudShortAddress.TabIndex = 11;
-            this.nudShortAddress.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudShortAddress.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudShortAddress.ValueChanged += this.ShortAddressValueChanged;
             this.nudShortAddress.Validating += this.NumericUpDownValidating;
             // 
@@ -1875,7 +1874,7 @@ namespace LordeMex.Features
             this.grpGearGroups.TabIndex = 44;
             this.grpGearGroups.TabStop = false;
             this.grpGearGroups.Text = "Groups";
-            this.grpGearGroups.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.grpGearGroups.WidgetStatus = LordeMex.BorderStatus.Valid;
             // 
             // tlpScenes
             // 
@@ -1924,7 +1923,7 @@ namespace LordeMex.Features
             this.chkGroup7.ParentTag = null;
             this.chkGroup7.Size = new System.Drawing.Size(101, 21);
             this.chkGroup7.TabIndex = 7;
-            this.chkGroup7.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup7.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup7.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup3
@@ -1939,7 +1938,7 @@ namespace LordeMex.Features
             this.chkGroup3.ParentTag = null;
             this.chkGroup3.Size = new System.Drawing.Size(101, 21);
             this.chkGroup3.TabIndex = 3;
-            this.chkGroup3.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup3.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup3.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup0
@@ -1954,7 +1953,7 @@ namespace LordeMex.Features
             this.chkGroup0.ParentTag = null;
             this.chkGroup0.Size = new System.Drawing.Size(101, 18);
             this.chkGroup0.TabIndex = 0;
-            this.chkGroup0.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup0.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup0.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup4
@@ -1969,7 +1968,7 @@ namespace LordeMex.Features
             this.chkGroup4.ParentTag = null;
             this.chkGroup4.Size = new System.Drawing.Size(101, 18);
             this.chkGroup4.TabIndex = 4;
-            this.chkGroup4.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup4.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup4.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup8
@@ -1984,7 +1983,7 @@ namespace LordeMex.Features
             this.chkGroup8.ParentTag = null;
             this.chkGroup8.Size = new System.Drawing.Size(101, 18);
             this.chkGroup8.TabIndex = 8;
-            this.chkGroup8.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup8.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup8.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup1
@@ -1999,7 +1998,7 @@ namespace LordeMex.Features
             this.chkGroup1.ParentTag = null;
             this.chkGroup1.Size = new System.Drawing.Size(101, 18);
             this.chkGroup1.TabIndex = 1;
-            this.chkGroup1.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup1.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup1.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup12
@@ -2014,7 +2013,7 @@ namespace LordeMex.Features
             this.chkGroup12.ParentTag = null;
             this.chkGroup12.Size = new System.Drawing.Size(104, 18);
             this.chkGroup12.TabIndex = 12;
-            this.chkGroup12.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup12.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup12.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup5
@@ -2029,7 +2028,7 @@ namespace LordeMex.Features
             this.chkGroup5.ParentTag = null;
             this.chkGroup5.Size = new System.Drawing.Size(101, 18);
             this.chkGroup5.TabIndex = 5;
-            this.chkGroup5.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup5.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup5.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup9
@@ -2044,7 +2043,7 @@ namespace LordeMex.Features
             this.chkGroup9.ParentTag = null;
             this.chkGroup9.Size = new System.Drawing.Size(101, 18);
             this.chkGroup9.TabIndex = 9;
-            this.chkGroup9.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup9.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup9.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup13
@@ -2059,7 +2058,7 @@ namespace LordeMex.Features
             this.chkGroup13.ParentTag = null;
             this.chkGroup13.Size = new System.Drawing.Size(104, 18);
             this.chkGroup13.TabIndex = 13;
-            this.chkGroup13.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup13.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup13.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup2
@@ -2074,7 +2073,7 @@ namespace LordeMex.Features
             this.chkGroup2.ParentTag = null;
             this.chkGroup2.Size = new System.Drawing.Size(101, 18);
             this.chkGroup2.TabIndex = 2;
-            this.chkGroup2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup2.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup6
@@ -2089,7 +2088,7 @@ namespace LordeMex.Features
             this.chkGroup6.ParentTag = null;
             this.chkGroup6.Size = new System.Drawing.Size(101, 18);
             this.chkGroup6.TabIndex = 6;
-            this.chkGroup6.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup6.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup6.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup10
@@ -2104,7 +2103,7 @@ namespace LordeMex.Features
             this.chkGroup10.ParentTag = null;
             this.chkGroup10.Size = new System.Drawing.Size(101, 18);
             this.chkGroup10.TabIndex = 10;
-            this.chkGroup10.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup10.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup10.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup14
@@ -2119,7 +2118,7 @@ namespace LordeMex.Features
             this.chkGroup14.ParentTag = null;
             this.chkGroup14.Size = new System.Drawing.Size(104, 18);
             this.chkGroup14.TabIndex = 14;
-            this.chkGroup14.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup14.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup14.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup15
@@ -2134,7 +2133,7 @@ namespace LordeMex.Features
             this.chkGroup15.ParentTag = null;
             this.chkGroup15.Size = new System.Drawing.Size(104, 21);
             this.chkGroup15.TabIndex = 15;
-            this.chkGroup15.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup15.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup15.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // chkGroup11
@@ -2149,7 +2148,7 @@ namespace LordeMex.Features
             this.chkGroup11.ParentTag = null;
             this.chkGroup11.Size = new System.Drawing.Size(101, 21);
             this.chkGroup11.TabIndex = 11;
-            this.chkGroup11.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.chkGroup11.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.chkGroup11.CheckChangedEvent += this.GroupCheckChangedEvent;
             // 
             // grpScenes - Channel 1
@@ -2165,7 +2164,7 @@ namespace LordeMex.Features
             this.grpScenes.TabIndex = 21;
             this.grpScenes.TabStop = false;
             this.grpScenes.Text = "Scenes";
-            this.grpScenes.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.grpScenes.WidgetStatus = LordeMex.BorderStatus.Valid;
             // 
             // tlpGroups
             // 
@@ -2455,7 +2454,7 @@ namespace LordeMex.Features
             this.nudScene0.Name = "nudScene0";
             this.nudScene0.Size = new System.Drawing.Size(39, 20);
             this.nudScene0.TabIndex = 1;
-            this.nudScene0.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene0.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene0.ValueChanged += this.SceneValueChanged;
             this.nudScene0.Validating += this.NumericUpDownValidating;
             // 
@@ -2468,7 +2467,7 @@ namespace LordeMex.Features
             this.nudScene1.Name = "nudScene1";
             this.nudScene1.Size = new System.Drawing.Size(39, 20);
             this.nudScene1.TabIndex = 2;
-            this.nudScene1.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene1.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene1.ValueChanged += this.SceneValueChanged;
             this.nudScene1.Validating += this.NumericUpDownValidating;
             // 
@@ -2481,7 +2480,7 @@ namespace LordeMex.Features
             this.nudScene2.Name = "nudScene2";
             this.nudScene2.Size = new System.Drawing.Size(39, 20);
             this.nudScene2.TabIndex = 3;
-            this.nudScene2.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene2.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene2.ValueChanged += this.SceneValueChanged;
             this.nudScene2.Validating += this.NumericUpDownValidating;
             // 
@@ -2494,7 +2493,7 @@ namespace LordeMex.Features
             this.nudScene4.Name = "nudScene4";
             this.nudScene4.Size = new System.Drawing.Size(39, 20);
             this.nudScene4.TabIndex = 5;
-            this.nudScene4.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene4.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene4.ValueChanged += this.SceneValueChanged;
             this.nudScene4.Validating += this.NumericUpDownValidating;
             // 
@@ -2507,7 +2506,7 @@ namespace LordeMex.Features
             this.nudScene5.Name = "nudScene5";
             this.nudScene5.Size = new System.Drawing.Size(39, 20);
             this.nudScene5.TabIndex = 6;
-            this.nudScene5.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene5.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene5.ValueChanged += this.SceneValueChanged;
             this.nudScene5.Validating += this.NumericUpDownValidating;
             // 
@@ -2520,7 +2519,7 @@ namespace LordeMex.Features
             this.nudScene6.Name = "nudScene6";
             this.nudScene6.Size = new System.Drawing.Size(39, 20);
             this.nudScene6.TabIndex = 7;
-            this.nudScene6.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene6.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene6.ValueChanged += this.SceneValueChanged;
             this.nudScene6.Validating += this.NumericUpDownValidating;
             // 
@@ -2533,7 +2532,7 @@ namespace LordeMex.Features
             this.nudScene7.Name = "nudScene7";
             this.nudScene7.Size = new System.Drawing.Size(39, 20);
             this.nudScene7.TabIndex = 8;
-            this.nudScene7.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene7.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene7.ValueChanged += this.SceneValueChanged;
             this.nudScene7.Validating += this.NumericUpDownValidating;
             // 
@@ -2546,7 +2545,7 @@ namespace LordeMex.Features
             this.nudScene8.Name = "nudScene8";
             this.nudScene8.Size = new System.Drawing.Size(38, 20);
             this.nudScene8.TabIndex = 9;
-            this.nudScene8.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene8.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene8.ValueChanged += this.SceneValueChanged;
             this.nudScene8.Validating += this.NumericUpDownValidating;
             // 
@@ -2559,7 +2558,7 @@ namespace LordeMex.Features
             this.nudScene9.Name = "nudScene9";
             this.nudScene9.Size = new System.Drawing.Size(38, 20);
             this.nudScene9.TabIndex = 10;
-            this.nudScene9.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene9.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene9.ValueChanged += this.SceneValueChanged;
             this.nudScene9.Validating += this.NumericUpDownValidating;
             // 
@@ -2572,7 +2571,7 @@ namespace LordeMex.Features
             this.nudScene10.Name = "nudScene10";
             this.nudScene10.Size = new System.Drawing.Size(38, 20);
             this.nudScene10.TabIndex = 11;
-            this.nudScene10.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene10.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene10.ValueChanged += this.SceneValueChanged;
             this.nudScene10.Validating += this.NumericUpDownValidating;
             // 
@@ -2585,7 +2584,7 @@ namespace LordeMex.Features
             this.nudScene11.Name = "nudScene11";
             this.nudScene11.Size = new System.Drawing.Size(38, 20);
             this.nudScene11.TabIndex = 12;
-            this.nudScene11.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene11.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene11.ValueChanged += this.SceneValueChanged;
             this.nudScene11.Validating += this.NumericUpDownValidating;
             // 
@@ -2598,7 +2597,7 @@ namespace LordeMex.Features
             this.nudScene12.Name = "nudScene12";
             this.nudScene12.Size = new System.Drawing.Size(40, 20);
             this.nudScene12.TabIndex = 13;
-            this.nudScene12.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene12.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene12.ValueChanged += this.SceneValueChanged;
             this.nudScene12.Validating += this.NumericUpDownValidating;
             // 
@@ -2611,7 +2610,7 @@ namespace LordeMex.Features
             this.nudScene13.Name = "nudScene13";
             this.nudScene13.Size = new System.Drawing.Size(40, 20);
             this.nudScene13.TabIndex = 14;
-            this.nudScene13.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene13.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene13.ValueChanged += this.SceneValueChanged;
             this.nudScene13.Validating += this.NumericUpDownValidating;
             // 
@@ -2624,7 +2623,7 @@ namespace LordeMex.Features
             this.nudScene14.Name = "nudScene14";
             this.nudScene14.Size = new System.Drawing.Size(40, 20);
             this.nudScene14.TabIndex = 15;
-            this.nudScene14.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene14.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene14.ValueChanged += this.SceneValueChanged;
             this.nudScene14.Validating += this.NumericUpDownValidating;
             // 
@@ -2637,7 +2636,7 @@ namespace LordeMex.Features
             this.nudScene15.Name = "nudScene15";
             this.nudScene15.Size = new System.Drawing.Size(40, 20);
             this.nudScene15.TabIndex = 16;
-            this.nudScene15.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene15.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene15.ValueChanged += this.SceneValueChanged;
             this.nudScene15.Validating += this.NumericUpDownValidating;
             // 
@@ -2650,7 +2649,7 @@ namespace LordeMex.Features
             this.nudScene3.Name = "nudScene3";
             this.nudScene3.Size = new System.Drawing.Size(39, 20);
             this.nudScene3.TabIndex = 4;
-            this.nudScene3.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.nudScene3.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.nudScene3.ValueChanged += this.SceneValueChanged;
             this.nudScene3.Validating += this.NumericUpDownValidating;
             // 
@@ -2694,7 +2693,7 @@ namespace LordeMex.Features
             this.cboExtendedFadeTimeMultiplier.Name = "cboExtendedFadeTimeMultiplier";
             this.cboExtendedFadeTimeMultiplier.Size = new System.Drawing.Size(38, 21);
             this.cboExtendedFadeTimeMultiplier.TabIndex = 9;
-            this.cboExtendedFadeTimeMultiplier.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboExtendedFadeTimeMultiplier.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboExtendedFadeTimeMultiplier.SelectedIndexChanged += this.ExtendedFadeTimeMultiplierValueMemberChanged;
             // 
             // cboExtendedFadeTimeBase - Channel 1
@@ -2709,7 +2708,7 @@ namespace LordeMex.Features
             this.cboExtendedFadeTimeBase.Name = "cboExtendedFadeTimeBase";
             this.cboExtendedFadeTimeBase.Size = new System.Drawing.Size(38, 21);
             this.cboExtendedFadeTimeBase.TabIndex = 8;
-            this.cboExtendedFadeTimeBase.WidgetStatus = Utility.Interfaces.BorderStatus.Valid;
+            this.cboExtendedFadeTimeBase.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.cboExtendedFadeTimeBase.SelectedIndexChanged += this.ExtendedFadeTimeBaseValueMemberChanged;
             // 
             // lblShortAddressWarning - Channel 1

@@ -1,4 +1,3 @@
-using LordeMex.Forms;
 
 namespace LordeMex.Features
 {
@@ -13,18 +12,18 @@ namespace LordeMex.Features
         private void InitializeComponent()
         {
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.txtLedBinCode = new LordeMex.Forms.ZentevikTextBox();
-            this.lblColorCode = new LordeMex.Forms.ZentevikLabel();
-            this.txtColorCode = new LordeMex.Forms.ZentevikTextBox();
-            this.lblDeviceModel = new LordeMex.Forms.ZentevikLabel();
-            this.txtDeviceModel = new LordeMex.Forms.ZentevikTextBox();
-            this.lblDeviceLabel = new LordeMex.Forms.ZentevikLabel();
-            this.txtDeviceLabel = new LordeMex.Forms.ZentevikTextBox();
-            this.lblOrderCode = new LordeMex.Forms.ZentevikLabel();
-            this.txtOrderCode = new LordeMex.Forms.ZentevikTextBox();
-            this.lblLedRefBinCode = new LordeMex.Forms.ZentevikLabel();
-            this.txtLedRefBinCode = new LordeMex.Forms.ZentevikTextBox();
-            this.lblLedBinCode = new LordeMex.Forms.ZentevikLabel();
+            this.txtLedBinCode = new LordeMex.ZentevikTextBox();
+            this.lblColorCode = new LordeMex.ZentevikLabel();
+            this.txtColorCode = new LordeMex.ZentevikTextBox();
+            this.lblDeviceModel = new LordeMex.ZentevikLabel();
+            this.txtDeviceModel = new LordeMex.ZentevikTextBox();
+            this.lblDeviceLabel = new LordeMex.ZentevikLabel();
+            this.txtDeviceLabel = new LordeMex.ZentevikTextBox();
+            this.lblOrderCode = new LordeMex.ZentevikLabel();
+            this.txtOrderCode = new LordeMex.ZentevikTextBox();
+            this.lblLedRefBinCode = new LordeMex.ZentevikLabel();
+            this.txtLedRefBinCode = new LordeMex.ZentevikTextBox();
+            this.lblLedBinCode = new LordeMex.ZentevikLabel();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -72,7 +71,7 @@ namespace LordeMex.Features
             this.txtLedBinCode.Name = "txtLedBinCode";
             this.txtLedBinCode.Size = new System.Drawing.Size(269, 21);
             this.txtLedBinCode.TabIndex = 5;
-            this.txtLedBinCode.WidgetStatus = LordeMex.Forms.BorderStatus.Valid;
+            this.txtLedBinCode.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.txtLedBinCode.Validating += new System.ComponentModel.CancelEventHandler(this.LedBinCodeValidating);
             // 
             // lblColorCode
@@ -100,7 +99,7 @@ namespace LordeMex.Features
             this.txtColorCode.Name = "txtColorCode";
             this.txtColorCode.Size = new System.Drawing.Size(269, 21);
             this.txtColorCode.TabIndex = 4;
-            this.txtColorCode.WidgetStatus = LordeMex.Forms.BorderStatus.Valid;
+            this.txtColorCode.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.txtColorCode.Validating += new System.ComponentModel.CancelEventHandler(this.ColorCodeValidating);
             // 
             // lblDeviceModel
@@ -128,7 +127,7 @@ namespace LordeMex.Features
             this.txtDeviceModel.Name = "txtDeviceModel";
             this.txtDeviceModel.Size = new System.Drawing.Size(269, 21);
             this.txtDeviceModel.TabIndex = 0;
-            this.txtDeviceModel.WidgetStatus = LordeMex.Forms.BorderStatus.Valid;
+            this.txtDeviceModel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.txtDeviceModel.Validating += new System.ComponentModel.CancelEventHandler(this.DeviceModelValidating);
             // 
             // lblDeviceLabel
@@ -156,7 +155,7 @@ namespace LordeMex.Features
             this.txtDeviceLabel.Name = "txtDeviceLabel";
             this.txtDeviceLabel.Size = new System.Drawing.Size(269, 21);
             this.txtDeviceLabel.TabIndex = 1;
-            this.txtDeviceLabel.WidgetStatus = LordeMex.Forms.BorderStatus.Valid;
+            this.txtDeviceLabel.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.txtDeviceLabel.Validating += new System.ComponentModel.CancelEventHandler(this.DeviceLabelValidating);
             // 
             // lblOrderCode
@@ -184,7 +183,7 @@ namespace LordeMex.Features
             this.txtOrderCode.Name = "txtOrderCode";
             this.txtOrderCode.Size = new System.Drawing.Size(269, 21);
             this.txtOrderCode.TabIndex = 2;
-            this.txtOrderCode.WidgetStatus = LordeMex.Forms.BorderStatus.Valid;
+            this.txtOrderCode.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.txtOrderCode.Validating += new System.ComponentModel.CancelEventHandler(this.OrderCodeValidating);
             // 
             // lblLedRefBinCode
@@ -212,7 +211,7 @@ namespace LordeMex.Features
             this.txtLedRefBinCode.Name = "txtLedRefBinCode";
             this.txtLedRefBinCode.Size = new System.Drawing.Size(269, 21);
             this.txtLedRefBinCode.TabIndex = 3;
-            this.txtLedRefBinCode.WidgetStatus = LordeMex.Forms.BorderStatus.Valid;
+            this.txtLedRefBinCode.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.txtLedRefBinCode.Validating += new System.ComponentModel.CancelEventHandler(this.LedRefBinCodeValidating);
             // 
             // lblLedBinCode

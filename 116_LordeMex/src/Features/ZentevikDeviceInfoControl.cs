@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Utility;
-using LordeMex.Forms;
 
 namespace LordeMex.Features
 {

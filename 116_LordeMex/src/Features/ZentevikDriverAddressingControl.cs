@@ -1,4 +1,3 @@
-using LordeMex.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -504,17 +503,17 @@ namespace LordeMex.Features
         private void InitializeComponent()
         {
             tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            cboPersonality = new LordeMex.Features.ZentevikComboBox();
-            zentevikLabel1 = new LordeMex.Features.ZentevikLabel();
-            zentevikGroupBox1 = new LordeMex.Features.ZentevikGroupBox();
+            cboPersonality = new LordeMex.ZentevikComboBox();
+            zentevikLabel1 = new LordeMex.ZentevikLabel();
+            zentevikGroupBox1 = new LordeMex.ZentevikGroupBox();
             tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
-            zentevikLabel2 = new LordeMex.Features.ZentevikLabel();
-            zentevikLabel3 = new LordeMex.Features.ZentevikLabel();
-            cbGroupAddress = new LordeMex.Features.ZentevikComboBox();
-            cbGroupSize = new LordeMex.Features.ZentevikComboBox();
-            chkEnabledGrouping = new LordeMex.Features.ZentevikCheckBox();
-            tbDMXAddressValue = new LordeMex.Features.ZentevikTextBox();
-            lbPersonality = new LordeMex.Features.ZentevikLabel();
+            zentevikLabel2 = new LordeMex.ZentevikLabel();
+            zentevikLabel3 = new LordeMex.ZentevikLabel();
+            cbGroupAddress = new LordeMex.ZentevikComboBox();
+            cbGroupSize = new LordeMex.ZentevikComboBox();
+            chkEnabledGrouping = new LordeMex.ZentevikCheckBox();
+            tbDMXAddressValue = new LordeMex.ZentevikTextBox();
+            lbPersonality = new LordeMex.ZentevikLabel();
             tableLayoutPanel1.SuspendLayout();
             zentevikGroupBox1.SuspendLayout();
             tableLayoutPanel2.SuspendLayout();

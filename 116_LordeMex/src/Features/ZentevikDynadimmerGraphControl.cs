@@ -5,7 +5,6 @@ namespace LordeMex.Features
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
-    using LordeMex.Features.EventArg;
     using Utility;
 
     public class ZentevikDynadimmerGraphControl : UserControl, IWidgetStatus

@@ -51,7 +51,7 @@ namespace LordeMex.Features
 			enabledCheckBox.ParentTag = null;
 			enabledCheckBox.Size = new System.Drawing.Size(94, 29);
 			enabledCheckBox.TabIndex = 1;
-			enabledCheckBox.WidgetStatus = Utility.BorderStatus.Valid;
+			enabledCheckBox.WidgetStatus = LordeMex.BorderStatus.Valid;
 			enabledCheckBox.CheckChangedEvent += EnabledCheckBoxCheckChangedEvent;
 			// 
 			// zentevikSlider1
@@ -66,7 +66,7 @@ namespace LordeMex.Features
 			zentevikSlider1.Size = new System.Drawing.Size(627, 34);
 			zentevikSlider1.TabIndex = 0;
 			zentevikSlider1.Unit = "h";
-			zentevikSlider1.WidgetStatus = Utility.BorderStatus.Valid;
+			zentevikSlider1.WidgetStatus = LordeMex.BorderStatus.Valid;
 			zentevikSlider1.ValueChangedEvent += ZentevikSlider1ValueChangedEvent;
 			// 
 			// ZentevikEOLControl

@@ -67,7 +67,7 @@ namespace LordeMex.Features
 			chkEmergencyEnabled.Name = "chkEmergencyEnabled";
 			chkEmergencyEnabled.Size = new System.Drawing.Size(114, 29);
 			chkEmergencyEnabled.TabIndex = 36;
-			chkEmergencyEnabled.WidgetStatus = Utility.BorderStatus.Valid;
+			chkEmergencyEnabled.WidgetStatus = LordeMex.BorderStatus.Valid;
 			chkEmergencyEnabled.CheckChangedEvent += EmergencyEnabledCheckBoxCheckedChanged;
 			// 
 			// lblEmergencyLevel
@@ -94,7 +94,7 @@ namespace LordeMex.Features
 			chkDimmingAllowed.Name = "chkDimmingAllowed";
 			chkDimmingAllowed.Size = new System.Drawing.Size(114, 29);
 			chkDimmingAllowed.TabIndex = 35;
-			chkDimmingAllowed.WidgetStatus = Utility.BorderStatus.Valid;
+			chkDimmingAllowed.WidgetStatus = LordeMex.BorderStatus.Valid;
 			chkDimmingAllowed.CheckChangedEvent += DimmingAllowedCheckBoxCheckChangedEvent;
 			// 
 			// slideEmergencyLevel
@@ -109,7 +109,7 @@ namespace LordeMex.Features
 			slideEmergencyLevel.TabIndex = 37;
 			slideEmergencyLevel.Unit = "arc power";
 			slideEmergencyLevel.Value = 0;
-			slideEmergencyLevel.WidgetStatus = Utility.BorderStatus.Valid;
+			slideEmergencyLevel.WidgetStatus = LordeMex.BorderStatus.Valid;
 			slideEmergencyLevel.ValueChangedEvent += EmergencyLevelSliderValueChangedEvent;
 			// 
 			// ZentevikEmergencyControl

@@ -1,5 +1,4 @@
 using Utility;
-using static Utility.Constants;
 
 namespace LordeMex.Features
 {

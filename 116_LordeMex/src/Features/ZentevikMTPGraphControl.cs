@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Utility;
 
-using ColorScheme = Lorritor.ZentevikMTP.Features.FeatureStyling.Schemes.ColorScheme;
 
 namespace LordeMex.Features
 {

@@ -12,14 +12,14 @@ namespace LordeMex.Features
         {
             this.tlpOemTraceability = new System.Windows.Forms.TableLayoutPanel();
             this.tlpFixedItems = new System.Windows.Forms.TableLayoutPanel();
-            this.enabledDeviceUid = new LordeMex.Features.ZentevikCheckBox();
-            this.txtIdentificationNumber = new LordeMex.Features.ZentevikTextBox();
-            this.txtGtin = new LordeMex.Features.ZentevikTextBox();
-            this.cboContentFormatId = new LordeMex.Features.ZentevikComboBox();
+            this.enabledDeviceUid = new LordeMex.ZentevikCheckBox();
+            this.txtIdentificationNumber = new LordeMex.ZentevikTextBox();
+            this.txtGtin = new LordeMex.ZentevikTextBox();
+            this.cboContentFormatId = new LordeMex.ZentevikComboBox();
             this.tlpDynamicItems = new System.Windows.Forms.TableLayoutPanel();
-            LordeMex.Features.ZentevikLabel lblContentFormatId = new LordeMex.Features.ZentevikLabel();
-            LordeMex.Features.ZentevikLabel lblIdentificationNumber = new LordeMex.Features.ZentevikLabel();
-            LordeMex.Features.ZentevikLabel lblGtin = new LordeMex.Features.ZentevikLabel();
+            LordeMex.ZentevikLabel lblContentFormatId = new LordeMex.ZentevikLabel();
+            LordeMex.ZentevikLabel lblIdentificationNumber = new LordeMex.ZentevikLabel();
+            LordeMex.ZentevikLabel lblGtin = new LordeMex.ZentevikLabel();
             this.tlpOemTraceability.SuspendLayout();
             this.tlpFixedItems.SuspendLayout();
             this.SuspendLayout();

@@ -133,7 +133,7 @@ namespace LordeMex.Features
 			this.chkEnabled.Size = new System.Drawing.Size(114, 19);
 			this.chkEnabled.TabIndex = 29;
 			this.chkEnabled.Tag = "";
-			this.chkEnabled.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.chkEnabled.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.chkEnabled.CheckChangedEvent += new System.EventHandler(this.OnCheckBoxCheckChanged);
 			// 
 			// lblPassword
@@ -177,7 +177,7 @@ namespace LordeMex.Features
 			this.txtPassword3.PasswordChar = '*';
 			this.txtPassword3.Size = new System.Drawing.Size(29, 19);
 			this.txtPassword3.TabIndex = 33;
-			this.txtPassword3.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtPassword3.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtPassword3.TextChanged += new System.EventHandler(this.OnPasswordChanged);
 			this.txtPassword3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -193,7 +193,7 @@ namespace LordeMex.Features
 			this.txtPassword2.PasswordChar = '*';
 			this.txtPassword2.Size = new System.Drawing.Size(29, 19);
 			this.txtPassword2.TabIndex = 32;
-			this.txtPassword2.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtPassword2.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtPassword2.TextChanged += new System.EventHandler(this.OnPasswordChanged);
 			this.txtPassword2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -209,7 +209,7 @@ namespace LordeMex.Features
 			this.txtPassword1.PasswordChar = '*';
 			this.txtPassword1.Size = new System.Drawing.Size(29, 19);
 			this.txtPassword1.TabIndex = 31;
-			this.txtPassword1.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtPassword1.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtPassword1.TextChanged += new System.EventHandler(this.OnPasswordChanged);
 			this.txtPassword1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -225,7 +225,7 @@ namespace LordeMex.Features
 			this.txtPassword0.PasswordChar = '*';
 			this.txtPassword0.Size = new System.Drawing.Size(29, 19);
 			this.txtPassword0.TabIndex = 30;
-			this.txtPassword0.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtPassword0.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtPassword0.TextChanged += new System.EventHandler(this.OnPasswordChanged);
 			this.txtPassword0.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -270,7 +270,7 @@ namespace LordeMex.Features
 			this.txtVerify1.PasswordChar = '*';
 			this.txtVerify1.Size = new System.Drawing.Size(29, 19);
 			this.txtVerify1.TabIndex = 35;
-			this.txtVerify1.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtVerify1.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtVerify1.TextChanged += new System.EventHandler(this.OnVerifyPasswordChanged);
 			this.txtVerify1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -286,7 +286,7 @@ namespace LordeMex.Features
 			this.txtVerify0.PasswordChar = '*';
 			this.txtVerify0.Size = new System.Drawing.Size(29, 19);
 			this.txtVerify0.TabIndex = 34;
-			this.txtVerify0.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtVerify0.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtVerify0.TextChanged += new System.EventHandler(this.OnVerifyPasswordChanged);
 			this.txtVerify0.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -302,7 +302,7 @@ namespace LordeMex.Features
 			this.txtVerify2.PasswordChar = '*';
 			this.txtVerify2.Size = new System.Drawing.Size(29, 19);
 			this.txtVerify2.TabIndex = 36;
-			this.txtVerify2.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtVerify2.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtVerify2.TextChanged += new System.EventHandler(this.OnVerifyPasswordChanged);
 			this.txtVerify2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 
@@ -318,7 +318,7 @@ namespace LordeMex.Features
 			this.txtVerify3.PasswordChar = '*';
 			this.txtVerify3.Size = new System.Drawing.Size(29, 19);
 			this.txtVerify3.TabIndex = 37;
-			this.txtVerify3.WidgetStatus = global::Utility.Status.BorderStatus.Valid;
+			this.txtVerify3.WidgetStatus = global::LordeMex.BorderStatus.Valid;
 			this.txtVerify3.TextChanged += new System.EventHandler(this.OnVerifyPasswordChanged);
 			this.txtVerify3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.OnPasswordKeyPress);
 			// 

@@ -4,9 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using LordeMex.ColorScheme;
+using static LordeMex.ColorScheme;
 using Utility;
-using Utility.Status;
 
 namespace LordeMex.Features
 {

@@ -20,9 +20,9 @@ namespace LordeMex.Features
         private void InitializeComponent()
         {
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.lblLampUptime = new LordeMex.Features.ZentevikLabel();
-            this.resetEnabledCheckBox = new LordeMex.Features.ZentevikCheckBox();
-            this.zentevikSliderLampOntime = new LordeMex.Features.ZentevikSlider();
+            this.lblLampUptime = new LordeMex.ZentevikLabel();
+            this.resetEnabledCheckBox = new LordeMex.ZentevikCheckBox();
+            this.zentevikSliderLampOntime = new LordeMex.ZentevikSlider();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -72,7 +72,7 @@ namespace LordeMex.Features
             this.resetEnabledCheckBox.ParentTag = null;
             this.resetEnabledCheckBox.Size = new System.Drawing.Size(164, 34);
             this.resetEnabledCheckBox.TabIndex = 2;
-            this.resetEnabledCheckBox.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            this.resetEnabledCheckBox.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.resetEnabledCheckBox.CheckChangedEvent += new System.EventHandler(this.ResetEnabledCheckBoxCheckChangedEvent);
             // 
             // zentevikSliderLampOntime
@@ -84,7 +84,7 @@ namespace LordeMex.Features
             this.zentevikSliderLampOntime.Size = new System.Drawing.Size(635, 34);
             this.zentevikSliderLampOntime.TabIndex = 1;
             this.zentevikSliderLampOntime.Unit = "h";
-            this.zentevikSliderLampOntime.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            this.zentevikSliderLampOntime.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.zentevikSliderLampOntime.ValueChangedEvent += new System.EventHandler(this.ZentevikSliderLampUptimeValueChangedEvent);
             // 
             // ZentevikResetModulesValuesCommandControl

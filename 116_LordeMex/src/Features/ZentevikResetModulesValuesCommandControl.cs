@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LordeMex.Languages;
 using Utility;
 
 namespace LordeMex.Features

@@ -1,4 +1,3 @@
-using LordeMex.Features.FeatureValidators;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

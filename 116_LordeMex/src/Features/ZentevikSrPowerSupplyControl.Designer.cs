@@ -15,7 +15,7 @@ namespace LordeMex.Features
         {
             this.tlpMain = new System.Windows.Forms.TableLayoutPanel();
             this.tlpDynamicItems = new System.Windows.Forms.TableLayoutPanel();
-            this.chkEnable = new LordeMex.Features.ZentevikCheckBox();
+            this.chkEnable = new LordeMex.ZentevikCheckBox();
             this.tlpMain.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -617,15 +617,15 @@ namespace LordeMex.Features
     private void InitializeComponent()
     {
       this.touchAndDimTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-      this.warning1Label = new LordeMex.Features.ZentevikLabel();
-      this.powerOnCCTValueSlider = new LordeMex.Features.ZentevikSlider();
-      this.powerOnCCTLabel = new LordeMex.Features.ZentevikLabel();
-      this.ignoreToggleLimitsCheckBox = new LordeMex.Features.ZentevikCheckBox();
-      this.useLastKnownLevelCheckBox = new LordeMex.Features.ZentevikCheckBox();
-      this.brownOutLevelSlider = new LordeMex.Features.ZentevikSlider();
-      this.powerOnLevelLabel = new LordeMex.Features.ZentevikLabel();
-      this.chkEnabled = new LordeMex.Features.ZentevikCheckBox();
-      this.chkEnableTW = new LordeMex.Features.ZentevikCheckBox();
+      this.warning1Label = new LordeMex.ZentevikLabel();
+      this.powerOnCCTValueSlider = new LordeMex.ZentevikSlider();
+      this.powerOnCCTLabel = new LordeMex.ZentevikLabel();
+      this.ignoreToggleLimitsCheckBox = new LordeMex.ZentevikCheckBox();
+      this.useLastKnownLevelCheckBox = new LordeMex.ZentevikCheckBox();
+      this.brownOutLevelSlider = new LordeMex.ZentevikSlider();
+      this.powerOnLevelLabel = new LordeMex.ZentevikLabel();
+      this.chkEnabled = new LordeMex.ZentevikCheckBox();
+      this.chkEnableTW = new LordeMex.ZentevikCheckBox();
       this.touchAndDimTableLayoutPanel.SuspendLayout();
       this.SuspendLayout();
       // 
@@ -688,7 +688,7 @@ namespace LordeMex.Features
       this.powerOnCCTValueSlider.Size = new System.Drawing.Size(480, 29);
       this.powerOnCCTValueSlider.TabIndex = 3;
       this.powerOnCCTValueSlider.Unit = "K";
-      this.powerOnCCTValueSlider.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+      this.powerOnCCTValueSlider.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.powerOnCCTValueSlider.ValueChangedEvent += new System.EventHandler(this.PowerOnCCTSliderValueChangedEvent);
       // 
       // powerOnCCTLabel
@@ -718,7 +718,7 @@ namespace LordeMex.Features
       this.ignoreToggleLimitsCheckBox.ParentTag = null;
       this.ignoreToggleLimitsCheckBox.Size = new System.Drawing.Size(585, 14);
       this.ignoreToggleLimitsCheckBox.TabIndex = 5;
-      this.ignoreToggleLimitsCheckBox.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+      this.ignoreToggleLimitsCheckBox.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.ignoreToggleLimitsCheckBox.CheckChangedEvent += new System.EventHandler(this.IgnoreToggleLimitsCheckBoxCheckChangedEvent);
       // 
       // useLastKnownLevelCheckBox
@@ -734,7 +734,7 @@ namespace LordeMex.Features
       this.useLastKnownLevelCheckBox.ParentTag = null;
       this.useLastKnownLevelCheckBox.Size = new System.Drawing.Size(585, 34);
       this.useLastKnownLevelCheckBox.TabIndex = 1;
-      this.useLastKnownLevelCheckBox.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+      this.useLastKnownLevelCheckBox.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.useLastKnownLevelCheckBox.CheckChangedEvent += new System.EventHandler(this.LastKnowLevelEnabledCheckBoxCheckChangedEvent);
       // 
       // brownOutLevelSlider
@@ -747,7 +747,7 @@ namespace LordeMex.Features
       this.brownOutLevelSlider.Size = new System.Drawing.Size(480, 34);
       this.brownOutLevelSlider.TabIndex = 2;
       this.brownOutLevelSlider.Unit = "";
-      this.brownOutLevelSlider.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+      this.brownOutLevelSlider.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.brownOutLevelSlider.ValueChangedEvent += new System.EventHandler(this.BrownOutLevlSliderValueChangedEvent);
       // 
       // powerOnLevelLabel
@@ -777,7 +777,7 @@ namespace LordeMex.Features
       this.chkEnabled.ParentTag = null;
       this.chkEnabled.Size = new System.Drawing.Size(585, 29);
       this.chkEnabled.TabIndex = 0;
-      this.chkEnabled.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+      this.chkEnabled.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.chkEnabled.CheckChangedEvent += new System.EventHandler(this.EnabledCheckBoxCheckChangedEvent);
       // 
       // chkEnableTW
@@ -793,7 +793,7 @@ namespace LordeMex.Features
       this.chkEnableTW.ParentTag = null;
       this.chkEnableTW.Size = new System.Drawing.Size(585, 29);
       this.chkEnableTW.TabIndex = 7;
-      this.chkEnableTW.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+      this.chkEnableTW.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.chkEnableTW.CheckChangedEvent += new System.EventHandler(this.EnabledTUnableWhiteCheckBoxCheckChangedEvent);
       // 
       // ZentevikTouchAndDimControl

@@ -76,63 +76,63 @@ namespace LordeMex.Features
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ZentevikTunableWhiteControl));
             tlpMain = new System.Windows.Forms.TableLayoutPanel();
             tlpTop = new System.Windows.Forms.TableLayoutPanel();
-            lblCoolLed = new LordeMex.Features.ZentevikLabel();
-            lblWarmLed = new LordeMex.Features.ZentevikLabel();
-            lblX = new LordeMex.Features.ZentevikLabel();
-            lblY = new LordeMex.Features.ZentevikLabel();
-            lblTc = new LordeMex.Features.ZentevikLabel();
-            lblCoolUnit = new LordeMex.Features.ZentevikLabel();
-            lblWarmUnit = new LordeMex.Features.ZentevikLabel();
-            lblRatedLumen = new LordeMex.Features.ZentevikLabel();
-            lblCoolRatedLumenUnit = new LordeMex.Features.ZentevikLabel();
-            lblWarmRatedLumenUnit = new LordeMex.Features.ZentevikLabel();
-            lblCoolAt = new LordeMex.Features.ZentevikLabel();
-            lblWarmAt = new LordeMex.Features.ZentevikLabel();
-            tbCoolRatedCurrent = new LordeMex.Features.ZentevikTextBox();
-            tbWarmRatedCurrent = new LordeMex.Features.ZentevikTextBox();
-            lblCoolRatedCurrentUnit = new LordeMex.Features.ZentevikLabel();
-            lblWarmRatedCurrentUnit = new LordeMex.Features.ZentevikLabel();
-            lblRatedCurrent = new LordeMex.Features.ZentevikLabel();
-            tbCoolX = new LordeMex.Features.ZentevikTextBox();
-            tbWarmX = new LordeMex.Features.ZentevikTextBox();
-            tbCoolY = new LordeMex.Features.ZentevikTextBox();
-            tbWarmY = new LordeMex.Features.ZentevikTextBox();
-            tbCoolTc = new LordeMex.Features.ZentevikTextBox();
-            tbWarmTc = new LordeMex.Features.ZentevikTextBox();
-            tbCoolRatedLumen = new LordeMex.Features.ZentevikTextBox();
-            tbWarmRatedLumen = new LordeMex.Features.ZentevikTextBox();
-            lblConfigurationByTcNote = new LordeMex.Features.ZentevikLabel();
-            lblLedStringConfiguration = new LordeMex.Features.ZentevikLabel();
-            cbsLedStringConfiguration = new LordeMex.Features.ZentevikComboBoxSelection();
+            lblCoolLed = new LordeMex.ZentevikLabel();
+            lblWarmLed = new LordeMex.ZentevikLabel();
+            lblX = new LordeMex.ZentevikLabel();
+            lblY = new LordeMex.ZentevikLabel();
+            lblTc = new LordeMex.ZentevikLabel();
+            lblCoolUnit = new LordeMex.ZentevikLabel();
+            lblWarmUnit = new LordeMex.ZentevikLabel();
+            lblRatedLumen = new LordeMex.ZentevikLabel();
+            lblCoolRatedLumenUnit = new LordeMex.ZentevikLabel();
+            lblWarmRatedLumenUnit = new LordeMex.ZentevikLabel();
+            lblCoolAt = new LordeMex.ZentevikLabel();
+            lblWarmAt = new LordeMex.ZentevikLabel();
+            tbCoolRatedCurrent = new LordeMex.ZentevikTextBox();
+            tbWarmRatedCurrent = new LordeMex.ZentevikTextBox();
+            lblCoolRatedCurrentUnit = new LordeMex.ZentevikLabel();
+            lblWarmRatedCurrentUnit = new LordeMex.ZentevikLabel();
+            lblRatedCurrent = new LordeMex.ZentevikLabel();
+            tbCoolX = new LordeMex.ZentevikTextBox();
+            tbWarmX = new LordeMex.ZentevikTextBox();
+            tbCoolY = new LordeMex.ZentevikTextBox();
+            tbWarmY = new LordeMex.ZentevikTextBox();
+            tbCoolTc = new LordeMex.ZentevikTextBox();
+            tbWarmTc = new LordeMex.ZentevikTextBox();
+            tbCoolRatedLumen = new LordeMex.ZentevikTextBox();
+            tbWarmRatedLumen = new LordeMex.ZentevikTextBox();
+            lblConfigurationByTcNote = new LordeMex.ZentevikLabel();
+            lblLedStringConfiguration = new LordeMex.ZentevikLabel();
+            cbsLedStringConfiguration = new LordeMex.ZentevikComboBoxSelection();
             tlpMiddle = new System.Windows.Forms.TableLayoutPanel();
-            lblLightLevelConfiguration = new LordeMex.Features.ZentevikLabel();
-            cbsLightOutputOverTcRange = new LordeMex.Features.ZentevikComboBoxSelection();
-            gbLlcCool = new LordeMex.Features.ZentevikGroupBox();
+            lblLightLevelConfiguration = new LordeMex.ZentevikLabel();
+            cbsLightOutputOverTcRange = new LordeMex.ZentevikComboBoxSelection();
+            gbLlcCool = new LordeMex.ZentevikGroupBox();
             tlpLlcCool = new System.Windows.Forms.TableLayoutPanel();
-            slCoolLedAoc = new LordeMex.Features.ZentevikSlider();
-            lblCoolLedUnit = new LordeMex.Features.ZentevikLabel();
-            tbCoolLedLm = new LordeMex.Features.ZentevikTextBox();
-            lblCoolAoc = new LordeMex.Features.ZentevikLabel();
-            lblCoolLedLm = new LordeMex.Features.ZentevikLabel();
-            gbLlcWarm = new LordeMex.Features.ZentevikGroupBox();
+            slCoolLedAoc = new LordeMex.ZentevikSlider();
+            lblCoolLedUnit = new LordeMex.ZentevikLabel();
+            tbCoolLedLm = new LordeMex.ZentevikTextBox();
+            lblCoolAoc = new LordeMex.ZentevikLabel();
+            lblCoolLedLm = new LordeMex.ZentevikLabel();
+            gbLlcWarm = new LordeMex.ZentevikGroupBox();
             tlpLlcWarm = new System.Windows.Forms.TableLayoutPanel();
-            slWarmLedAoc = new LordeMex.Features.ZentevikSlider();
-            lblWarmLedUnit = new LordeMex.Features.ZentevikLabel();
-            tbWarmLedLm = new LordeMex.Features.ZentevikTextBox();
-            lblWarmAoc = new LordeMex.Features.ZentevikLabel();
-            lblWarmLedLm = new LordeMex.Features.ZentevikLabel();
+            slWarmLedAoc = new LordeMex.ZentevikSlider();
+            lblWarmLedUnit = new LordeMex.ZentevikLabel();
+            tbWarmLedLm = new LordeMex.ZentevikTextBox();
+            lblWarmAoc = new LordeMex.ZentevikLabel();
+            lblWarmLedLm = new LordeMex.ZentevikLabel();
             tlpBottom = new System.Windows.Forms.TableLayoutPanel();
-            lblAdditionalColorConfiguration = new LordeMex.Features.ZentevikLabel();
-            lblPowerOnTc = new LordeMex.Features.ZentevikLabel();
-            lblSystemFailureTc = new LordeMex.Features.ZentevikLabel();
-            lblTcCoolest = new LordeMex.Features.ZentevikLabel();
-            lblTcWarmest = new LordeMex.Features.ZentevikLabel();
-            lblTcOffset = new LordeMex.Features.ZentevikLabel();
-            slPowerOnTc = new LordeMex.Features.ZentevikSlider();
-            slSystemFailureTc = new LordeMex.Features.ZentevikSlider();
-            slTcCoolest = new LordeMex.Features.ZentevikSlider();
-            slTcWarmest = new LordeMex.Features.ZentevikSlider();
-            slTcOffset = new LordeMex.Features.ZentevikSlider();
+            lblAdditionalColorConfiguration = new LordeMex.ZentevikLabel();
+            lblPowerOnTc = new LordeMex.ZentevikLabel();
+            lblSystemFailureTc = new LordeMex.ZentevikLabel();
+            lblTcCoolest = new LordeMex.ZentevikLabel();
+            lblTcWarmest = new LordeMex.ZentevikLabel();
+            lblTcOffset = new LordeMex.ZentevikLabel();
+            slPowerOnTc = new LordeMex.ZentevikSlider();
+            slSystemFailureTc = new LordeMex.ZentevikSlider();
+            slTcCoolest = new LordeMex.ZentevikSlider();
+            slTcWarmest = new LordeMex.ZentevikSlider();
+            slTcOffset = new LordeMex.ZentevikSlider();
             this.tlpMain.SuspendLayout();
             this.tlpTop.SuspendLayout();
             this.tlpMiddle.SuspendLayout();
@@ -400,7 +400,7 @@ namespace LordeMex.Features
             tbCoolRatedCurrent.Name = "tbCoolRatedCurrent";
             tbCoolRatedCurrent.Size = new System.Drawing.Size(85, 20);
             tbCoolRatedCurrent.TabIndex = 6;
-            tbCoolRatedCurrent.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbCoolRatedCurrent.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbCoolRatedCurrent.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             tbCoolRatedCurrent.Leave += new System.EventHandler(CoolRatedCurrentChangedEvent);
             // 
@@ -417,7 +417,7 @@ namespace LordeMex.Features
             tbWarmRatedCurrent.Name = "tbWarmRatedCurrent";
             tbWarmRatedCurrent.Size = new System.Drawing.Size(85, 20);
             tbWarmRatedCurrent.TabIndex = 11;
-            tbWarmRatedCurrent.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbWarmRatedCurrent.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbWarmRatedCurrent.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             tbWarmRatedCurrent.Leave += new System.EventHandler(WarmRatedCurrentChangedEvent);
             // 
@@ -476,7 +476,7 @@ namespace LordeMex.Features
             tbCoolX.Name = "tbCoolX";
             tbCoolX.Size = new System.Drawing.Size(85, 20);
             tbCoolX.TabIndex = 2;
-            tbCoolX.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbCoolX.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbCoolX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressDoubleOnly);
             tbCoolX.Leave += new System.EventHandler(CoolXChangedEvent);
             // 
@@ -493,7 +493,7 @@ namespace LordeMex.Features
             tbWarmX.Name = "tbWarmX";
             tbWarmX.Size = new System.Drawing.Size(85, 20);
             tbWarmX.TabIndex = 7;
-            tbWarmX.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbWarmX.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbWarmX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressDoubleOnly);
             tbWarmX.Leave += new System.EventHandler(WarmXChangedEvent);
             // 
@@ -510,7 +510,7 @@ namespace LordeMex.Features
             tbCoolY.Name = "tbCoolY";
             tbCoolY.Size = new System.Drawing.Size(85, 20);
             tbCoolY.TabIndex = 3;
-            tbCoolY.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbCoolY.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbCoolY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressDoubleOnly);
             tbCoolY.Leave += new System.EventHandler(CoolYChangedEvent);
             // 
@@ -527,7 +527,7 @@ namespace LordeMex.Features
             tbWarmY.Name = "tbWarmY";
             tbWarmY.Size = new System.Drawing.Size(85, 20);
             tbWarmY.TabIndex = 8;
-            tbWarmY.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbWarmY.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbWarmY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressDoubleOnly);
             tbWarmY.Leave += new System.EventHandler(WarmYChangedEvent);
             // 
@@ -544,7 +544,7 @@ namespace LordeMex.Features
             tbCoolTc.Name = "tbCoolTc";
             tbCoolTc.Size = new System.Drawing.Size(85, 20);
             tbCoolTc.TabIndex = 4;
-            tbCoolTc.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbCoolTc.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbCoolTc.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             tbCoolTc.Leave += new System.EventHandler(CoolTcChangedEvent);
             // 
@@ -561,7 +561,7 @@ namespace LordeMex.Features
             tbWarmTc.Name = "tbWarmTc";
             tbWarmTc.Size = new System.Drawing.Size(85, 20);
             tbWarmTc.TabIndex = 9;
-            tbWarmTc.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbWarmTc.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbWarmTc.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             tbWarmTc.Leave += new System.EventHandler(WarmTcChangedEvent);
             // 
@@ -578,7 +578,7 @@ namespace LordeMex.Features
             tbCoolRatedLumen.Name = "tbCoolRatedLumen";
             tbCoolRatedLumen.Size = new System.Drawing.Size(85, 20);
             tbCoolRatedLumen.TabIndex = 5;
-            tbCoolRatedLumen.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbCoolRatedLumen.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbCoolRatedLumen.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             tbCoolRatedLumen.Leave += new System.EventHandler(CoolRatedLumenChangedEvent);
             // 
@@ -595,7 +595,7 @@ namespace LordeMex.Features
             tbWarmRatedLumen.Name = "tbWarmRatedLumen";
             tbWarmRatedLumen.Size = new System.Drawing.Size(85, 20);
             tbWarmRatedLumen.TabIndex = 10;
-            tbWarmRatedLumen.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbWarmRatedLumen.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbWarmRatedLumen.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             tbWarmRatedLumen.Leave += new System.EventHandler(WarmRatedLumenChangedEvent);
             // 
@@ -644,7 +644,7 @@ namespace LordeMex.Features
             cbsLedStringConfiguration.Size = new System.Drawing.Size(718, 34);
             cbsLedStringConfiguration.TabIndex = 1;
             cbsLedStringConfiguration.Values = ((List<string>)(resources.GetObject("cbsLedStringConfiguration.Values")));
-            cbsLedStringConfiguration.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            cbsLedStringConfiguration.WidgetStatus = LordeMex.BorderStatus.Valid;
             cbsLedStringConfiguration.SelectionChanged += new System.EventHandler(LedStringConfigurationChangedEvent);
             // 
             // tlpMiddle
@@ -694,7 +694,7 @@ namespace LordeMex.Features
             cbsLightOutputOverTcRange.Size = new System.Drawing.Size(313, 34);
             cbsLightOutputOverTcRange.TabIndex = 12;
             cbsLightOutputOverTcRange.Values = ((List<string>)(resources.GetObject("cbsLightOutputOverTcRange.Values")));
-            cbsLightOutputOverTcRange.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            cbsLightOutputOverTcRange.WidgetStatus = LordeMex.BorderStatus.Valid;
             cbsLightOutputOverTcRange.SelectionChanged += new System.EventHandler(LightOutputOverTcRangeChangedEvent);
             // 
             // gbLlcCool
@@ -708,7 +708,7 @@ namespace LordeMex.Features
             gbLlcCool.Size = new System.Drawing.Size(794, 90);
             gbLlcCool.TabIndex = 20;
             gbLlcCool.TabStop = false;
-            gbLlcCool.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            gbLlcCool.WidgetStatus = LordeMex.BorderStatus.Valid;
             // 
             // tlpLlcCool
             // 
@@ -741,7 +741,7 @@ namespace LordeMex.Features
             slCoolLedAoc.Size = new System.Drawing.Size(621, 39);
             slCoolLedAoc.TabIndex = 14;
             slCoolLedAoc.Unit = "mA";
-            slCoolLedAoc.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slCoolLedAoc.WidgetStatus = LordeMex.BorderStatus.Valid;
             slCoolLedAoc.ValueChangedEvent += new System.EventHandler(CoolLedAocChangedEvent);
             // 
             // lblCoolLedUnit
@@ -769,7 +769,7 @@ namespace LordeMex.Features
             tbCoolLedLm.Name = "tbCoolLedLm";
             tbCoolLedLm.Size = new System.Drawing.Size(84, 20);
             tbCoolLedLm.TabIndex = 13;
-            tbCoolLedLm.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbCoolLedLm.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbCoolLedLm.TextChanged += new System.EventHandler(CoolLedLmChangedEvent);
             tbCoolLedLm.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             // 
@@ -812,7 +812,7 @@ namespace LordeMex.Features
             gbLlcWarm.Size = new System.Drawing.Size(794, 90);
             gbLlcWarm.TabIndex = 21;
             gbLlcWarm.TabStop = false;
-            gbLlcWarm.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            gbLlcWarm.WidgetStatus = LordeMex.BorderStatus.Valid;
             // 
             // tlpLlcWarm
             // 
@@ -845,7 +845,7 @@ namespace LordeMex.Features
             slWarmLedAoc.Size = new System.Drawing.Size(621, 39);
             slWarmLedAoc.TabIndex = 16;
             slWarmLedAoc.Unit = "mA";
-            slWarmLedAoc.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slWarmLedAoc.WidgetStatus = LordeMex.BorderStatus.Valid;
             slWarmLedAoc.ValueChangedEvent += new System.EventHandler(WarmLedAocChangedEvent);
             // 
             // lblWarmLedUnit
@@ -873,7 +873,7 @@ namespace LordeMex.Features
             tbWarmLedLm.Name = "tbWarmLedLm";
             tbWarmLedLm.Size = new System.Drawing.Size(84, 20);
             tbWarmLedLm.TabIndex = 15;
-            tbWarmLedLm.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            tbWarmLedLm.WidgetStatus = LordeMex.BorderStatus.Valid;
             tbWarmLedLm.TextChanged += new System.EventHandler(WarmLedLmChangedEvent);
             tbWarmLedLm.KeyPress += new System.Windows.Forms.KeyPressEventHandler(KeyPressIntegerOnly);
             // 
@@ -1032,7 +1032,7 @@ namespace LordeMex.Features
             slPowerOnTc.Size = new System.Drawing.Size(621, 34);
             slPowerOnTc.TabIndex = 17;
             slPowerOnTc.Unit = "K";
-            slPowerOnTc.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slPowerOnTc.WidgetStatus = LordeMex.BorderStatus.Valid;
             slPowerOnTc.ValueChangedEvent += new System.EventHandler(PowerOnTcChangedEvent);
             // 
             // slSystemFailureTc
@@ -1045,7 +1045,7 @@ namespace LordeMex.Features
             slSystemFailureTc.Size = new System.Drawing.Size(621, 34);
             slSystemFailureTc.TabIndex = 18;
             slSystemFailureTc.Unit = "K";
-            slSystemFailureTc.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slSystemFailureTc.WidgetStatus = LordeMex.BorderStatus.Valid;
             slSystemFailureTc.ValueChangedEvent += new System.EventHandler(SystemFailureTcChangedEvent);
             // 
             // slTcCoolest
@@ -1058,7 +1058,7 @@ namespace LordeMex.Features
             slTcCoolest.Size = new System.Drawing.Size(621, 34);
             slTcCoolest.TabIndex = 19;
             slTcCoolest.Unit = "K";
-            slTcCoolest.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slTcCoolest.WidgetStatus = LordeMex.BorderStatus.Valid;
             slTcCoolest.ValueChangedEvent += new System.EventHandler(TcCoolestChangedEvent);
             // 
             // slTcWarmest
@@ -1076,7 +1076,7 @@ namespace LordeMex.Features
             slTcWarmest.TabIndex = 20;
             slTcWarmest.Unit = "K";
             slTcWarmest.Value = 3000;
-            slTcWarmest.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slTcWarmest.WidgetStatus = LordeMex.BorderStatus.Valid;
             slTcWarmest.ValueChangedEvent += new System.EventHandler(TcWarmestChangedEvent);
             // 
             // slTcOffset
@@ -1093,7 +1093,7 @@ namespace LordeMex.Features
             slTcOffset.Size = new System.Drawing.Size(621, 34);
             slTcOffset.TabIndex = 21;
             slTcOffset.Unit = "K";
-            slTcOffset.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            slTcOffset.WidgetStatus = LordeMex.BorderStatus.Valid;
             slTcOffset.ValueChangedEvent += new System.EventHandler(TcOffsetChangedEvent);
             // 
             // ZentevikTunableWhiteControl

@@ -18,7 +18,7 @@ namespace LordeMex.Features
         private void InitializeComponent()
         {
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.slrTxPower = new LordeMex.Features.ZentevikSlider();
+            this.slrTxPower = new LordeMex.ZentevikSlider();
             this.tableLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -45,7 +45,7 @@ namespace LordeMex.Features
             this.slrTxPower.Size = new System.Drawing.Size(844, 34);
             this.slrTxPower.TabIndex = 0;
             this.slrTxPower.Unit = "dBm";
-            this.slrTxPower.WidgetStatus = LordeMex.Features.BorderStatus.Valid;
+            this.slrTxPower.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.slrTxPower.ValueChangedEvent += new System.EventHandler(this.TxPowerChangedEvent);
             // 
             // ZentevikTxPowerControl

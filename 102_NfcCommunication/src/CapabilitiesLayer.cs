@@ -5,7 +5,7 @@ using CapabilitiesModule;
 using DeviceLayerInterface;
 using NfcCommunication;
 
-internal class CapabilitiesLayer : NetworkCommunication
+internal abstract class CapabilitiesLayer : MemoryBankBase
 {
     private readonly INfcReaderSession _adapter;
     private const int DIRTY_BYTES_BLOCK_ADDRESS = 33;
@@ -18,14 +18,14 @@ internal class CapabilitiesLayer : NetworkCommunication
         DirtyBytes = new byte[2];
     }
 
-    public override void InitializeCapabilities(NetworkLayout.NetworkNode node, ReadWriteStatus status)
+    public override void NotifyInitialized(NetworkLayout.NetworkNode node, ReadWriteStatus status)
     {
         // Fresh properties on each call, so a new facade never shares state with an earlier one.
         _deviceProperties = new DeviceProperties();
 
         _capabilitiesFacade = new CapabilitiesFacade(node, _deviceProperties);
         // Subscribe before Initialize so that a completion raised during that call is not missed.
-        _capabilitiesFacade.InitializationDone += OnInitializationDone;
+        _capabilitiesFacade.InitializationDone += OnReadOwpDone;
         _capabilitiesFacade.Initialize(status, CapabilitiesMode.UseOldCapabilities);
     }
 
@@ -36,14 +36,14 @@ internal class CapabilitiesLayer : NetworkCommunication
         base.Dispose();
     }
 
-    protected override void OnInitializationDone(object sender, StatusEventArgs eventArgs)
+    protected override void OnReadOwpDone(object sender, StatusEventArgs eventArgs)
     {
         // With arguments, report the facade's features, result and cancel flag; without them, fall
         // back to base handling.
         if (eventArgs != null)
             SendEvent(_capabilitiesFacade.Features, eventArgs.Result, eventArgs.Cancelled);
         else 
-            base.OnInitializationDone(sender,null);
+            base.OnReadOwpDone(sender,null);
     }
 
     /// <summary>
@@ -64,7 +64,7 @@ internal class CapabilitiesLayer : NetworkCommunication
                 result[i] = (byte)(buffer[i] | dirtyBytes[i]);
             }
 
-            status = DeviceLayerTag.ReadBytes(DIRTY_BYTES_BLOCK_ADDRESS, 4, result, _adapter);
+            status = DeviceLayerTag.WriteBytes(DIRTY_BYTES_BLOCK_ADDRESS, 4, result, _adapter);
             if (!status)
             {
                 return new CommunicationResult(ResultValue.VerifyFailure, result);

@@ -91,7 +91,7 @@ internal abstract class MemoryBankBase : IDisposable
     /// <summary>
     /// Converts the given memory bank ids to the indices of their dirty bits
     /// </summary>
-    internal abstract CommunicationResult ReturnDirtyBitIndicesFromMemoryBankIds(IEnumerable<ushort> memoryBankIds, out List<int> indices);
+    internal abstract CommunicationResult __n8b9794607bbcacfe485db95b(IEnumerable<ushort> memoryBankIds, out List<int> indices);
 
     #endregion abstract methods
 
@@ -162,6 +162,19 @@ internal abstract class MemoryBankBase : IDisposable
     public virtual void NotifyInitialized(NetworkNode node, ReadWriteStatus status)
     {
         OnReadOwpDone(this, new OwpInitializeEventArgs(true, null, false));
+    }
+
+    /// <summary>
+    /// Dirty bytes of the layout, kept by the layouts that write them to the tag
+    /// </summary>
+    protected byte[] DirtyBytes { get; set; }
+
+    /// <summary>
+    /// Reports the end of the capabilities read with the OWP feature read on the way
+    /// </summary>
+    protected void SendEvent(List<FeatureResult> features, bool result, bool cancelled)
+    {
+        ReadOwpCapabilitiesDone?.Invoke(this, new OwpInitializeEventArgs(result, features?.FirstOrDefault(), cancelled));
     }
 
     /// <summary>
@@ -526,7 +539,7 @@ internal abstract class MemoryBankBase : IDisposable
 
         IEnumerable<ushort> dirtyBitsIndices = asList;
         List<int> convertedIndices;
-        CommunicationResult conversionResult = ReturnDirtyBitIndicesFromMemoryBankIds(dirtyBitsIndices, out convertedIndices);
+        CommunicationResult conversionResult = __n8b9794607bbcacfe485db95b(dirtyBitsIndices, out convertedIndices);
         if (conversionResult.Result != ResultValue.OK)
         {
             return conversionResult;

@@ -176,6 +176,8 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
             var stopWatch = new Stopwatch();
             stopWatch.Start();
 
+            var requestedDc = message.DC;
+
             do
             {
                 message.Result = Result.Ok;
@@ -188,15 +190,15 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
                     }
                 }
 
-                message.DC = MemoryBankConverter.ConvertMemorybankNumber(message.DC, true, message.Node.SupportsSubMemoryBanks);
+                message.DC = MemoryBankConverter.ConvertMemorybankNumber(requestedDc, true, message.Node.SupportsSubMemoryBanks);
 
-                if (message.Type == CommunicationMessage.MessageType.Read)
+                if (message.Type == MessageType.Read)
                 {
                     var result = _memoryManager.ReadMemoryBank(message.Node, message.DC, message.Addr, message.NrOfBytes);
                     message.Result = MemoryBankAddressing.ConvertToResult(result.Result);
                     message.Data = result.Data;
                 }
-                else if (message.Type == CommunicationMessage.MessageType.Write)
+                else if (message.Type == MessageType.Write)
                 {
                     var result = _memoryManager.WriteMemoryBank(message.Node, message.DC, message.Addr, message.Data);
                     message.Result = MemoryBankAddressing.ConvertToResult(result.Result);
@@ -580,15 +582,15 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
 
     private void SubscribeToLowLevelEvents()
     {
-        _discover.NodeAdded += LowLevelDiscoverStatusEvent;
-        _discover.NodeRemoved += LowLevelIdentifyStatusEvent;
+        _discover.Discovered += LowLevelDiscoverStatusEvent;
+        _discover.Identified += LowLevelIdentifyStatusEvent;
     }
 
 
     private void UnsubscribeFromLowLevelEvents()
     {
-        _discover.NodeAdded -= LowLevelDiscoverStatusEvent;
-        _discover.NodeRemoved -= LowLevelIdentifyStatusEvent;
+        _discover.Discovered -= LowLevelDiscoverStatusEvent;
+        _discover.Identified -= LowLevelIdentifyStatusEvent;
     }
 
     private void RaiseMessageReceivedEvent()
@@ -773,7 +775,7 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
     /// </summary>
     public void Identify(NetworkNode rootNode)
     {
-        _discover.Rebuild();
+        _discover.Identify();
     }
 
 

@@ -32,7 +32,7 @@ internal sealed class LegacyBankLocker : MemoryBankBase
 
         foreach (var id in memoryBankIds)
         {
-            if (_nfcDataStructureV1.TryGetMemoryBankFromData(id, out var tagIDIndex))
+            if (_nfcDataStructureV1.TryGetMemoryBank(id, out var tagIDIndex))
             {
                 indices.Add(tagIDIndex.Size);
                 continue;
@@ -108,7 +108,7 @@ internal class DirtyByteBankLocker : CapabilitiesLayer
 
         foreach (var id in memoryBankIds)
         {
-            if (_nfcDataStructureV2.TryGetMemoryBankFromData(id, out var tagIDIndex))
+            if (_nfcDataStructureV2.TryGetMemoryBank(id, out var tagIDIndex))
             {
                 indices.Add(tagIDIndex.Size);
                 continue;
@@ -175,7 +175,7 @@ internal class PageDirtyBankLocker : CapabilitiesLayer
 
         foreach (var id in memoryBankIds)
         {
-            if (!_nfcDataStructureV4.TryGetMemoryBankFromData(id, out var tagIDIndex))
+            if (!_nfcDataStructureV4.TryGetMemoryBank(id, out var tagIDIndex))
                 continue;
 
             if (tagIDIndex.LinkedIndex.HasValue)

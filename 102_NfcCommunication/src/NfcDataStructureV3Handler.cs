@@ -1,3 +1,5 @@
+using NfcCommunication;
+
 /// <summary>
 /// Adds no members, so all behaviour comes from the base class.
 /// </summary>

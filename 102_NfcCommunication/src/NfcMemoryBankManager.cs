@@ -7,6 +7,7 @@ using DeviceLayerInterface;
 using NetworkLayout;
 using NfcCommunication;
 using Utility;
+using Utility.Helpers;
 
 /// <summary>
 /// Manages access to the memory of NFC devices
@@ -326,7 +327,7 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
 
         // Main-type nodes convert device ids back with false, which is the opposite of the true
         // flag used in ConvertMemoryBankNumber.
-        if (node.MemorybankType == CommLayerInterface.MemoryBankType.Main)
+        if (node.MemorybankType == MemorybankType.Standard)
         {
             foreach (var rawMemorybankId in rawMemorybankIds)
             {
@@ -500,7 +501,7 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
     {
         ushort convertedMemorybankId = id;
 
-        if (node.MemorybankType == MemoryBankType.Main)
+        if (node.MemorybankType == MemorybankType.Standard)
         {
             convertedMemorybankId = MemoryBankConverter.ConvertMemorybankNumber(id, Constants.True, node.SupportsSubMemoryBanks);
         }
@@ -524,7 +525,7 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
             return convertedMemorybankIds;
         }
 
-        if (node.MemorybankType == MemoryBankType.Main)
+        if (node.MemorybankType == MemorybankType.Standard)
         {
             foreach (var id in memorybankIds)
             {

@@ -42,7 +42,19 @@ namespace NfcCommunication
         CommunicationError,
         ConnectionError,
         DirtyBitError,
-        NoData
+        NoData,
+        Ok = Success,
+        OK = Success,
+        Successful = Success,
+        RESULT_OK = Success,
+        Valid = Success,
+        UnspecificFailure = Failed,
+        NotConnected = ConnectionError,
+        DirtyBytes = DirtyBitError,
+        ValueOutOfRangeFailure = 6,
+        VerifyFailure = 7,
+        Invalid = 8,
+        OwpContentCorrupt = 9
     }
 
 }

@@ -25,12 +25,12 @@ namespace NfcCommunication
             // Both factory methods build the same dependency chain, so the handler and the layout
             // observer share one AsymmetricHandler and one SunHandler instance.
             var asymHandler = new AsymmetricHandler();
-            var sunHandler = new SunHandler(asymHandler);
+            var sunHandler = new NfcMemoryBankManager(asymHandler);
             var deviceInfoReader = new NfcDeviceInfoReader(MemoryBanksDatabaseHandler.Instance, sunHandler);
-            var layoutObserver = new NetworkLayoutObserver(asymHandler, deviceInfoReader);
+            var layoutObserver = new DeviceDiscoverer(asymHandler, deviceInfoReader);
             // Passing null as the reader leaves reader selection to the handler; this handler is
             // returned unconnected.
-            var commHandler = new NfcHandler(MemoryBanksDatabaseHandler.Instance, asymHandler, layoutObserver, sunHandler, useSupportedReadersOnly, null);
+            var commHandler = new NfcCommLayer(MemoryBanksDatabaseHandler.Instance, asymHandler, layoutObserver, sunHandler, useSupportedReadersOnly, null);
             return commHandler;
         }
 
@@ -45,16 +45,16 @@ namespace NfcCommunication
         public static INfcMemoryManager CreateNfcMemoryModule(NetworkNode node, bool useSupportedReadersOnly = true, NfcReader reader = null)
         {
             var asymHandler = new AsymmetricHandler();
-            var sunHandler = new SunHandler(asymHandler);
+            var sunHandler = new NfcMemoryBankManager(asymHandler);
             var deviceInfoReader = new NfcDeviceInfoReader(MemoryBanksDatabaseHandler.Instance, sunHandler);
-            var layoutObserver = new NetworkLayoutObserver(asymHandler, deviceInfoReader);
-            var commHandler = new NfcHandler(MemoryBanksDatabaseHandler.Instance, asymHandler, layoutObserver, sunHandler, useSupportedReadersOnly, reader);
+            var layoutObserver = new DeviceDiscoverer(asymHandler, deviceInfoReader);
+            var commHandler = new NfcCommLayer(MemoryBanksDatabaseHandler.Instance, asymHandler, layoutObserver, sunHandler, useSupportedReadersOnly, reader);
             // The handler is disposed when this block ends, even if InitializeCommunication or
             // Connect throws, so the caller never gets it back.
             using (commHandler)
             {
                 // Initialization must tie the handler to the node before Connect is called.
-                commHandler.InitializeCommunication(node);
+                commHandler.InitializeCommunication(node, ReadWriteStatus.Read);
                 commHandler.Connect(); // Ensure connection is established when initializing
             }
 

@@ -19,6 +19,7 @@ namespace NfcCommunication.NfcInterop
         DataError,
         ConnectionError,
         FirmwareMismatch,
-        Unknown
+        Unknown,
+        NotInitialized
     }
 }

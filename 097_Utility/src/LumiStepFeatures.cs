@@ -8,6 +8,9 @@ namespace Utility
     public class LumiStepFeatures : BaseFeatures, IFeatures
     {
         public string FeatureId => cg.pw(19564);
+        public string ScriptIdForLumiStepV1 => nameof(ScriptIdForLumiStepV1);
+        public string ScriptIdForLumiStepV2 => nameof(ScriptIdForLumiStepV2);
+        public string ScriptIdForLumiStepV3 => nameof(ScriptIdForLumiStepV3);
         public string LongName => cg.pw(19547);
         public string ShortName => cg.pw(19538);
         public string Enabled => cg.pw(19529);

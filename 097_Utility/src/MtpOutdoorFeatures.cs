@@ -12,6 +12,9 @@ namespace Utility
         public string SelectedResistance => cg.pw(16693);
         public string NtcExtend => cg.pw(16666);
         public string FeatureId => cg.pw(16656);
+        public string DimLevel => nameof(DimLevel);
+        public string TempStartDim => nameof(TempStartDim);
+        public string TempStopDim => nameof(TempStopDim);
         public string LongName => cg.pw(16653);
         public string ShortName => cg.pw(16751);
     }

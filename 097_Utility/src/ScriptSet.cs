@@ -7,13 +7,13 @@ namespace Utility
     {
         public static class Owp
         {
-            public const string ScriptIdOwpV1 = nameof(ScriptIdOwpV1);
-            public const string ScriptIdOwpV2 = nameof(ScriptIdOwpV2);
-            public const string ScriptIdOwpV3 = nameof(ScriptIdOwpV3);
-            public const string ScriptIdOwpV4 = nameof(ScriptIdOwpV4);
-            public const string ScriptIdOwpV5 = nameof(ScriptIdOwpV5);
-            public const string ScriptIdOwpV6 = nameof(ScriptIdOwpV6);
-            public const string ScriptIdOwpV7 = nameof(ScriptIdOwpV7);
+            public const string ScriptIdOwpV1 = "OwpScriptV1";
+            public const string ScriptIdOwpV2 = "OwpScriptV2";
+            public const string ScriptIdOwpV3 = "OwpScriptV3";
+            public const string ScriptIdOwpV4 = "OwpScriptV4";
+            public const string ScriptIdOwpV5 = "OwpScriptV5";
+            public const string ScriptIdOwpV6 = "OwpScriptV6";
+            public const string ScriptIdOwpV7 = "OwpScriptV7";
         }
     }
 }

@@ -7,7 +7,7 @@ namespace NetworkLayout
     public enum MemoryBank
     {
         InstanceSpecific = (int)MemorybankType.Memorybank,
-        BANK12 = 12,
-        Quotations = 13
+        BANK12 = 0x0C00,
+        Quotations = 0x0D00
     }
 }

@@ -15,6 +15,8 @@ namespace FeatureGenerics.Validator
         private CorrectModel _correctModel;
         private bool _correcting;
 
+        private bool _validating;
+
         public void SetValidateModelDelegate(ValidateModel validateModel)
         {
             _validateModel = validateModel;
@@ -26,16 +28,31 @@ namespace FeatureGenerics.Validator
         }
 
         /// <summary>
-        /// Validates each parameter against its bounds, then the model's own rules.
+        /// Validates each parameter against its bounds, then the model's own rules. The status
+        /// changes it makes on a live model come back here as changes; they are not validated
+        /// again while the validation runs.
         /// </summary>
         public void Validate(FeatureViewModel viewModel)
         {
-            foreach (var parameter in viewModel.Parameters.Values)
+            if (_validating)
             {
-                parameter.Validate();
+                return;
             }
 
-            _validateModel?.Invoke(viewModel);
+            _validating = true;
+            try
+            {
+                foreach (var parameter in viewModel.Parameters.Values)
+                {
+                    parameter.Validate();
+                }
+
+                _validateModel?.Invoke(viewModel);
+            }
+            finally
+            {
+                _validating = false;
+            }
         }
 
         /// <summary>

@@ -16,6 +16,10 @@ using Utility;
 /// </summary>
 internal class FadeController : LineSwitchFeature
 {
+    private int _fadeOnTime;
+    private int _switchOffDelayTime;
+    private int _fadeOffTime;
+
     /// <summary>
     /// Registers a single table that every fade read adds its rows to, keyed by the same feature
     /// name used when queuing reads and writes.

@@ -26,7 +26,7 @@ internal class LevelController : FadeController
     /// <param name="inactiveLevel">The inactive level</param>
     /// <param name="polarity">The polarity</param>
     /// <param name="node">Network node to be configured</param>
-    protected override void WriteLevelSettings(int activeLevel, int inactiveLevel, int polarity, NetworkNode node)
+    protected override void WriteLevels(int activeLevel, int inactiveLevel, int polarity, NetworkNode node)
     {
         // Every write in this class follows the same pattern: unlock, write, then lock again, so
         // the bank is left locked after each operation.
@@ -63,7 +63,7 @@ internal class LevelController : FadeController
         this.LockMemoryBank((ushort)IntConstants.oi(9), node);
     }
 
-    protected override void RequestEnabledCommand(NetworkLayout.NetworkNode node)
+    protected override void ReadEnabledStatus(NetworkLayout.NetworkNode node)
     {
         // The enabled flag is stored as one byte in the same bank as the fade values.
         ReadMemoryBank((ushort)IntConstants.oi(9), (byte)IntConstants.oi(25), 1, OnStatusReceived, node);

@@ -19,7 +19,7 @@ class LevelSwitchWriter :
     return new List<UInt16>() { (UInt16)IntConstants.oi(9) };
   }
 
-	protected override void WriteLevels2(int activeLevel, int inactiveLevel, int polarity, NetworkNode node)
+	protected override void WriteLevels(int activeLevel, int inactiveLevel, int polarity, NetworkNode node)
 	{
 		byte[] message = new byte[IntConstants.oi(12)];
 		// Each level is split into a masked low part and a shifted, masked high part. The byte

@@ -48,7 +48,7 @@ class LineSwitchFeature :
   /// Uses a command entry rather than a memory bank, with its own byte order for the levels and
   /// polarity.
   /// </summary>
-  protected override void WriteLevels3(
+  protected override void WriteLevels(
     int activeLevel,
     int inactiveLevel,
     int polarity,

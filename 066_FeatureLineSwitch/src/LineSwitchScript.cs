@@ -45,8 +45,8 @@ internal abstract class LineSwitchScript : FeatureScript
 		// The values table holds two int columns, active then inactive; StoreReadData adds rows in
 		// that column order.
 		DataTable lineSwitchValues = new DataTable( FeatureSet.LineSwitch.Values );
-		lineSwitchValues.Columns.Add( FeatureSet.LineSwitch.ActiveLevel, typeof( int ) );
-		lineSwitchValues.Columns.Add( FeatureSet.LineSwitch.InactiveLevel, typeof( int ) );
+		lineSwitchValues.Columns.Add( FeatureSet.LineSwitch.HighVoltageLevel, typeof( int ) );
+		lineSwitchValues.Columns.Add( FeatureSet.LineSwitch.LowVoltageLevel, typeof( int ) );
 
 		FeatureData.Add( FeatureSet.LineSwitch.Values, lineSwitchValues );
 
@@ -202,7 +202,7 @@ internal abstract class LineSwitchScript : FeatureScript
 		// Any reply to the command counts as success and triggers a follow-up memory read of the
 		// same value. This method is also the callback for that memory read, so its reply comes
 		// back here again.
-		if( message.Result != MessageProcessResult.MessageNotSent && message.Type == MessageType.Response )
+		if( message.Result != Result.MessageNotSent && message.Type == MessageType.Response )
 		{
 			SetReadWriteStatus( true );
 

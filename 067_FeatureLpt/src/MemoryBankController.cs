@@ -30,7 +30,7 @@ internal class MemoryBankController : BankAccessBase
 		return new List<UInt16> { (UInt16)ConstantTable.ll(4) };
 	}
 
-    protected override void __n5af0acca57065538ce20fc86(NetworkNode node)
+    protected override void ReadAction(NetworkNode node)
 	{
 		ReadMemoryBank(
 			(UInt16)ConstantTable.ll(4),

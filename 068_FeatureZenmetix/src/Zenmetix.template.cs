@@ -6,6 +6,17 @@ using Utility;
 /// </summary>
 internal class DimmerOutputConfiguration:LightingFeatureScript
 {
+    private bool _enabled;
+    private int _mode;
+    private int _activeDimLevel;
+    private int _inactiveDimLevel;
+    private int _polarity;
+    private int _fadeOnTime;
+    private int _holdOffDelay;
+    private int _fadeOffTime;
+    private int _switchOffDelay;
+    private bool _enableOutputOff;
+
     public DimmerOutputConfiguration(CommLayer.ICommunicationManager commManager) : base(commManager)
     {
     }
@@ -40,9 +51,9 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <remarks>
     /// The bank is unlocked, written and locked again.
     /// </remarks>
-    protected override void WriteEnabled(bool enabled, NetworkNode node)
+    protected override void SetEnabled(bool enabled, NetworkNode node)
     {
-        // True and false are written as two different one-byte values. OnEnabledRead turns the
+        // True and false are written as two different one-byte values. HandleEnabledMessage turns the
         // byte back into a bool with a greater-than test.
         var value = (byte)(enabled ? ColumnIndexer.pd(0) : ColumnIndexer.pd(1));
         var data = new byte[ColumnIndexer.pd(0)];
@@ -57,10 +68,10 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the enabled read message from the bus.
     /// </summary>
-    protected override void OnEnabledRead(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleEnabledMessage(CommLayerInterface.CommunicationMessage message)
     {
         // The stored byte becomes true only when it is strictly greater than pd(1). This
-        // comparison has to stay consistent with the two byte values that WriteEnabled chooses
+        // comparison has to stay consistent with the two byte values that SetEnabled chooses
         // between.
         _enabled = message.Data[ColumnIndexer.pd(1)] > (uint)ColumnIndexer.pd(1);
         AddEnabledRow(_enabled);
@@ -70,7 +81,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Reads the current Mode.  
     /// </summary>
-    protected override void ReadModeImpl(NetworkNode node)
+    protected override void ResetMode(NetworkNode node)
     {
         ReadMemoryBank((ushort)ColumnIndexer.pd(11), (byte)ColumnIndexer.pd(6), (byte)ColumnIndexer.pd(0), (message) =>
         {
@@ -84,7 +95,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <remarks>
     /// The bank is unlocked, written and locked again.
     /// </remarks>
-    protected override void SetModeImpl(int mode, NetworkNode node)
+    protected override void SetMode(int mode, NetworkNode node)
     {
         var max = ColumnIndexer.pd(12);
         // Only an upper bound is checked here. The value is then cast to a single byte.
@@ -104,7 +115,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the mode read message from the bus.
     /// </summary>
-    protected override void OnModeMessage(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleModeMessage(CommLayerInterface.CommunicationMessage message)
     {
         // The raw byte is stored and reported without any range check.
         _mode = message.Data[ColumnIndexer.pd(1)];
@@ -117,7 +128,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// </summary>
     protected override void ResetActiveDimLevel(NetworkNode node)
     {
-        // The read length pd(2) matches the size of the buffer written in WriteActiveDimLevel.
+        // The read length pd(2) matches the size of the buffer written in SetActiveDimLevel.
         ReadMemoryBank((ushort)ColumnIndexer.pd(11), (byte)ColumnIndexer.pd(7), (byte)ColumnIndexer.pd(2), (message) =>
         {
             HandleActiveDimLevelMessage(message);
@@ -130,7 +141,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <remarks>
     /// The bank is unlocked, written and locked again.
     /// </remarks>
-    protected override void WriteActiveDimLevel(int activeDimLevel, NetworkNode node)
+    protected override void SetActiveDimLevel(int activeDimLevel, NetworkNode node)
     {
         var min = ColumnIndexer.vj(1);
         var max = ColumnIndexer.pd(13);
@@ -156,9 +167,9 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the activeDimLevel read message from the bus.
     /// </summary>
-    protected override void OnActiveDimLevelRead(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleActiveDimLevelMessage(CommLayerInterface.CommunicationMessage message)
     {
-        // This reverses the split done in WriteActiveDimLevel. The byte at index pd(1) is shifted
+        // This reverses the split done in SetActiveDimLevel. The byte at index pd(1) is shifted
         // back up and the byte at index pd(0) is added. Changing the slot order on one side only
         // would swap the two parts of every value read back.
         _activeDimLevel = (message.Data[ColumnIndexer.pd(1)] << ColumnIndexer.pd(9)) + message.Data[ColumnIndexer.pd(0)];
@@ -194,7 +205,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
             throw new System.ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, ResourceTextLookup.pa(21097), string.Format(ResourceTextLookup.pa(21114), ColumnIndexer.pd(13))));
         }
         var data = new byte[ColumnIndexer.pd(2)];
-        // The packing matches WriteActiveDimLevel, with the shifted part in the slot at index
+        // The packing matches SetActiveDimLevel, with the shifted part in the slot at index
         // pd(1) and the masked part in the slot at index pd(0).
         data[ColumnIndexer.pd(1)] = (byte)(inactiveDimLevel >> ColumnIndexer.pd(9) & ColumnIndexer.pd(12));
         data[ColumnIndexer.pd(0)] = (byte)(inactiveDimLevel & ColumnIndexer.pd(12));
@@ -206,7 +217,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the inactiveDimLevel read message from the bus.
     /// </summary>
-    protected override void OnInactiveDimLevelRead(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleInactiveDimLevelMessage(CommLayerInterface.CommunicationMessage message)
     {
         // This reverses the split done in SetInactiveDimLevel, using the same slot order and shift
         // as the write.
@@ -250,7 +261,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the polarity read message from the bus.
     /// </summary>
-    protected override void OnPolarityRead(CommLayerInterface.CommunicationMessage message)
+    protected override void HandlePolarityMessage(CommLayerInterface.CommunicationMessage message)
     {
         // The raw byte is reported as it is, even if it is neither of the two values that
         // SetPolarity accepts.
@@ -298,7 +309,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the fadeOnTime read message from the bus.
     /// </summary>
-    protected override void OnFadeOnTimeRead(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleFadeOnTimeMessage(CommLayerInterface.CommunicationMessage message)
     {
         // The stored byte is reported without checking it against the write limits.
         _fadeOnTime = message.Data[ColumnIndexer.pd(1)];
@@ -333,7 +344,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
             throw new System.ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, ResourceTextLookup.pa(21076), string.Format(ResourceTextLookup.pa(21025), ColumnIndexer.pd(17))));
         }
         var data = new byte[ColumnIndexer.pd(2)];
-        // The packing matches the dim level writes. The read in OnHoldOffDelayMessage depends on
+        // The packing matches the dim level writes. The read in HandleHoldOffDelayMessage depends on
         // this slot order.
         data[ColumnIndexer.pd(1)] = (byte)(holdOffDelay >> ColumnIndexer.pd(9) & ColumnIndexer.pd(12));
         data[ColumnIndexer.pd(0)] = (byte)(holdOffDelay & ColumnIndexer.pd(12));
@@ -345,7 +356,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the holdOffDelay read message from the bus.
     /// </summary>
-    protected override void OnHoldOffDelayMessage(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleHoldOffDelayMessage(CommLayerInterface.CommunicationMessage message)
     {
         // This reverses the split done in SetHoldOffDelay, using the same slot order and shift as
         // the write.
@@ -453,7 +464,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     {
         ReadMemoryBank((ushort)ColumnIndexer.pd(11), (byte)ColumnIndexer.pd(20), (byte)ColumnIndexer.pd(0), (message) =>
         {
-            OnEnableOutputOffMessage(message);
+            HandleEnableOutputOffMessage(message);
         }, node);
     }
 
@@ -465,7 +476,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// </remarks>
     protected override void SetEnableOutputOff(bool enableOutputOff, NetworkNode node)
     {
-        // True and false are written as two different one-byte values. OnEnableOutputOffMessage
+        // True and false are written as two different one-byte values. HandleEnableOutputOffMessage
         // turns the byte back into a bool with a greater-than test.
         var value = (byte)(enableOutputOff ? ColumnIndexer.pd(0) : ColumnIndexer.pd(1));
         var data = new byte[ColumnIndexer.pd(0)];
@@ -478,7 +489,7 @@ internal class DimmerOutputConfiguration:LightingFeatureScript
     /// <summary>
     /// Handles the enableOutputOff read message from the bus.
     /// </summary>
-    protected override void OnEnableOutputOffMessage(CommLayerInterface.CommunicationMessage message)
+    protected override void HandleEnableOutputOffMessage(CommLayerInterface.CommunicationMessage message)
     {
         // The stored byte becomes true only when it is strictly greater than pd(1). This
         // comparison has to stay consistent with the byte chosen in SetEnableOutputOff.

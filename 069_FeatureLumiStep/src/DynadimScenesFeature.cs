@@ -54,7 +54,7 @@ internal class DynadimScenesFeature : LumiStepScriptBase
 		ReadSceneEntries(node);
 	}
 
-	protected override void ApplyDimScenes(int dimPeriod, int dimLevel, NetworkNode node)
+	protected override void ApplyDimSchedule(int dimPeriod, int dimLevel, NetworkNode node)
 	{
 		// Every scene is checked before anything is queued. A single bad scene throws and leaves
 		// the node unwritten.

@@ -1,6 +1,5 @@
 using CommLayerInterface;
 using FeatureGenerics;
-using FeatureGenerics.Generic;
 using FeatureDynadimmer;
 using NetworkLayout;
 using System;
@@ -39,7 +38,7 @@ internal class DynadimmerDevice : DynadimScenesFeature
         ReadSceneCount(node);
     }
 
-    protected override void __n5af0acca57065538ce20fc86(int dimPeriod, int dimLevel, NetworkNode node)
+    protected override void ApplyDimSchedule(int dimPeriod, int dimLevel, NetworkNode node)
     {
         // Every step is checked before anything is queued, so one invalid step aborts the whole
         // write and leaves device memory untouched.
@@ -138,7 +137,7 @@ internal class DynadimmerDevice : DynadimScenesFeature
     protected virtual void ReadSettings(NetworkNode node)
     {
         ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(14), (byte)1, ApplyEnabledResponse, node);
-        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(4), (byte)1, __n5af0acca57065538ce20fc86, node);
+        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(4), (byte)1, ReadSunriseEnabled, node);
         ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(3), (byte)AddressConstants.oo(2), CheckSceneFlag, node);
     }
 

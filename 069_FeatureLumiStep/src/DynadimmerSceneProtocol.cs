@@ -39,7 +39,7 @@ internal class DynadimmerSceneProtocol : DynadimmerDevice
             );
     }
 
-    protected override void ReadSceneTables(NetworkLayout.NetworkNode node)
+    protected override void ReadSettings(NetworkLayout.NetworkNode node)
     {
         ReadMemoryBank
             (
@@ -60,7 +60,7 @@ internal class DynadimmerSceneProtocol : DynadimmerDevice
             );
     }
 
-    protected override void ReadSceneList(NetworkLayout.NetworkNode node)
+    protected override void ReadSceneCount(NetworkLayout.NetworkNode node)
     {
         ReadMemoryBank
             (
@@ -140,7 +140,7 @@ internal class DynadimmerSceneProtocol : DynadimmerDevice
 
         // Queue the table read ahead of the scene reads so its callbacks update ChecksPassed
         // before the final scene row report uses it.
-        actions.Add(delegate { ReadSceneTables(node); });
+        actions.Add(delegate { ReadSettings(node); });
 
         for (int index = AddressConstants.Get(1); index < this.ExpectedSceneCount; index += AddressConstants.Get(0))
         {
@@ -187,7 +187,7 @@ internal class DynadimmerSceneProtocol : DynadimmerDevice
         LockMemoryBank((ushort)AddressConstants.Get(26), node);
     }
 
-    protected override void WriteMidnightOffset(int midnightLine, bool timeReference, bool overrideEnabled, NetworkLayout.NetworkNode node)
+    protected override void WriteSettings(int midnightLine, bool timeReference, bool overrideEnabled, NetworkLayout.NetworkNode node)
     {
         // The offset goes out as a big-endian unsigned value, so a negative int wraps to a large
         // unsigned number.

@@ -29,7 +29,7 @@ internal class DimmingFeature : NetworkNodeFeatureScript
 
     }
 
-    internal override void SetMinDimLevel(int minDimLevel, NetworkLayout.NetworkNode node)
+    internal override void ProcessNode(int minDimLevel, NetworkLayout.NetworkNode node)
     {
         if (minDimLevel < ConstantPool.qd(9) || minDimLevel > ConstantPool.qd(17))
         {

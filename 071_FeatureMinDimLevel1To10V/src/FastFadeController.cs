@@ -3,8 +3,7 @@ using System.Data;
 using CommLayer;
 using CommLayerInterface;
 using Utility;
-using Utility.FeatureSet;
-using Utility.ProprietaryData;
+using static Utility.FeatureSet;
 using NetworkLayout;
 
 internal class FastFadeController : DimToOffFeature

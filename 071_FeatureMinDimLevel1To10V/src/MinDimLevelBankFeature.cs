@@ -21,7 +21,7 @@ internal class MinDimLevelBankFeature : NetworkNodeFeatureScript
     /// </summary>
     public override List<ushort> UsedMemoryBanks() => new List<ushort>() { (ushort)ConstantPool.qd(19) };
 
-    internal override void ApplyMinDimLevelBank(int minDimLevel, NetworkLayout.NetworkNode node)
+    internal override void ProcessNode(int minDimLevel, NetworkLayout.NetworkNode node)
     {
         if (minDimLevel < ConstantPool.qd(20) || minDimLevel > ConstantPool.qd(17))
         {

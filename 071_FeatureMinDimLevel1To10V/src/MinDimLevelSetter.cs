@@ -13,7 +13,7 @@ internal class MinDimLevelSetter : MinDimLevelBankFeature
 {
     public MinDimLevelSetter(ICommunicationManager commManager) : base(commManager) { }
 
-    internal override void ApplyMinDimLevelBank(int minDimLevel, NetworkLayout.NetworkNode node)
+    internal override void ProcessNode(int minDimLevel, NetworkLayout.NetworkNode node)
     {
         // Bounds here differ from the base class, so this subclass accepts its own narrower or
         // wider level range.

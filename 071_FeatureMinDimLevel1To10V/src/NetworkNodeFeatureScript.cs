@@ -9,7 +9,7 @@ internal abstract class NetworkNodeFeatureScript : FeatureScript
 {
     internal abstract void ProcessNode(int minDimLevel, NetworkNode node);
 
-    protected abstract void writeDataEnabledMinDimOneTen(NetworkNode node);
+    protected abstract void readOneToTenMinimumDimLevel(NetworkNode node);
 
     protected abstract void HandleNodeWithLevel(int minDimLevel, NetworkNode node);
 
@@ -39,7 +39,7 @@ internal abstract class NetworkNodeFeatureScript : FeatureScript
 
         QueueAction(() =>
         {
-            writeDataEnabledMinDimOneTen(node);
+            readOneToTenMinimumDimLevel(node);
         }, FeatureSet.MinDimLevelOneToTenVolt.MinDimLevel, ReadWriteStatus.FailInDataBase, node);
     }
 

@@ -9,6 +9,10 @@ using NetworkLayout;
 /// </summary>
 internal class DimmingController : MtpIndoorScript
 {
+    private int _dimStart;
+    private int _dimStop;
+    private int _switchOff;
+
     internal DimmingController(ICommunicationManager commManager)
         : base(commManager)
     {
@@ -23,7 +27,7 @@ internal class DimmingController : MtpIndoorScript
     }
 
     /// <summary>
-    /// Three reads are issued in order: start, stop, then switch-off. ParseDimmingMessage only
+    /// Three reads are issued in order: start, stop, then switch-off. HandleMessage only
     /// emits a row on the switch-off reply.
     /// </summary>
     protected override void ApplyTempValuesNode(NetworkNode node)
@@ -55,7 +59,7 @@ internal class DimmingController : MtpIndoorScript
     /// Convert.ToUInt16 throws OverflowException outside 0..65535. This happens before the unlock,
     /// so a bad value never leaves the bank unlocked.
     /// </summary>
-    protected override void SendCmdStep1(int dimStart, int dimStop, int switchOff, NetworkNode node)
+    protected override void ApplyDimRangeSwitch(int dimStart, int dimStop, int switchOff, NetworkNode node)
     {
         byte[] dimStartBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStart));
         byte[] dimStopBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStop));
@@ -82,7 +86,7 @@ internal class DimmingController : MtpIndoorScript
     /// <summary>
     /// Same as the three-value overload, but the switch-off value in the bank is left unchanged.
     /// </summary>
-    protected override void SendCmdStep1(int dimStart, int dimStop, NetworkNode node)
+    protected override void ApplyDimRange(int dimStart, int dimStop, NetworkNode node)
     {
         byte[] dimStartBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStart));
         byte[] dimStopBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStop));
@@ -117,7 +121,7 @@ internal class DimmingController : MtpIndoorScript
     /// using whatever start and stop were last parsed, so stale values appear if those replies are
     /// lost.
     /// </summary>
-    protected override void ParseDimmingMessage(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         if (message.Addr == ConstantTable.tb(7))
         {

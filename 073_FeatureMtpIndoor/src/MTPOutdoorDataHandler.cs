@@ -2,6 +2,7 @@ using System.Data;
 
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;
+using FeatureData = FeatureGenerics.DataHandler.FeatureData;
 using FeatureGenerics.ViewModel;
 
 using FeatureMtpIndoor;

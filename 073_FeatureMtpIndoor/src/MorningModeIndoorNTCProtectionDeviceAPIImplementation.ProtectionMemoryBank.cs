@@ -37,12 +37,12 @@ internal class LightEngineSettings : MtpOutdoorScript
 		ReadMemoryBank(FEATURE_MB, DIMLEVEL_ADDR, 1, HandleCommandMessage, node);
 	}
 
-	protected override void readProtectionEnabled_Implementation(NetworkLayout.NetworkNode node)
+	protected override void ApplyEnabledRequest(NetworkLayout.NetworkNode node)
 	{
 		ReadMemoryBank(FEATURE_MB, ENABLED_ADDR, 1, HandleResponseMessage, node);
 	}
 
-	protected override void readSelectedResistanceValue_Implementation(bool hasMtpExtend, NetworkLayout.NetworkNode node)
+	protected override void ApplyHasMtpExtendRequest(bool hasMtpExtend, NetworkLayout.NetworkNode node)
 	{
         // Kept for HandleNotifyMessage, which uses it to decide whether to wait for the extension
         // byte.
@@ -71,7 +71,7 @@ internal class LightEngineSettings : MtpOutdoorScript
 		LockMemoryBank(FEATURE_MB, node);
 	}
 
-    protected override void writeSelectedResistanceValue_Implementation(int selectedResistance, bool hasMtpExtend, NetworkLayout.NetworkNode node)
+    protected override void ApplySelectedResistanceRequest(int selectedResistance, bool hasMtpExtend, NetworkLayout.NetworkNode node)
     {
         _hasMtpExtend = hasMtpExtend;
         byte ntcExtendData;

@@ -1,5 +1,6 @@
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;
+using FeatureData = FeatureGenerics.DataHandler.FeatureData;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;
 using FeatureMtpIndoor;

@@ -7,9 +7,9 @@ using FeatureMtpIndoor;
 using NetworkLayout;
 using Utility;
 
-internal partial class MtpIndoorNtcFeature : EnabledFeature
+internal partial class NtcSettingsController : EnabledFeature
 {
-    internal void ResetNodeNtcSettings(NetworkNode node)
+    internal void RequestRefresh(NetworkNode node)
     {
         // Rows are cleared before queueing so the table holds no stale value until the read result
         // arrives.

@@ -13,6 +13,8 @@ using FeatureGenerics;
 /// </summary>
 class ResistanceFeature : SecondDimmingController
 {
+    private int _betaValue;
+
     /// <summary>
     /// Creates a new instance
     /// </summary>

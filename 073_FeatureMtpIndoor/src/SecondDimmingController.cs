@@ -9,6 +9,10 @@ using NetworkLayout;
 /// </summary>
 internal class SecondDimmingController : MtpIndoorScript
 {
+    private int _dimStart;
+    private int _dimStop;
+    private int _switchOff;
+
     internal SecondDimmingController(ICommunicationManager commManager)
         : base(commManager)
     {
@@ -20,7 +24,7 @@ internal class SecondDimmingController : MtpIndoorScript
     }
 
     /// <summary>
-    /// Reads go in order start, stop, switch-off. Only the switch-off reply in ParseDimmingMessage
+    /// Reads go in order start, stop, switch-off. Only the switch-off reply in HandleMessage
     /// adds a row.
     /// </summary>
     protected override void ApplyTempValuesNode(NetworkNode node)
@@ -52,7 +56,7 @@ internal class SecondDimmingController : MtpIndoorScript
     /// Convert.ToUInt16 rejects values outside 0..65535 with OverflowException. Since this runs
     /// before unlocking, a failure leaves the bank locked.
     /// </summary>
-    protected override void SendCmdStep1(int dimStart, int dimStop, int switchOff, NetworkNode node)
+    protected override void ApplyDimRangeSwitch(int dimStart, int dimStop, int switchOff, NetworkNode node)
     {
         byte[] dimStartBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStart));
         byte[] dimStopBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStop));
@@ -78,7 +82,7 @@ internal class SecondDimmingController : MtpIndoorScript
     /// <summary>
     /// The switch-off value in the bank is not touched by this overload.
     /// </summary>
-    protected override void SendCmdStep1(int dimStart, int dimStop, NetworkNode node)
+    protected override void ApplyDimRange(int dimStart, int dimStop, NetworkNode node)
     {
         byte[] dimStartBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStart));
         byte[] dimStopBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStop));
@@ -113,7 +117,7 @@ internal class SecondDimmingController : MtpIndoorScript
     /// kept until the switch-off reply arrives, and only then is a row added from the last stored
     /// values.
     /// </summary>
-    protected override void ParseDimmingMessage(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         if (message.Addr == ConstantTable.tb(7))
         {

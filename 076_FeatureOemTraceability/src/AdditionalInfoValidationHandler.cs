@@ -6,7 +6,7 @@ internal class AdditionalInfoValidationHandler : ParameterValidator, IValidator
     /// Additional info is checked through the shared ValidateMaxacVoltage rule from
     /// ParameterValidator.
     /// </summary>
-    public void CheckAdditionalInfo(OemTraceabilityViewModelData model)
+    public void ValidateModel(OemTraceabilityViewModelData model)
     {
         ValidateMaxacVoltage(model.AdditionalInfo);
     }

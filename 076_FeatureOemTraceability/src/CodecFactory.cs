@@ -4,7 +4,7 @@ internal static class CodecFactory
 {
     #region Methods
 
-    internal static CodecBase CreateCodec(UInt16 formatIdentifier)
+    internal static OemTraceabilityCodec CreateCodec(UInt16 formatIdentifier)
     {
         // Formats 0, 2 and any unmatched identifier fall back to AdditionalInfoSerializer.
         switch(formatIdentifier)

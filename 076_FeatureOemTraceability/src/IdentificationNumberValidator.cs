@@ -14,7 +14,7 @@ internal class IdentificationNumberValidator : ParameterValidator, IValidator
     /// Validate the identification fields and normalize the identification number
     /// </summary>
     /// <param name="model">Current view model containing the struct limit and other object status data</param>
-    public void ValidateIdentificationNumber(OemTraceabilityViewModelData model)
+    public void ValidateModel(OemTraceabilityViewModelData model)
     {
         ValidateMaxacVoltage(model.AdditionalInfo);
 

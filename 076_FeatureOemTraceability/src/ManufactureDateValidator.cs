@@ -10,7 +10,7 @@ internal class ManufactureDateValidator : ParameterValidator, IValidator
     /// Validate the luminaire fields and the date of manufacture unless a dynamic date is used
     /// </summary>
     /// <param name="model">Current view model containing the struct limit and other object status data</param>
-    public void ValidateManufactureDate(OemTraceabilityViewModelData model)
+    public void ValidateModel(OemTraceabilityViewModelData model)
     {
         // Each field is checked on its own, so one failure does not stop the others from getting a
         // status.

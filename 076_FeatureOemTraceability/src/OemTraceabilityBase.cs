@@ -68,7 +68,7 @@ internal class OemTraceabilityBase : OemTraceabilityFeatureBase
     /// The value is parsed as a signed 64-bit number. A non-numeric or out-of-range string throws
     /// before the bank is unlocked.
     /// </summary>
-    protected override void WriteOemGtin(string value, NetworkNode node)
+    protected override void WriteGtin(string value, NetworkNode node)
     {
         var val = System.BitConverter.GetBytes(System.Convert.ToInt64(value));
         byte[] bytes = val;
@@ -133,7 +133,7 @@ internal class OemTraceabilityBase : OemTraceabilityFeatureBase
         base.LockMemoryBank((ushort)ConstantTable.qz(44), node);
     }
 
-    protected override void WriteSidAdditionalInfo(byte[] value, NetworkNode node)
+    protected override void WriteAdditionalInfo(byte[] value, NetworkNode node)
     {
         this.UnlockMemoryBank((ushort)ConstantTable.qz(44), node);
         base.WriteMemoryBank((ushort)ConstantTable.qz(44), (byte)ConstantTable.qz(20), value, node);

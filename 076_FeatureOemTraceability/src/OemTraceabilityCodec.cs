@@ -4,7 +4,7 @@ using FeatureOemTraceability;
 /// <summary>
 /// Each format codec reads and writes the same view model as text and as binary.
 /// </summary>
-internal abstract class OemTraceabilityCodec : CodecBase
+internal abstract class OemTraceabilityCodec
 {
     #region Constants
 

@@ -9,7 +9,7 @@ using Utility;
 
 internal class OemTraceabilityCodec3 : OemTraceabilityCodec2
 {
-    public override void __n5af0acca57065538ce20fc86(string input, OemTraceabilityViewModelData model)
+    public override void ReadText(string input, OemTraceabilityViewModelData model)
     {
         var inp = Conversion.ParseHexStringToByteArray(input);
         DecodeFields(inp, model);

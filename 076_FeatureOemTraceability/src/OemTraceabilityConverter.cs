@@ -3,7 +3,7 @@ using FeatureGenerics.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 internal class OemTraceabilityConverter : IFeatureConversion
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DeviceLayerInterface.DeviceStates;
 using FeatureGenerics.Scripts;
 using CommLayer;
 using NetworkLayout;

@@ -1,6 +1,4 @@
 using DeviceLayerInterface;
-using FeatureBase;
-using FeatureBase.Device_Properties;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
 using FeatureOemTraceability;

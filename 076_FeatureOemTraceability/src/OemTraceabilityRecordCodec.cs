@@ -249,7 +249,7 @@ internal class OemTraceabilityRecordCodec : OemTraceabilityCodec2
 
         // Convert.ToByte throws a FormatException for non-digits and an OverflowException for
         // values above 255. Substring throws when the trimmed text is shorter than the expected
-        // width. UpdateFieldStatuses checks the static date before this point.
+        // width. ValidateModel checks the static date before this point.
         month = Convert.ToByte(tmp.Substring(ConstantTable.qz(2), ConstantTable.qz(6)));
         year = Convert.ToByte(tmp.Substring(ConstantTable.qz(6), ConstantTable.qz(6)));
 

@@ -10,7 +10,7 @@ internal class OemTraceabilityStatusUpdater : ParameterValidator, IValidator
     /// Every field is checked on each call, so each status reflects the current values. The order
     /// of these checks does not affect the results.
     /// </summary>
-    public void UpdateFieldStatuses(OemTraceabilityViewModelData model)
+    public void ValidateModel(OemTraceabilityViewModelData model)
     {
         // Additional info
         ValidateMaxacVoltage(model.AdditionalInfo);

@@ -6,7 +6,7 @@ using FeatureOemTraceability;
 /// </summary>
 internal class OemTraceabilityViewMapper : ParameterValidator, IValidator
 {
-    public void ExportModelFields(OemTraceabilityViewModelData model)
+    public void ValidateModel(OemTraceabilityViewModelData model)
     {
         // The text fields are passed to the voltage validators here, so their limits come from
         // each parameter's own range.

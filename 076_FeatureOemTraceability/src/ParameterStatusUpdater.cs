@@ -7,7 +7,7 @@ internal class ParameterStatusUpdater : ParameterValidator, IValidator
     /// Sets the status of every traceability field. Some validators are also applied to fields
     /// other than the ones their names suggest, for example the text fields.
     /// </summary>
-    public void ApplyParameterStatuses(OemTraceabilityViewModelData model)
+    public void ValidateModel(OemTraceabilityViewModelData model)
     {
         ValidateMaxacVoltage(model.AdditionalInfo);
         ValidateMinacVoltage(model.LuminaireColor);

@@ -239,7 +239,7 @@ internal class ParameterValidator
             : FeatureGenericStrings.Validator_InvalidInputCharacter;
     }
 
-    protected void ValidateSingleChannelLUChangedtimeInput(Parameter<string> parameter)
+    protected void ValidateMinacVoltage(Parameter<string> parameter)
     {
         if (!this.CheckCharacters(parameter.Value))
         {
@@ -255,7 +255,7 @@ internal class ParameterValidator
         parameter.StatusMessage = string.Empty;
     }
 
-    protected void ValidateLuminaire_FontDefinition_ChangedtimeInput(Parameter<string> parameter)
+    protected void ValidateMaxacVoltage(Parameter<string> parameter)
     {
         if (!this.CheckCharacters(parameter.Value))
         {

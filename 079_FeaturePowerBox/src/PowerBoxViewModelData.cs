@@ -64,10 +64,10 @@ namespace FeaturePowerBox
         {
             Parameters = new Dictionary<string, Parameter>()
             {
-                { ParameterKeys.SerialNumberKey,      new Parameter<string>(ParameterKeys.SerialNumberKey,      Strings.SerialNumberText,      true, setCallEnabled: false) },
-                { ParameterKeys.Designation10NcKey,   new Parameter<string>(ParameterKeys.Designation10NcKey,   Strings.Designation10NcText,   true, setCallEnabled: false) },
-                { ParameterKeys.DesignationLlcKey,    new Parameter<string>(ParameterKeys.DesignationLlcKey,    Strings.DesignationLlcText,    true, setCallEnabled: false) },
-                { ParameterKeys.SwVersionKey,         new Parameter<string>(ParameterKeys.SwVersionKey,         Strings.SwVersionText,         true, setCallEnabled: false) }
+                { ParameterKeys.SerialNumberKey,      new Parameter<string>(ParameterKeys.SerialNumberKey,      Strings.SerialNumberText,      true) },
+                { ParameterKeys.Designation10NcKey,   new Parameter<string>(ParameterKeys.Designation10NcKey,   Strings.Designation10NcText,   true) },
+                { ParameterKeys.DesignationLlcKey,    new Parameter<string>(ParameterKeys.DesignationLlcKey,    Strings.DesignationLlcText,    true) },
+                { ParameterKeys.SwVersionKey,         new Parameter<string>(ParameterKeys.SwVersionKey,         Strings.SwVersionText,         true) }
             };
 
         }

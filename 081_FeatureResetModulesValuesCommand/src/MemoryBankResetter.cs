@@ -23,7 +23,9 @@ internal class MemoryBankResetter : ResetModulesValuesScript
         // The bank is unlocked before the write and locked again straight after, so the write sits
         // between the two calls.
         base.UnlockMemoryBank((ushort)MemoryBank.BANK12, node);
-        base.WriteMemoryBank((ushort)MemoryBank.BANK12, (byte)0, values, node);
+        // The six bytes land at locations 6-11, where ReadNodeValues' reply holds them (value at 7-10,
+        // flag at 11); locations 0-2 are the bank header and lock byte.
+        base.WriteMemoryBank((ushort)MemoryBank.BANK12, (byte)6, values, node);
         base.LockMemoryBank((ushort)MemoryBank.BANK12, node);
     }
 

@@ -24,9 +24,9 @@ internal class SrBridgeLoadSpecificationMemoryAccess : FeatureScript2
 
     protected override void ReadLoadSpecification(NetworkNode node)
     {
-        // Reads from offset 0 up to LOAD_SPECIFICATION_START and hands the reply to
+        // Reads the three bytes BuildNode writes from LOAD_SPECIFICATION_START and hands the reply to
         // Set_Load_Specification.
-        ReadMemoryBank(FEATURE_MB, 0x00, LOAD_SPECIFICATION_START, Set_Load_Specification, node);
+        ReadMemoryBank(FEATURE_MB, LOAD_SPECIFICATION_START, 0x03, Set_Load_Specification, node);
     }
 
     protected override void BuildNode(byte[] data, NetworkNode node)
@@ -41,13 +41,13 @@ internal class SrBridgeLoadSpecificationMemoryAccess : FeatureScript2
 
     private void Set_Load_Specification(CommunicationMessage message)
     {
-        // Power limit is two bytes, low byte first: Data[0]=0x2C and Data[1]=0x01 give (0x01 << 8)
-        // + 0x2C = 300.
+        // Power limit is two bytes, high byte first as written: Data[0]=0x01 and Data[1]=0x2C give
+        // (0x01 << 8) + 0x2C = 300.
         FeatureData[FeatureSet.SrBridgeLoadSpecification.PowerLimit]
-            .Rows.Add((message.Data[1] << FIRST_BYTE_SHIFT) + message.Data[0]);
-        // Only byte 5 holds the minimum lamp detection dim level; bytes 2 to 4 are skipped.
+            .Rows.Add((message.Data[0] << FIRST_BYTE_SHIFT) + message.Data[1]);
+        // The third byte holds the minimum lamp detection dim level.
         FeatureData[FeatureSet.SrBridgeLoadSpecification.MinimumLampDetectionDimLevel]
-            .Rows.Add(message.Data[5]);
+            .Rows.Add(message.Data[2]);
     }
     #endregion
 }

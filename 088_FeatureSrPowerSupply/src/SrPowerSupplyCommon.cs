@@ -9,9 +9,28 @@ using Utility;
 /// Power-supply on/off control for one node, held as a single boolean in MemoryBank at
 /// MemoryAddress.
 /// </summary>
-internal class PowerSupplyController : SrPowerSupplyBase
+internal class SrPowerSupplyScript : SrPowerSupplyFeature
 {
-    public PowerSupplyController(ICommunicationManager commManager) : base(commManager)
+    // Layout of the power supply bank. The first commit names these but gives no values: the bank and
+    // addresses follow the SR bridge banks beside it (0x9C00-0x9E00, data from location 4); the sizes,
+    // offsets and byte values follow the reads and writes below (one byte per option, written as
+    // Convert.ToByte gives it: true = 1).
+    protected const ushort MemoryBank = 0x9F00;
+    protected const byte MemoryAddress = 0x04;
+    protected const byte CurrentSelectMemoryAddress = 0x05;
+    protected const byte DataSizeBoolean = 1;
+    protected const byte HeartBeatDataSize = 4;
+    protected const int DataPowerState = 0;
+    protected const int DataAntennaControllerCurrentSelect = 0;
+    protected const int DataPsuHeartbeatAutoDisable = 1;
+    protected const int DataPsuHeartbeatState = 2;
+    protected const int DataPsuLastGasp = 3;
+    protected const byte MessageTrue = 1;
+    protected const byte MessageFalse = 0;
+
+    private readonly CommLayer.InterfaceProxy.CommunicationInterfaceProxy _commInterfaceProxy;
+
+    public SrPowerSupplyScript(ICommunicationManager commManager) : base(commManager)
     {
         _commInterfaceProxy = new CommLayer.InterfaceProxy.CommunicationInterfaceProxy(commManager);
     }
@@ -21,18 +40,18 @@ internal class PowerSupplyController : SrPowerSupplyBase
         return new List<ushort> { MemoryBank };
     }
 
-    protected override void DoReadPowerSupply(NetworkLayout.NetworkNode node)
+    protected override void UpdateSrPsuValues(NetworkLayout.NetworkNode node)
     {
-        base.ReadMemoryBank(MemoryBank, MemoryAddress, DataSizeBoolean, InternalPowerSupplyResponse, node);
+        base.ReadMemoryBank(MemoryBank, MemoryAddress, DataSizeBoolean, HandleMessage, node);
     }
 
-    protected override void OnMessageReceived(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         var value = message.Data[DataPowerState];
-        InternalPowerSupplyResponse(value == MessageTrue);
+        AddEnabledRow(value == MessageTrue);
     }
 
-    protected override void ApplyPowerSupplyState(bool enabled, NetworkLayout.NetworkNode node)
+    protected override void ApplyEnabledState(bool enabled, NetworkLayout.NetworkNode node)
     {
         // When disabling, the proxy's EnablePowerSupply is called before the false value is
         // written to memory; keep this order if the two calls are moved.
@@ -54,13 +73,13 @@ internal class PowerSupplyController : SrPowerSupplyBase
     }
 }
 
-internal class FeatureDataController : PowerSupplyController
+internal class ScriptApi : SrPowerSupplyScript
 {
     /// <summary>
     /// Registers one single-column boolean table per flag, keyed and named by the same FeatureSet
     /// constant, so each key is added once per instance.
     /// </summary>
-    public FeatureDataController(ICommunicationManager commManager) : base(commManager)
+    public ScriptApi(ICommunicationManager commManager) : base(commManager)
     {
         var currentSelectDataTable = new DataTable(FeatureSet.SrPowerSupply.SrPsuCurrentSelect);
         currentSelectDataTable.Columns.Add(FeatureSet.SrPowerSupply.SrPsuCurrentSelect, typeof(bool));
@@ -83,7 +102,7 @@ internal class FeatureDataController : PowerSupplyController
         FeatureData.Add(FeatureSet.SrPowerSupply.SrPsuLastGasp, lastGaspDataTable);
     }
 
-    internal void ResetFeatureData(NetworkLayout.NetworkNode node)
+    internal void RequestValues(NetworkLayout.NetworkNode node)
     {
         // Tables are emptied before the read is queued, so they stay empty until
         // FeatureDataResponse adds the fresh row.
@@ -94,7 +113,7 @@ internal class FeatureDataController : PowerSupplyController
         QueueAction(() => ReadFeatureData(node), FeatureSet.SrPowerSupply.Values, ReadWriteStatus.Read, node);
     }
 
-    internal void WriteFeatureValues(byte[] values, NetworkLayout.NetworkNode node)
+    internal void SetValues(byte[] values, NetworkLayout.NetworkNode node)
     {
         QueueAction(() => DoWriteFeatureValues(values, node), FeatureSet.SrPowerSupply.Values,
             ReadWriteStatus.Write, node);

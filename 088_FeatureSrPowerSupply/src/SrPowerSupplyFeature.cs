@@ -9,7 +9,6 @@ using FeatureGenerics.ViewModel;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
 using Utility;
-using Utility.FeatureSet;
 
 
 /// <summary>

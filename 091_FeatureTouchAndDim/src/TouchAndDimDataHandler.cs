@@ -210,7 +210,7 @@ internal class TouchAndDimDataHandler : FeatureDataHandlerBase, IFileDataHandler
     {
         TouchAndDimController script = base.Script as TouchAndDimController;
 		if (script != null)
-		    ExecuteReadWriteFunction(() => script.QueueWriteEnabled(ModelData.FeatureEnabled, ReadNode), FeatureSet.TouchAndDim.Enabled);
+		    ExecuteReadWriteFunction(() => script.QueueWriteEnabled(ModelData.FeatureEnabled, WriteNode), FeatureSet.TouchAndDim.Enabled);
     }
 
     public override void WriteConfiguration()

@@ -1,7 +1,6 @@
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
 using Utility;
-using Utility.Utilities;
 
 namespace FeatureLineSwitch
 {

@@ -1,10 +1,8 @@
 using CommLayer;
 using DeviceLayerInterface;
-using FeatureGenerics.CommServices.Utility;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.Scripts;
-using FeatureGenerics.Utility;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;
 using Utility;

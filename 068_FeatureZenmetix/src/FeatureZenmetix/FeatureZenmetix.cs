@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 
 using DeviceLayerInterface;
-using DeviceLayerInterface.ConnectionService;
 using NetworkLayout;
 using CommLayer;
 using Utility;
-using Utility.ConstantsAndTypes;
 using static Utility.FeatureSet;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.ViewModel;

@@ -8,6 +8,12 @@ namespace FeatureMinDimLevel1To10V
 
     public class MinDimLevel1To10VViewModelData : FeatureViewModel
     {
+        /// <summary>
+        /// Curves above the linear ones (the reversed curves) came with feature version 11 (see
+        /// MinDimLevelFeatureBinder.ApplyCurves and the version 11 conversion).
+        /// </summary>
+        public const int FEATURE_VERSION_ADDED_CURVE_SELECTION = 11;
+
         public MinDimLevel1To10VViewModelData(
             string featureId,
             string readableName,
@@ -357,6 +363,11 @@ namespace FeatureMinDimLevel1To10V
 
     public static class MinDimLevel1To10VViewModelDefaults
     {
+        /// <summary>
+        /// Lowest light level while the reversed linear curve is selected.
+        /// </summary>
+        public const int DefaultDimCurveMinDimLevel = 0;
+
         /// <summary>
         /// A new dictionary is returned on every read, so callers may change the result without
         /// affecting other models.

@@ -3,7 +3,7 @@ using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
 using FeatureGenerics.Scripts;
 using FeatureGenerics.ViewModel;
-using FeatureGenerics.Validator.ViewModelValidator;
+using static FeatureGenerics.Validator.ViewModelValidator;
 using FeatureMtpIndoor.Lite;
 using FeatureMtpIndoor.Outdoor;
 using DeviceLayerInterface;

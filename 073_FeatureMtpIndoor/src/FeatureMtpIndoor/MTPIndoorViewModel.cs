@@ -1,5 +1,3 @@
-using FeatureGenerics.Converter;
-using FeatureGenerics.Parameter;
 using FeatureGenerics.Validator;
 using System;
 

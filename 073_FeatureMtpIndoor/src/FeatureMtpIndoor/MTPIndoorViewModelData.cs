@@ -123,8 +123,19 @@ namespace FeatureMtpIndoor
             Ntc1,
             Ntc2,
             Ntc3,
-            Ntc4
+            Ntc4,
+            // The spellings the device mapper uses, one per selectable NTC (Ntc1-4Selectable).
+            Option1 = Ntc1,
+            Option4 = Ntc2,
+            Option5 = Ntc3,
+            Option2 = Ntc4
         }
+
+        /// <summary>
+        /// The option of the selected resistance; Custom when the index lies past the list.
+        /// </summary>
+        public NtcOptions SelectedOptionName =>
+            SelectedResistanceIndex.Value < AvailableResistances.Count ? AvailableResistances[SelectedResistanceIndex.Value].Name : NtcOptions.Custom;
 
         public string GetDisplayableResistanceName(NtcOptions ntcOption)
         {

@@ -248,5 +248,35 @@ namespace FeatureMtpIndoor {
                 return ResourceManagerInstance.GetString(ResourceLookup.Decode(29358), resourceCulture);
             }
         }
+    
+        internal static string xf {
+            get {
+                return ResourceManagerInstance.GetString("xf", resourceCulture);
+            }
+        }
+        
+        internal static string xg {
+            get {
+                return ResourceManagerInstance.GetString("xg", resourceCulture);
+            }
+        }
+        
+        internal static string xj {
+            get {
+                return ResourceManagerInstance.GetString("xj", resourceCulture);
+            }
+        }
+        
+        internal static string xn {
+            get {
+                return ResourceManagerInstance.GetString("xn", resourceCulture);
+            }
+        }
+        
+        internal static string de_dot {
+            get {
+                return ResourceManagerInstance.GetString("de_dot", resourceCulture);
+            }
+        }
     }
 }

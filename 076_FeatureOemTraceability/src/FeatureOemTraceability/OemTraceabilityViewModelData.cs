@@ -3,13 +3,15 @@ using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utility.FeatureSet;
-using OemTraceabilitySetting = Utility.FeatureSet.OemTraceability;
+using OemTraceabilityFormatIdentifier = FeatureOemTraceability.ContentFormat;
+using static Utility.FeatureSet;
 
 namespace FeatureOemTraceability
 {
     public class OemTraceabilityViewModelData : FeatureViewModel
     {
+        private static Utility.OemTraceability OemTraceabilitySetting => Utility.FeatureSet.OemTraceability;
+
         /// <summary>
         /// Additional info limits port 208, format 0 version 1 of the OEM traceability feature
         /// </summary>

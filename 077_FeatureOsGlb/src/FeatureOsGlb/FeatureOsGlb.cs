@@ -21,7 +21,7 @@ namespace FeatureOsGlb
             {
                 // Only the OsGlb script id is served; any other id yields null, so callers must
                 // check the result.
-                case FeatureSet.OsGlb.ScriptId:
+                case string id when id == FeatureSet.OsGlb.ScriptId:
                     return new OsGlbFeature(commManager);
                 default:
                     return null;

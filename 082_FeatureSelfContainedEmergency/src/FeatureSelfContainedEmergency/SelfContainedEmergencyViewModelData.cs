@@ -1,5 +1,6 @@
 using FeatureGenerics.ViewModel;
 using System.Collections.Generic;
+using BatteryType = FeatureSelfContainedEmergency.SelfContainedEmergencyBatteryType;
 
 namespace FeatureSelfContainedEmergency
 {

@@ -6,7 +6,6 @@ using FeatureGenerics.Scripts;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;
 using Utility;
-using Utility.Enums;
 
 namespace FeatureSrBridgeLoadSpecification
 {

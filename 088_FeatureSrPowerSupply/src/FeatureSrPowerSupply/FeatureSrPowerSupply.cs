@@ -4,7 +4,6 @@ using CommLayer;
 using DeviceLayerInterface;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.Interfaces;
-using FeatureGenerics.NextStrategy;
 using FeatureGenerics.Scripts;
 using FeatureGenerics.ViewModel;
 using NetworkLayout;

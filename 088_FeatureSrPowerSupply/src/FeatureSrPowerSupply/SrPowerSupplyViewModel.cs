@@ -1,8 +1,6 @@
 namespace FeatureSrPowerSupply
 {
-    using FeatureGenerics.Common;
     using FeatureGenerics.ViewModel;
-    using Utility.FeatureSet;
     
     
     /// <summary>

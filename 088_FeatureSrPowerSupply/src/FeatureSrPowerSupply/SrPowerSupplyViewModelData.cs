@@ -2,9 +2,7 @@ namespace FeatureSrPowerSupply
 {
     using System.Collections.Generic;
     using FeatureGenerics;
-    using FeatureGenerics.Common;
     using FeatureGenerics.ViewModel;
-    using Utility.FeatureSet;
     
     
     /// <summary>

@@ -36,11 +36,11 @@ namespace FeatureTouchAndDim
             // raise no handlers; they are subscribed again at the end.
             UnsubscribeEvents();
 
-            // The cast throws InvalidCastException unless the model is a TouchAndDimViewModel.
-            TouchAndDimViewModel copiedModel = (TouchAndDimViewModel)model;
+            // The cast throws InvalidCastException unless the model is a TouchAndDimViewModelData (clones are).
+            TouchAndDimViewModelData copiedModel = (TouchAndDimViewModelData)model;
 
-            TWEnabled = copiedModel.TWEnabled;
-            PowerOnCCT = copiedModel.PowerOnCCT;
+            HasTWEnabled = copiedModel.HasTWEnabled;
+            base.Copy(copiedModel);
 
             SubscribeEvents();
         }

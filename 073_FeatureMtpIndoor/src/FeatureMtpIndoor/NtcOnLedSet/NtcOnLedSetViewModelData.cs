@@ -1,9 +1,7 @@
 using DeviceLayerInterface;
 using DeviceLayerInterface.FeatureProperties;
-using FeatureGenerics.Schedule;
 using FeatureGenerics.ViewModel;
 using System;
-using Utility.Extensions;
 
 namespace FeatureMtpIndoor.NtcOnLedSet
 {
@@ -155,17 +153,17 @@ namespace FeatureMtpIndoor.NtcOnLedSet
         }
         private void OnParameterChanged(object sender, ParameterChangedEventArgs eventArgs)
         {
-            switch (eventArgs.PropertyThatChanged)
+            switch (((Parameter)sender).Name)
             {
-                case MTPIndoorParameters.Schedule:
+                case var name when name == MTPIndoorParameters.Schedule:
                     // Handlers are detached while Validate runs, so corrections it makes to the
                     // schedule do not re-enter this handler.
                     UnsubscribeEvents();
                     Validate();
                     SubscribeEvents();
                     break;
-                case MTPIndoorParameters.MinValueDistance:
-                    if (eventArgs.PropertyThatChanged == MTPIndoorParameters.MinValueDistance)
+                case var name when name == MTPIndoorParameters.MinValueDistance:
+                    if (((Parameter)sender).Name == MTPIndoorParameters.MinValueDistance)
                     {
                         Validate();
                     }

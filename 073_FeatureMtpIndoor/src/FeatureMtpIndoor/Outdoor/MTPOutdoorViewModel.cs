@@ -1,5 +1,4 @@
 using System;
-using FeatureGenerics.Model;
 using FeatureGenerics.ViewModel;
 namespace FeatureMtpIndoor.Outdoor
 {

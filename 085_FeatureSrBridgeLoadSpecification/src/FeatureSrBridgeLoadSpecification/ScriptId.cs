@@ -1,0 +1,12 @@
+namespace FeatureSrBridgeLoadSpecification
+{
+    /// <summary>
+    /// Script ids of the bridge load specification plug-in. Each constant holds its own member name as an
+    /// opaque token (CONVENTIONS "Hidden strings and values").
+    /// </summary>
+    internal static class ScriptId
+    {
+        internal const string MarshallingTableExtractionScriptId = nameof(MarshallingTableExtractionScriptId);
+        internal const string MarshallingTableCreationScriptId = nameof(MarshallingTableCreationScriptId);
+    }
+}

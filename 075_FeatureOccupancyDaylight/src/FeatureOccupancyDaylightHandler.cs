@@ -107,7 +107,7 @@ internal class FeatureOccupancyDaylightHandler :
 
         FeatureItemData values = data.ItemData[Utility.FeatureSet.OccupancyDaylight.Values];
         // Only the first row is read; an empty table throws here.
-        Int32 prolongTime = values.FeatureData.Rows[0].Field<Int32>(Utility.FeatureSet.CorridorMode.ProlongTime);
+        Int32 prolongTime = values.FeatureData.Rows[0].Field<Int32>(Utility.FeatureSet.OccupancyDaylight.ProlongTime);
 
         // The device format has no separate infinite flag; the value 255 in the prolong column
         // means infinite, so it is turned into ProlongTimeInfinite here.

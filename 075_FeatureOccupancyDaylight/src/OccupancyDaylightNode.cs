@@ -27,7 +27,7 @@ internal class OccupancyDaylightNode : OccupancyDaylightScript
     /// Request the current status of the occupancy and daylight settings  
     /// </summary>
     /// <param name="node">Node to read from</param>
-    protected override void _RequestStatus(NetworkNode node)
+    protected override void OnReadOccupancyDaylightSettings(NetworkNode node)
     {
         // A fresh data object per request clears IsLoaded and IsUpdated, so values from an earlier
         // read never mix with this one.
@@ -83,7 +83,7 @@ internal class OccupancyDaylightNode : OccupancyDaylightScript
     /// Messages from downstream for the current status of the occupancy and daylight settings
     /// </summary>
     /// <param name="message">Incoming message from the port</param>
-    protected override void ProcessMessage(CommunicationMessage message)
+    protected override void HandleMessage(CommunicationMessage message)
     {
         // A reply is routed by the bank it came from; a message from any other bank changes no
         // data but still runs the completeness check below.

@@ -82,7 +82,7 @@ internal static class FeatureCodeResolver
 		}
 		if (featureName == FeatureSet.Apl.FeatureId)
 		{
-			return FeatureCode.Apl;
+			return FeatureCode.APL;
 		}
 		if (featureName == FeatureSet.BurnIn.FeatureId)
 		{
@@ -215,7 +215,7 @@ internal static class FeatureCodeResolver
 		// one name will not find this mapping.
 		if (featureName == FeatureSet.DloDls.FeatureId)
 		{
-			return FeatureCode.Dls;
+			return FeatureCode.DloDls;
 		}
 		if (featureName == FeatureSet.DriverAddressing.FeatureId)
 		{
@@ -233,29 +233,26 @@ internal static class FeatureCodeResolver
 		{
 			return FeatureCode.DtlUnlock;
 		}
-		// DwellTime maps to DailyDwellTime; the names differ on purpose of the mapping, so
-		// renaming either side needs this line updated.
 		if (featureName == FeatureSet.DwellTime.FeatureId)
 		{
-			return FeatureCode.DailyDwellTime;
+			return FeatureCode.DwellTime;
 		}
 		// As with AmpDim, the LED variant resolves to the same code as the base identifier.
 		if (featureName == FeatureSet.Dynadim.FeatureId || featureName == FeatureSet.DynadimLed.FeatureId)
 		{
-			return FeatureCode.Dynadim;
+			return FeatureCode.Dynadimmer;
 		}
 		if (featureName == FeatureSet.DynadimmerDualChannel.FeatureId)
 		{
 			return FeatureCode.DynadimmerDualChannel;
 		}
-		// FeatureSet spells this Dipswitch and FeatureCode spells it DipSwitch.
 		if (featureName == FeatureSet.Dipswitch.FeatureId)
 		{
-			return FeatureCode.DipSwitch;
+			return FeatureCode.Dipswitch;
 		}
 		if (featureName == FeatureSet.EcoFactoryLink.FeatureId)
 		{
-			return FeatureCode.EcoFactoryLink;
+			return FeatureCode.FactoryLink;
 		}
 		if (featureName == FeatureSet.Emergency.FeatureId)
 		{
@@ -283,7 +280,7 @@ internal static class FeatureCodeResolver
 		}
 		if (featureName == FeatureSet.FttOsdh.FeatureId)
 		{
-			return FeatureCode.FttOsdh;
+			return FeatureCode.FttOsDh;
 		}
 		// Both interface selection identifiers resolve to a single code.
 		if (featureName == FeatureSet.InterfaceSelection.FeatureId || featureName == FeatureSet.ControlsInterfaceSelection.FeatureId)
@@ -325,7 +322,7 @@ internal static class FeatureCodeResolver
 		}
 		if (featureName == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
 		{
-			return FeatureCode.MinDimLevelOneToTenVolt;
+			return FeatureCode.MinDimLevel1To10V;
 		}
 		if (featureName == FeatureSet.MotorControl.FeatureId)
 		{
@@ -413,10 +410,9 @@ internal static class FeatureCodeResolver
 		{
 			return FeatureCode.TxPower;
 		}
-		// FeatureSet uses UART in capitals while the code is Uart.
 		if (featureName == FeatureSet.UART.FeatureId)
 		{
-			return FeatureCode.Uart;
+			return FeatureCode.UART;
 		}
 		if (featureName == FeatureSet.WorkingHours.FeatureId)
 		{

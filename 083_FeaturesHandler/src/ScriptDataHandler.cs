@@ -118,7 +118,7 @@ internal class ScriptDataHandler : IScriptDataHandler
         bool allowed = false;
 
         // Check if the user is allowed to read enabled
-        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseRead))
+        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.EnabledRead))
         {
             try
             {
@@ -139,7 +139,7 @@ internal class ScriptDataHandler : IScriptDataHandler
             }
         }
         // Check if the user is allowed to read configuration
-        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseReadConfigurationSetting))
+        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.ConfigurationRead))
         {
             try
             {
@@ -205,7 +205,7 @@ internal class ScriptDataHandler : IScriptDataHandler
         bool allowed = false;
 
         // Check if the user is allowed to write enabled
-        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseWrite))
+        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.EnabledWrite))
         {
             try
             {
@@ -224,7 +224,7 @@ internal class ScriptDataHandler : IScriptDataHandler
             }
         }
         // Check if the user is allowed to write configuration
-        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseWriteConfigurationSetting))
+        if (_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.ConfigurationWrite))
         {
             try
             {
@@ -276,7 +276,7 @@ internal class ScriptDataHandler : IScriptDataHandler
 
         // Reset needs both write privileges, whereas Write accepts either one; CanReset, through
         // CanWrite, also accepts either one.
-        if (!_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseWrite) || !_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseWriteConfigurationSetting))
+        if (!_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.EnabledWrite) || !_privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.ConfigurationWrite))
         {
             OnReadWriteResultReceived(Success.Failed, "No privileges");
             return;
@@ -385,8 +385,8 @@ internal class ScriptDataHandler : IScriptDataHandler
     /// </summary>
     public bool CanRead()
     {
-        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseRead) ||
-               _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseReadConfigurationSetting);
+        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.EnabledRead) ||
+               _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.ConfigurationRead);
     }
 
     /// <summary>
@@ -394,8 +394,8 @@ internal class ScriptDataHandler : IScriptDataHandler
     /// </summary>
     public bool CanWrite()
     {
-        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseWrite) ||
-               _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseWriteConfigurationSetting);
+        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.EnabledWrite) ||
+               _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.ConfigurationWrite);
     }
 
     /// <summary>
@@ -412,7 +412,7 @@ internal class ScriptDataHandler : IScriptDataHandler
     /// </summary>
     public bool PrivilegesAllowSaving()
     {
-        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseSave);
+        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.Save);
     }
 
     /// <summary>
@@ -420,7 +420,7 @@ internal class ScriptDataHandler : IScriptDataHandler
     /// </summary>
     public bool PrivilegesAllowLoadingEnabled()
     {
-        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseReadEnabledLoad);
+        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.EnabledLoad);
     }
 
     /// <summary>
@@ -428,7 +428,7 @@ internal class ScriptDataHandler : IScriptDataHandler
     /// </summary>
     public bool PrivilegesAllowLoadingConfiguration()
     {
-        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.UseReadConfigurationSettingLoad);
+        return _privileges.AllowsFeatureOperation(_privilegesFeature, PrivilegeKind.ConfigurationLoad);
     }
 
     /// <summary>

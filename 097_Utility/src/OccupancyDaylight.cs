@@ -22,5 +22,7 @@ namespace Utility
         public string DaylightBasedControl => cg.pw(18187);
         public string OccupancyMode => cg.pw(18302);
         public string EcoLevel => cg.pw(18280);
+        public string ReadScriptId => nameof(ReadScriptId);
+        public string WriteScriptId => nameof(WriteScriptId);
     }
 }

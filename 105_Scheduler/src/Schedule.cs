@@ -31,7 +31,12 @@ namespace Scheduler
             /// <summary>
             /// For loop
             /// </summary>
-            ForLoop = 2
+            ForLoop = 2,
+
+            // Spellings the scheduler form uses for the same item types.
+            Cmd = Command,
+            Dc = MemoryBank,
+            For = ForLoop,
         }
 
         /// <summary>

@@ -112,7 +112,11 @@ namespace Scheduler
         {
             Xml = 0,
 
-            Mos = 1
+            Mos = 1,
+
+            // Spellings the scheduler form uses for the same extensions.
+            xml = Xml,
+            mos = Mos,
         }
     }
 }

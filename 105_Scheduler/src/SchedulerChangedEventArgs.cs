@@ -18,7 +18,15 @@ namespace Scheduler
             Remove,    //<I>Activity is removed from list</I>
             MoveUp,    //<I>Activity is moved up list</I>
             MoveDown,  //<I>Activity is moved down list</I>
-            ClearAll   //<I>Activity List is cleared of all Activities</I>
+            ClearAll,  //<I>Activity List is cleared of all Activities</I>
+
+            // Spellings the schedule and its form use for the same changes.
+            General = Add,
+            ItemsRemoved = Remove,
+            ForUpFirstClick = MoveUp,
+            ForDownFirstClick = MoveDown,
+            InsertBefore = MoveUp,
+            InsertAfter = MoveDown,
         }
 
         /// <summary>

@@ -85,7 +85,7 @@ internal class HexRecord : HexRecordBase
     /// </summary>
     /// <param name="line">line to be checked</param>
     /// <returns>true if the line starts with the start code, false otherwise</returns>
-    protected override bool isHeaderRecord(string line)
+    protected override bool IsStartCodePresent(string line)
     {
         // Only the first character is matched, and case is ignored, so a line starting with "s"
         // also counts.

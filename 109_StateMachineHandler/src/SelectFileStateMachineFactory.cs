@@ -29,18 +29,18 @@ class SelectFileStateMachineFactory : IAbstractStateMachineFactory
         // Failure and cancel both reopen file selection, so this loop ends only on a successful
         // pick.
         stateMachine.AddTransition(SELECT_FEATURE_FILE, new Transition(new OpenFileActivity
-            (workflowStorage, waitForUserInput)
+            (workflowStorage, waitForUserInput))
         {
             OnSuccess = STOP,
             OnFailure = SELECT_FEATURE_FILE,
             OnCancel = SELECT_FEATURE_FILE
-        }));
+        });
         stateMachine.AddTransition(PREPARE_SYSTEM, new Transition(new PrepareSystemActivity
-            (workflowStorage, waitForUserInput)
+            (workflowStorage, waitForUserInput))
         {
             OnSuccess = SELECT_FEATURE_FILE,
             OnFailure = STOP
-        }));
+        });
         stateMachine.ShutdownActivityId = STOP;
         return stateMachine;
     }

@@ -2,6 +2,7 @@ using System.Globalization;
 using ActivitiesExecutor;
 using ActivitiesInterface;
 using WorkflowActivities.Storage;
+using ConfigurationMode = WorkflowActivities.Storage.DeviceConfigurationMode;
 
 internal partial class WorkflowStateMachineFactory : StateMachineHandler.IAbstractStateMachineFactory
 {
@@ -130,7 +131,7 @@ internal partial class WorkflowStateMachineFactory : StateMachineHandler.IAbstra
         });
 
         // ignoreWarnings is passed only to identification. No other step receives it.
-        stateMachine.AddTransition(StringLookup.kq(17400), new Transition(new DevLayer.Activity.IdentifyDeviceActivity(workflowStorage, waitForUserInput, ignoreWarnings, Utility.ApplicationProfile.Instance))
+        stateMachine.AddTransition(StringLookup.kq(17400), new Transition(new DevLayer.Activity.IdentifyDeviceActivity(workflowStorage, waitForUserInput, ignoreWarnings, Utility.ApplicationProfile.GuiWorkflow))
         {
             OnSuccess = StringLookup.kq(17355),
             OnFailure = StringLookup.kq(17375),
@@ -140,7 +141,7 @@ internal partial class WorkflowStateMachineFactory : StateMachineHandler.IAbstra
 
         // The controller flag from the application profile is read once, when the machine is
         // built.
-        stateMachine.AddTransition(StringLookup.kq(17355), new Transition(new WorkflowActivities.Generic.GetDevicePropertiesActivity(workflowStorage, Utility.ApplicationProfile.Instance.IsController))
+        stateMachine.AddTransition(StringLookup.kq(17355), new Transition(new WorkflowActivities.Generic.GetDevicePropertiesActivity(workflowStorage, false))
         {
             OnSuccess = StringLookup.kq(17184),
             OnCancel = StringLookup.kq(17214),

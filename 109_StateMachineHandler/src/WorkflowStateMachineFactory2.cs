@@ -6,7 +6,6 @@ using StateMachineHandler;
 using WorkflowActivities;
 using WorkflowActivities.Generic;
 using WorkflowActivities.Storage;
-using WorkflowActivities.Enumerations;
 
 /// <summary>
 /// Two-state workflow: PrepareSystem always moves on to Stop, whether it succeeds or fails.

@@ -2,6 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
+using PrivilegesWrapper;
+using ILicenseManager = PrivilegesWrapper.IPrivilegesAdapter;
+using LuminaireFeature = PrivilegesWrapper.Feature;
+using PluginKind = PrivilegesWrapper.Plugin;
+using PluginState = PrivilegesWrapper.PluginOperation;
+using ActivationStatus = PrivilegesWrapper.LicenseGenuineResult;
+using OperationResult = PrivilegesWrapper.ProxyResult;
+using ResultEventArgs = PrivilegesWrapper.PrivilegesInitEventArgs;
+using NativeDetailsBuffer = PrivilegesWrapper.DisplayableDetails;
+using NativeNameDetails = PrivilegesWrapper.Detail;
 
 /// <summary>
 /// Forwards licensing queries and commands to the native library. Every read calls into native code
@@ -13,7 +23,7 @@ internal class PrivilegesNative : ILicenseManager
 
     private readonly PrivilegesChangedHandler _eventHandler;
 
-    private EventHandler<ResultEventArgs> PrivilegesChanged;
+    private EventHandler<ResultEventArgs> _privilegesChanged;
 
     /// <summary>
     /// Cdecl must match the native side's calling convention, or the stack is left unbalanced after
@@ -152,10 +162,12 @@ internal class PrivilegesNative : ILicenseManager
         // delegate created inline could be collected while native code still holds its function
         // pointer.
         _eventHandler = OnPrivilegesChanged;
+        HookToPrivilegesChangedEvent(_eventHandler);
     }
 
     ~PrivilegesNative()
     {
+        UnHookToPrivilegesChangedEvent(_eventHandler);
     }
 
     public bool IsActivated => GetIsActivatedNative();
@@ -177,39 +189,40 @@ internal class PrivilegesNative : ILicenseManager
     /// field between the read and the swap, the loop retries with the new value. Delegates are
     /// immutable, so Combine and Remove always build a new instance.
     /// </summary>
-    public event EventHandler<ResultEventArgs> PrivilegesChanged2
+    public event EventHandler<ResultEventArgs> PrivilegesChanged
     {
         add
         {
-            EventHandler<ResultEventArgs> current = PrivilegesChanged;
+            EventHandler<ResultEventArgs> current = _privilegesChanged;
             EventHandler<ResultEventArgs> previous;
             do
             {
                 previous = current;
                 EventHandler<ResultEventArgs> combined = (EventHandler<ResultEventArgs>)Delegate.Combine(previous, value);
-                current = Interlocked.CompareExchange(ref PrivilegesChanged, combined, previous);
+                current = Interlocked.CompareExchange(ref _privilegesChanged, combined, previous);
             }
             while (current != previous);
         }
         remove
         {
-            EventHandler<ResultEventArgs> current = PrivilegesChanged;
+            EventHandler<ResultEventArgs> current = _privilegesChanged;
             EventHandler<ResultEventArgs> previous;
             do
             {
                 previous = current;
                 EventHandler<ResultEventArgs> reduced = (EventHandler<ResultEventArgs>)Delegate.Remove(previous, value);
-                current = Interlocked.CompareExchange(ref PrivilegesChanged, reduced, previous);
+                current = Interlocked.CompareExchange(ref _privilegesChanged, reduced, previous);
             }
             while (current != previous);
         }
     }
 
-    public void SetFeaturesToSkip(List<LuminaireFeature> featuresToSkip)
+    public void SetDisplayableLicenseDetailsFeaturesToSkip(List<LuminaireFeature> featuresToSkip)
     {
+        SetFeaturesToSkipNative(featuresToSkip.ToArray(), featuresToSkip.Count);
     }
 
-    public void SetPluginsToSkip(List<PluginKind> pluginsToSkip)
+    public void SetDisplayableLicenseDetailsPluginsToSkip(List<PluginKind> pluginsToSkip)
     {
         // A null list throws before any native call. An empty list passes an empty array with a
         // count of zero.
@@ -217,12 +230,12 @@ internal class PrivilegesNative : ILicenseManager
         SetPluginsToSkipNative(array, pluginsToSkip.Count);
     }
 
-    public void Refresh()
+    public void ForceUpdate()
     {
         ForceUpdateNative();
     }
 
-    public bool CheckActivation()
+    public bool DeActivate()
     {
         return DeActivateNative();
     }
@@ -232,32 +245,32 @@ internal class PrivilegesNative : ILicenseManager
         return UpdateProxySettingsNative(address);
     }
 
-    public ActivationStatus GetLicenseGenuineStatus(bool forceCheck)
+    public ActivationStatus IsLicenseGenuine(bool forceCheck)
     {
         return GetIsLicenseGenuineNative(forceCheck);
     }
 
-    public bool IsFeatureOperationAllowed(LuminaireFeature feature, FeatureOperation operation)
+    public bool OperationAllowedOnFeature(LuminaireFeature feature, FeatureOperation operation)
     {
-        return false;
+        return OperationAllowedOnFeatureNative(feature, operation);
     }
 
-    public bool IsPluginAllowed(PluginKind plugin, PluginState operation)
+    public bool OperationAllowedOnPlugin(PluginKind plugin, PluginState operation)
     {
-        return false;
+        return OperationAllowedOnPluginNative(plugin, operation);
     }
 
-    public bool HasFeature(LuminaireFeature feature)
+    public bool ShowAllowedOnFeature(LuminaireFeature feature)
     {
-        return false;
+        return ShowAllowedOnFeatureNative(feature);
     }
 
-    public bool IsPluginVisible(PluginKind plugin)
+    public bool ShowAllowedOnPlugin(PluginKind plugin)
     {
-        return false;
+        return ShowAllowedOnPluginNative(plugin);
     }
 
-    public int[] GetLicensedFeatures()
+    public int[] GetProfileVisibility()
     {
         int length;
         IntPtr pointer = GetProfileVisibilityNative(out length);
@@ -274,25 +287,25 @@ internal class PrivilegesNative : ILicenseManager
         return features;
     }
 
-    public Dictionary<string, string> GetActivationDetails()
+    public Dictionary<string, string> GetDisplayablePrivileges()
     {
         IntPtr pointer = GetDisplayablePrivilegesNative();
         return ReadDetails(pointer);
     }
 
-    public Dictionary<string, string> GetTrialDetails()
+    public Dictionary<string, string> GetDisplayablePluginPrivileges()
     {
         IntPtr pointer = GetDisplayablePluginPrivilegesNative();
         return ReadDetails(pointer);
     }
 
-    public Dictionary<string, string> GetServerDetails()
+    public Dictionary<string, string> GetDisplayableLicenseDetails()
     {
         IntPtr pointer = GetDisplayableLicenseDetailsNative();
         return ReadDetails(pointer);
     }
 
-    public string GetProductKey()
+    public string GetDisplayableBackdoorCode()
     {
         IntPtr pointer = GetDisplayableBackdoorCodeNative();
         // PtrToStringAnsi copies the characters into a managed string, so freeing the pointer
@@ -307,7 +320,7 @@ internal class PrivilegesNative : ILicenseManager
         return text;
     }
 
-    public string GetHardwareId()
+    public string GetDisplayablePluginBackdoorCode()
     {
         IntPtr pointer = GetDisplayablePluginBackdoorCodeNative();
         string text = Marshal.PtrToStringAnsi(pointer);
@@ -319,7 +332,7 @@ internal class PrivilegesNative : ILicenseManager
         return text;
     }
 
-    public string GetVersion()
+    public string GetOrderNumber()
     {
         IntPtr pointer = GetOrderNumberNative();
         string text = Marshal.PtrToStringAnsi(pointer);
@@ -375,7 +388,7 @@ internal class PrivilegesNative : ILicenseManager
         // Copying the field first means that a handler removed on another thread between the check
         // and the call cannot leave a null delegate to invoke. Handlers run on whichever thread
         // the native library uses for the callback.
-        EventHandler<ResultEventArgs> privilegesChanged = PrivilegesChanged;
+        EventHandler<ResultEventArgs> privilegesChanged = _privilegesChanged;
         if (privilegesChanged == null)
         {
             return;

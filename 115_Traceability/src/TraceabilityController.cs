@@ -29,7 +29,7 @@ internal class TraceabilityController : TraceabilityHandlerBase {
         }
     }
 
-    internal override void StartTraceability(ICommunicationManager commManager, NetworkNode node, TraceabilityProgrammerType programmerType,
+    internal override void StartProgramming(ICommunicationManager commManager, NetworkNode node, TraceabilityProgrammerType programmerType,
         TraceabilityInterfaceType interfaceType, SimpleVersion programmerVersion, string orderString, bool verifySessionData)
     {
         _verifySessionData = verifySessionData;

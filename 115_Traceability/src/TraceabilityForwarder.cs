@@ -35,7 +35,7 @@ class TraceabilityForwarder : TraceabilityHandlerBase
 										bool verifySessionData)
 	{
 		// Only verifySessionData affects the mode raised; the other arguments are not read.
-		OnSessionStarted((TraceabilitySessionMode)(verifySessionData ? ConstantTable.GetInt(1) : ConstantTable.GetInt(0)), ConstantTable.GetInt(1) != 0);
+		NotifySessionStarted((TraceabilitySessionMode)(verifySessionData ? ConstantTable.GetInt(1) : ConstantTable.GetInt(0)), ConstantTable.GetInt(1) != 0);
 	}
 
 	/// <summary>
@@ -44,7 +44,7 @@ class TraceabilityForwarder : TraceabilityHandlerBase
 	internal override void ReadTraceabilityLog( ICommunicationManager commManager, NetworkNode node )
 	{
 		// The reported result is fixed for every call.
-		OnLogRead( new TraceabilityEventArgs( ConstantTable.GetInt(1) != 0 ) );
+		NotifyDataRead( new TraceabilityEventArgs( ConstantTable.GetInt(1) != 0 ) );
 	}
 
 	#endregion

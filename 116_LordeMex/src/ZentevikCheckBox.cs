@@ -100,7 +100,8 @@ public class ZentevikCheckBox : UserControl, IWidgetStatus, IRawElementProviderS
         White,
         Bright,
         Dark,
-        Transparent
+        Transparent,
+        Radio
     }
 
     public string LabelText

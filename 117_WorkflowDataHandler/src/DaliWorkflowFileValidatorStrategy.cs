@@ -19,7 +19,7 @@ namespace WorkflowDataHandler
 			{
 				workflowConfiguration.IsValid = false;
 				workflowConfiguration.ErrorMessage =
-					Languages.Languages.PrefixWithErrorNumber(Resources.WorkflowStrings
+					Languages.Languages.PrefixWithErrorNumber(Languages.Resources.WorkflowStrings
 						.WorkflowFileValidator_MultipleDevicesConflictsWithVerifyWithoutCommissionAll);
 			}
 
@@ -29,7 +29,7 @@ namespace WorkflowDataHandler
 			{
 				workflowConfiguration.IsValid = false;
 				workflowConfiguration.ErrorMessage =
-					Languages.Languages.PrefixWithErrorNumber(Resources.WorkflowStrings
+					Languages.Languages.PrefixWithErrorNumber(Languages.Resources.WorkflowStrings
 						.WorkflowFileValidator_MultipleDevicesConflictsWithSingleIdentify);
 			}
 
@@ -38,7 +38,7 @@ namespace WorkflowDataHandler
 			{
 				workflowConfiguration.IsValid = false;
 				workflowConfiguration.ErrorMessage =
-					Languages.Languages.PrefixWithErrorNumber(Resources.WorkflowStrings
+					Languages.Languages.PrefixWithErrorNumber(Languages.Resources.WorkflowStrings
 						.WorkflowFileValidator_CommissionAllConflictsWithDaliFactoryNew);
 			}
 		}

@@ -24,7 +24,7 @@ namespace WorkflowDataHandler
 			if (workflowConfiguration.EcoFactoryLinkEnabled && Directory.Exists(workflowConfiguration.EcoFactoryLinkOutputLocation) == false)
 			{
 				workflowConfiguration.IsValid = false;
-				workflowConfiguration.ErrorMessage = string.Format(Languages.Languages.PrefixWithErrorNumber(Resources.WorkflowStrings.WorkflowFileValidator_EcoFactoryLinkPathDoesNotExist), workflowConfiguration.EcoFactoryLinkOutputLocation);
+				workflowConfiguration.ErrorMessage = string.Format(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.WorkflowStrings.WorkflowFileValidator_EcoFactoryLinkPathDoesNotExist), workflowConfiguration.EcoFactoryLinkOutputLocation);
 			}
 
 			// These options are always forced after validation, so the NFC workflow ignores what

@@ -11,7 +11,7 @@ namespace WorkflowDataHandler
 		{
 			// Used when no known protocol is given; always reports the configuration as invalid.
 			workflowConfiguration.IsValid = false;
-			workflowConfiguration.ErrorMessage = Languages.Languages.PrefixWithErrorNumber(Resources.WorkflowStrings.WorkflowFileValidator_InvalidProtocolProvided);
+			workflowConfiguration.ErrorMessage = Languages.Languages.PrefixWithErrorNumber(Languages.Resources.WorkflowStrings.WorkflowFileValidator_InvalidProtocolProvided);
 		}
 
 		/// <summary>Validates the workflow file for protocol described by workflowConfiguration.</summary>
@@ -22,7 +22,7 @@ namespace WorkflowDataHandler
 			// Repeats the invalid result so the protocol check fails even if the shared check
 			// changes.
 			workflowConfiguration.IsValid = false;
-			workflowConfiguration.ErrorMessage = Languages.Languages.PrefixWithErrorNumber(Resources.WorkflowStrings.WorkflowFileValidator_InvalidProtocolProvided);
+			workflowConfiguration.ErrorMessage = Languages.Languages.PrefixWithErrorNumber(Languages.Resources.WorkflowStrings.WorkflowFileValidator_InvalidProtocolProvided);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using FeaturesHandler.Export.FileHandler;
 using System.Text;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+using FeaturesHandler.Export.FileHandler;
 using CommLayerInterface;
 
 namespace WorkflowDataHandler
@@ -11,10 +12,10 @@ namespace WorkflowDataHandler
 
 			switch (fileFormat)
 			{
-				case FileFormat.CSV:
+				case FileFormat.Csv:
 					sfidExporter = new SerializedFeatureItemDataCsvExporter();
 					break;
-				case FileFormat.XML:
+				case FileFormat.Xml:
 					sfidExporter = new SerializedFeatureItemDataXmlExporter();
 					break;
 			}

@@ -1,3 +1,4 @@
+using FeaturesHandler.Export.FileHandler;
 using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -152,6 +152,10 @@ namespace WorkflowDataHandler
         /// <summary>
         /// Last member. Adding a new step after it leaves all existing numeric values unchanged.
         /// </summary>
-        AssignConfigurationResult
+        AssignConfigurationResult,
+
+        Initialization = PrepareSystem,
+        WaitingToRead = WaitForDeviceToRead,
+        MultiOneBasic_Write = WriteFeatureData
     }
 }

@@ -35,11 +35,11 @@ namespace FeatureOccupancyDaylight
             // result.
             switch (scriptId)
             {
-                case FeatureSet.OccupancyDaylight.ReadScriptId:
+                case var id when id == FeatureSet.OccupancyDaylight.ReadScriptId:
                     // The read script id maps to the node script and the write script id to the
                     // feature script.
                     return new OccupancyDaylightNode(commManager);
-                case FeatureSet.OccupancyDaylight.WriteScriptId:
+                case var id when id == FeatureSet.OccupancyDaylight.WriteScriptId:
                     return new OccupancyFeature(commManager);
                 default:
                     return null;

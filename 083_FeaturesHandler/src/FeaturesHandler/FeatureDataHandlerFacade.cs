@@ -482,22 +482,22 @@ namespace FeaturesHandler
         {
             // An empty feature list denies the operation; otherwise every resolved feature must
             // grant ReadFromDevice.
-            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.ReadFromDevice));
+            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.EnabledRead));
         }
 
         private bool CheckCanWrite()
         {
-            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.WriteToDevice));
+            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.EnabledWrite));
         }
 
         private bool CheckCanVerify()
         {
-            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.ComplexOperationReadAndVerifyAgainstDevice));
+            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.EnabledRead));
         }
 
         private bool CheckCanReset()
         {
-            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.Reset));
+            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.EnabledWrite));
         }
 
         private bool CheckCanLoad()
@@ -505,11 +505,11 @@ namespace FeaturesHandler
             // Loading is allowed when every feature grants Load, or failing that when every
             // feature grants ReadFromDevice.
             if (_privilegesFeatures.Count > 0 &&
-                _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.Load)))
+                _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.EnabledLoad)))
             {
                 return true;
             }
-            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.ReadFromDevice));
+            return _privilegesFeatures.Count > 0 && _privilegesFeatures.All(privilegesFeature => _privileges.AllowsFeatureOperation(privilegesFeature, PrivilegeKind.EnabledRead));
         }
 
         private bool CheckCanSave()

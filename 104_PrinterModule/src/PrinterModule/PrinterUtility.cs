@@ -83,7 +83,7 @@ namespace PrinterModule
 						}
 						if (value == "ZDesigner GX430t")
 						{
-							return PrinterType.DYMO_TURBO;
+							return PrinterType.ZEBRA;
 						}
 					}
 				}

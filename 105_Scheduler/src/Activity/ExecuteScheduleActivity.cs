@@ -7,6 +7,7 @@ using Languages.Resources;
 using NetworkLayout;
 using Traceability;
 using Utility;
+using ScheduleStates = Scheduler.ScheduleExecutorState;
 
 
 namespace Scheduler.Activity

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using ActivitiesInterface;
-using DeviceLayerInterface.Devices.FileSystems;
 using FileHandler;
 using Traceability;
-using Utility.Helpers;
 
 namespace Scheduler.Activity
 {

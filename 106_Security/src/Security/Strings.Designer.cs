@@ -100,5 +100,41 @@ namespace Security {
                 return ResourceManager.GetString("LocalizedMessage9", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OEM access level.
+        /// </summary>
+        internal static string OEM_ACCESS_LEVEL_NAME {
+            get {
+                return ResourceManager.GetString("OEM_ACCESS_LEVEL_NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Optimization access level.
+        /// </summary>
+        internal static string OPTIMIZATION_ACCESS_LEVEL_NAME {
+            get {
+                return ResourceManager.GetString("OPTIMIZATION_ACCESS_LEVEL_NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Not logged in.
+        /// </summary>
+        internal static string NOT_LOGGED_IN_ACCESS_LEVEL_NAME {
+            get {
+                return ResourceManager.GetString("NOT_LOGGED_IN_ACCESS_LEVEL_NAME", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to OEM write protection: initialization failed.
+        /// </summary>
+        internal static string OemWriteProtectionActivity_InitializationFailed {
+            get {
+                return ResourceManager.GetString("OemWriteProtectionActivity_InitializationFailed", resourceCulture);
+            }
+        }
     }
 }

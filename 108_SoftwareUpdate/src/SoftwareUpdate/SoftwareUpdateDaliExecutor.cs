@@ -595,11 +595,11 @@ namespace SoftwareUpdate
 				var tagValue = _fileData[index];
 				var tag = new UuTags { Tag = (UuFileTags)tagValue };
 				// Tags must appear in non-decreasing order of tag byte; a lower tag ends parsing
-				// and marks the file invalid, but line 566 then sets UpdateValid back to true.
+				// and marks the file invalid.
 				if (tagValue < previousTag)
 				{
 					ViewModel.UpdateValid = false;
-					break;
+					return;
 				}
 
 				// Each record is one tag byte, an 8-byte size field and then Size bytes of value.
@@ -609,7 +609,8 @@ namespace SoftwareUpdate
 				var sizeBytes = new byte[8];
 				Array.Copy(_fileData, index, sizeBytes, 0, 8);
 				index += 8;
-				tag.Size = (int)Conversion.ToUInt(sizeBytes);
+				// The size field is big-endian; its low four bytes hold the size (ToUInt takes at most four).
+				tag.Size = (int)Conversion.ToUInt(sizeBytes.Skip(4).ToArray());
 				var value = new byte[tag.Size];
 				Array.Copy(_fileData, index, value, 0, tag.Size);
 				tag.Value = value;

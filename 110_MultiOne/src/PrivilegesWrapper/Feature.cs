@@ -114,6 +114,7 @@ namespace PrivilegesWrapper
         /// <summary>
         /// Highest value; adding members after this one leaves all earlier values unchanged.
         /// </summary>
-        Dipswitch
+        Dipswitch,
+        StartUpFadeTime
     }
 }

@@ -82,6 +82,18 @@ namespace Traceability
         /// Ip Ethernet.
         /// </summary>
         IpEthernet = 7,
+
+        // Spellings other files use: the same interfaces under other names, then the ones
+        // this list lacks (RemoteController last, as the highest id read back from a device).
+        Local = Unknown,
+        Usb = Dali,
+        Ethernet = IpEthernet,
+        Com = 8,
+        Serial = 9,
+        Bluetooth = 10,
+        WiFi = 11,
+        Custom = 12,
+        RemoteController = 13,
     }
 
     /// <summary>
@@ -98,6 +110,12 @@ namespace Traceability
         /// Write And Verify.
         /// </summary>
         WriteAndVerify = 1,
+
+        // Spellings other files use for the same modes.
+        Default = Write,
+        RecordOnly = Write,
+        Reverse = WriteAndVerify,
+        Verify = WriteAndVerify,
     }
 
     /// <summary>
@@ -139,5 +157,13 @@ namespace Traceability
         /// Multi One Expert Data Container.
         /// </summary>
         MultiOneExpertDataContainer = 7,
+
+        // Spellings other files use: the same programmers under other names, then the ones this
+        // list lacks (Tornado last, as the highest id read back from a device).
+        MemoryBank = MultiOneExpertDataContainer,
+        TCtCLO = MultiOneEngineering,
+        EvdaRiaConnect = 5,
+        TornadoArm = 8,
+        Tornado = 9,
     }
 }

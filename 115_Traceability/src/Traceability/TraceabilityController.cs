@@ -2,6 +2,7 @@ using CommLayerInterface;
 using DeviceLayerInterface;
 using FeaturesHandler;
 using System;
+using ILicenseManager = PrivilegesWrapper.IPrivilegesAdapter;
 
 namespace Traceability
 {

@@ -15,6 +15,7 @@ using Languages.Resources;
 using Security.Factory;
 using SecurityInterface;
 using Utility;
+using ToolUserAction = ActivitiesInterface.UserAction;
 
 namespace Security.Activity
 {

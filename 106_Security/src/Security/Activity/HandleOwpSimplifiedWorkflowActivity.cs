@@ -7,13 +7,12 @@ using CommLayerInterface;
 using CommLayer.InterfaceProxy;
 using DeviceLayerInterface;
 using FeaturesHandler;
-using FeaturesHandler.Common;
 using FeaturesHandler.FeatureFactories;
 using FeaturesHandler.MasterFeatureHandler;
 using FeatureGenerics;
 using Languages;
 using FeatureOwp;
-using Owp = Utility.FeatureSet.Owp;
+using static Utility.FeatureSet;
 
 namespace Security.Activity
 {

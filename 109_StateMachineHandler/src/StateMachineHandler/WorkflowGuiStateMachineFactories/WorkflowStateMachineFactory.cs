@@ -47,7 +47,7 @@ namespace StateMachineHandler.WorkflowGuiStateMachineFactories
                     switch (deviceConfigurationMode)
                     {
                         case DeviceConfigurationMode.None:
-                            _currentStateMachineFactory = new ActivityTransitionModifier();
+                            _currentStateMachineFactory = new WorkflowStateMachineFactory3();
                             return;
                         default:
                             _currentStateMachineFactory = new WorkflowStateMachineFactory3();

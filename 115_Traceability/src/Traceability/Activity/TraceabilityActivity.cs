@@ -1,8 +1,5 @@
 using ActivitiesInterface;
-using CommLayer.ProtocolLayerInterface.GM18FBP008.Designation;
-using CommLayerInterface.NetworkConfigurator.SA18FBP011;
 using System;
-using Utility.UtilityLibrary.Constants;
 
 namespace Traceability.Activity
 {

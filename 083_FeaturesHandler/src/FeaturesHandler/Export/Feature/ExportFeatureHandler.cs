@@ -67,7 +67,7 @@ namespace FeaturesHandler.Export.Feature
         public void AddDevice(IDevice device)
         {
             var exportDevice = new ExportDevice(device);
-            if (device.IsInUpdateMode)
+            if (exportDevice.IsInUpdateMode)
             {
                 exportDevice.SupportedState = ExportSupportedState.NoExportSupport;
             }

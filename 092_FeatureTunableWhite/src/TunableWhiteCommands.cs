@@ -5,7 +5,6 @@ using CommLayerInterface;
 using DeviceLayerInterface;
 using FeatureGenerics;
 using NetworkLayout;
-using static Utility.Conversion;
 
 /// <summary>
 /// A tunable white feature.
@@ -20,12 +19,16 @@ internal class TunableWhiteCommands : TunableWhiteController
     {
     }
 
+    private static ushort ToUShort(byte[] bytes) => Utility.Conversion.ToUShort(bytes);
+
+    private static short ToShort(byte[] bytes) => Utility.Conversion.ToShort(bytes);
+
     public override List<UInt16> UsedMemoryBanks()
     {
         return new List<UInt16>() { (UInt16)CalibrationConstants.qu(110), (UInt16)CalibrationConstants.qu(111) };
     }
 
-    internal override void ReadValues(NetworkNode node)
+    internal override void ConfigureNode(NetworkNode node)
     {
         // Every table filled by the record parser is emptied first because the parser only ever
         // adds rows; without this a second read would append a second set of values after the
@@ -61,7 +64,7 @@ internal class TunableWhiteCommands : TunableWhiteController
         FeatureData[Utility.FeatureSet.TunableWhite.FlexTuneProperties].Clear();
 
         // Despite its name, the queued method only starts a one-byte read of the properties bank;
-        // the result arrives later in ProcessPropertiesMessage.
+        // the result arrives later in ProcessResponseMessage.
         QueueAction(() => { WriteSystemFailure(node); }, Utility.FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
     }
 
@@ -74,7 +77,7 @@ internal class TunableWhiteCommands : TunableWhiteController
     {
         // Reads one byte at offset zero; the handler branches on that byte to decide whether a
         // second read is needed.
-        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)0, (byte)1, ProcessPropertiesMessage, node);
+        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)0, (byte)1, ProcessResponseMessage, node);
     }
 
     protected override void ReadSystemFailure(NetworkNode node)
@@ -92,7 +95,7 @@ internal class TunableWhiteCommands : TunableWhiteController
         ReadMemoryBank((UInt16)CalibrationConstants.qu(111), (byte)CalibrationConstants.qu(12), (byte)CalibrationConstants.qu(3), ProcessStatusMessage, node);
     }
 
-    protected override void WriteFlexTuneProperties(byte[] values, NetworkNode node)
+    protected override void WriteValues(byte[] values, NetworkNode node)
     {
         // The bank is unlocked before the write and locked again right after, so the three calls
         // must stay in this order for the write to land and the bank to end up locked.
@@ -113,7 +116,7 @@ internal class TunableWhiteCommands : TunableWhiteController
     /// Processes the response to the MFG data request.
     /// </summary>
     /// <param name="message">The message containing the response.</param>
-    protected override void ParseTuningBankMessage(CommunicationMessage message)
+    protected override void ProcessMessage(CommunicationMessage message)
     {
         // Every field is read at a fixed offset with no length check, so a response shorter than
         // the record throws IndexOutOfRangeException partway through, leaving the tables already
@@ -186,7 +189,7 @@ internal class TunableWhiteCommands : TunableWhiteController
     /// Processes the response to the properties request.
     /// </summary>
     /// <param name="message">The message containing the response.</param>
-    protected override void ProcessPropertiesMessage(CommunicationMessage message)
+    protected override void ProcessResponseMessage(CommunicationMessage message)
     {
         var method = message.Data[0];
 
@@ -211,7 +214,7 @@ internal class TunableWhiteCommands : TunableWhiteController
     protected override void ProcessErrorMessage(CommunicationMessage message)
     {
         // Stores the single byte returned, whether this read was started from
-        // ProcessPropertiesMessage or queued directly by ClearConfiguration.
+        // ProcessResponseMessage or queued directly by ClearConfiguration.
         FeatureData[Utility.FeatureSet.TunableWhite.FlexTuneProperties].Rows.Add(message.Data[0]);
     }
 }

@@ -35,7 +35,7 @@ internal class TunableWhiteController : TunableWhiteScript
     /// </summary>
     /// <param name="node">device node</param>
     override
-    internal void ReadTuningValues(NetworkNode node)
+    internal void ConfigureNode(NetworkNode node)
     {
         // Every parser below appends rows with AddRow and never replaces them, so each table is
         // cleared first; otherwise a second read would stack new values under the old ones.
@@ -83,7 +83,7 @@ internal class TunableWhiteController : TunableWhiteScript
     override
     internal void ClearConfiguration(NetworkNode node)
     {
-        // This queues the same failure read that ProcessFailureStatus issues, but without first
+        // This queues the same failure read that ProcessResponseMessage issues, but without first
         // checking the start of the page.
         QueueAction(() => { ReadSystemFailure(node); }, FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
     }
@@ -95,7 +95,7 @@ internal class TunableWhiteController : TunableWhiteScript
     override
     protected void WriteSystemFailure(NetworkNode node)
     {
-        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(0), (byte)CalibrationConstants.qu(4), ProcessFailureStatus, node);
+        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(0), (byte)CalibrationConstants.qu(4), ProcessResponseMessage, node);
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ internal class TunableWhiteController : TunableWhiteScript
     /// <param name="values">Values to write</param>
     /// <param name="node">device node</param>
     override
-    protected void WriteFlexTuneProperties(byte[] values, NetworkNode node)
+    protected void WriteValues(byte[] values, NetworkNode node)
     {
         // Unlock, write and lock are issued in this order for the same bank. Writing without
         // unlocking first, or leaving out the lock, changes how the device bank is left.
@@ -163,7 +163,7 @@ internal class TunableWhiteController : TunableWhiteScript
     /// </summary>
     /// <param name="message">Input message</param>
     override
-    protected void ParseTuningBankMessage(CommunicationMessage message)
+    protected void ProcessMessage(CommunicationMessage message)
     {
         byte configurationMethod = message.Data[CalibrationConstants.qu(0)];
         AddRow(FeatureData[FeatureSet.TunableWhite.ConfigurationMethod].Rows, configurationMethod);
@@ -242,7 +242,7 @@ internal class TunableWhiteController : TunableWhiteScript
     /// </summary>
     /// <param name="message">Input message</param>
     override
-    protected void ProcessFailureStatus(CommunicationMessage message)
+    protected void ProcessResponseMessage(CommunicationMessage message)
     {
         byte a0 = message.Data[CalibrationConstants.qu(0)];
 

@@ -5,7 +5,7 @@ using CommLayerInterface;
 using CommLayer;
 using NetworkLayout;
 using DeviceLayerInterface;
-using TunableWhite = Utility.FeatureSet.TunableWhite;
+using static Utility.FeatureSet;
 
 /// <summary>
 /// Builds the per-setting tables and queues node reads and writes; subclasses supply the actual
@@ -113,13 +113,13 @@ internal abstract class TunableWhiteScript : FeatureScript
         dataTableWarmAOC.Columns.Add(TunableWhite.WarmAOC, typeof(ushort));
         FeatureData.Add(TunableWhite.WarmAOC, dataTableWarmAOC);
 
-        // DutyCycles is the one table with two columns, a byte for DutyCycle1 and a ushort for
-        // DutyCycle2, so a single row carries both values; adding to or reordering these columns
+        // DutyCycles is the one table with two columns, a byte for DutyCycle and a ushort for
+        // Mirek, so a single row carries both values; adding to or reordering these columns
         // changes what any row written to this table must supply.
         DataTable dataTableDutyCycles = new DataTable(TunableWhite.DutyCycles);
 
-        dataTableDutyCycles.Columns.Add(TunableWhite.DutyCycle1, typeof(byte));
-        dataTableDutyCycles.Columns.Add(TunableWhite.DutyCycle2, typeof(ushort));
+        dataTableDutyCycles.Columns.Add(TunableWhite.DutyCycle, typeof(byte));
+        dataTableDutyCycles.Columns.Add(TunableWhite.Mirek, typeof(ushort));
 
         FeatureData.Add(TunableWhite.DutyCycles, dataTableDutyCycles);
 

@@ -96,6 +96,11 @@ namespace DeviceLayerInterface.FeatureProperties
         byte? LightOutputOverTc { get; set; }
 
         /// <summary>
+        /// The Tunable white FlexTune properties
+        /// </summary>
+        int? FlexTuneProperties { get; set; }
+
+        /// <summary>
         /// Touch and dim option for tunable white; null means the database does not say.
         /// </summary>
         bool? TouchDimTWEnabled { get; set; }

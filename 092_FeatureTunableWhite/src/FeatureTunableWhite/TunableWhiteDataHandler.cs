@@ -5,7 +5,6 @@ using System.Linq;
 using Utility;
 using CommLayer;
 using NetworkLayout;
-using Feature = NetworkLayout.Feature;
 using FeatureGenerics.DataHandler;
 using FeatureGenerics.ViewModel;
 using FeatureGenerics.Interfaces;
@@ -345,7 +344,7 @@ namespace FeatureTunableWhite
 
         #region Private Methods
 
-        private FeatureTunableWhite.TunableWhiteWithoutDALI209ViewModelData Model
+        private TunableWhiteWithoutDALI209ViewModelData Model
         {
             get
             {
@@ -353,7 +352,7 @@ namespace FeatureTunableWhite
             }
         }
 
-        private FeatureTunableWhite.TunableWhiteWithoutDALI209ViewModelData TempModel
+        private TunableWhiteWithoutDALI209ViewModelData TempModel
         {
             get
             {

@@ -1,5 +1,4 @@
 using FeatureGenerics.ViewModel;
-using FeatureTunableWhite.Models;
 
 namespace FeatureTunableWhite
 {

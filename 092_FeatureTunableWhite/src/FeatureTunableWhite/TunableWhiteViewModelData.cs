@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureTunableWhite
 {

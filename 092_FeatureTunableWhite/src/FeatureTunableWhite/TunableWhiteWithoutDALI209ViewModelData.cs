@@ -1,11 +1,10 @@
-using FeatureGenerics.Utilities;
 using FeatureGenerics.Validator;
 using FeatureGenerics.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Utility;
-using Utility.FeatureSet;
+using static Utility.FeatureSet;
 
 namespace FeatureTunableWhite
 {
@@ -251,6 +250,11 @@ namespace FeatureTunableWhite
 
         public int XYMultiplyFactor { get; set; }
 
+        // The clipping flag and mask every parameter takes, as TunableWhiteViewModelData gives them.
+        private static bool IsReadable => CalibrationConstants.qu(4) != 0;
+
+        private static ulong RefreshRateMs => (ulong)CalibrationConstants.qu(5);
+
         public ushort CctMinimumAoc { get; set; }
 
         public ushort CctMaximumAoc { get; set; }
@@ -366,8 +370,8 @@ namespace FeatureTunableWhite
             ((Parameter<byte>)Parameters[TunableWhite.ConfigurationMethod]).Max = TunableWhiteDefaults.CONFIGURATION_METHOD_MAX;
 
             ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Max = TunableWhiteDefaults.DEFAULT_WARM_Y_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Min = (int)TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Value = (int)TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Min = (ushort)TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Value = (ushort)TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
 
             ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Max = TunableWhiteDefaults.DEFAULT_RATED_LM_MAX;
             ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Min = (int)TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
@@ -383,7 +387,7 @@ namespace FeatureTunableWhite
 
             ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Max = TunableWhiteDefaults.DEFAULT_AOC_MAX;
             ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Min = TunableWhiteDefaults.DEFAULT_AOC_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Value = (int)TunableWhiteDefaults.DEFAULT_AOC_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Value = (ushort)TunableWhiteDefaults.DEFAULT_AOC_MIN;
 
             ((Parameter<byte>)Parameters[TunableWhite.ConfigurationMethod]).Min = TunableWhiteDefaults.CONFIGURATION_METHOD_MIN;
             ((Parameter<byte>)Parameters[TunableWhite.ConfigurationMethod]).Value = TunableWhiteDefaults.CONFIGURATION_METHOD_MIN;
@@ -397,12 +401,12 @@ namespace FeatureTunableWhite
             ((Parameter<int>)Parameters[TunableWhite.CoolRatedLm]).Value = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Max = TunableWhiteDefaults.DEFAULT_WARM_X_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Min = (int)TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Value = (int)TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Min = (ushort)TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Value = (ushort)TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Max = TunableWhiteDefaults.DEFAULT_COOL_X_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Min = (int)TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Value = (int)TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Min = (ushort)TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Value = (ushort)TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
 
             ((Parameter<short>)Parameters[TunableWhite.TcOffset]).Max = (short)TunableWhiteDefaults.MAX_COLOR_TEMP_OFFSET_MIREK;
             ((Parameter<short>)Parameters[TunableWhite.TcOffset]).Min = (short)TunableWhiteDefaults.MIN_COLOR_TEMP_OFFSET_MIREK;
@@ -434,8 +438,8 @@ namespace FeatureTunableWhite
             ((Parameter<byte>)Parameters[TunableWhite.LightOutputOverTc]).Value = TunableWhiteDefaults.LIGHT_OUTPUT_OVER_TC_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Max = TunableWhiteDefaults.DEFAULT_COOL_Y_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Min = (int)TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Value = (int)TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Min = (ushort)TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Value = (ushort)TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
 
             ((Parameter<int>)Parameters[TunableWhite.CoolRatedCurrent]).Max = TunableWhiteDefaults.DEFAULT_MIN_LM_MAX;
             ((Parameter<int>)Parameters[TunableWhite.CoolRatedCurrent]).Min = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;

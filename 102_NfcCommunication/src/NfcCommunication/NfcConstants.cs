@@ -25,7 +25,7 @@ namespace NfcCommunication
     internal static class NfcMessageStrings
     {
         internal const int InitCommulationsMaxTimeout = 5;
-        internal const string CR95HF = "CR95HF";
+        internal const string CR95HF = "LCN9600";
         internal const string ZentevikLCN9610HardwareName = "Zentevik LCN9610";
         internal const string ZentevikLCN9620HardwareName = "Zentevik LCN9620";
         internal const string FIELD_NAME_MACADDRESS = "MAC_ADDRESS";

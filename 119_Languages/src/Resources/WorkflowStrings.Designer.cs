@@ -558,5 +558,140 @@ namespace Languages.Resources {
                 return ResourceManager.GetString("WriteFeatureDataView_Writing", resourceCulture);
             }
         }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to The supported devices file {0} was not found..
+        /// </summary>
+        public static string WorkflowConfigurator_SupportedDevicesFileNotFound {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_SupportedDevicesFileNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The path of the supported devices file {0} was not found..
+        /// </summary>
+        public static string WorkflowConfigurator_SupportedDevicesFilePathNotFound {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_SupportedDevicesFilePathNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The supported devices file {0} is wrong or corrupt..
+        /// </summary>
+        public static string WorkflowConfigurator_SupportedDevicesFileWrongOrCorrupt {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_SupportedDevicesFileWrongOrCorrupt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The scheduler file {0} was not found..
+        /// </summary>
+        public static string WorkflowConfigurator_SchedulerFilePathNotFound {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_SchedulerFilePathNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The scheduler file {0} is wrong or corrupt..
+        /// </summary>
+        public static string WorkflowConfigurator_SchedulerFileWrongOrCorrupt {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_SchedulerFileWrongOrCorrupt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The label data folder {0} could not be created..
+        /// </summary>
+        public static string WorkflowConfigurator_UnableToCreateLabelDataFolder {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_UnableToCreateLabelDataFolder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The label data folder is not set..
+        /// </summary>
+        public static string WorkflowConfigurator_LabelDataFolderNotSet {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_LabelDataFolderNotSet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The folder of the barcode reading feature files is not set..
+        /// </summary>
+        public static string WorkflowConfigurator_BarcodeReadingFeaturesFilesFolderNotSet {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_BarcodeReadingFeaturesFilesFolderNotSet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The folder of the barcode reading feature files {0} was not found..
+        /// </summary>
+        public static string WorkflowConfigurator_BarcodeReadingFeaturesFilesFolderNotFound {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_BarcodeReadingFeaturesFilesFolderNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The data logging folder {0} could not be created..
+        /// </summary>
+        public static string WorkflowConfigurator_UnableToCreateDataLoggingFileDataFolder {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_UnableToCreateDataLoggingFileDataFolder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The data logging folder is not set..
+        /// </summary>
+        public static string WorkflowConfigurator_DataLoggingFolderNotSet {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_DataLoggingFolderNotSet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No label printer is selected..
+        /// </summary>
+        public static string WorkflowConfigurator_PrinterNotSelected {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_PrinterNotSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No label content item is selected..
+        /// </summary>
+        public static string Workflowconfigurator_NoLabelContentItemIsSelected {
+            get {
+                return ResourceManager.GetString("Workflowconfigurator_NoLabelContentItemIsSelected", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to No printer is installed..
+        /// </summary>
+        public static string WorkflowConfigurator_NoPrinterInstalled {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_NoPrinterInstalled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The selected printer {0} is not installed..
+        /// </summary>
+        public static string WorkflowConfigurator_SelectedPrinterIsNotInstalled {
+            get {
+                return ResourceManager.GetString("WorkflowConfigurator_SelectedPrinterIsNotInstalled", resourceCulture);
+            }
+        }
     }
 }

@@ -74,7 +74,7 @@ namespace EVDARIA.Tests.NfcCommunication
 
             Assert.Equal(CommType.NFC, Assert.Single(CommunicationManager.Instance.GetConnectedInterfaces()));
             var interfaces = handler.Settings.Groups[0].Values[0].Items;
-            Assert.Equal(new[] { "CR95HF", Lcn9610 }, interfaces.Select(i => i.Name));
+            Assert.Equal(new[] { "LCN9600", Lcn9610 }, interfaces.Select(i => i.Name));
             Assert.Equal(Lcn9610Id, interfaces[1].Items[0].Items.Single().Value);
             Assert.Equal(Lcn9610Id, handler.GetApplicationUniqueId());
             Assert.Equal("1.02", handler.GetVersion());

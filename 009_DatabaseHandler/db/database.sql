@@ -173,10 +173,9 @@ INSERT INTO feature (featureId, name, description, displayName, featureType, lev
 (5, 'Clo', 'Constant light output', 'Clo', 'Dimming', 1),
 (6, 'InternalCalibration', 'Internal calibration', 'InternalCalibration', 'Internal', 0);
 
-INSERT INTO featureType (featureType, featureId, featureGroup) VALUES
-('Engineering', 1, 'Device'),
-('Dimming', 2, 'Light'),
-('Internal', 3, 'Factory');
+-- No feature types: GetFeatureTypeByFeatures (009) returns featureGroup, featureId (int), featureName, while its one
+-- reader (083 AbstractFeatureFactory.GetFeaturesTypeFromDatabase) reads featureId (text), featureVersion and
+-- featureDescription: the two come from different versions, so the table stays empty and no feature gets a type.
 
 -- Every DALI device has the minimum dim level (expert); the others are tied to one device.
 INSERT INTO featureToProtocol (featureId, protocolId) VALUES (4, 1);

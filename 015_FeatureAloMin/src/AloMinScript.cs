@@ -4,7 +4,7 @@ using CommLayerInterface;
 using FeatureGenerics;
 using FeatureGenerics.Scripts;
 using NetworkLayout;
-using Resources;
+using FeatureAloMin.Resources;
 using Utility;
 
 /// <summary>

@@ -6,7 +6,7 @@ namespace Utility
     public static class GlobalConstants
     {
         /// <summary>
-        /// Column names of the feature-type table (DatabaseHandler GetFeatureTypeByFeatures).
+        /// Column names that 083 reads from GetFeatureTypeByFeatures (another version of that table than 009 returns).
         /// </summary>
         public static class SensorFeaturesTablesConstants
         {

@@ -368,7 +368,7 @@ namespace DevLayer
         /// </param>
         public void AddVirtualDevice(DeviceNode node, ApplicationProfile applicationType)
         {
-            Device newDevice = new(node, CommManager, MemBankLoader, applicationType);
+            Device newDevice = new(node, CommManager, MemBankLoader, applicationType, true);
 
             // Subscribers are told before the device is stored and before its values load, so they
             // see it unloaded and not yet findable by node.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
-using Resources;
+using FeatureAloMin.Resources;
 using Utility;
 
 namespace FeatureAloMin

@@ -1,6 +1,6 @@
 // Neutral pass-through for the hidden feature value lookup AloMinScript calls (see CONVENTIONS:
 // a number lookup returns its key unchanged).
-namespace Resources
+namespace FeatureAloMin.Resources
 {
     internal enum Features
     {

@@ -173,10 +173,10 @@ namespace CommLayer
             if (result.CommandsTable.Rows.Count == 0)
                 return new Commands();
 
-            // Sorts the rows by the integer "id" column. CopyToDataTable throws on an empty
+            // Sorts the rows by the integer "Cmd" column. CopyToDataTable throws on an empty
             // sequence, which is why an empty table returns early above.
             result.CommandsTable = result.CommandsTable.AsEnumerable()
-                .OrderBy(row => row.Field<int>("id"))
+                .OrderBy(row => row.Field<int>("Cmd"))
                 .CopyToDataTable<DataRow>();
 
             return result;

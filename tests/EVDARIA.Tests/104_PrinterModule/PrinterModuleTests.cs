@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Xml.Linq;
 using PrinterModule;
@@ -50,6 +51,24 @@ namespace EVDARIA.Tests.PrinterModule
             Printer("Turbo", "DYMO LabelWriter 450 Turbo", true),
             Printer("Zebra", "ZDesigner GX430t", false),
             Printer("Other", "Generic", false));
+        }
+
+        [Fact]
+        public void LabelForTheDefaultPrinterStopsAtTheHiddenDrawingSettings()
+        {
+            // No printer is installed here (the default name is empty). The label is prepared for the printer the
+            // factory picks; the drawing settings are hidden values (ConfigLookup.kw(6) as smoothing mode), which the
+            // graphics library refuses, so the job stops before the print call and reports nothing.
+            Assert.Empty(PrinterUtility.AllInstalledPrinters());
+            var name = PrinterUtility.DefaultPrinterName();
+            var printer = PrinterFactory.CreatePrinter(name, PrinterUtility.GetPrinterType(name));
+            PrinterEventArgs issued = null;
+            printer.PrintCommandIssued += (s, e) => issued = e;
+            using (var label = new Bitmap(200, 100))
+            {
+                Assert.Throws<ArgumentException>(() => printer.Print(label));
+            }
+            Assert.Null(issued);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace EVDARIA.Tests.Traceability
                 device.DeviceProperties.SupportsZentevikTraceability = true;
                 var handler = ProgrammerFactory.Create(CommunicationManager.Instance);
                 Assert.Throws<ArgumentException>(() => handler.StartProgramming(CommunicationManager.Instance, device.Node,
-                    TraceabilityProgrammerType.MultiOneWorkflowCli, TraceabilityInterfaceType.Bluetooth, new Utility.SimpleVersion(1, 2, 3, 0), "12345", false));
+                    TraceabilityProgrammerType.MultiOneWorkflowCli, TraceabilityInterfaceType.Bluetooth, new global::Utility.SimpleVersion(1, 2, 3, 0), "12345", false));
 
                 var controller = new global::Traceability.TraceabilityController(CommunicationManager.Instance);
                 TraceabilityEventArgs read = null;

@@ -152,8 +152,8 @@ namespace CommLayer
             if (settingsFileInfo != null)
             {
                 settingsType = settingsFileInfo.Item1;
-                settingsPort = settingsFileInfo.Item2;
-                settingsInterface = settingsFileInfo.Item3;
+                settingsInterface = settingsFileInfo.Item2;
+                settingsPort = settingsFileInfo.Item3;
                 cType = settingsType;
             }
 
@@ -192,7 +192,7 @@ namespace CommLayer
                 }
             }
 
-            return new Tuple<CommType, string, string>(cType, selectedPort, selectedInterface);
+            return new Tuple<CommType, string, string>(cType, selectedInterface, selectedPort);
         }
 
         /// <summary>

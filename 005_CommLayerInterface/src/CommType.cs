@@ -8,7 +8,6 @@ namespace CommLayerInterface
     {
         None = 0,
         NONE = None,
-        Undefined = None,
 
         Dali = 1,
         DALI = Dali,
@@ -28,6 +27,7 @@ namespace CommLayerInterface
         VIRTUAL,
         Invalid,
         NotAvailable,
+        Undefined = NotAvailable,
         Manual,
         Gmcan,
         DaliBridge,

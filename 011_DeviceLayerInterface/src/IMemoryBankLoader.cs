@@ -118,6 +118,7 @@ namespace DeviceLayerInterface
         /// The built-in default memory bank 0 is loaded.
         /// </summary>
         DefaultMb0,
-        Default = DefaultMb0
+        Default = DefaultMb0,
+        FileSys
     }
 }

@@ -17,11 +17,13 @@ internal class OccupancyDaylightConversion : IFeatureConversion
 {
     #region IFeatureConverion implementation
     /// <summary>
-    /// Only the single steps 0 to 1 and 1 to 0 are allowed; any other pair, including a version to
-    /// itself, returns false.
+    /// Data of the target version itself is usable as it is; of the other pairs only the single
+    /// steps 0 to 1 and 1 to 0 are allowed.
     /// </summary>
     public bool ConversionPossible(FeatureData data, int targetVersion)
     {
+        if (data.FeatureVersion == targetVersion)
+            return true;
         switch (data.FeatureVersion)
         {
             case 1:

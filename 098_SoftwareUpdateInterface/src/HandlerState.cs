@@ -32,5 +32,6 @@ namespace SoftwareUpdateInterface
         VerifyTransferredData = VerifyPackets,
         SwitchDevices = SwitchToNewImage,
         UpdateFinished = Finished,
+        Unknown = -1,
     }
 }

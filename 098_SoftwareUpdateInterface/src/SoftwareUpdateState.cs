@@ -81,5 +81,7 @@ namespace SoftwareUpdateInterface
 
         DeviceRebootAfterCrash = 60,
         BoardTemperatureTooHighError = 61,
+        NoFailure = None,
+        Failed = -3,
     }
 }

@@ -13,5 +13,8 @@ namespace SoftwareUpdateInterface
         FailedByHostTimeout,
         Updated = Finished,
         FailedByHost = Aborted,
+        Succeeded = Finished,
+        Success = Finished,
+        Failed = Error,
     }
 }

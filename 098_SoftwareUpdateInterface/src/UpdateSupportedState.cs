@@ -17,5 +17,10 @@ namespace SoftwareUpdateInterface
         Forced,
         NotReachable,
         NotInitialized = None,
+        Finished,
+        FirmwareVersionNotSupported,
+        LosesConfiguration,
+        MinimumVersionNotReached,
+        NotSupportetButWithResetOnAbort,
     }
 }

@@ -151,16 +151,18 @@ namespace NetworkLayout
         }
 
         /// <summary>
-        /// This node followed by every node below it, depth first. Groups are not walked.
+        /// Every node below this one, depth first, each followed by its own nodes. Groups are not walked.
         /// </summary>
         public IEnumerable<NetworkNode> Path
         {
             get
             {
-                yield return this;
                 foreach (NetworkNode child in this.Nodes)
+                {
+                    yield return child;
                     foreach (NetworkNode node in child.Path)
                         yield return node;
+                }
             }
         }
 

@@ -72,9 +72,6 @@ internal class EcoCliStateMachineFactory : IAbstractStateMachineFactory
         // Early failures, before any write, go straight to STOP without a log entry.
         stateMachine.AddTransition(INITIALIZE_COMMUNICATION, new Transition(new InitializeNfcCommunicationActivity(workflowStorage, waitForUserInput)) { OnSuccess = IDENTIFY_DEVICE, OnFailure = STOP });
         stateMachine.AddTransition(IDENTIFY_DEVICE, new Transition(new IdentifyDeviceActivity(workflowStorage, waitForUserInput, ignoreWarnings, ApplicationProfile.EcoFactoryLine)) { OnSuccess = GET_DEVICE_PROPERTIES, OnFailure = STOP });
-        stateMachine.StartActivityId = PREPARE_SYSTEM;
-        // STOP is the only final id.
-        stateMachine.FinalActivitiesIds = new System.Collections.Generic.List<string>() { STOP };
         stateMachine.AddTransition(PREPARE_SYSTEM, new Transition(new PrepareSystemActivity(workflowStorage, waitForUserInput)) { OnSuccess = OPEN_FILE, OnFailure = STOP });
         stateMachine.AddTransition(OPEN_FILE, new Transition(new OpenFileActivity(workflowStorage, waitForUserInput)) { OnSuccess = INITIALIZE_COMMUNICATION, OnFailure = STOP });
         stateMachine.AddTransition(CHECK_IF_DEVICE_MATCHES_FILE, new Transition(new CheckIfDeviceMatchesFileActivity(workflowStorage, waitForUserInput)) { OnSuccess = CONVERT_FEATURE_DATA, OnFailure = STOP });
@@ -87,6 +84,9 @@ internal class EcoCliStateMachineFactory : IAbstractStateMachineFactory
         // After the read-back, the run goes straight to resetting the access level. There is no
         // short-address or factory-new reset in this sequence.
         stateMachine.AddTransition(READ_FEATURE_DATA, new Transition(new ReadFeatureDataActivity(workflowStorage, waitForUserInput)) { OnSuccess = RESET_ACCESS_LEVEL, OnFailure = DATA_LOGGING_FAIL });
+        stateMachine.StartActivityId = PREPARE_SYSTEM;
+        // STOP is the only final id.
+        stateMachine.FinalActivitiesIds = new System.Collections.Generic.List<string>() { STOP };
         return stateMachine;
     }
 

@@ -22,8 +22,6 @@ class SelectFileStateMachineFactory : IAbstractStateMachineFactory
     public StateMachine GetStateMachine(WorkflowStorage workflowStorage, bool waitForUserInput, bool ignoreWarnings)
     {
         StateMachine stateMachine = new StateMachine();
-        stateMachine.StartActivityId = PREPARE_SYSTEM;
-        stateMachine.FinalActivitiesIds = new List<string>{ STOP };
         stateMachine.AddTransition(STOP, new Transition(new StopActivity
             (workflowStorage, waitForUserInput)));
         // Failure and cancel both reopen file selection, so this loop ends only on a successful
@@ -41,6 +39,8 @@ class SelectFileStateMachineFactory : IAbstractStateMachineFactory
             OnSuccess = SELECT_FEATURE_FILE,
             OnFailure = STOP
         });
+        stateMachine.StartActivityId = PREPARE_SYSTEM;
+        stateMachine.FinalActivitiesIds = new List<string>{ STOP };
         stateMachine.ShutdownActivityId = STOP;
         return stateMachine;
     }

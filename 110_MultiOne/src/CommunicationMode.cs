@@ -8,6 +8,8 @@ namespace MultiOne
         DALI,
         ZigBee,
         ArtNet,
-        NFC        
+        NFC,
+        Ace,
+        Dali = DALI
     }
 }

@@ -5,7 +5,6 @@ using Logging;
 using Utility;
 using MultiOne.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using ApplicationControlComponents;
 using MultiOne.Privileges;
 using CommLayerInterface;
 using CommLayer;
@@ -44,7 +43,7 @@ namespace MultiOne
         private readonly PrivilegesController _privilegesController;
         private IDockContent _activeDocument;
         private readonly PluginManager.PluginManager _pluginManager;
-        private readonly Cpp.Cpp _cpp;
+        private readonly global::Cpp.LuminaireTypeSynchronizer _cpp;
         private readonly IComponentCloud _componentCloud;
         private readonly ILogging _logger;
         #endregion
@@ -69,7 +68,7 @@ namespace MultiOne
         #endregion
 
         #region constructor
-        internal MainController(PrivilegesController privilegesController, FormController formControl, PreferencesManager pref, ICommunicationManager commManager, ICloudDatabaseHandler cloudDbHandler, ApplicationState state, Control mainForm, PluginManager.PluginManager pluginManager, Cpp.Cpp cpp, IComponentCloud componentCloud, ILogging logger)
+        internal MainController(PrivilegesController privilegesController, FormController formControl, PreferencesManager pref, ICommunicationManager commManager, ICloudDatabaseHandler cloudDbHandler, ApplicationState state, Control mainForm, PluginManager.PluginManager pluginManager, global::Cpp.LuminaireTypeSynchronizer cpp, IComponentCloud componentCloud, ILogging logger)
         {
             _privilegesController = privilegesController;
             _formControl = formControl;

@@ -14,12 +14,11 @@ using CommLayer;
 using CommLayerInterface;
 using DaliCommunicationModule;
 using DatabaseHandler;
-using DeviceLayer;
 using DeviceLayerInterface;
 using MultiOne.FirmwareUpdate;
 using MultiOne.Forms;
 using MultiOne.Forms.Theme;
-using MultiOne.Languages.Resources;
+using Languages.Resources;
 using MultiOne.MenuStrip;
 using MultiOne.Privileges;
 using MultiOne.Properties;
@@ -246,7 +245,7 @@ namespace MultiOne
 
         private void InitTraceability()
         {
-            _traceabilityController = new TraceabilityController(_commManager);
+            _traceabilityController = new Traceability.TraceabilityController(_commManager);
         }
 
         /// <summary>
@@ -267,6 +266,7 @@ namespace MultiOne
 
             _deviceLayer.DevicesCleared += DevicesCleared;
             _deviceLayer.DevicesLoaded += DevicesLoadedEventHandler;
+            UserActions.UserActionsController.Initialize(_commManager, (DevLayer.DeviceLayer)_deviceLayer);
         }
 
         /// <summary>
@@ -618,10 +618,10 @@ namespace MultiOne
 
             AssemblyInfo.GetUpdaterFlag();
 
-            ProcessResult result = _privilegesController.UpdateProxy(proxyString);
+            PrivilegesWrapper.ProxyResult result = _privilegesController.UpdateProxy(proxyString);
             // A failed update is only reported. The cloud proxy is still set and factory data
             // downloaded again.
-            if (result != ProcessResult.SUCCESS)
+            if (result != PrivilegesWrapper.ProxyResult.Ok)
             {
                 Utility.Threading.ExecuteAction(
                     () => ZentevikMessageBox.Show(this, "Error updating the proxy settings", "Proxy settings"), this);
@@ -758,15 +758,15 @@ namespace MultiOne
 
             if (e.Result == ParentUserForm.ComResult.OK)
             {
-                icon = Resources.communicationOk;
+                icon = Properties.Resources.communicationOk;
             }
             else if (e.Result == ParentUserForm.ComResult.Failed)
             {
-                icon = Resources.commnicationError;
+                icon = Properties.Resources.commnicationError;
             }
             else
             {
-                icon = Resources.communicationWarning;
+                icon = Properties.Resources.communicationWarning;
             }
 
             communicationStatusLabel.Image = icon;
@@ -792,11 +792,11 @@ namespace MultiOne
             {
                 case InterfaceConnectionStatus.CONNECTED:
                 case InterfaceConnectionStatus.CONNECTED_LIMITED_MODE:
-                    icon = Resources.connectionOk;
+                    icon = Properties.Resources.connectionOk;
                     toolTipText = "Connected";
                     break;
                 default:
-                    icon = Resources.connectionError;
+                    icon = Properties.Resources.connectionError;
                     toolTipText = "Not connected";
                     break;
             }

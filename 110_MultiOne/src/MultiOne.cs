@@ -17,8 +17,6 @@ using DatabaseHandler.EcoFactoryLink;
 using DeviceLayerInterface;
 using FeaturesHandler;
 using FeatureGenerics.ViewModel;
-using FileHandler.Common;
-using FileHandler.MultiOne;
 using Logging;
 using MultiOne.Forms;
 using MultiOne.Privileges;
@@ -384,7 +382,7 @@ namespace MultiOne
         public ICloudDatabaseHandler CloudDatabaseHandler { get; private set; }
 
         [Obsolete]
-        public Cpp.Cpp Cpp { get; private set; }
+        public global::Cpp.LuminaireTypeSynchronizer Cpp { get; private set; }
 
         public ComponentCloud.IComponentCloud ComponentCloud { get; private set; }
 
@@ -416,7 +414,7 @@ namespace MultiOne
                 {
                     CloudDatabaseHandler =
                         new CloudDatabaseHandler(GetDatabase());
-                    Cpp = new Cpp.Cpp(new Cpp.LuminaireApiHandler(GetDatabase()),
+                    Cpp = new global::Cpp.LuminaireTypeSynchronizer(new global::Cpp.LuminaireApiHandler(GetDatabase()),
                         CloudDatabaseHandler,
                         _logger);
                 }
@@ -442,6 +440,27 @@ namespace MultiOne
             }
 
             Cpp.SetProxyPreference(enabled, address, port);
+        }
+
+        /// <summary>
+        /// Downloads the FactoryLink data from the cloud back end that InitEcoFactoryLinkCloud made,
+        /// once at a time; without the FactoryLink privilege or a back end nothing is downloaded.
+        /// </summary>
+        internal void DownloadFactoryLinkData(PrivilegesController privilegesController)
+        {
+            if (!_initCompleted || _downloadInProgress || !privilegesController.Privileges.ShowAllowedOnFeature(PrivilegesWrapper.Feature.FactoryLink))
+                return;
+
+            _downloadInProgress = true;
+            if (_database == CloudDatabase.ComponentCloud)
+            {
+                ComponentCloud.DownloadCompleted += ComponentCloudOnDownloadCompleted;
+                ComponentCloud.DownloadFixtureTypes();
+                return;
+            }
+
+            Cpp.DownloadCompleted += CppOnDownloadCompleted;
+            Cpp.DownloadLuminairesData();
         }
 
         private void ComponentCloudOnDownloadCompleted(object sender, ResultEventArgs resultEventArgs)
@@ -653,7 +672,7 @@ namespace MultiOne
         {
             // Only Failed is rejected with a message. Both server-unreachable results pass, so the
             // tool still starts offline. Any other result fails without a message.
-            switch (_privilegesController.Privileges.IsLicenseGenuine())
+            switch (_privilegesController.Privileges.IsLicenseGenuine(false))
             {
                 case PrivilegesWrapper.LicenseGenuineResult.Failed:
                     ZentevikMessageBox.Show(Strings.KeyInvalidError, Strings.KeyInvalidErrorTitle);
@@ -956,7 +975,7 @@ namespace MultiOne
 
             if (int.TryParse(inputText, out int value))
             {
-                value = value.Clip(minValue, maxValue);
+                value = Validation.Clip(value, minValue, maxValue);
                 inputText = value.ToString(CultureInfo.InvariantCulture);
             }
 

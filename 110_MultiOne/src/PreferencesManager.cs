@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ApplicationControlComponents;
 using FileHandler.XML;
 using Utility;
 
@@ -89,7 +88,7 @@ namespace MultiOne
         {
             try
             {
-                XMLHandler.SaveObjectToXml(GetLocation(), _preferences);
+                XMLHandler.SaveObjectToXml(GetLocation(), _preferences, typeof(Preferences));
                 if (_preferences.ProxyChanged)
                 {
                     InvokeProxyPreferenceChangd();

@@ -96,7 +96,7 @@ namespace MultiOne
 
         private static void SetApplicationType()
         {
-            _applicationProfile = ApplicationProfile.MultiOne;
+            _applicationProfile = Profile.GetApplicationProfile();
         }
 
         private static void MainFormRestartRequired(object sender, EventArgs e)

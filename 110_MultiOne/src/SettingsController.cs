@@ -60,11 +60,11 @@ namespace MultiOne
             }
 
             // Outside the Lamp profile, DALI offers only interfaces whose Value contains
-            // "DALI_BUSTER2". The first match becomes the choice, or null if none match.
+            // "DaliBuster2". The first match becomes the choice, or null if none match.
             if (ApplicationState.ApplicationType != ApplicationProfile.Lamp && _viewModel.ModeBeingSelected == CommunicationMode.DALI)
             {
                 settings.Groups[0].Values[0].Items =
-                    settings.Groups[0].Values[0].Items.Where(value => value.Value.Contains("DALI_BUSTER2")).ToArray();
+                    settings.Groups[0].Values[0].Items.Where(value => value.Value.Contains("DaliBuster2")).ToArray();
                 settings.Groups[0].Values[0].ChosenValue = settings.Groups[0].Values[0].Items.FirstOrDefault();
             }
 
@@ -329,13 +329,13 @@ namespace MultiOne
             if (settings.Groups.Length > 0 && settings.Groups[0].Values.Length > 0)
             {
                 var value = settings.Groups[0].Values[0];
-                // Single needs exactly one item whose Value contains "DALI_BUSTER2"; none or
+                // Single needs exactly one item whose Value contains "DaliBuster2"; none or
                 // several throws InvalidOperationException.
-                value.ChosenValue = value.Items.Single(x => x.Value.Contains("DALI_BUSTER2"));
+                value.ChosenValue = value.Items.Single(x => x.Value.Contains("DaliBuster2"));
             }
 
             // Automatically continue with the only available subinterface
-            if (settings.Groups.Length > 0 && settings.Groups[0].Values.Length > 0 && settings.Groups[0].Values[0].ChosenValue != null && settings.Groups[0].Values[0].ChosenValue.Value.Contains("DALI_BUSTER2") && settings.Groups[0].Values[0].ChosenValue.Items[0].Items.Length == 1)
+            if (settings.Groups.Length > 0 && settings.Groups[0].Values.Length > 0 && settings.Groups[0].Values[0].ChosenValue != null && settings.Groups[0].Values[0].ChosenValue.Value.Contains("DaliBuster2") && settings.Groups[0].Values[0].ChosenValue.Items[0].Items.Length == 1)
             {
                 settings.Groups[0].Values[0].ChosenValue.Items[0].ChosenValue = settings.Groups[0].Values[0].ChosenValue.Items[0].Items[0];
             }
@@ -344,7 +344,7 @@ namespace MultiOne
         private String GetLocation()
         {
             // Load and save use this one path for every mode.
-            return Path.Combine(AssemblyInfo.GetApplicationDataPath(), Resources.daliSettingsFile);
+            return Path.Combine(AssemblyInfo.GetApplicationDataPath(), Properties.Resources.daliSettingsFile);
         }
 
         private void UsbEventListenerOnUsbEvent(object sender, EventArgs eventArgs)

@@ -22,6 +22,12 @@ namespace MultiOne
         /// Never show the connection settings dialog at start-up
         /// </summary>
         [XmlEnum(Name = "false")]
-        NeverOnStartUp
+        NeverOnStartUp,
+
+        OnWarningFunctional,
+
+        NoInterface = OnlyWhenNoInterface,
+        Always = AlwaysOnStartUp,
+        Never = NeverOnStartUp
     }
 }

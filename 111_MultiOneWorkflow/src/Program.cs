@@ -54,6 +54,8 @@ namespace MultiOneWorkflow
 
             _logFile = LoggerFactory.CreateLogger(LOG_FILE, new List<Tuple<LogType, string>> { new Tuple<LogType, string>(LogType.File, rollingLogLocation) }, verbose: false);
 
+            CheckExitCode(TimeBombAndActivation());
+
             _storage = new CliStorageFactory().GetWorkflowStorage();
 
             // Each step returns an ExitCode, and CheckExitCode ends the process at the first one
@@ -112,12 +114,13 @@ namespace MultiOneWorkflow
             _executor = new CliExecutorFactory().GetExecutor(_storage);
             _executor.Done += DoneHandler;
             _executor.LoggableEvent += LoggableEventHandler;
-            _executor.Start();
 
-            // Blocks the main thread until DoneHandler pulses _waitObject. A pulse with no waiter
-            // is lost, so if Done is raised before this thread reaches Monitor.Wait, Main never
-            // returns.
+            // The lock is held from before Start until Monitor.Wait releases it, so DoneHandler
+            // cannot pulse before this thread waits and the pulse is not lost.
+            Monitor.Enter(_waitObject);
+            _executor.Start();
             Wait(_waitObject);
+            Monitor.Exit(_waitObject);
 
             // The exit code is whatever the executor left in storage. The Main return value is
             // used only when the whole workflow runs.

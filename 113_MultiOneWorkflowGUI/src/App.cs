@@ -395,7 +395,7 @@ namespace MultiOneWorkflowGUI
                 _executor.LoggableEvent -= LoggableEventHandler;
 
                 // We need to clear all variables here
-                _storage.CurrentStep = WorkflowDataHandler.Step.None;
+                _storage.CurrentStep = WorkflowDataHandler.Step.Unknown;
 
                 LoadWorkflowConfiguration();
 

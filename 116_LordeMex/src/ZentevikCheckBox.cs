@@ -101,7 +101,10 @@ public class ZentevikCheckBox : UserControl, IWidgetStatus, IRawElementProviderS
         Bright,
         Dark,
         Transparent,
-        Radio
+        Radio,
+        Normal = White,
+        Checkbox = Dark,
+        Header = Bright
     }
 
     public string LabelText

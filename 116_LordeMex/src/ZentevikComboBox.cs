@@ -3,7 +3,7 @@ namespace LordeMex;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
+using static LordeMex.User32;
 using System.Drawing;
 
 /// <summary>
@@ -95,15 +95,6 @@ public class ZentevikComboBox : ComboBox, IWidgetStatus
     const int WM_PAINT           = 0x000F;
     const int WM_NC_PAINT        = 0x0085;
     const int WM_PRINTCLIENT     = 0x0318;
-    [DllImport("user32.dll", CharSet = CharSet.Auto)]
-    private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
-
-    [DllImport("user32", CharSet = CharSet.Auto, ExactSpelling = true)]
-    public static extern IntPtr GetWindowDC(IntPtr hWnd);
-
-    [DllImport("user32", CharSet = CharSet.Auto, ExactSpelling = true)]
-    public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
-
     protected override void Dispose(bool disposing)
     {
         // The panel is removed from Controls before it is disposed, and the base is disposed last.

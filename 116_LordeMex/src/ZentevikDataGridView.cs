@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
+using static LordeMex.User32;
 using System.Windows.Forms;
 using Utility;
 
@@ -21,15 +21,6 @@ namespace LordeMex
         private DataGridViewCellStyle _dataGridViewCellStyle1;
         private DataGridViewCellStyle _dataGridViewCellStyle2;
         private DataGridViewCellStyle _dataGridViewCellStyle3;
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
-
-        [DllImport("user32.dll")]
-        public static extern IntPtr GetWindowDC(IntPtr hWnd);
-
-        [DllImport("user32.dll")]
-        public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
         /// <summary>
         /// The status border is redrawn on every WM_PAINT, starting as Valid.

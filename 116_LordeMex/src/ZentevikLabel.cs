@@ -23,7 +23,9 @@ namespace LordeMex
             Green,
             Orange,
             Red,
-            White
+            White,
+            LabelFail = Red,
+            LabelSuccess = Green
         }
 
      

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.InteropServices;
+using static LordeMex.User32;
 using System.Windows.Forms;
 
 namespace LordeMex
@@ -247,18 +247,5 @@ namespace LordeMex
 			}
 		}
 		#endregion Private methods
-
-		#region P/Invokes
-
-		[DllImport("user32.dll", EntryPoint = "SendMessageA", CharSet = CharSet.Auto)]
-		private extern static IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
-
-		[DllImport("user32")]
-		public extern static IntPtr GetWindowDC(IntPtr hWnd);
-
-		[DllImport("user32")]
-		public extern static int ReleaseDC(IntPtr hWnd, IntPtr hDC);
-
-		#endregion P/Invokes
 	}
 }

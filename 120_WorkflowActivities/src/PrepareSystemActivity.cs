@@ -37,11 +37,26 @@ namespace WorkflowActivities
             try
             {
                 Storage.CommunicationManager = Storage.CommunicationManager ?? CommunicationManager.Instance;
-                InitProtocol(Storage.CommunicationType);
-                Storage.CommunicationManager.SwitchToProtocol(Storage.CommunicationType);
-
                 Storage.DevLayer = DeviceLayer.GetInstance;
                 Storage.FeaturesHandlerInitializers = Storage.FeaturesHandlerInitializers ?? new FeaturesHandlerInitializers();
+
+                if (Storage.CommunicationType == CommType.Dali || Storage.CommunicationType == CommType.Nfc)
+                {
+                    InitProtocol(Storage.CommunicationType);
+                    var status = Storage.CommunicationManager.SwitchToProtocol(Storage.CommunicationType).Connect();
+                    if (status != InterfaceConnectionStatus.Connected)
+                    {
+                        Fail(Step.NoSupportedInterfaceConnected, ExitCode.ThereIsNoMultiOneInterfaceToConnectTo, status.ToString());
+                        return;
+                    }
+                }
+                else
+                {
+                    // Before a protocol is chosen (the GUI's start-up run) both handlers are set up, so
+                    // the connected interfaces can be listed; nothing is connected yet.
+                    InitProtocol(CommType.Dali);
+                    InitProtocol(CommType.Nfc);
+                }
             }
             catch (Exception e)
             {
@@ -52,28 +67,35 @@ namespace WorkflowActivities
             Succeed();
         }
 
-        /// <summary>Registers the handler of the protocol once, pointed at the selected interface and port.</summary>
+        /// <summary>
+        /// Registers the handler of the protocol once, and points the registered handler at the
+        /// selected interface and port.
+        /// </summary>
         protected void InitProtocol(CommType commType)
         {
-            ICommHandler handler;
-            switch (commType)
+            if (Storage.CommunicationManager.GetNetworkLayout(commType) == null)
             {
-                case CommType.Dali:
-                    handler = DaliCommunicationFactory.CreateDaliCommHandler();
-                    break;
-                case CommType.Nfc:
-                    handler = NfcCommunicationFactory.CreateNfcCommunicationModule(true);
-                    break;
-                default:
-                    throw new ArgumentException(commType.ToString());
+                ICommHandler created;
+                switch (commType)
+                {
+                    case CommType.Dali:
+                        created = DaliCommunicationFactory.CreateDaliCommHandler();
+                        break;
+                    case CommType.Nfc:
+                        created = NfcCommunicationFactory.CreateNfcCommunicationModule(true);
+                        break;
+                    default:
+                        throw new ArgumentException(commType.ToString());
+                }
+
+                Storage.CommunicationManager.InitProtocol(commType, created, commType == CommType.Dali ? Storage.CommunicationAddress : null);
             }
 
-            if (!string.IsNullOrEmpty(Storage.SelectedInterface) && !string.IsNullOrEmpty(Storage.SelectedPort))
+            var handler = Storage.CommunicationManager.GetCommunicationHandler(commType);
+            if (commType == Storage.CommunicationType && !string.IsNullOrEmpty(Storage.SelectedInterface) && !string.IsNullOrEmpty(Storage.SelectedPort))
             {
                 handler.Settings = handler.ChangeInterfaceAndPortInSettings(Storage.SelectedInterface, Storage.SelectedPort);
             }
-
-            Storage.CommunicationManager.InitProtocol(commType, handler, commType == CommType.Dali ? Storage.CommunicationAddress : null);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace WorkflowActivities
             var printer = new PrinterSettings();
             if (!printer.IsValid)
             {
-                Fail(Step.SelectDefaultPrinterError, ExitCode.LabelDataPrinterFailed, Languages.Resources.ComponentStrings.ValidateDirectPrinterActivity_PrinterIsNoLongerConnected);
+                Fail(Step.SelectDefaultPrinterError, ExitCode.LabelDataPrinterFailed, Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.ValidateDirectPrinterActivity_PrinterIsNoLongerConnected));
                 return;
             }
 
@@ -50,9 +50,9 @@ namespace WorkflowActivities
                 return;
             }
 
-            if (!PrinterSettings.InstalledPrinters.Cast<string>().Contains(Storage.LabelPrintingSelectedPrinter))
+            if (!PrinterModule.PrinterUtility.AllInstalledPrinters().Contains(Storage.LabelPrintingSelectedPrinter))
             {
-                Fail(Step.PrinterError, ExitCode.LabelDataPrinterFailed, Languages.Resources.ComponentStrings.ValidateDirectPrinterActivity_PrinterIsNoLongerConnected);
+                Fail(Step.PrinterError, ExitCode.LabelDataPrinterFailed, Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.ValidateDirectPrinterActivity_PrinterIsNoLongerConnected));
                 return;
             }
 
@@ -63,6 +63,8 @@ namespace WorkflowActivities
     /// <summary>Draws the label of the configured device: one line per label field the settings ask for.</summary>
     public class WorkflowGenerateLabelImageActivity : WorkflowActivity
     {
+        private const int LABEL_DPI = 100;
+
         public WorkflowGenerateLabelImageActivity(WorkflowStorage storage, bool waitForUserInput) : base(storage, waitForUserInput) { }
 
         protected override Step ActivityStep => Step.GenerateLabelImage;
@@ -88,9 +90,10 @@ namespace WorkflowActivities
                 if (Storage.LabelPrintingPrintDate) lines.Add(DateTime.Now.ToString("yyyy-MM-dd"));
                 if (Storage.LabelPrintingPrintCustomField1) lines.Add(Storage.DataLoggingCustomFields.CustomField1);
                 if (Storage.LabelPrintingPrintCustomField2) lines.Add(Storage.DataLoggingCustomFields.CustomField2);
-                if (!string.IsNullOrEmpty(Storage.LabelPrintingSpecificData)) lines.Add(Storage.LabelPrintingSpecificData);
 
-                var image = new Bitmap(Math.Max(1, Storage.LabelWidth), Math.Max(1, Storage.LabelHeight));
+                // The label size is in inches; at 100 dpi one pixel is the printer's unit (1/100 inch).
+                var image = new Bitmap(Math.Max(1, (int)(Storage.LabelWidth * LABEL_DPI)), Math.Max(1, (int)(Storage.LabelHeight * LABEL_DPI)));
+                image.SetResolution(LABEL_DPI, LABEL_DPI);
                 using (var graphics = Graphics.FromImage(image))
                 using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(1, Storage.LabelFontSize)))
                 {
@@ -102,7 +105,7 @@ namespace WorkflowActivities
             }
             catch (Exception e)
             {
-                Fail(Step.LabelCreationError, ExitCode.LabelDataGenerationFailed, Languages.Resources.ComponentStrings.GenerateLabelImageActivity_LabelCannotBeCreated + " " + e.Message);
+                Fail(Step.LabelCreationError, ExitCode.LabelDataGenerationFailed, Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.GenerateLabelImageActivity_LabelCannotBeCreated) + " " + e.Message);
                 return;
             }
 
@@ -136,7 +139,7 @@ namespace WorkflowActivities
             }
             catch (Exception e)
             {
-                Fail(Step.PrintingError, ExitCode.LabelDataPrinterFailed, Languages.Resources.ComponentStrings.PrintingActivity_PrintingErrorOccurred + " " + e.Message);
+                Fail(Step.PrintingError, ExitCode.LabelDataPrinterFailed, Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.PrintingActivity_PrintingErrorOccurred) + " " + e.Message);
                 return;
             }
 

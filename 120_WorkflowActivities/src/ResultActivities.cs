@@ -55,8 +55,13 @@ namespace WorkflowActivities
             var id = GetDeviceIdentifier(Storage.WriteDevice);
             if (Storage.CheckUniqueId && !string.IsNullOrEmpty(id) && Storage.UniqueDeviceIds.Contains(id))
             {
-                Fail(Step.UniqueIdCheckFailure, ExitCode.DeviceIdCheck, "The device was already configured in this batch: " + id);
+                Fail(Step.UniqueIdCheckFailure, ExitCode.DeviceIdCheck, string.Format(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.UniqueIdCheckActivity_DeviceAlreadyConfigured), id));
                 return;
+            }
+
+            if (!string.IsNullOrEmpty(id) && !Storage.UniqueDeviceIds.Contains(id))
+            {
+                Storage.UniqueDeviceIds.Add(id);
             }
 
             Succeed();
@@ -87,7 +92,7 @@ namespace WorkflowActivities
             }
             catch (Exception e)
             {
-                Fail(Step.CityTouchClientSerializationError, ExitCode.ErrorCreatingCityTouchClientSerializedViewmodelFile, e.Message);
+                Fail(Step.CityTouchClientSerializationError, ExitCode.ErrorCreatingCityTouchClientSerializedViewmodelFile, string.Format(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.CityTouchClientSerializeViewmodelsActivity_SerializationError), e.Message));
                 return;
             }
 
@@ -121,7 +126,7 @@ namespace WorkflowActivities
             }
             catch (Exception e)
             {
-                Fail(Step.EcoFactorylinkExportingDataFailed, ExitCode.ErrorCreatingFactorylinkExportFile, e.Message);
+                Fail(Step.EcoFactorylinkExportingDataFailed, ExitCode.ErrorCreatingFactorylinkExportFile, string.Format(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.EcoFactorylinkInputExporterActivity_ErrorCreatingExportFile), e.Message));
                 return;
             }
 

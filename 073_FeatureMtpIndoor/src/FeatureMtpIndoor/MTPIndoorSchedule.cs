@@ -21,6 +21,11 @@ namespace FeatureMtpIndoor
         public MTPIndoorSchedule()
             : base(Strings.ResourceText22)
         {
+            _rStartDim = new Parameter<int>(MTPIndoorParameters.RStartDim, MTPIndoorParameters.RStartDim);
+            _rStopDim = new Parameter<int>(MTPIndoorParameters.RStopDim, MTPIndoorParameters.RStopDim);
+            _rTurnOff = new Parameter<int>(MTPIndoorParameters.RTurnOff, MTPIndoorParameters.RTurnOff);
+            _dimLevel = new Parameter<int>(MTPIndoorParameters.DimLevel, MTPIndoorParameters.DimLevel);
+
             CreateCollection();
             InitializeParameters();
         }

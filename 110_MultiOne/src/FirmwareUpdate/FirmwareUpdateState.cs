@@ -1,6 +1,3 @@
-using DeviceLayerInterface.Base;
-using DeviceLayerInterface.Util;
-using DeviceLayerInterface.Attributes;
 
 namespace MultiOne.FirmwareUpdate
 {

@@ -1,8 +1,5 @@
 using System;
 using DeviceLayerInterface;
-using DeviceLayerInterface.Base;
-using DeviceLayerInterface.Util;
-using DeviceLayerInterface.Attributes;
 
 namespace MultiOne.FirmwareUpdate
 {

@@ -397,7 +397,7 @@ namespace MultiOne.Forms
 			{
 				foreach (var control in entry.Value.Values.ToList().SelectMany(c => c))
 				{
-					control.Dispose();
+					((IDisposable)control).Dispose();
 				}
 			}
 			_dataContainerControls.Clear();

@@ -351,7 +351,7 @@ namespace MultiOne.Forms
         {
             // Indented and plain boxes end at the same right edge. Plain: Left 10, Width W-30, so
             // it ends at W-20. Indented: Left 25, Width W-45, so it also ends at W-20.
-            ZentevikCheckBox checkbox = new ZentevikCheckBox(showLock ? Resources.oemlock : null)
+            ZentevikCheckBox checkbox = new ZentevikCheckBox(showLock ? Properties.Resources.oemlock : null)
             {
                 LabelText = labelText,
                 Tag = tag,
@@ -1047,7 +1047,7 @@ namespace MultiOne.Forms
             // 
             // imgOemProtection
             // 
-            imgOemProtection.Image = Resources.oemlock;
+            imgOemProtection.Image = Properties.Resources.oemlock;
             imgOemProtection.Location = new Point(6, 242);
             imgOemProtection.Margin = new Padding(6, 6, 3, 3);
             imgOemProtection.Name = "imgOemProtection";

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using CommLayerInterface;
 using FeaturesHandler;
+using DataHandler = FeaturesHandler.DataHandler;
 using FileHandler;
 using NetworkLayout;
 using LordeMex;
@@ -49,7 +50,7 @@ namespace MultiOne.Forms
         private const int MAX_LOGGING_MESSAGES = 5000;
 
         private readonly DataTable _messagesTable;
-        private Commands _daliCommands;
+        private global::CommLayerInterface.Commands _daliCommands;
         private LordeMex.ZentevikDataGridView loggingDataGridView;
         private readonly Color _warningColor = Color.FromArgb(255, 102, 0);
         private readonly Color _failedColor = Color.FromArgb(204, 0, 0);
@@ -258,13 +259,13 @@ namespace MultiOne.Forms
             string action;
             switch (args.State)
             {
-                case DataHandler.CommunicationState.Read:
+                case DataHandler.CommunicationState.Reading:
                     action = TEXT_READING;
                     break;
-                case DataHandler.CommunicationState.Write:
+                case DataHandler.CommunicationState.Writing:
                     action = TEXT_WRITING;
                     break;
-                case DataHandler.CommunicationState.Reset:
+                case DataHandler.CommunicationState.Resetting:
                     action = TEXT_RESETTING;
                     break;
                 // Any state other than read or reset is logged as writing.
@@ -402,9 +403,9 @@ namespace MultiOne.Forms
             int commandId = message.Cmd[0];
             foreach (DataRow row in _daliCommands.CommandsTable.Rows)
             {
-                if (row.Field<int>("CMD_ID") == commandId)
+                if (row.Field<int>("Cmd") == commandId)
                 {
-                    return GuiUtility.GetDisplayableNameDaliCommand(row.Field<string>("CMD_NAME"), row.Field<int>("CMD_DALI_ED"));
+                    return GuiUtility.GetDisplayableNameDaliCommand(row.Field<string>("Name"), row.Field<int>("Repeat"));
                 }
             }
             return string.Empty;

@@ -107,7 +107,7 @@ namespace MultiOne.Forms
                 // current directory. Only a missing file is reported to the user; any other
                 // exception from StartProcess propagates.
                 Utility.Process.StartProcess(Path.Combine(Directory.GetParent(
-                    Assembly.GetExecutingAssembly().Location).ToString(), Resources.gettingStartedFile));
+                    Assembly.GetExecutingAssembly().Location).ToString(), Properties.Resources.gettingStartedFile));
             }
             catch (FileNotFoundException)
             {
@@ -120,7 +120,7 @@ namespace MultiOne.Forms
             try
             {
                 Utility.Process.StartProcess(Path.Combine(Directory.GetParent(
-                    Assembly.GetExecutingAssembly().Location).ToString(), Resources.manualFile));
+                    Assembly.GetExecutingAssembly().Location).ToString(), Properties.Resources.manualFile));
             }
             catch (FileNotFoundException)
             {
@@ -132,7 +132,7 @@ namespace MultiOne.Forms
             try
             {
                 Utility.Process.StartProcess(Path.Combine(Directory.GetParent(
-                    Assembly.GetExecutingAssembly().Location).ToString(), Resources.EULA));
+                    Assembly.GetExecutingAssembly().Location).ToString(), Properties.Resources.EULA));
             }
             catch (FileNotFoundException)
             {
@@ -294,7 +294,7 @@ namespace MultiOne.Forms
         /// </summary>
         private void SetupDocumentIcon(PictureBox box, string name, int x, int y, int tabIndex, EventHandler click, bool hoverCursor)
         {
-            box.Image = Resources.document_icon;
+            box.Image = Properties.Resources.document_icon;
             box.Location = new Point(x, y);
             box.Name = name;
             box.Size = new Size(16, 16);
@@ -414,8 +414,8 @@ namespace MultiOne.Forms
             // Header
             pbxHeader.Dock = DockStyle.Top;
             pbxHeader.Image = Profile.GetApplicationProfile().ToString() == "Expert"
-                ? Resources.mode_selector_header_text_expert
-                : Resources.mode_selector_header_text;
+                ? Properties.Resources.mode_selector_header_text_expert
+                : Properties.Resources.mode_selector_header_text;
             pbxHeader.Location = new Point(0, 0);
             pbxHeader.Name = "pbxHeader";
             pbxHeader.Size = new Size(645, 104);

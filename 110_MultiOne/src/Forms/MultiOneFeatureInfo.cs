@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using FeaturesHandler.MasterFeatureHandler;
-using LordeMex.ZentevikVerticalTabControl;
+using static LordeMex.ZentevikVerticalTabControl;
 
 namespace MultiOne.Forms
 {
@@ -83,6 +83,19 @@ namespace MultiOne.Forms
          {
             FeaturePage.Dispose();
             FeaturePage = null;
+         }
+      }
+
+      /// <summary>
+      /// Puts the view of this feature (made for its view model and the current privileges) on
+      /// its page; a feature without a view keeps the page as it is.
+      /// </summary>
+      internal void CreateFeatureView(PrivilegesWrapper.IPrivilegesAdapter privileges)
+      {
+         System.Windows.Forms.Control view = Features.View.FeatureViewFactory.Create(this, privileges);
+         if (view != null)
+         {
+            FeaturePage.Control = view;
          }
       }
 

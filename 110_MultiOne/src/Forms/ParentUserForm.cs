@@ -33,7 +33,10 @@ namespace MultiOne.Forms
             /// <summary>
             /// Indicates a communication with warnings.
             /// </summary>
-            Warning = 2
+            Warning = 2,
+            OK = Succes,
+            Success = Succes,
+            Fail = Failed
         }
         #endregion COMMUNCATION RESULT
 

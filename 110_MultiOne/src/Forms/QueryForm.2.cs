@@ -6,7 +6,6 @@ using PluginInterface;
 using WeifenLuo.WinFormsUI.Docking;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DeviceCommunicationExceptions;
 using System.Drawing;
 using ZentevikStatusControl;
 

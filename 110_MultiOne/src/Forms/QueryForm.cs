@@ -6,7 +6,6 @@ using CommLayerInterface;
 using CommLayer;
 using CommLayer.InterfaceProxy;
 using DeviceLayerInterface;
-using MultiOne.GenericHelpers;
 using NetworkLayout;
 using LordeMex;
 using ZentevikStatusControl;

@@ -190,8 +190,8 @@ namespace MultiOne.Forms
                                 if (ApplicationState.ApplicationType == ApplicationProfile.Mosaic)
                                 {
                                     // In the Mosaic profile, Ace mode lists only the
-                                    // "DALI_BUSTER2" interface, and other modes list every item.
-                                    if ((_viewModel.ModeBeingSelected != CommunicationMode.Ace) || i.Value == "DALI_BUSTER2")
+                                    // "DaliBuster2" interface, and other modes list every item.
+                                    if ((_viewModel.ModeBeingSelected != CommunicationMode.Ace) || i.Value == "DaliBuster2")
                                         AddComboboxItem(comboBox, i);
                                 }
                                 else

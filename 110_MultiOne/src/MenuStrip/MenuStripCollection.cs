@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using MultiOne.Forms;
 using MultiOne.Forms.FeaturesForm;
-using MultiOne.Language;
 
 namespace MultiOne.MenuStrip
 {

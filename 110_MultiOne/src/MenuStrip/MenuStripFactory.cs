@@ -56,7 +56,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("scanToolStripMenuItem",
                                                       Keys.D | Keys.Control, MenuStripResources.GetScanMenuItemText);
-            item.Image = Resources.find;
+            item.Image = Properties.Resources.find;
             return item;
         }
 
@@ -112,7 +112,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("readToolStripMenuItem", Keys.R | Keys.Control,
                                                       MenuStripResources.ReadMenuItemText);
-            item.Image = Resources.read;
+            item.Image = Properties.Resources.read;
             // None draws the image at its own size instead of scaling it to the strip's
             // ImageScalingSize.
             item.ImageScaling = ToolStripItemImageScaling.None;
@@ -122,7 +122,7 @@ namespace MultiOne.MenuStrip
         internal static ToolStripMenuItem GetWriteMenuItem()
         {
             ToolStripMenuItem item = GetToolStripMenu("writeToolStripMenuItem", Keys.W | Keys.Control, MenuStripResources.WriteMenuItemText);
-            item.Image = Resources.write;
+            item.Image = Properties.Resources.write;
             item.ImageScaling = ToolStripItemImageScaling.None;
             return item;
         }
@@ -131,7 +131,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("writeNetworkToolStripMenuItem", Keys.W | Keys.Shift | Keys.Control,
                                                       MenuStripResources.WriteNetworkMenuItemText);
-            item.Image = Resources.write;
+            item.Image = Properties.Resources.write;
             item.ImageScaling = ToolStripItemImageScaling.None;
             return item;
         }
@@ -140,7 +140,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("resetToolStripMenuItem",
                                                       Keys.T | Keys.Control, MenuStripResources.ResetMenuItemText);
-            item.Image = Resources.reset;
+            item.Image = Properties.Resources.reset;
             item.ImageScaling = ToolStripItemImageScaling.None;
             return item;
         }
@@ -154,7 +154,7 @@ namespace MultiOne.MenuStrip
         internal static ToolStripMenuItem GetPanelsMenuItem(FormController controller)
         {
             ToolStripMenuItem item = GetToolStripMenu("panelsToolStripMenuItem", Keys.None, MenuStripResources.PanelsMenuItemText);
-            item.Image = Resources.document_icon;
+            item.Image = Properties.Resources.document_icon;
 
             // Add all submenus
             foreach (var panel in controller.AvailablePanels)
@@ -163,7 +163,7 @@ namespace MultiOne.MenuStrip
                 // Sub-items get no Name, so they cannot be looked up by key in DropDownItems. The
                 // panel's display value becomes the text.
                 ToolStripMenuItem subItem = GetToolStripMenu(null, Keys.None, name);
-                subItem.Image = Resources.document_icon;
+                subItem.Image = Properties.Resources.document_icon;
                 // Throws if the key's string form matches no MultiOnePanels member, which aborts
                 // building the whole panels menu.
                 MultiOnePanels panelType = (MultiOnePanels) Enum.Parse(typeof (MultiOnePanels), panel.Key.ToString());
@@ -236,7 +236,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("gettingStartedToolStripMenuItem",
                                                       Keys.F1 | Keys.Shift, MenuStripResources.GettingStartedMenuItemText);
-            item.Image = Resources.help;
+            item.Image = Properties.Resources.help;
             return item;
         }
 
@@ -244,7 +244,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("userManualToolStripMenuItem",
                                                       Keys.F1, MenuStripResources.UserManualMenuItemText);
-            item.Image = Resources.help;
+            item.Image = Properties.Resources.help;
             return item;
         }
 
@@ -252,7 +252,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("EULAToolStripMenuItem", Keys.None,
                                                       MenuStripResources.EULAMenuItemText);
-            item.Image = Resources.help;
+            item.Image = Properties.Resources.help;
             return item;
         }
 
@@ -260,7 +260,7 @@ namespace MultiOne.MenuStrip
         {
             ToolStripMenuItem item = GetToolStripMenu("engineerUserManualToolStripMenuItem",
                                                       Keys.None, MenuStripResources.EngineerUserManualMenuItemText);
-            item.Image = Resources.help;
+            item.Image = Properties.Resources.help;
             return item;
         }
 
@@ -280,7 +280,7 @@ namespace MultiOne.MenuStrip
             // The tooltip text repeats the Ctrl+R shortcut set in GetReadMenuItem, so the shortcut
             // and the resource must change together.
             ToolStripButton button = GetButton();
-            button.Image = Resources.read;
+            button.Image = Properties.Resources.read;
             button.ImageScaling = ToolStripItemImageScaling.None;
             button.Name = "readToolStripButton";
             button.Text = MenuStripResources.ReadButtonText;
@@ -293,7 +293,7 @@ namespace MultiOne.MenuStrip
             // The tooltip resource repeats Ctrl+W from GetWriteMenuItem, so both must stay in
             // step.
             ToolStripButton button = GetButton();
-            button.Image = Resources.write;
+            button.Image = Properties.Resources.write;
             button.ImageScaling = ToolStripItemImageScaling.None;
             button.Name = "writeToolStripButton";
             button.Text = MenuStripResources.WriteButtonText;
@@ -306,7 +306,7 @@ namespace MultiOne.MenuStrip
             // The tooltip resource repeats Ctrl+T from GetResetMenuItem, so both must stay in
             // step.
             ToolStripButton button = GetButton();
-            button.Image = Resources.reset;
+            button.Image = Properties.Resources.reset;
             button.ImageScaling = ToolStripItemImageScaling.None;
             button.Name = "resetToolStripButton";
             button.Text = MenuStripResources.ResetButtonText;
@@ -317,7 +317,7 @@ namespace MultiOne.MenuStrip
         internal static ToolStripButton GetSaveButton()
         {
             ToolStripButton button = GetButton();
-            button.Image = Resources.save;
+            button.Image = Properties.Resources.save;
             button.Name = "saveToolStripButton";
             button.Text = MenuStripResources.SaveButtonText;
             // Only the image is drawn, but Text is still used for the automatic tooltip.
@@ -328,7 +328,7 @@ namespace MultiOne.MenuStrip
         internal static ToolStripButton GetOpenButton()
         {
             ToolStripButton button = GetButton();
-            button.Image = Resources.open;
+            button.Image = Properties.Resources.open;
             button.Name = "openToolStripButton";
             button.Text = MenuStripResources.OpenButtonText;
             button.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -340,7 +340,7 @@ namespace MultiOne.MenuStrip
             ToolStripDropDownButton autoReadTimerButton = new ToolStripDropDownButton();
             // Magenta pixels in the clock image are drawn transparent.
             autoReadTimerButton.ImageTransparentColor = Color.Magenta;
-            autoReadTimerButton.Image = Resources.clock;
+            autoReadTimerButton.Image = Properties.Resources.clock;
             autoReadTimerButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             autoReadTimerButton.Name = "timedReadDropDownButton";
             autoReadTimerButton.Text = MenuStripResources.AutoReadButtonText;
@@ -372,7 +372,7 @@ namespace MultiOne.MenuStrip
             {
                 accessLevelButton.ImageTransparentColor = Color.Magenta;
                 accessLevelButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-                accessLevelButton.Image = Resources.ico_lock;
+                accessLevelButton.Image = Properties.Resources.ico_lock;
                 accessLevelButton.Name = "accessControlDropDownButton";
                 accessLevelButton.Text = MenuStripResources.AccessLevelButtonText;
 

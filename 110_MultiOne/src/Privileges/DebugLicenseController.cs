@@ -1,3 +1,4 @@
+using PrivilegesInterfaceWrapper = PrivilegesNative;
 using PrivilegesWrapper;
 using Utility;
 
@@ -11,17 +12,17 @@ namespace MultiOne.Privileges
     {
         internal void AddOperationOnFeature(FeatureOperation operation, PrivilegesWrapper.Feature feature)
         {
-            PrivilegesInterfaceWrapper.DebugAddOperationOnFeatureWin32(operation, feature);
+            PrivilegesInterfaceWrapper.DebugAddOperationOnFeature(operation, feature);
         }
 
         internal void AddOperationOnPlugin(PluginOperation operation, PrivilegesWrapper.Plugin plugin)
         {
-            PrivilegesInterfaceWrapper.DebugAddOperationOnPluginWin32(operation, plugin);
+            PrivilegesInterfaceWrapper.DebugAddOperationOnPlugin(operation, plugin);
         }
 
         internal void Activate()
         {
-            PrivilegesInterfaceWrapper.DebugActivateWin32();
+            PrivilegesInterfaceWrapper.DebugActivate();
         }
     }
 }

@@ -1,3 +1,4 @@
+using PrivilegesInterfaceWrapper = PrivilegesNative;
 using System;
 using PrivilegesWrapper;
 using Utility;

@@ -13,6 +13,8 @@ namespace PrivilegesWrapper
         /// </summary>
         PluginDisabled = 0,
 
+        None = PluginDisabled,
+
         /// <summary>
         /// Plugin is enabled.
         /// </summary>

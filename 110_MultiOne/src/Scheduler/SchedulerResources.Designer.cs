@@ -226,5 +226,67 @@ namespace MultiOne.Scheduler {
                 return ResourceManager.GetString("VerificationFailed", resourceCulture);
             }
         }
+            /// <summary>Looks up a localized string similar to Address.</summary>
+        internal static string Address {
+            get {
+                return ResourceManager.GetString("Address", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to Command.</summary>
+        internal static string Command {
+            get {
+                return ResourceManager.GetString("Command", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to CommandType.</summary>
+        internal static string CommandType {
+            get {
+                return ResourceManager.GetString("CommandType", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to Data.</summary>
+        internal static string Data {
+            get {
+                return ResourceManager.GetString("Data", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to DataContainer.</summary>
+        internal static string DataContainer {
+            get {
+                return ResourceManager.GetString("DataContainer", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to DeviceAddress.</summary>
+        internal static string DeviceAddress {
+            get {
+                return ResourceManager.GetString("DeviceAddress", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to LoopCount.</summary>
+        internal static string LoopCount {
+            get {
+                return ResourceManager.GetString("LoopCount", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to NumberOfBytes.</summary>
+        internal static string NumberOfBytes {
+            get {
+                return ResourceManager.GetString("NumberOfBytes", resourceCulture);
+            }
+        }
+
+        /// <summary>Looks up a localized string similar to Write.</summary>
+        internal static string Write {
+            get {
+                return ResourceManager.GetString("Write", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using CommLayer.InterfaceProxy;
-using CommLayer.CommData;
-using HandlingDevices;
 using DevLayer;
 using NetworkLayout;
 using Utility.EventArgs;

@@ -4,7 +4,6 @@ using System.Linq;
 using CommLayer.InterfaceProxy;
 using CommLayerInterface;
 using DevLayer;
-using MultiOne.Assets.MyStrings;
 using NetworkLayout;
 
 namespace MultiOne.UserActions

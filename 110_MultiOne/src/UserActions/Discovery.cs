@@ -1,7 +1,6 @@
 using CommLayer.InterfaceProxy;
 using CommLayerInterface;
 using DevLayer;
-using MultiOne.Assets.MyStrings;
 using NetworkLayout;
 
 namespace MultiOne.UserActions

@@ -4,7 +4,6 @@ using System.Linq;
 using CommLayer.InterfaceProxy;
 using CommLayerInterface;
 using DevLayer;
-using MultiOne.Assets.MyStrings;
 using NetworkLayout;
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
@@ -108,7 +107,7 @@ namespace MultiOne.UserActions
             var duplicateShortAddresses = e.DiscoveredDevices.DevicesByShortAddress
                 .Where(device => device.Value == NumberOfDevices.Multiple).Select(device => device.Key).ToList();
             var uncommissionedDevicesExist = e.DiscoveredDevices.UncommissionedDevices !=
-                                             UncommissionedDevice.None;
+                                             NumberOfDevices.None;
             // The dialog shown depends on what was found: clashes and unaddressed devices, clashes
             // only, unaddressed only, or neither.
             if (duplicateShortAddresses.Any() && uncommissionedDevicesExist)

@@ -5,6 +5,7 @@ namespace LordeMex.Features {
   /// </summary>
   public enum MtpValuesUnit {
     DegreesCelcius,
-    Ohm
+    Ohm,
+    Dc = DegreesCelcius
   }
 }

@@ -29,7 +29,10 @@ namespace LordeMex.Features
     public enum AocEnablingMode
     {
       Enable,
-      ExternalRSet
+      ExternalRSet,
+      Disabled,
+      Off = Disabled,
+      After = Enable
     }
 
     public event EventHandler ValueChanged;

@@ -468,7 +468,9 @@ namespace LordeMex.Features
 			/// <summary>
 			/// Level unit is precentage.
 			/// </summary>
-			Precentage
+			Precentage,
+			InArcPower = ArcPower,
+			InArcPercentage = Precentage
 		}
 	}
 }

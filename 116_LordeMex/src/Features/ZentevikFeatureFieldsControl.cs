@@ -89,6 +89,14 @@ namespace LordeMex.Features
             return field;
         }
 
+        protected Field AddText(string name)
+        {
+            var box = new ZentevikTextBox { Width = 120 };
+            Field field = AddField(name, box);
+            box.TextChanged += (sender, args) => OnFieldChanged(field);
+            return field;
+        }
+
         private Field AddField(string name, Control widget)
         {
             var field = new Field
@@ -139,6 +147,10 @@ namespace LordeMex.Features
             {
                 value = check.Checked;
             }
+            else if (widget is TextBox text)
+            {
+                value = text.Text;
+            }
             else
             {
                 value = ((ComboBox)widget).SelectedItem is KeyValuePair<int, string> item ? item.Key : 0;
@@ -162,6 +174,10 @@ namespace LordeMex.Features
                 else if (widget is ZentevikCheckBox check)
                 {
                     check.Checked = Convert.ToBoolean(value, CultureInfo.InvariantCulture);
+                }
+                else if (widget is TextBox text)
+                {
+                    text.Text = Convert.ToString(value, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -208,6 +224,13 @@ namespace LordeMex.Features
             }, this);
         }
 
+        /// <summary>Shows the unit after the field's label.</summary>
+        protected void SetUnit(string name, string unit)
+        {
+            ZentevikLabel label = F(name).Label;
+            label.Text = LabelFromName(name) + (string.IsNullOrEmpty(unit) ? string.Empty : " (" + unit + ")");
+        }
+
         protected void SetMinimum(string name, decimal minimum)
         {
             var box = (ZentevikNumericUpDown)F(name).Widget;
@@ -244,6 +267,8 @@ namespace LordeMex.Features
         {
             _holdEvents = false;
         }
+
+        protected bool EventsSuspended => _holdEvents;
 
         /// <summary>Shows the feature-enable check box.</summary>
         public bool ShowEnabled

@@ -666,5 +666,59 @@ namespace Languages.Resources {
                 return ResourceManager.GetString("Workflow_Configuration_Fail", resourceCulture);
             }
         }
+            
+        /// <summary>
+        ///   Looks up a localized string similar to The view models of the device could not be serialized: {0}.
+        /// </summary>
+        public static string CityTouchClientSerializeViewmodelsActivity_SerializationError {
+            get {
+                return ResourceManager.GetString("CityTouchClientSerializeViewmodelsActivity_SerializationError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The devices could not be reset to factory-new addressing..
+        /// </summary>
+        public static string DaliFactoryNewActivity_ResetFailure {
+            get {
+                return ResourceManager.GetString("DaliFactoryNewActivity_ResetFailure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The factory-link export file could not be created: {0}.
+        /// </summary>
+        public static string EcoFactorylinkInputExporterActivity_ErrorCreatingExportFile {
+            get {
+                return ResourceManager.GetString("EcoFactorylinkInputExporterActivity_ErrorCreatingExportFile", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The label data could not be generated: {0}.
+        /// </summary>
+        public static string GenerateAndExportLabelDataActivity_UnableToGenerateLabelData {
+            get {
+                return ResourceManager.GetString("GenerateAndExportLabelDataActivity_UnableToGenerateLabelData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The label data could not be exported: {0}.
+        /// </summary>
+        public static string GenerateAndExportLabelDataActivity_UnableToExportLabelData {
+            get {
+                return ResourceManager.GetString("GenerateAndExportLabelDataActivity_UnableToExportLabelData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The device {0} was already configured in this batch..
+        /// </summary>
+        public static string UniqueIdCheckActivity_DeviceAlreadyConfigured {
+            get {
+                return ResourceManager.GetString("UniqueIdCheckActivity_DeviceAlreadyConfigured", resourceCulture);
+            }
+        }
     }
 }

@@ -28,6 +28,15 @@ namespace WorkflowActivities.Generic
                 DeviceIdentifier = GetDeviceIdentifier(device)
             };
 
+            // With /dldp the node's own properties are read from the device for the data log.
+            var nodeInfo = device.Node?.NodeInfo as NetworkLayout.NodeInfo;
+            if (Storage.DataLoggingReadDevicePropertiesEnabled && nodeInfo != null)
+            {
+                new CommLayer.InterfaceProxy.NodePropertiesProxy(Storage.CommunicationManager).ReadNodeProperties(device.Node);
+                Storage.DeviceProperties.HardwareVersion = nodeInfo.GetDisplayableHardwareVersion() ?? string.Empty;
+                Storage.DeviceProperties.FirmwareRevision = nodeInfo.FirmwareRevision?.ToString() ?? string.Empty;
+            }
+
             Succeed();
         }
     }

@@ -24,10 +24,8 @@ namespace WorkflowActivities.Storage
 
     }
 
-    /// <summary>Storage of the MultiOne Express workflow: the Basic storage with an application profile.</summary>
+    /// <summary>Storage of the MultiOne Express workflow: the Basic storage (the application profile is the workflow storage's).</summary>
     public class MultiOneExpressStorage : MultiOneBasicStorage
     {
-        public WorkflowProfile ApplicationProfile { get; set; }
-
     }
 }

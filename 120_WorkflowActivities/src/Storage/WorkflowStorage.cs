@@ -135,9 +135,16 @@ namespace WorkflowActivities.Storage
 
         public DeviceConfigurationMode ConfigurationMode { get; set; }
 
-        public DeviceConfigurationType ConfigurationType { get; set; }
+        /// <summary>What configures the devices; a run configures from its feature file unless set otherwise.</summary>
+        public DeviceConfigurationType ConfigurationType { get; set; } = DeviceConfigurationType.FeatureFile;
 
         public FeatureFileSelectionMode FeatureFileSelectionMode { get; set; }
+
+        /// <summary>The folder of feature files barcode reading chooses from.</summary>
+        public string BarcodeReadingFeaturesFilesLocation { get; set; }
+
+        /// <summary>The program profile the workflow runs for.</summary>
+        public WorkflowProfile ApplicationProfile { get; set; }
 
         public bool UserPreferencesLoadFailure { get; set; }
 
@@ -229,15 +236,17 @@ namespace WorkflowActivities.Storage
 
         public bool LabelPrintingPrintCustomField2 { get; set; }
 
-        public string LabelPrintingSpecificData { get; set; }
+        /// <summary>The user adds device-specific label data (the custom fields) before the label is made.</summary>
+        public bool LabelPrintingSpecificData { get; set; }
 
         public LabelFeature LabelFeature1 { get; set; }
 
         public LabelFeature LabelFeature2 { get; set; }
 
-        public int LabelWidth { get; set; }
+        /// <summary>Label size in inches.</summary>
+        public decimal LabelWidth { get; set; }
 
-        public int LabelHeight { get; set; }
+        public decimal LabelHeight { get; set; }
 
         public int LabelFontSize { get; set; }
 
@@ -259,7 +268,8 @@ namespace WorkflowActivities.Storage
 
         public bool DataLoggingReadDevicePropertiesEnabled { get; set; }
 
-        public bool DataLoggingFileAppend { get; set; }
+        /// <summary>The user fills the custom fields of the data log for each device.</summary>
+        public bool DataLoggingUseCustomData { get; set; }
 
         public DataloggingCustomFields DataLoggingCustomFields { get; set; } = new DataloggingCustomFields();
 

@@ -19,9 +19,12 @@ namespace WorkflowActivities.Workflow
                 return;
             }
 
+            // The batch size can only be entered again: this step has no failure outcome.
             if (Storage.BatchSize == 0)
             {
-                Fail(Step.EnterBatchSize, ExitCode.BatchSizeInvalid, Languages.Resources.WorkflowStrings.EnterBatchSizeView_EnterBatchSize);
+                Storage.LastExitCode = ExitCode.BatchSizeInvalid;
+                Storage.StepAndGuiMessage = new System.Tuple<string, string>(Step.EnterBatchSize.ToString(), Languages.Resources.WorkflowStrings.EnterBatchSizeView_EnterBatchSize);
+                InvokeDone(new RetryPurpose());
                 return;
             }
 
@@ -51,7 +54,10 @@ namespace WorkflowActivities.Workflow
         }
     }
 
-    /// <summary>Succeeds when the batch has configured as many devices as its size, so the batch finishes.</summary>
+    /// <summary>
+    /// Counts the configured device in the batch: batch success when the batch has configured as many
+    /// devices as its size (the batch finishes), else success (the next device).
+    /// </summary>
     public class BatchCompleteGuardActivity : WorkflowActivity
     {
         public BatchCompleteGuardActivity(WorkflowStorage storage, bool waitForUserInput) : base(storage, waitForUserInput) { }
@@ -60,13 +66,14 @@ namespace WorkflowActivities.Workflow
 
         protected override void RunActivity()
         {
+            Storage.BatchProgress++;
             if (Storage.BatchProgress >= Storage.BatchSize)
             {
-                Succeed();
+                InvokeDone(new BatchSuccessPurpose());
                 return;
             }
 
-            InvokeDone(new FailurePurpose());
+            Succeed();
         }
     }
 

@@ -38,7 +38,7 @@ namespace WorkflowActivities.Workflow
 
             if (!e.Result)
             {
-                Fail(Step.DaliFactoryNew, ExitCode.DaliFactoryNewFailure, e.Message ?? ErrorCode.ComponentsDaliFactoryNewActivityResetFailure.ToString());
+                Fail(Step.DaliFactoryNew, ExitCode.DaliFactoryNewFailure, Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.DaliFactoryNewActivity_ResetFailure));
                 return;
             }
 

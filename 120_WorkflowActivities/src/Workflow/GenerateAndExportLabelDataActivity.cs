@@ -45,7 +45,7 @@ namespace WorkflowActivities.Workflow
             }
             catch (Exception e)
             {
-                Fail(Step.GenerateLabelDataError, ExitCode.LabelDataGenerationFailed, e.Message);
+                Fail(Step.GenerateLabelDataError, ExitCode.LabelDataGenerationFailed, string.Format(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.GenerateAndExportLabelDataActivity_UnableToGenerateLabelData), e.Message));
                 return;
             }
 
@@ -56,7 +56,7 @@ namespace WorkflowActivities.Workflow
             }
             catch (Exception e)
             {
-                Fail(Step.ExportLabelDataError, ExitCode.LabelDataExportFailed, e.Message);
+                Fail(Step.ExportLabelDataError, ExitCode.LabelDataExportFailed, string.Format(Languages.Languages.PrefixWithErrorNumber(Languages.Resources.ComponentStrings.GenerateAndExportLabelDataActivity_UnableToExportLabelData), e.Message));
                 return;
             }
 

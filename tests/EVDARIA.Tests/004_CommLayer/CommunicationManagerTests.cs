@@ -33,8 +33,8 @@ namespace EVDARIA.Tests.CommLayer
             handler.Interfaces.Add("USB-DALI");
             Assert.Equal(CommType.Dali, Assert.Single(manager.GetConnectedInterfaces()));
 
-            var saved = manager.GetConnectionSettings(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"));
-            Assert.Equal(Tuple.Create(CommType.Dali, "COM3", "USB-DALI"), saved);
+            var saved = manager.GetConnectionSettings(Tuple.Create(CommType.Dali, "USB-DALI", "COM3"));
+            Assert.Equal(Tuple.Create(CommType.Dali, "USB-DALI", "COM3"), saved);
         }
 
         [Fact]

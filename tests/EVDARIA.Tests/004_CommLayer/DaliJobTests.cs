@@ -45,8 +45,8 @@ namespace EVDARIA.Tests.CommLayer
                 manager.InitProtocol(CommType.DALI, handler);
                 Assert.Equal(CommType.Dali, Assert.Single(manager.GetConnectedInterfaces()));
                 var settings = manager.GetConnectionSettings(null);
-                Assert.Equal(Tuple.Create(CommType.Dali, "DB2SIM0001", "IOLAB - DaliBuster2"), settings);
-                handler.Settings = handler.ChangeInterfaceAndPortInSettings(settings.Item3, settings.Item2);
+                Assert.Equal(Tuple.Create(CommType.Dali, "IOLAB - DaliBuster2", "DB2SIM0001"), settings);
+                handler.Settings = handler.ChangeInterfaceAndPortInSettings(settings.Item2, settings.Item3);
                 Assert.Equal(InterfaceConnectionStatus.Connected, manager.SwitchToProtocol(CommType.Dali).Connect());
 
                 var node = new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(3), NodeInfo = new DaliNodeInfo() };

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -6,6 +7,8 @@ using System.Windows.Forms;
 using LordeMex;
 using LordeMex.Features;
 using Xunit;
+using System.Data;
+using global::ZentevikStatusControl;
 
 namespace EVDARIA.Tests.Widgets
 {
@@ -94,6 +97,142 @@ namespace EVDARIA.Tests.Widgets
                 Assert.Equal(new PointF(70, 80), graph.GraphPoints[2].Value);
                 Assert.False(graph.MovePoint(2, new PointF(0, 0)));
                 Assert.Equal(new[] { 1 }, changed);
+            }
+        }
+
+        [Fact]
+        public void FieldEditorKeepsValuesInBoundsReportsStatusAndRaisesChangesOnlyWhenNotSuspended()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikMinDimLevel1To10VControl();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.InitializeCurveSelection(new Dictionary<byte, string> { { 1, "Linear" }, { 2, "Logarithmic" } });
+                editor.LightLevelMaximum = 50;
+                editor.LightLevelValue = 80;
+                editor.CurveSelectionValue = 2;
+                editor.ValueStatus = BorderStatus.Invalid;
+                int changes = 0;
+                editor.ValueChanged += (s, e) => changes++;
+                var level = Descendants(editor).OfType<ZentevikNumericUpDown>().First();
+
+                Assert.Equal(50, editor.LightLevelValue);
+                Assert.Equal(2, editor.CurveSelectionValue);
+                Assert.Equal(BorderStatus.Invalid, editor.ValueStatus);
+                editor.SuspendEvents();
+                level.Value = 30;
+                editor.ResumeEvents();
+                Assert.Equal(0, changes);
+                level.Value = 40;
+                Assert.Equal(40, editor.LightLevelValue);
+                Assert.Equal(1, changes);
+            }
+        }
+
+        [Fact]
+        public void StatusTextBoxShowsConvertedBytesAndTurnsTypedValuesBackIntoBytesWithinItsRange()
+        {
+            using (var form = new Form())
+            {
+                var box = new ZentevikStatusTextBox { NumberOfBytes = 2, ConversionFactor = 0.5, MaxValue = 300 };
+                form.Controls.Add(box);
+                form.Show();
+                box.Value = new byte[] { 0x01, 0x02 };
+                var text = Descendants(box).OfType<ZentevikTextBox>().Single();
+
+                Assert.Equal("129", text.Text);
+                text.Text = "100";
+                Assert.Equal(new byte[] { 0x00, 0xC8 }, box.Value);
+                Assert.True(box.IsValueCorrectToWrite());
+                text.Text = "200";
+                box.ValidateValues();
+                Assert.Equal(ZentevikStatusBaseControl.ControlState.Invalid, box.State);
+            }
+        }
+
+        [Fact]
+        public void DynadimmerTableReportsEditedScenesAndFeatureEnablerReportsOnlyUserChanges()
+        {
+            using (var form = new Form())
+            {
+                var table = new ZentevikDynadimmerTableControl();
+                var enabler = new ZentevikFeatureEnabler();
+                form.Controls.Add(table);
+                form.Controls.Add(enabler);
+                form.Show();
+                DataTable schedule = ZentevikDynadimmerTableControl.GetDimmingScheduleTable();
+                schedule.Rows.Add(new DateTime(2000, 1, 1, 22, 0, 0), 50, 10);
+                table.DynadimmerSchedule = schedule;
+                int changes = 0, enables = 0;
+                table.ValuesChanged += (s, e) => changes++;
+                enabler.FeatureEnabledChanged += (s, e) => enables++;
+
+                table.DynadimmerSchedule.Rows[0][ZentevikDynadimmerTableControl.SCENE_DIM_LEVEL] = 70;
+                Assert.Equal(1, changes);
+                Assert.Equal(70, (int)table.DynadimmerSchedule.Rows[0]["Output level (%)"]);
+                enabler.FeatureEnabled = true;
+                Descendants(enabler).OfType<ZentevikCheckBox>().Single().Checked = false;
+                Assert.Equal(1, enables);
+                Assert.False(enabler.FeatureEnabled);
+            }
+        }
+
+        [Fact]
+        public void CloMultiChannelEditorShowsOnlyActiveChannelsAndKeepsEveryChannelsScenes()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikCloMultiChannelControl { MaxNumberOfChannels = 3 };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.CloChannelValues = Enumerable.Range(1, 3).Select(c => new List<DataGridScene> { new DataGridScene(c * 1000, c * 10) }).ToList();
+                editor.NumberOfActiveChannels = 2;
+
+                Assert.Equal(new[] { true, true, false }, Descendants(editor).OfType<ZentevikGroupBox>().Select(g => g.Visible).ToArray());
+                Assert.Equal(new[] { 3000, 30 }, new[] { editor.CloChannelValues[2][0].WorkingHour, editor.CloChannelValues[2][0].DimLevel });
+            }
+        }
+
+        [Fact]
+        public void MtpEditorTakesValuesAndResistancesAndReportsTheUsersNtcChoice()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikMtpControl { HasTurnOffValue = true };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.AvailableResistances = new List<Resistance> { new Resistance("NTC 10k", 3700, 10000, true), new Resistance("Custom", 0, 0, false) };
+                editor.SelectedResistance = new Resistance("Custom", 4100, 22000, false);
+                editor.Values = new MtpValues(500, 1000, 1300, 40);
+                int changes = 0;
+                editor.ResistanceChanged += (s, e) => changes++;
+
+                Assert.Equal(new[] { 500, 1000, 1300, 40 }, new[] { editor.Values.StartDim, editor.Values.StopDim, editor.Values.TurnOff, editor.Values.DimLevel });
+                Assert.Equal(4100, editor.SelectedResistance.BetaValue);
+                Assert.Equal(1, editor.AvailableResistances.IndexOf(editor.SelectedResistance));
+                Descendants(editor).OfType<ComboBox>().Single().SelectedIndex = 0;
+                Assert.True(changes > 0);
+                Assert.Equal("NTC 10k", editor.SelectedResistance.Name);
+            }
+        }
+
+        [Fact]
+        public void NtcOnLedSetEditorTellsWhichValueTheUserChangedAndKeepsItInRange()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikNtcOnLedSetControl { MinOhm = 50, MaxOhm = 7000 };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.Values = new MtpValues(1000, 3000, 0, 60);
+                var changed = new List<NtcValueChangedEventArgs.NtcValueChanged>();
+                editor.ValuesChanged += (s, e) => changed.Add(e.ValueChanged);
+
+                Descendants(editor).OfType<ZentevikNumericUpDown>().ElementAt(1).Value = 4000;
+                editor.Values = new MtpValues(9000, 4000, 0, 60);
+                Assert.Equal(NtcValueChangedEventArgs.NtcValueChanged.Stop, Assert.Single(changed));
+                Assert.Equal(new[] { 7000, 4000, 60 }, new[] { editor.Values.StartDim, editor.Values.StopDim, editor.Values.DimLevel });
             }
         }
 

@@ -5,13 +5,13 @@ namespace FeaturesHandler.FeatureFactories
 	public static class FeatureFactoryFactory
 	{
 		/// <summary>
-		/// Returns null for any profile other than Advanced or Expert, so callers must check the
-		/// result.
+		/// Returns null for a profile no factory serves, so callers must check the result.
 		/// </summary>
 		public static IFeatureFactory GetFeatureFactory(ApplicationProfile applicationProfile = ApplicationProfile.Advanced)
 		{
 			IFeatureFactory result = null;
-			if (applicationProfile == ApplicationProfile.Advanced || applicationProfile == ApplicationProfile.MultiOne)
+			if (applicationProfile == ApplicationProfile.Advanced || applicationProfile == ApplicationProfile.MultiOne ||
+				applicationProfile == ApplicationProfile.QualiLiteDtl)
 			{
 				result = new AdvancedFeatureFactory();
 			}

@@ -47,13 +47,13 @@ namespace FeaturesHandler.MasterFeatureHandler
             CurrentFeatureInfoHandled = currentFeatureInfo;
             switch (Status)
             {
-                case ReadWriteStatus.Open:
+                case ReadWriteStatus.Reading:
                     // Read next feature
                     currentFeatureInfo.DataHandlerFacade.Read();
                     break;
-                case ReadWriteStatus.Read:
-                case ReadWriteStatus.Write:
-                case ReadWriteStatus.WrittenAndVerified:
+                case ReadWriteStatus.WritingAndVerifying:
+                case ReadWriteStatus.Recovering:
+                case ReadWriteStatus.Writing:
                     if (currentFeatureInfo.FeatureSettings.FeatureId == FeatureSet.Alo.FeatureId)
                     {
                         // AloMin is not queued but the driver has it. Its value is read so that
@@ -98,10 +98,10 @@ namespace FeaturesHandler.MasterFeatureHandler
                     }
 
                     break;
-                case ReadWriteStatus.Verify:
+                case ReadWriteStatus.Verifying:
                     currentFeatureInfo.DataHandlerFacade.Verify();
                     break;
-                case ReadWriteStatus.VerifyFailed:
+                case ReadWriteStatus.Resetting:
                     currentFeatureInfo.DataHandlerFacade.Reset();
                     break;
             }
@@ -173,9 +173,9 @@ namespace FeaturesHandler.MasterFeatureHandler
         // write the feature info and check for write and verify
         private void Write(IFeatureInfo featureInfo)
         {
-            // Once the status is WrittenAndVerified, a plain Write is used even when verification
+            // Under plain Writing a plain Write is used even when verification
             // is requested.
-            if (Status != ReadWriteStatus.WrittenAndVerified && (WriteAndVerify || RecoveryExecuting))
+            if (Status != ReadWriteStatus.Writing && (WriteAndVerify || RecoveryExecuting))
             { featureInfo.DataHandlerFacade.WriteAndVerify(); }
             else { featureInfo.DataHandlerFacade.Write(); }
         }

@@ -44,15 +44,15 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             // After a failed write the feature is only read back, so the next step can work from
             // the device's state.
-            if (Status == CommLayerInterface.ReadWriteStatus.WriteFailed)
+            if (Status == CommLayerInterface.ReadWriteStatus.Reading)
             {
                 featureInfo.DataHandlerFacade.Read();
                 return;
             }
 
-            if ((Status == CommLayerInterface.ReadWriteStatus.ReadFailed) ||
-                (Status == CommLayerInterface.ReadWriteStatus.WriteSuccessButReadFailed) ||
-                (Status == CommLayerInterface.ReadWriteStatus.VolatileProperty))
+            if ((Status == CommLayerInterface.ReadWriteStatus.WritingAndVerifying) ||
+                (Status == CommLayerInterface.ReadWriteStatus.Recovering) ||
+                (Status == CommLayerInterface.ReadWriteStatus.Writing))
             {
                 // only the Aoc feature is handled here
                 if (featureInfo.FeatureSettings.FeatureId == FeatureSet.Aoc.FeatureId)
@@ -75,13 +75,13 @@ namespace FeaturesHandler.MasterFeatureHandler
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.ReadSuccessButVerificationFailed)
+            if (Status == CommLayerInterface.ReadWriteStatus.Verifying)
             {
                 featureInfo.DataHandlerFacade.Verify();
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.VerificationFailed)
+            if (Status == CommLayerInterface.ReadWriteStatus.Resetting)
                 featureInfo.DataHandlerFacade.Reset();
         }
 
@@ -117,9 +117,9 @@ namespace FeaturesHandler.MasterFeatureHandler
 
         void AocMasterFeatureHandler_ReadDone(IFeatureInfo featureInfo)
         {
-            // A volatile property, or a plain write outside recovery, is written without
+            // Plain Writing, or a write without verify outside recovery, is written without
             // verification.
-            if ((Status == CommLayerInterface.ReadWriteStatus.VolatileProperty) ||
+            if ((Status == CommLayerInterface.ReadWriteStatus.Writing) ||
                     (!WriteAndVerify && !RecoveryExecuting))
                 featureInfo.DataHandlerFacade.Write();
             else

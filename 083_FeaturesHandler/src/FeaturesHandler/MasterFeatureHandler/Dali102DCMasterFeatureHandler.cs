@@ -42,7 +42,7 @@ namespace FeaturesHandler.MasterFeatureHandler
             var featureInfo = feature.Value;
             CurrentFeatureInfoHandled = featureInfo;
 
-            if (Status == CommLayerInterface.ReadWriteStatus.WriteFailed)
+            if (Status == CommLayerInterface.ReadWriteStatus.Reading)
             {
                 featureInfo.DataHandlerFacade.Read();
                 return;
@@ -50,9 +50,9 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             // Unlike the Aoc handler, every feature reaching this branch is written; only
             // Dali102DC may be read first.
-            if ((Status == CommLayerInterface.ReadWriteStatus.ReadFailed) ||
-                (Status == CommLayerInterface.ReadWriteStatus.WriteSuccessButReadFailed) ||
-                (Status == CommLayerInterface.ReadWriteStatus.VolatileProperty))
+            if ((Status == CommLayerInterface.ReadWriteStatus.WritingAndVerifying) ||
+                (Status == CommLayerInterface.ReadWriteStatus.Recovering) ||
+                (Status == CommLayerInterface.ReadWriteStatus.Writing))
             {
                 // only the Dali102DC feature gets a read before the write
                 if (featureInfo.FeatureSettings.FeatureId == FeatureSet.Dali102DC.FeatureId &&
@@ -90,13 +90,13 @@ namespace FeaturesHandler.MasterFeatureHandler
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.ReadSuccessButVerificationFailed)
+            if (Status == CommLayerInterface.ReadWriteStatus.Verifying)
             {
                 featureInfo.DataHandlerFacade.Verify();
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.VerificationFailed)
+            if (Status == CommLayerInterface.ReadWriteStatus.Resetting)
                 featureInfo.DataHandlerFacade.Reset();
         }
 
@@ -132,9 +132,9 @@ namespace FeaturesHandler.MasterFeatureHandler
 
         void Dali102DCMasterFeatureHandler_ReadDone(IFeatureInfo featureInfo)
         {
-            // A volatile property, or a plain write outside recovery, is written without
+            // Plain Writing, or a write without verify outside recovery, is written without
             // verification; otherwise the write is verified.
-            if ((Status == CommLayerInterface.ReadWriteStatus.VolatileProperty) ||
+            if ((Status == CommLayerInterface.ReadWriteStatus.Writing) ||
                     (!WriteAndVerify && !RecoveryExecuting))
                 featureInfo.DataHandlerFacade.Write();
             else

@@ -36,14 +36,14 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             CurrentFeatureInfoHandled = current;
 
-            // NoFault starts a read.
-            if (Status == CommLayerInterface.ReadWriteStatus.NoFault)
+            // Reading starts a read.
+            if (Status == CommLayerInterface.ReadWriteStatus.Reading)
             {
                 current.DataHandlerFacade.Read();
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.Success || Status == CommLayerInterface.ReadWriteStatus.VerifyComplete || Status == CommLayerInterface.ReadWriteStatus.Values_Updated)
+            if (Status == CommLayerInterface.ReadWriteStatus.WritingAndVerifying || Status == CommLayerInterface.ReadWriteStatus.Recovering || Status == CommLayerInterface.ReadWriteStatus.Writing)
             {
                 //DALI207state is also updated DALI207MC. Only the information in the DALI207MC control should be taken into account.
                 if (current.FeatureSettings.FeatureId != Utility.FeatureSet.Dali207.FeatureId || FeatureInfos.Any(f => f.FeatureSettings.FeatureId == Utility.FeatureSet.Dali207.FeatureId) == false)
@@ -72,13 +72,13 @@ namespace FeaturesHandler.MasterFeatureHandler
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.VerificationErrorRead)
+            if (Status == CommLayerInterface.ReadWriteStatus.Verifying)
             {
                 current.DataHandlerFacade.Verify();
                 return;
             }
 
-            if (Status == CommLayerInterface.ReadWriteStatus.Reset)
+            if (Status == CommLayerInterface.ReadWriteStatus.Resetting)
             {
                 current.DataHandlerFacade.Reset();
             }
@@ -113,9 +113,9 @@ namespace FeaturesHandler.MasterFeatureHandler
 
         private void HandleNextFeatureInfo(IFeatureInfo featureInfo)
         {
-            // When values were only updated, a plain write is done even if verification or
+            // Under plain Writing a plain write is done even if verification or
             // recovery is active.
-            if (Status != CommLayerInterface.ReadWriteStatus.Values_Updated
+            if (Status != CommLayerInterface.ReadWriteStatus.Writing
                 && (WriteAndVerify
                     || RecoveryExecuting))
             {

@@ -198,17 +198,17 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             // Any status not matched below starts no action, so no done event arrives and the run
             // does not complete.
-            if (Status == ReadWriteStatus.GetSelectedData)
+            if (Status == ReadWriteStatus.Reading)
             {
                 currentFeature.DataHandlerFacade.Read();
             }
-            else if (Status == ReadWriteStatus.ConfigureViaFile ||
-                     Status == ReadWriteStatus.LotSetSelectedDataAndSave ||
-                     Status == ReadWriteStatus.LotConfigureViaFile)
+            else if (Status == ReadWriteStatus.WritingAndVerifying ||
+                     Status == ReadWriteStatus.Recovering ||
+                     Status == ReadWriteStatus.Writing)
             {
-                // A lot configure-via-file always uses a plain Write and ignores WriteAndVerify
+                // Plain Writing always uses a plain Write and ignores WriteAndVerify
                 // and RecoveryExecuting. The other write statuses verify when either flag is set.
-                if (Status == ReadWriteStatus.LotConfigureViaFile)
+                if (Status == ReadWriteStatus.Writing)
                 {
                     currentFeature.DataHandlerFacade.Write();
                 }
@@ -228,11 +228,11 @@ namespace FeaturesHandler.MasterFeatureHandler
                     }
                 }
             }
-            else if (Status == ReadWriteStatus.LotVerifyData)
+            else if (Status == ReadWriteStatus.Verifying)
             {
                 currentFeature.DataHandlerFacade.Verify();
             }
-            else if (Status == ReadWriteStatus.ResetSelectedData)
+            else if (Status == ReadWriteStatus.Resetting)
             {
                 currentFeature.DataHandlerFacade.Reset();
             }

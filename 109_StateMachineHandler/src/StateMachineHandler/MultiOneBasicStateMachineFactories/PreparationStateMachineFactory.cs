@@ -32,15 +32,9 @@ namespace StateMachineHandler.MultiOneBasicStateMachineFactories
 		{
 			StateMachine machine = new StateMachine();
 
-			// States can be added in any order; targets are only names, so Stop may be registered
-			// before the states that lead to it.
-			machine.ShutdownActivityId = STOP;
 			machine.AddTransition($"{STOP}", new Transition(new StopActivity(
 				workflowStorage, waitForUserInput)));
 
-			machine.StartActivityId = $"{PREPARE_SYSTEM}";
-			// Only Stop is listed as final, although FailStop also has no outcomes.
-			machine.FinalActivitiesIds = new System.Collections.Generic.List<string> { $"{STOP}" };
 
 			machine.AddTransition($"{CHOOSE_ACTION}",
 				new Transition(
@@ -61,6 +55,12 @@ namespace StateMachineHandler.MultiOneBasicStateMachineFactories
 					new MultiOneBasicStopActivity(
 						workflowStorage, waitForUserInput))
 			);
+			machine.StartActivityId = $"{PREPARE_SYSTEM}";
+			// Only Stop is listed as final, although FailStop also has no outcomes.
+			machine.FinalActivitiesIds = new System.Collections.Generic.List<string> { $"{STOP}" };
+			// States can be added in any order; targets are only names, so Stop may be registered
+			// before the states that lead to it.
+			machine.ShutdownActivityId = STOP;
 			return machine;
 		}
 

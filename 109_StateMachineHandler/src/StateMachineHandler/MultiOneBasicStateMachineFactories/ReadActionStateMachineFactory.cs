@@ -37,14 +37,11 @@ namespace StateMachineHandler.MultiOneBasicStateMachineFactories
 		{
 			StateMachine machine = new StateMachine();
 
-			machine.ShutdownActivityId = $"{STOP}";
 			machine.AddTransition($"{STOP}",
 				new Transition(
 					new MultiOneBasicStopActivity(
 						workflowStorage, waitForUserInput)));
 
-			machine.StartActivityId = $"{PREPARE_SYSTEM}";
-			machine.FinalActivitiesIds = new System.Collections.Generic.List<string> { $"{STOP}" };
 
 			machine.AddTransition($"{PREPARE_SYSTEM}",
 				new Transition(
@@ -119,6 +116,9 @@ namespace StateMachineHandler.MultiOneBasicStateMachineFactories
 					OnFailure = $"{STOP}"
 				});
 
+			machine.StartActivityId = $"{PREPARE_SYSTEM}";
+			machine.FinalActivitiesIds = new System.Collections.Generic.List<string> { $"{STOP}" };
+			machine.ShutdownActivityId = $"{STOP}";
 			return machine;
 		}
 

@@ -66,17 +66,8 @@ namespace StateMachineHandler.MultiOneBasicStateMachineFactories
                 Enum.GetName(typeof(Step), Step.MultiOneBasic_Write),
                 string.Empty);
 
-            stateMachine.FinalActivitiesIds = new List<string>
-            {
-                StartActionStateMachineFactory.STOP
-            };
-
-            stateMachine.ShutdownActivityId = StartActionStateMachineFactory.STOP;
-
             #endregion
             #region State Machine Transitions
-
-            stateMachine.StartActivityId = StartActionStateMachineFactory.PREPARE_SYSTEM;
 
             stateMachine.AddTransition(
                 StartActionStateMachineFactory.PREPARE_SYSTEM,
@@ -219,6 +210,12 @@ namespace StateMachineHandler.MultiOneBasicStateMachineFactories
 
             #endregion
 
+            stateMachine.StartActivityId = StartActionStateMachineFactory.PREPARE_SYSTEM;
+            stateMachine.FinalActivitiesIds = new List<string>
+            {
+                StartActionStateMachineFactory.STOP
+            };
+            stateMachine.ShutdownActivityId = StartActionStateMachineFactory.STOP;
             return stateMachine;
         }
 

@@ -32,11 +32,6 @@ namespace StateMachineHandler.MultiOneExpressStateMachineFactories
 		{
 			StateMachine stateMachine = new StateMachine();
 
-			// The flow always begins by selecting the default printer; STOP serves as both
-			// shutdown activity and the only final activity.
-			stateMachine.StartActivityId = SELECT_DEFAULT_PRINTER;
-			stateMachine.ShutdownActivityId = STOP;
-			stateMachine.FinalActivitiesIds = new List<string> { STOP };
 
 			// Add all activities that will be used by the state machine
 			stateMachine.AddTransition(SELECT_DEFAULT_PRINTER, new Transition(new SelectDefaultPrinterActivity(workflowStorage, waitForUserInput))
@@ -58,6 +53,11 @@ namespace StateMachineHandler.MultiOneExpressStateMachineFactories
 			// not depend on the caller's input mode.
 			stateMachine.AddTransition(STOP, new Transition(new MultiOneBasicStopActivity(workflowStorage, true))); // Printer select. So disconnect.
 
+			// The flow always begins by selecting the default printer; STOP serves as both
+			// shutdown activity and the only final activity.
+			stateMachine.StartActivityId = SELECT_DEFAULT_PRINTER;
+			stateMachine.FinalActivitiesIds = new List<string> { STOP };
+			stateMachine.ShutdownActivityId = STOP;
 			return stateMachine;
 		}
 

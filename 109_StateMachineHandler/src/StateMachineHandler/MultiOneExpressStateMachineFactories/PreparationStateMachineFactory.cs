@@ -37,11 +37,6 @@ namespace StateMachineHandler.MultiOneExpressStateMachineFactories
 		{
 			StateMachine stateMachine = new StateMachine();
 
-			// Only STOP is listed as final, so a run that ends through FAIL_STOP does not end on a
-			// final activity.
-			stateMachine.StartActivityId = PREPARE_SYSTEM;
-			stateMachine.ShutdownActivityId = STOP;
-			stateMachine.FinalActivitiesIds = new List<string> { STOP };
 
 			// Add all activities that will be used by the state machine
 			stateMachine.AddTransition(PREPARE_SYSTEM, new Transition(new PrepareBasicSystemActivity(workflowStorage, waitForUserInput))
@@ -62,6 +57,11 @@ namespace StateMachineHandler.MultiOneExpressStateMachineFactories
 			stateMachine.AddTransition(FAIL_STOP, new Transition(new MultiOneBasicStopActivity(workflowStorage, waitForUserInput)));
 			stateMachine.AddTransition(STOP, new Transition(new StopActivity(workflowStorage, waitForUserInput)));
 
+			// Only STOP is listed as final, so a run that ends through FAIL_STOP does not end on a
+			// final activity.
+			stateMachine.StartActivityId = PREPARE_SYSTEM;
+			stateMachine.FinalActivitiesIds = new List<string> { STOP };
+			stateMachine.ShutdownActivityId = STOP;
 			return stateMachine;
 		}
 

@@ -71,9 +71,6 @@ namespace StateMachineHandler.WorkflowCliStateMachineFactories
             // STOP without one.
             stateMachine.AddTransition(TRACEABILITY, new Transition(new TraceabilityActivity(workflowStorage, waitForUserInput)) { OnSuccess = WRITE_FEATURE_DATA, OnFailure = DATA_LOGGING_FAIL });
             stateMachine.AddTransition(WRITE_FEATURE_DATA, new Transition(new WriteFeatureDataActivity(workflowStorage, waitForUserInput)) { OnSuccess = VERIFY_FEATURE_DATA, OnFailure = DATA_LOGGING_FAIL });
-            stateMachine.StartActivityId = PREPARE_SYSTEM;
-            // STOP is the only final id, so every path must end there to finish the run.
-            stateMachine.FinalActivitiesIds = new List<string>() { STOP };
             stateMachine.AddTransition(RESET_ACCESS_LEVEL, new Transition(new ResetAccessLevelActivity(workflowStorage, waitForUserInput)) { OnSuccess = FINALIZE_COMMUNICATION, OnFailure = DATA_LOGGING_FAIL });
             stateMachine.AddTransition(FINALIZE_COMMUNICATION, new Transition(new FinalizeCommunicationActivity(workflowStorage, waitForUserInput)) { OnSuccess = GENERATE_AND_EXPORT_LABEL_DATA, OnFailure = DATA_LOGGING_FAIL });
             // These checks run before anything is written. A failure ends the run with STOP and no
@@ -106,6 +103,9 @@ namespace StateMachineHandler.WorkflowCliStateMachineFactories
             stateMachine.AddTransition(DATA_LOGGING_FAIL, new Transition(new DataLoggingActivity(workflowStorage, waitForUserInput)) { OnSuccess = STOP, OnFailure = STOP });
             stateMachine.AddTransition(VERIFY_FEATURE_DATA, new Transition(new VerifyFeatureDataActivity(workflowStorage, waitForUserInput)) { OnSuccess = READ_FEATURE_DATA, OnFailure = DATA_LOGGING_FAIL});
             stateMachine.AddTransition(READ_FEATURE_DATA, new Transition(new ReadFeatureDataActivity(workflowStorage, waitForUserInput)) { OnSuccess = RESET_SHORTADDRESS, OnFailure = DATA_LOGGING_FAIL });
+            stateMachine.StartActivityId = PREPARE_SYSTEM;
+            // STOP is the only final id, so every path must end there to finish the run.
+            stateMachine.FinalActivitiesIds = new List<string>() { STOP };
             return stateMachine;
         }
 

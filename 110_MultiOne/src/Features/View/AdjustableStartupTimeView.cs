@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using FeatureStartFadeUpTime;
-using FeaturesHandler.MasterFeatureHandler.AdjustableStartupTime;
 using LordeMex.Features;
 using PrivilegesWrapper;
 

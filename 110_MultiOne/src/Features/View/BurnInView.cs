@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using FeatureBurnIn;
 using FeaturesHandler;
-using FeaturesHandler.MasterFeatureHandler.BurnIn;
 using FeatureGenerics.ViewModel;
 using PrivilegesWrapper;
 using LordeMex.Features;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FeatureClo;
-using MultiOne.Api.Privileges;
 using LordeMex.Features;
 using PrivilegesWrapper;
 using Utility;

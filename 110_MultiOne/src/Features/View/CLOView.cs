@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using FeatureClo;
 using FeatureGenerics.ViewModel;
-using MultiOne.Api.Privileges;
 using LordeMex.Features;
 using PrivilegesWrapper;
 using Utility;

@@ -1,8 +1,5 @@
-using FeatureActiLume.View;
 using FeatureCctMultiChannel;
-using FeatureCctMultiChannel.View;
 using FeatureGenerics.ViewModel;
-using MultiOne.Features.ViewModel;
 using LordeMex.Features;
 using System;
 using System.Collections.Generic;

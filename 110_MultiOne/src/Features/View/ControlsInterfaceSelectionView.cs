@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using FeatureControlsInterfaceSelection;
 using FeatureGenerics.ViewModel;
-using MultiOne.Api.Privileges;
 using LordeMex;
 using LordeMex.Features;
 using PrivilegesWrapper;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using FeatureCorridor;
-using FeatureGenerics.Language;
 using LordeMex.Features;
-using PluginInterface.UI;
 using PrivilegesWrapper;
 
 namespace MultiOne.Features.View

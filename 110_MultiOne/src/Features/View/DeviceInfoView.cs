@@ -1,6 +1,5 @@
-using DeviceDescriptions;
-using MultiOne.LordeMex.Features;
-using MultiOne.PrivilegesWrapper;
+using LordeMex.Features;
+using PrivilegesWrapper;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

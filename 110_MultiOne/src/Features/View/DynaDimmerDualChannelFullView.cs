@@ -308,12 +308,12 @@ namespace MultiOne.Features.View
 
             if (tableControl != null)
             {
-                string text;
+                string text = null;
                 // The channel-one status combines the minimum dim level with schedule one. The
                 // midnight offset status is reported alongside it.
                 ParameterStatus status = ViewModelUtility.GetCombinedStatus(
                     new List<Parameter> { _viewModel.MinDimLevel,  _viewModel.Schedule },
-                    out text);
+                    ref text);
 
                 tableControl.DynadimmerScheduleStatus = ViewUtility.ParameterStatusToBorderStatus(status);
                 tableControl.DynadimmerScheduleStatusMessage = text;
@@ -329,11 +329,11 @@ namespace MultiOne.Features.View
 
             if (tableControl != null)
             {
-                string text;
+                string text = null;
                 // The channel-two status covers only schedule two.
                 ParameterStatus status = ViewModelUtility.GetCombinedStatus(
                     new List<Parameter> { _viewModel.ScheduleTwo },
-                    out text);
+                    ref text);
 
                 tableControl.DynadimmerScheduleStatusTwo = ViewUtility.ParameterStatusToBorderStatus(status);
                 tableControl.DynadimmerScheduleStatusMessageTwo = text;

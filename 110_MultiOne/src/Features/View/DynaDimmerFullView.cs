@@ -15,7 +15,7 @@ namespace MultiOne.Features.View
     /// <summary>
     /// Dynadimmer full view
     /// </summary>
-    internal class DynaDimmerFullView : Features.ViewBase
+    internal class DynaDimmerFullView : ViewBase
     {
         private readonly DynadimmerViewModel _viewModel;
         private readonly PrivilegesWrapper.IPrivilegesAdapter _privileges;
@@ -461,7 +461,7 @@ namespace MultiOne.Features.View
         {
             if (_graphControl != null)
             {
-                string statusMessage;
+                string statusMessage = null;
                 // The graph has no separate midnight field, so its border combines midnight
                 // offset, minimum dim level and schedule.
                 var status = ViewModelUtility.GetCombinedStatus(new List<Parameter>
@@ -469,7 +469,7 @@ namespace MultiOne.Features.View
                     _viewModel.MidnightOffset, 
                     _viewModel.MinDimLevel,
                     _viewModel.Schedule
-                }, out statusMessage);
+                }, ref statusMessage);
                 _graphControl.DynadimmerScheduleStatus = ViewUtility.ParameterStatusToBorderStatus(status);
                 _graphControl.DynadimmerScheduleStatusMessage = statusMessage;
             }
@@ -477,14 +477,14 @@ namespace MultiOne.Features.View
             var tableControlCommon = GetDynadimmerTableControlCommon();
             if (tableControlCommon != null)
             {
-                string statusMessage;
+                string statusMessage = null;
                 // Midnight offset is left out here because the table shows its status on its own
                 // field below.
                 var status = ViewModelUtility.GetCombinedStatus(new List<Parameter>
                 {
                     _viewModel.MinDimLevel,
                     _viewModel.Schedule
-                }, out statusMessage);
+                }, ref statusMessage);
                 tableControlCommon.DynadimmerScheduleStatus = ViewUtility.ParameterStatusToBorderStatus(status);
                 tableControlCommon.DynadimmerScheduleStatusMessage = statusMessage;
 
@@ -660,7 +660,7 @@ namespace MultiOne.Features.View
             _viewModel.MidnightOffset.Value = tableControlCommon.MidnightLine;
         }
 
-        private void DemoLightLevelChangedEventHandler(object sender, DemoEventArgs e)
+        private void DemoLightLevelChangedEventHandler(object sender, LordeMex.DemoEventArgs e)
         {
             // The demo level goes straight to the view model. InitializeView starts the graph with
             // ShowDemo off.

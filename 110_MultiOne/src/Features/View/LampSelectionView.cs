@@ -43,11 +43,11 @@ namespace MultiOne.Features.View
                 // Values is set first, so the index refers to the new list.
                 _control.SelectedIndex = _viewModel.SelectedLampIndex.Value;
 
-                string statusMessage;
+                string statusMessage = null;
                 // Both parameters' statuses are combined, so a problem with the lamp list also
                 // shows on the selection border.
                 ParameterStatus status = ViewModelUtility.GetCombinedStatus(
-                    new System.Collections.Generic.List<Parameter> { _viewModel.SelectedLampIndex, _viewModel.SelectableLamps }, out statusMessage);
+                    new System.Collections.Generic.List<Parameter> { _viewModel.SelectedLampIndex, _viewModel.SelectableLamps }, ref statusMessage);
                 _control.SelectedIndexStatus = ViewUtility.ParameterStatusToBorderStatus(status);
                 _control.SelectedIndexStatusMessage = statusMessage;
             }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using FeatureGenerics.ViewModel;
 using LordeMex.Features;
-using LordeMex.Validation;
 using PrivilegesWrapper;
 
 namespace MultiOne.Features.View
@@ -78,19 +77,19 @@ namespace MultiOne.Features.View
             _control.ShowNote2 = _viewModel.ShowNote2;
 
             _control.HighVoltageLevel = _viewModel.HighVoltageLevel.Value;
-            string messageLevelHigh;
+            string messageLevelHigh = null;
             // The high voltage border also carries the MinDimLevel status, since the control has
             // no status field of its own for MinDimLevel. A MinDimLevel problem therefore marks
             // both voltage levels.
             ParameterStatus voltageLevelHighStatus = ViewModelUtility.GetCombinedStatus(new List<Parameter>()
-                {_viewModel.HighVoltageLevel, _viewModel.MinDimLevel }, out messageLevelHigh);
+                {_viewModel.HighVoltageLevel, _viewModel.MinDimLevel }, ref messageLevelHigh);
             _control.HighVoltageLevelStatus = ViewUtility.ParameterStatusToBorderStatus(voltageLevelHighStatus);
             _control.HighVoltageLevelStatusMessage = messageLevelHigh;
 
             _control.LowVoltageLevel = _viewModel.LowVoltageLevel.Value;
-            string messageLevelLow;
+            string messageLevelLow = null;
             ParameterStatus voltageLevelLowStatus = ViewModelUtility.GetCombinedStatus(new List<Parameter>()
-                {_viewModel.LowVoltageLevel, _viewModel.MinDimLevel }, out messageLevelLow);
+                {_viewModel.LowVoltageLevel, _viewModel.MinDimLevel }, ref messageLevelLow);
             _control.LowVoltageLevelStatus = ViewUtility.ParameterStatusToBorderStatus(voltageLevelLowStatus);
             _control.LowVoltageLevelStatusMessage = messageLevelLow;
 
@@ -105,9 +104,9 @@ namespace MultiOne.Features.View
 
             _control.LevelTwoEnabled = _viewModel.LevelTwoEnabled.Value;
             _control.LevelTwoSwitchOffDelayTime = _viewModel.LevelTwoSwitchOffDelayTime.Value;
-            string messageLevelTwoDelayTime;
+            string messageLevelTwoDelayTime = null;
             ParameterStatus levelTwoDelayTimeStatus = ViewModelUtility.GetCombinedStatus(new List<Parameter>()
-                { _viewModel.LevelTwoSwitchOffDelayTime }, out messageLevelTwoDelayTime);
+                { _viewModel.LevelTwoSwitchOffDelayTime }, ref messageLevelTwoDelayTime);
             _control.SwitchOffSecondDelayTimeStatus = ViewUtility.ParameterStatusToBorderStatus(levelTwoDelayTimeStatus);
             _control.SwitchOffSecondDelayTimeStatusMessage = messageLevelTwoDelayTime;
             // The view model holds this at 100 times the control value, so 5000 shows as 50.
@@ -115,9 +114,9 @@ namespace MultiOne.Features.View
             // inverse.
             _control.LevelTwo = _viewModel.LevelTwo.Value / 100;
 
-            string messageLevelTwo;
+            string messageLevelTwo = null;
             ParameterStatus levelTwoStatus = ViewModelUtility.GetCombinedStatus(new List<Parameter>()
-                { _viewModel.LevelTwo }, out messageLevelTwo);
+                { _viewModel.LevelTwo }, ref messageLevelTwo);
             _control.LevelTwoStatus = ViewUtility.ParameterStatusToBorderStatus(levelTwoStatus);
             _control.LevelTwoStatusMessage = messageLevelTwo;
 

@@ -139,7 +139,7 @@ namespace MultiOne.Features.View
                     .ToList();
                 _control.AvailableResistances = availableResistances;
                 _control.SelectedResistance = availableResistances.Last();
-                _control.DimValuesUnit = Dc;
+                _control.DimValuesUnit = MtpValuesUnit.Dc;
             }
         }
 

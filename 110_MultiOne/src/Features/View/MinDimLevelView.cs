@@ -1,7 +1,5 @@
-using FeatureGenerics.Language;
 using FeatureMinDimLevel;
 using LordeMex.Features;
-using PluginInterface.UI;
 using PrivilegesWrapper;
 using System;
 using System.Windows.Forms;

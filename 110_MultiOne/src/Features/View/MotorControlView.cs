@@ -5,12 +5,10 @@ namespace MultiOne.Features.View
 
     using FeatureMotorControl;
 
-    using MultiOne.Utility;
 
     using LordeMex.Features;
 
     using PrivilegesWrapper;
-    using PrivilegesWrapper.View;
 
     /// <summary>
     /// Windows Forms view that shows the tilt, pan and zoom settings of the view model in one motor

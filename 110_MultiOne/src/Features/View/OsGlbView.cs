@@ -1,5 +1,5 @@
-using MultiOne.LordeMex.Features;
-using MultiOne.PrivilegesWrapper;
+using LordeMex.Features;
+using PrivilegesWrapper;
 using System;
 using System.Windows.Forms;
 

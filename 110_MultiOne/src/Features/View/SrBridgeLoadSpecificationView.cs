@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using MultiOne.LordeMex.Features;
-using MultiOne.PrivilegesWrapper;
+using LordeMex.Features;
+using PrivilegesWrapper;
 
 namespace MultiOne.Features.View
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using FeatureGenerics.View;
 using FeatureGenerics.ViewModel;
 using FeatureStepDimming;
 using LordeMex.Features;

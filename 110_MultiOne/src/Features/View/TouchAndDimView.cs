@@ -8,7 +8,6 @@ namespace MultiOne.Features.View
 
     using FeatureTouchAndDim;
 
-    using MultiOne.General;
 
     using LordeMex;
     using LordeMex.Features;

@@ -16,7 +16,7 @@ namespace MultiOne.Features.View
         /// </summary>
         /// <param name="parameterStatus">The parameter status.</param>
         /// <returns>The corresponding border status.</returns>
-        internal static BorderStatus ParameterStatusToBorderStatus(ParameterStatus parameterStatus)
+        internal static BorderStatus ParameterStatusToBorderStatus(this ParameterStatus parameterStatus)
         {
             // Only these three statuses map. Any other value throws ArgumentException, and the
             // PutValuesInView callers do not catch it.

@@ -21,7 +21,8 @@ namespace MultiOne.Features.View
 		{
 			Empty,
 			Default,
-			Custom
+			Custom,
+			None = Empty
 		}
 		
 		#endregion

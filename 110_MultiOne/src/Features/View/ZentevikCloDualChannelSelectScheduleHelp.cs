@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LordeMex;
-using LordeMex.ColorScheme;
+using static LordeMex.ColorScheme;
 
 namespace MultiOne.Features.View
 {

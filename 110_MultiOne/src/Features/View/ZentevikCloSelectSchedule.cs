@@ -38,6 +38,7 @@ namespace MultiOne.Features.View
 			Empty,
 			Default,
 			Custom,
+			Clear = Empty,
 		}
 
 		internal ZentevikCloSelectSchedule(FeatureClo.CLOViewModelData model)

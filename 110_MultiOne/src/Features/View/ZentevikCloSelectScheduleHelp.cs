@@ -3,7 +3,6 @@ namespace MultiOne.Features.View
     using System.Drawing;
     using System.Windows.Forms;
 
-    using MultiOne.Features.ViewModel;
 
     using LordeMex;
 

@@ -16,7 +16,6 @@ using FeatureGenerics.ViewModel;
 using LordeMex;
 using SecurityInterface;
 using Utility;
-using Utility.Network;
 
 namespace MultiOne.Forms.Export
 {

@@ -10,7 +10,6 @@ using FeatureGenerics.ViewModel;
 using FeaturesHandler.Export;
 using LordeMex;
 using Utility;
-using Utility.Resources.EVDARIA;
 
 namespace MultiOne.Forms.Export
 {

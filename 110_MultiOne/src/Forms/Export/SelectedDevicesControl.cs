@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using DeviceLayerInterface;
 using FeaturesHandler.Export;
 using LordeMex;
-using LordeMex.ColorScheme;
+using static LordeMex.ColorScheme;
 using Utility;
 
 namespace MultiOne.Forms.Export

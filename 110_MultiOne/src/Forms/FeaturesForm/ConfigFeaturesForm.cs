@@ -30,7 +30,6 @@ using Utility;
 
 using ConversionWrapper;
 
-using FeatureActiLume_Common;
 
 using FeatureAloMin;
 
@@ -76,7 +75,6 @@ using FeatureDali207;
 
 using FeatureDali207DC;
 
-using FeatureDali209;
 
 using FeatureDaliPowerSupply;
 
@@ -176,9 +174,8 @@ using FeatureTxPower;
 
 using FeatureWorkingHours;
 
-using FeatureOccupancyDaylight.Osdh;
 
-using FeaturesFormStrings = MultiOne.Forms.FeaturesForm.Strings;
+using FeaturesFormStrings = MultiOne.Forms.FeaturesForm.FeaturesFormStrings;
 
 using FeatureGenerics.ViewModel;
 
@@ -867,7 +864,7 @@ namespace MultiOne.Forms.FeaturesForm
             DaliSettings daliSettings = this._daliSettingsController.GetDaliSettings();
             // For example, a feature file "lamp.xml" puts the DALI settings in
             // "lamp.DALISettings.xml".
-            XMLHandler.SaveObjectToXml(Path.ChangeExtension(_savePath, "DALISettings.xml"), daliSettings);
+            XMLHandler.SaveObjectToXml(Path.ChangeExtension(_savePath, "DALISettings.xml"), daliSettings, daliSettings.GetType());
         }
 
         protected override void InitDeviceFeatures(List<IFeatureInfo> features)
@@ -1180,12 +1177,6 @@ namespace MultiOne.Forms.FeaturesForm
                     {
                         Dali102DCSummary dali102DC = new Dali102DCSummary((FeatureDali102DC.Dali102DCViewModel)item.MasterFeatureHandler.GetFeatureInfo(item.FeaturePage.UniqueId).ViewModel);
                         summaryPanel.AddSummaryItem(FeatureSet.Dali102DC.FeatureId, dali102DC);
-                    }
-
-                    if (item.FeaturePage.UniqueId == FeatureSet.Dali209.FeatureId)
-                    {
-                        Dali209Summary dali209 = new Dali209Summary((FeatureDali209.Dali209ViewModel)item.MasterFeatureHandler.GetFeatureInfo(item.FeaturePage.UniqueId).ViewModel);
-                        summaryPanel.AddSummaryItem(FeatureSet.Dali209.FeatureId, dali209);
                     }
 
                     if (item.FeaturePage.UniqueId == FeatureSet.DaliPowerSupply.FeatureId)

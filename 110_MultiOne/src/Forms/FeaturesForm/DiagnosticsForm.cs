@@ -600,7 +600,7 @@ namespace MultiOne.Forms.FeaturesForm {
             displayName.AutoSize = false;
             displayName.AutoEllipsis = true;
             singleTable.Controls.Add(displayName, 0, currentRow);
-            var displayvalue = CreateSingleTableLabel(value.ConvertTimeDiagnosticsValueToDisplayValue(_selectedDiagnosticsViewModel.Specification));
+            var displayvalue = CreateSingleTableLabel(FeatureDiagnostics.DiagnosticsValueConverter.ConvertTimeDiagnosticsValueToDisplayValue(value, _selectedDiagnosticsViewModel.Specification));
             displayvalue.AutoSize = false;
             displayvalue.AutoEllipsis = true;
             singleTable.Controls.Add(displayvalue, 1, currentRow);
@@ -613,7 +613,7 @@ namespace MultiOne.Forms.FeaturesForm {
             displayName.AutoSize = false;
             displayName.AutoEllipsis = true;
             singleTable.Controls.Add(displayName, 0, currentRow);
-            var displayvalue = CreateSingleTableLabel(value.ConvertSingleDiagnosticsValueToDisplayValue(_selectedDiagnosticsViewModel.Specification));
+            var displayvalue = CreateSingleTableLabel(FeatureDiagnostics.DiagnosticsValueConverter.ConvertSingleDiagnosticsValueToDisplayValue(value, _selectedDiagnosticsViewModel.Specification));
             displayvalue.AutoSize = false;
             displayvalue.AutoEllipsis = true;
             singleTable.Controls.Add(displayvalue, 1, currentRow);
@@ -626,7 +626,7 @@ namespace MultiOne.Forms.FeaturesForm {
             displayName.AutoSize = false;
             displayName.AutoEllipsis = true;
             singleTable.Controls.Add(displayName, 0, currentRow);
-            var displayvalue = CreateSingleTableLabel(value.ConvertBitDiagnosticsValueToDisplayValue(_selectedDiagnosticsViewModel.Specification));
+            var displayvalue = CreateSingleTableLabel(FeatureDiagnostics.DiagnosticsValueConverter.ConvertBitDiagnosticsValueToDisplayValue(value, _selectedDiagnosticsViewModel.Specification));
             displayvalue.AutoSize = false;
             displayvalue.AutoEllipsis = true;
             singleTable.Controls.Add(displayvalue, 1, currentRow);

@@ -107,7 +107,7 @@ namespace MultiOne.Forms.FeaturesForm
             // Every CommType gets an empty map up front.
             foreach (CommType allCommType in Enum.GetValues(typeof(CommType)))
             {
-                InfoPerDevice.Add(allCommType, new Dictionary<IDevice, DeviceFeatureInfo>());
+                InfoPerDevice[allCommType] = new Dictionary<IDevice, DeviceFeatureInfo>();
             }
 
             _accessMechanismReader = new AccessMechanismReader(formData.CommManager);

@@ -3,7 +3,7 @@ using System.Linq;
 using CommLayer;
 using CommLayer.InterfaceProxy;
 using CommLayerInterface;
-using CommLayerInterface.Commands;
+using static CommLayerInterface.Commands;
 using DeviceLayerInterface;
 using FeatureGenerics.DataHandler;
 using NetworkLayout;

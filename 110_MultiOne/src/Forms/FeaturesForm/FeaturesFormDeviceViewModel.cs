@@ -49,7 +49,7 @@ namespace MultiOne.Forms.FeaturesForm
             // Every enum value gets an empty list up front.
             foreach (var commType in (CommType[]) Enum.GetValues(typeof(CommType)))
             {
-                _features.Add(commType, new List<IFeatureSettings>());
+                _features[commType] = new List<IFeatureSettings>();
             }
 
             _devLayer.DeviceSelectedEvent += DeviceSelectedEvent;

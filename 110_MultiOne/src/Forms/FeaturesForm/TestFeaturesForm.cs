@@ -23,7 +23,7 @@ namespace MultiOne.Forms.FeaturesForm
         /// Constructor for new control
         /// </summary>
         /// <param name="formData">Form data for the features form</param>
-        internal TestFeaturesForm(MultiOne.Forms.FeaturesForm.FormData formData, ICloudDatabaseHandler cloudDbHandler, MultiOne.Privileges.PrivilegesController privilegesController, ITraceabilityController traceabilityController)
+        internal TestFeaturesForm(MultiOne.Forms.FormData formData, ICloudDatabaseHandler cloudDbHandler, MultiOne.Privileges.PrivilegesController privilegesController, ITraceabilityController traceabilityController)
             : base(formData, Strings.DeviceTestFeaturesTabName, traceabilityController)
         {
             _cloudDbHandler = cloudDbHandler;

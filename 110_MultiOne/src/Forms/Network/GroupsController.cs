@@ -11,6 +11,7 @@ using NetworkLayout;
 using LordeMex;
 using Utility;
 using Utility.EventArgs;
+using ResultEventArgs = Utility.EventArgs.ResultEventArgs;
 
 namespace MultiOne.Forms.Network
 {

@@ -9,7 +9,6 @@ using DeviceLayerInterface;
 using MultiOne.UserActions;
 using NetworkLayout;
 using LordeMex;
-using Utility.Encapsulation;
 using Utility.Types;
 using ZentevikMessageBox = LordeMex.ZentevikMessageBox;
 

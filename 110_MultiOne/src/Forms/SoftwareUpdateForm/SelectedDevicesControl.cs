@@ -8,7 +8,14 @@ using System.Linq;
 using System.Windows.Forms;
 using DeviceLayerInterface;
 using LordeMex;
-using LordeMex.ColorScheme;
+using static LordeMex.ColorScheme;
+using PhilipsCheckBox = LordeMex.ZentevikCheckBox;
+using PhilipsDataGridView = LordeMex.ZentevikDataGridView;
+using PhilipsDataGridViewCheckBoxColumn = LordeMex.ZentevikDataGridViewCheckBoxColumn;
+using PhilipsDataGridViewColors = LordeMex.ColorScheme.ZentevikDataGridViewColors;
+using PhilipsGroupBox = LordeMex.ZentevikGroupBox;
+using PhilipsLabel = LordeMex.ZentevikLabel;
+using PhilipsLabelColors = LordeMex.ColorScheme.ZentevikLabelColors;
 using SoftwareUpdateInterface;
 using Utility;
 

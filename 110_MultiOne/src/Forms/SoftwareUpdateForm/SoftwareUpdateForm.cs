@@ -207,7 +207,7 @@ namespace MultiOne.Forms.SoftwareUpdateForm
                 if (_softwareUpdateExecutor.ViewModel.Devices.Any(x =>
                     x.SupportedState.Equals(UpdateSupportedState.FirmwareVersionNotSupported) && x.Selected))
                 {
-                    btnMiddle.ImageNormal = Resources.warning_icon;
+                    btnMiddle.ImageNormal = Properties.Resources.warning_icon;
                     btnMiddle.Refresh();
                 }
                 else

@@ -1,6 +1,5 @@
-using MultiOne.Forms.CommonController;
 using LordeMex;
-using LordeMex.ColorScheme;
+using static LordeMex.ColorScheme;
 using SoftwareUpdateInterface;
 using System;
 using System.ComponentModel;

@@ -15,6 +15,7 @@ namespace MultiOne.Forms.Theme
         public MultiOneTheme()
         {
             Skin = CreateZentevikColorSkin();
+            Apply(new DockPanel());
         }
 
         #region Drawing Method
@@ -149,28 +150,29 @@ namespace MultiOne.Forms.Theme
         #region Control Factory
 
         /// <summary>
-        /// Throws ArgumentNullException on a null panel before any setting is changed, so a failed
-        /// call leaves the panel untouched.
+        /// Throws ArgumentNullException on a null panel. Installs the custom caption, tab strip and
+        /// auto-hide strip drawing; the remaining factories are the library's own, taken from a
+        /// panel's default theme.
         /// </summary>
-        public override void Apply(DockPanel dockPanel)
+        private void Apply(DockPanel dockPanel)
         {
             if (dockPanel == null)
                 throw new ArgumentNullException("dockPanel", "Apply cannot be called with a null argument");
 
             // Sets the splitter size to 2 before the factories are installed.
             Measures.SplitterSize = 2;
-            dockPanel.Extender.DockPaneCaptionFactory = new ZentevikDockPaneCaptionFactory();
-            dockPanel.Extender.AutoHideStripFactory = new ZentevikAutoHideStripFactory();
-            // The remaining slots are set to null rather than left as they are, so factories
-            // installed by an earlier theme on this panel are cleared.
-            dockPanel.Extender.AutoHideWindowFactory = null;
-            dockPanel.Extender.DockPaneStripFactory = new ZentevikDockPaneStripFactory();
-            dockPanel.Extender.DockPaneSplitterControlFactory = null;
-            dockPanel.Extender.DockWindowSplitterControlFactory = null;
-            dockPanel.Extender.DockWindowFactory = null;
-            dockPanel.Extender.PaneIndicatorFactory = null;
-            dockPanel.Extender.PanelIndicatorFactory = null;
-            dockPanel.Extender.DockOutlineFactory = null;
+            DockPanelExtender defaults = dockPanel.Theme.Extender;
+            Extender.DockPaneCaptionFactory = new ZentevikDockPaneCaptionFactory();
+            Extender.AutoHideStripFactory = new ZentevikAutoHideStripFactory();
+            Extender.AutoHideWindowFactory = defaults.AutoHideWindowFactory;
+            Extender.DockPaneStripFactory = new ZentevikDockPaneStripFactory();
+            Extender.DockPaneSplitterControlFactory = defaults.DockPaneSplitterControlFactory;
+            Extender.WindowSplitterControlFactory = defaults.WindowSplitterControlFactory;
+            Extender.DockWindowFactory = defaults.DockWindowFactory;
+            Extender.DockIndicatorFactory = defaults.DockIndicatorFactory;
+            Extender.PaneIndicatorFactory = defaults.PaneIndicatorFactory;
+            Extender.PanelIndicatorFactory = defaults.PanelIndicatorFactory;
+            Extender.DockOutlineFactory = defaults.DockOutlineFactory;
         }
 
         #endregion Control Factory

@@ -3,8 +3,8 @@ using MultiOne.Forms.UserPreferences.PreferencesControls;
 using MultiOne.Forms.UserPreferences.PreferencesViews;
 using MultiOne.Forms.UserPreferences.PreferencesViewModels;
 using MultiOne.Privileges;
-using LordeMex.ZentevikStatusTab;
-using LordeMex.ZentevikVerticalTabControl;
+using static LordeMex.ZentevikStatusTab;
+using static LordeMex.ZentevikVerticalTabControl;
 using Logging;
 using Utility;
 
@@ -27,7 +27,7 @@ namespace MultiOne.Forms.UserPreferences
 
         private readonly PreferencesManager _preferences;
         private readonly bool _showUpdatesPreferences;
-        private readonly Cpp.Cpp _cpp;
+        private readonly global::Cpp.LuminaireTypeSynchronizer _cpp;
         private readonly ComponentCloud.IComponentCloud _componentCloud;
         private readonly ILogging _logger;
         private readonly PrivilegesController _privilegesController;
@@ -50,7 +50,7 @@ namespace MultiOne.Forms.UserPreferences
 
         #region Construction
 
-        internal PreferencesForm(PreferencesManager preferences, Cpp.Cpp cpp,
+        internal PreferencesForm(PreferencesManager preferences, global::Cpp.LuminaireTypeSynchronizer cpp,
             ComponentCloud.IComponentCloud componentCloud, ILogging logger, PrivilegesController privilegesController)
         {
             _preferences = preferences;

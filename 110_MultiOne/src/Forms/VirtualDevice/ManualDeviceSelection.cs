@@ -13,7 +13,7 @@ namespace MultiOne.Forms.VirtualDevice
 {
     public partial class ManualDeviceSelection : Form
     {
-        private PrivilegesWrapper.IPrivilegesAdapter _privileges = new PrivilegesWrapper.PrivilegesInterfaceWrapper();
+        private PrivilegesWrapper.IPrivilegesAdapter _privileges = new PrivilegesNative();
         private readonly ISqliteDatabaseHandler _databaseHandler;
 
         private List<DeviceSelection> _devices;

@@ -1,4 +1,3 @@
-using MultiOneWorkflowGUI.Services.Enums;
 using MultiOneWorkflowGUI.Services.Views;
 using MultiOneWorkflowGUI.ViewModels;
 using MultiOneWorkflowGUI.Views;

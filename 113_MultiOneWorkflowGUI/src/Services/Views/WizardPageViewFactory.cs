@@ -1,4 +1,3 @@
-using MultiOneWorkflowGUI.Services.Views.SpecificViews;
 using WorkflowActivities.Storage;
 
 namespace MultiOneWorkflowGUI.Services.Views
@@ -27,63 +26,54 @@ namespace MultiOneWorkflowGUI.Services.Views
             {
                 case WorkflowDataHandler.Step.SystemError:
                     return new SystemErrorView(_storage);
-                case WorkflowDataHandler.Step.GeneratingExportingLabelData:
+                case WorkflowDataHandler.Step.GenerateAndExportLabelData:
                     return new GeneratingExportingLabelDataView(_storage);
                 // Several steps share one page when they need the same text and buttons, for
                 // example both label data errors.
-                case WorkflowDataHandler.Step.CreateLabelDataError:
+                case WorkflowDataHandler.Step.GenerateLabelDataError:
                 case WorkflowDataHandler.Step.ExportLabelDataError:
                     return new GenericLabelDataErrorView(_storage);
-                case WorkflowDataHandler.Step.ReadConfigXmlError:
+                case WorkflowDataHandler.Step.ConfigFileError:
                     return new ConfigFileErrorView(_storage);
                 case WorkflowDataHandler.Step.WaitForConnectedDevice:
                     return new WaitForConnectedDeviceView(_storage);
-                case WorkflowDataHandler.Step.Identify:
-                // Identifying before a write shows the same page as the first identification.
-                case WorkflowDataHandler.Step.IdentifyPreWrite:
+                case WorkflowDataHandler.Step.IdentifyDevice:
                     return new IdentifyingDeviceView(_storage);
-                case WorkflowDataHandler.Step.WaitForConnectedDeviceErrorNoDevices:
+                case WorkflowDataHandler.Step.IdentificationErrorNoDevices:
                     return new IdentificationErrorNoDevicesView(_storage);
-                case WorkflowDataHandler.Step.WaitForConnectedDeviceErrorNotSupportedDeviceType:
-                // Unsupported device type is reported on the same page whether it was found while
-                // waiting for a device or before writing.
-                case WorkflowDataHandler.Step.IdentifyPreWriteErrorNotSupportedDeviceType:
+                case WorkflowDataHandler.Step.IdentificationErrorUnsupportedDevice:
                     return new IdentificationUnsupportedDeviceView(_storage);
-                case WorkflowDataHandler.Step.WaitForConnectedDeviceErrorMultipleDevices:
+                case WorkflowDataHandler.Step.IdentificationErrorMultipleDevices:
                     return new IdentificationErrorMultipleDevicesView(_storage);
-                case WorkflowDataHandler.Step.SetShortAddressErrorCollision:
+                case WorkflowDataHandler.Step.IdentificationCollisionOnShortAddress:
                     return new IdentificationCollisionOnShortAddressView(_storage);
-                case WorkflowDataHandler.Step.ResetAllShortAddresses:
+                case WorkflowDataHandler.Step.IdentificationResettingAddresses:
                     return new IdentificationResettingAddressesView(_storage);
-                // The ConvertFeatureData step is shown with the ConvertFeatureDataErrorView page.
-                case WorkflowDataHandler.Step.ConvertFeatureData:
+                case WorkflowDataHandler.Step.ConvertFeatureDataError:
                     return new ConvertFeatureDataErrorView(_storage);
-                case WorkflowDataHandler.Step.OverrideConfigXmlError:
+                case WorkflowDataHandler.Step.InvalidOverrideConfiguration:
                     return new OverrideConfigurationErrorView(_storage);
-                case WorkflowDataHandler.Step.TraceabilityError:
+                case WorkflowDataHandler.Step.TraceabilitySessionFailed:
                     return new TraceabilityErrorView(_storage);
-                case WorkflowDataHandler.Step.WriteFeatures:
-                // The comparison after a write stays on the write page, so the operator sees a
-                // single write phase.
-                case WorkflowDataHandler.Step.ComparePostWriteDeviceContent:
+                case WorkflowDataHandler.Step.WriteFeatureData:
                     return new WriteFeatureDataView(_storage);
                 case WorkflowDataHandler.Step.FinalizingCommunicationError:
                     return new FinalizingCommunicationErrorView(_storage);
                 case WorkflowDataHandler.Step.WriteError:
                     return new WriteErrorView(_storage);
-                case WorkflowDataHandler.Step.FeatureDataDoesNotMatchWithDevice:
+                case WorkflowDataHandler.Step.FeatureDataDoesNotMatchTheDevice:
                     return new FeatureDataDoesNotMatchDeviceView(_storage);
                 case WorkflowDataHandler.Step.DoneAndConnectNextDevice:
                     return new DoneAndConnectNextDeviceView(_storage);
-                case WorkflowDataHandler.Step.FeatureFileError:
+                case WorkflowDataHandler.Step.FileError:
                     return new FileErrorView(_storage);
-                case WorkflowDataHandler.Step.FeatureStorageMismatchError:
+                case WorkflowDataHandler.Step.FeatureMismatchError:
                     return new FeatureMismatchErrorView(_storage);
-                case WorkflowDataHandler.Step.FeaturesInjectionDuringPresentationError:
+                case WorkflowDataHandler.Step.DeviceInfoMismatchError:
                     return new DeviceInfoMismatchErrorView(_storage);
-                case WorkflowDataHandler.Step.PasswordError:
+                case WorkflowDataHandler.Step.OwpPasswordError:
                     return new OwpPasswordFailureView(_storage);
-                case WorkflowDataHandler.Step.CombinedFeatureInjectionError:
+                case WorkflowDataHandler.Step.CombinedFeatureError:
                     return new CombinedFeatureFailureView(_storage, guiMessage);
                 case WorkflowDataHandler.Step.DoneAndWaitForDeviceLeave:
                     return new DoneAndWaitForDeviceLeaveView(_storage);
@@ -91,64 +81,56 @@ namespace MultiOneWorkflowGUI.Services.Views
                     return new WaitForDevicePresentView(_storage);
                 case WorkflowDataHandler.Step.EnterBatchSize:
                     return new EnterBatchSizeView(_storage);
-                case WorkflowDataHandler.Step.ExportLabelDataComplete:
+                case WorkflowDataHandler.Step.AddSpecificLabelData:
                     return new AddSpecificLabelDataView(_storage);
                 case WorkflowDataHandler.Step.FinishBatch:
                     return new FinishBatchView(_storage);
-                case WorkflowDataHandler.Step.ERPError:
+                case WorkflowDataHandler.Step.DatabaseError:
                     return new DatabaseErrorView(_storage);
-                case WorkflowDataHandler.Step.LabelModuleError:
+                case WorkflowDataHandler.Step.LabelCreationError:
                     return new LabelModuleErrorView(_storage);
-                case WorkflowDataHandler.Step.ReadFeatures:
+                case WorkflowDataHandler.Step.ReadFeatureData:
                     return new ReadFeatureDataView(_storage);
-                case WorkflowDataHandler.Step.SchedulerStatusError:
-                // Reconnecting status errors use the same page as the other status errors;
-                // single-shot runs have their own page.
-                case WorkflowDataHandler.Step.SchedulerReconnectingStatusError:
+                case WorkflowDataHandler.Step.ScheduleFileError:
+                // Single-shot runs have their own page.
                     return new SchedulerErrorView(_storage);
-                case WorkflowDataHandler.Step.SchedulerSingleShotStatusError:
-                case WorkflowDataHandler.Step.SchedulerSingleShotReconnectingStatusError:
+                case WorkflowDataHandler.Step.SingleShotFileError:
                     return new SingleShotSchedulerErrorView(_storage);
-                case WorkflowDataHandler.Step.SchedulerError:
+                case WorkflowDataHandler.Step.ErrorWhileExecutingSchedule:
                     return new ExecuteSchedulerErrorView(_storage);
-                case WorkflowDataHandler.Step.ExecuteScheduler:
-                // Starting the scheduler and every status poll show the same running page.
-                case WorkflowDataHandler.Step.SchedulerStatus:
-                case WorkflowDataHandler.Step.SchedulerSingleShotStatus:
+                case WorkflowDataHandler.Step.RunSchedule:
                     return new RunSchedulerView(_storage);
                 case WorkflowDataHandler.Step.ReadError:
                     return new ReadErrorView(_storage);
-                case WorkflowDataHandler.Step.ESHLinkError:
+                case WorkflowDataHandler.Step.EcoFactorylinkExportingDataFailed:
                     return new EcoFactoryLinkErrorView(_storage);
-                case WorkflowDataHandler.Step.UniqueDeviceIdCheckError:
+                case WorkflowDataHandler.Step.UniqueIdCheckFailure:
                     return new UniqueDeviceIdCheckErrorView(_storage);
-                case WorkflowDataHandler.Step.CheckDevicePresentError:
+                case WorkflowDataHandler.Step.DeviceNotPresent:
                     return new CheckDevicePresentErrorView(_storage);
-                case WorkflowDataHandler.Step.SetFeatureWriteFlagsMultiOne_DirtyBits_Invalid_AskUser:
-                // The OTA-mode variant uses the same invalid dirty bits page.
-                case WorkflowDataHandler.Step.SetFeatureWriteFlagsMultiOne_DirtyBits_Invalid_AskUserInOtaMode:
+                case WorkflowDataHandler.Step.SetFeatureWriteFlagsMultiOneDirtyBitsInvalid:
                     return new SetFeatureWriteFlagsMultiOneDirtyBitsInvalidView(_storage);
                 case WorkflowDataHandler.Step.DataLoggingError:
                     return new DataLoggingErrorView(_storage);
-                case WorkflowDataHandler.Step.OpenSingleFile:
+                case WorkflowDataHandler.Step.SingleShotSelectFile:
                     return new SingleShotOpenFileView(_storage, _fileSystemService);
-                case WorkflowDataHandler.Step.ConnectLastDeviceErrorNotSupportedDeviceType:
+                case WorkflowDataHandler.Step.NoSupportedInterfaceConnected:
                     return new ConnectionErrorView(_storage);
                 case WorkflowDataHandler.Step.PolicyError:
                     return new PolicyErrorView(_storage);
-                case WorkflowDataHandler.Step.PrintLabel:
+                case WorkflowDataHandler.Step.PrinterError:
                 // Both print steps use the printing error page.
-                case WorkflowDataHandler.Step.PrintLabelLibrary:
+                case WorkflowDataHandler.Step.PrintingError:
                     return new PrintingErrorView(_storage);
-                case WorkflowDataHandler.Step.CompareUidError:
+                case WorkflowDataHandler.Step.DevicesNotMatchingError:
                     return new DeviceComparisonErrorView(_storage);
                 case WorkflowDataHandler.Step.VerifyFeatureData:
                     return new VerifyFeatureDataView(_storage);
                 case WorkflowDataHandler.Step.VerifyError:
                     return new VerifyErrorView(_storage);
-                case WorkflowDataHandler.Step.OpenFile:
-                // OpenFile and OpenProjectFile use the project file error page.
-                case WorkflowDataHandler.Step.OpenProjectFile:
+                case WorkflowDataHandler.Step.ProjectFileError:
+                // Opening and validating the project file use the project file error page.
+                case WorkflowDataHandler.Step.ProjectFileValidationError:
                     return new ProjectFileErrorView(_storage);
                 // Any step not listed falls back to DefaultView, so adding a step without a case
                 // here gives no compile error.

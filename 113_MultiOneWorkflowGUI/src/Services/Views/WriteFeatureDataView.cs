@@ -3,8 +3,6 @@ using System.Windows;
 using Languages.Resources;
 using System.Windows.Controls;
 using MultiOneWorkflowGUI.Commands;
-using MultiOneWorkflowGUI.Interfaces;
-using MultiOneWorkflowGUI.Services.Enums;
 using WorkflowActivities.Storage;
 using MultiOneWorkflowGUI.Models;
 using MultiOneWorkflowGUI.Services.ViewBuilders;

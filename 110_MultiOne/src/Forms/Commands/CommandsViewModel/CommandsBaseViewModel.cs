@@ -4,7 +4,7 @@ using NetworkLayout;
 using DeviceLayerInterface;
 using MultiOne.Forms.Network;
 using CommLayer;
-using CommLayer.DataCollector;
+using static CommLayer.DataCollector;
 
 namespace MultiOne.Forms.Commands.CommandsViewModel
 {

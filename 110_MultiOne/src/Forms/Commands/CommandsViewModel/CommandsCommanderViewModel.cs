@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
-using DeviceHandler;
 using CommLayerInterface;
 using NetworkLayout;
 using DeviceLayerInterface;
@@ -18,7 +17,7 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
         private const string ALL_COMMAND = "All";
 
         private bool _commanderAction;
-        private Commands _commands;
+        private global::CommLayerInterface.Commands _commands;
        
         internal CommandsCommanderViewModel(IDeviceLayer deviceLayer, ICommunicationManager communicationManager, Preferences preferences) : base(deviceLayer, communicationManager, preferences)
         {
@@ -65,13 +64,13 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
             {
                 var cmdRows = _commands.CommandsTable.AsEnumerable().Select(c => new
                 {
-                    cmdId = c.Field<int>("CMD_ID"), 
-                    displayName = GuiUtility.GetDisplayableNameDaliCommand(c.Field<string>("CMD_NAME"), c.Field<int>("CMD_DALI_ED"))
+                    cmdId = c.Field<int>("Cmd"), 
+                    displayName = GuiUtility.GetDisplayableNameDaliCommand(c.Field<string>("Name"), c.Field<int>("Repeat"))
                 });
                 
                 // A new BindingSource replaces the old one on every filter. Listeners to
                 // CommandsFiltered must rebind to it.
-                CommandsBindingSource = new BindingSource(cmdRows, null);
+                CommandsBindingSource = new BindingSource(cmdRows.ToList(), null);
                 
                 CommandsFiltered?.Invoke(this, new EventArgs());
                 
@@ -82,13 +81,13 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
                 string cmdType = selectedCommandsGroup;
                 var cmdRows = _commands.CommandsTable
                     .AsEnumerable()
-                    .Where(c => c.Field<string>("CMD_TYPE") == cmdType)
+                    .Where(c => c.Field<string>("Type") == cmdType)
                     .Select(c => new
                     {
-                        cmdId = c.Field<int>("CMD_ID"),
-                        displayName = GuiUtility.GetDisplayableNameDaliCommand(c.Field<string>("CMD_NAME"), c.Field<int>("CMD_DALI_ED"))
+                        cmdId = c.Field<int>("Cmd"),
+                        displayName = GuiUtility.GetDisplayableNameDaliCommand(c.Field<string>("Name"), c.Field<int>("Repeat"))
                     });
-                CommandsBindingSource = new BindingSource(cmdRows, null);
+                CommandsBindingSource = new BindingSource(cmdRows.ToList(), null);
             }
 
             CommandsFiltered?.Invoke(this, new EventArgs());
@@ -108,7 +107,7 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
 
             // LINQ GroupBy keeps the order in which each type first appears, so the type list
             // follows row order.
-            List<string> types = _commands.CommandsTable.AsEnumerable().GroupBy(c => c.Field<string>("CMD_TYPE"))
+            List<string> types = _commands.CommandsTable.AsEnumerable().GroupBy(c => c.Field<string>("Type"))
                 .Select(g => g.Key).ToList();
 
             types.Insert(0, ALL_COMMAND);
@@ -116,11 +115,11 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
 
             var cmdRows = _commands.CommandsTable.AsEnumerable().Select(c => new
             {
-                cmdId = c.Field<int>("CMD_ID"),
-                displayName = GuiUtility.GetDisplayableNameDaliCommand(c.Field<string>("CMD_NAME"), c.Field<int>("CMD_DALI_ED"))
+                cmdId = c.Field<int>("Cmd"),
+                displayName = GuiUtility.GetDisplayableNameDaliCommand(c.Field<string>("Name"), c.Field<int>("Repeat"))
             });
 
-            CommandsBindingSource = new BindingSource(cmdRows, null);
+            CommandsBindingSource = new BindingSource(cmdRows.ToList(), null);
 
             CommandsListInitialized?.Invoke(this, new EventArgs());
         }

@@ -5,7 +5,6 @@ using CommLayerInterface;
 using NetworkLayout;
 using DeviceLayerInterface;
 using CommLayer;
-using DeviceHandler;
 using MultiOne.Forms.Network;
 using Timer = System.Timers.Timer;
 
@@ -21,7 +20,7 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
         /// </summary>
         private readonly Timer _lightLevelSliderTimer = new Timer(50);
 
-        private Commands _commands;
+        private global::CommLayerInterface.Commands _commands;
         private bool _queryLightLevel;
         private int _numberQueryActualLevelSend;
         private int _lastQueriedLevel;

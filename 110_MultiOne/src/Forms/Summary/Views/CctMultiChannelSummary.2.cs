@@ -1,7 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using MultiOne.Forms.Summary.Interfaces;
-using MultiOne.Forms.Summary.ViewModels;
 
 namespace MultiOne.Forms.Summary.Views
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using FeatureCommonControls.ResourceLibrary;
 using FeatureDali102DC;
 using LordeMex;
 

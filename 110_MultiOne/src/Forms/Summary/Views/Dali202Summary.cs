@@ -1,4 +1,3 @@
-using PluginInterface.Evolution;
 using LordeMex;
 using System.Windows.Forms;
 using FeatureDali202;

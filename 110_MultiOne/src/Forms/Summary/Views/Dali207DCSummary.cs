@@ -1,9 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using FeatureDali207DC;
-using MultiOne.Constants;
 using LordeMex;
-using LordeMex.UsageControl;
 
 namespace MultiOne.Forms.Summary.Views
 {

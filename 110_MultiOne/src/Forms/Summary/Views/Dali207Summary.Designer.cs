@@ -8,12 +8,12 @@ namespace MultiOne.Forms.Summary.Views {
         /// </summary>
         private void InitializeComponent()
         {
-            this.philipsGroupBox1 = new LordeMex.PhilipsGroupBox();
+            this.philipsGroupBox1 = new LordeMex.ZentevikGroupBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.philipsLabel1 = new LordeMex.PhilipsLabel();
-            this.philipsLabel2 = new LordeMex.PhilipsLabel();
-            this.FadeTimePlaceHolder = new LordeMex.PhilipsLabel();
-            this.DimmingCurvePlaceHolder = new LordeMex.PhilipsLabel();
+            this.philipsLabel1 = new LordeMex.ZentevikLabel();
+            this.philipsLabel2 = new LordeMex.ZentevikLabel();
+            this.FadeTimePlaceHolder = new LordeMex.ZentevikLabel();
+            this.DimmingCurvePlaceHolder = new LordeMex.ZentevikLabel();
             this.philipsGroupBox1.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -113,11 +113,11 @@ namespace MultiOne.Forms.Summary.Views {
 
         #endregion
 
-        private LordeMex.PhilipsGroupBox philipsGroupBox1;
+        private LordeMex.ZentevikGroupBox philipsGroupBox1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private LordeMex.PhilipsLabel philipsLabel1;
-        private LordeMex.PhilipsLabel philipsLabel2;
-        private LordeMex.PhilipsLabel FadeTimePlaceHolder;
-        private LordeMex.PhilipsLabel DimmingCurvePlaceHolder;
+        private LordeMex.ZentevikLabel philipsLabel1;
+        private LordeMex.ZentevikLabel philipsLabel2;
+        private LordeMex.ZentevikLabel FadeTimePlaceHolder;
+        private LordeMex.ZentevikLabel DimmingCurvePlaceHolder;
     }
 }

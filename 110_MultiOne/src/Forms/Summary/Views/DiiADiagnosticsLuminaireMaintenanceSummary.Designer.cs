@@ -10,14 +10,14 @@ namespace MultiOne.Forms.Summary.Views
         /// </summary>
         private void InitializeComponent()
         {
-            this.grpDiiADiagnosticsLuminaireMaintenance = new LordeMex.PhilipsGroupBox();
+            this.grpDiiADiagnosticsLuminaireMaintenance = new LordeMex.ZentevikGroupBox();
             this.tlpDiiADiagnosticsLuminaireMaintance = new System.Windows.Forms.TableLayoutPanel();
-            this.lblRatedMedianUsefulLifeOfLuminaire = new LordeMex.PhilipsLabel();
-            this.lblInternalControlGearReferenceTemperature = new LordeMex.PhilipsLabel();
-            this.lblRatedMedianUsefulLightSourceStarts = new LordeMex.PhilipsLabel();
-            this.lblRatedMedianUsefulLifeOfLuminaireValue = new LordeMex.PhilipsLabel();
-            this.lblInternalControlGearReferenceTemperatureValue = new LordeMex.PhilipsLabel();
-            this.lblRatedMedianUsefulLightSourceStartsValue = new LordeMex.PhilipsLabel();
+            this.lblRatedMedianUsefulLifeOfLuminaire = new LordeMex.ZentevikLabel();
+            this.lblInternalControlGearReferenceTemperature = new LordeMex.ZentevikLabel();
+            this.lblRatedMedianUsefulLightSourceStarts = new LordeMex.ZentevikLabel();
+            this.lblRatedMedianUsefulLifeOfLuminaireValue = new LordeMex.ZentevikLabel();
+            this.lblInternalControlGearReferenceTemperatureValue = new LordeMex.ZentevikLabel();
+            this.lblRatedMedianUsefulLightSourceStartsValue = new LordeMex.ZentevikLabel();
             this.grpDiiADiagnosticsLuminaireMaintenance.SuspendLayout();
             this.tlpDiiADiagnosticsLuminaireMaintance.SuspendLayout();
             this.SuspendLayout();
@@ -148,13 +148,13 @@ namespace MultiOne.Forms.Summary.Views
 
         #endregion
 
-        private LordeMex.PhilipsGroupBox grpDiiADiagnosticsLuminaireMaintenance;
+        private LordeMex.ZentevikGroupBox grpDiiADiagnosticsLuminaireMaintenance;
         private System.Windows.Forms.TableLayoutPanel tlpDiiADiagnosticsLuminaireMaintance;
-        private LordeMex.PhilipsLabel lblRatedMedianUsefulLifeOfLuminaire;
-        private LordeMex.PhilipsLabel lblInternalControlGearReferenceTemperature;
-        private LordeMex.PhilipsLabel lblRatedMedianUsefulLightSourceStarts;
-        private LordeMex.PhilipsLabel lblRatedMedianUsefulLifeOfLuminaireValue;
-        private LordeMex.PhilipsLabel lblInternalControlGearReferenceTemperatureValue;
-        private LordeMex.PhilipsLabel lblRatedMedianUsefulLightSourceStartsValue;
+        private LordeMex.ZentevikLabel lblRatedMedianUsefulLifeOfLuminaire;
+        private LordeMex.ZentevikLabel lblInternalControlGearReferenceTemperature;
+        private LordeMex.ZentevikLabel lblRatedMedianUsefulLightSourceStarts;
+        private LordeMex.ZentevikLabel lblRatedMedianUsefulLifeOfLuminaireValue;
+        private LordeMex.ZentevikLabel lblInternalControlGearReferenceTemperatureValue;
+        private LordeMex.ZentevikLabel lblRatedMedianUsefulLightSourceStartsValue;
     }
 }

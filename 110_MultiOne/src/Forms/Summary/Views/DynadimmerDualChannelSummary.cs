@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DeviceLayerInterface;
 using FeatureDynadimmerDualChannel;
 using LordeMex;
-using EVDARIA.Properties;
 
 // ReSharper disable LocalizableElement
 

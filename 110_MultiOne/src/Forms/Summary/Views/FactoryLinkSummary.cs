@@ -6,7 +6,6 @@ using FeatureEcoFactoryLink;
 
 using FeatureGenerics.ViewModel;
 
-using MultiOne.Resources;
 
 using LordeMex;
 

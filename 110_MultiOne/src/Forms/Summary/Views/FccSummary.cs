@@ -7,8 +7,6 @@ using FeatureFcc;
 using FeatureGenerics;
 using FeatureGenerics.ViewModel;
 
-using MultiOne.Forms.Summary.Properties;
-using MultiOne.Resources;
 
 using LordeMex;
 using System.Collections.Generic;

@@ -10,28 +10,28 @@ namespace MultiOne.Forms.Summary.Views
         /// </summary>
         private void InitializeComponent()
         {
-            grpOccupancyDaylightSummary = new LordeMex.PhilipsGroupBox();
+            grpOccupancyDaylightSummary = new LordeMex.ZentevikGroupBox();
             tlpOccupancyDaylightSummaryControl = new System.Windows.Forms.TableLayoutPanel();
-            lblOccupancy = new LordeMex.PhilipsLabel();
-            lblOccupancyValue = new LordeMex.PhilipsLabel();
-            lblDaylightBasedControl = new LordeMex.PhilipsLabel();
-            lblDaylightBasedControlValue = new LordeMex.PhilipsLabel();
-            lblLedIndicator = new LordeMex.PhilipsLabel();
-            lblLedIndicatorValue = new LordeMex.PhilipsLabel();
-            lblOccupancyMode = new LordeMex.PhilipsLabel();
-            lblOccupancyModeValue = new LordeMex.PhilipsLabel();
-            lblFieldTaskLevel = new LordeMex.PhilipsLabel();
-            lblFieldTaskLevelValue = new LordeMex.PhilipsLabel();
-            lblEcoLevel = new LordeMex.PhilipsLabel();
-            lblEcoLevelValue = new LordeMex.PhilipsLabel();
-            lblBackgroundLightLevel = new LordeMex.PhilipsLabel();
-            lblBackgroundLightLevelValue = new LordeMex.PhilipsLabel();
-            lblHoldTime = new LordeMex.PhilipsLabel();
-            lblHoldTimeValue = new LordeMex.PhilipsLabel();
-            lblProlongTime = new LordeMex.PhilipsLabel();
-            lblProlongTimeValue = new LordeMex.PhilipsLabel();
-            lblGraceFading = new LordeMex.PhilipsLabel();
-            lblGraceFadingValue = new LordeMex.PhilipsLabel();
+            lblOccupancy = new LordeMex.ZentevikLabel();
+            lblOccupancyValue = new LordeMex.ZentevikLabel();
+            lblDaylightBasedControl = new LordeMex.ZentevikLabel();
+            lblDaylightBasedControlValue = new LordeMex.ZentevikLabel();
+            lblLedIndicator = new LordeMex.ZentevikLabel();
+            lblLedIndicatorValue = new LordeMex.ZentevikLabel();
+            lblOccupancyMode = new LordeMex.ZentevikLabel();
+            lblOccupancyModeValue = new LordeMex.ZentevikLabel();
+            lblFieldTaskLevel = new LordeMex.ZentevikLabel();
+            lblFieldTaskLevelValue = new LordeMex.ZentevikLabel();
+            lblEcoLevel = new LordeMex.ZentevikLabel();
+            lblEcoLevelValue = new LordeMex.ZentevikLabel();
+            lblBackgroundLightLevel = new LordeMex.ZentevikLabel();
+            lblBackgroundLightLevelValue = new LordeMex.ZentevikLabel();
+            lblHoldTime = new LordeMex.ZentevikLabel();
+            lblHoldTimeValue = new LordeMex.ZentevikLabel();
+            lblProlongTime = new LordeMex.ZentevikLabel();
+            lblProlongTimeValue = new LordeMex.ZentevikLabel();
+            lblGraceFading = new LordeMex.ZentevikLabel();
+            lblGraceFadingValue = new LordeMex.ZentevikLabel();
             grpOccupancyDaylightSummary.SuspendLayout();
             tlpOccupancyDaylightSummaryControl.SuspendLayout();
             SuspendLayout();
@@ -373,27 +373,27 @@ namespace MultiOne.Forms.Summary.Views
 
         #endregion
 
-        private LordeMex.PhilipsGroupBox grpOccupancyDaylightSummary;
+        private LordeMex.ZentevikGroupBox grpOccupancyDaylightSummary;
         private System.Windows.Forms.TableLayoutPanel tlpOccupancyDaylightSummaryControl;
-        private LordeMex.PhilipsLabel lblOccupancy;
-        private LordeMex.PhilipsLabel lblDaylightBasedControl;
-        private LordeMex.PhilipsLabel lblLedIndicator;
-        private LordeMex.PhilipsLabel lblOccupancyValue;
-        private LordeMex.PhilipsLabel lblDaylightBasedControlValue;
-        private LordeMex.PhilipsLabel lblLedIndicatorValue;
-        private LordeMex.PhilipsLabel lblGraceFadingValue;
-        private LordeMex.PhilipsLabel lblBackgroundLightLevelValue;
-        private LordeMex.PhilipsLabel lblProlongTimeValue;
-        private LordeMex.PhilipsLabel lblHoldTimeValue;
-        private LordeMex.PhilipsLabel lblGraceFading;
-        private LordeMex.PhilipsLabel lblBackgroundLightLevel;
-        private LordeMex.PhilipsLabel lblProlongTime;
-        private LordeMex.PhilipsLabel lblHoldTime;
-        private LordeMex.PhilipsLabel lblOccupancyMode;
-        private LordeMex.PhilipsLabel lblOccupancyModeValue;
-        private LordeMex.PhilipsLabel lblEcoLevel;
-        private LordeMex.PhilipsLabel lblEcoLevelValue;
-        private LordeMex.PhilipsLabel lblFieldTaskLevel;
-        private LordeMex.PhilipsLabel lblFieldTaskLevelValue;
+        private LordeMex.ZentevikLabel lblOccupancy;
+        private LordeMex.ZentevikLabel lblDaylightBasedControl;
+        private LordeMex.ZentevikLabel lblLedIndicator;
+        private LordeMex.ZentevikLabel lblOccupancyValue;
+        private LordeMex.ZentevikLabel lblDaylightBasedControlValue;
+        private LordeMex.ZentevikLabel lblLedIndicatorValue;
+        private LordeMex.ZentevikLabel lblGraceFadingValue;
+        private LordeMex.ZentevikLabel lblBackgroundLightLevelValue;
+        private LordeMex.ZentevikLabel lblProlongTimeValue;
+        private LordeMex.ZentevikLabel lblHoldTimeValue;
+        private LordeMex.ZentevikLabel lblGraceFading;
+        private LordeMex.ZentevikLabel lblBackgroundLightLevel;
+        private LordeMex.ZentevikLabel lblProlongTime;
+        private LordeMex.ZentevikLabel lblHoldTime;
+        private LordeMex.ZentevikLabel lblOccupancyMode;
+        private LordeMex.ZentevikLabel lblOccupancyModeValue;
+        private LordeMex.ZentevikLabel lblEcoLevel;
+        private LordeMex.ZentevikLabel lblEcoLevelValue;
+        private LordeMex.ZentevikLabel lblFieldTaskLevel;
+        private LordeMex.ZentevikLabel lblFieldTaskLevelValue;
     }
 }

@@ -1,4 +1,3 @@
-using Zentevik.MultiOne.Forms;
 using LordeMex;
 using System.Drawing;
 using System.Windows.Forms;
@@ -38,41 +37,41 @@ namespace MultiOne.Forms.Summary.Views
             // to 1) and a matching selected mode. int.Parse throws if a flag's string is not an
             // integer. If no branch matches, the label keeps the designer text set in
             // InitializeComponent.
-            if (int.Parse(_viewModel.OneOf207.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.OneOf207)
+            if (int.Parse(_viewModel.OneOf207.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.OneOf207)
             {
                 // The bracketed index is only display text. Matching uses the enum value, not this
                 // number.
                 ConfigurationModePlaceHolder.Text = "[0]: 1 x 207";
             }
-            else if (int.Parse(_viewModel.TwoOf207.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.TwoOf207)
+            else if (int.Parse(_viewModel.TwoOf207.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.TwoOf207)
             {
                 ConfigurationModePlaceHolder.Text = "[1]: 2 x 207";
             }
-            else if (int.Parse(_viewModel.ThreeOf207.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.ThreeOf207)
+            else if (int.Parse(_viewModel.ThreeOf207.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.ThreeOf207)
             {
                 ConfigurationModePlaceHolder.Text = "[2]: 3 x 207";
             }
-            else if (int.Parse(_viewModel.FourOf207.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.FourOf207)
+            else if (int.Parse(_viewModel.FourOf207.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.FourOf207)
             {
                 ConfigurationModePlaceHolder.Text = "[3]: 4 x 207";
             }
-            else if (int.Parse(_viewModel.OneOf209TC.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.OneOf209TC)
+            else if (int.Parse(_viewModel.OneOf209TC.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.OneOf209TC)
             {
                 ConfigurationModePlaceHolder.Text = "[4]: 1 x 209(TC)";
             }
-            else if (int.Parse(_viewModel.TwoOf209TC.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.TwoOf209TC)
+            else if (int.Parse(_viewModel.TwoOf209TC.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.TwoOf209TC)
             {
                 ConfigurationModePlaceHolder.Text = "[5]: 2 x 209(TC)";
             }
-            else if (int.Parse(_viewModel.OneOf209RGBWAF.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.OneOf209RGBWAF)
+            else if (int.Parse(_viewModel.OneOf209RGBWAF.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.OneOf209RGBWAF)
             {
                 ConfigurationModePlaceHolder.Text = "[6]: 1 x 209(RGBWAF)";
             }
-            else if (int.Parse(_viewModel.OneOf209RGBWAFPlusXY.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.OneOf209RGBWAFPlusXY)
+            else if (int.Parse(_viewModel.OneOf209RGBWAFPlusXY.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.OneOf209RGBWAFPlusXY)
             {
                 ConfigurationModePlaceHolder.Text = "[7]: 1 x 209(RGBWAF + xy)";
             }
-            else if (int.Parse(_viewModel.OneOf207PlusOneOf209TC.ToString()) == 1 && _viewModel.ConfigurationMode.Value == MultiConfigMode.OneOf207PlusOneOf209TC)
+            else if (int.Parse(_viewModel.OneOf207PlusOneOf209TC.ToString()) == 1 && (MultiConfigModeMode)_viewModel.ConfigurationMode.Value == MultiConfigModeMode.OneOf207PlusOneOf209TC)
             {
                 ConfigurationModePlaceHolder.Text = "[8]: 1 x 207 + 1 x 209(Tc)";
             }

@@ -1,4 +1,3 @@
-using MultiOne.Summary.Properties;
 using FeatureOccupancyDaylight;
 using LordeMex;
 

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using FeatureSrBridgeZtvOutput;
 using LordeMex;
-using EVDARIA.Properties;
+using PhilipsLabel = LordeMex.ZentevikLabel;
 using Utility;
 
 namespace MultiOne.Forms.Summary.Views

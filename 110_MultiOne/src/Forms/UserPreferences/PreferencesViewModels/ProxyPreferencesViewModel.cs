@@ -3,7 +3,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesViewModels
     using System;
     using System.Windows.Forms;
     using ComponentCloud;
-    using Logging;
+    using global::Logging;
     using Utility;
 
     /// <summary>
@@ -30,7 +30,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesViewModels
         private const string ADDRESS_UPDATE_SERVER = "http://updates.lighting.example:81/MultiOne/EngineeringOfficialRelease/wyserver.wys";
 
         private readonly Preferences _preferences;
-        private readonly Cpp.Cpp _cpp;
+        private readonly global::Cpp.LuminaireTypeSynchronizer _cpp;
         private readonly WaitPulse _waitPulse;
         private readonly IComponentCloud _componentCloud;
         private readonly global::Logging.ILogging _logger;
@@ -56,7 +56,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesViewModels
         /// <param name="cpp">The CPP.</param>
         /// <param name="componentCloud">The component cloud.</param>
         /// <param name="logger">The logger.</param>
-        internal ProxyPreferencesViewModel(Preferences preferences, Cpp.Cpp cpp, IComponentCloud componentCloud, global::Logging.ILogging logger)
+        internal ProxyPreferencesViewModel(Preferences preferences, global::Cpp.LuminaireTypeSynchronizer cpp, IComponentCloud componentCloud, global::Logging.ILogging logger)
         {
             _waitPulse = new WaitPulse();
             _preferences = preferences;

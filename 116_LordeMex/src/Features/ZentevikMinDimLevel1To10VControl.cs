@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace LordeMex.Features
+{
+    /// <summary>
+    /// Editor of the minimum dim level of the 1-10 V interface: light level, dimming curve, dim to off with its fade times.
+    /// </summary>
+    public class ZentevikMinDimLevel1To10VControl : ZentevikFeatureFieldsControl
+    {
+        public ZentevikMinDimLevel1To10VControl()
+        {
+            AddNumeric(nameof(LightLevelValue), 0, 65535);
+            AddCombo(nameof(CurveSelectionValue));
+            AddCheck(nameof(EnableDimToOff));
+            AddCombo(nameof(FadeOnTimeValue));
+            AddCombo(nameof(FadeOffTimeValue));
+        }
+
+        public event EventHandler ValueChanged { add { F(nameof(LightLevelValue)).Changed += value; F(nameof(CurveSelectionValue)).Changed += value; } remove { F(nameof(LightLevelValue)).Changed -= value; F(nameof(CurveSelectionValue)).Changed -= value; } }
+        public new event EventHandler EnabledChanged { add { FeatureEnabledChanged += value; } remove { FeatureEnabledChanged -= value; } }
+        public event EventHandler EnabledDimToOffChanged { add { F(nameof(EnableDimToOff)).Changed += value; } remove { F(nameof(EnableDimToOff)).Changed -= value; } }
+        public event EventHandler FadeOnTimeValueChanged { add { F(nameof(FadeOnTimeValue)).Changed += value; } remove { F(nameof(FadeOnTimeValue)).Changed -= value; } }
+        public event EventHandler FadeOffTimeValueChanged { add { F(nameof(FadeOffTimeValue)).Changed += value; } remove { F(nameof(FadeOffTimeValue)).Changed -= value; } }
+
+        public int LightLevelValue { get { return Get<int>(nameof(LightLevelValue)); } set { Set(nameof(LightLevelValue), value); } }
+        public byte CurveSelectionValue { get { return Get<byte>(nameof(CurveSelectionValue)); } set { Set(nameof(CurveSelectionValue), value); } }
+        public BorderStatus CurveSelectionValueStatus { get { return GetStatus(nameof(CurveSelectionValue)); } set { SetStatus(nameof(CurveSelectionValue), value); } }
+        public string CurveSelectionValueStatusMessage { get { return GetMessage(nameof(CurveSelectionValue)); } set { SetMessage(nameof(CurveSelectionValue), value); } }
+        public bool EnableDimToOff { get { return Get<bool>(nameof(EnableDimToOff)); } set { Set(nameof(EnableDimToOff), value); } }
+        public byte FadeOnTimeValue { get { return Get<byte>(nameof(FadeOnTimeValue)); } set { Set(nameof(FadeOnTimeValue), value); } }
+        public BorderStatus FadeOnTimeValueStatus { get { return GetStatus(nameof(FadeOnTimeValue)); } set { SetStatus(nameof(FadeOnTimeValue), value); } }
+        public string FadeOnTimeValueStatusMessage { get { return GetMessage(nameof(FadeOnTimeValue)); } set { SetMessage(nameof(FadeOnTimeValue), value); } }
+        public byte FadeOffTimeValue { get { return Get<byte>(nameof(FadeOffTimeValue)); } set { Set(nameof(FadeOffTimeValue), value); } }
+        public BorderStatus FadeOffTimeValueStatus { get { return GetStatus(nameof(FadeOffTimeValue)); } set { SetStatus(nameof(FadeOffTimeValue), value); } }
+        public string FadeOffTimeValueStatusMessage { get { return GetMessage(nameof(FadeOffTimeValue)); } set { SetMessage(nameof(FadeOffTimeValue), value); } }
+        public BorderStatus ValueStatus { get { return GetStatus(nameof(LightLevelValue)); } set { SetStatus(nameof(LightLevelValue), value); } }
+        public string ValueStatusMessage { get { return GetMessage(nameof(LightLevelValue)); } set { SetMessage(nameof(LightLevelValue), value); } }
+
+        public void InitializeCurveSelection(Dictionary<byte, string> options) { SetOptions(nameof(CurveSelectionValue), options.ToDictionary(o => (int)o.Key, o => o.Value)); }
+        public void InitializeFadeTimes(Dictionary<byte, string> options) { SetOptions(nameof(FadeOnTimeValue), options.ToDictionary(o => (int)o.Key, o => o.Value)); SetOptions(nameof(FadeOffTimeValue), options.ToDictionary(o => (int)o.Key, o => o.Value)); }
+        public bool HasCurveSelection { get { return _hasCurveSelection; } set { _hasCurveSelection = value; ShowFields("CurveSelection", value); } }
+        private bool _hasCurveSelection = true;
+        public bool HasDimToOff { get { return _hasDimToOff; } set { _hasDimToOff = value; ShowFields("EnableDimToOff", value); ShowFields("FadeOnTime", value); ShowFields("FadeOffTime", value); } }
+        private bool _hasDimToOff = true;
+        public int LightLevelMinimum { get { return _lightLevelMinimum; } set { _lightLevelMinimum = value; SetMinimum(nameof(LightLevelValue), value); } }
+        private int _lightLevelMinimum;
+        public int LightLevelMaximum { get { return _lightLevelMaximum; } set { _lightLevelMaximum = value; SetMaximum(nameof(LightLevelValue), value); } }
+        private int _lightLevelMaximum;
+        public bool CanEnableDisable { get { return ShowEnabled; } set { ShowEnabled = value; } }
+        public bool IsEnabled { get { return FeatureEnabled; } set { FeatureEnabled = value; } }
+        public string LightLevelUnit { get { return _lightLevelUnit; } set { _lightLevelUnit = value; SetUnit(nameof(LightLevelValue), value); } }
+        private string _lightLevelUnit;
+    }
+}

@@ -83,8 +83,7 @@ namespace EVDARIA.Tests.FeaturesHandler
         [Fact]
         public void TheLicenceGateRefusesWithTheStandIn()
         {
-            // 110's feature forms pass QualiLiteDtl. (Its InitializeFeatures builds nothing the licence library does not
-            // show, but stops before returning at the feature-type table: README.)
+            // 110's feature forms pass QualiLiteDtl; its InitializeFeatures builds nothing the licence library does not show.
             Assert.IsType<AdvancedFeatureFactory>(FeatureFactoryFactory.GetFeatureFactory(ApplicationProfile.QualiLiteDtl));
             var gate = new PrivilegeProvider();
             Assert.False(gate.IsFeatureEnabled(FeatureCode.Alo));
@@ -94,6 +93,19 @@ namespace EVDARIA.Tests.FeaturesHandler
             Assert.False(facade.CanRead || facade.CanWrite || facade.CanReset || facade.CanSave || facade.CanLoad);
             Assert.False(facade.GetFeatureData(out _));
             Assert.Equal(Success.False, Wait<ResultEventArgs>(h => facade.ReadDone += h, facade.Read).Success);
+        }
+
+        [Fact]
+        public void TheLoaderFindsEveryPlugInBesideTheProgramByItsFeatureId()
+        {
+            var folder = Path.GetDirectoryName(typeof(FeatureInfo).Assembly.Location);
+            var plugins = Directory.GetFiles(folder, "Feature*.dll")
+                .SelectMany(file => System.Reflection.Assembly.LoadFile(file).GetTypes())
+                .Where(type => type.IsPublic && !type.IsAbstract && type.GetInterface("IFeaturePlugin") != null)
+                .Select(type => (global::FeatureGenerics.Interfaces.IFeaturePlugin)Activator.CreateInstance(type)).ToList();
+            Assert.True(plugins.Count > 80, plugins.Count.ToString());
+            Assert.All(plugins, plugin => Assert.NotNull(FeaturePluginLoader.FindPlugin(plugin.FeatureId)));
+            Assert.Null(FeaturePluginLoader.FindPlugin("NoSuchFeature"));
         }
 
         [Fact]

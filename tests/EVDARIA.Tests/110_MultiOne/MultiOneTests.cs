@@ -1,10 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using CommLayer;
+using CommLayer.InterfaceProxy;
 using CommLayerInterface;
 using DaliCommunicationModule;
 using global::MultiOne;
 using global::MultiOne.Privileges;
+using NetworkLayout;
 using Utility;
 using Xunit;
 
@@ -54,6 +58,41 @@ namespace EVDARIA.Tests.MultiOne
 
             Assert.Equal("DaliBuster2", state.SelectedInterface);
             Assert.Equal(InterfaceConnectionStatus.Connected, controller.ConnectionStatus.InterfaceConnectionStatus);
+        }
+
+        /// <summary>
+        /// UserActionsController.Commission: Commissioning commissions through CommissionProxy, then identifies the
+        /// commissioned addresses (the body CommissionProxy.InitAndIdentifyDevices runs on its thread). Identification
+        /// stops in 008 DaliNodeReader.ReadDaliVersion, which indexes the answer by a hidden value
+        /// (ConstantTable.MapStatusCode(2), a pass-through token): DeviceInitDone is never raised, so the waiting form
+        /// stays at "Identifying" and no device is loaded.
+        /// </summary>
+        [Fact]
+        public void CommissioningStopsWhereIdentificationReadsTheDaliVersionByAHiddenIndex()
+        {
+            Connect(out _, out _);
+            var manager = CommunicationManager.Instance;
+            var proxy = new CommissionProxy(manager);
+            CommissioningResultEventArgs result = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                proxy.CommissioningDone += (s, e) => { result = e; done.Set(); };
+                Assert.True(proxy.CommissionAllDevices());
+                Assert.True(done.Wait(20000));
+            }
+            Assert.Equal(CommissioningStatus.Successful, result.ResultStatus);
+            Assert.NotEmpty(result.CommissionedDevices);
+
+            var root = new global::NetworkLayout.NetworkLayout(ProtocolType.Dali).Root;
+            var identification = (ICommissioning)manager.GetCommunicationHandler(manager.CurrentCommType);
+            var initDone = false;
+            identification.DeviceInitDone += (s, e) => initDone = true;
+            var error = Assert.Throws<IndexOutOfRangeException>(() =>
+                identification.InitAndIdentifyDevices(result.CommissionedDevices.ToDictionary(a => a, a => false), root));
+
+            Assert.Contains("ReadDaliVersion", error.StackTrace);
+            Assert.False(initDone);
+            Assert.Equal(result.CommissionedDevices.Count, root.Nodes.Single().Nodes.OfType<DeviceNode>().Count());
         }
     }
 }

@@ -6,10 +6,11 @@ namespace FeatureAocMultiChannel
     /// Parameter names of the multi channel model: the AOC channel parameters AocChannel itself
     /// uses (AocDualChannelParameters).
     /// </summary>
-    internal static class AocMultiChannelParameters
+    public static class AocMultiChannelParameters
     {
-        internal static string NumberOfActiveChannels => AocDualChannelParameters.NumberOfActiveChannels;
-        internal static string AocChannels => AocDualChannelParameters.AocChannels;
+        public static string NumberOfActiveChannels => AocDualChannelParameters.NumberOfActiveChannels;
+        public static string AocChannels => AocDualChannelParameters.AocChannels;
+        public static string AocChannel => AocDualChannelParameters.AocChannel;
     }
 
     /// <summary>

@@ -142,7 +142,7 @@ namespace FeatureFcc {
         /// </summary>
         internal static string ZigBeeChannelLabelFormat {
             get {
-                return ResourceLookup.GetString("zigbeeChannel", resourceCulture);
+                return ResourceLookup.GetString("ZigBeeChannelLabelFormat", resourceCulture);
             }
         }
         

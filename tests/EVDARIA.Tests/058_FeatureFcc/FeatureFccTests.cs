@@ -24,5 +24,15 @@ namespace EVDARIA.Tests.FeatureFcc
             Assert.Equal(20, loaded.ZigBeeChannel.Value);
             Assert.Equal(3, loaded.LightLevel.Value);
         }
+
+        [Fact]
+        public void ZigBeeChannelChoicesNameEachChannelBesideTheParameterName()
+        {
+            // The choice label format and the parameter name once had keys differing only in case, which one resource can't hold.
+            var channels = FccViewModelDefaults.FccZigbeeChannels;
+            Assert.Equal(8, channels.Count);
+            Assert.Contains("22", channels[22]);
+            Assert.False(string.IsNullOrEmpty(((FccViewModel)Plugin.GetViewModel(1)).ZigBeeChannel.ReadableName));
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using FeatureDali102DC;
+using Dali102DCViewModelDefaults = FeatureDali102.Dali102ViewModelDefaults;
 using FeatureGenerics.ViewModel;
 using LordeMex.Features;
 using PrivilegesWrapper;

@@ -153,12 +153,12 @@ namespace MultiOne.Features.View
 
         private void TxPowerChanged(object sender, EventArgs e)
         {
-            _viewModel.TxPower.Value = _control.TxPower;
+            _viewModel.TxPower.Value = (int)_control.TxPower;
         }
 
         private void LightLevelChanged(object sender, EventArgs e)
         {
-            _viewModel.LightLevel.Value = _control.LightLevel;
+            _viewModel.LightLevel.Value = (int)_control.LightLevel;
         }
 
         /// <summary>

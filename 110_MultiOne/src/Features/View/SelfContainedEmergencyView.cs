@@ -315,41 +315,41 @@ namespace MultiOne.Features.View
         {
             this._control.DurationTestMax = (int)this._viewModel.EmDurationTestAcceptTime.Max;
             this._control.DurationTestMin = (int)this._viewModel.EmDurationTestAcceptTime.Min;
-            RegionSelection selectedRegion = (RegionSelection)this._viewModel.EmRegion.Value;
+            SelfContainedEmergencyRegionEnum selectedRegion = (SelfContainedEmergencyRegionEnum)this._viewModel.EmRegion.Value;
             
             // EN shows the stored accept time; any other region shows DurationTestAustraliaDefault
             // without overwriting the stored value.
-            this._control.DurationTest = (int)(selectedRegion == RegionSelection.EN ? this._viewModel.EmDurationTestAcceptTime.Value : this._viewModel.DurationTestAustraliaDefault); 
+            this._control.DurationTest = (int)(selectedRegion == SelfContainedEmergencyRegionEnum.EN ? this._viewModel.EmDurationTestAcceptTime.Value : this._viewModel.DurationTestAustraliaDefault); 
 
             // Only EN lets the user edit the accept time.
-            this._control.EnableDurationTest(selectedRegion == RegionSelection.EN);
+            this._control.EnableDurationTest(selectedRegion == SelfContainedEmergencyRegionEnum.EN);
         }
 
         private void UpdateFunctionTestInterval()
         {
-            SelfTestMode selectedTestMode = (SelfTestMode)this._viewModel.EmSelfTestMode.Value;
+            SelfContainedEmergencyModesEnum selectedTestMode = (SelfContainedEmergencyModesEnum)this._viewModel.EmSelfTestMode.Value;
 
             // Manual mode shows the stored interval and other modes show
             // FunctionTestIntervalFixedMode, while the border status and message still come from
             // the stored parameter.
-            this._control.FunctionTestInterval = (selectedTestMode == SelfTestMode.Manual ? this._viewModel.EmFunctionTestInterval.Value : this._viewModel.FunctionTestIntervalFixedMode).ToString();
+            this._control.FunctionTestInterval = (selectedTestMode == SelfContainedEmergencyModesEnum.Manual ? this._viewModel.EmFunctionTestInterval.Value : this._viewModel.FunctionTestIntervalFixedMode).ToString();
             this._control.FunctionTestIntervalStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.EmFunctionTestInterval.Status);
             this._control.FunctionTestIntervalStatusMessage = this._viewModel.EmFunctionTestInterval.StatusMessage;
 
-            this._control.EnableFunctionTestInterval(selectedTestMode == SelfTestMode.Manual);
+            this._control.EnableFunctionTestInterval(selectedTestMode == SelfContainedEmergencyModesEnum.Manual);
         }
 
         private void UpdateDurationTestInterval()
         {
-            SelfTestMode selectedTestMode = (SelfTestMode)this._viewModel.EmSelfTestMode.Value;
+            SelfContainedEmergencyModesEnum selectedTestMode = (SelfContainedEmergencyModesEnum)this._viewModel.EmSelfTestMode.Value;
 
             // Same rule as the function test interval, using DurationTestIntervalFixedMode outside
             // manual mode.
-            this._control.DurationTestInterval = (selectedTestMode == SelfTestMode.Manual ? this._viewModel.EmDurationTestInterval.Value : this._viewModel.DurationTestIntervalFixedMode).ToString();
+            this._control.DurationTestInterval = (selectedTestMode == SelfContainedEmergencyModesEnum.Manual ? this._viewModel.EmDurationTestInterval.Value : this._viewModel.DurationTestIntervalFixedMode).ToString();
             this._control.DurationTestIntervalStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.EmDurationTestInterval.Status);
             this._control.DurationTestIntervalStatusMessage = this._viewModel.EmDurationTestInterval.StatusMessage;
 
-            this._control.EnableDurationTestInterval(selectedTestMode == SelfTestMode.Manual);
+            this._control.EnableDurationTestInterval(selectedTestMode == SelfContainedEmergencyModesEnum.Manual);
         }
 
         /// <summary>

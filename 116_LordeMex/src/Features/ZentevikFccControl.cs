@@ -155,7 +155,7 @@ namespace LordeMex.Features
 
 
         // Properties
-        public int TxPowerMin
+        public decimal TxPowerMin
         {
             get
             {
@@ -167,11 +167,11 @@ namespace LordeMex.Features
                 CheckDisposedStatus();
                 Threading.ExecuteAction(() =>
                     {
-                        this.slrTxPower.Minimum = value;
+                        this.slrTxPower.Minimum = (int)value;
                     }, this);
             }
         }
-        public int TxPowerMax
+        public decimal TxPowerMax
         {
             get
             {
@@ -183,11 +183,11 @@ namespace LordeMex.Features
                 CheckDisposedStatus();
                 Threading.ExecuteAction(() =>
                 {
-                    this.slrTxPower.Maximum = value;
+                    this.slrTxPower.Maximum = (int)value;
                 }, this);
             }
         }
-        public int LightLevelMin
+        public decimal LightLevelMin
         {
             get
             {
@@ -199,11 +199,11 @@ namespace LordeMex.Features
                 CheckDisposedStatus();
                 Threading.ExecuteAction(() =>
                 {
-                    this.slrLightLevel.Minimum = value;
+                    this.slrLightLevel.Minimum = (int)value;
                 }, this);
             }
         }
-        public int LightLevelMax
+        public decimal LightLevelMax
         {
             get
             {
@@ -215,7 +215,7 @@ namespace LordeMex.Features
                 CheckDisposedStatus();
                 Threading.ExecuteAction(() =>
                 {
-                    this.slrLightLevel.Maximum = value;
+                    this.slrLightLevel.Maximum = (int)value;
                 }, this);
             }
         }
@@ -266,7 +266,7 @@ namespace LordeMex.Features
                 Threading.ExecuteAction(() => { SetZigBeeChannelComboBoxValue(value); }, this);
             }
         }
-        public int TxPower
+        public decimal TxPower
         {
             get
             {
@@ -281,12 +281,12 @@ namespace LordeMex.Features
                 {
                     Threading.ExecuteAction(() =>
                     {
-                        this.slrTxPower.Value = value;
+                        this.slrTxPower.Value = (int)value;
                     }, this);
                 }
             }
         }
-        public int LightLevel
+        public decimal LightLevel
         {
             get
             {
@@ -300,7 +300,7 @@ namespace LordeMex.Features
                 {
                     Threading.ExecuteAction(() =>
                     {
-                        this.slrLightLevel.Value = value;
+                        this.slrLightLevel.Value = (int)value;
                     }, this);
                 }
             }

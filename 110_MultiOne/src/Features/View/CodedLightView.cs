@@ -37,7 +37,7 @@ namespace MultiOne.Features.View
             _viewModel.FeatureEnabledChanged -= ViewModelFeatureEnabledChanged;
             if (_control != null)
             {
-                _control.EnabledChanged -= EnabledChangedEvent;
+                _control.FeatureEnabledChanged -= EnabledChangedEvent;
             }
             return true;
         }

@@ -1,12 +1,18 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using CommLayer;
 using CommLayer.InterfaceProxy;
 using CommLayerInterface;
 using DaliCommunicationModule;
 using global::MultiOne;
+using global::MultiOne.Forms.Commands.CommandsViewModel;
+using global::MultiOne.Forms.Network;
+using global::MultiOne.Forms.VirtualDevice;
+using global::MultiOne.UserActions;
 using global::MultiOne.Privileges;
 using NetworkLayout;
 using Utility;
@@ -22,9 +28,9 @@ namespace EVDARIA.Tests.MultiOne
     public class MultiOneTests
     {
         /// <summary>MainForm.InitCommunicationProtocols and InitializeConnectionSettings: the saved or default settings, then connect.</summary>
-        private static PreferencesManager Connect(out SettingsController controller, out ApplicationState state)
+        private static PreferencesManager Connect(out SettingsController controller, out ApplicationState state, string bus = null)
         {
-            Environment.SetEnvironmentVariable("IOLAB_DALIBUS_CONFIG", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IOLab.DaliBus.xml"));
+            Environment.SetEnvironmentVariable("IOLAB_DALIBUS_CONFIG", bus ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IOLab.DaliBus.xml"));
             var manager = CommunicationManager.Instance;
             manager.StopServices();
             manager.InitProtocol(CommType.DALI, DaliCommunicationFactory.CreateDaliCommHandler());
@@ -93,6 +99,88 @@ namespace EVDARIA.Tests.MultiOne
             Assert.Contains("ReadDaliVersion", error.StackTrace);
             Assert.False(initDone);
             Assert.Equal(result.CommissionedDevices.Count, root.Nodes.Single().Nodes.OfType<DeviceNode>().Count());
+        }
+    
+
+        /// <summary>
+        /// Actions > Add virtual device: NetworkDaliController hands the job to UserActionsController, whose modal
+        /// ManualDeviceSelection (driven here by a timer) lists the device types the database gives for the licence's
+        /// profile visibility. With the refusing licence stand-in that is none (the form passes an empty visibility list,
+        /// as the stand-in's GetProfileVisibility also is, so the query's "IN()" matches no row): OK closes the form
+        /// with no type picked, and no virtual device is added.
+        /// </summary>
+        [Fact]
+        public void AddVirtualDeviceStopsAtAnEmptyDeviceTypeListWithoutALicence()
+        {
+            var preferences = Connect(out _, out _).Preferences;
+            var manager = CommunicationManager.Instance;
+            // MultiOne.Initialize's database check opens the database the selection form reads.
+            global::DatabaseHandler.SqliteDatabaseHandler.Instance.ValidateDatabaseConnection();
+            var layer = global::DevLayer.DeviceLayer.GetInstance;
+            UserActionsController.Initialize(manager, layer);
+            var viewModel = new NetworkViewModel(manager.GetNetworkLayout(preferences.SelectedProtocol), preferences.SelectedProtocol);
+            var controller = new NetworkDaliController(viewModel, manager, layer, preferences, null);
+            var listed = -1;
+            DeviceSelection picked = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<ManualDeviceSelection>().FirstOrDefault();
+                    if (form == null) return;
+                    timer.Stop();
+                    const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    listed = ((ComboBox)typeof(ManualDeviceSelection).GetField("cboDevice", own).GetValue(form)).Items.Count;
+                    picked = form.SelectedDevice;
+                    typeof(ManualDeviceSelection).GetMethod("BtnOkClick", own).Invoke(form, new object[] { form, EventArgs.Empty });
+                };
+                timer.Start();
+                controller.AddVirtualDevice();
+            }
+
+            Assert.Equal(0, listed);
+            Assert.Null(picked);
+            Assert.Empty(viewModel.VirtualDevices);
+        }
+
+        /// <summary>
+        /// Commands panel, Commander tab: CommandsCommanderViewModel lists the DALI handler's command table by type
+        /// ("All" first) and sends the chosen command to the node selected in the network (short address 3 on a
+        /// simulated bus); QUERY ACTUAL LEVEL's reply is the device's level.
+        /// </summary>
+        [Fact]
+        public void CommanderListsTheDaliCommandsAndQueriesTheSelectedDevicesLevel()
+        {
+            var bus = Path.Combine(Path.GetTempPath(), "dalibus-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(bus, "<DaliBus><Interface id=\"1\" serial=\"DB2SIM0001\" description=\"DaliBuster2 HID 1.00\" />" +
+                "<Device shortAddress=\"3\" level=\"77\" /></DaliBus>");
+            try
+            {
+                var preferences = Connect(out _, out _, bus).Preferences;
+                var manager = CommunicationManager.Instance;
+                var commander = new CommandsCommanderViewModel(global::DevLayer.DeviceLayer.GetInstance, manager, preferences);
+                var table = manager.GetCommands(preferences.SelectedProtocol).CommandsTable;
+                Assert.Equal(new[] { "Cmd", "Name", "Type", "Repeat" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                Assert.Equal("All", commander.Types[0]);
+                Assert.Equal(table.Rows.Count, commander.CommandsBindingSource.Count);
+                var query = (int)table.Rows.Cast<DataRow>().Single(r => (string)r["Name"] == "QUERY_ACTUAL_LEVEL")["Cmd"];
+
+                manager.GetNetworkLayout(preferences.SelectedProtocol).SelectedNode =
+                    new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(3), NodeInfo = new DaliNodeInfo() };
+                using (var done = new ManualResetEventSlim())
+                {
+                    commander.DataChangedHandled += (s, e) => done.Set();
+                    commander.SendCommand("", query);
+                    Assert.True(done.Wait(5000));
+                }
+                Assert.True(commander.DataChangedSuccess, commander.DataChangedMessageResult);
+                Assert.Equal(77, commander.DataChangedValue);
+            }
+            finally
+            {
+                CommunicationManager.Instance.StopServices();
+                File.Delete(bus);
+            }
         }
     }
 }

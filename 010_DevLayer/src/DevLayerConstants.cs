@@ -11,10 +11,10 @@ internal static class Constants
     internal const string Moved_ShowExtendedFadeTime = "ShowExtendedFadeTime";
     internal const string Moved_MaxNumberOfScenes = "MaxNumberOfScenes";
     internal const string Moved_MinimumDimLevel = "MinDimLevel";
-    internal const string DynadimmerShowTimeBased = "ShowTimeBased";
-    internal const string DynadimmerShowOverride = "ShowOverride";
-    internal const string DynadimmerShowFadeTime = "ShowFadeTime";
-    internal const string DynadimmerShowExtendedFadeTime = "ShowExtendedFadeTime";
+    internal const string DynadimmerShowTimeBased = Moved_ShowTimeBased;
+    internal const string DynadimmerShowOverride = Moved_ShowOverride;
+    internal const string DynadimmerShowFadeTime = Moved_ShowFadeTime;
+    internal const string DynadimmerShowExtendedFadeTime = Moved_ShowExtendedFadeTime;
     internal const string DynadimmerClipToMinDimLevel = "ClipToMinDimLevel";
     internal const string DynadimmerConstantDynadimMcNrOfDaliChannels = "NrOfDaliChannels";
 }

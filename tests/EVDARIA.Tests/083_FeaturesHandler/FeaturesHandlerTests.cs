@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using CommLayerInterface;
-using DatabaseHandler;
 using EVDARIA.Tests.FeatureAlo;
 using FeatureGenerics;
 using FeatureGenerics.DataHandler;
@@ -35,24 +34,6 @@ namespace EVDARIA.Tests.FeaturesHandler
         {
             public bool IsFeatureEnabled(FeatureCode feature) => true;
             public bool AllowsFeatureOperation(FeatureCode feature, PrivilegeKind operation) => true;
-        }
-
-        static FeaturesHandlerTests()
-        {
-            var from = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            var db = Path.GetDirectoryName(typeof(SqliteDatabaseHandler).Assembly.Location);
-            if (!File.Exists(Path.Combine(db, "database.db3"))) File.Copy(Path.Combine(from, "database.db3"), Path.Combine(db, "database.db3"));
-            var handler = Path.GetDirectoryName(typeof(FeatureInfo).Assembly.Location);
-            if (handler == from) return;
-            // xunit shadow-copies every assembly into a folder of its own, so neither the licence library nor any
-            // Feature*.dll is beside FeaturesHandler.dll: the library is copied there, and FeaturePluginLoader gets the
-            // plug-ins of this run's folder, as its own scan would create them.
-            foreach (var file in Directory.GetFiles(from, "*.so"))
-                if (!File.Exists(Path.Combine(handler, Path.GetFileName(file)))) File.Copy(file, Path.Combine(handler, Path.GetFileName(file)));
-            foreach (var file in Directory.GetFiles(from, "Feature*.dll"))
-                foreach (var type in System.Reflection.Assembly.Load(Path.GetFileNameWithoutExtension(file)).GetTypes())
-                    if (type.IsPublic && !type.IsAbstract && type.GetInterface("IFeaturePlugin") != null)
-                        FeaturePluginLoader.Plugins.Add((global::FeatureGenerics.Interfaces.IFeaturePlugin)Activator.CreateInstance(type));
         }
 
         private static IFeatureInfo Build(IFeatures feature, IProductActivator privileges = null)

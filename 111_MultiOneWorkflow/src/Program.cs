@@ -56,7 +56,7 @@ namespace MultiOneWorkflow
 
             CheckExitCode(TimeBombAndActivation());
 
-            _storage = new CliStorageFactory().GetWorkflowStorage();
+            _storage = new MultiOneWorkflowGUI.Factories.WorkflowStorageFactory().GetWorkflowStorage();
 
             // Each step returns an ExitCode, and CheckExitCode ends the process at the first one
             // that is not OK. The order therefore decides which error is reported when several

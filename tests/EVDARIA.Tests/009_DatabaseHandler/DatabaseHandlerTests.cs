@@ -19,18 +19,6 @@ namespace EVDARIA.Tests.DatabaseHandler
     [Collection("DriverDatabase")]
     public class DriverDatabaseTests
     {
-        static DriverDatabaseTests()
-        {
-            // database.db3 is built beside DatabaseHandler.dll; xunit runs a shadow copy of the dll.
-            var assembly = typeof(SqliteDatabaseHandler).Assembly;
-            var shipped = Path.Combine(Path.GetDirectoryName(new Uri(assembly.CodeBase).LocalPath), "database.db3");
-            var beside = Path.Combine(Path.GetDirectoryName(assembly.Location), "database.db3");
-            if (!File.Exists(beside))
-            {
-                File.Copy(shipped, beside);
-            }
-        }
-
         private static ISqliteDatabaseHandler Db()
         {
             var db = SqliteDatabaseHandler.Instance;

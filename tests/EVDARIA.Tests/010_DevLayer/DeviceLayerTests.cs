@@ -24,17 +24,6 @@ namespace EVDARIA.Tests.DevLayer
     [Collection("CommunicationManager")]
     public class DeviceLayerTests
     {
-        static DeviceLayerTests()
-        {
-            // database.db3 is built beside DatabaseHandler.dll; xunit runs a shadow copy of the dll.
-            var assembly = typeof(SqliteDatabaseHandler).Assembly;
-            var beside = Path.Combine(Path.GetDirectoryName(assembly.Location), "database.db3");
-            if (!File.Exists(beside))
-            {
-                File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(assembly.CodeBase).LocalPath), "database.db3"), beside);
-            }
-        }
-
         private static DeviceLayer Layer(out NetworkNode root)
         {
             var text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IOLab.DaliBus.xml"))

@@ -12,13 +12,6 @@ namespace EVDARIA.Tests.MultiOneWorkflowCore
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "configurator-" + Guid.NewGuid().ToString("N"));
 
-        static MultiOneWorkflowCoreTests()
-        {
-            // The licence library is looked for beside MultiOneWorkflowCore.dll, which xunit may run from a shadow copy.
-            var to = Path.Combine(Path.GetDirectoryName(typeof(WorkflowLicenseFactory).Assembly.Location), "libPrivilegesWin32.so");
-            if (!File.Exists(to)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libPrivilegesWin32.so"), to);
-        }
-
         public MultiOneWorkflowCoreTests()
         {
             Directory.CreateDirectory(_folder);

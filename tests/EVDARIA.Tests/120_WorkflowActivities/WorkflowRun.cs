@@ -24,18 +24,6 @@ namespace EVDARIA.Tests.WorkflowActivities
     {
         private readonly string _previous = Environment.GetEnvironmentVariable("IOLAB_DALIBUS_CONFIG");
 
-        static WorkflowRun()
-        {
-            // FeaturePluginLoader looks beside FeaturesHandler.dll, which xunit may run from a shadow copy.
-            var from = AppDomain.CurrentDomain.BaseDirectory;
-            var to = Path.GetDirectoryName(typeof(FH::FeaturesHandler.FeaturesHandlerInitializers).Assembly.Location);
-            foreach (var file in Directory.GetFiles(from, "Feature*.dll").Concat(Directory.GetFiles(from, "*.so")).Concat(Directory.GetFiles(from, "database.db3")))
-                if (!File.Exists(Path.Combine(to, Path.GetFileName(file)))) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-            var db = typeof(SqliteDatabaseHandler).Assembly.Location;
-            if (!File.Exists(Path.Combine(Path.GetDirectoryName(db), "database.db3")))
-                File.Copy(Path.Combine(from, "database.db3"), Path.Combine(Path.GetDirectoryName(db), "database.db3"));
-        }
-
         public WorkflowRun(string devices, bool withInterface = true)
         {
             Folder = Path.Combine(Path.GetTempPath(), "workflow-" + Guid.NewGuid().ToString("N"));

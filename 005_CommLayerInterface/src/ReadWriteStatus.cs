@@ -11,6 +11,7 @@ namespace CommLayerInterface
         Idle = None,
         IDLE = None,
         Ready = None,
+        Ok = None,
         // Adds nothing to the action it is or-ed with (Read | Read_StoreInSubscribers == Read).
         Read_StoreInSubscribers = None,
 
@@ -139,7 +140,6 @@ namespace CommLayerInterface
         VerifyWriteFeatureData = Verifying,
         WritingAndVerifying,
         Recovering,
-        Ok,
         Busy,
         Dirty,
         Disabled,

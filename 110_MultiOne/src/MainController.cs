@@ -337,9 +337,23 @@ namespace MultiOne
                 ((IParentUserForm)ActiveDocument).Read();
             }
         }
+        /// <summary>
+        /// 0 stops the active document's timed read; any other time (1: continuous, else
+        /// milliseconds) reads now and again that long after each read ends.
+        /// </summary>
         internal void AutoRead(int time)
         {
-
+            var document = (IParentUserForm)ActiveDocument;
+            if (time == 0)
+            {
+                document.StopAutoReadTimer();
+                return;
+            }
+            document.SetAutoReadTick(time);
+            if (document.CanRead())
+            {
+                document.AutoRead();
+            }
         }
         /// <summary>
         /// Same one-shot subscription pattern as Read, guarded by CanWrite.

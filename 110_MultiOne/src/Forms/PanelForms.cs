@@ -164,32 +164,76 @@ namespace MultiOne.Forms
         }
     }
 
-    /// <summary>The frames seen on the bus, as the communication layer logs them, newest last.</summary>
+    /// <summary>
+    /// The frames on the bus while sniffing: Start and Stop switch the interface's sniffer on and
+    /// off; each frame is listed with the command it carries, newest last.
+    /// </summary>
     internal class SniffingForm : ParentUserForm
     {
-        private readonly ListBox _frames = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private const int MaxFrames = 5000;
+        private readonly DataTable _frames = new DataTable();
+        private readonly ZentevikDataGridView _grid = new ZentevikDataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+        private readonly Button _start = new Button { Text = "Start", AutoSize = true };
+        private readonly Button _stop = new Button { Text = "Stop", AutoSize = true, Enabled = false };
+        private ISniffer _sniffer;
 
         internal SniffingForm(FormData formData)
             : base(formData.DeviceLayer, formData.CommManager, formData.PreferencesManager.Preferences, formData.FocusDelegate, formData.Logger)
         {
             Text = "Sniffer";
-            Controls.Add(_frames);
-            _commManager.GetCurrentCommunicationLayer.Collector.Logging += MessageReceived;
+            foreach (var column in new[] { "Timestamp", "Time", "Data", "Answer", "Command", "Id", "Type", "Address", "Error" })
+                _frames.Columns.Add(column);
+            _grid.DataSource = _frames;
+            _grid.ContextMenuStrip = new ContextMenuStrip();
+            _grid.ContextMenuStrip.Items.Add(Strings.SnifferClearLogging, null, (s, e) => _frames.Clear()).Name = Strings.SnifferClear;
+            _start.Click += (s, e) => StartSniffing();
+            _stop.Click += (s, e) => StopSniffing();
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            buttons.Controls.Add(_start);
+            buttons.Controls.Add(_stop);
+            Controls.Add(_grid);
+            Controls.Add(buttons);
+        }
+
+        internal void StartSniffing()
+        {
+            if (_sniffer != null || !_commManager.GetCurrentCommunicationLayer.SniffingAvailable)
+                return;
+            _sniffer = _commManager.GetCommunicationHandler(_commManager.CurrentCommType) as ISniffer;
+            if (_sniffer == null)
+                return;
+            _sniffer.SniffingDataEvent += FrameReceived;
+            _sniffer.StartSniffer();
+            _start.Enabled = false;
+            _stop.Enabled = true;
+        }
+
+        internal void StopSniffing()
+        {
+            if (_sniffer == null)
+                return;
+            _sniffer.StopSniffer();
+            _sniffer.SniffingDataEvent -= FrameReceived;
+            _sniffer = null;
+            _start.Enabled = true;
+            _stop.Enabled = false;
         }
 
         protected override void Dispose(bool disposing)
         {
             if (disposing)
-                _commManager.GetCurrentCommunicationLayer.Collector.Logging -= MessageReceived;
+                StopSniffing();
             base.Dispose(disposing);
         }
 
-        private void MessageReceived(CommunicationMessage message)
+        private void FrameReceived(object sender, SniffingDataEventArgs frame)
         {
             Utility.Threading.ExecuteActionAsync(() =>
             {
-                _frames.Items.Add(string.Format("{0:HH:mm:ss.fff} {1} {2}", message.TimeStamp, message.Node, message.Data == null ? string.Empty : BitConverter.ToString(message.Data)));
-                _frames.TopIndex = _frames.Items.Count - 1;
+                if (_frames.Rows.Count >= MaxFrames)
+                    _frames.Rows.RemoveAt(0);
+                _frames.Rows.Add(frame.TimeStamp, frame.FrameTimeStamp, frame.Data, frame.IsAnswer, frame.CommandName, frame.CommandId,
+                    frame.CommandType, frame.CommandAddress, frame.ErrorCode == 0 ? string.Empty : frame.ErrorMessage);
             }, this);
         }
     }

@@ -188,13 +188,13 @@ namespace MultiOne.MenuStrip
 
         /// <summary>
         /// Checks are case-sensitive substring matches on the selected interface name, which must
-        /// not be null. Power supply control shows for DALI_BUSTER2 or Lunatone interfaces. The
-        /// glitch filter shows only for DALI_BUSTER2 and only while a sniffing form is active.
+        /// not be null. Power supply control shows for DaliBuster2 or Lunatone interfaces. The
+        /// glitch filter shows only for DaliBuster2 and only while a sniffing form is active.
         /// </summary>
         protected override void UpdateToolsMenuItems()
         {
-            PowerSupplyMenu.Visible = State.SelectedInterface.Contains("DALI_BUSTER2") || State.SelectedInterface.Contains("Lunatone");
-            GlitchFilterMenu.Visible = State.SelectedInterface.Contains("DALI_BUSTER2") && State.ActiveDocument is SniffingForm;
+            PowerSupplyMenu.Visible = State.SelectedInterface.Contains("DaliBuster2") || State.SelectedInterface.Contains("Lunatone");
+            GlitchFilterMenu.Visible = State.SelectedInterface.Contains("DaliBuster2") && State.ActiveDocument is SniffingForm;
         }
 
         private void GlitchFilterEnableMenuOnClick(object sender, EventArgs eventArgs)

@@ -87,7 +87,7 @@ namespace MultiOne.Scheduler
             {
                 using (SaveFileDialog saveFileDialog = new SaveFileDialog())
                 {
-                    saveFileDialog.Filter = "EVDARIA Scheduler file|*.mos";
+                    saveFileDialog.Filter = "EVDARIA Scheduler file|*.mos|XML file|*.xml";
                     saveFileDialog.DefaultExt = "mos";
 
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)

@@ -11,7 +11,7 @@ namespace CommLayerInterface
         public LightControl LightControl { get; set; }
         public ControlDevice ControlDevice { get; set; }
 
-       public Commands() : this(null)
+       public Commands() : this(new DataTable())
        {
        }
 

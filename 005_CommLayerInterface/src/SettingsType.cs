@@ -5,11 +5,11 @@ namespace CommLayerInterface
     /// </summary>
     public enum SettingsType
     {
-        String = 0,
-        Text = String,
+        Text = 0,
 
         Dropdown = 1,
         Combobox = Dropdown,
+        String = Dropdown,
 
         SpinBox
     }

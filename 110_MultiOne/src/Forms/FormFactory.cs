@@ -31,7 +31,7 @@ namespace MultiOne.Forms
 
         /// <summary>
         /// The network panel of the selected protocol: DALI gets its tree factory, controller and
-        /// groups tab, NFC its own tree factory, any other protocol the empty one.
+        /// groups tab, NFC its own controller and tree factory, any other protocol the empty one.
         /// </summary>
         internal NetworkView GetNetworkView(out NetworkController controller)
         {
@@ -50,7 +50,7 @@ namespace MultiOne.Forms
             }
             else if (commType == CommType.COMM_ID_NFC)
             {
-                controller = new NetworkNullController(viewModel, _formData.CommManager, _formData.DeviceLayer, preferences, _mainForm);
+                controller = new NetworkNfcController(viewModel, _formData.CommManager, _formData.DeviceLayer, preferences, _mainForm);
                 viewFactory = new NetworkNfcViewFactory(controller, viewModel);
             }
             else

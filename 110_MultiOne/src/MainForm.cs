@@ -947,6 +947,8 @@ namespace MultiOne
         /// </summary>
         private void MainFormOnLoad(object sender, EventArgs e)
         {
+            // Mono raises Load again when ShowInTaskbar below recreates the window; the start-up runs once.
+            Load -= MainFormOnLoad;
             _privilegesController.InitPrivileges();
             Icon = GuiUtility.GetApplicationIcon(_applicationProfile);
             InitPreferences();

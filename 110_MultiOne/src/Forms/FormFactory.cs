@@ -45,7 +45,7 @@ namespace MultiOne.Forms
                 controller = new NetworkDaliController(viewModel, _formData.CommManager, _formData.DeviceLayer, preferences, _mainForm);
                 viewFactory = new NetworkDaliViewFactory(controller, viewModel);
                 var groupsViewModel = new GroupsViewModel(viewModel);
-                var groupsController = new GroupsController(groupsViewModel, _formData.CommManager, _mainForm);
+                var groupsController = new GroupsDaliController(groupsViewModel, _formData.CommManager, _mainForm);
                 groups = new GroupsUserControl(groupsViewModel, new GroupsDaliViewFactory(groupsController, groupsViewModel), controller, groupsController);
             }
             else if (commType == CommType.COMM_ID_NFC)

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using NetworkLayout;
 using WeifenLuo.WinFormsUI.Docking;
@@ -99,7 +100,10 @@ namespace MultiOne.Forms.Network
             _tree.BeginUpdate();
             _tree.Nodes.Clear();
             TreeNode rootNode = _factory.GetDefaultRootNode();
-            AddChildren(rootNode, _viewModel.Network.Root);
+            // DALI devices sit under the root's network node (NFC ones under the root); the tree shows them directly
+            // under the root node, as the controllers' drag and context-menu rules expect.
+            NetworkNode network = _viewModel.Network.Root.Nodes.FirstOrDefault();
+            AddChildren(rootNode, network != null && !(network is DeviceNode) ? network : _viewModel.Network.Root);
             _factory.BuildTreeVirtualDevices(rootNode);
             TreeNode chosen = _factory.BuildTreeUserDefinedGroups(rootNode);
             _tree.Nodes.Add(rootNode);

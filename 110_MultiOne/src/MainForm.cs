@@ -886,9 +886,9 @@ namespace MultiOne
         {
             foreach (NetworkLayout.NetworkNode node in nodes.Nodes)
             {
-                if (node.HasNodes)
+                if (node.HasNodes && GetFirstDeviceNodeFromNodesRecursive(node) is NetworkLayout.DeviceNode found)
                 {
-                    return GetFirstDeviceNodeFromNodesRecursive(node);
+                    return found;
                 }
 
                 var deviceNode = node as NetworkLayout.DeviceNode;

@@ -246,7 +246,7 @@ namespace MultiOne.Forms
     {
         internal static void Show(IWin32Window owner, string errorLogLocation)
         {
-            string text = string.Format("{0}{1}{1}{2}", Strings.ExceptionOccurred, Environment.NewLine, errorLogLocation);
+            string text = string.Format("{0}{1}{1}{2}", string.Format(Strings.ExceptionOccurred, Application.ProductName), Environment.NewLine, errorLogLocation);
             if (ZentevikMessageBox.Show(owner, text, Strings.Error, MessageBoxButtons.YesNo) == DialogResult.Yes && System.IO.File.Exists(errorLogLocation))
                 Process.Start(errorLogLocation);
         }

@@ -101,6 +101,8 @@ namespace MultiOne.MenuStrip
             _commissionMenu.Click += CommissionMenuOnClick;
             ActionsMenu.DropDownItems.Add(_remoteFirmwareUpdateMenu);
             _remoteFirmwareUpdateMenu.Click += RemoteFirmwareUpdateOnClick;
+            ActionsMenu.DropDownItems.Add(_diagnosticsExportMenu);
+            _diagnosticsExportMenu.Click += (sender, args) => _daliActionMenuController.DiagnosticsExport();
             ActionsMenu.DropDownItems.Add(VirtualDeviceMenu);
             VirtualDeviceMenu.Click += VirtualDeviceMenuOnClick;
             ActionsMenu.DropDownItems.Add(_userGroupMenu);

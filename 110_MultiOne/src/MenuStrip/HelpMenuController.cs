@@ -40,6 +40,11 @@ namespace MultiOne.MenuStrip
             MainControl.ShowEULA();
         }
 
+        internal void ShowEngineeringManual()
+        {
+            MainControl.ShowEngineeringManual();
+        }
+
         internal void ShowThirdPartyComponents()
         {
             MainControl.ShowThirdPartyComponent();

@@ -448,10 +448,16 @@ namespace MultiOne.MenuStrip
             HelpMenu.DropDownItems.Add(_eULAMenu);
             _eULAMenu.Click += EULAOnClick;
 
+            HelpMenu.DropDownItems.Add(_engineerManualMenu);
+            _engineerManualMenu.Click += EngineerManualOnClick;
+
             HelpMenu.DropDownItems.Add(new ToolStripSeparator());
 
             HelpMenu.DropDownItems.Add(_thirdPartyComponentsMenu);
             _thirdPartyComponentsMenu.Click += ThirdPartyComponentsOnClick;
+
+            HelpMenu.DropDownItems.Add(_userSoftwareKeyInfoMenu);
+            _userSoftwareKeyInfoMenu.Click += UserSoftwareKeyInfoOnClick;
 
             HelpMenu.DropDownItems.Add(_aboutMenu);
             _aboutMenu.Click += AboutOnClick;
@@ -496,6 +502,11 @@ namespace MultiOne.MenuStrip
         private void EULAOnClick(object sender, EventArgs e)
         {
             HelpMenuController.ShowEULA();
+        }
+
+        private void EngineerManualOnClick(object sender, EventArgs e)
+        {
+            HelpMenuController.ShowEngineeringManual();
         }
 
         private void ThirdPartyComponentsOnClick(object sender, EventArgs e)

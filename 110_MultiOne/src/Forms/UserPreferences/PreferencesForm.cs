@@ -134,6 +134,7 @@ namespace MultiOne.Forms.UserPreferences
                 ShortName = PreferencesFormStrings.ProxyPreferencesShortName,
                 UniqueId = PROXY
             };
+            verticalTabControl.Pages.Add(_proxyPreferencesPage);
         }
 
         /// <summary>
@@ -145,8 +146,6 @@ namespace MultiOne.Forms.UserPreferences
             Preferences preferences = _preferences.Preferences;
 
             bool prevSleepMode = preferences.PreventSleepMode;
-
-            UpdateThreadState(prevSleepMode, preferences.PreventSleepMode);
 
             // Invalid proxy input blocks OK only if the proxy control was visited. Otherwise all
             // values are saved.
@@ -164,6 +163,7 @@ namespace MultiOne.Forms.UserPreferences
                 // Persisted only after every view model has written its values into the shared
                 // Preferences.
                 _preferences.SavePreferences();
+                UpdateThreadState(prevSleepMode, preferences.PreventSleepMode);
 
                 Close();
             }

@@ -267,8 +267,9 @@ namespace EVDARIA.Tests.MultiOne
 
         /// <summary>
         /// Tools > Preferences: the General, DALI and Proxy pages (the proxy page was built but never added); OK saves the
-        /// staged values to the preferences file, and a changed proxy goes to the licence library
-        /// (MainForm.UpdateProxySettings), which takes it without an error message.
+        /// staged values to the preferences file, sleep prevention goes to the power manager (kernel32 stand-in), and a
+        /// changed proxy goes to the licence library (MainForm.UpdateProxySettings), which takes it, all without an
+        /// error message.
         /// </summary>
         [Fact]
         public void PreferencesShowTheirThreePagesAndOkSavesThemToThePreferencesFile()
@@ -278,6 +279,7 @@ namespace EVDARIA.Tests.MultiOne
             Assert.Equal(new[] { "GeneralPreferences", "DaliPreferences", "ProxyPreferences", "no message" }, shown);
             string saved = File.ReadAllText(_run.DataFile("Preferences.xml"));
             Assert.Contains("<StartMaximized>true</StartMaximized>", saved);
+            Assert.Contains("<PreventSleepMode>true</PreventSleepMode>", saved);
             Assert.Contains("<ProxyPort>3128</ProxyPort><ProxyAddress>proxy.local</ProxyAddress><ProxyEnabled>true</ProxyEnabled>", saved);
         }
 
@@ -289,6 +291,7 @@ namespace EVDARIA.Tests.MultiOne
             string[] pages = Enumerable.Range(0, tabs.Pages.Count()).Select(i => tabs.Pages[i].UniqueId).ToArray();
             var general = ProgramDriver.Field(form, "_generalPreferencesViewModel");
             general.GetType().GetProperty("StartMaximized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
+            general.GetType().GetProperty("PreventSleepMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
             var proxy = ProgramDriver.Field(form, "_proxyPreferencesViewModel");
             foreach (var value in new Dictionary<string, object> { { "ProxyEnabled", true }, { "ProxyAddress", "proxy.local" }, { "ProxyPort", "3128" } })
                 proxy.GetType().GetProperty(value.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(proxy, value.Value);
@@ -384,31 +387,29 @@ namespace EVDARIA.Tests.MultiOne
     public class ShellEndTests
     {
         /// <summary>
-        /// Sleep prevention stops under Mono: after OK saves "Prevent sleep mode", PreferencesForm asks
-        /// PreferencesManager.SetThreadExecutionState (kernel32, Windows only), which Mono cannot load. That error takes
-        /// the program's crash path: Program.ShowErrorDialog writes the crash log, ErrorDialog names it, the program ends.
+        /// The crash path: Actions > Remote firmware update, Browse stops at the open dialog's filter (a hidden string,
+        /// see ToolsTests); the error goes to Program.ShowErrorDialog, which writes the crash log, ErrorDialog names it,
+        /// and the program ends.
         /// </summary>
         [Fact]
-        public void SleepPreventionStopsAtTheWindowsCallAndTakesTheCrashPath()
+        public void AnErrorInAClickTakesTheCrashPath()
         {
             using (var run = new ProgramRun())
             {
-                string[] shown = run.Driver.Run(nameof(PreventSleep));
+                string[] shown = run.Driver.Run(nameof(BrowseFirmwareFile));
 
                 Assert.Contains(run.DataFile("CrashDump.txt"), shown[0]);
                 Assert.True(run.Driver.Stop());
-                Assert.Contains("SetThreadExecutionState", File.ReadAllText(run.DataFile("CrashDump.txt")));
-                Assert.Contains("<PreventSleepMode>true</PreventSleepMode>", File.ReadAllText(run.DataFile("Preferences.xml")));
+                Assert.Contains("set_Filter", File.ReadAllText(run.DataFile("CrashDump.txt")));
             }
         }
 
-        private static string[] PreventSleep()
+        private static string[] BrowseFirmwareFile()
         {
-            ProgramDriver.Click("preferencesToolStripMenuItem");
-            var form = ProgramDriver.Wait<PreferencesForm>();
-            var general = ProgramDriver.Field(form, "_generalPreferencesViewModel");
-            general.GetType().GetProperty("PreventSleepMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
-            ProgramDriver.Press((Control)ProgramDriver.Field(form, "okButton"));
+            // The menu item is off while the network holds no device: MainController opens the form as the item does.
+            ProgramDriver.Main.BeginInvoke(new Action(() => ProgramDriver.Call(ProgramDriver.Field(ProgramDriver.Main, "_mainControl"), "ShowSoftwareUpdateForm")));
+            var form = ProgramDriver.Wait<global::MultiOne.Forms.SoftwareUpdateForm.SoftwareUpdateForm>();
+            ProgramDriver.Press((Control)ProgramDriver.Field(ProgramDriver.Field(form, "_selectedFileControl"), "btnBrowse"));
             return new[] { ProgramDriver.Answer(ProgramDriver.Wait<ZentevikMessageBox>(), DialogResult.No) };
         }
 

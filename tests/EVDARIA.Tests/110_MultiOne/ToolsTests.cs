@@ -406,9 +406,9 @@ namespace EVDARIA.Tests.MultiOne
         public void AutoReadRepeatsTheDataContainerReadUntilSwitchedOff()
         {
             var data = Connect(true);
+            using (var form = new DataContainerForm(data, new global::Traceability.TraceabilityController(data.CommManager), new global::PluginManager.PluginManager()))
             try
             {
-                var form = new DataContainerForm(data, new global::Traceability.TraceabilityController(data.CommManager), new global::PluginManager.PluginManager());
                 // Made as the main window shows it, so the panel's reports reach the UI thread (its timer's).
                 Assert.NotEqual(IntPtr.Zero, form.Handle);
                 Field<ListBox>(form, "DCListBox").SelectedIndex = 0;

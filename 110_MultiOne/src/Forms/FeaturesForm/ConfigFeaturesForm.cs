@@ -438,7 +438,7 @@ namespace MultiOne.Forms.FeaturesForm
         {
             using (OpenFileDialog openDialog = new OpenFileDialog())
             {
-                openDialog.Filter = "XML files (*.xml)|*xml";
+                openDialog.Filter = "XML files (*.xml)|*.xml";
                 openDialog.RestoreDirectory = true;
                 openDialog.DefaultExt = ".xml";
                 openDialog.Multiselect = false;

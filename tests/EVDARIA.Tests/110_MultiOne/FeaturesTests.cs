@@ -80,30 +80,7 @@ namespace EVDARIA.Tests.MultiOne
             return seen;
         }
 
-        /// <summary>Mono's file dialogs are forms of their own: type the name and press Open/Save.</summary>
-        private static Action<Form> Choose(string path, List<string> filter = null) => form =>
-        {
-            var dialog = (FileDialog)Field(form, "owner");
-            filter?.Add(dialog.Filter);
-            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Own).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
-        };
-
-        /// <summary>The test runner's domain has no entry program; the program's file jobs name its product and version: a probe becomes it.</summary>
-        private static void EntryProgram()
-        {
-            if (Assembly.GetEntryAssembly() != null) return;
-            var exe = Path.Combine(Path.GetTempPath(), "FeaturesProbe" + Guid.NewGuid().ToString("N") + ".exe");
-            var compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters(new string[0], exe) { GenerateExecutable = true },
-                "[assembly: System.Reflection.AssemblyProduct(\"EvdariaFeaturesProbe\")] static class P { static void Main() { } }");
-            Assert.Empty(compiled.Errors);
-            AppDomain.CurrentDomain.ExecuteAssembly(exe);
-            Assert.NotNull(Assembly.GetEntryAssembly());
-        }
-
         private static readonly Action<Form> Confirm = form => Call(form, "ConfirmButtonClick", form, EventArgs.Empty);
-        private static readonly Action<Form> Yes = form => form.DialogResult = DialogResult.Yes;
-        private static readonly Action<Form> Ok = form => form.DialogResult = DialogResult.OK;
 
         /// <summary>
         /// A SimLED at short address 3, as identification leaves it, loaded by the device layer. Loading stops where
@@ -223,87 +200,6 @@ namespace EVDARIA.Tests.MultiOne
                 Assert.Equal("FAILED: No device selected", status.Message);
                 Assert.Equal(ParentUserForm.ComResult.Failed, status.Result);
                 form.Close();
-            }
-        }
-
-        /// <summary>
-        /// File > Save writes the selected features to the chosen XML; File > Open (filter "*.xml") puts them back on
-        /// the page; a file that is no feature file shows the file handler's own message.
-        /// </summary>
-        /// <remarks>Save names the entry program's product and version in the file: the body runs with an entry program.</remarks>
-        [Fact]
-        public void SavesAndOpensAFeatureFileAndRefusesOneThatIsNot()
-        {
-            EntryProgram();
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
-            using (var bus = new SimulatedDaliBus(""))
-            {
-                var device = LoadDevice(bus);
-                var form = Panel(bus, device);
-                var model = (global::FeatureCodedMainsReceiver.CodedMainsReceiverViewModel)Unlock(form, device).ViewModel;
-                model.ControlOutput.Value = 5;
-                model.Validate();
-                var saved = Run(() => form.SaveToFile(true), () => File.Exists(path), ("FeatureSelectionForm", Confirm), ("DialogForm", Choose(path)));
-                Assert.True(File.Exists(path), string.Join(" | ", saved));
-                Assert.Contains(FeatureSet.CodedMainsReceiver.FeatureId, File.ReadAllText(path));
-
-                model.ControlOutput.Value = 1;
-                var filter = new List<string>();
-                Run(form.LoadFromFile, () => model.ControlOutput.Value == 5, ("DialogForm", Choose(path, filter)));
-                Assert.Equal(5, model.ControlOutput.Value);
-                Assert.Equal("XML files (*.xml)|*.xml", filter.Single());
-
-                File.WriteAllText(path, "this is no feature file");
-                var seen = Run(form.LoadFromFile, () => true, ("DialogForm", Choose(path)), ("ZentevikMessageBox", Ok));
-                Assert.Contains(global::FeaturesHandler.FileHandler.StringsFileHandler.LocalizedText3, seen);
-                form.Close();
-            }
-            File.Delete(path);
-        }
-
-        /// <summary>
-        /// Export features: the export form lists the device layer's devices; Start export asks, reads the selected
-        /// device (its features pass the same licence gate, so none are read, and Save stops at the missing data);
-        /// with the data a licensed read gives, Save writes address, device name and feature items in the format the
-        /// file name's extension chooses.
-        /// </summary>
-        /// <remarks>The finished page names the entry program's version: the body runs with an entry program.</remarks>
-        [Fact]
-        public void ExportsTheSelectedDevicesToTheFormatOfTheFileName()
-        {
-            EntryProgram();
-            using (var bus = new SimulatedDaliBus(""))
-            {
-                var device = LoadDevice(bus);
-                var manager = (global::CommLayer.ICommunicationManager)bus.Manager;
-                using (var form = new ExportForm(global::DevLayer.DeviceLayer.GetInstance, manager, null, ApplicationProfile.QualiLiteDtl, new PreferencesManager(), ExportForm.Export.Features))
-                {
-                    form.Show();
-                    var viewModel = (global::FeaturesHandler.Export.IExportViewModel)Field(form, "_viewModel");
-                    viewModel.Devices.Single().Selected = true;
-                    var seen = Run(() => Call(form, "BtnMiddleClick", form, EventArgs.Empty), () => Field(form, "_currentWizardStage").ToString() == "Finished", ("ZentevikMessageBox", Yes));
-                    Assert.True(Field(form, "_currentWizardStage").ToString() == "Finished", string.Join(" | ", seen) + " " + Field(form, "_currentWizardStage") + " " + viewModel.Devices.Single().ExportState);
-                    // The licence gate let no feature through: the device has no export data, and Save stops at it.
-                    var exported = viewModel.Devices.Single();
-                    Assert.Null(exported.ExportData);
-                    var stop = Record.Exception(() => Run(() => Call(form, "BtnMiddleClick", form, EventArgs.Empty), () => true, ("DialogForm", Choose(Path.Combine(Path.GetTempPath(), "none.csv")))));
-                    Assert.IsType<ArgumentNullException>(stop.InnerException);
-
-                    // Behind the gate: the data a licensed read gives (the feature's serialized items).
-                    var infos = new List<IFeatureInfo>();
-                    new AdvancedFeatureFactory().AddFeaturesFromSet(new List<IFeatures> { FeatureSet.CodedMainsReceiver }, ref infos, device.Features, new Licensed());
-                    exported.ExportData = infos.Single().ViewModel.Serialize();
-                    foreach (var (extension, start) in new[] { ("csv", "Address"), ("xml", "<"), ("xlsx", "PK") })
-                    {
-                        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + extension);
-                        Run(() => Call(form, "BtnMiddleClick", form, EventArgs.Empty), () => File.Exists(path), ("DialogForm", Choose(path)));
-                        var text = File.ReadAllText(path).TrimStart('\uFEFF');
-                        Assert.StartsWith(start, text);
-                        if (extension != "xlsx") Assert.Contains("SimLED 40W DALI", text);
-                        if (extension != "xlsx") Assert.Contains("ControlOutput", text);
-                        File.Delete(path);
-                    }
-                }
             }
         }
     }

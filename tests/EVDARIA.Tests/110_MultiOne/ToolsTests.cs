@@ -120,6 +120,8 @@ namespace EVDARIA.Tests.MultiOne
         /// <summary>Answers the next file dialog (under Mono a CommonDialog form) with the file and the filter.</summary>
         private static System.Windows.Forms.Timer AnswerFileDialog(string file, int filterIndex = 1)
         {
+            // Mono's dialog opens in its last folder or the desktop and refuses (message box) a folder that is gone.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {

@@ -23,6 +23,6 @@ namespace SecurityInterface
         NoOemWriteProtection,
         Locked,
         Unlocked,
-        NotDetected
+        NotDetected = DeviceIncompatible
     }
 }

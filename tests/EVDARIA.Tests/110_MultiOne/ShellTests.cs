@@ -106,14 +106,18 @@ namespace EVDARIA.Tests.MultiOne
 
         internal static IEnumerable<T> Open<T>() where T : Form
         {
-            try
+            for (int attempt = 0; attempt < 20; attempt++, Thread.Sleep(50))
             {
-                return Application.OpenForms.OfType<T>().Where(form => form.IsHandleCreated && form.Visible).ToList();
+                try
+                {
+                    return Application.OpenForms.OfType<T>().Where(form => form.IsHandleCreated && form.Visible).ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The program's thread opened or closed a form while this one read the list: read it again.
+                }
             }
-            catch (InvalidOperationException)
-            {
-                return Enumerable.Empty<T>();
-            }
+            return Enumerable.Empty<T>();
         }
 
         internal static T Wait<T>() where T : Form

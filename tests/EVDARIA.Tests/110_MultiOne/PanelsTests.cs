@@ -227,6 +227,7 @@ namespace EVDARIA.Tests.MultiOne
             File.WriteAllText(wrong, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Settings />");
             var chosen = new Queue<string>(new[] { wrong, file });
             var messages = new List<string>();
+            // The open dialog needs its default folder (see ToolsTests.AnswerFileDialog).
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
             try
             {

@@ -293,14 +293,18 @@ namespace EVDARIA.Tests.MultiOne
             var form = ProgramDriver.Wait<PreferencesForm>();
             var tabs = (ZentevikVerticalTabControl)ProgramDriver.Field(form, "verticalTabControl");
             string[] pages = Enumerable.Range(0, tabs.Pages.Count()).Select(i => tabs.Pages[i].UniqueId).ToArray();
-            var general = ProgramDriver.Field(form, "_generalPreferencesViewModel");
-            general.GetType().GetProperty("StartMaximized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
-            general.GetType().GetProperty("PreventSleepMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
-            var proxy = ProgramDriver.Field(form, "_proxyPreferencesViewModel");
-            foreach (var value in new Dictionary<string, object> { { "ProxyEnabled", true }, { "ProxyAddress", "proxy.local" }, { "ProxyPort", "3128" } })
-                proxy.GetType().GetProperty(value.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(proxy, value.Value);
-            ProgramDriver.Call(proxy, "ProxyPortValueBecomeValid");
-            ProgramDriver.Do(form, () => ProgramDriver.Call(form, "OkButtonClick", form, EventArgs.Empty));
+            // The view models repaint the form's tabs: they are set on the program's thread.
+            ProgramDriver.Do(form, () =>
+            {
+                var general = ProgramDriver.Field(form, "_generalPreferencesViewModel");
+                general.GetType().GetProperty("StartMaximized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
+                general.GetType().GetProperty("PreventSleepMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(general, true);
+                var proxy = ProgramDriver.Field(form, "_proxyPreferencesViewModel");
+                foreach (var value in new Dictionary<string, object> { { "ProxyEnabled", true }, { "ProxyAddress", "proxy.local" }, { "ProxyPort", "3128" } })
+                    proxy.GetType().GetProperty(value.Key, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(proxy, value.Value);
+                ProgramDriver.Call(proxy, "ProxyPortValueBecomeValid");
+                ProgramDriver.Call(form, "OkButtonClick", form, EventArgs.Empty);
+            });
             Thread.Sleep(1000);
             return pages.Concat(ProgramDriver.Open<ZentevikMessageBox>().Select(ProgramDriver.Texts).DefaultIfEmpty("no message")).ToArray();
         }

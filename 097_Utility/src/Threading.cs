@@ -13,8 +13,8 @@ namespace Utility
         /// </summary>
         public static void ExecuteAction(Action action, Control control)
         {
-            if (control.InvokeRequired)
-                control.Invoke(action);
+            if (OffControlThread(control))
+                control.EndInvoke(control.BeginInvoke(action));
             else
                 action();
         }
@@ -24,7 +24,7 @@ namespace Utility
         /// </summary>
         public static void ExecuteActionAsync(Action action, Control control)
         {
-            if (control.InvokeRequired)
+            if (OffControlThread(control))
                 control.BeginInvoke(action);
             else
                 action();
@@ -35,10 +35,18 @@ namespace Utility
         /// </summary>
         public static T ExecuteActionWithReturn<T>(Func<T> function, Control control)
         {
-            if (control.InvokeRequired)
-                return (T)control.Invoke(function);
+            if (OffControlThread(control))
+                return (T)control.EndInvoke(control.BeginInvoke(function));
             return function();
         }
+
+        /// <summary>
+        /// True on a thread other than the control's. Mono's InvokeRequired stays false until a control's handle creation
+        /// returns, and a form's Load (with every dialog it shows) runs inside it: a thread without the Windows Forms
+        /// context of a control's thread is another thread, and BeginInvoke reaches the control's thread then too.
+        /// </summary>
+        private static bool OffControlThread(Control control) =>
+            control.InvokeRequired || (control.IsHandleCreated && !(System.Threading.SynchronizationContext.Current is WindowsFormsSynchronizationContext));
 
         /// <summary>
         /// Starts the action on a new background thread with the given name.

@@ -128,7 +128,8 @@ namespace EVDARIA.Tests.MultiOne
             throw new TimeoutException(typeof(T).Name + " did not open; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Visible + "/" + f.Text)));
         }
 
-        internal static void Do(Control control, Action action) => control.Invoke(action);
+        /// <summary>Runs the action on the control's thread (as the program does: Mono's Invoke would run it here while the main window's Load runs).</summary>
+        internal static void Do(Control control, Action action) => global::Utility.Threading.ExecuteAction(action, control);
 
         internal static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
@@ -140,14 +141,11 @@ namespace EVDARIA.Tests.MultiOne
         {
             IEnumerable<ToolStripItem> All(ToolStripItemCollection items) =>
                 items.Cast<ToolStripItem>().SelectMany(item => new[] { item }.Concat(item is ToolStripMenuItem menu ? All(menu.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
-            try
-            {
-                return Main?.MainMenuStrip == null ? null : All(Main.MainMenuStrip.Items).OfType<ToolStripMenuItem>().FirstOrDefault(item => item.Name == name);
-            }
-            catch (InvalidOperationException)
-            {
-                return null; // the menus are being built
-            }
+            // Reading DropDownItems builds a menu's drop-down: done on the program's thread (a drop-down built on this one
+            // raced the program's painting).
+            MainForm main = Main;
+            return main == null ? null : global::Utility.Threading.ExecuteActionWithReturn(
+                () => main.MainMenuStrip == null ? null : All(main.MainMenuStrip.Items).OfType<ToolStripMenuItem>().FirstOrDefault(item => item.Name == name), main);
         }
 
         /// <summary>Clicks a menu item as the user does; what it opens is waited for with Wait.</summary>

@@ -43,10 +43,10 @@ namespace DevLayer
         private IDevice _previousDevice;
         private bool _isAborted;
         /// <summary>
-        /// Starts false, so none of the guarded Fire methods raise anything until ResumeEvents is
-        /// called; the virtual device added event ignores this flag.
+        /// Starts true; SuspendEvents/ResumeEvents silence the guarded Fire methods for a while (the
+        /// virtual device added event ignores this flag).
         /// </summary>
-        private bool _fireEvents = false;
+        private bool _fireEvents = true;
 
         /// <summary>
         /// Joins the shared communication manager, a memory bank loader on it and the short address

@@ -50,7 +50,6 @@ namespace EVDARIA.Tests.MultiOne
             global::DatabaseHandler.SqliteDatabaseHandler.Instance.ValidateDatabaseConnection();
             var layer = global::DevLayer.DeviceLayer.GetInstance;
             layer.ClearDevices();
-            layer.ResumeEvents();
             var log = Path.Combine(Path.GetTempPath(), "panels-" + Guid.NewGuid().ToString("N") + ".log");
             data = new FormData
             {

@@ -364,32 +364,9 @@ namespace EVDARIA.Tests.MultiOne
             ProgramDriver.Do(selector, () => ProgramDriver.Call(selector, "SwitchMode", global::MultiOne.MainForm.ApplicationMode.All));
             return mode.ToArray();
         }
-
-        /// <summary>
-        /// DevicesLoaded selects the first device node of the network: a first subtree without a device node no longer
-        /// ends the search with null (MainForm.GetFirstDeviceNodeFromNodesRecursive).
-        /// </summary>
-        [Fact]
-        public void FirstDeviceNodeIsFoundPastASubtreeWithoutDevices()
-        {
-            Assert.Equal(new[] { "found" }, _run.Driver.Run(nameof(FirstDeviceNode)));
-        }
-
-        private static string[] FirstDeviceNode()
-        {
-            var root = new NetworkNode(ProtocolType.Dali);
-            var empty = new NetworkNode(ProtocolType.Dali);
-            empty.AddNode(new NetworkNode(ProtocolType.Dali));
-            var bus = new NetworkNode(ProtocolType.Dali);
-            var device = new DeviceNode(ProtocolType.Dali);
-            bus.AddNode(device);
-            root.AddNode(empty);
-            root.AddNode(bus);
-            return new[] { ProgramDriver.Call(ProgramDriver.Main, "GetFirstDeviceNodeFromNodesRecursive", root) == device ? "found" : "not found" };
-        }
     }
 
-    /// <summary>Jobs that end the program: each gets a run of its own.</summary>
+    /// <summary>Jobs that end the program or change its network: each gets a run of its own.</summary>
     public class ShellEndTests
     {
         /// <summary>
@@ -433,6 +410,32 @@ namespace EVDARIA.Tests.MultiOne
                 Assert.Contains("Not activated", shown[0]);
                 Assert.True(run.Driver.Stop());
             }
+        }
+
+        /// <summary>
+        /// The scan's last step: the device layer loads the identified devices and raises DevicesLoaded (its events were
+        /// off until an export had run); MainForm then selects the first device node, past a first subtree without
+        /// devices (MainForm.GetFirstDeviceNodeFromNodesRecursive), in the network and in the device layer.
+        /// </summary>
+        [Fact]
+        public void LoadedDevicesSelectTheFirstDeviceNodePastASubtreeWithoutDevices()
+        {
+            using (var run = new ProgramRun())
+                Assert.Equal(new[] { "SimLED 75W DALI", "SimLED 75W DALI" }, run.Driver.Run(nameof(LoadDevices)));
+        }
+
+        private static string[] LoadDevices()
+        {
+            var network = ((global::CommLayer.ICommunicationManager)ProgramDriver.Field(ProgramDriver.Main, "_commManager")).GetNetworkLayout(global::CommLayerInterface.CommType.Dali);
+            var empty = new NetworkNode(ProtocolType.Dali);
+            empty.AddNode(new NetworkNode(ProtocolType.Dali));
+            var device = new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(3), Name = "SimLED 75W DALI", Version = "2.1", NodeInfo = new DaliNodeInfo(), NameRead = true, VersionRead = true };
+            network.Root.AddNode(empty);
+            network.Root.AddNode(device);
+            var layer = global::DevLayer.DeviceLayer.GetInstance;
+            layer.LoadDevices(network.Root, ApplicationState.ApplicationType);
+            for (int i = 0; i < 100 && layer.SelectedDevice == null; i++) Thread.Sleep(100);
+            return new[] { (network.SelectedNode as DeviceNode)?.Name, layer.SelectedDevice?.Node.Name };
         }
 
         private static string[] Activation()

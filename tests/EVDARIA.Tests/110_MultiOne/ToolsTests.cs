@@ -58,7 +58,6 @@ namespace EVDARIA.Tests.MultiOne
             controller.ConnectToProtocol();
             var layer = global::DevLayer.DeviceLayer.GetInstance;
             layer.ClearDevices();
-            layer.ResumeEvents();
             if (identified)
             {
                 global::DatabaseHandler.SqliteDatabaseHandler.Instance.ValidateDatabaseConnection();

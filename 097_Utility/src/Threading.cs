@@ -41,12 +41,17 @@ namespace Utility
         }
 
         /// <summary>
-        /// True on a thread other than the control's. Mono's InvokeRequired stays false until a control's handle creation
-        /// returns, and a form's Load (with every dialog it shows) runs inside it: a thread without the Windows Forms
-        /// context of a control's thread is another thread, and BeginInvoke reaches the control's thread then too.
+        /// True on a thread other than the control's, asked of the nearest control with a handle (a control not shown yet
+        /// has none, and its children may). Mono's InvokeRequired asks the control alone and stays false until its handle
+        /// creation returns, and a form's Load (with every dialog it shows) runs inside it: a thread without the Windows
+        /// Forms context of a control's thread is another thread, and BeginInvoke reaches the control's thread then too.
         /// </summary>
-        private static bool OffControlThread(Control control) =>
-            control.InvokeRequired || (control.IsHandleCreated && !(System.Threading.SynchronizationContext.Current is WindowsFormsSynchronizationContext));
+        private static bool OffControlThread(Control control)
+        {
+            while (!control.IsHandleCreated && control.Parent != null)
+                control = control.Parent;
+            return control.InvokeRequired || (control.IsHandleCreated && !(System.Threading.SynchronizationContext.Current is WindowsFormsSynchronizationContext));
+        }
 
         /// <summary>
         /// Starts the action on a new background thread with the given name.

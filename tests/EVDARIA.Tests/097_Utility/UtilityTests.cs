@@ -253,4 +253,35 @@ namespace EVDARIA.Tests.Utility
             }
         }
     }
+
+    /// <summary>
+    /// An action from another thread runs on the control's thread: also while the form's Load runs (Mono's InvokeRequired
+    /// is false until the handle creation around Load returns) and for a child without a handle of its own (asked of the
+    /// nearest control with one).
+    /// </summary>
+    public class ThreadingTests
+    {
+        [Fact]
+        public void ActionsFromAnotherThreadRunOnTheControlsThreadDuringLoadAndForAChildWithoutAHandle()
+        {
+            var ui = Thread.CurrentThread;
+            var ran = new List<bool>();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var hidden = new System.Windows.Forms.Panel { Visible = false };
+                form.Controls.Add(hidden);
+                Action<System.Windows.Forms.Control> fromAnotherThread = control =>
+                {
+                    var worker = new Thread(() => global::Utility.Threading.ExecuteAction(() => ran.Add(Thread.CurrentThread == ui), control));
+                    worker.Start();
+                    while (worker.IsAlive) { System.Windows.Forms.Application.DoEvents(); Thread.Sleep(10); }
+                };
+                form.Load += (s, e) => fromAnotherThread(form);
+                form.Show();
+                Assert.False(hidden.IsHandleCreated);
+                fromAnotherThread(hidden);
+            }
+            Assert.Equal(new[] { true, true }, ran);
+        }
+    }
 }

@@ -645,9 +645,9 @@ namespace SoftwareUpdate
 				// must be at least 4 bytes long.
 				Array.Copy(softwareVersionTag.Value, 2, minorBytes, 0, 2);
 				var softwareVersion = string.Format(ResourceStringTable.LookupString(22821), (int)Conversion.ToUInt(majorBytes), (int)Conversion.ToUInt(minorBytes));
-				details.Add(SoftwareUpdateStrings.DisplayableHardwareVersion, hardwareVersion);
-				details.Add(SoftwareUpdateStrings.DisplayableSoftwareVersion, softwareVersion);
-				details.Add(SoftwareUpdateStrings.DisplayableFirmwareSize, string.Format(ResourceStringTable.LookupString(22813), _fileData.Length));
+				details.Add(nameof(SoftwareUpdateStrings.DisplayableHardwareVersion), hardwareVersion);
+				details.Add(nameof(SoftwareUpdateStrings.DisplayableSoftwareVersion), softwareVersion);
+				details.Add(nameof(SoftwareUpdateStrings.DisplayableFirmwareSize), string.Format(ResourceStringTable.LookupString(22813), _fileData.Length));
 				ViewModel.UpdateParts.Add(0, SoftwareUpdateStrings.PrepareSoftwareUpdate);
 				ViewModel.UpdateParts.Add(1, SoftwareUpdateStrings.TransferSoftware);
 				ViewModel.UpdateParts.Add(2, SoftwareUpdateStrings.VerifySoftware);

@@ -198,12 +198,35 @@ namespace EVDARIA.Tests.MultiOne
         public void StartShowsTheTrialWarningModeSelectorAndConnectionSettingsOnceThenTheConnectedMainWindow()
         {
             Assert.Equal(3, _run.StartDialogs.Length);
-            Assert.Contains("This is a trial version", _run.StartDialogs[0]);
+            Assert.Contains("This software is not a production release", _run.StartDialogs[0]);
             Assert.Contains("select a mode", _run.StartDialogs[1]);
             Assert.Contains("IOLAB - DaliBuster2", _run.StartDialogs[2]);
             Assert.Contains("DB2SIM0001", _run.StartDialogs[2]);
             Assert.Equal(new[] { "Connected" }, _run.Driver.Run(nameof(ConnectionStatus)));
-            Assert.Contains("DB2SIM0001", File.ReadAllText(_run.DataFile("DaliSettings.xml")));
+            Assert.Contains("DB2SIM0001", File.ReadAllText(_run.DataFile("DaliSettings.ini")));
+        }
+
+        /// <summary>The main window and its Actions menu show the texts the first commit's Designer.cs files give.</summary>
+        [Fact]
+        public void MainWindowAndActionsMenuShowTheDesignerTexts()
+        {
+            string[] shown = _run.Driver.Run(nameof(MainWindowTexts));
+
+            foreach (string text in new[] { "Device features", "Read", "Write", "Reset", "Scan...", "Commission" })
+                Assert.Contains(text, shown);
+        }
+
+        private static string[] MainWindowTexts()
+        {
+            IEnumerable<Control> All(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(All));
+            MainForm main = ProgramDriver.Main;
+            return global::Utility.Threading.ExecuteActionWithReturn(() =>
+            {
+                var controls = All(main).ToList();
+                return controls.Select(control => control.Text)
+                    .Concat(controls.OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Select(item => item.Text))
+                    .Concat(new[] { "scanToolStripMenuItem", "toolStripMenuItemComission" }.Select(name => ProgramDriver.Item(name).Text)).ToArray();
+            }, main);
         }
 
         private static string[] ConnectionStatus() =>
@@ -222,7 +245,7 @@ namespace EVDARIA.Tests.MultiOne
             Assert.Equal(new[] { "SimLED", "SimLED" }, shown.Take(2).Select(name => name.Split(' ')[0]));
             Assert.Contains("Version 1.0.0.0", shown[2]);
             Assert.Contains("Application path: " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MultiOne.exe"), shown[2]);
-            Assert.DoesNotContain("Interface:", shown[2]);
+            Assert.DoesNotContain("Hardware name", shown[2]);
         }
 
         private static string[] SupportedDevicesAndAbout()
@@ -239,7 +262,7 @@ namespace EVDARIA.Tests.MultiOne
         /// <summary>
         /// Help's documents (getting started, manual, EULA and the engineer manual, now in the Help menu it is built
         /// for) are PDFs beside the program that the first commit does not ship: each shows the program's
-        /// "Document not found". Third party names its component. The user software key item (activation dialog)
+        /// document-missing message. Third party names its component. The user software key item (activation dialog)
         /// stands in Help but stays hidden in this build (UserSoftwareKey(false)); diagnostics export stands in the
         /// DALI Actions menu, off while the network holds no device.
         /// </summary>
@@ -248,7 +271,7 @@ namespace EVDARIA.Tests.MultiOne
         {
             string[] shown = _run.Driver.Run(nameof(HelpDocuments));
 
-            Assert.All(shown.Take(4), text => Assert.Contains("Document not found", text));
+            Assert.All(shown.Take(4), text => Assert.Contains("Failed to start the requested document", text));
             Assert.Contains("LibUsbDotNet", shown[4]);
             Assert.Equal(new[] { "userSoftwareKeyInfoToolStripMenuItem False", "toolStripMenuItemDiagnosticsExport False" }, shown.Skip(5));
         }
@@ -279,7 +302,7 @@ namespace EVDARIA.Tests.MultiOne
             string[] shown = _run.Driver.Run(nameof(Preferences));
 
             Assert.Equal(new[] { "GeneralPreferences", "DaliPreferences", "ProxyPreferences", "no message" }, shown);
-            string saved = File.ReadAllText(_run.DataFile("Preferences.xml"));
+            string saved = File.ReadAllText(_run.DataFile("Preferences.ini"));
             Assert.Contains("<StartMaximized>true</StartMaximized>", saved);
             Assert.Contains("<PreventSleepMode>true</PreventSleepMode>", saved);
             Assert.Contains("<ProxyPort>3128</ProxyPort><ProxyAddress>proxy.local</ProxyAddress><ProxyEnabled>true</ProxyEnabled>", saved);
@@ -381,9 +404,9 @@ namespace EVDARIA.Tests.MultiOne
             {
                 string[] shown = run.Driver.Run(nameof(BrowseFirmwareFile));
 
-                Assert.Contains(run.DataFile("CrashDump.txt"), shown[0]);
+                Assert.Contains(run.DataFile("DumpFile.txt"), shown[0]);
                 Assert.True(run.Driver.Stop());
-                Assert.Contains("set_Filter", File.ReadAllText(run.DataFile("CrashDump.txt")));
+                Assert.Contains("set_Filter", File.ReadAllText(run.DataFile("DumpFile.txt")));
             }
         }
 

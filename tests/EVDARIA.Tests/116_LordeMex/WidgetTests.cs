@@ -39,6 +39,34 @@ namespace EVDARIA.Tests.Widgets
         }
 
         [Fact]
+        public void DynadimmerCustomLocationOpensTheMidnightShiftCalculationWithItsTexts()
+        {
+            using (var form = new Form())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                var control = new ZentevikDynadimmerDualChannelControl();
+                form.Controls.Add(control);
+                form.Show();
+                string title = null, latitude = null;
+                timer.Tick += (s, e) =>
+                {
+                    var selector = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "LocationSelector");
+                    if (selector == null) return;
+                    timer.Stop();
+                    title = selector.Text;
+                    latitude = selector.Controls.Find("lblLatitude", true).Single().Text;
+                    selector.Close();
+                };
+                timer.Start();
+                // the custom location button's handler
+                typeof(ZentevikDynadimmerDualChannelControl).GetMethod("CustomLocationButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(control, new object[] { control, EventArgs.Empty });
+                Assert.Equal("Calculate midnight shift", title);
+                Assert.Equal("Latitude", latitude);
+            }
+        }
+
+        [Fact]
         public void SliderKeepsItsValueInsideItsInnerRange()
         {
             using (var slider = new ZentevikSlider { Minimum = 0, Maximum = 100 })

@@ -18,8 +18,8 @@ namespace MultiOne.Features.View
         /// <returns>The corresponding border status.</returns>
         internal static BorderStatus ParameterStatusToBorderStatus(this ParameterStatus parameterStatus)
         {
-            // Only these three statuses map. Any other value throws ArgumentException, and the
-            // PutValuesInView callers do not catch it.
+            // Any status without a case throws ArgumentException, and the PutValuesInView callers
+            // do not catch it.
             switch (parameterStatus)
             {
                 // Below the parameter's Min the border shows low; above Max it shows high.
@@ -29,6 +29,11 @@ namespace MultiOne.Features.View
                     return BorderStatus.NonAcceptableHigh;
                 case ParameterStatus.Ok:
                     return BorderStatus.OK;
+                case ParameterStatus.Error:
+                    return BorderStatus.Error;
+                // A field the DiiA view has taken an entry from: the neutral border.
+                case ParameterStatus.LiveUnassociated:
+                    return BorderStatus.Valid;
                 default:
                     throw new ArgumentException("Unsupported ParameterStatus");                    
             }

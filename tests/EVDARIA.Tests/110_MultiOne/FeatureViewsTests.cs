@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FeatureClo;
 using FeatureDiagnostics;
@@ -18,44 +17,39 @@ namespace EVDARIA.Tests.MultiOne
     /// </summary>
     public class FeatureViewsTests
     {
-        private const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic;
-
         [Fact]
         public void CloNewScheduleDialogShowsItsHelpAndSetsTheDefaultSchedule()
         {
             var model = (CLOViewModel)new global::FeatureClo.FeatureClo().GetViewModel(1, null, null);
             model.Schedule.Parameters.Clear();
             string help = null;
-            var asked = false;
+            Exception failure = null;
             using (var view = new CLOView(model, new PrivilegesNative()))
-            using (var timer = new Timer { Interval = 200 })
             {
-                timer.Tick += (s, e) =>
-                {
-                    var helpForm = Application.OpenForms.OfType<ZentevikCloSelectScheduleHelp>().FirstOrDefault();
-                    if (helpForm != null)
+                FeaturesTests.Run(() => FeaturesTests.Call(view, "TableOnNewScheduleEvent", view, EventArgs.Empty), () => true,
+                    (nameof(ZentevikCloSelectScheduleHelp), form =>
                     {
-                        help = helpForm.Controls.Find("scheduleHelpLabel", true).Single().Text;
-                        helpForm.Close();
-                        return;
-                    }
-                    var dialog = Application.OpenForms.OfType<ZentevikCloSelectSchedule>().FirstOrDefault();
-                    if (dialog == null) return;
-                    if (!asked)
+                        help = form.Controls.Find("scheduleHelpLabel", true).Single().Text;
+                        form.Close();
+                    }),
+                    // "How does this work?", then the default schedule and Finish, from the dialog's own message loop
+                    (nameof(ZentevikCloSelectSchedule), form => form.BeginInvoke((Action)(() =>
                     {
-                        // "How does this work?": its help opens from the dialog's message loop and a later tick closes it
-                        asked = true;
-                        dialog.BeginInvoke((Action)(() => typeof(ZentevikCloSelectSchedule).GetMethod("LblHelpLinkClicked", Own).Invoke(dialog, new object[] { dialog, null })));
-                        return;
-                    }
-                    if (help == null) return;
-                    timer.Stop();
-                    ((RadioButton)dialog.Controls.Find("radDefault", true).Single()).Checked = true;
-                    typeof(ZentevikCloSelectSchedule).GetMethod("BtnNextClick", Own).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
-                };
-                timer.Start();
-                typeof(CLOView).GetMethod("TableOnNewScheduleEvent", Own).Invoke(view, new object[] { view, EventArgs.Empty });
+                        try
+                        {
+                            FeaturesTests.Call(form, "LblHelpLinkClicked", form, null);
+                            ((RadioButton)form.Controls.Find("radDefault", true).Single()).Checked = true;
+                            FeaturesTests.Call(form, "BtnNextClick", form, EventArgs.Empty);
+                        }
+                        catch (Exception error)
+                        {
+                            failure = error;
+                            form.Close();
+                        }
+                    }))));
             }
+
+            Assert.Null(failure);
 
             Assert.Contains("Default schedule", help);
             Assert.NotEmpty(model.Schedule.Parameters);
@@ -69,9 +63,8 @@ namespace EVDARIA.Tests.MultiOne
             using (var view = new DiiADiagnosticsLuminaireMaintenanceView(model, new PrivilegesNative()))
             {
                 var control = view.Controls.OfType<ZentevikDiiADiagnosticsLuminaireMaintenanceControl>().Single();
-                var changed = typeof(DiiADiagnosticsLuminaireMaintenanceView).GetMethod("RatedLuminaireChanged", Own);
                 control.RatedMedianUsefulLifeOfLuminaire = (12 * model.RatedMedianUsefulLifeOfLuminaireMultiplyFactor).ToString();
-                changed.Invoke(view, new object[] { control, EventArgs.Empty });
+                FeaturesTests.Call(view, "RatedLuminaireChanged", control, EventArgs.Empty);
                 Assert.Equal(12, model.RatedMedianUsefulLifeOfLuminaire.Value);
                 Assert.Equal(BorderStatus.Valid, control.RatedMedianUsefulLifeOfLuminaireStatus);
             }

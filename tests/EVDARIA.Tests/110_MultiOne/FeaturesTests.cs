@@ -43,14 +43,14 @@ namespace EVDARIA.Tests.MultiOne
             public bool AllowsFeatureOperation(FeatureCode feature, PrivilegeKind operation) => true;
         }
 
-        private static object Call(object target, string method, params object[] args) =>
+        internal static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethods(Own).First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
 
         private static object Field(object target, string name) =>
             (target.GetType().GetField(name, Own) ?? target.GetType().BaseType.GetField(name, Own)).GetValue(target);
 
         /// <summary>Answers the modal dialogs a job opens (other message boxes with OK), from a timer, while the job runs until done() holds; returns the texts shown.</summary>
-        private static List<string> Run(Action job, Func<bool> done, params (string type, Action<Form> answer)[] answers)
+        internal static List<string> Run(Action job, Func<bool> done, params (string type, Action<Form> answer)[] answers)
         {
             var seen = new List<string>();
             var pending = answers.ToList();

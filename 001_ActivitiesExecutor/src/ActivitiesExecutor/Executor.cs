@@ -148,7 +148,7 @@ namespace ActivitiesExecutor
             // trace entry carries its id.
             LogMessageAndAddToActivityTrace(LoggingPurpose.ActivityStarted, loggingStartMessage, LoggableEventArgs.Levels.Information);
 
-            var newThread = new Thread(RunCurrentActivity) {Name = CurrentActivity.Name};
+            var newThread = new Thread(() => currentActivity.Run()) {Name = currentActivity.Name};
 
             // Falls back to the invariant culture when the machine sets none.
             newThread.CurrentCulture = _stateMachine.CurrentCultureInfo ?? CultureInfo.InvariantCulture;
@@ -370,17 +370,6 @@ namespace ActivitiesExecutor
             }
         }
         
-        #endregion
-
-        #region Activity Execution
-        
-        private void RunCurrentActivity()
-        {
-            // Reads CurrentActivity when the thread runs, which is the activity just set up by
-            // StartActivity.
-            CurrentActivity.Run();
-        }
-
         #endregion
     }
 }

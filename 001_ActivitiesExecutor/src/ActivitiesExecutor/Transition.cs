@@ -76,10 +76,10 @@ namespace ActivitiesExecutor
 
         public bool Equals(Transition other)
         {
-            // SequenceEqual depends on the order entries were added. For example, setting
-            // OnSuccess and then OnFailure can compare unequal to setting the same ids in the
-            // reverse order. Activity is not compared.
-            return other != null && _activityIds.SequenceEqual(other._activityIds);
+            // Ids are compared per transition type, regardless of the order they were set.
+            // Activity is not compared.
+            return other != null && _activityIds.Count == other._activityIds.Count
+                && _activityIds.All(kv => other._activityIds.TryGetValue(kv.Key, out string id) && id == kv.Value);
         }
     }
 }

@@ -127,6 +127,10 @@ internal class MemoryBankVersionsReader
 			{
 				KeyValues.Add(CapabilityPresets.Preset04, value);
 			}
+			else if (dataContainer == CapabilityPresets.Preset05.Id)
+			{
+				KeyValues.Add(CapabilityPresets.Preset05, value);
+			}
 			else if (dataContainer == CapabilityPresets.Preset06.Id)
 			{
 				KeyValues.Add(CapabilityPresets.Preset06, value);

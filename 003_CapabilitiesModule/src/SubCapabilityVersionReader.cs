@@ -83,6 +83,7 @@ internal class SubCapabilityVersionReader {
         // The layout is built before the queue is filled, because ReadNextSubCapability indexes
         // into it straight away.
         _layout = BuildLayout();
+        _readerIndex = StringResources.GetInt32(2);
         VersionedSubCapabilities = new System.Collections.Generic.List<CapabilitiesModule.VersionedSubCapability>();
         // The queue copies the caller's list, so changing that list after this call has no effect
         // on the run.

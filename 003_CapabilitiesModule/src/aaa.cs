@@ -114,6 +114,7 @@ class LayoutLoader {
         BitArray values = new BitArray(message.Data);
         if (values.Length != StringResources.aas(6))
         {
+            ReadNextEntry();
             return;
         }
         int i = StringResources.aas(2);

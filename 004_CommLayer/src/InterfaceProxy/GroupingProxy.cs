@@ -18,7 +18,7 @@ namespace CommLayer.InterfaceProxy
         private readonly ICommunicationManager _commManager;
         /// <summary>
         /// Holds the grouping handler chosen by the most recent call. Every public method
-        /// overwrites it, and the event handlers below rely on it to unsubscribe.
+        /// overwrites it; the event handlers below unsubscribe from the handler that raised.
         /// </summary>
         private IGrouping _grouping;
         #endregion
@@ -196,39 +196,42 @@ namespace CommLayer.InterfaceProxy
         /// </summary>
         private void GroupingGroupsQueried(object sender, ResultEventArgs args)
         {
-            if (_grouping != null)
+            IGrouping grouping = (sender as IGrouping) ?? _grouping;
+            if (grouping != null)
             {
-                // The handler detaches from whatever handler _grouping holds when the result
-                // arrives. Another call made in the meantime may already have replaced it, so this
-                // is not necessarily the handler the request went to.
-                _grouping.GroupsQueried -= GroupingGroupsQueried;
+                // The handler detaches from the handler that raised the result, which another call
+                // made in the meantime may already have replaced in _grouping.
+                grouping.GroupsQueried -= GroupingGroupsQueried;
                 OnGroupsQueried(args.Result);
             }
         }
 
         private void GroupingDeviceAddedToGroup(object sender, ResultEventArgs args)
         {
-            if (_grouping != null)
+            IGrouping grouping = (sender as IGrouping) ?? _grouping;
+            if (grouping != null)
             {
-                _grouping.DeviceAddedToGroup -= GroupingDeviceAddedToGroup;
+                grouping.DeviceAddedToGroup -= GroupingDeviceAddedToGroup;
                 OnDeviceAddedToGroup(args.Result);
             }
         }
 
         private void GroupingDeviceRemovedFromGroup(object sender, ResultEventArgs args)
         {
-            if (_grouping != null)
+            IGrouping grouping = (sender as IGrouping) ?? _grouping;
+            if (grouping != null)
             {
-                _grouping.DeviceRemovedFromGroup -= GroupingDeviceRemovedFromGroup;
+                grouping.DeviceRemovedFromGroup -= GroupingDeviceRemovedFromGroup;
                 OnDeviceRemovedFromGroup(args.Result);
             }
         }
 
         private void GroupingGroupRemoved(object sender, ResultEventArgs args)
         {
-            if (_grouping != null)
+            IGrouping grouping = (sender as IGrouping) ?? _grouping;
+            if (grouping != null)
             {
-                _grouping.GroupRemoved -= GroupingGroupRemoved;
+                grouping.GroupRemoved -= GroupingGroupRemoved;
                 OnGroupRemoved(args.Result);
             }
         }

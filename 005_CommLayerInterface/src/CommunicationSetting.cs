@@ -94,12 +94,13 @@ namespace CommLayerInterface
             if (ReferenceEquals(this, other))
                 return true;
 
-            // A null Values on both sides passes the length check, but SequenceEqual then throws
-            // on the null source.
+            // A null Values on both sides counts as equal; otherwise lengths and items are
+            // compared in order.
             return
                 string.Equals(this.Name, other.Name) &&
-                this.Values?.Length == other.Values?.Length &&
-                this.Values.SequenceEqual(other.Values);
+                (ReferenceEquals(this.Values, other.Values) ||
+                 (this.Values?.Length == other.Values?.Length &&
+                  this.Values.SequenceEqual(other.Values)));
         }
 
         public override bool Equals(object obj)

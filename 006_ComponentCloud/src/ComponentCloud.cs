@@ -127,8 +127,10 @@ namespace ComponentCloud
         public bool SignOut()
         {
             _logger.Info("Signing out.");
-            // Signing out clears the local cloud database. The stored credentials and token are
-            // left unchanged.
+            // Signing out clears the local cloud database and the stored credentials and token.
+            _username = string.Empty;
+            _password = string.Empty;
+            _authToken = string.Empty;
             return _cloudDatabaseHandler.CleanUp();
         }
 
@@ -246,7 +248,7 @@ namespace ComponentCloud
                 // AuthenticateUser obtained a new one.
                 UploadCompleted?.Invoke(this, new ResultEventArgs(true, authTokenUpdated ? _authToken : null, null));
             }
-            catch (ApiException exception)
+            catch (Exception exception)
             {
                 UploadCompleted?.Invoke(this, new ResultEventArgs(false, "Failed to upload driver and/or device to the cloud.", exception));
 
@@ -430,7 +432,7 @@ namespace ComponentCloud
                 return false;
             }
 
-            var signInTask = SignIn(_username, _password);
+            var signInTask = Task.Run(() => SignIn(_username, _password));
 
             // This blocks the calling thread until SignIn completes. SignIn returns false instead
             // of throwing for ApiException, so a rejected sign-in ends up in the Key check below.

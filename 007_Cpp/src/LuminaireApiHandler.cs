@@ -361,10 +361,10 @@ namespace Cpp
             {
                 if (_icpClient != null)
                 {
-                    // The payload is ASCII-encoded, so each character outside ASCII becomes '?'.
+                    // The payload is UTF-8-encoded, so characters outside ASCII are kept.
                     // The byte count is passed as both the total size and the chunk size, so the
                     // data goes up in one piece.
-                    byte[] payloadBytes = Encoding.ASCII.GetBytes(payload);
+                    byte[] payloadBytes = Encoding.UTF8.GetBytes(payload);
                     MetadataNameValuePair tempdataSetValuePair = new MetadataNameValuePair { Name = Strings.UploadDataProductIdText, Value = Strings.UploadDataProductIdValue };
                     List<MetadataNameValuePair> temptempDataSetValuePairs = new List<MetadataNameValuePair> { tempdataSetValuePair };
                     _dataCollectionService.SetMetadataList = temptempDataSetValuePairs;

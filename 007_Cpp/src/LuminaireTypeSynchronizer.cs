@@ -42,6 +42,7 @@ public class LuminaireTypeSynchronizer
     public void DownloadLuminairesData()
     {
         _luminaireApiDownloadHandler.InitializeDone += OnInitializeDone;
+        _luminaireApiDownloadHandler.LuminairesDownloadDone -= HandleLuminairesDownloaded;
         _luminaireApiDownloadHandler.LuminairesDownloadDone += HandleLuminairesDownloaded;
         _luminaireApiDownloadHandler.Initialize();
 
@@ -60,17 +61,21 @@ public class LuminaireTypeSynchronizer
             // The buffer is reset before the first request so bytes left over from an earlier run
             // are not joined into the new page.
             _luminaireTypesSubset = new List<byte>();
+            _luminaireTypes.Clear();
             _luminaireApiDownloadHandler.DownloadLuminairesData(NUMBER_OF_ITEMS, CHUNK_SIZE, 0);
         }
     }
 
     internal void HandleLuminairesDownloaded(object? sender, LuminairesDownloadEventArgs e)
     {
-        // A failed chunk is only logged here and DownloadCompleted is not raised for it.
+        // A failed chunk is logged here and DownloadCompleted is raised with failure.
         if (e.Success)
             OnLuminairesDownload(e);
         else
+        {
             LogError(e.Message, e.Exception);
+            DownloadCompleted?.Invoke(this, new ResultEventArgs(false));
+        }
     }
 
     public void CheckConnection()
@@ -133,10 +138,10 @@ public class LuminaireTypeSynchronizer
         _luminaireTypes.AddRange(luminaireTypesCollection.LuminaireTypes);
         var totalItems = luminaireTypesCollection.TotalItems;
         var lastItemIndex = luminaireTypesCollection.LastItemIndex;
-        // This compares the total with the count of the latest page only, not with everything
-        // gathered in _luminaireTypes; a further page is requested from lastItemIndex whenever
-        // that page held fewer types than the total.
-        if (totalItems > luminaireTypesCollection.LuminaireTypes.Count)
+        // This compares the total with everything gathered in _luminaireTypes; a further page is
+        // requested from lastItemIndex while fewer types than the total have arrived and the
+        // latest page was not empty.
+        if (totalItems > _luminaireTypes.Count && luminaireTypesCollection.LuminaireTypes.Count > 0)
         {
             // The buffer is reset before the next request so the new page's chunks are not
             // appended to the bytes already parsed.
@@ -146,11 +151,10 @@ public class LuminaireTypeSynchronizer
         else
         {
             _cloudDatabaseHandler.SaveLuminaireTypes(_luminaireTypes);
-        }
 
-        // This event fires after every parsed page, including pages that trigger another request,
-        // so subscribers may receive success more than once in one download.
-        DownloadCompleted?.Invoke(this, new ResultEventArgs(true));
+            // This event fires once, after the last page has been parsed and the types saved.
+            DownloadCompleted?.Invoke(this, new ResultEventArgs(true));
+        }
     }
 
     private LuminaireTypesCollection? Deserialize(MemoryStream memStream)

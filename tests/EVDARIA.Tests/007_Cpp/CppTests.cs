@@ -83,6 +83,26 @@ namespace EVDARIA.Tests.Cpp
         }
 
         [Fact]
+        public void ADownloadOfMoreThanOnePageEndsOnceWithEveryTypeSaved()
+        {
+            using (var probe = new CloudProbe())
+                Assert.Equal("True|1001|1001", probe.Run(TwoPagesJob));
+        }
+
+        private static void TwoPagesJob()
+        {
+            // One more type than the 1000 of a page.
+            var folder = Directory.CreateDirectory(Path.Combine(StandIn, "LuminaireTypes")).FullName;
+            for (int i = 0; i < 1001; i++)
+                File.WriteAllText(Path.Combine(folder, $"{i:D4}.json"),
+                    $"{{\"IdLuminaire12NC\":\"9100000{i:D5}\",\"DeviceName\":\"L{i}\",\"LuminaireVersion\":\"1\",\"MaxLumenOutput\":900}}");
+            var synchronizer = Create(out var database);
+            var result = Wait(h => synchronizer.DownloadCompleted += h, synchronizer.DownloadLuminairesData);
+            var saved = database.GetLuminaireTypes().Select(l => l.IdLuminaire12Nc).ToList();
+            AppDomain.CurrentDomain.SetData("result", $"{result.Result}|{saved.Count}|{saved.Distinct().Count()}");
+        }
+
+        [Fact]
         public void AnUnreadablePageEndsTheDownloadAsFailed()
         {
             using (var probe = new CloudProbe())

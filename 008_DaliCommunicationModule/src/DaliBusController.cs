@@ -408,6 +408,7 @@ class DaliBusController : DaliIoHandler
 
         if (dialogResult != DialogResult.OK)
         {
+            IsBusReady = false;
             return;
         }
         // update communication layer settings
@@ -945,9 +946,9 @@ class DaliBusController : DaliIoHandler
     /// <returns>Return byte with address.</returns>
     static byte GetShortAddress(DaliAddress address)
     {
-        // This reverses SetAddressBit. Masking with 0x3F keeps the address and selector bits, and
+        // This reverses SetAddressBit. Masking with 0x7F keeps the address and selector bits, and
         // the shift drops the selector bit. For example, 0x0B gives 0x0B, shifted right gives 5.
-        return (byte)(((byte)address & 0x3F) >> 1);
+        return (byte)(((byte)address & 0x7F) >> 1);
     }
 
     /// <summary>
@@ -1114,8 +1115,8 @@ class DaliBusController : DaliIoHandler
                         // Codes at or above this mapped value are shown only by their low byte.
                         if (commandCode >= ConstantTable.MapStatusCode(64))
                         {
-                            sniffingArgs.CommandName = "0x" + (commandCode & 0xFF);
-                            sniffingArgs.CommandId = "0x" + (commandCode & 0xFF);
+                            sniffingArgs.CommandName = "0x" + (commandCode & 0xFF).ToString("X2");
+                            sniffingArgs.CommandId = "0x" + (commandCode & 0xFF).ToString("X2");
                         }
                         else
                         {
@@ -1271,6 +1272,8 @@ class DaliBusController : DaliIoHandler
                 // answer is treated as information.
                 if (daliResult == DaliResults.Fail)
                 {
+                    new Dali_TERMINATE().Write(_dali);
+                    DaliObjectBase.DefaultAddress = lastDefaultAddress;
                     return false;
                 }
 
@@ -1438,9 +1441,9 @@ class DaliBusController : DaliIoHandler
 
                 // Search the removed devices again
                 DaliAddress[] newAddresses;
-                // The recursion passes extraSafe again, so rediscovered gears are checked the same
-                // way until none is rejected.
-                if (DiscoverDaliGears(true, out newAddresses))
+                // The recursion does not pass extraSafe, so rediscovered gears are searched once
+                // more without another read-back.
+                if (DiscoverDaliGears(false, out newAddresses))
                 {
                     results.AddRange(newAddresses);
                     result = true;

@@ -111,6 +111,18 @@ namespace EVDARIA.Tests.DaliCommunicationModule
         }
 
         [Fact]
+        public void CommissioningReportsShortAddressesAbove31()
+        {
+            // Short addresses 0 to 31 are taken, so the three devices get 32, 33 and 34.
+            var handler = Connected(xml => xml.Replace("</DaliBus>", string.Concat(Enumerable.Range(0, 32).Select(a =>
+                "<Device name=\"Taken " + a + "\" shortAddress=\"" + a + "\" randomAddress=\"" + (0xF00000 + a) + "\" version=\"0x08\" deviceType=\"6\" />")) + "</DaliBus>"));
+            List<byte> commissioned = null;
+            ((ICommissioning)handler).CommissioningDone += (s, e) => commissioned = e.CommissionedDevices;
+            ((ICommissioning)handler).CommissionUncommissionedDevices();
+            Assert.Equal(new byte[] { 32, 33, 34 }, commissioned.OrderBy(k => k));
+        }
+
+        [Fact]
         public void SingleDeviceScanCommissionsOneAndCompleteResetClearsAllAddresses()
         {
             var handler = Connected();
@@ -127,6 +139,14 @@ namespace EVDARIA.Tests.DaliCommunicationModule
             discover.CompleteReset();
             Assert.True(reset);
             Assert.Empty(ScanByShortAddress(handler).DevicesByShortAddress);
+        }
+
+        [Fact]
+        public void SingleDeviceScanAddressesOnlyOneDevice()
+        {
+            var handler = Connected();
+            ((IDaliDiscover)handler).ScanSingleDeviceAndCommission();
+            Assert.Equal(NumberOfDevices.Single, ScanByShortAddress(handler).DevicesByShortAddress[0]);
         }
 
         [Fact]

@@ -57,10 +57,10 @@ internal sealed partial class DaliCommLayer : ICommissioning, IDaliSettings, IDa
         // answered the scan.
         if (shortAddressesToComission.Any() || discoverResults.UncommissionedDevices != NumberOfDevices.NoOrTooManyDevices)
         {
-            // Add throws on a duplicate key, so an address already marked as a single answer and
-            // also returned here would stop the scan before the done event is raised.
+            // An address already marked as a single answer and also returned here is simply set
+            // again, so the scan still reaches the done event.
             foreach (var shortAddress in _comm.CommissionUncommissionedDevicesAndDevicesOnShortAddress(shortAddressesToComission))
-                shortAddressesComissionResult.Add(shortAddress, true);
+                shortAddressesComissionResult[shortAddress] = true;
         }
 
         OnScanByRandomAddressDone(shortAddressesComissionResult, true);

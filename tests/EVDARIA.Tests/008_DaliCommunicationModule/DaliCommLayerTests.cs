@@ -267,5 +267,13 @@ namespace EVDARIA.Tests.DaliCommunicationModule
             addressing.ResetAllAddresses(new NetworkNode(ProtocolType.Dali));
             Assert.Equal(new[] { "one", "all" }, raised);
         }
+
+        [Fact]
+        public void CommissioningAgainReportsTheDevicesAgain()
+        {
+            var handler = Connected();
+            Commission(handler);
+            Assert.Equal(new byte[] { 0, 1, 2 }, Commission(handler).Keys.OrderBy(k => k));
+        }
     }
 }

@@ -33,13 +33,15 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
         if (!retVal)
             return false;
 
-        // The origin group is updated as soon as the bus removal succeeds, so if the add below
-        // fails the device belongs to neither group, both on the bus and in the model.
+        // The origin group is updated as soon as the bus removal succeeds; if the add below
+        // fails the device is put back into the origin group, on the bus and in the model.
         originGroup.RemoveNode(node);
 
         retVal = AddToGroupCommand(node.Address as DaliAddress, destinationGroup.Address as DaliAddress);
         if (retVal)
             destinationGroup.AddNode(node);
+        else if (AddToGroupCommand(node.Address as DaliAddress, originGroup.Address as DaliAddress))
+            originGroup.AddNode(node);
 
         RaiseSniffed(retVal);
 
@@ -84,10 +86,12 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
         }
 
         // The commit runs on its own thread, so this method returns before any bus traffic
-        // happens. The thread starts even when validation above found a bad node, and commits the
-        // devices gathered before that point.
-        Thread commitThread = new Thread(new ThreadStart(context.Commit));
-        commitThread.Start();
+        // happens. The thread starts only when validation above found no bad node.
+        if (retVal)
+        {
+            Thread commitThread = new Thread(new ThreadStart(context.Commit));
+            commitThread.Start();
+        }
 
         return retVal;
     }

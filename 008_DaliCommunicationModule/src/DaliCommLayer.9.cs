@@ -236,10 +236,12 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
                 (byte)ConstantTable.MapStatusCode(26),
                 (byte)ConstantTable.MapStatusCode(3));
 
-            // This result is not checked, so the hardware version is taken from the data even when
-            // the read failed.
-            daliNodeInfo.HardwareVersionMajor = hardwareVersionCommandResponse.Data[0];
-            daliNodeInfo.HardwareVersionMinor = hardwareVersionCommandResponse.Data[1];
+            // The hardware version is taken from the data only when the read succeeded.
+            if (hardwareVersionCommandResponse.Result == global::DaliCommunicationModule.CommunicationResult.Success)
+            {
+                daliNodeInfo.HardwareVersionMajor = hardwareVersionCommandResponse.Data[0];
+                daliNodeInfo.HardwareVersionMinor = hardwareVersionCommandResponse.Data[1];
+            }
         }
         else
         {
@@ -311,9 +313,8 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
                     node.SupportsSubMemoryBanks),
                 System.Convert.ToByte(parameterValue.Offset),
                 System.Convert.ToByte(parameterValue.BytesToRead));
-            // This checks only that a response exists, not that it succeeded, so the first data
-            // byte is used whichever way the read went.
-            if (firmwareReleaseLevelCommandResponse is not null)
+            // The first data byte is used only when the read succeeded.
+            if (firmwareReleaseLevelCommandResponse.Result == global::DaliCommunicationModule.CommunicationResult.Success)
             {
                 // The single byte is taken as a character, so the release level is a one-letter
                 // string.

@@ -33,7 +33,7 @@ namespace DaliCommunicationModule
         {
             unchecked
             {
-                return ((int) Result * ConstantTable.MapStatusCode (32)) ^ (Data != null ? Data.GetHashCode () : ConstantTable.MapStatusCode (2)); 
+                return ((int) Result * ConstantTable.MapStatusCode (32)) ^ (Data != null ? Data.Aggregate (0, (h, b) => h * ConstantTable.MapStatusCode (32) + b) : ConstantTable.MapStatusCode (2)); 
             }
         }
 

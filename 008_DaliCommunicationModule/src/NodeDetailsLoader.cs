@@ -64,9 +64,9 @@ internal static class NodeDetailsLoader
         if (familyType == 1 && subFamilyType == 2)
             return ResourceStringTable.GetString(21099);
 
-        // Both parts must exceed their bounds, so 2.1 gives "SA-IO", but 1.5 and 3.0 fall through
+        // Versions above 1.0 give "SA-IO", so 2.1, 1.5 and 3.0 do; 1.0 and below fall through
         // to the legacy name.
-        if (familyType == 0 && subFamilyType == 1 && versionMaj > 0x01 && versionMin > 0x00)
+        if (familyType == 0 && subFamilyType == 1 && (versionMaj > 0x01 || (versionMaj == 0x01 && versionMin > 0x00)))
             return "SA-IO";
 
         // Must stay after the check above, which catches the newer firmware of the same family

@@ -47,6 +47,11 @@ namespace System.Data.SQLite
             SqliteConnection.CreateFile(databaseFileName);
         }
 
+        public static void ClearAllPools()
+        {
+            SqliteConnection.ClearAllPools();
+        }
+
         public void ChangePassword(string newPassword)
         {
             if (string.IsNullOrEmpty(newPassword))

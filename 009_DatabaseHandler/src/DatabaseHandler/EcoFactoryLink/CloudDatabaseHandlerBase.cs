@@ -81,6 +81,7 @@ namespace DatabaseHandler.EcoFactoryLink
             RemoveOldDatabases();
             // Create New Database File
             SQLiteConnection.CreateFile(storagePath);
+            var created = false;
             try
             {
                 // The new file has no password yet, so it is opened without one. The password is
@@ -88,16 +89,23 @@ namespace DatabaseHandler.EcoFactoryLink
                 using (var connection = _databaseHandler.OpenConnection(string.Format(CultureInfo.InvariantCulture, "Data Source={0};Version=3;Pooling=True;", storagePath)))
                 {
                     connection.ChangePassword(DatabaseGateway.LibraryVersion);
-                    // On failure the new file stays on disk, so later calls find it and return
-                    // true even though its tables are missing.
+                    // On failure the new file is deleted, so a later call builds it again.
                     if (!CreateDatabaseScheme(connection))
                         return false;
                     connection.Close();
                 }
+                created = true;
             }
             catch (Exception exception)
             {
                 throw new DatabaseException("Error Creating Database", exception);
+            }
+            finally
+            {
+                if (!created)
+                {
+                    DeleteUnfinishedDatabase(storagePath);
+                }
             }
             // Access is widened after creation so that other users of the machine can open the
             // shared file.
@@ -150,6 +158,22 @@ namespace DatabaseHandler.EcoFactoryLink
             if (File.Exists(path + OLD_DATABASE_DEV))
             {
                 File.Delete(path + OLD_DATABASE_DEV);
+            }
+        }
+
+        private static void DeleteUnfinishedDatabase(string storagePath)
+        {
+            try
+            {
+                // Pooled connections keep the file open, so they are released before deleting.
+                SQLiteConnection.ClearAllPools();
+                if (File.Exists(storagePath))
+                {
+                    File.Delete(storagePath);
+                }
+            }
+            catch (IOException)
+            {
             }
         }
 

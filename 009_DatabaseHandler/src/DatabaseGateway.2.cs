@@ -8,9 +8,9 @@ internal sealed partial class DatabaseGateway
     #region Fields
 
     /// <summary>
-    /// Connection string of the driver database: {0} the file path, {1} the password part.
+    /// Connection string of the driver database: {0} the file path, {1} the password.
     /// </summary>
-    internal const string DATABASE_CONNECTION_FORMAT = @"Data Source={0}; Version=3; {1}";
+    internal const string DATABASE_CONNECTION_FORMAT = @"Data Source={0}; Version=3; Password={1}";
 
     /// <summary>
     /// Password of the database files. The databases shipped with the program carry none.

@@ -57,7 +57,7 @@ internal class SqliteDatabaseHandler2 : IDisposable
 
         var connectionString = string.Format(
             CultureInfo.InvariantCulture,
-            @"Data Source={0}; Version=3; {1}",
+            @"Data Source={0}; Version=3; Password={1}",
             databasePath,
             DatabaseGateway.LibraryVersion);
 

@@ -63,7 +63,7 @@ namespace DatabaseHandler
             // InvariantCulture keeps the path and version text out of locale formatting.
             var connectionString = string.Format(
                 CultureInfo.InvariantCulture,
-                @"Data Source={0}; Version=3; {1}",
+                @"Data Source={0}; Version=3; Password={1}",
                 databasePath,
                 DatabaseGateway.LibraryVersion);
 

@@ -78,7 +78,7 @@ internal class SqliteDatabaseHandler2 : IDisposable
     {
         // Only an Open connection is closed here, unlike the other handler, which closes anything
         // not Closed.
-        if (_connection.State == ConnectionState.Open)
+        if (_connection != null && _connection.State == ConnectionState.Open)
         {
             _connection.Close();
         }

@@ -73,13 +73,12 @@ namespace DatabaseHandler
 
         public void Dispose()
         {
-            // Throws NullReferenceException if the connection was never opened.
-            if (_connection.State != ConnectionState.Closed)
+            if (_connection != null && _connection.State != ConnectionState.Closed)
             {
                 _connection.Close();
             }
 
-            _connection.Dispose();
+            _connection?.Dispose();
             // Clearing the singleton makes the next Instance access build a fresh handler that
             // must be validated again.
             _instance = null;

@@ -700,12 +700,12 @@ namespace DatabaseHandler
             // Closing first and then disposing releases the file handle. Clearing the singleton
             // means the next Instance access builds a new handler, which needs
             // ValidateDatabaseConnection again before any query.
-            if (_connection.State != ConnectionState.Closed)
+            if (_connection != null && _connection.State != ConnectionState.Closed)
             {
                 _connection.Close();
             }
 
-            _connection.Dispose();
+            _connection?.Dispose();
             _instance = null;
         }
 

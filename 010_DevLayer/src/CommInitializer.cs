@@ -59,6 +59,7 @@ internal class CommInitializer
 		_setAccessLevel = setAccessLevel;
 		_initializeMemoryBanksToWrite = membanksToWrite;
 		_initializeWritableMemoryBanks = writableMemoryBanks;
+		_initializationEventArgs = null;
 
 		if (IsInitializationRequired())
 		{

@@ -193,7 +193,7 @@ namespace DevLayer.Activity
 			{
 				InvokeLoggableEvent(Languages.Languages.GetEnglishResourceTextFromResource(Strings.IdentifyDevicesTooManyDevices), LoggableEventArgs.Levels.Fatal);
 				InvokeStepEvent(IdentifyDeviceActivityStep.IdentifyDevices, ExitCode.TooManyDevices, ((int)DbCode.NegRow).ToString());
-				return true;
+				return false;
 			}
 
 			// possible commission all scenarios

@@ -137,6 +137,7 @@ namespace DevLayer
 
             #endregion
 
+            _deviceNode = device._deviceNode;
             _commInit = device._commInit;
             DatabaseQueryVersion = device.DatabaseQueryVersion;
             // The reader's ReadDone stays wired to the source device, so diagnostics read through

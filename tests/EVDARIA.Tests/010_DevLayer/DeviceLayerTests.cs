@@ -89,6 +89,23 @@ namespace EVDARIA.Tests.DevLayer
         }
 
         [Fact]
+        public void ACloneOfALoadedDeviceKeepsItsNode()
+        {
+            var layer = Layer(out var root);
+            var node = Identified(root, 1, "SimLED 75W DALI", "2.1");
+            var loaded = new ManualResetEventSlim();
+            EventHandler onLoaded = (s, e) => loaded.Set();
+            layer.DevicesLoaded += onLoaded;
+            layer.LoadDevices(root, ApplicationProfile.Engineering);
+            layer.DevicesLoaded -= onLoaded;
+            Assert.True(loaded.Wait(5000));
+
+            var clone = (IDevice)((ICloneable)Assert.Single(layer.GetPhysicalDevices())).Clone();
+            Assert.Same(node, clone.Node);
+            Assert.Equal(node.ToString(), clone.ToString());
+        }
+
+        [Fact]
         public void ReadsThroughTheDefaultBank0LayoutAndRefusesFieldsItDoesNotHold()
         {
             var layer = Layer(out var root);

@@ -231,6 +231,7 @@ namespace DevLayer
             }
 
             SelectedDevice = null;
+            _previousDevice = null;
             LoadDefaultMB();
         }
 

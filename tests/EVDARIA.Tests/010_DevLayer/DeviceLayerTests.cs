@@ -106,6 +106,24 @@ namespace EVDARIA.Tests.DevLayer
         }
 
         [Fact]
+        public void SelectsTheSameNodeAgainAfterTheSelectionWasReset()
+        {
+            var layer = Layer(out var root);
+            var node = Identified(root, 1, "SimLED 75W DALI", "2.1");
+            var loaded = new ManualResetEventSlim();
+            EventHandler onLoaded = (s, e) => loaded.Set();
+            layer.DevicesLoaded += onLoaded;
+            layer.LoadDevices(root, ApplicationProfile.Engineering);
+            layer.DevicesLoaded -= onLoaded;
+            Assert.True(loaded.Wait(5000));
+
+            layer.SetSelectedDevice(node);
+            layer.ResetSelectedDevice();
+            layer.SetSelectedDevice(node);
+            Assert.Same(Assert.Single(layer.GetPhysicalDevices()), layer.SelectedDevice);
+        }
+
+        [Fact]
         public void ReadsThroughTheDefaultBank0LayoutAndRefusesFieldsItDoesNotHold()
         {
             var layer = Layer(out var root);

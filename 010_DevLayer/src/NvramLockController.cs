@@ -32,7 +32,7 @@ internal class NvramLockController : StoreHandlerBase
         // reply rather than after the later writes.
         commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, LOCK_ADDR, new byte[1] { UNLOCK_BYTE }, new DataChangedHandler(OnUnlockResponse), null);
 
-        commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, STORE_TO_EEPROM_COMMAND, new byte[1] { 0x00 }, null, null);
+        commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, ACTIVATION_STATUCS_ADDR, new byte[1] { STORE_TO_EEPROM_COMMAND }, null, null);
         commManager.DataContainerWrite(node, COMMAND_STORE_TO_NVRAM, LOCK_ADDR, new byte[1] { LOCK_BYTE }, null, null);
     }
     

@@ -216,7 +216,7 @@ namespace FeatureActiLume.ViewModel
 
             equals &= FeatureIdExtension == otherViewModel.FeatureIdExtension;
 
-            equals &= GraceFading.Equals(otherViewModel.GraceFading);
+            equals &= !compareConfiguration || !FullFunctionality || GraceFading.Equals(otherViewModel.GraceFading);
 
             equals &= FullFunctionality == otherViewModel.FullFunctionality;
 
@@ -224,9 +224,9 @@ namespace FeatureActiLume.ViewModel
 
             equals &= FeatureVersion == otherViewModel.FeatureVersion;
 
-            equals &= GraceTimer.Equals(otherViewModel.GraceTimer);
+            equals &= !compareConfiguration || !FullFunctionality || GraceTimer.Equals(otherViewModel.GraceTimer);
 
-            equals &= RetentionTime.Equals(otherViewModel.RetentionTime);
+            equals &= !compareConfiguration || !FullFunctionality || RetentionTime.Equals(otherViewModel.RetentionTime);
 
             equals &= Mode == otherViewModel.Mode;
 
@@ -402,7 +402,7 @@ namespace FeatureActiLume.ViewModel
             // ProlongTimer is left out of the generic comparison. It matters only when the time is
             // finite, since an infinite setting makes the stored minutes irrelevant. The infinite
             // flag itself is still compared.
-            var equals = ParametersAreEqualExcept(new List<string> { ActiLumeWiredModeParameters.ProlongTimer }, viewModel);
+            var equals = ParametersAreEqualExcept(new List<string> { ActiLumeWiredModeParameters.ProlongTimer, ActiLumeWiredModeParameters.GraceTimer, ActiLumeWiredModeParameters.GraceFading, ActiLumeWiredModeParameters.RetentionTime }, viewModel);
 
             // Only this side's flag is checked. If this side is infinite, the other side's minutes
             // are ignored even when its flag differs, though the flag comparison above still

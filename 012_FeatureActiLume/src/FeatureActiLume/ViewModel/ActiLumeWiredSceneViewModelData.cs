@@ -116,7 +116,7 @@ namespace FeatureActiLume.ViewModel
                 return false;
             }
 
-            for (i = 0; i < GroupData.Parameters.Count; i++)
+            for (i = 0; i < NumberOfUsedGroups; i++)
             {
                 ActiLumeWiredSceneGroupData group = this.GroupData.Parameters[i];
                 ActiLumeWiredSceneGroupData otherGroup = compareObj.GroupData.Parameters[i];

@@ -26,8 +26,8 @@ internal class FanController : MemoryBankDevice
 
 	protected override void ReadFanSettings(NetworkLayout.NetworkNode node)
 	{
-		this.ReadMemoryBank((ushort)ValueTable.nb(8), (byte)ValueTable.nb(12), (byte)ValueTable.nb(3), DebugMethod, node);
-		this.ReadMemoryBank((ushort)ValueTable.nb(8), (byte)ValueTable.nb(5), (byte)ValueTable.nb(2), DebugMethod, node);
+		this.ReadMemoryBank((ushort)ValueTable.nb(8), (byte)ValueTable.nb(12), (byte)ValueTable.nb(3), this.HandleFanTempMessage, node);
+		this.ReadMemoryBank((ushort)ValueTable.nb(8), (byte)ValueTable.nb(5), (byte)ValueTable.nb(2), this.HandleFanTempMessage, node);
 	}
 
 	protected override void ReadFanSettingsV2(NetworkLayout.NetworkNode node)

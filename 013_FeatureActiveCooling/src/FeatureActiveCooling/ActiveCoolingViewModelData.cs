@@ -51,9 +51,10 @@ namespace FeatureActiveCooling
             base.CorrectModelDelegate = FanScheduleLogic.ApplyIfValid;
 
             InitializeParameterDictionary();
-            // base.Copy is called here rather than the override, so no change event is raised and
-            // TempSchedule is not recalculated while the clone is being built.
+            // base.Copy is called here rather than the override, so no change event is raised
+            // while the clone is being built. TempSchedule is then derived from the copied values.
             base.Copy(model);
+            CalculateTempvalues();
         }
 
         /// <summary>

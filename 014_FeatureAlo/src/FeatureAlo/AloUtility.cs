@@ -22,8 +22,8 @@ namespace FeatureAlo
             if (model.AloValue.Value > 0 && model.FeatureEnabled)
                 current_MA = Convert.ToInt32((decimal)model.AocValue * ((decimal)model.AloValue.Value / 100m));
 
-            int maxAocValue = model.AocValues.Max();
-            int minAocValue = model.AocValues.Min();
+            int maxAocValue = model.AocValues.Take(model.NumberOfPoints).Max();
+            int minAocValue = model.AocValues.Take(model.NumberOfPoints).Min();
             // Keeps the current inside the calibrated range before looking up the points around
             // it.
             if (current_MA < minAocValue)
@@ -42,7 +42,7 @@ namespace FeatureAlo
                 : 0;
             int aboveIndex = model.AocValues.FindIndex(x => x == closeAboveAocValue) > 0
                 ? model.AocValues.FindIndex(x => x == closeAboveAocValue)
-                : model.AocValues.Count - 1;
+                : model.NumberOfPoints - 1;
 
             int belowPwmWidth = model.PwmWidthValues[belowIndex];
             int abovePwmWidth = model.PwmWidthValues[aboveIndex];

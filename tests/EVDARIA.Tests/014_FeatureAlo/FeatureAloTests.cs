@@ -86,6 +86,18 @@ namespace EVDARIA.Tests.FeatureAlo
         }
 
         [Fact]
+        public void PwmWidthStaysWithinThePointsInUseWhenTheDeviceReportsMorePoints()
+        {
+            var model = (AloViewModel)Plugin.GetViewModel(1);
+            model.NumberOfPoints = 2;
+            model.AocValues.AddRange(new[] { 100, 200, 300, 400 });
+            model.PwmWidthValues.AddRange(new[] { 10, 20, 30, 40 });
+            model.AocEnabled = true;
+            model.AocValue = 500; // above the last point in use (200 mA)
+            Assert.Equal(20, AloUtility.CalculatePwmWidthValue(model));
+        }
+
+        [Fact]
         public void ValueOutsideTheDeviceRangeIsInvalid()
         {
             var model = (AloViewModel)Plugin.GetViewModel(1);

@@ -139,11 +139,11 @@ internal class AmpDimFeature : BankFeatureBase
 
 	private void HandleValuesReply(CommunicationMessage message)
 	{
-		int startDimmingVoltage = (message.Data[0] << 8) + message.Data[1];
-		int stopDimmingVoltage = (message.Data[2] << 8) + message.Data[3];
+		int startDimmingVoltage = (message.Data[6] << 8) + message.Data[7];
+		int stopDimmingVoltage = (message.Data[4] << 8) + message.Data[5];
 		// Integer division rounds down a raw value that is not an exact multiple of the factor.
-		int startDimmingLevel = ((message.Data[4] << 8) + message.Data[5]) / NumberTable.mr(6);
-		int stopDimmingLevel = ((message.Data[6] << 8) + message.Data[7]) / NumberTable.mr(6);
+		int startDimmingLevel = ((message.Data[2] << 8) + message.Data[3]) / NumberTable.mr(6);
+		int stopDimmingLevel = ((message.Data[0] << 8) + message.Data[1]) / NumberTable.mr(6);
 
 		SetData(startDimmingVoltage, stopDimmingVoltage, startDimmingLevel, stopDimmingLevel);
 	}

@@ -28,7 +28,7 @@ internal static class ViewModelApplier
         // The same converted distance is the stop-voltage minimum and the start-voltage maximum,
         // so the two voltage ranges meet at that point and never overlap.
         model.Values.StopVoltage.Min = bl.cu(model.MinvaluesDistance);
-        model.Values.StartVoltage.Min = AmpDimConstants.UsherMinValue;
+        model.Values.StartVoltage.Min = bl.cu(AmpDimConstants.UsherMinValue);
 
         model.Values.StopVoltage.Max = bl.cu(AmpDimConstants.UsherMaxValue);
         model.Values.StopLevel.Min = FeatureGenericsConstants.DeviceMinDevicePercentage;

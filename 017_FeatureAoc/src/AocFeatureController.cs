@@ -150,7 +150,8 @@ internal class AocFeatureController : NodeFeatureScript
         // With the bytes in little-endian order, the last bit of the BitArray is the top bit of
         // the second byte. That bit is the same enable flag ApplyPwmFeature packs into the width.
         var aocPwmEnabled = setpointBits[setpointBits.Length - 1];
-        pwmSetpoint[0] = (byte)(pwmSetpoint[0] & ConstantLookup.ol(11));
+        var highIndex = BitConverter.IsLittleEndian ? 1 : 0;
+        pwmSetpoint[highIndex] = (byte)(pwmSetpoint[highIndex] & ConstantLookup.ol(11));
 
         FeatureData[FeatureSet.Aoc.PwmPeriod].Rows.Add(BitConverter.ToInt16(pwmPeriodValue, 0));
         FeatureData[FeatureSet.Aoc.PwmPulseWidth].Rows.Add(BitConverter.ToInt16(pwmSetpoint, 0));

@@ -177,7 +177,7 @@ internal class AocMemoryHandler : NodeFeatureScript
         var bitArray = new BitArray(pwmPulseWidth);
         var bit01 = bitArray[bitArray.Length - 1];
 
-        pwmPulseWidth[0] = (byte)(pwmPulseWidth[0] & ConstantLookup.ol(11));
+        pwmPulseWidth[1] = (byte)(pwmPulseWidth[1] & ConstantLookup.ol(11));
 
         // Each decoded value is appended as a new row rather than replacing earlier ones.
         FeatureData[FeatureSet.Aoc.PwmPeriod].Rows.Add(BitConverter.ToInt16(pwmPeriod, 0));

@@ -170,7 +170,7 @@ internal class AocMemoryNode
 		// enable flag.
 		PwmEnabledValue = bitConvertArray[bitConvertArray.Length - 1];
 
-		widthArray[0] = (byte)(widthArray[0] & ConstantSource.ol(11));
+		widthArray[BitConverter.IsLittleEndian ? 1 : 0] = (byte)(widthArray[BitConverter.IsLittleEndian ? 1 : 0] & ConstantSource.ol(11));
 
 		FeatureData[FeatureSet.Aoc.PwmPeriod].Rows.Add(BitConverter.ToInt16(periodArray, 0));
 

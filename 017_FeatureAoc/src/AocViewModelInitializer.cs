@@ -118,6 +118,7 @@ internal static class AocViewModelInitializer
         return AocViewModelData.AocEnablingMode.Disabled;
       case AocEnablingMode.Enabled:
       case AocEnablingMode.EnabledWithWarning:
+      case AocEnablingMode.SecurityMode:
         return AocViewModelData.AocEnablingMode.Enabled;
       default:
         throw new ArgumentException("Unknown enable mode.");

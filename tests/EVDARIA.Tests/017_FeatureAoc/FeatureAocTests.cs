@@ -37,6 +37,15 @@ namespace EVDARIA.Tests.FeatureAoc
         }
 
         [Fact]
+        public void ADeviceInSecurityModeInitialisesAsEnabled()
+        {
+            var model = (AocViewModel)Plugin.GetViewModel(1);
+            Plugin.InitializeViewModel(new global::DeviceLayerInterface.DeviceProperties { AocEnablingMode = global::DeviceLayerInterface.AocEnablingMode.SecurityMode }, model);
+            Assert.Equal(AocViewModelData.AocEnablingMode.Enabled, model.EnablingMode);
+            Assert.True(model.HasEnabled);
+        }
+
+        [Fact]
         public void SavedCurrentLoadsAndIncompleteDataLoadsNothing()
         {
             // Saving needs a valid model, which the hidden PWM period (token 4, not 4000) never gives; loading runs.

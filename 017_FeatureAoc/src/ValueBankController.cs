@@ -19,7 +19,7 @@ class ValueBankController : BankDeviceBase
 
     protected override void PollValueBank(NetworkNode node)
     {
-        ReadMemoryBank((ushort)ConstantSource.ol(18), (byte)ConstantSource.ol(19), (byte)ConstantSource.ol(0), InvokeApplicationEvent, node);
+        ReadMemoryBank((ushort)ConstantSource.ol(18), (byte)ConstantSource.ol(19), (byte)ConstantSource.ol(0), HandleValueMessage, node);
     }
 
     protected override void DoUpdate(NetworkNode node)

@@ -146,9 +146,9 @@ namespace FeatureAocDualChannel
                 }
             }
 
-            // Sum limits are compared only when compareConfiguration is false; with true, only the
+            // Sum limits are compared only when compareConfiguration is true; with false, only the
             // parameters decide the result.
-            if (compareConfiguration == false)
+            if (compareConfiguration == true)
             {
                 returnValue &= (SumMaxValue == otherAsInPutLayoutFeatureViewModel.SumMaxValue);
                 returnValue &= (SumMinValue == otherAsInPutLayoutFeatureViewModel.SumMinValue);

@@ -238,12 +238,12 @@ internal abstract class BurnInFeatureScript : FeatureScript
     internal void SetBurnInLevelAndRefresh(int burnInLevel, NetworkNode node)
     {
         //--------
-        if ((burnInLevel < BURNIN_ABSOLUTE_MIN_LEVEL) || (burnInLevel > 30))
+        if ((burnInLevel < BURNIN_ABSOLUTE_MIN_LEVEL) || (burnInLevel > 254))
         {
             //----
             throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange,
                                                       FeatureContext.Current.FeatureLocal(BurnIn.BurnInLevel),
-                                                      BURNIN_ABSOLUTE_MIN_LEVEL + " - 30"));
+                                                      BURNIN_ABSOLUTE_MIN_LEVEL + " - 254"));
         }
 
         //--------

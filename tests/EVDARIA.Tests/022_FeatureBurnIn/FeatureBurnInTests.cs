@@ -43,6 +43,23 @@ namespace EVDARIA.Tests.FeatureBurnIn
         }
 
         [Fact]
+        public void ABurnInLevelFromTheSliderRangeIsQueuedForWriting()
+        {
+            using (var bus = new SimulatedDaliBus(""))
+            {
+                var model = (BurnInViewModel)Plugin.GetViewModel(1);
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("BurnInScriptId", bus.Manager);
+                handler.ReadNode = handler.WriteNode = bus.Node;
+                model.BurnInLevel.Max = 254; // the level slider runs from 229 to 254
+                model.BurnInLevel.Value = 250;
+
+                var written = bus.Run(handler.Script, handler.WriteConfiguration, 2);
+                Assert.Contains(global::Utility.FeatureSet.BurnIn.BurnInLevel, written.ConvertAll(n => n.Substring(1)));
+            }
+        }
+
+        [Fact]
         public void SavedBurnInLoadsBack()
         {
             var model = (BurnInViewModel)Plugin.GetViewModel(1);

@@ -49,9 +49,9 @@ internal class CloMemoryScript : CloScript
         // Add each time & level to the memory bank for each written scene
         foreach (CloScene scene in scenes)
         {
-            if (scene.Time > 300 || scene.Time < 0)
+            if (scene.Time > byte.MaxValue || scene.Time < 0)
             {
-                throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, "Time", "300"));
+                throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, "Time", byte.MaxValue.ToString()));
             }
 
             if (scene.DimLevel > 100 || scene.DimLevel < 0)

@@ -41,7 +41,7 @@ internal static class ScheduleValidator
         // the ones kept.
         if (data.Schedule.Parameters.Count > data.MaxNumberOfScenes) {
             FeatureGenerics.ViewModel.ParameterList<FeatureClo.CLOScene> scenes = data.Schedule.Parameters;
-            int start = data.MaxNumberOfScenes - ConfigValues.mx(0);
+            int start = data.MaxNumberOfScenes;
             int count = data.Schedule.Parameters.Count - data.MaxNumberOfScenes;
             scenes.RemoveRange(start, count);
         }

@@ -144,9 +144,6 @@ internal class CloMultiChannelExtendedScript : CloMultiChannelDefaultScript
             { ConstantLookup.le(11), FeatureSet.CloMultiChannel.ChannelSixSettings }
         };
 
-        // Adds a second row to NumberOfActiveChannels from the same byte already added above.
-        FeatureData[FeatureSet.CloMultiChannel.NumberOfActiveChannels].Rows.Add(new object[1] { message.Data[0x0] });
-
         featureAddress = FeatureSet.CloMultiChannel.ChannelOneSettings;
 
         // Steps two bytes at a time from offset 1 and switches table at each mapped start offset.

@@ -155,9 +155,10 @@ class CodedLightInjectorHandler : FeatureGenerics.DataHandler.FeatureDataHandler
             return null;
         }
 
-        // Every one of the eleven items must exist, including Enabled, even if only the
-        // configuration is loaded. The indexers below depend on this check.
-        if (IsDataInCorrectFormat(data) == false)
+        // Every one of the ten value items must exist, and Enabled too when the model has an
+        // enabled flag, even if only the configuration is loaded. The indexers below depend on
+        // this check.
+        if (IsDataInCorrectFormat(data) == false || (Model.HasEnabled && !data.ItemData.ContainsKey(FeatureSet.CodedLightInjector.Enabled)))
         {
             InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_LoadedDataIsNotValid, FeatureId), null);
             return null;
@@ -167,7 +168,7 @@ class CodedLightInjectorHandler : FeatureGenerics.DataHandler.FeatureDataHandler
         // updated.
         CodedLightInjectorViewModelData ret = (CodedLightInjectorViewModelData)myViewModel.Clone();
 
-        if (allowLoadingEnabled)
+        if (allowLoadingEnabled && Model.HasEnabled)
         {
             FeatureItemData fidEn = data.ItemData[FeatureSet.CodedLightInjector.Enabled];
             // These casts are unboxing casts, so the stored column type must match exactly. For
@@ -205,6 +206,12 @@ class CodedLightInjectorHandler : FeatureGenerics.DataHandler.FeatureDataHandler
             ret.DataLength.Value = (byte)fid.FeatureData.Rows[0][FeatureSet.CodedLightInjector.DataLength];
 
             fid = data.ItemData[FeatureSet.CodedLightInjector.CodedLightData];
+            // A payload saved as null is stored as a null cell, which is reported as invalid data.
+            if (fid.FeatureData.Rows[0].IsNull(FeatureSet.CodedLightInjector.CodedLightData))
+            {
+                InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_LoadedDataIsNotValid, FeatureId), null);
+                return null;
+            }
             ret.CodedLightData.Value = (string)fid.FeatureData.Rows[0][FeatureSet.CodedLightInjector.CodedLightData];
         }
 
@@ -434,7 +441,7 @@ class CodedLightInjectorHandler : FeatureGenerics.DataHandler.FeatureDataHandler
     static bool IsDataInCorrectFormat(FeatureData data)
     {
         string[] neededFeatures = new string[] { FeatureSet.CodedLightInjector.AbsRel, FeatureSet.CodedLightInjector.CodedLightData, FeatureSet.CodedLightInjector.CrcPreloadValue, FeatureSet.CodedLightInjector.DataLength,
-                                                 FeatureSet.CodedLightInjector.Enabled, FeatureSet.CodedLightInjector.Imi, FeatureSet.CodedLightInjector.Ipi, FeatureSet.CodedLightInjector.ModulationDepth,
+                                                 FeatureSet.CodedLightInjector.Imi, FeatureSet.CodedLightInjector.Ipi, FeatureSet.CodedLightInjector.ModulationDepth,
                                                  FeatureSet.CodedLightInjector.SymbolRate, FeatureSet.CodedLightInjector.UseCrc, FeatureSet.CodedLightInjector.UseRandomData };
 
         // The method group works as a predicate, and All returns true for the fixed list only when

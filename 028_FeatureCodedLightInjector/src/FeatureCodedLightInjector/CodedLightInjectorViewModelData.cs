@@ -58,6 +58,7 @@ namespace FeatureCodedLightInjector
         {            
             InitializeParameterDictionary();
             base.Copy(model);
+            ModulationDepthMultiplyFactor = model.ModulationDepthMultiplyFactor;
         }
 
         /// <summary>

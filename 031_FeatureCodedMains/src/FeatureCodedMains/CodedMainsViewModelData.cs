@@ -355,7 +355,7 @@ namespace FeatureCodedMains
             // Fade Time: [0 - 15]
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FadeTime]).Max = 15;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FadeTime]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FadeTime]).Value = 22;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FadeTime]).Value = 0;
 
             // Fast Fade Time: [0 - 27]
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FastFadeTime]).Max = 27;
@@ -365,7 +365,7 @@ namespace FeatureCodedMains
             // Fallback Detection Time = 1 - 3
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FallbackDetectionTime]).Max = 3;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FallbackDetectionTime]).Min = 1;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FallbackDetectionTime]).Value = 7;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.FallbackDetectionTime]).Value = 3;
 
             // Power ON Level = 0 - 2
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.PowerOnLevel]).Max = 2;
@@ -386,39 +386,39 @@ namespace FeatureCodedMains
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene3]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene3]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene3]).Value = 10;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene3]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene4]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene4]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene4]).Value = 28;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene4]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene5]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene5]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene5]).Value = 29;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene5]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene6]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene6]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene6]).Value = 30;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene6]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene7]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene7]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene7]).Value = 31;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene7]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene8]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene8]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene8]).Value = 32;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene8]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene9]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene9]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene9]).Value = 33;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene9]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene10]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene10]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene10]).Value = 34;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene10]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene11]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene11]).Min = 0;
-            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene11]).Value = 35;
+            ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene11]).Value = 2;
 
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene12]).Max = 2;
             ((Parameter<byte>)Parameters[Utility.FeatureSet.CodedMains.Scene12]).Min = 0;

@@ -72,21 +72,30 @@ class ComBoxDevice : MemoryBankDevice {
         luxLumGainBuffer[0] = (byte)(luxLumGain >> 8);
         luxLumGainBuffer[1] = (byte)luxLumGain;
 
+        // Convert.ToByte throws OverflowException for anything outside 0 to 255. That includes the
+        // -1 that marks a parameter not yet read.
+        byte numberOfLamps = Convert.ToByte(values[(int)ComBoxParameters.INumberOfLamps]);
+        byte operationMode = Convert.ToByte(values[(int)ComBoxParameters.IOperationMode]);
+        byte serialBaudRate = Convert.ToByte(values[(int)ComBoxParameters.ISerialBaudRate]);
+        byte bidirectionalInterface = Convert.ToByte(values[(int)ComBoxParameters.IBidirectionalInterface]);
+        byte numberOfDrivers = Convert.ToByte(values[(int)ComBoxParameters.INumberOfDrivers]);
+        byte batteryType = Convert.ToByte(values[(int)ComBoxParameters.IBatterytType]);
+        byte hardwareVersion = Convert.ToByte(values[(int)ComBoxParameters.HardwareVersion]);
+        byte enableDaliCommands = Convert.ToByte(values[(int)ComBoxParameters.IEnableDaliCommands]);
+
         // Every write to the parameter bank happens between this unlock and the matching lock
         // below.
         UnlockMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, node);
 
-        // Convert.ToByte throws OverflowException for anything outside 0 to 255. That includes the
-        // -1 that marks a parameter not yet read.
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.NUMBER_OF_LAMPS_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.INumberOfLamps]) }, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.OPERATION_MODE_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.IOperationMode]) }, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.SERIAL_BAUDRATE_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.ISerialBaudRate]) }, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.BIDIRECTIONAL_INTERFACE_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.IBidirectionalInterface]) }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.NUMBER_OF_LAMPS_ADDRESS, new byte[] { numberOfLamps }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.OPERATION_MODE_ADDRESS, new byte[] { operationMode }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.SERIAL_BAUDRATE_ADDRESS, new byte[] { serialBaudRate }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.BIDIRECTIONAL_INTERFACE_ADDRESS, new byte[] { bidirectionalInterface }, node);
         WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.FIRMWARE_VERSION_ADDRESS, firmwareVersionBuffer, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.NUMBER_OF_DRIVERS_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.INumberOfDrivers]) }, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.BATTERY_IN_UNIT_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.IBatterytType]) }, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.HARDWARE_VERSION_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.HardwareVersion]) }, node);
-        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.ENABLE_DALI_COMMANDS_ADDRESS, new byte[] { Convert.ToByte(values[(int)ComBoxParameters.IEnableDaliCommands]) }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.NUMBER_OF_DRIVERS_ADDRESS, new byte[] { numberOfDrivers }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.BATTERY_IN_UNIT_ADDRESS, new byte[] { batteryType }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.HARDWARE_VERSION_ADDRESS, new byte[] { hardwareVersion }, node);
+        WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.ENABLE_DALI_COMMANDS_ADDRESS, new byte[] { enableDaliCommands }, node);
         WriteMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, (byte)ParameterAddresses.LUX_LUM_GAIN_ADDRESS, luxLumGainBuffer, node);
 
         LockMemoryBank((ushort)MemoryBanks.PARAMETER_MEMORY, node);

@@ -60,44 +60,49 @@ internal class ComBoxMemoryController : ComBoxScript
         // Every write below sits between unlocking and relocking the bank.
         UnlockMemoryBank(ComBoxBank, node);
 
-        // Convert.ToByte throws OverflowException for values outside 0 to 255, including the -1
-        // placeholder, and that would skip the relock.
-        WriteMemoryBank(ComBoxBank, (byte)20, new byte[]
+        try
         {
-            Convert.ToByte(values[1])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)21, new byte[]
+            // Convert.ToByte throws OverflowException for values outside 0 to 255, including the -1
+            // placeholder; the finally block below still relocks the bank.
+            WriteMemoryBank(ComBoxBank, (byte)20, new byte[]
+            {
+                Convert.ToByte(values[1])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)21, new byte[]
+            {
+                Convert.ToByte(values[2])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)22, new byte[]
+            {
+                Convert.ToByte(values[9])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)23, new byte[]
+            {
+                Convert.ToByte(values[8])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)24, buffer, node);
+            WriteMemoryBank(ComBoxBank, (byte)25, new byte[]
+            {
+                Convert.ToByte(values[0])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)26, new byte[]
+            {
+                Convert.ToByte(values[6])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)27, new byte[]
+            {
+                Convert.ToByte(values[7])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)28, new byte[]
+            {
+                Convert.ToByte(values[4])
+            }, node);
+            WriteMemoryBank(ComBoxBank, (byte)29, shortBuffer, node);
+        }
+        finally
         {
-            Convert.ToByte(values[2])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)22, new byte[]
-        {
-            Convert.ToByte(values[9])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)23, new byte[]
-        {
-            Convert.ToByte(values[8])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)24, buffer, node);
-        WriteMemoryBank(ComBoxBank, (byte)25, new byte[]
-        {
-            Convert.ToByte(values[0])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)26, new byte[]
-        {
-            Convert.ToByte(values[6])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)27, new byte[]
-        {
-            Convert.ToByte(values[7])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)28, new byte[]
-        {
-            Convert.ToByte(values[4])
-        }, node);
-        WriteMemoryBank(ComBoxBank, (byte)29, shortBuffer, node);
-
-        LockMemoryBank(ComBoxBank, node);
+            LockMemoryBank(ComBoxBank, node);
+        }
     }
 
     protected override void HandleMessage(CommunicationMessage message)

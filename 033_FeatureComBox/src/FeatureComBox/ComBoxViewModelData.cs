@@ -155,15 +155,15 @@ namespace FeatureComBox
             #region PhotocellOnLevel
             PhotocellOnLevel.Min = 0;
             PhotocellOnLevel.Max = 30;
-            // Default lies outside the 0 to 30 range set above.
-            PhotocellOnLevel.Value = 31;
+            // Default is the bottom of the 0 to 30 range set above.
+            PhotocellOnLevel.Value = 0;
             #endregion
 
             #region PhotocellOffLevel
             PhotocellOffLevel.Min = 0;
             PhotocellOffLevel.Max = 30;
-            // Default lies outside the 0 to 30 range set above.
-            PhotocellOffLevel.Value = 32;
+            // Default is the bottom of the 0 to 30 range set above.
+            PhotocellOffLevel.Value = 0;
             #endregion
 
             #region LampLifeTime
@@ -200,8 +200,8 @@ namespace FeatureComBox
             #region LuxLumGain
             LuxLumGain.Min = 0;
             LuxLumGain.Max = 19;
-            // Default lies outside the 0 to 19 range set above.
-            LuxLumGain.Value = 34;
+            // Default is the bottom of the 0 to 19 range set above.
+            LuxLumGain.Value = 0;
             #endregion
         }
     }

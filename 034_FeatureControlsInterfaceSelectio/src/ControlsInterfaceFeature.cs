@@ -100,6 +100,11 @@ internal class ControlsInterfaceFeature : ControlsInterfaceSelectionFeature
         {
             AddSelectedInterfaceRow(Interfaces.Undefined);
         }
+        else if (!availableInterfaces.Contains(Interfaces.PlayPause))
+        {
+            // Without PlayPause no reply reports the list, so it is reported after the reads above.
+            QueueActionsToExistingSubQueue(new List<Action> { NotifyEnabledInterfaces }, FeatureSet.ControlsInterfaceSelection.SelectedInterface, ReadWriteStatus.Reading, node);
+        }
     }
     protected virtual void ApplyInterfaceSelection(Interfaces selectedInterface, ICollection<Interfaces> availableInterfaces, ICollection<Interfaces> overrideInterfaces, NetworkNode node) //enabled registers are written
     {
@@ -238,8 +243,8 @@ internal class ControlsInterfaceFeature : ControlsInterfaceSelectionFeature
             // Only exactly 0x01 counts as enabled; any other byte value is treated as off.
             if (message.Data[0] == 0x01) _enabledInterfaces.Add(Interfaces.PlayPause);
             // PlayPause is always read last by ReadInterfaceBanks, so its reply is where the
-            // collected enabled list is reported. If PlayPause is not available, nothing is
-            // reported from the replies.
+            // collected enabled list is reported. If PlayPause is not available, ReadInterfaceBanks
+            // queues the report after the reads instead.
             NotifyEnabledInterfaces();
         }
     }

@@ -1,11 +1,15 @@
 using System.Collections.Generic;
+using System.Linq;
+using EVDARIA.Tests.FeatureAlo;
 using FeatureControlsInterfaceSelection;
 using FeatureGenerics.ViewModel;
+using Interfaces = global::FeatureControlsInterfaceSelection.Interfaces;
 using Xunit;
 using FeatureSet = global::Utility.FeatureSet;
 
 namespace EVDARIA.Tests.FeatureControlsInterfaceSelection
 {
+    [Collection("CommunicationManager")]
     public class FeatureControlsInterfaceSelectionTests
     {
         private static readonly FeatureControlsInterfaceSelectionPlugin Plugin = new FeatureControlsInterfaceSelectionPlugin();
@@ -39,6 +43,27 @@ namespace EVDARIA.Tests.FeatureControlsInterfaceSelection
             var model = Model();
             Assert.False(model.SetSelectedInterfaces(new List<string> { FeatureSet.LineSwitch.FeatureId, FeatureSet.AmpDim.FeatureId }));
             Assert.Equal(-1, model.SelectedInterface.Value);
+        }
+
+        [Fact]
+        public void ARefreshWithoutPlayPauseReportsTheEnabledInterface()
+        {
+            // Coded mains enabled (bank 0x2400, byte 4), line switch off (bank 0x6405, byte 13).
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0x24\" sub=\"0\" data=\"00 00 00 00 01\" />" +
+                                                 "<Bank number=\"0x64\" sub=\"5\" data=\"00 00 00 00 00 00 00 00 00 00 00 00 00 00\" />"))
+            {
+                var model = (ControlsInterfaceSelectionViewModel)Plugin.GetViewModel(1);
+                model.AvailableInterfaces.Parameters.Add(new Parameter<string>(FeatureSet.CodedMains.FeatureId) { Value = FeatureSet.CodedMains.FeatureId });
+                model.AvailableInterfaces.Parameters.Add(new Parameter<string>(FeatureSet.LineSwitch.FeatureId) { Value = FeatureSet.LineSwitch.FeatureId });
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("ControlsInterfaceFeature", bus.Manager);
+                handler.ReadNode = bus.Node;
+                handler.TempModel = (FeatureViewModel)model.Clone();
+
+                Assert.StartsWith("+", Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
+                var rows = handler.Script.GetData(FeatureSet.ControlsInterfaceSelection.SelectedInterface).Rows;
+                Assert.Equal(Interfaces.CodedMains, (Interfaces)Assert.Single(rows.Cast<System.Data.DataRow>())[0]);
+            }
         }
     }
 }

@@ -113,7 +113,7 @@ internal class ControlsInterfaceFeature2 : ControlsInterfaceFeatureBase
         {
             var data = new BitArray(message.Data);
             // A set dimming bit counts as Eld being active. If the interface bit for Eld is also
-            // set, Eld is listed twice, and SelectInterfaceFrom then reports All.
+            // set, Eld is still listed only once.
             if (data[DYNADIMMER_FEATURE_ID])
                 _selectedInterfaces.Add(FeatureControlsInterfaceSelection.Interfaces.Eld);
             return;
@@ -129,7 +129,7 @@ internal class ControlsInterfaceFeature2 : ControlsInterfaceFeatureBase
         var i = 0;
         while (i < _interfaces.Length)
         {
-            if (interfaceBits[i])
+            if (interfaceBits[i] && !_selectedInterfaces.Contains(_interfaces[i]))
                 _selectedInterfaces.Add(_interfaces[i]);
             i++;
         }
@@ -202,7 +202,7 @@ internal class ControlsInterfaceFeature2 : ControlsInterfaceFeatureBase
         List<FeatureControlsInterfaceSelection.Interfaces> enabledInterfaces)
     {
         var count = enabledInterfaces.Count;
-        // Two or more entries, including a duplicated Eld, give All. An empty list gives None.
+        // Two or more entries give All. An empty list gives None.
         // Otherwise the single entry is returned.
         if (count > 1) return FeatureControlsInterfaceSelection.Interfaces.All;
 

@@ -65,5 +65,23 @@ namespace EVDARIA.Tests.FeatureControlsInterfaceSelection
                 Assert.Equal(Interfaces.CodedMains, (Interfaces)Assert.Single(rows.Cast<System.Data.DataRow>())[0]);
             }
         }
+
+        [Fact]
+        public void AnEldOnlyDeviceWithTheDimmingFeatureReadsAsEld()
+        {
+            // Bank 0x6401: dimming feature bit 3 set at byte 5, only the Eld interface bit (bit 1) set at byte 7.
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0x64\" sub=\"1\" data=\"00 00 00 00 00 08 00 02\" />"))
+            {
+                var model = (ControlsInterfaceSelectionViewModel)Plugin.GetViewModel(1);
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("ControlsInterfaceFeature2", bus.Manager);
+                handler.ReadNode = bus.Node;
+                handler.TempModel = (FeatureViewModel)model.Clone();
+
+                Assert.StartsWith("+", Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
+                var rows = handler.Script.GetData(FeatureSet.ControlsInterfaceSelection.SelectedInterface).Rows;
+                Assert.Equal(Interfaces.Eld, (Interfaces)Assert.Single(rows.Cast<System.Data.DataRow>())[0]);
+            }
+        }
     }
 }

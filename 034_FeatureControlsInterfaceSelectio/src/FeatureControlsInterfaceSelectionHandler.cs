@@ -471,6 +471,11 @@ internal class FeatureControlsInterfaceSelectionHandler : FeatureDataHandlerBase
         }
         else
         {
+            foreach (Parameter<bool> enabledParameter in tempModel.OverrideInterfacesEnabled.Parameters)
+            {
+                enabledParameter.Value = false;
+            }
+
             foreach (string overrideInterface in overrideInterfaces)
             {
                 // Override Interfaces Enabled model holds enabled states for all Override Interfaces.

@@ -396,13 +396,16 @@ internal class DeviceMemoryConfigurator : DeviceInfoFeature
     {
         // Null input throws here on .Length, so callers must pass a string, even an empty one.
         string paddedStr = inputStr;
-        // Pads only. Input already at or beyond the length is returned unchanged and is not cut,
-        // so a longer value is written past the field size. Example: "AB" with length 4 gives "AB"
-        // followed by two padding characters, and "ABCDE" with length 4 stays "ABCDE". An empty
-        // string becomes all padding.
+        // Pads shorter input and cuts longer input to the length, so the value always fits the
+        // field size. Example: "AB" with length 4 gives "AB" followed by two padding characters,
+        // and "ABCDE" with length 4 becomes "ABCD". An empty string becomes all padding.
         if (paddedStr.Length < length)
         {
             paddedStr = paddedStr.PadRight(length, paddingChar);
+        }
+        else if (paddedStr.Length > length)
+        {
+            paddedStr = paddedStr.Substring(0, length);
         }
 
         return paddedStr;

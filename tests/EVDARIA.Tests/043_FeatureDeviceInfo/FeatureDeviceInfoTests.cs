@@ -43,6 +43,28 @@ namespace EVDARIA.Tests.FeatureDeviceInfo
         }
 
         [Fact]
+        public void AValueLongerThanItsFieldIsCutAndLeavesTheNextBytesAlone()
+        {
+            // The LED bin code (8 bytes at 59) is the last field; the bytes after it must survive its write.
+            var text = "SimModel".PadRight(16) + "lobby".PadRight(16) + "12345678" + "ref".PadRight(8) + "red".PadRight(8) + "bin".PadRight(8) + "tail";
+            var hex = "45 00 00 " + string.Join(" ", System.Array.ConvertAll(Encoding.ASCII.GetBytes(text), b => b.ToString("X2")));
+            using (var bus = new SimulatedDaliBus("<Bank number=\"2\" sub=\"0\" data=\"" + hex + "\" />"))
+            {
+                var model = (DeviceInfoViewModel)Plugin.GetViewModel(1);
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("DeviceData", bus.Manager);
+                handler.ReadNode = handler.WriteNode = bus.Node;
+                handler.TempModel = (FeatureViewModel)model.Clone();
+                bus.Run(handler.Script, handler.ReadConfiguration, 6).ForEach(n => handler.HandleFeatureDataReceived(n.Substring(1)));
+
+                model.Copy(handler.TempModel);
+                model.LedBinCode.Value = "bin4567890ab";
+                Assert.Equal(6, bus.Run(handler.Script, handler.WriteConfiguration, 6).FindAll(n => n[0] == '+').Count);
+                Assert.Equal("bin45678tail", Encoding.ASCII.GetString(bus.Read(0x0200, 59, 12)));
+            }
+        }
+
+        [Fact]
         public void OnlyLowerCaseLettersPassTheValidator()
         {
             var model = (DeviceInfoViewModel)Plugin.GetViewModel(1);

@@ -55,8 +55,8 @@ internal static class FeatureViewModelValidator
 
 	private static bool IsValidAlphaNumeric(string inputStr)
 	{
-		// Accepts only 'a' through 'z'. An empty string passes because All is true on an empty
+		// Accepts only 'a' through 'z', 'A' through 'Z' and '0' through '9'. An empty string passes because All is true on an empty
 		// sequence, and a null string throws.
-		return inputStr.All((char c) => c >= 'a' && c <= 'z');
+		return inputStr.All((char c) => (c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9'));
 	}
 }

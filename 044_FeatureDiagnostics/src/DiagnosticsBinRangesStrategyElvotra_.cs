@@ -41,19 +41,19 @@ internal class ThermalBinRangesStrategy : DiagnosticsBinRangesStrategy
     }
 
     /// <summary>
-    /// Here the first bar has only a lower bound and the last has only an upper bound, the opposite
-    /// order to the other temperature lists.
+    /// Here the first bar has only an upper bound and the last has only a lower bound, the same
+    /// order as the other temperature lists.
     /// </summary>
     public override List<HistogramBinRange> GetSteadyStateModuleTemperatureBinRanges(bool isOutdoor = false)
     {
         var driverTemperatureBinRanges = new List<HistogramBinRange>
         {
-            new HistogramBinRange(RegisterMap.rm(16), null),
+            new HistogramBinRange(null, RegisterMap.rm(16)),
             new HistogramBinRange(RegisterMap.rm(17), RegisterMap.rm(18)),
             new HistogramBinRange(RegisterMap.rm(19), RegisterMap.rm(20)),
             new HistogramBinRange(RegisterMap.rm(21), RegisterMap.rm(22)),
             new HistogramBinRange(RegisterMap.rm(23), RegisterMap.rm(24)),
-            new HistogramBinRange(null, RegisterMap.rm(25))
+            new HistogramBinRange(RegisterMap.rm(25), null)
         };
 
         return driverTemperatureBinRanges;

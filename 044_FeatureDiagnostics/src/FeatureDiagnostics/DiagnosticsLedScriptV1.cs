@@ -348,7 +348,7 @@ namespace FeatureDiagnostics
         /// </summary>
         protected void HandleBitValuesData(CommunicationMessage message)
         {
-            byte statusData = message.Data[LOWER_BYTE_IN_WORD];
+            byte statusData = message.Data[HIGHER_BYTE_IN_WORD];
             BitArray bitArray = new BitArray(new byte[] { statusData });
 
             BitDiagnosticsValues.Add(

@@ -160,6 +160,10 @@ namespace FeatureDiagnostics
 
 		protected virtual void HandleBitValuesData(CommunicationMessage message)
 		{
+			// Replies for an unavailable feature add no flags.
+			if (!FeatureAvailable(message.Data))
+				return;
+
 			// Only the second byte of the two-byte status read is decoded; the first byte is not
 			// used.
 			byte startAddress = message.Data[1];

@@ -124,6 +124,9 @@ namespace FeatureDiagnostics
             // appended after them.
             base.HandleBitValuesData(message);
 
+            if (!FeatureAvailable(message.Data))
+                return;
+
             // Only the first of the two status bytes is used; BitArray orders bits least
             // significant first, so index 0 is bit 0 of that byte.
             statusByte = message.Data[0];

@@ -56,7 +56,7 @@ namespace FeatureDiagnostics
 				_isOutdoor = DiagnosticsUtility.IsCompatibleDevice(deviceNode.DeviceType, deviceNode.FamilyType);
 				// The LED voltage read is always issued. Whether it is shown is decided only in
 				// its handler, by CanCreateLedVoltageHistogram.
-				ReadMemoryBank((ushort)Constants.Mb.DiagnosticsLed, (byte)Constants.Offsets.DiagnosticsData, (byte)Constants.Lengths.HighLengths, HandleHistogramLedVoltage, node);
+				ReadMemoryBank((ushort)Constants.Mb.DiagnosticsLed, HISTOGRAM_LED_VOLTAGE_BINS_ADDR, (byte)Constants.Lengths.HighLengths, HandleHistogramLedVoltage, node);
 				// The start-up and steady-state driver temperature reads share one flag, so both
 				// are read or neither is.
 				if (CanCreateDriverTemperatureHistogram)
@@ -190,7 +190,7 @@ namespace FeatureDiagnostics
 				{
 					DisplayName = DiagnosticsTextResource.LampVoltageHistogram,
 					DisplayUnit = DiagnosticsTextResource.Unit.Volts,
-					ListItems = BuildBinValues(message.Data, (int)Constants.Lengths.HighLengths, (int)Constants.Lengths.HighLengths, binRanges)
+					ListItems = BuildBinValues(message.Data, (int)Constants.Offsets.LowOffsets, (int)Constants.Lengths.HighLengths, binRanges)
 				});
 			}
 		}

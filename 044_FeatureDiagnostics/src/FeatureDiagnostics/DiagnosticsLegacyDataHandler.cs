@@ -176,6 +176,7 @@ namespace FeatureDiagnostics
         private void CommInitializationDone(object sender, StatusEventArgs eventArgs)
         {
             _deviceLayer.SelectedDevice.CommInitializationDone -= CommInitializationDone;
+            _communicationStatus &= eventArgs.Result;
             CheckDiagnosticsStructure();
         }
 

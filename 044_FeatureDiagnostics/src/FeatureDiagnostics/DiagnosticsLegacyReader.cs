@@ -54,10 +54,10 @@ namespace FeatureDiagnostics
                         listValueLength = null;
                     }
 
-                    var childList = element.Descendants("Diagnostics").ToList();
+                    var childList = element.Elements("Diagnostics").ToList();
                     // Single requires exactly one nested Diagnostics element per entry; it carries
                     // the Formatted attribute that selects the value kind.
-                    var descendant = element.Descendants("Diagnostics").Select(x => x.Attribute("Formatted")).Single();
+                    var descendant = element.Elements("Diagnostics").Select(x => x.Attribute("Formatted")).Single();
                     var valueType = descendant.Value;
 
                     switch (valueType)

@@ -360,7 +360,7 @@ namespace FeatureDiagnostics
 
         private void ProcessDeviceHistogramPropertiesResponse(CommunicationMessage message)
         {
-            // Only this handler also checks Result.OK. A failed or mismatched response leaves the
+            // This handler also checks Result.OK. A failed or mismatched response leaves the
             // earlier mains values and the histogram flag unchanged.
             if (message.Result == Result.OK && message.Addr == HISTOGRAM_CONFIGURATION_ADDRESS)
             {
@@ -381,7 +381,7 @@ namespace FeatureDiagnostics
         {
             // Beta and R25 are two big-endian 16-bit values in a 4-byte block. If the address does
             // not match, they keep the zero defaults set by ReloadDiagnostics.
-            if (message.Addr == NTC_CHARACTERISTICS_ADDRESS)
+            if (message.Result == Result.OK && message.Addr == NTC_CHARACTERISTICS_ADDRESS)
             {
                 LedModuleBeta = (message.Data[0] << 8) | message.Data[1];
                 LedModuleR = (message.Data[2] << 8) | message.Data[3];
@@ -390,7 +390,7 @@ namespace FeatureDiagnostics
 
         private void ProcessDevicePropertiesResponse(CommunicationMessage message)
         {
-            if (message.Addr == CURRENT_AND_VOLTAGE_ADDRESS)
+            if (message.Result == Result.OK && message.Addr == CURRENT_AND_VOLTAGE_ADDRESS)
             {
                 // Each flag is set together with its limit, so a histogram is only enabled once
                 // its maximum is known.

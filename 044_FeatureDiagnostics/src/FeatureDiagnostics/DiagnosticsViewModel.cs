@@ -220,6 +220,17 @@ namespace FeatureDiagnostics
             // This shares the source list rather than copying it, so later edits to either model's
             // list show in both.
             this._values = diagnosticsViewModel.Values;
+            this.MainsPerformanceLowVoltage = diagnosticsViewModel.MainsPerformanceLowVoltage;
+            this.DiagnosticsBinSetNumber = diagnosticsViewModel.DiagnosticsBinSetNumber;
+            this.MainsStartingVoltage = diagnosticsViewModel.MainsStartingVoltage;
+            this.DriverBeta = diagnosticsViewModel.DriverBeta;
+            this.MainsNominalHighVoltage = diagnosticsViewModel.MainsNominalHighVoltage;
+            this.DriverResistance = diagnosticsViewModel.DriverResistance;
+            this.MainsPerformanceHighVoltage = diagnosticsViewModel.MainsPerformanceHighVoltage;
+            this.MainsNominalLowVoltage = diagnosticsViewModel.MainsNominalLowVoltage;
+            this.MaximumNominalCurrent = diagnosticsViewModel.MaximumNominalCurrent;
+            this.Specification = diagnosticsViewModel.Specification;
+            this.MaximumLedVoltage = diagnosticsViewModel.MaximumLedVoltage;
             base.Copy(model);
             // Raised after the base data is copied so listeners see a complete model.
             this.InvokeViewModelChanged(true);

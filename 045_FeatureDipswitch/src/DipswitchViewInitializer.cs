@@ -80,7 +80,7 @@ static internal class DipswitchViewInitializer {
 
             if (properties.DefaultCurrentSetting0 != null) {
                 model.DefaultCurrentSetting0 = (int) properties.DefaultCurrentSetting0;
-            } else {
+            } else if (properties.AocMinCurrent != null) {
                 // Setting 0 falls back to the device minimum, while settings 1 to 15 fall back to
                 // the maximum. This fallback needs AocMinCurrent to be present, or the cast to int
                 // cannot succeed.
@@ -89,7 +89,7 @@ static internal class DipswitchViewInitializer {
 
             if (properties.DefaultCurrentSetting1 != null) {
                 model.DefaultCurrentSetting1 = (int) properties.DefaultCurrentSetting1;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 // This fallback reads the device maximum, not the model field, so it does not
                 // depend on the bound copied above.
                 model.DefaultCurrentSetting1 = (int) properties.AocMaxCurrent;
@@ -97,85 +97,85 @@ static internal class DipswitchViewInitializer {
 
             if (properties.DefaultCurrentSetting2 != null) {
                 model.DefaultCurrentSetting2 = (int) properties.DefaultCurrentSetting2;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting2 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting3 != null) {
                 model.DefaultCurrentSetting3 = (int) properties.DefaultCurrentSetting3;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting3 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting4 != null) {
                 model.DefaultCurrentSetting4 = (int) properties.DefaultCurrentSetting4;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting4 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting5 != null) {
                 model.DefaultCurrentSetting5 = (int) properties.DefaultCurrentSetting5;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting5 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting6 != null) {
                 model.DefaultCurrentSetting6 = (int) properties.DefaultCurrentSetting6;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting6 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting7 != null) {
                 model.DefaultCurrentSetting7 = (int) properties.DefaultCurrentSetting7;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting7 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting8 != null) {
                 model.DefaultCurrentSetting8 = (int) properties.DefaultCurrentSetting8;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting8 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting9 != null) {
                 model.DefaultCurrentSetting9 = (int) properties.DefaultCurrentSetting9;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting9 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting10 != null) {
                 model.DefaultCurrentSetting10 = (int) properties.DefaultCurrentSetting10;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting10 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting11 != null) {
                 model.DefaultCurrentSetting11 = (int) properties.DefaultCurrentSetting11;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting11 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting12 != null) {
                 model.DefaultCurrentSetting12 = (int) properties.DefaultCurrentSetting12;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting12 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting13 != null) {
                 model.DefaultCurrentSetting13 = (int) properties.DefaultCurrentSetting13;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting13 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting14 != null) {
                 model.DefaultCurrentSetting14 = (int) properties.DefaultCurrentSetting14;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting14 = (int) properties.AocMaxCurrent;
             }
 
             if (properties.DefaultCurrentSetting15 != null) {
                 model.DefaultCurrentSetting15 = (int) properties.DefaultCurrentSetting15;
-            } else {
+            } else if (properties.AocMaxCurrent != null) {
                 model.DefaultCurrentSetting15 = (int) properties.AocMaxCurrent;
             }
         }

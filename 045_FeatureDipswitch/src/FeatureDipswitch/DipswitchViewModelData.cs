@@ -85,10 +85,9 @@ namespace FeatureDipswitch
         return false;
       }
 
-      // The enabled state is compared only when compareEnable is false, so the flag switches this
-      // check off rather than on.
+      // The enabled state is compared only when compareEnable is true.
       var equal = (HasEnabled == _other.HasEnabled) && (FeatureVersion == _other.FeatureVersion);
-      if (!compareEnable)
+      if (compareEnable)
       {
         equal &= (FeatureEnabled == _other.FeatureEnabled);
       }

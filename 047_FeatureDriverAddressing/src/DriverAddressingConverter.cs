@@ -35,8 +35,12 @@ class DriverAddressingConverter : IFeatureConversion
 
                     // Going down to version 1 drops the personality, so it is allowed only when
                     // the stored value is 1 or less, the value version 1 files are given on
-                    // upgrade; a missing personality item here throws instead of returning false.
+                    // upgrade; a missing personality item here is reported as not convertible.
                     case DriverAddressingFeatureVersion.Version1:
+                        if (!data.ItemData.ContainsKey(FeatureSet.DriverAddressing.Personality))
+                        {
+                            break;
+                        }
                         FeatureItemData itemData = data.ItemData[FeatureSet.DriverAddressing.Personality];
                         byte personalityValue = (byte)itemData.FeatureData.Rows[0][FeatureSet.DriverAddressing.Personality];
                         if (personalityValue <= 1)

@@ -47,5 +47,17 @@ namespace EVDARIA.Tests.FeatureDriverAddressing
             Assert.Equal(1, data.FeatureVersion);
             Assert.False(data.ItemData.ContainsKey(FeatureSet.DriverAddressing.Personality));
         }
+
+        [Fact]
+        public void AVersion2FileWithoutPersonalityIsRefusedByAVersion1Model()
+        {
+            var model = (DriverAddressingViewModel)Plugin.GetViewModel(2);
+            model.DmxAddress.Value = 10;
+            model.Validate();
+            var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
+            Assert.False(data.ItemData.ContainsKey(FeatureSet.DriverAddressing.Personality));
+
+            Assert.Null(((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(1))).SetFeatureData(data, true, true));
+        }
     }
 }

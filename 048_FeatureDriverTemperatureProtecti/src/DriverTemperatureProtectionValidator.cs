@@ -172,10 +172,10 @@ internal static class DriverTemperatureProtectionValidator
         if (tempModel.HasShutdown && !tempModel.ShutDown.Value.Equals(tempModel.ShutDownDisabledValue) &&
             (tempModel.ShutDown.Value > tempModel.ShutDownMaxValue))
         {
-            // Only StopDim is reassigned here; ShutDown keeps its value above the limit.
-            tempModel.StopDim.Value = tempModel.ShutDownMaxValue;
-            tempModel.StopDim.Status = ParameterStatus.Valid;
-            tempModel.StopDim.StatusMessage = string.Empty;
+            // ShutDown is clamped back to its limit.
+            tempModel.ShutDown.Value = tempModel.ShutDownMaxValue;
+            tempModel.ShutDown.Status = ParameterStatus.Valid;
+            tempModel.ShutDown.StatusMessage = string.Empty;
         }
     }
 

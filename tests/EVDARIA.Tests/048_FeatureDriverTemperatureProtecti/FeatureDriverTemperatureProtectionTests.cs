@@ -1,4 +1,5 @@
 using EVDARIA.Tests.FeatureAlo;
+using FeatureDriverTemperatureProtection;
 using FeatureGenerics.ViewModel;
 using Xunit;
 using FeatureSet = Utility.FeatureSet;
@@ -30,6 +31,23 @@ namespace EVDARIA.Tests.FeatureDriverTemperatureProtection
                 Assert.Equal("+" + FeatureSet.DriverTemperatureProtection.Enabled, Assert.Single(bus.Run(handler.Script, handler.ReadEnabled, 1)));
                 Assert.Equal(enabled, handler.Script.GetData(FeatureSet.DriverTemperatureProtection.Enabled).Rows[0][0]);
             }
+        }
+
+        [Fact]
+        public void CorrectingClampsAShutdownAboveItsMaximumAndKeepsStopDim()
+        {
+            var model = (DriverTemperatureProtectionViewModelData)Plugin.GetViewModel(1);
+            model.ShutDown.SetHasParameter(true);
+            model.StopDim.SetHasParameter(true);
+            model.ShutDownMaxValue = 110;
+            model.StopDimMaxValue = 110;
+            model.ShutDown.Value = 120;
+            model.StopDim.Value = 90;
+
+            model.ValidateAndCorrect();
+
+            Assert.Equal(110, model.ShutDown.Value);
+            Assert.Equal(90, model.StopDim.Value);
         }
     }
 }

@@ -16,10 +16,15 @@ internal static class DriverTemperatureViewModelMapper
     #region Initializing Functions
 
     /// <summary>
-    /// Set by InitializeViewModelForVersion only when DtlShutdown is present, and never reset, so a
-    /// value from an earlier device carries over to the next call that lacks DtlShutdown.
+    /// Cleared by Initialize before each device read and set by InitializeViewModelForVersion only
+    /// when DtlShutdown is present.
     /// </summary>
     private static bool trDevice = false;
+
+    /// <summary>
+    /// True when start-dim was read from the device during the last device read.
+    /// </summary>
+    private static bool physicalStartDim = false;
 
 
     /// <summary>
@@ -59,8 +64,10 @@ internal static class DriverTemperatureViewModelMapper
         // ShutDown.Max starts at the disabled value before the device read, so a device limit
         // never overrides it here.
         shutDownParameter.Max = shutDownDisableVlaue;
-        // Must run before the version block: it sets trDevice, the "Physical" setting and the
+        // Must run before the version block: it sets trDevice, physicalStartDim and the
         // device values read below.
+        trDevice = false;
+        physicalStartDim = false;
         InitializeViewModelForVersion(properties, model);
 
         // For versions above 1, a device whose shutdown equals its stop-dim keeps its read values;
@@ -73,9 +80,9 @@ internal static class DriverTemperatureViewModelMapper
             }
             else if (model.ShutDown.Value != (byte)255)
             {
-                // Reads the "Physical" app setting written during the device read; when it is
-                // "true" (start-dim was read from the device) shutdown is set to its maximum.
-                if (model.ShutDown.Value.ToString() == null || ConfigurationManager.AppSettings["Physical"].ToString().ToLower() == "true")
+                // Reads the start-dim flag written during the device read; when it is
+                // set (start-dim was read from the device) shutdown is set to its maximum.
+                if (model.ShutDown.Value.ToString() == null || physicalStartDim)
                 {
                     model.ShutDown.Value = model.ShutDownMaxValue;
                 }
@@ -130,8 +137,8 @@ internal static class DriverTemperatureViewModelMapper
 
         if (properties.DtlShutdown != null)
         {
-            // DtlStopdim is read without a null check whenever DtlShutdown is present.
-            trDevice = properties.DtlShutdown.Value == properties.DtlStopdim.Value;
+            // DtlStopdim is compared only when the device reports it.
+            trDevice = properties.DtlStopdim != null && properties.DtlShutdown.Value == properties.DtlStopdim.Value;
         }
 
         if (properties.TMaxStart != null)
@@ -181,13 +188,13 @@ internal static class DriverTemperatureViewModelMapper
         if (properties.DtlStartdim != null)
         {
             model.StartDim.Value = Convert.ToByte(properties.DtlStartdim.Value);
-            // Shared process-wide setting; Initialize reads it for versions above 1 to tell
+            // Initialize reads it for versions above 1 to tell
             // whether start-dim came from the device.
-            System.Configuration.ConfigurationManager.AppSettings["Physical"]= "True";
+            physicalStartDim = true;
         }
         else
         {
-            System.Configuration.ConfigurationManager.AppSettings["Physical"] = "False";
+            physicalStartDim = false;
         }
         if (properties.DtlStopdim != null)
         {
@@ -198,12 +205,15 @@ internal static class DriverTemperatureViewModelMapper
         {
             model.ShutDown.Value = Convert.ToByte(properties.DtlShutdown.Value);
 
-            // When shutdown equals stop-dim, start-dim is read again from DtlStartdim without a
-            // null check.
-            if (properties.DtlShutdown.Value == properties.DtlStopdim.Value)
+            // When shutdown equals stop-dim, start-dim is read again from DtlStartdim when the
+            // device reports it.
+            if (properties.DtlStopdim != null && properties.DtlShutdown.Value == properties.DtlStopdim.Value)
             {
                 model.StopDim.Value = model.ShutDown.Value;
-                model.StartDim.Value = Convert.ToByte(properties.DtlStartdim.Value);
+                if (properties.DtlStartdim != null)
+                {
+                    model.StartDim.Value = Convert.ToByte(properties.DtlStartdim.Value);
+                }
             }
         }
 
@@ -222,9 +232,8 @@ internal static class DriverTemperatureViewModelMapper
         {
 
             model.HasDtlEnable = properties.DtlEnable.Value;
-            // FeatureEnabled takes HideEnable, not DtlEnable, and reads it without its own null
-            // check.
-            model.FeatureEnabled = properties.HideEnable.Value;
+            // FeatureEnabled takes DtlEnable.
+            model.FeatureEnabled = properties.DtlEnable.Value;
         }
     }
     #endregion

@@ -200,10 +200,14 @@ namespace FeatureDriverTemperatureProtection
             ((Parameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.StartDim]).Value = (byte)ValueLookup.mm(19);
             ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.StopDim]).Min = (byte)ValueLookup.mm(18);
             ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.StopDim]).Max = 255;
+            ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.StopDim]).SetHasParameter(true);
             ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.StopDim]).Value = (byte)ValueLookup.mm(20);
+            ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.StopDim]).SetHasParameter(false);
             ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.ShutDown]).Min = (byte)ValueLookup.mm(18);
             ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.ShutDown]).Max = 255;
+            ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.ShutDown]).SetHasParameter(true);
             ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.ShutDown]).Value = (byte)ValueLookup.mm(21);
+            ((DynamicVisibilityParameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.ShutDown]).SetHasParameter(false);
             ((Parameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.DimLevel]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.DimLevel]).Max = (byte)ValueLookup.mm(15);
             ((Parameter<byte>)Parameters[FeatureSet.DriverTemperatureProtection.DimLevel]).Value = 1;

@@ -127,7 +127,7 @@ internal class DwellTimeDataHandler : FeatureDataHandlerBase, IFileDataHandler
         FeatureItemData itemData;
 
         // When configuration loading is not allowed, the clone keeps the current model values, and
-        // the caller still gets a validated copy. The allowLoadingEnabled flag is not read here.
+        // the caller still gets a validated copy. The allowLoadingEnabled flag also gates the enabled value.
         if (allowLoadingConfiguration)
         {
             itemData = data.ItemData[FeatureSet.DwellTime.Active];
@@ -136,8 +136,11 @@ internal class DwellTimeDataHandler : FeatureDataHandlerBase, IFileDataHandler
             modelData.Active.Value = (bool)itemData.FeatureData.Rows[0][FeatureSet.DwellTime.Active];
 
             // get the value of enabled data only if loading is allowed
-            itemData = data.ItemData[FeatureSet.DwellTime.Enabled];
-            modelData.Enabled.Value = (bool)itemData.FeatureData.Rows[0][FeatureSet.DwellTime.Enabled];
+            if (allowLoadingEnabled)
+            {
+                itemData = data.ItemData[FeatureSet.DwellTime.Enabled];
+                modelData.Enabled.Value = (bool)itemData.FeatureData.Rows[0][FeatureSet.DwellTime.Enabled];
+            }
         }
         
         // validate the model data anyway

@@ -100,7 +100,7 @@ internal class DynadimSceneSync : FeatureBase
 
     protected override void ReadSceneDetails(NetworkNode node, int maxNumberOfScenes)
     {
-        ReadMemoryBank(MemoryBankVersion2, StartAddressScenes, (byte)(SizeScene * SceneCount), (message) =>
+        ReadMemoryBank(MemoryBankScripts, StartAddressScenes, (byte)(SizeScene * SceneCount), (message) =>
         {
             ParseSceneMessage(message, maxNumberOfScenes);
         }, node);

@@ -18,14 +18,15 @@ internal class DynadimmerFeature : OverrideFeatureHandler
     {
     }
 
+    private int _sceneCount;
+
     /// <summary>
-    /// The scene count shares its storage with the queue's pending-item counter, so setting one
-    /// changes the other.
+    /// The scene count has its own storage, separate from the queue's pending-item counter.
     /// </summary>
     protected int SceneCount
     {
-        get { return this._queueItemsToBeSent; }
-        set { this._queueItemsToBeSent = value; }
+        get { return this._sceneCount; }
+        set { this._sceneCount = value; }
     }
 
     public override void ApplyScenes(List<DynadimScriptScene> scenes, NetworkNode node, int maxNumberOfScenes)

@@ -96,6 +96,10 @@ namespace FeatureDynadimmer
             : base(model.FeatureId, model.ReadableName, model.FeatureVersion, model.FeatureIdExtension)
         {
             FillStartOfGraph = model.FillStartOfGraph;
+            HasFadeTime = model.HasFadeTime;
+            HasCctPower = model.HasCctPower;
+            HasExtendedFadeTime = model.HasExtendedFadeTime;
+            ClipToMinDimLevel = model.ClipToMinDimLevel;
             TimeBasedType = model.TimeBasedType;
             TwBasedType = model.TwBasedType;
             HasOverride = model.HasOverride;

@@ -20,7 +20,7 @@ namespace FeatureDynadimmer
             
             dt.Columns.Add(FeatureSet.Dynadim.Override, typeof(bool));
 
-            FeatureData.Add(FeatureSet.DynadimLed.Override, dt);
+            FeatureData.Add(FeatureSet.Dynadim.Override, dt);
         }
 
         internal void QueueOverrideRead(NetworkNode node)

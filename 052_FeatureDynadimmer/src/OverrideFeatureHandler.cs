@@ -14,7 +14,7 @@ internal class OverrideFeatureHandler : DynadimFeatureHandler
 	{
 		DataTable featureData = new DataTable(FeatureSet.Dynadim.Override);
 		featureData.Columns.Add(FeatureSet.Dynadim.Override, typeof(bool));
-		base.FeatureData.Add(FeatureSet.DynadimLed.Override, featureData);
+		base.FeatureData.Add(FeatureSet.Dynadim.Override, featureData);
 	}
 
 	internal void RefreshOverride(NetworkNode node)

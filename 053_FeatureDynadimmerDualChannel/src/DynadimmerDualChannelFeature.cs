@@ -302,7 +302,11 @@ internal class DynadimmerDualChannelFeature : MemoryBankFeature
                 () => ReadDimLevel(node),
             };
 
-            QueueActionsToExistingSubQueue(actions, FeatureSet.DynadimmerDualChannel.MinDimLevel, ReadWriteStatus.Read, node);
+            if (message.Addr != NumberSource.rn(90))
+            {
+                QueueActionsToExistingSubQueue(actions, FeatureSet.DynadimmerDualChannel.MinDimLevel, ReadWriteStatus.Read, node);
+            }
+
             return;
         }
 

@@ -193,12 +193,15 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
     protected override void HandleMessage(CommunicationMessage message, NetworkNode node)
     {
         // On a failed response, the status is set and the min dim level is read again from a
-        // different offset through ReadMinDimLevel. That read's reply also comes back here, so a
-        // repeated failure requeues again.
+        // different offset through ReadMinDimLevel. That read's reply also comes back here, and a
+        // failure of that read is not requeued.
         if ((int)message.Result != ValueProvider.GetValue(81) && message.Type == MessageType.Response)
         {
             SetReadWriteStatus(ValueProvider.GetValue(81) != 0);
-            QueueActionsToExistingSubQueue(new List<Action> { delegate { ReadMinDimLevel(node); } }, FeatureSet.DynadimmerDualChannel.MinDimLevel, ReadWriteStatus.Get, node);
+            if (message.Addr != ValueProvider.GetValue(90))
+            {
+                QueueActionsToExistingSubQueue(new List<Action> { delegate { ReadMinDimLevel(node); } }, FeatureSet.DynadimmerDualChannel.MinDimLevel, ReadWriteStatus.Get, node);
+            }
             return;
         }
 

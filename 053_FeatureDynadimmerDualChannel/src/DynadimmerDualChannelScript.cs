@@ -184,8 +184,8 @@ abstract class DynadimmerDualChannelScript : FeatureScript
     {
         foreach (DynadimmerDualChannelScriptScene scene in scenes)
         {
-            FeatureData[FeatureSet.DynadimmerDualChannel.ChannelOneScenes].Rows.Add(scene.Fade, scene.DimLevel,
-                scene.Hour, scene.Minute, configurationValid);
+            FeatureData[FeatureSet.DynadimmerDualChannel.ChannelOneScenes].Rows.Add(scene.Hour, scene.Minute,
+                scene.DimLevel, scene.Fade, configurationValid);
         }
     }
 
@@ -196,8 +196,8 @@ abstract class DynadimmerDualChannelScript : FeatureScript
     {
         foreach (DynadimmerDualChannelScriptScene scene in scenes)
         {
-            FeatureData[FeatureSet.DynadimmerDualChannel.ChannelTwoScenes].Rows.Add(scene.Fade, scene.DimLevel,
-                scene.Hour, scene.Minute, configurationValid);
+            FeatureData[FeatureSet.DynadimmerDualChannel.ChannelTwoScenes].Rows.Add(scene.Hour, scene.Minute,
+                scene.DimLevel, scene.Fade, configurationValid);
         }
     }
 

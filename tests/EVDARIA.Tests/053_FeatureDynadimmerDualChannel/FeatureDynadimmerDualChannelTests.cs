@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
 using DeviceLayerInterface;
 using FeatureDynadimmerDualChannel;
 using FeatureGenerics.Interfaces;
 using Xunit;
+using FeatureSet = Utility.FeatureSet;
 
 namespace EVDARIA.Tests.FeatureDynadimmerDualChannel
 {
@@ -28,6 +30,19 @@ namespace EVDARIA.Tests.FeatureDynadimmerDualChannel
         {
             Assert.NotNull(Plugin.GetScript("360935", null));
             Assert.Null(Plugin.GetScript("Version1", null));
+        }
+
+        [Fact]
+        public void SceneRowsOfBothChannelsLandInTheirNamedColumns()
+        {
+            var script = Plugin.GetScript("360935", null);
+            var scenes = new List<DynadimmerDualChannelScriptScene> { new DynadimmerDualChannelScriptScene(300, 50, 22, 30) };
+            foreach (var channel in new[] { "One", "Two" })
+            {
+                script.GetType().GetMethod("AddChannel" + channel + "Rows").Invoke(script, new object[] { scenes, true });
+                var row = script.GetData(channel == "One" ? FeatureSet.DynadimmerDualChannel.ChannelOneScenes : FeatureSet.DynadimmerDualChannel.ChannelTwoScenes).Rows[0];
+                Assert.Equal(new object[] { 22, 30, 50, 300, true }, new[] { row["hour"], row["minute"], row["dimLevel"], row["fade"], row["configurationValid"] });
+            }
         }
     }
 }

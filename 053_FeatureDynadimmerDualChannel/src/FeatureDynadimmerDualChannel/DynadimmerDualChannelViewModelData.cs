@@ -144,6 +144,9 @@ namespace FeatureDynadimmerDualChannel
             : base(model.FeatureId, model.ReadableName, model.FeatureVersion, model.FeatureIdExtension)
         {
             MaxNumberOfScenes = model.MaxNumberOfScenes;
+            HasFadeTime = model.HasFadeTime;
+            HasExtendedFadeTime = model.HasExtendedFadeTime;
+            ClipToMinDimLevel = model.ClipToMinDimLevel;
             FillStartOfGraph = model.FillStartOfGraph;
             TimeBasedType = model.TimeBasedType;
             HasOverride = model.HasOverride;

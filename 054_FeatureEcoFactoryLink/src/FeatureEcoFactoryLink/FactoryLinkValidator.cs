@@ -44,7 +44,7 @@ namespace FeatureEcoFactoryLink
         /// </summary>
         private static bool HasForbiddenCharacter(string inputStr)
         {
-            return inputStr.Any(c => c < 48 || c > 126) == true;
+            return inputStr?.Any(c => c < 48 || c > 126) == true;
         }
 
         /// <summary>

@@ -92,7 +92,7 @@ class ApparentEnergyScript : EnergyMeterScriptBase
         EnergyValues.Add(new EnergyMeterValue
         {
             DisplayName = FeatureEnergyMeter.DiiA.Strings.VoltageName,
-            DisplayUnit = EnergyDataConverter.GetUnitText(scalefactorForRQ3Range).ToString() + APPARENT_ENERGY_UNIT,
+            DisplayUnit = EnergyDataConverter.GetUnitText(scalefactorForRQ3Range).ToString() + APPARENT_POWER_UNIT,
             DisplayValue = EnergyDataConverter.ToUnsignedLong(
                 EnergyDataConverter.ExtractRange(
                     responseData,

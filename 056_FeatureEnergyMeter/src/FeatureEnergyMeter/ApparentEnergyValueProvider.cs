@@ -102,7 +102,12 @@ namespace FeatureEnergyMeter
 				DisplayNumberOfDecimalDigits = 0,
 				DisplayValue = modelData.ActiveEnergyLoadsideResettableConsumption.Value
 			};
-			// Resettable load-side energy has no range check and is shown as read.
+			// Resettable load-side energy uses the same six-byte blanking rule.
+			if (activeEnergyLoadsideResettable.DisplayValue > SIX_BYTE_MAX_RANGE)
+			{
+				activeEnergyLoadsideResettable.DisplayUnit = string.Empty;
+				activeEnergyLoadsideResettable.DisplayValue = null;
+			}
 			energyMeterValues.Add(activeEnergyLoadsideResettable);
 			EnergyMeterValue activePowerLoadside = new EnergyMeterValue
 			{

@@ -228,6 +228,7 @@ namespace FeatureEnergyMeter
             // EnergyMeterValue items themselves are shared between both models.
             Values = new List<EnergyMeterValue>(viewModel.Values);
             HasActualPowerConsumption = viewModel.HasActualPowerConsumption;
+            AutoResetEnergy = viewModel.AutoResetEnergy;
             // Raised last so listeners see the copied values and the flag together.
             InvokeViewModelChanged(true);
         }

@@ -17,9 +17,9 @@ namespace FeatureEol
                 throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Validator_IncorrectModelProvided, ResourceStringLoader.GetString(20195)));
             }
 
-            // A value is flagged only when the model is already invalid and the value is off-step;
+            // A value is flagged whenever it is off-step;
             // a StepSize of zero would throw on the remainder.
-            if (!model.IsValid && model.EOLValue.Value % model.StepSize != 0)
+            if (model.EOLValue.Value % model.StepSize != 0)
             {
                 model.EOLValue.Status = ParameterStatus.Suggestion;
                 model.EOLValue.StatusMessage = string.Format(Strings.ValueShouldBeMultipleOfX, model.StepSize);

@@ -78,7 +78,7 @@ internal abstract class FccTestScript : FeatureScript
             throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, "The Zigbee Channel " + zigbeeChannel.ToString("d") + " ", " Must be 11-26" + BitConverter.ToString(zigbeeChannelRange)));
         }
 
-        FeatureData[FeatureSet.Fcc.Enabled].Clear();
+        FeatureData[FeatureSet.Fcc.ZigBeeChannel].Clear();
         QueueAction(() => WriteZigbeeChannel(zigbeeChannelByte, node), FeatureSet.Fcc.ZigBeeChannel, CommLayerInterface.ReadWriteStatus.Write, node);
     }
 

@@ -20,7 +20,7 @@ namespace FeatureFccRed
         }
 
         /// <inheritdoc/>
-        public override string FeatureId => FeatureSet.FccRed;
+        public override string FeatureId => FeatureSet.FccRed.FeatureId;
 
         /// <inheritdoc/>
         protected override string[] FeaturePropertyNames => [

@@ -124,9 +124,12 @@ namespace FeatureLampSelection
 
         public override bool Equals(object obj)
         {
-            // A non-LampSelection argument throws InvalidCastException here, unlike the Parameter
-            // overload, which returns false.
-            var otherValue = (LampSelection)obj;
+            // A null or non-LampSelection argument returns false, like the Parameter overload.
+            var otherValue = obj as LampSelection;
+            if (otherValue == null)
+            {
+                return false;
+            }
             var retVal = true;
             foreach (var parameter in _parameters)
             {

@@ -78,10 +78,10 @@ namespace FeatureLampSelection
                     Strings.Validator_NoLampsAvailable;
             }
 
-            // The upper bound is two below the lamp count, so five offered lamps give a maximum
-            // index of 3; with fewer than two lamps it goes negative.
+            // The upper bound is the last index, so five offered lamps give a maximum
+            // index of 4; with no lamps it goes negative.
             concreteViewModel.SelectedLampIndex.Max =
-                    concreteViewModel.SelectableLamps.Parameters.Count - 2;
+                    concreteViewModel.SelectableLamps.Parameters.Count - 1;
 
             // The value -1 marks that no lamp was chosen; it is replaced by 1 and flagged, so the
             // caller gets the view model back with a selection plus a warning.

@@ -287,8 +287,9 @@ internal class LampSelectionDataHandler : FeatureDataHandlerBase, IFileDataHandl
                 // finding one match.
                 if (tempLamp.Version.Value > lamp.Version.Value)
                 {
-                    tempLamp.Type += string.Format(Strings.LampSelection_ObsoleteVersionString, Strings.DisplayNameText);
+                    lamp.Type += string.Format(Strings.LampSelection_ObsoleteVersionString, Strings.DisplayNameText);
                     viewModel.SelectableLamps.Parameters.Add(tempLamp);
+                    viewModel.SelectableLamps.Parameters.Add(lamp);
                     continue;
                 }
 

@@ -185,6 +185,10 @@ internal class LampSelectionFeature2 : LampSelectionScriptBase
 
     private void GenericLampSelectionLoadDataCallback(CommunicationMessage message)
     {
+        if (message.Result != Result.Success)
+        {
+            return;
+        }
         int selectedLampVersion = message.Data[1];
         int selectedLampId = message.Data[0];
         OnLampChosen(selectedLampId, selectedLampVersion);

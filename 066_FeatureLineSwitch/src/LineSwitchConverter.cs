@@ -90,8 +90,12 @@ internal class LineSwitchConverter : IFeatureConversion
     private static void ConvertToLowerVersion(FeatureData data, int targetVersion)
     {
         // Downward steps run from the highest version, and each one lowers FeatureVersion so the
-        // next check can match. Stored data at 1.12.4 has no downward step, so it is left
-        // unchanged when the target is lower.
+        // next check can match. Stored data at 1.12.4 steps down first by removing the level two
+        // items.
+        if (data.FeatureVersion == (int)LineSwitchVersions.V1_12_4 && targetVersion < (int)LineSwitchVersions.V1_12_4)
+        {
+            Convert_1_12_4_To_1_8_0(data);
+        }
         if (data.FeatureVersion == (int)LineSwitchVersions.V1_8_0 && targetVersion < (int)LineSwitchVersions.V1_8_0)
         {
             Convert_1_8_0_To_1_3_0(data);
@@ -159,6 +163,19 @@ internal class LineSwitchConverter : IFeatureConversion
         {
             Convert_1_8_0_To_1_12_4(data);
         }
+    }
+
+    /// <summary>
+    /// Converts data in place.
+    /// Converts down from 1.12.4 to 1.8.0 by removing the level two items.
+    /// </summary>
+    /// <param name="data">data to convert</param>
+    private static void Convert_1_12_4_To_1_8_0(FeatureData data)
+    {
+        data.FeatureVersion = (int)LineSwitchVersions.V1_8_0;
+        data.ItemData.Remove(FeatureSet.LineSwitch.LevelTwoEnabled);
+        data.ItemData.Remove(FeatureSet.LineSwitch.LevelTwoDelayTime);
+        data.ItemData.Remove(FeatureSet.LineSwitch.LevelTwoValue);
     }
 
     /// <summary>

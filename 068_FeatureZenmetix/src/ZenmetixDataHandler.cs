@@ -53,7 +53,7 @@ internal class ZenmetixDataHandler : FeatureDataHandlerBase, IFileDataHandler
         }
 
         // The version conversion may leave items missing; this check runs after conversion so the
-        // fixed row reads below can assume each item exists.
+        // fixed configuration row reads below can assume each item exists.
         if (!FeatureVersionsEqual(data))
         {
             InvokeErrorMessage(
@@ -65,8 +65,9 @@ internal class ZenmetixDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // unchanged; the caller receives the filled copy.
         var dataTemp = (ZenmetixViewModelData)Data.Clone();
 
-        // When enabled loading is not allowed, the clone keeps the current enabled state.
-        if (allowLoadingEnabled)
+        // When enabled loading is not allowed, or the data has no enabled item, the clone keeps the
+        // current enabled state.
+        if (allowLoadingEnabled && data.ItemData.ContainsKey(FeatureSet.Zenmetix.Enabled))
         {
             var itemEnabled = data.ItemData[FeatureSet.Zenmetix.Enabled];
             dataTemp.FeatureEnabled = (bool)itemEnabled.FeatureData.Rows[0][FeatureSet.Zenmetix.Enabled];
@@ -121,8 +122,8 @@ internal class ZenmetixDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // With saving not allowed, the result carries only the header data and no items.
         if (allowSaving)
         {
-            // The enabled item is written only for models that have one, though loading requires
-            // it in every case.
+            // The enabled item is written only for models that have one, and loading accepts data
+            // without it.
             if (Model.HasEnabled)
             {
                 var tableEnabled = new DataTable(FeatureSet.Zenmetix.Enabled);
@@ -345,11 +346,11 @@ internal class ZenmetixDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
     private static bool FeatureVersionsEqual(FeatureData data)
     {
-        string[] requiredFeatures = { FeatureSet.Zenmetix.Enabled, FeatureSet.Zenmetix.Mode, FeatureSet.Zenmetix.ActiveDimLevel,
+        string[] requiredFeatures = { FeatureSet.Zenmetix.Mode, FeatureSet.Zenmetix.ActiveDimLevel,
             FeatureSet.Zenmetix.InactiveDimLevel, FeatureSet.Zenmetix.Polarity, FeatureSet.Zenmetix.FadeOnTime,
             FeatureSet.Zenmetix.HoldOffDelay, FeatureSet.Zenmetix.FadeOffTime, FeatureSet.Zenmetix.SwitchOffDelay,
             FeatureSet.Zenmetix.EnableOutputOff};
-        // Passes only if the loaded data holds every item in the list, the enabled flag included,
+        // Passes only if the loaded data holds every item in the list, the optional enabled flag aside,
         // so data lacking any one of them is refused before a single row is read.
         return requiredFeatures.All(data.ItemData.ContainsKey);
     }

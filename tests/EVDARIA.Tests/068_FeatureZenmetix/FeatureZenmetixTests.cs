@@ -57,5 +57,19 @@ namespace EVDARIA.Tests.FeatureZenmetix
             Assert.Equal(new[] { 1, model.ActiveDimLevel.Max }, new[] { loaded.Mode.Value, loaded.ActiveDimLevel.Value });
             Assert.True(loaded.EnableOutputOff.Value);
         }
+
+        [Fact]
+        public void SettingsSavedWithoutAnEnabledFlagLoadBack()
+        {
+            var model = (ZenmetixViewModelData)Plugin.GetViewModel(1);
+            model.HasEnabled = false;
+            model.Mode.Value = 1;
+            model.Validate();
+            var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
+
+            var loaded = (ZenmetixViewModelData)((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(1))).SetFeatureData(data, true, true);
+            Assert.NotNull(loaded);
+            Assert.Equal(1, loaded.Mode.Value);
+        }
     }
 }

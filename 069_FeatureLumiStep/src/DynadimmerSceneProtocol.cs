@@ -191,7 +191,10 @@ internal class DynadimmerSceneProtocol : DynadimmerDevice
     {
         // The offset goes out as a big-endian unsigned value, so a negative int wraps to a large
         // unsigned number.
-        WriteMemoryBank((ushort)AddressConstants.Get(26), (byte)AddressConstants.Get(17), Utility.Conversion.ToBigEndianByteArray((uint)midnightLine), node);
+        byte[] offsetBytes = Utility.Conversion.ToBigEndianByteArray((uint)midnightLine);
+        byte[] offsetData = new byte[AddressConstants.Get(2)];
+        Array.Copy(offsetBytes, offsetBytes.Length - offsetData.Length, offsetData, 0, offsetData.Length);
+        WriteMemoryBank((ushort)AddressConstants.Get(26), (byte)AddressConstants.Get(17), offsetData, node);
 
         // The flag byte combines the time-reference choice with the override choice added on
         // below. It is read back by ReadLumiStepParametersCallback.

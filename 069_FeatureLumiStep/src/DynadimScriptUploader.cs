@@ -218,6 +218,10 @@ internal class DynadimScriptUploader : DynadimSceneScheduler
             actions.Add(() => ReadSceneEntry(sceneIndex, node));
         }
 
+        // With no scenes to read, hand on the empty scene list once the settings are read.
+        if (SceneCount == 0)
+            actions.Add(() => ScenesRead(Scenes, AllEnabled));
+
         QueueActionsToExistingSubQueue(actions, FeatureSet.LumiStep.Scenes, ReadWriteStatus.ParametersRead, node);
     }
 

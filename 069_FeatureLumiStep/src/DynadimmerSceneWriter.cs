@@ -212,6 +212,12 @@ internal class DynadimmerSceneWriter : DynadimScriptUploader
             actions.Add(() => ReadSceneEntry(sceneIndex, node));
         }
 
+        // With no scenes to read, hand on the empty scene list once the override status is read.
+        if (SceneCount == ConstantTable.Get(1))
+        {
+            actions.Add(() => SetScriptScenes(Scenes, AllEnabled));
+        }
+
         // 3. Add actions to queue.
         QueueActionsToExistingSubQueue(actions
                                      , FeatureSet.LumiStep.Scenes

@@ -67,9 +67,9 @@ internal class DimToOffFeature : CurveSelectionFeature
     protected void AddDimToOffRow(CommunicationMessage message)
     {
         FeatureData[FeatureSet.MinDimLevelOneToTenVolt.DimToOffValues].Rows.Add(
-            message.Data[0] == 1,
             message.Data[1],
-            message.Data[2]);
+            message.Data[2],
+            message.Data[0] == 1);
     }
     #endregion
 }

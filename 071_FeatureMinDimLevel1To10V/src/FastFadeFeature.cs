@@ -84,7 +84,7 @@ internal class FastFadeFeature : DimToOffFeature
 
         // Each completed read adds one row, with array positions matched to columns in the order
         // the constructor added them. Needs at least two bytes in message.Data.
-        var values = new object[] { message.Data[0], (message.Data[1] == Resources.ZeroVolt) };
+        var values = new object[] { (message.Data[1] == Resources.ZeroVolt), message.Data[0] };
 
         // Fills the data row with values
         rowCollection.Add(values);

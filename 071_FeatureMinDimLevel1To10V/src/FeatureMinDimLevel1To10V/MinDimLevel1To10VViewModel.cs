@@ -14,14 +14,19 @@ namespace FeatureMinDimLevel1To10V
         public override void Copy(FeatureViewModel model)
         {
             // Events stay detached while validating and copying so the copy raises no partial
-            // change notifications. An exception thrown by validation leaves them detached.
+            // change notifications. They are reattached even if validation throws.
             UnsubscribeEvents();
 
-            MinDimValidation.ValidateViewModel(model);
+            try
+            {
+                MinDimValidation.ValidateViewModel(model);
 
-            base.Copy(model);
-
-            SubscribeEvents();
+                base.Copy(model);
+            }
+            finally
+            {
+                SubscribeEvents();
+            }
 
             // Listeners get a single change notification after the whole copy is done.
             InvokeViewModelChanged(true);

@@ -50,9 +50,8 @@ internal class MinDimLevelBankFeature : NetworkNodeFeatureScript
     }
     private void minDimLevelOneToTenReadResponse(CommLayerInterface.CommunicationMessage message)
     {
-        // Only one byte of the reply is used, so the high byte of the stored 16-bit value is
-        // ignored.
-        int minDimLevelData = message.Data[ConstantPool.qd(9)];
+        // Both bytes of the stored 16-bit value are used, in the same byte order as the write.
+        int minDimLevelData = BitConverter.ToUInt16(message.Data, ConstantPool.qd(9));
         minDimLevelData = (int)Math.Round(minDimLevelData / ConstantPool.wy(0));
         AddMinDimLevelRow(minDimLevelData);
     }

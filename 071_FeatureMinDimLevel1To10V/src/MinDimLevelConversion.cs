@@ -221,8 +221,8 @@ internal class MinDimLevelConversion : FeatureGenerics.Interfaces.IFeatureConver
         }
 
         // This jumps straight to the latest version. Its guard only requires a target above
-        // ConstantPool.GetValue(11).
-        if (data.FeatureVersion == ConstantPool.GetValue(8) && targetVersion > ConstantPool.GetValue(11))
+        // ConstantPool.GetValue(12).
+        if (data.FeatureVersion == ConstantPool.GetValue(12) && targetVersion > ConstantPool.GetValue(12))
         {
             UpgradeToLatestVersion(data);
         }
@@ -244,25 +244,24 @@ internal class MinDimLevelConversion : FeatureGenerics.Interfaces.IFeatureConver
     /// <param name="data">Data to be converted</param>
     private static void UpgradeFromSecondVersion(FeatureData data)
     {
-        // Version 3 adds the curve selection table, with a default value of 0. Both tables are
-        // added only when there is no enabled table yet, so an existing enabled value is kept. The
-        // curve table is skipped in that case as well.
+        // Version 3 adds the curve selection table, with a default value of 0. The enabled table
+        // is added only when there is none yet, so an existing enabled value is kept.
         data.FeatureVersion = 3;
 
         /* Create new tables for adding data. */
         if (!data.ItemData.ContainsKey(FeatureSet.MinDimLevelOneToTenVolt.Enabled))
         {
             AddEnabledValue(data);
-
-            DataTable CurveSelectionTable = new DataTable(FeatureSet.MinDimLevelOneToTenVolt.CurveSelection);
-            CurveSelectionTable.Columns.Add(FeatureSet.MinDimLevelOneToTenVolt.CurveSelection, typeof(byte));
-            // A single default row is added, so later reads of Rows[0] always find a value.
-            CurveSelectionTable.Rows.Add(0);
-
-            FeatureItemData FeatureItemCurveSelection = new FeatureItemData { ItemName = FeatureSet.MinDimLevelOneToTenVolt.CurveSelection, FeatureData = CurveSelectionTable };
-
-            data.ItemData.Add(FeatureItemCurveSelection.ItemName, FeatureItemCurveSelection);
         }
+
+        DataTable CurveSelectionTable = new DataTable(FeatureSet.MinDimLevelOneToTenVolt.CurveSelection);
+        CurveSelectionTable.Columns.Add(FeatureSet.MinDimLevelOneToTenVolt.CurveSelection, typeof(byte));
+        // A single default row is added, so later reads of Rows[0] always find a value.
+        CurveSelectionTable.Rows.Add(0);
+
+        FeatureItemData FeatureItemCurveSelection = new FeatureItemData { ItemName = FeatureSet.MinDimLevelOneToTenVolt.CurveSelection, FeatureData = CurveSelectionTable };
+
+        data.ItemData.Add(FeatureItemCurveSelection.ItemName, FeatureItemCurveSelection);
     }
 
     /// <summary>

@@ -183,13 +183,14 @@ namespace FeatureMotorControl
 
             // Function delegates
             this.ValidateModelDelegate = MotorControlValidation.ValidateSpeedLimits;
-            // The clone path sets the same delegates but skips FormOnParameterChanged. Its values
-            // come from base.Copy instead. Calling base.Copy rather than this.Copy also means no
+            // The clone path sets the same delegates but skips FormOnParameterChanged. Its parameter
+            // values come from base.Copy instead. Calling base.Copy rather than this.Copy also means no
             // change event is raised while the clone is still being built.
             this.CorrectModelDelegate = MotorControlValidation.ValidateRangeLimits;
 
             // Copy values from argument view model to this view model
             base.Copy(model);
+            RangeMultiplyFactor = model.RangeMultiplyFactor;
         }
 
         #endregion
@@ -197,7 +198,7 @@ namespace FeatureMotorControl
         #region -- Parameters --
 
         /// <summary>
-        /// Has a private setter and is assigned only in FormOnParameterChanged.
+        /// Has a private setter and is assigned in FormOnParameterChanged and the cloning constructor.
         /// </summary>
         public Double RangeMultiplyFactor { get; private set; }
 

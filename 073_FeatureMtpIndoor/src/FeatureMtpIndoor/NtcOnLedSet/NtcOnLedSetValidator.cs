@@ -62,7 +62,7 @@ namespace FeatureMtpIndoor.NtcOnLedSet
 
         /// <summary>
         /// Does nothing while the window is valid. Otherwise it clears both messages, puts start at
-        /// its Max and stop at its Min, then re-checks through the view model.
+        /// its Min and stop at its Max, then re-checks through the view model.
         /// </summary>
         internal static void CorrectResistanceDims(FeatureViewModel viewModel)
         {
@@ -85,8 +85,8 @@ namespace FeatureMtpIndoor.NtcOnLedSet
             concreteViewModel.ResistanceStopDim.StatusMessage = string.Empty;
             // This resets both values to the far ends of their own ranges. The following Validate
             // call reports the result again if those ends still break a rule.
-            concreteViewModel.ResistanceStartDim.Value = concreteViewModel.ResistanceStartDim.Max;
-            concreteViewModel.ResistanceStopDim.Value = concreteViewModel.ResistanceStopDim.Min;
+            concreteViewModel.ResistanceStartDim.Value = concreteViewModel.ResistanceStartDim.Min;
+            concreteViewModel.ResistanceStopDim.Value = concreteViewModel.ResistanceStopDim.Max;
             concreteViewModel.Validate();
         }
 

@@ -164,6 +164,7 @@ namespace FeatureMtpIndoor.Outdoor
             }
             else if (((Parameter<int>)Parameters[MTPOutdoorParameters.SelectedResistance]).Value == ConstantTable.tb(3))
             {
+                MinValueDistance = _hasMTPExtend ? ConstantTable.tb(22) : ConstantTable.tb(6);
                 _maxTemperature = _hasMTPExtend ? ConstantTable.tb(39) : ConstantTable.tb(38);
                 ((MTPOutdoorSchedule)Parameters[MTPOutdoorParameters.Schedule]).TempStopDim.Value = ConstantTable.tb(40);
                 ((MTPOutdoorSchedule)Parameters[MTPOutdoorParameters.Schedule]).TempStartDim.Value = ConstantTable.tb(41);

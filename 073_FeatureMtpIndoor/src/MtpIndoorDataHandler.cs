@@ -372,7 +372,7 @@ internal class MtpIndoorDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		}
 		List<object> list2 = list;
 		// Stored by enum name so ReadResistance can parse it back with Enum.Parse.
-		MTPIndoorViewModelData.NtcOptions ntcOptions = featureModel.AvailableResistances[featureModel.SelectedResistanceIndex.Value].Name;
+		MTPIndoorViewModelData.NtcOptions ntcOptions = featureModel.SelectedOptionName;
 		list2.Add(ntcOptions.ToString());
 		table.Rows.Add(list.ToArray());
 	}

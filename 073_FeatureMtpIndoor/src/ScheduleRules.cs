@@ -74,9 +74,13 @@ internal static class ScheduleRules
             {
                 mTPOutdoorViewModelData2.Schedule.TempStartDim.Value = mTPOutdoorViewModelData2.Schedule.TempStartDim.Value - num;
             }
+            mTPOutdoorViewModelData2.Schedule.Clip();
             // The recursive call clones, clips and measures again, because the shifted value may
-            // have been clipped short of the full shortfall.
-            CorrectSchedule(mTPOutdoorViewModelData2);
+            // have been clipped short of the full shortfall. It runs only while the shortfall shrinks.
+            if (mTPOutdoorViewModelData2.Schedule.TempStartDim.Value - mTPOutdoorViewModelData2.Schedule.TempStopDim.Value + mTPOutdoorViewModelData2.MinValueDistance < num)
+            {
+                CorrectSchedule(mTPOutdoorViewModelData2);
+            }
         }
         mTPOutdoorViewModelData2.Schedule.Status = (ParameterStatus)ConstantTable.tb(0);
         mTPOutdoorViewModelData2.Schedule.StatusMessage = string.Empty;

@@ -81,6 +81,20 @@ namespace EVDARIA.Tests.FeatureMtpIndoor
         }
 
         [Fact]
+        public void OutdoorCorrectionEndsWhenTheLimitsLeaveNoRoomForTheGap()
+        {
+            // With LED light engines the extended resistance is selected; as keys its limits put the
+            // start at its minimum and the stop at its maximum still short of the minimum distance,
+            // so shifting either point is clipped back and the correction must stop there.
+            var plugin = new global::FeatureMtpIndoor.FeatureMtpOutdoor();
+            var model = (MTPOutdoorViewModel)plugin.GetViewModel(1, null, null);
+            plugin.InitializeViewModel(new global::DeviceLayerInterface.DeviceProperties { MtpEnabled = true, HasLedLightEngines = true }, model);
+
+            model.ValidateAndCorrect();
+            Assert.Equal(new[] { model.Schedule.TempStartDim.Min, model.Schedule.TempStopDim.Max }, new[] { model.Schedule.TempStartDim.Value, model.Schedule.TempStopDim.Value });
+        }
+
+        [Fact]
         public void NtcOnLedSetTakesTheResistorRangeReadsThePointsButCannotSave()
         {
             // Runs on the indoor script and handler (see ReadsTheTemperaturePointsFromTheDevice): the

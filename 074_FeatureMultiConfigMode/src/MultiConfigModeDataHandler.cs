@@ -102,10 +102,10 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    // A project file that lacks this item sets testValue, which later stops
-                    // HandleFeatureDataReceived from loading the mode values read from the device.
+                    // A project file that lacks this item keeps the cloned value, and
+                    // HandleFeatureDataReceived still loads the mode values read from the device.
                     // The same applies to each else branch below.
-                    testValue = true;
+                    testValue = false;
 
                 }
 
@@ -116,7 +116,7 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    testValue = true;
+                    testValue = false;
 
 
                 }
@@ -125,7 +125,7 @@ namespace FeatureMultiConfigMode
                     itemData = data.ItemData[FeatureSet.MultiConfigMode.ThreeOf207];
                     model.ThreeOf207.Value = (byte)itemData.FeatureData.Rows[0][FeatureSet.MultiConfigMode.ThreeOf207];
                 }
-                else testValue = true;
+                else testValue = false;
                 if (data.ItemData.ContainsKey(FeatureSet.MultiConfigMode.FourOf207))
                 {
                     itemData = data.ItemData[FeatureSet.MultiConfigMode.FourOf207];
@@ -133,7 +133,7 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    testValue = true;
+                    testValue = false;
 
 
                 }
@@ -145,7 +145,7 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    testValue = true;
+                    testValue = false;
 
                 }
 
@@ -156,7 +156,7 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    testValue = true;
+                    testValue = false;
 
                 }
 
@@ -167,7 +167,7 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    testValue = true;
+                    testValue = false;
 
 
                 }
@@ -178,7 +178,7 @@ namespace FeatureMultiConfigMode
                 }
                 else
                 {
-                    testValue = true;
+                    testValue = false;
 
                 }
 
@@ -187,7 +187,7 @@ namespace FeatureMultiConfigMode
                     itemData = data.ItemData[FeatureSet.MultiConfigMode.OneOf207PlusOneOf209TC];
                     model.OneOf207PlusOneOf209TC.Value = (byte)itemData.FeatureData.Rows[0][FeatureSet.MultiConfigMode.OneOf207PlusOneOf209TC];
                 }
-                else testValue = true;
+                else testValue = false;
 
                 model.ResumeEvents();
             }
@@ -232,8 +232,8 @@ namespace FeatureMultiConfigMode
                 item = new FeatureItemData() { ItemName = FeatureSet.MultiConfigMode.ConfigurationMode, FeatureData = dataTable };
                 data.ItemData.Add(item.ItemName, item);
 
-                // When any mode value equals 1, testValue is set, with the same effect on later
-                // device reads as a missing item during loading. Only ConfigurationMode is added
+                // When any mode value equals 1, testValue stays cleared, so later device reads
+                // still refresh the mode values. Only ConfigurationMode is added
                 // to the saved data, so the nine mode values are never written to the file.
                 if (this.Model.OneOf207.Value == 1
                     || this.Model.TwoOf207.Value == 1
@@ -245,7 +245,7 @@ namespace FeatureMultiConfigMode
                     || this.Model.OneOf209RGBWAFPlusXY.Value == 1
                     || this.Model.OneOf207PlusOneOf209TC.Value == 1)
                 {
-                    this.testValue = true;
+                    this.testValue = false;
                 }
             }
 
@@ -303,8 +303,7 @@ namespace FeatureMultiConfigMode
                 this.TempModel.ConfigurationMode.Value = dataTable.Rows[0].Field<byte>(FeatureSet.MultiConfigMode.ConfigurationMode);
             }
 
-            // Once testValue is true it stays true for the life of this handler, since nothing
-            // shown resets it, so later reads of MultiConfigValues no longer refresh the nine mode
+            // testValue stays false, so every read of MultiConfigValues refreshes the nine mode
             // values.
             if (!testValue)
             {

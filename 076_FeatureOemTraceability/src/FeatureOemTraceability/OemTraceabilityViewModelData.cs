@@ -714,7 +714,7 @@ namespace FeatureOemTraceability
             NominalLightOutput.Max = NOMINAL_LIGHT_OUTPUT_DEFAULT_MAX_VALUE;
             NominalLightOutput.Min = (int)OemTraceabilityEnum.Port211MinValue;
             Cct.Value = (int)OemTraceabilityEnum.Port204MinValue;
-            // Format 3, 4 and 5 raise this to 17000; formats 1 and 200 restore 10000.
+            // Format 3, 4 and 5 raise this to 17000; formats 0, 1 and 200 restore 10000.
             Cct.Max = CCT_DEFAULT_MAX_VALUE;
             Cct.Min = (int)OemTraceabilityEnum.Port211MinValue;
             Cri.Value = (int)OemTraceabilityEnum.Port217DefaultValue;
@@ -789,6 +789,9 @@ namespace FeatureOemTraceability
                     AdditionalInfo.Max = ADDITIONAL_INFO_FORMAT_0_MAX_LENGTH_VERSION_6;
                     break;
             }
+
+            Cct.Max = CCT_DEFAULT_MAX_VALUE;
+            NominalLightOutput.Max = NOMINAL_LIGHT_OUTPUT_DEFAULT_MAX_VALUE;
         }
 
         /// <summary>

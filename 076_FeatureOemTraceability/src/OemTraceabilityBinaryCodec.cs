@@ -43,7 +43,7 @@ internal class OemTraceabilityBinaryCodec : OemTraceabilityCodec2
         model.MaxAcMainsVoltage.Value = BytesToInt(input.Skip(ConstantTable.qz(11)).Take(2).ToArray());
 
         ////Convert nominal light output values
-        model.NominalLightOutput.Value = BytesToInt(input.Skip(ConstantTable.qz(13)).Take(4).ToArray());
+        model.NominalLightOutput.Value = BigEndianToInt(input.Skip(ConstantTable.qz(13)).Take(4).ToArray());
         model.Cri.Value = BytesToInt(input.Skip(ConstantTable.qz(7)).Take(1).ToArray());
         model.Cct.Value = BytesToInt(input.Skip(ConstantTable.qz(9)).Take(2).ToArray());
         model.DistributionType.Value = BytesToInt(input.Skip(ConstantTable.qz(15)).Take(1).ToArray());
@@ -135,6 +135,17 @@ internal class OemTraceabilityBinaryCodec : OemTraceabilityCodec2
 
         // Each part is padded to two digits, so bytes 7 and 3 give "0703".
         model.LuminaireDateOfManufacture.Value = $"{leading.PadLeft(2, '0')}{trailing.PadLeft(2, '0')}";
+    }
+
+    private static int BigEndianToInt(byte[] bytes)
+    {
+        int value = 0;
+        foreach (var b in bytes)
+        {
+            value = (value << 8) | b;
+        }
+
+        return value;
     }
 
     private byte[] ToBytes(OemTraceabilityViewModelData model, bool toFeatureFile = true)

@@ -29,5 +29,24 @@ namespace EVDARIA.Tests.FeatureOemTraceability
             Assert.Null(((IFileDataHandler)handler).SetFeatureData(data, true, true));
             Assert.Equal(2, errors);
         }
+
+        [Fact]
+        public void AFormat4RecordReadFromTheDeviceKeepsItsFourByteLightOutput()
+        {
+            // Format 4 decodes the additional info with the binary codec; the light output is four
+            // big-endian bytes at ConstantTable.qz(13) (as keys offset 13): 00 01 86 A0 is 100000.
+            var model = (OemTraceabilityViewModel)Plugin.GetViewModel(1);
+            var handler = Plugin.GetDataHandler(model);
+            handler.Script = Plugin.GetScript("OemTraceabilityBase", null);
+            var temp = (OemTraceabilityViewModelData)model.Clone();
+            temp.FormatIdentifier.Value = 4;
+            handler.TempModel = temp;
+            var record = new byte[40];
+            record[14] = 0x01; record[15] = 0x86; record[16] = 0xA0;
+            handler.Script.GetData(global::Utility.FeatureSet.OemTraceability.AdditionalInfo).Rows.Add(record);
+
+            handler.HandleFeatureDataReceived(global::Utility.FeatureSet.OemTraceability.AdditionalInfo);
+            Assert.Equal(100000, temp.NominalLightOutput.Value);
+        }
     }
 }

@@ -247,9 +247,9 @@ internal class OemTraceabilityDataHandler : FeatureDataHandlerBase, IFileDataHan
         ExecuteReadWriteFunction(() => script.SetGtin(ModelData.Gtin.Value, WriteNode), FeatureSet.OemTraceability.OemGtin);
         ExecuteReadWriteFunction(() => script.SetIdentificationNumber(ModelData.IdentificationNumber.Value, WriteNode), FeatureSet.OemTraceability.OemIdentificationNumber);
         ExecuteReadWriteFunction(() => script.SetFormatIdentifier(ModelData.FormatIdentifier.Value, WriteNode), FeatureSet.OemTraceability.FormatIdentifier);
-        // The codec is chosen from TempModel's format identifier, the one read from the device,
-        // while the bytes come from the edited Model.
-        ExecuteReadWriteFunction(() => script.SetAdditionalInfo(CodecFactory.CreateCodec(TempModelData.FormatIdentifier.Value).WriteBinary(ModelData), WriteNode), FeatureSet.OemTraceability.AdditionalInfo);
+        // The codec is chosen from the edited Model's format identifier, the one written above,
+        // and the bytes come from the edited Model.
+        ExecuteReadWriteFunction(() => script.SetAdditionalInfo(CodecFactory.CreateCodec(ModelData.FormatIdentifier.Value).WriteBinary(ModelData), WriteNode), FeatureSet.OemTraceability.AdditionalInfo);
 
         if (ModelData.HasUseDeviceUid)
         {

@@ -45,6 +45,11 @@ internal class OemTraceabilityValidator : ParameterValidator, IValidator
                     model.Gtin.Status = ParameterStatus.Error;
                     model.Gtin.StatusMessage = Strings.NinthMessage;
                 }
+                else
+                {
+                    model.Gtin.Status = ParameterStatus.Normal;
+                    model.Gtin.StatusMessage = string.Empty;
+                }
             }
         }
         else

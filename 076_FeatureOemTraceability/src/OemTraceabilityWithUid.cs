@@ -74,7 +74,7 @@ internal class OemTraceabilityWithUid : OemTraceabilityExtended
     {
         if (node.Type.ToString().Contains(StringTable.GetString(32788)))
         {
-            this.OEM_MB = MemoryBankConverter.ConvertMemorybankNumber(this.OEM_MB, ConstantTable.qz(3) != 0, node.SupportsSubMemoryBanks);
+            this.OEM_MB = MemoryBankConverter.ConvertMemorybankNumber((ushort)ConstantTable.qz(46), ConstantTable.qz(3) != 0, node.SupportsSubMemoryBanks);
         }
 
         this.ReadMemoryBank(
@@ -90,7 +90,7 @@ internal class OemTraceabilityWithUid : OemTraceabilityExtended
         byte[] bytes;
         if (node.Type.ToString().Contains(StringTable.GetString(32797)))
         {
-            this.OEM_MB = MemoryBankConverter.ConvertMemorybankNumber(this.OEM_MB, ConstantTable.qz(3) != 0, node.SupportsSubMemoryBanks);
+            this.OEM_MB = MemoryBankConverter.ConvertMemorybankNumber((ushort)ConstantTable.qz(46), ConstantTable.qz(3) != 0, node.SupportsSubMemoryBanks);
         }
 
         // BitConverter turns a bool into one byte: 1 for true, 0 for false.

@@ -94,12 +94,12 @@ namespace FeatureOwp
             {
                 owpFeature.Selected = OffIds.Contains(owpFeature.FeatureId);
 
-                // The check runs during the same pass, so it sees only the selections already set
-                // above plus the old values of features later in the list; Owp turns on here only
+                // The check uses the ids applied in this pass, so it sees the new selection of
+                // every feature in the list; Owp turns on here only
                 // if one of those is true, and is never forced off by this branch.
                 if(owpFeature.FeatureId == Utility.FeatureSet.Owp.FeatureId)
                 {
-                    if (Features.Any(x => x.Selected))
+                    if (Features.Any(x => OffIds.Contains(x.FeatureId)))
                     {
                         owpFeature.Selected = true;
                     }

@@ -108,10 +108,9 @@ internal static class FeatureViewModelValidator
 
         // True when every non-empty password parses to value, and empty slots count as matching.
         // So a set with some bays blank and the rest at value still passes, and so does an
-        // all-blank set. A non-numeric entry makes int.Parse throw a FormatException instead of
-        // returning false.
+        // all-blank set. A non-numeric entry counts as not matching.
         return allTheseHavePasswords.All(
-            x => string.IsNullOrEmpty(x) || int.Parse(x) == value);
+            x => string.IsNullOrEmpty(x) || (int.TryParse(x, out int parsed) && parsed == value));
     }
 
     /// <summary>
@@ -129,7 +128,7 @@ internal static class FeatureViewModelValidator
 
         // Blank entries are skipped, so only filled-in confirmations need to equal value.
         return allTheseHaveVerifys.All(
-            x => string.IsNullOrEmpty(x) || int.Parse(x) == value);
+            x => string.IsNullOrEmpty(x) || (int.TryParse(x, out int parsed) && parsed == value));
     }
 
     private static void CheckValuesPresent(OwpViewModelData model)
@@ -221,6 +220,11 @@ internal static class FeatureViewModelValidator
         model.Verify3.StatusMessage = Strings.ResourceText5;
     }
 
+    private static bool IsWithinMaximum(string value)
+    {
+        return int.TryParse(value, out int parsed) && parsed <= OwpViewModelData.MAX_OWP_0_1_VALUE;
+    }
+
     private static void CheckPasswordRange(OwpViewModelData model)
     {
         // Empty values are skipped here because CheckValuesPresent already flagged them when they
@@ -232,7 +236,7 @@ internal static class FeatureViewModelValidator
         {
             // Only the upper bound is checked here. The lower bound of 1 is enforced only for the
             // whole set, in CheckRepeatedValues.
-            if (int.Parse(model.Password0.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            if (IsWithinMaximum(model.Password0.Value))
             {
             }
             else
@@ -243,7 +247,7 @@ internal static class FeatureViewModelValidator
         }
 
         if (string.IsNullOrEmpty(model.Password1.Value)
-            || int.Parse(model.Password1.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            || IsWithinMaximum(model.Password1.Value))
         {
         }
         else
@@ -253,7 +257,7 @@ internal static class FeatureViewModelValidator
         }
 
         if (string.IsNullOrEmpty(model.Password2.Value)
-            || int.Parse(model.Password2.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            || IsWithinMaximum(model.Password2.Value))
         {
         }
         else
@@ -267,7 +271,7 @@ internal static class FeatureViewModelValidator
         }
         else
         {
-            if (int.Parse(model.Password3.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            if (IsWithinMaximum(model.Password3.Value))
             {
                 // Leaving early is harmless because this is the last check in the method.
                 return;
@@ -290,7 +294,7 @@ internal static class FeatureViewModelValidator
         }
         else
         {
-            if (int.Parse(model.Verify0.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            if (IsWithinMaximum(model.Verify0.Value))
             {
             }
             else
@@ -301,7 +305,7 @@ internal static class FeatureViewModelValidator
         }
 
         if (string.IsNullOrEmpty(model.Verify1.Value)
-            || int.Parse(model.Verify1.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            || IsWithinMaximum(model.Verify1.Value))
         {
         }
         else
@@ -311,7 +315,7 @@ internal static class FeatureViewModelValidator
         }
 
         if (string.IsNullOrEmpty(model.Verify2.Value)
-            || int.Parse(model.Verify2.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            || IsWithinMaximum(model.Verify2.Value))
         {
         }
         else
@@ -325,7 +329,7 @@ internal static class FeatureViewModelValidator
         }
         else
         {
-            if (int.Parse(model.Verify3.Value) <= OwpViewModelData.MAX_OWP_0_1_VALUE)
+            if (IsWithinMaximum(model.Verify3.Value))
             {
                 // Leaving early is harmless because this is the last check in the method.
                 return;

@@ -53,9 +53,9 @@ internal class EmergencyBatteryHandler : SelfContainedEmergencyFeature
 
         byte[] data = new byte[AddressTable.mn(2)];
         data[AddressTable.mn(1)] = value;
-        // The battery type is written at the offset named for battery capacity; that offset and
+        // The battery type is written at the offset named for battery type; that offset and
         // the one used by WriteBatteryCapacity both go through the address table.
-        this.WriteMemoryBank((UInt16)AddressTable.mn(7), (byte)AddressTable.mn(START_BATTERY_CAPACITY_ADDR), data, node);
+        this.WriteMemoryBank((UInt16)AddressTable.mn(7), (byte)AddressTable.mn(START_BATTERY_TYPE_ADDR), data, node);
 
         this.LockMemoryBank((UInt16)AddressTable.mn(7), node);
     }

@@ -133,7 +133,7 @@ internal static class DeviceInterfaceResolver
         }
 
         // Get interface 5 device list.
-        else if (_interface5Devices.Contains(deviceName))
+        else if (_interface5Devices.Contains(deviceName) || _interface5Devices.Contains(deviceInfo.DeviceName))
         {
             interfaceText = INTERFACE_5;
         }

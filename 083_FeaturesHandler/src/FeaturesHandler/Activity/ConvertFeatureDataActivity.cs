@@ -165,7 +165,7 @@ namespace FeaturesHandler.Activity
                             {
                                 //Finish
                                 List<string> loadMessage = new List<string>();
-                                Dictionary<string, int> featureViewModelCount = new Dictionary<string, int>();
+                                Dictionary<Tuple<IDevice, string>, int> featureViewModelCount = new Dictionary<Tuple<IDevice, string>, int>();
 
                                 List<FeatureData> functionalFeatures = saveDataConvert.Features.Where(fd => fd.FeatureId == StringLookup.awb(17914) || fd.FeatureId == StringLookup.awb(17894)).ToList();
                                 foreach (FeatureData feature in saveDataConvert.Features)
@@ -187,13 +187,14 @@ namespace FeaturesHandler.Activity
                                             matchedFeatureInfo = FindFeatureInfo(deviceFeature.Value, feature);
                                             if (matchedFeatureInfo != null)
                                             {
-                                                if (!featureViewModelCount.ContainsKey(matchedFeatureInfo.Feature.FeatureId))
+                                                Tuple<IDevice, string> countKey = Tuple.Create(deviceFeature.Key, matchedFeatureInfo.Feature.FeatureId);
+                                                if (!featureViewModelCount.ContainsKey(countKey))
                                                 {
-                                                    featureViewModelCount.Add(matchedFeatureInfo.Feature.FeatureId, 1);
+                                                    featureViewModelCount.Add(countKey, 1);
                                                 }
                                                 else
                                                 {
-                                                    featureViewModelCount[matchedFeatureInfo.Feature.FeatureId]++;
+                                                    featureViewModelCount[countKey]++;
                                                 }
                                             }
                                         }
@@ -242,7 +243,7 @@ namespace FeaturesHandler.Activity
                                             // FindFeatureInfo, so with three sub view models the
                                             // third such entry triggers Validate. Validating
                                             // earlier would judge a partly loaded master.
-                                            if (featureViewModelCount.ContainsKey(matchedFeatureInfo.Feature.FeatureId) && featureViewModelCount[matchedFeatureInfo.Feature.FeatureId] == ((MasterViewModel)matchedFeatureInfo.ViewModel).ViewModels.Count)
+                                            if (featureViewModelCount.ContainsKey(Tuple.Create(deviceFeature.Key, matchedFeatureInfo.Feature.FeatureId)) && featureViewModelCount[Tuple.Create(deviceFeature.Key, matchedFeatureInfo.Feature.FeatureId)] == ((MasterViewModel)matchedFeatureInfo.ViewModel).ViewModels.Count)
                                             {
                                                 matchedFeatureInfo.ViewModel.Validate();
                                                 if (!matchedFeatureInfo.ViewModel.IsValid)

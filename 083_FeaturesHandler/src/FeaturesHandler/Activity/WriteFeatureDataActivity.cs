@@ -88,7 +88,10 @@ namespace FeaturesHandler.Activity
             // though this runs once per feature info and again on every run of the activity.
             masterFeatureHandler.ActionDone -= MasterFeatureHandler_ActionDone;
             masterFeatureHandler.ActionDone += MasterFeatureHandler_ActionDone;
-            masterFeatureHandler.SetDataHandlerFacadeEvents(featureInfo, null, DataHandlerFacade_Message);
+            if (featureInfo.DataHandlerFacade != null)
+            {
+                masterFeatureHandler.SetDataHandlerFacadeEvents(featureInfo, null, DataHandlerFacade_Message);
+            }
         }
         
         private void MasterFeatureHandler_ActionDone(object sender, MasterFeatureHandlerResultEventArgs e)
@@ -135,10 +138,16 @@ namespace FeaturesHandler.Activity
 
                 foreach (IFeatureInfo featureInfo in featureHandler.Value.FeatureInfos)
                 {
-                    // Every feature info of the group is recorded as written, not only the
-                    // selected or software-only ones that make up the logged list.
-                    _activityContent.FeaturesWrittenToDevice.Add(featureInfo);
-                    featureInfo.DataHandlerFacade.ErrorMessage += DataHandlerFacade_ErrorMessage;
+                    // Only the selected or software-only feature infos that make up the logged
+                    // list are recorded as written.
+                    if (featureInfo.IsSoftwareOnlyFeature || featureInfo.Selected)
+                    {
+                        _activityContent.FeaturesWrittenToDevice.Add(featureInfo);
+                    }
+                    if (featureInfo.DataHandlerFacade != null)
+                    {
+                        featureInfo.DataHandlerFacade.ErrorMessage += DataHandlerFacade_ErrorMessage;
+                    }
                 }
             }
 

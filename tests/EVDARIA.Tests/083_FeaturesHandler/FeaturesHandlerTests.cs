@@ -11,6 +11,8 @@ using FeatureGenerics.DataHandler;
 using FeatureGenerics.FileHandler;
 using FeatureGenerics.ViewModel;
 using FeaturesHandler;
+using FeaturesHandler.Export;
+using FeaturesHandler.Export.Diagnostics;
 using FeaturesHandler.Export.FileHandler;
 using FeaturesHandler.FeatureFactories;
 using FeaturesHandler.FileHandler;
@@ -216,6 +218,22 @@ namespace EVDARIA.Tests.FeaturesHandler
             Assert.True(FeatureCompletenessValidation.VerifyFeatureCompleteness(new List<IFeatureInfo> { dynadim }, new List<IFeatureInfo> { dynadim }, out var missing));
             Assert.False(FeatureCompletenessValidation.VerifyFeatureCompleteness(new List<IFeatureInfo> { dynadim }, new List<IFeatureInfo> { dynadim, interfaces }, out missing));
             Assert.Equal(new[] { FeatureSet.ControlsInterfaceSelection.FeatureId }, missing);
+        }
+
+        [Fact]
+        public void DiagnosticsExportFinishesForADeviceWithoutDiagnostics()
+        {
+            using (var bus = new SimulatedDaliBus(""))
+            {
+                var model = new ExportViewModel();
+                var handler = new ExportDiagnosticsHandler(model, null, ApplicationProfile.MultiOne);
+                handler.AddDevice(Device(bus));
+                var device = model.Devices.Single();
+                device.Selected = true;
+                Assert.NotNull(Wait<EventArgs>(h => handler.ActionFinished += (s, e) => h(s, e), () => handler.Export(null, CancellationToken.None)));
+                Assert.Equal(ExportProcessState.ExportFailed, device.ExportState);
+                Assert.False(handler.IsExporting);
+            }
         }
 
         [Theory]

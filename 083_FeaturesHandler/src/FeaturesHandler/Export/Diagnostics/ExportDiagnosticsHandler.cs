@@ -191,7 +191,7 @@ namespace FeaturesHandler.Export.Diagnostics
 
             IsExporting = true;
             var selectedDevices = _viewModel.Devices.Where(x => x.Selected).ToList();
-            UpdateExportState(selectedDevices, ExportProcessState.Pending);
+            UpdateExportState(selectedDevices.Where(x => x.ExportState != ExportProcessState.SuccessfullyExported), ExportProcessState.Pending);
 
             _currentDiagnosticsInfo = new KeyValuePair<IExportDevice, IDiagnosticsDataHandler>();
 
@@ -199,6 +199,7 @@ namespace FeaturesHandler.Export.Diagnostics
             // is already cancelled.
             if (!selectedDevices.Any(x => x.ExportState != ExportProcessState.SuccessfullyExported) || IsCancellationRequested(cancellationToken))
             {
+                SignalTotalFinish();
                 return;
             }
 
@@ -290,6 +291,27 @@ namespace FeaturesHandler.Export.Diagnostics
 
             if (diagnostics is null)
             {
+                bool devicesRemaining;
+
+                lock (_devicesToProcess)
+                {
+                    _devicesToProcess.Remove(currentDevice);
+                    devicesRemaining = _devicesToProcess.Any();
+                }
+
+                currentDevice.DeviceFailed = true;
+                currentDevice.ExportState = ExportProcessState.ExportFailed;
+                currentDevice.ExportData = _serializedFeatureList;
+
+                if (devicesRemaining)
+                {
+                    ExportNextDevice();
+                }
+                else
+                {
+                    SignalTotalFinish();
+                }
+
                 return;
             }
 

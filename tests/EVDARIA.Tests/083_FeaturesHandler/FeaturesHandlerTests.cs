@@ -13,6 +13,7 @@ using FeatureGenerics.ViewModel;
 using FeaturesHandler;
 using FeaturesHandler.Export;
 using FeaturesHandler.Export.Diagnostics;
+using FeaturesHandler.Export.Feature;
 using FeaturesHandler.Export.FileHandler;
 using FeaturesHandler.FeatureFactories;
 using FeaturesHandler.FileHandler;
@@ -233,6 +234,20 @@ namespace EVDARIA.Tests.FeaturesHandler
                 Assert.NotNull(Wait<EventArgs>(h => handler.ActionFinished += (s, e) => h(s, e), () => handler.Export(null, CancellationToken.None)));
                 Assert.Equal(ExportProcessState.ExportFailed, device.ExportState);
                 Assert.False(handler.IsExporting);
+            }
+        }
+
+        [Fact]
+        public void ExportsTheNextDeviceAfterOneWithNoFeaturesToRead()
+        {
+            using (var bus = new SimulatedDaliBus(""))
+            {
+                var model = new ExportViewModel();
+                var handler = new ExportFeatureHandler(model, ApplicationProfile.MultiOne, null);
+                handler.AddDevice(Device(bus));
+                handler.AddDevice(Device(bus));
+                Assert.NotNull(Wait<EventArgs>(h => handler.ActionFinished += (s, e) => h(s, e), () => handler.Export(null, CancellationToken.None)));
+                Assert.All(model.Devices, d => Assert.Equal(ExportProcessState.ExportCompleted, d.ExportState));
             }
         }
 

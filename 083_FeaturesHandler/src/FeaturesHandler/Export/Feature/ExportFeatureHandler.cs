@@ -112,7 +112,10 @@ namespace FeaturesHandler.Export.Feature
             {
                 // Detaching here keeps a late initialization callback from starting to read
                 // features after cancellation.
-                _deviceUnderProcess.Device.CommInitializationDone -= OnInitializeCommunicationStatusChanged;
+                if (_deviceUnderProcess != null)
+                {
+                    _deviceUnderProcess.Device.CommInitializationDone -= OnInitializeCommunicationStatusChanged;
+                }
 
                 // Only devices that have not completed are marked as failed. Devices already
                 // exported keep their ExportCompleted state.
@@ -164,23 +167,26 @@ namespace FeaturesHandler.Export.Feature
             IsExporting = true;
 
             var selectedDevices = _viewModel.Devices.Where(x => x.Selected).ToList();
-            // Every selected device is marked InExport first, so the ExportCompleted filter below
-            // keeps every selected device.
-            CloseConnectionToSelectedDevices(selectedDevices, ExportProcessState.InExport);
+            // Only selected devices not yet exported are marked InExport, so the ExportCompleted
+            // filter below skips the devices an earlier run already exported.
+            CloseConnectionToSelectedDevices(selectedDevices.Where(x => x.ExportState != ExportProcessState.ExportCompleted), ExportProcessState.InExport);
 
             if (selectedDevices.Any(x => x.ExportState != ExportProcessState.ExportCompleted))
             {
                 _devicesToProcess = selectedDevices.Where(x => x.ExportState != ExportProcessState.ExportCompleted).ToList();
 
-                // The states are set after the first device's communication starts. A callback
-                // that finishes quickly can therefore still see ExportCancelled, or have its state
-                // overwritten.
-                InitializeCommunicationForNextDevice();
+                // The states are set before the first device's communication starts, so a callback
+                // that finishes quickly does not have its state overwritten.
                 foreach (var device in _devicesToProcess)
                 {
                     device.DeviceFailed = false;
                     device.ExportState = ExportProcessState.ExportCancelled;
                 }
+                InitializeCommunicationForNextDevice();
+            }
+            else
+            {
+                FinishExport();
             }
         }
 
@@ -256,6 +262,16 @@ namespace FeaturesHandler.Export.Feature
             else
             {
                 //No features to read. Finish exporting this device.
+                if (_deviceUnderProcess.ExportState != ExportProcessState.ExportCompletedWithError)
+                {
+                    _deviceUnderProcess.ExportState = ExportProcessState.ExportCompleted;
+                }
+                _devicesToProcess.Remove(_deviceUnderProcess);
+                if (_devicesToProcess.Any())
+                {
+                    InitializeCommunicationForNextDevice();
+                    return;
+                }
                 IsExporting = false;
                 FinishExport();
             }

@@ -268,9 +268,9 @@ namespace FeaturesHandler
                 return false;
             }
 
-            // This branch rejects every node type other than 1, while the No dimming path rejects
-            // only type 1. It sets an error message but leaves invalidFeatureId empty.
-            if ((int)device.Node.Type != 1)
+            // This branch rejects only node type 1, as the No dimming path does. It sets an error
+            // message but leaves invalidFeatureId empty.
+            if ((int)device.Node.Type == 1)
             {
                 errorMessage = $"{FeatureSet.ControlsInterfaceSelection.FeatureId} can not be added " +
                                "to Mains node when IFS is set to 'DALI'";

@@ -30,7 +30,7 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             // AloMin before Alo
             return FeatureInfos.Where(f =>
-                    (ignoreWrittenFeatures || !f.IsWrittenToDevice) &&
+                    (!ignoreWrittenFeatures || !f.IsWrittenToDevice) &&
                     (!ignoreSoftwareOnlyFeatures || !f.IsSoftwareOnlyFeature) &&
                     f.Selected)
                 .OrderByDescending(f => f.FeatureSettings.FeatureId == FeatureSet.AloMin.FeatureId);
@@ -67,6 +67,7 @@ namespace FeaturesHandler.MasterFeatureHandler
                             _aloMinFeatureInfo.DataHandlerFacade.ReadDone -= CommunicationDone;
                             _aloMinFeatureInfo.DataHandlerFacade.ReadDone += AloMinReadDone;
                             _aloMinFeatureInfo.DataHandlerFacade.Read();
+                            break;
                         }
                     }
 

@@ -70,8 +70,12 @@ namespace FeaturesHandler.MasterFeatureHandler
                         _aocFeatureInfo.DataHandlerFacade.Read();
                     }
                 }
+                else
+                {
+                    // Features other than Aoc are written directly for these statuses.
+                    AocMasterFeatureHandler_ReadDone(featureInfo);
+                }
 
-                // Features other than Aoc get no action here for these statuses.
                 return;
             }
 

@@ -138,7 +138,8 @@ namespace FeaturesHandler.MasterFeatureHandler
 
             if (FeatureInfosToHandle.Count > 0)
             {
-                // The combined-feature counter is set only from the first feature to handle. A
+                // The combined-feature counter is set here for the first feature to handle, and in
+                // CommunicationDone for each later one. A
                 // master feature gets one done event per sub-ViewModel, e.g. three sub-ViewModels
                 // need three ReadDone or WriteDone events before the master counts as finished.
                 if (FeatureInfosToHandle.First.Value.ViewModel is MasterViewModel first)
@@ -291,6 +292,10 @@ namespace FeaturesHandler.MasterFeatureHandler
                 var nextFeature = featureNode.Next;
                 if (nextFeature != null)
                 {
+                    if (nextFeature.Value.ViewModel is MasterViewModel nextMaster)
+                    {
+                        _combinedFeaturesCounter = nextMaster.ViewModels.Count;
+                    }
                     HandleNextFeatureInfo(nextFeature);
                     return;
                 }

@@ -97,7 +97,11 @@ namespace FeaturesHandler
                 // This path passes FeatureSet.Diagnostics as the feature, while the single-handler
                 // path passes FeatureSet.DiagnosticsLed, so the same LED data is tagged
                 // differently on the combined panel.
-                masterFeatureHandlerList.Add(BuildLedDiagnostics(profile, selectedDevice, privileges, FeatureSet.Diagnostics));
+                var ledHandler = BuildLedDiagnostics(profile, selectedDevice, privileges, FeatureSet.Diagnostics);
+                if (ledHandler != null)
+                {
+                    masterFeatureHandlerList.Add(ledHandler);
+                }
             }
 
             var handler = BuildLedDiagnosticsSubsets(profile, selectedDevice, privileges);
@@ -582,8 +586,12 @@ namespace FeaturesHandler
                 {
                     // Each motor-controller or emergency feature goes into its own master handler,
                     // so a device with both gives two entries. BuildDiagnostics can return null
-                    // when no script loads, and that null is still added to the list.
-                    handlerPackages.Add(BuildDiagnostics(diiADiagnostic.Item2, new List<IFeatureSettings> { diiADiagnostic.Item1 }, selectedDevice, profile, privileges));
+                    // when no script loads, and such a null is left out of the list.
+                    var package = BuildDiagnostics(diiADiagnostic.Item2, new List<IFeatureSettings> { diiADiagnostic.Item1 }, selectedDevice, profile, privileges);
+                    if (package != null)
+                    {
+                        handlerPackages.Add(package);
+                    }
                 }
 
                 return handlerPackages;

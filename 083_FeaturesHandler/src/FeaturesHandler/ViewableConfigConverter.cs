@@ -542,7 +542,7 @@ namespace FeaturesHandler
                     concreteModel.LightLevel.Value = percentage.Value;
                 // An empty curve leaves the initialised selection in place. Any other value must
                 // match one of the curve display values exactly.
-                if(curve != String.Empty)
+                if(!String.IsNullOrEmpty(curve))
                 {
                     if(concreteModel.AvailableCurves.ContainsValue(curve) == false)
                     {
@@ -648,7 +648,7 @@ namespace FeaturesHandler
                     concreteModel.Schedule.DimLevel.Value = dimLevel.Value;
                 // An empty ntc leaves the resistance name unchanged. Any other text must contain
                 // one of the listed markers.
-                if (ntc != string.Empty)
+                if (!string.IsNullOrEmpty(ntc))
                 {
                     // The markers are checked in this order, and the first match decides. A name
                     // containing several markers takes the earliest one tested.

@@ -682,7 +682,7 @@ internal static class SaveDataMigrator
 	private static void MigrateMtpIndoorSwitchOff(SaveData data, IPropertiesMtpIndoor properties)
 	{
 		// A null value means the device sets no floor, and nothing is changed.
-		int? overrideTemp = properties.MinimumDimLevel;
+		int? overrideTemp = properties?.MinimumDimLevel;
 		if (overrideTemp != null)
 		{
 			foreach (FeatureData f in data.Features)

@@ -134,8 +134,8 @@ internal class TraceabilityFeature : TraceabilityScriptBase
         //prepare the data to be sent here
         programmerVersion = (byte)versionMajor;
         programmerVersion = (ushort)((programmerVersion << 0x05) | (byte)versionMinor);
-        programmerVersion = (ushort)((programmerVersion << 0x04) | (byte)versionMicro);
-        programmerVersion = (ushort)((programmerVersion << 0x03) | (byte)versionUpdate);
+        programmerVersion = (ushort)((programmerVersion << 0x04) | (byte)(versionMicro & 0x0f));
+        programmerVersion = (ushort)((programmerVersion << 0x03) | (byte)(versionUpdate & 0x07));
 
         // Byte1 is the low byte and byte0 the high byte. For 0x111C, byte0 = 0x11 and byte1 =
         // 0x1C, and they are sent high byte first.

@@ -251,6 +251,18 @@ namespace EVDARIA.Tests.FeaturesHandler
             }
         }
 
+        [Fact]
+        public void RecordsAProgrammerVersionWhoseMicroPartNeedsMoreThanFourBits()
+        {
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0x64\" sub=\"2\" data=\"0F 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00\" />"))
+            {
+                var script = new FH::TraceabilityFeature(bus.Manager);
+                bus.Run(script, () => script.RecordTraceability(1, 2, 3, new SimpleVersion(1, 2, 20, 1), 10, bus.Node), 1);
+                // Major 1, minor 2, micro 20 kept to its four bits (4), update 1: 0x1121, high byte first.
+                Assert.Equal(new byte[] { 0x11, 0x21 }, bus.Read(0x6402, 0x09, 2));
+            }
+        }
+
         [Theory]
         [InlineData(FileFormat.Xml, "<")]
         [InlineData(FileFormat.Csv, "Address,Device")]

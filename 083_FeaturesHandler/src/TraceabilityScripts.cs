@@ -64,6 +64,8 @@ internal class TraceabilityFeature2 : TraceabilityFeatureBase {
 
     private int? _determinedRecordIndex;
 
+    private int _noAnswerRetries;
+
     /// <summary> Constructor </summary>
     internal TraceabilityFeature2( ICommunicationManager commManager ) : base( commManager ) {
     }
@@ -99,6 +101,7 @@ internal class TraceabilityFeature2 : TraceabilityFeatureBase {
         TraceabilityCodec.SplitTimeStamp( timeStamp, out byte byte2, out byte byte1, out byte byte0 );
 
         ResetCurrent();
+        _noAnswerRetries = 0;
         // Every search starts at the first time stamp byte of the first record in search order.
         _currentAddress = 0x00;
         // The expected bytes are stored most significant first because _currentAddress walks
@@ -137,6 +140,10 @@ internal class TraceabilityFeature2 : TraceabilityFeatureBase {
         } else {
             //////////////////////////////////////////////////////////////////////////////////////////////////
             if ( ( AddressResult ) message.Result == AddressResult.NoAnswer ) {
+                if ( ++_noAnswerRetries > MAX_RETRY ) {
+                    _determinedRecordIndex = null;
+                    return;
+                }
                 List<Action> alsoReadTimeStamp = new List<Action>() { ReadCurrent };
                 QueueActionsToExistingSubQueue( alsoReadTimeStamp, "Read Time Stamp Bytes", CommLayerInterface.ReadWriteStatus.Alone, message.Node );
                 return;
@@ -212,6 +219,7 @@ internal class TraceabilityFeature2 : TraceabilityFeatureBase {
     private void ReadRecord( int recordIndex, NetworkLayout.NetworkNode node ) {
         //////////////////////////////////////////////////////////////////////////////////////////////////
         RecordAddress recordAddresses = _recordAddresses[recordIndex];
+        _currentRecord = recordIndex;
         RetryHandler retry = new RetryHandler( MAX_RETRY );
         // All four field reads go through one RetryHandler allowing MAX_RETRY attempts. Each
         // callback reports success through the retry sync.

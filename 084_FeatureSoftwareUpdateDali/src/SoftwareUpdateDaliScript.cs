@@ -201,7 +201,9 @@ namespace FeatureSoftwareUpdateDali
             // Nine fixed header bytes plus one status bit per packet, rounded up. For example, 20
             // packets gives 20 / 8 + 9 = 11.5, so 12 bytes are read: the header plus 3 bitmap
             // bytes.
-            var packetBytes = (byte)Math.Ceiling((decimal)numberOfPackets / 8 + STATUS_COMPLETE_LENGTH);
+            // A length above 255 reads the header only, instead of wrapping around in the byte cast.
+            int readLength = (int)Math.Ceiling((decimal)numberOfPackets / 8 + STATUS_COMPLETE_LENGTH);
+            var packetBytes = (byte)(readLength > byte.MaxValue ? STATUS_COMPLETE_LENGTH : readLength);
 
             ReadMemoryBank(MB_SW_UPDATE_STATUS, STATUS_ADDR, packetBytes, (message) =>
             {
@@ -231,9 +233,9 @@ namespace FeatureSoftwareUpdateDali
                     {
                         // One bit per packet, rounded up. For example, 300 packets need 38 bytes.
                         int statusByteCount = (int)Math.Ceiling((decimal)packetCount / 8);
-                        // A count needing more than 255 bytes gives a zero length, and so an empty
-                        // bitmap, instead of wrapping around in the byte cast.
-                        byte statusLength = (byte)(statusByteCount > byte.MaxValue ? 0 : statusByteCount);
+                        // A count whose bitmap and header together need more than 255 bytes gives a
+                        // zero length, and so an empty bitmap, matching the header-only read.
+                        byte statusLength = (byte)(statusByteCount + STATUS_COMPLETE_LENGTH > byte.MaxValue ? 0 : statusByteCount);
 
                         packetStatus = new byte[statusLength];
                         for (int index = 0; index < statusLength; index++)

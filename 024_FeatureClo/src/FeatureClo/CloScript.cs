@@ -113,7 +113,7 @@ namespace FeatureClo
             // Duplicates are removed before padding, so the padding fills every slot they freed.
             // For example, 5 scenes with one duplicate become 4 and are then padded with 12 copies
             // of the fourth scene, giving 16.
-            List<CloScene> newScenes = new List<CloScene>(CloUtility.RemoveDuplicateScenes(scenes));
+            List<CloScene> newScenes = CloUtility.RemoveDuplicateScenes(scenes);
             // The padded list, not the caller's list, is captured by the queued write. The
             // caller's list is never modified.
             PadScenesList(newScenes);

@@ -107,7 +107,7 @@ namespace FeatureClo
 
         /// <summary>
         /// Treats two neighbouring scenes as duplicates only when both time and dim level match.
-        /// Lists with fewer than 2 scenes are returned as the same instance.
+        /// The result is always a new list, so a caller may pad it without changing the scenes given.
         /// </summary>
         public static List<CloScene> RemoveDuplicateScenes(List<CloScene> scenes)
         {
@@ -116,7 +116,7 @@ namespace FeatureClo
             // If we have less than 2 scenes, we cannot work with this
             if (totalNrOfScenes < 2)
             {
-                return scenes;
+                return new List<CloScene>(scenes);
             }
 
             var returnValue = new List<CloScene>();

@@ -155,7 +155,7 @@ namespace FeatureCloDualChannel
             {
                 // Duplicates are removed before padding; padding first would add copies that are
                 // then stripped, leaving fewer than sixteen scenes.
-                scenes = new List<CloScene>(CloUtility.RemoveDuplicateScenes(channel));
+                scenes = CloUtility.RemoveDuplicateScenes(channel);
                 Reconstruct(scenes);
                 newChannels.Add(scenes);
             }

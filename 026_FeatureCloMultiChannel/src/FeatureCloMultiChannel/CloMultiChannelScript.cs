@@ -128,7 +128,7 @@ namespace FeatureCloMultiChannel
 			{
 				// Duplicates are removed before padding, so the padded copies of the last scene
 				// are the only repeats left in a channel.
-				scenes = new List<CloScene>(CloUtility.RemoveDuplicateScenes(channel));
+				scenes = CloUtility.RemoveDuplicateScenes(channel);
 				EnsureSceneDataIsSettable(scenes);
 				newChannels.Add(scenes);
 			}

@@ -291,27 +291,15 @@ namespace FeaturesHandler.Export.Diagnostics
 
             if (diagnostics is null)
             {
-                bool devicesRemaining;
-
                 lock (_devicesToProcess)
                 {
                     _devicesToProcess.Remove(currentDevice);
-                    devicesRemaining = _devicesToProcess.Any();
                 }
 
                 currentDevice.DeviceFailed = true;
                 currentDevice.ExportState = ExportProcessState.ExportFailed;
                 currentDevice.ExportData = _serializedFeatureList;
-
-                if (devicesRemaining)
-                {
-                    ExportNextDevice();
-                }
-                else
-                {
-                    SignalTotalFinish();
-                }
-
+                ExportNextDeviceOrFinish();
                 return;
             }
 
@@ -402,6 +390,13 @@ namespace FeaturesHandler.Export.Diagnostics
             // ExportNextDevice.
             device.ExportData = _serializedFeatureList;
 
+            // The next device is started from this callback, so the chain of devices continues on
+            // whatever thread raised ReadDone.
+            ExportNextDeviceOrFinish();
+        }
+
+        private void ExportNextDeviceOrFinish()
+        {
             bool hasDevicesLeft;
 
             lock (_devicesToProcess)
@@ -409,15 +404,11 @@ namespace FeaturesHandler.Export.Diagnostics
                 hasDevicesLeft = _devicesToProcess.Any();
             }
 
-            // The next device is started from this callback, so the chain of devices continues on
-            // whatever thread raised ReadDone.
             if (hasDevicesLeft)
             {
                 ExportNextDevice();
                 return;
             }
-
-            IsExporting = false;
 
             SignalTotalFinish();
         }

@@ -59,6 +59,16 @@ namespace EVDARIA.Tests.DevLayer
             return node;
         }
 
+        private static void Load(DeviceLayer layer, NetworkNode root)
+        {
+            var loaded = new ManualResetEventSlim();
+            EventHandler onLoaded = (s, e) => loaded.Set();
+            layer.DevicesLoaded += onLoaded;
+            layer.LoadDevices(root, ApplicationProfile.Engineering);
+            layer.DevicesLoaded -= onLoaded;
+            Assert.True(loaded.Wait(5000));
+        }
+
         private static byte[] Read(DeviceLayer layer, NetworkNode node, string dc, string field)
         {
             byte[] data = null;
@@ -73,12 +83,7 @@ namespace EVDARIA.Tests.DevLayer
         {
             var layer = Layer(out var root);
             var node = Identified(root, 1, "SimLED 75W DALI", "2.1");
-            var loaded = new ManualResetEventSlim();
-            EventHandler onLoaded = (s, e) => loaded.Set();
-            layer.DevicesLoaded += onLoaded;
-            layer.LoadDevices(root, ApplicationProfile.Engineering);
-            layer.DevicesLoaded -= onLoaded;
-            Assert.True(loaded.Wait(5000));
+            Load(layer, root);
 
             var device = Assert.Single(layer.GetPhysicalDevices());
             Assert.Equal(2, device.DeviceId);
@@ -93,12 +98,7 @@ namespace EVDARIA.Tests.DevLayer
         {
             var layer = Layer(out var root);
             var node = Identified(root, 1, "SimLED 75W DALI", "2.1");
-            var loaded = new ManualResetEventSlim();
-            EventHandler onLoaded = (s, e) => loaded.Set();
-            layer.DevicesLoaded += onLoaded;
-            layer.LoadDevices(root, ApplicationProfile.Engineering);
-            layer.DevicesLoaded -= onLoaded;
-            Assert.True(loaded.Wait(5000));
+            Load(layer, root);
 
             var clone = (IDevice)((ICloneable)Assert.Single(layer.GetPhysicalDevices())).Clone();
             Assert.Same(node, clone.Node);
@@ -110,12 +110,7 @@ namespace EVDARIA.Tests.DevLayer
         {
             var layer = Layer(out var root);
             var node = Identified(root, 1, "SimLED 75W DALI", "2.1");
-            var loaded = new ManualResetEventSlim();
-            EventHandler onLoaded = (s, e) => loaded.Set();
-            layer.DevicesLoaded += onLoaded;
-            layer.LoadDevices(root, ApplicationProfile.Engineering);
-            layer.DevicesLoaded -= onLoaded;
-            Assert.True(loaded.Wait(5000));
+            Load(layer, root);
 
             layer.SetSelectedDevice(node);
             layer.ResetSelectedDevice();

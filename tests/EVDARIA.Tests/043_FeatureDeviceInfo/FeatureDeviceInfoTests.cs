@@ -12,19 +12,29 @@ namespace EVDARIA.Tests.FeatureDeviceInfo
     {
         private static readonly global::FeatureDeviceInfo.FeatureDeviceInfo Plugin = new global::FeatureDeviceInfo.FeatureDeviceInfo();
 
+        // The simulated device's bank 2 holding the header and then the text.
+        private static SimulatedDaliBus Bank2(string text) =>
+            new SimulatedDaliBus("<Bank number=\"2\" sub=\"0\" data=\"45 00 00 " + string.Join(" ", System.Array.ConvertAll(Encoding.ASCII.GetBytes(text), b => b.ToString("X2"))) + "\" />");
+
+        // The plug-in's view model and data handler on the simulated bus, as 083 joins them.
+        private static FeatureDataHandlerBase Handler(SimulatedDaliBus bus, out DeviceInfoViewModel model)
+        {
+            model = (DeviceInfoViewModel)Plugin.GetViewModel(1);
+            var handler = Plugin.GetDataHandler(model);
+            handler.Script = Plugin.GetScript("DeviceData", bus.Manager);
+            handler.ReadNode = handler.WriteNode = bus.Node;
+            handler.TempModel = (FeatureViewModel)model.Clone();
+            return handler;
+        }
+
         [Fact]
         public void ReadsTheDeviceStringsAndWritesAChangedLabelBack()
         {
             // Bank 2: header, then model (16), label (16), order code (8), LED reference bin, colour, bin (8 each), space padded.
             var text = "SimModel".PadRight(16) + "lobby".PadRight(16) + "12345678" + "ref".PadRight(8) + "red".PadRight(8) + "bin".PadRight(8);
-            var hex = "45 00 00 " + string.Join(" ", System.Array.ConvertAll(Encoding.ASCII.GetBytes(text), b => b.ToString("X2")));
-            using (var bus = new SimulatedDaliBus("<Bank number=\"2\" sub=\"0\" data=\"" + hex + "\" />"))
+            using (var bus = Bank2(text))
             {
-                var model = (DeviceInfoViewModel)Plugin.GetViewModel(1);
-                var handler = Plugin.GetDataHandler(model);
-                handler.Script = Plugin.GetScript("DeviceData", bus.Manager);
-                handler.ReadNode = handler.WriteNode = bus.Node;
-                handler.TempModel = (FeatureViewModel)model.Clone();
+                var handler = Handler(bus, out var model);
 
                 var read = bus.Run(handler.Script, handler.ReadConfiguration, 6);
                 Assert.Equal(6, read.FindAll(n => n[0] == '+').Count);
@@ -47,14 +57,9 @@ namespace EVDARIA.Tests.FeatureDeviceInfo
         {
             // The LED bin code (8 bytes at 59) is the last field; the bytes after it must survive its write.
             var text = "SimModel".PadRight(16) + "lobby".PadRight(16) + "12345678" + "ref".PadRight(8) + "red".PadRight(8) + "bin".PadRight(8) + "tail";
-            var hex = "45 00 00 " + string.Join(" ", System.Array.ConvertAll(Encoding.ASCII.GetBytes(text), b => b.ToString("X2")));
-            using (var bus = new SimulatedDaliBus("<Bank number=\"2\" sub=\"0\" data=\"" + hex + "\" />"))
+            using (var bus = Bank2(text))
             {
-                var model = (DeviceInfoViewModel)Plugin.GetViewModel(1);
-                var handler = Plugin.GetDataHandler(model);
-                handler.Script = Plugin.GetScript("DeviceData", bus.Manager);
-                handler.ReadNode = handler.WriteNode = bus.Node;
-                handler.TempModel = (FeatureViewModel)model.Clone();
+                var handler = Handler(bus, out var model);
                 bus.Run(handler.Script, handler.ReadConfiguration, 6).ForEach(n => handler.HandleFeatureDataReceived(n.Substring(1)));
 
                 model.Copy(handler.TempModel);
@@ -65,7 +70,7 @@ namespace EVDARIA.Tests.FeatureDeviceInfo
         }
 
         [Fact]
-        public void OnlyLowerCaseLettersPassTheValidator()
+        public void OnlyLettersAndDigitsPassTheValidator()
         {
             var model = (DeviceInfoViewModel)Plugin.GetViewModel(1);
             model.OrderCode.Value = "";

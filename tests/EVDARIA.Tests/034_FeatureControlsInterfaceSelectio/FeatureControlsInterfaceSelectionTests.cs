@@ -45,6 +45,19 @@ namespace EVDARIA.Tests.FeatureControlsInterfaceSelection
             Assert.Equal(-1, model.SelectedInterface.Value);
         }
 
+        // One read through the given script; the single selected-interface row it leaves.
+        private static Interfaces ReadSelectedInterface(SimulatedDaliBus bus, ControlsInterfaceSelectionViewModel model, string scriptId)
+        {
+            var handler = Plugin.GetDataHandler(model);
+            handler.Script = Plugin.GetScript(scriptId, bus.Manager);
+            handler.ReadNode = bus.Node;
+            handler.TempModel = (FeatureViewModel)model.Clone();
+
+            Assert.StartsWith("+", Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
+            var rows = handler.Script.GetData(FeatureSet.ControlsInterfaceSelection.SelectedInterface).Rows;
+            return (Interfaces)Assert.Single(rows.Cast<System.Data.DataRow>())[0];
+        }
+
         [Fact]
         public void ARefreshWithoutPlayPauseReportsTheEnabledInterface()
         {
@@ -55,14 +68,7 @@ namespace EVDARIA.Tests.FeatureControlsInterfaceSelection
                 var model = (ControlsInterfaceSelectionViewModel)Plugin.GetViewModel(1);
                 model.AvailableInterfaces.Parameters.Add(new Parameter<string>(FeatureSet.CodedMains.FeatureId) { Value = FeatureSet.CodedMains.FeatureId });
                 model.AvailableInterfaces.Parameters.Add(new Parameter<string>(FeatureSet.LineSwitch.FeatureId) { Value = FeatureSet.LineSwitch.FeatureId });
-                var handler = Plugin.GetDataHandler(model);
-                handler.Script = Plugin.GetScript("ControlsInterfaceFeature", bus.Manager);
-                handler.ReadNode = bus.Node;
-                handler.TempModel = (FeatureViewModel)model.Clone();
-
-                Assert.StartsWith("+", Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
-                var rows = handler.Script.GetData(FeatureSet.ControlsInterfaceSelection.SelectedInterface).Rows;
-                Assert.Equal(Interfaces.CodedMains, (Interfaces)Assert.Single(rows.Cast<System.Data.DataRow>())[0]);
+                Assert.Equal(Interfaces.CodedMains, ReadSelectedInterface(bus, model, "ControlsInterfaceFeature"));
             }
         }
 
@@ -73,14 +79,7 @@ namespace EVDARIA.Tests.FeatureControlsInterfaceSelection
             using (var bus = new SimulatedDaliBus("<Bank number=\"0x64\" sub=\"1\" data=\"00 00 00 00 00 08 00 02\" />"))
             {
                 var model = (ControlsInterfaceSelectionViewModel)Plugin.GetViewModel(1);
-                var handler = Plugin.GetDataHandler(model);
-                handler.Script = Plugin.GetScript("ControlsInterfaceFeature2", bus.Manager);
-                handler.ReadNode = bus.Node;
-                handler.TempModel = (FeatureViewModel)model.Clone();
-
-                Assert.StartsWith("+", Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
-                var rows = handler.Script.GetData(FeatureSet.ControlsInterfaceSelection.SelectedInterface).Rows;
-                Assert.Equal(Interfaces.Eld, (Interfaces)Assert.Single(rows.Cast<System.Data.DataRow>())[0]);
+                Assert.Equal(Interfaces.Eld, ReadSelectedInterface(bus, model, "ControlsInterfaceFeature2"));
             }
         }
     }

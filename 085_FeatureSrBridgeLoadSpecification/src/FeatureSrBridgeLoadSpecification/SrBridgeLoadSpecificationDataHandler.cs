@@ -114,7 +114,7 @@ namespace FeatureSrBridgeLoadSpecification
             /*
              * Enabled Flags
              */
-            if (data.ItemData.ContainsKey(FeatureSet.SrBridgeLoadSpecification.Enabled))
+            if (allowLoadingEnabled && data.ItemData.ContainsKey(FeatureSet.SrBridgeLoadSpecification.Enabled))
             {
                 /*
                  * LFIT enable flag
@@ -139,10 +139,11 @@ namespace FeatureSrBridgeLoadSpecification
                 newModel.MinimumLampDetectionDimLevelEnabled = ((bool)minLampDetectionEnabledItem.FeatureData.Rows[0][FeatureSet.SrBridgeLoadSpecification.MinimumLampDetectionDimLevelEnabled]);
             }
 
-            // The configuration values are loaded without checking that their keys exist. When
-            // allowLoadingConfiguration is true, the file must contain PowerLimit and
-            // MinimumLampDetectionDimLevel.
-            if (allowLoadingConfiguration)
+            // The configuration values are loaded only when allowLoadingConfiguration is true and
+            // the file contains both PowerLimit and MinimumLampDetectionDimLevel.
+            if (allowLoadingConfiguration
+                && data.ItemData.ContainsKey(FeatureSet.SrBridgeLoadSpecification.PowerLimit)
+                && data.ItemData.ContainsKey(FeatureSet.SrBridgeLoadSpecification.MinimumLampDetectionDimLevel))
             {
                 // Events are suspended so that both values change as one batch of change
                 // notifications rather than one notification per value. ResumeEvents is not in a

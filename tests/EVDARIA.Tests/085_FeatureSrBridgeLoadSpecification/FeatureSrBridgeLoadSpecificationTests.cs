@@ -54,5 +54,17 @@ namespace EVDARIA.Tests.FeatureSrBridgeLoadSpecification
             Assert.Equal((byte)7, loaded.MinimumLampDetectionDimLevel.Value);
             Assert.False(loaded.LFITEnabled);
         }
+
+        [Fact]
+        public void DataWithoutTheConfigurationItemsLoadsAndKeepsTheCurrentValues()
+        {
+            // Without the saving privilege the plug-in saves the feature with no items.
+            var data = ((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(1))).GetFeatureData(false);
+            var model = (SrBridgeLoadSpecificationViewModel)Plugin.GetViewModel(1);
+            model.PowerLimit.Value = 120;
+
+            var loaded = (SrBridgeLoadSpecificationViewModelData)((IFileDataHandler)Plugin.GetDataHandler(model)).SetFeatureData(data, true, true);
+            Assert.Equal(120, loaded.PowerLimit.Value);
+        }
     }
 }

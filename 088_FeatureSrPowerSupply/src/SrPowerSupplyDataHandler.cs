@@ -224,6 +224,7 @@ class SrPowerSupplyDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // the new model.
         SrPowerSupplyViewModelData newModel =
             (SrPowerSupplyViewModelData)Data.Clone();
+        if (allowLoadingEnabled)
         {
             DataTable table =
                 data.ItemData[FeatureSet.SrPowerSupply.Enabled].FeatureData;
@@ -235,7 +236,7 @@ class SrPowerSupplyDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
         // Option items are read only when the model version is above 1. For a version 1 model,
         // option items present in the data are ignored.
-        if (Model.FeatureVersion > 1)
+        if (allowLoadingConfiguration && Model.FeatureVersion > 1)
         {
             if (data.ItemData.ContainsKey(FeatureSet.SrPowerSupply.SrPsuCurrentSelect))
             {

@@ -193,9 +193,14 @@ internal class StepDimmingDataHandler : FeatureDataHandlerBase, IFileDataHandler
     /// <param name="featureName">The feature name whose data is received.</param>
     public override void HandleFeatureDataReceived(string featureName)
     {
-        // Only the combined Values notification refreshes the temporary model; an Enabled-only
-        // notification is ignored here, so the enabled state is copied only as part of a full
-        // configuration read.
+        // The combined Values notification refreshes the whole temporary model; an Enabled-only
+        // notification refreshes only the enabled state.
+        if (featureName == FeatureSet.StepDimming.Enabled && this.Model.HasEnabled)
+        {
+            DataTable table = this.Script.GetData(FeatureSet.StepDimming.Enabled);
+            this.StepDimmingTempModel.FeatureEnabled = table.Rows[0].Field<bool>(FeatureSet.StepDimming.Enabled);
+        }
+
         if (featureName == FeatureSet.StepDimming.Values)
         {
             if (this.Model.HasEnabled)
@@ -261,8 +266,8 @@ internal class StepDimmingDataHandler : FeatureDataHandlerBase, IFileDataHandler
     public override void ReadConfiguration()
     {
         var script = (StepDimmingScript)this.Script;
-        // The read result is reported under Values, which is the only name
-        // HandleFeatureDataReceived acts on.
+        // The read result is reported under Values, the name HandleFeatureDataReceived
+        // uses for the full configuration.
         this.ExecuteReadWriteFunction(() => script.ReadDimLevels(this.ReadNode), FeatureSet.StepDimming.Values);
     }
 

@@ -1,9 +1,12 @@
+using EVDARIA.Tests.FeatureAlo;
 using FeatureGenerics.DataHandler;
+using FeatureGenerics.ViewModel;
 using FeatureStepDimming;
 using Xunit;
 
 namespace EVDARIA.Tests.FeatureStepDimming
 {
+    [Collection("CommunicationManager")]
     public class FeatureStepDimmingTests
     {
         private static readonly global::FeatureStepDimming.FeatureStepDimming Plugin = new global::FeatureStepDimming.FeatureStepDimming();
@@ -22,6 +25,26 @@ namespace EVDARIA.Tests.FeatureStepDimming
             Assert.Equal(45, loaded.BiLevelActiveDimLevel.Value);
             Assert.Equal(30, loaded.TriLevelLine1ActiveDimLevel.Value);
             Assert.Equal(70, loaded.TriLevelLine2ActiveDimLevel.Value);
+        }
+
+        [Fact]
+        public void AnEnabledReadOnItsOwnGivesTheDevicesEnabledState()
+        {
+            // The bank and location are hidden values (ConstantProvider.lq(n) passes n through): the enabled
+            // flag is read from bank 4 (bank 0 / sub 4 to the stand-in) location 3.
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0\" sub=\"4\" data=\"0F 00 FF 00 00 00 00 00 00 00\" />"))
+            {
+                var model = Plugin.GetViewModel(1);
+                model.HasEnabled = true;
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("FSD", bus.Manager);
+                handler.ReadNode = handler.WriteNode = bus.Node;
+                handler.TempModel = (FeatureViewModel)model.Clone();
+
+                Assert.Equal("+" + global::Utility.FeatureSet.StepDimming.Enabled, Assert.Single(bus.Run(handler.Script, handler.ReadEnabled, 1)));
+                handler.HandleFeatureDataReceived(global::Utility.FeatureSet.StepDimming.Enabled);
+                Assert.False(handler.TempModel.FeatureEnabled);
+            }
         }
     }
 }

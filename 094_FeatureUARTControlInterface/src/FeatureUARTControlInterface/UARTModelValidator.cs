@@ -248,6 +248,7 @@ namespace FeatureUARTControlInterface
                     {
                         settings.PoweronLevel.Value = 2;
                         settings.PoweronLevel.Status = ParameterStatus.Normal;
+                        settings.PoweronLevel.StatusMessage = string.Empty;
                     }
                 }
                 if (settings.SystemFailureLevel.Value != MASK_value)
@@ -256,6 +257,7 @@ namespace FeatureUARTControlInterface
                     {
                         settings.SystemFailureLevel.Value = 2;
                         settings.SystemFailureLevel.Status = ParameterStatus.Normal;
+                        settings.SystemFailureLevel.StatusMessage = string.Empty;
                     }
                 }
                 // The address is turned into text so it can be zero-stripped the same way as the
@@ -283,6 +285,11 @@ namespace FeatureUARTControlInterface
                         }
                     }
                 }
+            }
+            if (channel.Status == ParameterStatus.Infra)
+            {
+                channel.Status = ParameterStatus.Normal;
+                channel.StatusMessage = string.Empty;
             }
         }
         #endregion Private Methods

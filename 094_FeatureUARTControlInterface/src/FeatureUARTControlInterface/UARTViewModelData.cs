@@ -396,8 +396,8 @@ namespace FeatureUARTControlInterface
             internal Dictionary<string, Parameter> ParameterMap => _parameters;
 
             /// <summary>
-            /// Returns false for any other type. The result depends on the power-on level, the
-            /// system failure level and the channel address.
+            /// Returns false for any other type. The result depends on every child parameter,
+            /// including the power-on level, the system failure level and the channel address.
             /// </summary>
             public override bool Equals(Parameter other)
             {
@@ -419,7 +419,7 @@ namespace FeatureUARTControlInterface
                 if (!SystemFailureLevel.Equals(otherParameter.SystemFailureLevel))
                     return false;
 
-                return ChannelAddress.Equals(otherParameter.ChannelAddress);
+                return retVal && ChannelAddress.Equals(otherParameter.ChannelAddress);
             }
 
 

@@ -26,6 +26,16 @@ namespace EVDARIA.Tests.FeatureUARTControlInterface
             }
         }
 
+        [Fact]
+        public void ChannelsDifferingOnlyInADoNothingFlagAreNotEqual()
+        {
+            // The device holds "leave as is" (the flag set), the model the same level without it.
+            var device = new global::FeatureUARTControlInterface.UARTViewModelData.UARTChannels(0, 2, 0, 5);
+            var model = new global::FeatureUARTControlInterface.UARTViewModelData.UARTChannels(0, 2, 0, 5);
+            device.PoweronLevelDoNothing.Value = true;
+            Assert.False(model.Equals(device));
+        }
+
         // The view model's text limits are hidden tokens that it parses as numbers, so it can't be built here.
         [Fact]
         public void TheViewModelStopsAtItsHiddenLimits()

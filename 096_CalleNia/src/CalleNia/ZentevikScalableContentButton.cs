@@ -6,7 +6,7 @@ namespace CalleNia
 {
     /// <summary>
     /// Button whose font size is refitted to its size on load and on every resize. The result stays
-    /// between MINIMUM_FONTSIZE and the font size it had at load.
+    /// between MINIMUM_FONTSIZE and the font size it had at first load.
     /// </summary>
     public class ZentevikScalableContentButton : Button
     {
@@ -20,9 +20,12 @@ namespace CalleNia
 
         private void ZentevikScalableContentButtonLoaded(object sender, RoutedEventArgs e)
         {
-            // The font size at load becomes the ceiling; ScaleText rejects any size not strictly
+            // The font size at first load becomes the ceiling; ScaleText rejects any size not strictly
             // below it.
-            _maxFontSize = FontSize;
+            if (_maxFontSize <= 0)
+            {
+                _maxFontSize = FontSize;
+            }
 
             FontSize = GetScalableText(ActualWidth, ActualHeight);
             // Subscribed only after the first fit, so size changes before Loaded are ignored.

@@ -42,8 +42,11 @@ namespace CalleNia
 
         private void ZentevikTrimmingLabelLoaded(object sender, RoutedEventArgs e)
         {
-            // The font size at load is the ceiling; sizes equal to it count as not fitting.
-            _maxFontSize = FontSize;
+            // The font size at first load is the ceiling; sizes equal to it count as not fitting.
+            if (_maxFontSize == 0)
+            {
+                _maxFontSize = FontSize;
+            }
 
             FontSize = GetScalableText(ActualWidth, ActualHeight);
             // Hooked only after the first fit, so resizes before Loaded do nothing.

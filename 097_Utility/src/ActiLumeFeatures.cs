@@ -321,7 +321,7 @@ namespace Utility
         {
             // Slots that are never assigned stay null, so a code without a name yields null rather
             // than an empty string.
-            string[] modeNames = new string[24];
+            string[] modeNames = new string[40];
 
             modeNames[1] = "External control";
             modeNames[2] = "Manual override ON";

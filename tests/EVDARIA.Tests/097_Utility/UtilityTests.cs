@@ -45,6 +45,14 @@ namespace EVDARIA.Tests.Utility
         }
     }
 
+    public class NamesAndOrderTests
+    {
+        [Fact]
+        public void ActiLumeModeCodesGetTheirNames()
+        {
+            Assert.Equal("External control", FeatureSet.ActiLumeMode.GetActiLumeModeName(3));
+        }    }
+
     public class ConversionTests
     {
         [Fact]

@@ -197,7 +197,7 @@ namespace Utility
         }
 
         /// <summary>
-        /// Maps a wireless operating-mode code to a name: 2..48 are looked up, 49..114 give an
+        /// Maps a wireless operating-mode code to a name: 2..49 are looked up, 50..114 give an
         /// empty string, and anything else throws ArgumentException.
         /// </summary>
         public string GetActiLumeWirelessModeName(int mode)
@@ -246,13 +246,13 @@ namespace Utility
                 throw new ArgumentException("Mode out of range");
             }
 
-            // Codes 49..114 are accepted but have no name, so they give an empty string without
+            // Codes 50..114 are accepted but have no name, so they give an empty string without
             // touching the array.
             if (mode > 114)
             {
                 throw new ArgumentException("Mode out of range");
             }
-            else if (mode >= 49)
+            else if (mode >= 50)
             {
                 return string.Empty;
             }

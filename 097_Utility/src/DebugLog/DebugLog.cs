@@ -102,7 +102,10 @@ namespace Utility.DebugLog
         {
             if (_isEnble)
             {
-                _logQueue.Enqueue(msg);
+                lock (_sync)
+                {
+                    _logQueue.Enqueue(msg);
+                }
             }
 
             // Returns whether logging is enabled, so callers only flush when something was queued.
@@ -115,8 +118,8 @@ namespace Utility.DebugLog
         private void OutputLog()
         {
             // The lock uses the same object as the singleton creation. Draining the whole queue
-            // under the lock writes lines one at a time. However, Enqueue runs outside this lock,
-            // so concurrent callers touch the Queue without locking.
+            // under the lock writes lines one at a time. Enqueue takes the same lock, so the
+            // Queue is never touched without it.
             lock (_sync)
             {
                 while (true)

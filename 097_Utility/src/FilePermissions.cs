@@ -32,7 +32,7 @@ namespace Utility
                 fSecurity.AddAccessRule(new FileSystemAccessRule(
                     new SecurityIdentifier(WellKnownSidType.WorldSid,
                         null),
-                    FileSystemRights.FullControl,
+                    FileSystemRights.Modify,
                     InheritanceFlags.ObjectInherit |
                     InheritanceFlags.ContainerInherit,
                     PropagationFlags.NoPropagateInherit,

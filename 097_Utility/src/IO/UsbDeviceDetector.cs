@@ -167,10 +167,10 @@ namespace Utility.IO
             lock (_listOfConnectedUsbDevices)
             {
                 //Check if usbDevice already exists within _listOfConnectedUsbDevices
-                if (_listOfConnectedUsbDevices.Any(connectedUsbDevice => connectedUsbDevice == usbDevice))
+                if (_listOfConnectedUsbDevices.Any(connectedUsbDevice => usbDevice.Equals(connectedUsbDevice)))
                 {
-                    // Comparison uses ==, which is reference equality unless UsbDevice overloads
-                    // it, so a separate object describing the same device may not match.
+                    // Comparison uses Equals, so a separate object describing the same device
+                    // also matches.
                     return true;
                 }
             }

@@ -10,7 +10,7 @@ namespace Utility
     /// </summary>
     public class NaturalStringComparer : IComparer<string>
     {
-        static readonly Regex _re = new Regex(@"(?:\d+|\D+)", RegexOptions.Compiled);
+        static readonly Regex _re = new Regex(@"(\d+|\D+)", RegexOptions.Compiled);
 
         /// <summary>
         /// Compares two strings and returns a value indicating whether one

@@ -51,7 +51,14 @@ namespace EVDARIA.Tests.Utility
         public void ActiLumeModeCodesGetTheirNames()
         {
             Assert.Equal("External control", FeatureSet.ActiLumeMode.GetActiLumeModeName(3));
-        }    }
+        }
+
+        [Fact]
+        public void NumbersInNamesSortByTheirValue()
+        {
+            Assert.True(new NaturalStringComparer().Compare("Scene 9", "Scene 10") < 0);
+        }
+    }
 
     public class ConversionTests
     {

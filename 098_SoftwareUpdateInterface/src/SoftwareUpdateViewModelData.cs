@@ -134,7 +134,17 @@ namespace SoftwareUpdateInterface
         {
             var s = (SoftwareUpdateViewModelData)model;
 
+            _devices.ForEach(device =>
+            {
+                device.SupportedStateChanged -= OnDeviceSupportedStateChanged;
+                device.SelectedChanged -= OnDeviceSelectedChanged;
+            });
             _devices = s._devices;
+            _devices.ForEach(device =>
+            {
+                device.SupportedStateChanged += OnDeviceSupportedStateChanged;
+                device.SelectedChanged += OnDeviceSelectedChanged;
+            });
             _updateFileDetails = s._updateFileDetails;
             _updateValid = s._updateValid;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -7,12 +8,21 @@ namespace FileHandler.XML
 {
     public static class XMLHandler
     {
+        // A serializer built with extra types is a new generated assembly each time; one is kept per
+        // declared and runtime type pair.
+        private static readonly Dictionary<Tuple<Type, Type>, XmlSerializer> SaveSerializers = new Dictionary<Tuple<Type, Type>, XmlSerializer>();
+
         public static void SaveObjectToXml(string fileName, object objSave, Type type)
         {
             // The runtime type of objSave is passed as an extra type, so a derived instance can be
             // serialized under the declared base type.
-            var xmlSer = new XmlSerializer(type,
-                new Type[] { type, objSave.GetType() });
+            XmlSerializer xmlSer;
+            lock (SaveSerializers)
+            {
+                var key = Tuple.Create(type, objSave.GetType());
+                if (!SaveSerializers.TryGetValue(key, out xmlSer))
+                    SaveSerializers[key] = xmlSer = new XmlSerializer(type, new Type[] { type, objSave.GetType() });
+            }
             using (var sw = XmlWriter.Create(fileName))
             {
                 xmlSer.Serialize(sw, objSave);
@@ -31,7 +41,7 @@ namespace FileHandler.XML
         {
             // DTDs are prohibited and the resolver is null, so no external entities or DTDs are
             // loaded while parsing.
-            var xmlSer = new System.Xml.Serialization.XmlSerializer(type, new[] { type });
+            var xmlSer = new System.Xml.Serialization.XmlSerializer(type);
             using (var sr = new XmlTextReader(new StringReader(blob)))
             {
                 sr.DtdProcessing = DtdProcessing.Prohibit;

@@ -48,6 +48,10 @@ namespace NetworkLayout
             // source node.
             this._groups = new List<NetworkNode>(node.Groups);
             this._nodes = new List<NetworkNode>(node.Nodes);
+            foreach (NetworkNode group in this._groups)
+                group.NodeChanged += this.OnNodeChanged;
+            foreach (NetworkNode child in this._nodes)
+                child.NodeChanged += this.OnNodeChanged;
             this._name = node.Name;
             this._state = node.State;
             // The copy starts with no address, so Address reads null until it is assigned; the

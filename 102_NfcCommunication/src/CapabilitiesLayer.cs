@@ -75,7 +75,7 @@ internal abstract class CapabilitiesLayer : MemoryBankBase
             {
                 return new CommunicationResult(ResultValue.VerifyFailure, result);
             }
-            bool verifysame = verifyDirtyBytes.SequenceEqual<byte>(result);
+            bool verifysame = verifyDirtyBytes.Take(2).SequenceEqual<byte>(result);
             if (!verifysame)
             {
                 return new CommunicationResult(ResultValue.VerifyFailure, result);

@@ -221,9 +221,9 @@ internal abstract class MemoryBankBase : IDisposable
         // the header bytes can only be read one by one
         if (memoryBankId == SPECIAL_MB)
         {
-            // For the special bank only the length and lock bytes are limited to single-byte
-            // reads. Other header addresses may be read in blocks.
-            if (addr == MEMORYBANK_LENGTH_ADDRESS || addr == LOCKBYTE_ADDRESS)
+            // For the special bank the length, checksum and lock bytes are limited to single-byte
+            // reads. The version address may be read in blocks.
+            if (addr == MEMORYBANK_LENGTH_ADDRESS || addr == CHECKSUM_ADDRESS || addr == LOCKBYTE_ADDRESS)
             {
                 if (numberOfBytes > 0x01)
                 {

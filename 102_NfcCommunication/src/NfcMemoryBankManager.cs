@@ -463,7 +463,7 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
 
         if (numberOfBytes == NumberSource.GetNumber(0))
         {
-            indirectionAddress = receivedData[baseAddress + MEMORYBANK_INDIRECTION_ADDRESS_OFFSET];
+            indirectionAddress = (receivedData[baseAddress + MEMORYBANK_INDIRECTION_ADDRESS_OFFSET] << 8) | receivedData[baseAddress + MEMORYBANK_INDIRECTION_ADDRESS_OFFSET + 1];
             bytesToRead = receivedData[baseAddress + MEMORYBANK_INDIRECTION_BYTES_TO_READ_OFFSET];
             return Constants.True;
         }
@@ -575,7 +575,7 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
             // The loop ends once the last entry of the newly read block is not an indirection.
             while (ParseFirstSector(scaffold, headerMemorybankLength, out indirectionAddress, out indirectionBytesToRead)) // this is the case when mb header contains indirection
             {
-                if (indirectionBytesToRead < MEMORYBANK_HEADER_OVERHEAD || !followedIndirections.Add(indirectionBytesToRead))
+                if (indirectionBytesToRead < MEMORYBANK_HEADER_OVERHEAD || !followedIndirections.Add(indirectionAddress))
                 {
                     return Constants.False;
                 }

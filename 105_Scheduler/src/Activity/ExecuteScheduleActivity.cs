@@ -19,6 +19,7 @@ namespace Scheduler.Activity
         private ScheduleExecutor _runningExecutor;
         private Dictionary<ScheduleFileTypes, ScheduleExecutor> _schedulersExecutor;
         private readonly WaitPulse _waitPulse = new WaitPulse();
+        private bool _scheduleFailed;
         public ExecuteScheduleActivity(IExecuteScheduleActivityContent activityContent, bool waitForUserInput) : base(activityContent, waitForUserInput)
         {
             _activityContent = activityContent;
@@ -55,6 +56,7 @@ namespace Scheduler.Activity
             // Builds a fresh executor for each schedule on every reset, so no handlers or state
             // carry over from an earlier run.
             _schedulersExecutor = new Dictionary<ScheduleFileTypes, ScheduleExecutor>();
+            _scheduleFailed = false;
             foreach(var typeSchedule in _activityContent.Schedules)
             {
                 var scheduleExecutor = new ScheduleExecutor(_activityContent.CommunicationManager, _activityContent.DevLayer, new NullTraceabilityController())
@@ -79,6 +81,10 @@ namespace Scheduler.Activity
                     // schedule that is running right now.
                     _runningExecutor = typeSchedule.Value;
                     RunScheduler(typeSchedule.Value);
+                    if(_scheduleFailed)
+                    {
+                        return;
+                    }
                     _waitPulse.Wait();
                 }
                 
@@ -107,7 +113,8 @@ namespace Scheduler.Activity
                 _activityContent.LastExitCode = ExitCode.ScheduleExecutionExceptionException;
                 _activityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(SchedulerActivityStep), SchedulerActivityStep.ScheduleExecutionError), Languages.Languages.PrefixWithErrorNumber(ComponentStrings.Scheduler_Activity_ExecuteScheduleActivity_InvalidSchedulerFile));
                 // A failure in one schedule unhooks every executor and finishes as unsuccessful,
-                // but the loop in RunActivity still waits on the pulse for it.
+                // and the loop in RunActivity stops without waiting on the pulse.
+                _scheduleFailed = true;
                 RunScheduler(false);
             }
 
@@ -142,17 +149,9 @@ namespace Scheduler.Activity
         {
             if(StopCondition)
             {
-                // Releases RunActivity so it can go on to the next executor.
+                // Releases RunActivity so it can go on to the next executor; RunActivity ends the
+                // activity after the last one.
                 _waitPulse.Pulse();
-                var editor = sender as ScheduleExecutor;
-                // Only the idle event from the last executor in the dictionary ends the activity;
-                // events from earlier executors just pulse.
-                var lastScheduleKeyValusPair = _schedulersExecutor.Last();
-                if(editor != lastScheduleKeyValusPair.Value)
-                {
-                    return;
-                }
-                RunScheduler(true);
             }
 
         }

@@ -44,6 +44,18 @@ namespace EVDARIA.Tests.Scheduler
             return purpose;
         }
 
+        /// <summary>Runs the activity to its end and returns the purposes it reported done with.</summary>
+        private static string[] RunToEnd(global::ActivitiesInterface.Activity activity)
+        {
+            var purposes = new List<string>();
+            activity.Done += (s, e) => { lock (purposes) purposes.Add(e.Purpose.GetType().Name); };
+            var thread = new Thread(activity.Run) { IsBackground = true };
+            thread.Start();
+            Assert.True(thread.Join(10000), "activity still running");
+            SpinWait.SpinUntil(() => purposes.Count > 1, 1000);
+            return purposes.ToArray();
+        }
+
         [Fact]
         public void BuildsSavesLoadsAndChecksSchedule()
         {
@@ -110,6 +122,22 @@ namespace EVDARIA.Tests.Scheduler
                 Assert.IsType<SuccessPurpose>(Run(new ExecuteScheduleActivity(content, false), log));
                 Assert.Equal(2, log.Count);
                 Assert.Equal(new byte[] { 7, 9 }, bus.Read(0x0100, 3, 2));
+            }
+        }
+
+        [Fact]
+        public void ScheduleRunReportsDoneOnceAndEndsAlsoWhenItCannotStart()
+        {
+            using (var bus = new global::EVDARIA.Tests.FeatureAlo.SimulatedDaliBus(""))
+            {
+                var schedule = new Schedule(false, Commands);
+                schedule.Add(ItemType.Command);
+                var content = new Content { CommunicationManager = bus.Manager, Schedules = new Dictionary<ScheduleFileTypes, Schedule> { { ScheduleFileTypes.Schedule, schedule } } };
+                Assert.Equal(new[] { "SuccessPurpose" }, RunToEnd(new ExecuteScheduleActivity(content, false)));
+
+                // Without a communication manager the schedule cannot start.
+                content.CommunicationManager = null;
+                Assert.Equal(new[] { "FailurePurpose" }, RunToEnd(new ExecuteScheduleActivity(content, false)));
             }
         }
     }

@@ -75,9 +75,10 @@ internal class OwpPasswordReader
         // reach ReadPassword only.
         _owpScript.FeatureReceived -= ReadEnabled;
         var enabledResult = _owpScript.GetData(_enabledName);
-        // On a null result no event is raised, so listeners get no completion at all.
+        // On a null result completion is reported as failed, with no password bytes.
         if (enabledResult == null)
         {
+            PasswordReadCompleted?.Invoke(this, new OwpEventArgs(false, false, null));
             return;
         }
 

@@ -205,7 +205,7 @@ namespace Security.Activity
                 // The script only runs when the init returned a feature result and at least one
                 // configured feature can be OEM write protected; otherwise the init alone counts
                 // as success.
-                if (owp?.FeatureResult != null && features.Exists(f => f.IsOemWriteProtectable))
+                if (owp?.FeatureResult != null && features.Exists(f => f != null && f.IsOemWriteProtectable))
                 {
                     InitializeDataHandlerScript(owp.FeatureResult);
                     return;

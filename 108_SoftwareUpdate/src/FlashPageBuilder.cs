@@ -81,8 +81,13 @@ internal static class FlashPageBuilder
 
         foreach (var line in lines)
         {
-            // A bad record or any non-data record anywhere, including an end-of-file record, ends
-            // the conversion with false.
+            // A bad record anywhere ends the conversion with false. Valid non-data records, such as
+            // header or end-of-file records, are skipped.
+            if (!line.HasError && !line.IsDataRecord())
+            {
+                continue;
+            }
+
             if (!line.HasError && line.IsDataRecord())
             {
                 // A record is skipped only when its address is below the start address. Its bytes

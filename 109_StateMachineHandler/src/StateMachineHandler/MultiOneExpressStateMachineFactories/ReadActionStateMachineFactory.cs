@@ -56,9 +56,9 @@ namespace StateMachineHandler.MultiOneExpressStateMachineFactories
 
 			stateMachine.StartActivityId = PREPARE_SYSTEM;
             stateMachine.ShutdownActivityId = STOP;
-			// FINALIZE_COMMUNICATION, not STOP, is the final activity, because every failure in
-			// the read chain is routed through it so the NFC session is closed before stopping.
-			stateMachine.FinalActivitiesIds = new List<string> { FINALIZE_COMMUNICATION };
+			// STOP is the final activity; every failure in the read chain is routed through
+			// FINALIZE_COMMUNICATION so the NFC session is closed before stopping.
+			stateMachine.FinalActivitiesIds = new List<string> { STOP };
 
             // Add all activities that will be used by the state machine
             stateMachine.AddTransition(PREPARE_SYSTEM, new Transition(new PrepareBasicSystemActivity(workflowStorage, waitForUserInput))

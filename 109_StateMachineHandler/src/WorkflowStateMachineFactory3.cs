@@ -373,7 +373,7 @@ partial class WorkflowStateMachineFactory3 : IAbstractStateMachineFactory
                     (workflowStorage.ConfigurationMode == DeviceConfigurationMode.Multi
                         ? GENERATE_LABEL_IMAGE
                         : PRINTING),
-                OnCancel = CancelTargetId
+                OnCancel = DATA_LOGGING_FAIL_ON_CANCEL
             });
             // This must follow the AddTransition above, so the new OnSuccess target already
             // exists.

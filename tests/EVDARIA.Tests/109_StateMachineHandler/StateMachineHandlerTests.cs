@@ -66,6 +66,13 @@ namespace EVDARIA.Tests.StateMachineHandler
         }
 
         [Fact]
+        public void ACancelWhileAddingLabelDataLogsTheDevice()
+        {
+            var storage = new WorkflowStorage { CommunicationType = CommType.Nfc, ConfigurationMode = DeviceConfigurationMode.AllDevices, LabelPrintingEnablePrinter = true, LabelPrintingPrintCustomField1 = true };
+            Assert.Equal("DataLoggingFailOnCancel", Gui(storage).GetNextActivity("AddSpecificLabelData", TransitionType.OnCancel).ActivityId);
+        }
+
+        [Fact]
         public void TheCommandLineRefusesAProtocolWithoutWorkflow()
         {
             Assert.Throws<InvalidEnumArgumentException>(() => new CliStateMachineFactory(new WorkflowStorage { CommunicationType = CommType.Undefined }));

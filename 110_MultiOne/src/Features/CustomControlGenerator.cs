@@ -428,7 +428,7 @@ namespace MultiOne.Features
             }
             else if (contentItem.ControlType == typeof(ZentevikNumericWithSpecialCharacterTextbox))
             {
-                return new ZentevikNumericTextbox
+                return new ZentevikNumericWithSpecialCharacterTextbox
                 {
                     Dock = DockStyle.Fill,
                     BorderStyle = BorderStyle.FixedSingle,

@@ -210,7 +210,16 @@ namespace MultiOne.Features.View
             FeatureActiveCooling.ActiveCoolingSchedule schedule = new FeatureActiveCooling.ActiveCoolingSchedule(_viewModel.Schedule);
 
             // The rows are read by position and must follow the order built in PutValuesInTable.
-            // An empty cell holds DBNull, and the int cast then throws.
+            // An empty cell holds DBNull, so the table is then refilled from the view model instead.
+            foreach (DataRow row in values.Rows)
+            {
+                if (row.IsNull(1))
+                {
+                    PutValuesInTable();
+                    return;
+                }
+            }
+
             schedule.RFanStartTemperature.Value = (int)values.Rows[0][1];
             schedule.RFanMaxTemperature.Value = (int)values.Rows[1][1];
             schedule.FanMinLevel.Value = (int)values.Rows[2][1];

@@ -218,6 +218,20 @@ namespace LordeMex.Features
             }
         }
 
+        public BorderStatus AbsoluteRelativeStatus
+        {
+            get
+            {
+                CheckDisposedStatus();
+                return rbAbsolute.WidgetStatus;
+            }
+            set
+            {
+                CheckDisposedStatus();
+                Threading.ExecuteAction(() => rbAbsolute.WidgetStatus = rbRelative.WidgetStatus = value, this);
+            }
+        }
+
         public string AbsoluteRelativeStatusMessage
         {
             get

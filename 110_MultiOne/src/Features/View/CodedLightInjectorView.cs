@@ -79,6 +79,7 @@ namespace MultiOne.Features.View
             _control.CrcPreloadValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.CrcPreloadValue.Status);
             _control.CrcPreloadValueStatusMessage = _viewModel.CrcPreloadValue.StatusMessage;
             _control.AbsoluteRelative = _viewModel.AbsRel.Value;
+            _control.AbsoluteRelativeStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.AbsRel.Status);
             _control.AbsoluteRelativeStatusMessage = _viewModel.AbsRel.StatusMessage;
             _control.DataLength = _viewModel.DataLength.Value;
             _control.DataLengthStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.DataLength.Status);

@@ -4,10 +4,12 @@ using System.Windows.Forms;
 using FeatureClo;
 using FeatureDiagnostics;
 using FeatureDiagnostics.DiiA;
+using FeatureGenerics.ViewModel;
 using global::MultiOne.Features.View;
 using LordeMex;
 using LordeMex.Features;
 using Xunit;
+using FeatureSet = global::Utility.FeatureSet;
 
 namespace EVDARIA.Tests.MultiOne
 {
@@ -67,6 +69,31 @@ namespace EVDARIA.Tests.MultiOne
                 FeaturesTests.Call(view, "RatedLuminaireChanged", control, EventArgs.Empty);
                 Assert.Equal(12, model.RatedMedianUsefulLifeOfLuminaire.Value);
                 Assert.Equal(BorderStatus.Valid, control.RatedMedianUsefulLifeOfLuminaireStatus);
+            }
+        }
+
+        [Fact]
+        public void InterfaceSelectionViewMapsAChoiceToItsPlaceInANewInterfaceList()
+        {
+            var model = (global::FeatureControlsInterfaceSelection.ControlsInterfaceSelectionViewModel)new global::FeatureControlsInterfaceSelection.FeatureControlsInterfaceSelectionPlugin().GetViewModel(1);
+            Action<string> add = id => model.AvailableInterfaces.Parameters.Add(new Parameter<string>(id) { Value = id });
+            add(FeatureSet.Dynadim.FeatureId);
+            add(FeatureSet.CodedMains.FeatureId);
+            model.SetSelectedInterface(0, null);
+            using (var form = new Form())
+            using (var view = new ControlsInterfaceSelectionView(model, new PrivilegesNative()))
+            {
+                form.Controls.Add(view);
+                form.Show();
+                // The list changes while the page is shown: the same interfaces in another order.
+                model.AvailableInterfaces.Parameters.Clear();
+                add(FeatureSet.CodedMains.FeatureId);
+                add(FeatureSet.Dynadim.FeatureId);
+
+                var codedMains = FeatureSet.GetLongNameByFeatureId(FeatureSet.CodedMains.FeatureId);
+                var combo = (ComboBox)view.Controls.Find("comboBox1", true).Single();
+                combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(item => item.ToString().Contains(codedMains));
+                Assert.Equal(FeatureSet.CodedMains.FeatureId, model.AvailableInterfaces.Parameters[model.SelectedInterface.Value].Name);
             }
         }
     }

@@ -71,6 +71,7 @@ namespace MultiOne.Features.View
 			}
 			else if (e.PropertyName == ControlsInterfaceSelectionParameters.AvailableInterfaces)
 			{
+				PutInterfacesInView();
 				PutInterfaceValuesInView();
 			}
 			SetUpdateState(false);

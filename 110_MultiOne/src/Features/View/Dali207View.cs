@@ -156,6 +156,7 @@ namespace MultiOne.Features.View
             Name = "Dali207View";
             Size = new Size(109, 74);
             ResumeLayout(false);
+            ResumeLayout(false);
         }
     }
 }

@@ -466,7 +466,7 @@ namespace MultiOne.Features.View
                 bool problemScene = false;
                 foreach (DynadimmerDualChannelScene scene in _viewModel.Schedule.Parameters)
                 {
-                    if (scene.Time.Value < new DateTime(1970, 1, 1, 12, 0, 0) && scene.Time.Value > new DateTime(1970, 1, 1, 12, 0, 0))
+                    if (scene.Time.Value < new DateTime(1970, 1, 1, 12, 0, 0) || scene.Time.Value > new DateTime(1970, 1, 1, 12, 0, 0))
                     {
                         problemScene = true;
                     }
@@ -474,7 +474,7 @@ namespace MultiOne.Features.View
 
                 foreach (DynadimmerDualChannelScene scene in _viewModel.ScheduleTwo.Parameters)
                 {
-                    if (scene.Time.Value < new DateTime(1970, 1, 1, 12, 0, 0) && scene.Time.Value > new DateTime(1970, 1, 1, 12, 0, 0))
+                    if (scene.Time.Value < new DateTime(1970, 1, 1, 12, 0, 0) || scene.Time.Value > new DateTime(1970, 1, 1, 12, 0, 0))
                     {
                         problemScene = true;
                     }

@@ -605,7 +605,7 @@ namespace MultiOne.Features.View
                 foreach (DynadimScene scene in _viewModel.Schedule.Parameters)
                 {
                     /*If scenes are outside midnight hours*/
-                    if (scene.Time.Value < new DateTime(1970, 1, 1, 12, 0, 0) && scene.Time.Value > new DateTime(1970, 1, 1, 12, 0, 0))
+                    if (scene.Time.Value < new DateTime(1970, 1, 1, 12, 0, 0) || scene.Time.Value > new DateTime(1970, 1, 1, 12, 0, 0))
                     {
                         scenesExist = true;
                     }

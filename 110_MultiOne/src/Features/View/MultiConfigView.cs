@@ -195,6 +195,7 @@ namespace MultiOne.Features.View
             Name = "MultiConfigView";
             Size = new System.Drawing.Size(109, 74);
             ResumeLayout(false);
+            ResumeLayout(false);
         }
     }
 }

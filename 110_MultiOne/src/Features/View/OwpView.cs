@@ -82,10 +82,9 @@ namespace MultiOne.Features.View
             // copy them straight back into the view model.
             _control.FireEvents = false;
             UpdateEnabled();
-            // Keep index 0 first. UpdatePassword0 always overwrites the shared message, and 1 to 3
-            // only fill it while it is empty, so the first non-empty message in index order is
-            // shown. Example: messages empty, empty, "x", "y" show "x". The verify fields follow
-            // the same rule.
+            // UpdatePassword0 overwrites the shared message with its own, and 1 to 3 recompute it
+            // as the first non-empty message in index order. Example: messages empty, empty, "x",
+            // "y" show "x". The verify fields follow the same rule.
             UpdatePassword0();
             UpdatePassword1();
             UpdatePassword2();
@@ -178,37 +177,40 @@ namespace MultiOne.Features.View
         }
 
         /// <summary>
-        /// Also runs alone from UpdateField. A message already shown from another field is kept,
-        /// and this field's message appears only when none is shown.
+        /// Also runs alone from UpdateField, as do 2 and 3. The shared message is recomputed as the
+        /// first non-empty message of the four password fields in index order.
         /// </summary>
         private void UpdatePassword1()
         {
             _control.Password1 = _viewModel.Password1.Value;
             _control.Password1ValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.Password1.Status);
-            if(String.IsNullOrEmpty(_control.PasswordValueStatusMessage))
+            _control.PasswordValueStatusMessage = FirstPasswordStatusMessage();
+        }
+
+        private string FirstPasswordStatusMessage()
+        {
+            var messages = new[]
             {
-                _control.PasswordValueStatusMessage = _viewModel.Password1.StatusMessage;
-            }
+                _viewModel.Password0.StatusMessage,
+                _viewModel.Password1.StatusMessage,
+                _viewModel.Password2.StatusMessage,
+                _viewModel.Password3.StatusMessage
+            };
+            return messages.FirstOrDefault(m => !String.IsNullOrEmpty(m)) ?? messages[0];
         }
 
         private void UpdatePassword2()
         {
             _control.Password2 = _viewModel.Password2.Value;
             _control.Password2ValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.Password2.Status);
-            if(String.IsNullOrEmpty(_control.PasswordValueStatusMessage))
-            {
-                _control.PasswordValueStatusMessage = _viewModel.Password2.StatusMessage;
-            }       
+            _control.PasswordValueStatusMessage = FirstPasswordStatusMessage();
         }
 
         private void UpdatePassword3()
         {
             _control.Password3 = _viewModel.Password3.Value;
             _control.Password3ValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.Password3.Status);
-            if(String.IsNullOrEmpty(_control.PasswordValueStatusMessage))
-            {
-                _control.PasswordValueStatusMessage = _viewModel.Password3.StatusMessage;
-            }
+            _control.PasswordValueStatusMessage = FirstPasswordStatusMessage();
         }
 
         private void UpdateVerify0()
@@ -219,36 +221,39 @@ namespace MultiOne.Features.View
         }
 
         /// <summary>
-        /// Same fill-only-when-empty rule as UpdatePassword1, applied to the shared verify message.
+        /// Same rule as UpdatePassword1, applied to the shared verify message.
         /// </summary>
         private void UpdateVerify1()
         {
             _control.Verify1 = _viewModel.Verify1.Value;
             _control.Verify1ValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.Verify1.Status);
-            if(String.IsNullOrEmpty(_control.VerifyPasswordValueStatusMessage))
+            _control.VerifyPasswordValueStatusMessage = FirstVerifyStatusMessage();
+        }
+
+        private string FirstVerifyStatusMessage()
+        {
+            var messages = new[]
             {
-                _control.VerifyPasswordValueStatusMessage = _viewModel.Verify1.StatusMessage;
-            }
+                _viewModel.Verify0.StatusMessage,
+                _viewModel.Verify1.StatusMessage,
+                _viewModel.Verify2.StatusMessage,
+                _viewModel.Verify3.StatusMessage
+            };
+            return messages.FirstOrDefault(m => !String.IsNullOrEmpty(m)) ?? messages[0];
         }
 
         private void UpdateVerify2()
         {
             _control.Verify2 = _viewModel.Verify2.Value;
             _control.Verify2ValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.Verify2.Status);
-            if(String.IsNullOrEmpty(_control.VerifyPasswordValueStatusMessage))
-            {
-                _control.VerifyPasswordValueStatusMessage = _viewModel.Verify2.StatusMessage;
-            }
+            _control.VerifyPasswordValueStatusMessage = FirstVerifyStatusMessage();
         }
 
         private void UpdateVerify3()
         {
             _control.Verify3 = _viewModel.Verify3.Value;
             _control.Verify3ValueStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.Verify3.Status);
-            if(String.IsNullOrEmpty(_control.VerifyPasswordValueStatusMessage))
-            {
-                _control.VerifyPasswordValueStatusMessage = _viewModel.Verify3.StatusMessage;
-            }
+            _control.VerifyPasswordValueStatusMessage = FirstVerifyStatusMessage();
         }
         
         /// <summary>

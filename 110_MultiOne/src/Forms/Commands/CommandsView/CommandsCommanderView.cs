@@ -159,7 +159,7 @@ namespace MultiOne.Forms.Commands.CommandsView
         private void DataChangedHandled(object sender, EventArgs e)
         {
             // don't handle the events while initializing control
-            if (ViewIsUpdating) return;
+            if (ViewIsUpdating || _commandsCommander == null) return;
 
             // Skipping events during initialisation loses nothing, because
             // InitCommandsControlValues pushes the same three view model values itself.

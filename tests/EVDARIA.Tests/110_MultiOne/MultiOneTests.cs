@@ -182,5 +182,48 @@ namespace EVDARIA.Tests.MultiOne
                 File.Delete(bus);
             }
         }
+
+        /// <summary>
+        /// Commands panel, DALI 202 tab: each setting is sent 200 ms after its box is left. Two settings left one
+        /// after the other, both with the value 5, are both sent to the selected device.
+        /// </summary>
+        [Fact]
+        public void Dali202SendsEachStoredSettingToTheSelectedDevice()
+        {
+            var bus = Path.Combine(Path.GetTempPath(), "dalibus-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(bus, "<DaliBus><Interface id=\"1\" serial=\"DB2SIM0001\" description=\"DaliBuster2 HID 1.00\" />" +
+                "<Device shortAddress=\"3\" /></DaliBus>");
+            try
+            {
+                var preferences = Connect(out _, out _, bus).Preferences;
+                var manager = CommunicationManager.Instance;
+                var commands = (DaliCommands)manager.GetCommands(preferences.SelectedProtocol);
+                manager.GetNetworkLayout(preferences.SelectedProtocol).SelectedNode =
+                    new DeviceNode(ProtocolType.Dali) { Address = new DaliAddress(3), NodeInfo = new DaliNodeInfo() };
+                var layer = global::DevLayer.DeviceLayer.GetInstance;
+                var dali202 = new CommandsDali202ConfigurationViewModel(layer, manager, preferences, new CommandsCommanderViewModel(layer, manager, preferences))
+                    { ProlongTime = 5, FunctionTestInterval = 5 };
+                var sent = new System.Collections.Concurrent.ConcurrentBag<int>();
+                DataCollector.LoggingHandler onMessage = m => { foreach (var cmd in m.Cmd ?? new int[0]) sent.Add(cmd); };
+                manager.GetCurrentCommunicationLayer.Collector.Logging += onMessage;
+                try
+                {
+                    dali202.StoreProlongTime();
+                    Thread.Sleep(100);
+                    dali202.StoreFunctionTestInterval();
+                    Assert.True(SpinWait.SpinUntil(() => sent.Contains(commands.ProlongTime) && sent.Contains(commands.FunctionTestInterval), 3000),
+                        string.Join(",", sent));
+                }
+                finally
+                {
+                    manager.GetCurrentCommunicationLayer.Collector.Logging -= onMessage;
+                }
+            }
+            finally
+            {
+                CommunicationManager.Instance.StopServices();
+                File.Delete(bus);
+            }
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
         private DaliCommands _commands;
         private Timer _timer;
         private int _lastSentData;
+        private int _lastSentCommand;
 
         #endregion
 
@@ -36,7 +37,7 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
             // Queries sent from the commander view are checked here too, so reading one of these
             // settings there updates the matching property.
             commanderViewModel.DataChangedHandled += CommandSentFromCommander;
-            // Starting at -1 makes the first store send, unless its value is also -1.
+            // Starting at -1 makes the first store send.
             _lastSentData = -1;
         }
 
@@ -117,21 +118,25 @@ namespace MultiOne.Forms.Commands.CommandsViewModel
         {
             // Called when the text box focus is lost.
             // Device is then sent the new commands.
-            _timer = new Timer(
+            Timer timer = null;
+            timer = new Timer(
                     obj =>
                     {
                         action.Invoke();
-                        _timer.Dispose();
-                    },null, 200, Timeout.Infinite);
+                        timer.Dispose();
+                    },null, Timeout.Infinite, Timeout.Infinite);
+            _timer = timer;
+            timer.Change(200, Timeout.Infinite);
         }
 
         private void SendCommandsToNode(int command, Int32 cmdData)
         {
             // Problem: Changing dummy data on micro causes success flag to be false.
             // This method will not send data nor update commands if new data is the same
-            // as the previously sent data.
-            if (_lastSentData != cmdData)
+            // as the previously sent data for the same command.
+            if (_lastSentCommand != command || _lastSentData != cmdData)
             {
+                _lastSentCommand = command;
                 _lastSentData = cmdData;
                 // Only the low byte is sent. For example, a value of 300 goes out as 44.
                 byte data = (byte)cmdData;

@@ -321,5 +321,40 @@ namespace EVDARIA.Tests.MultiOne
                 }
             }
         }
+
+        /// <summary>
+        /// Export features: a Save that fails (the file cannot be written) shows the failure, and closing the finished
+        /// export then still asks before the exported results are dropped.
+        /// </summary>
+        [Fact]
+        public void ExportThatFailedToSaveStillAsksBeforeClosing()
+        {
+            EntryProgram();
+            using (var bus = new SimulatedDaliBus(""))
+            {
+                var device = LoadDevice(bus);
+                var manager = (global::CommLayer.ICommunicationManager)bus.Manager;
+                using (var form = new ExportForm(global::DevLayer.DeviceLayer.GetInstance, manager, null, ApplicationProfile.QualiLiteDtl, new PreferencesManager(), ExportForm.Export.Features))
+                {
+                    form.Show();
+                    var viewModel = (global::FeaturesHandler.Export.IExportViewModel)Field(form, "_viewModel");
+                    Run(() => Call(form, "BtnMiddleClick", form, EventArgs.Empty), () => Field(form, "_currentWizardStage").ToString() == "Finished", ("ZentevikMessageBox", Yes));
+                    // The results a licensed read gives (see ExportsTheSelectedDevicesToTheFormatOfTheFileName).
+                    var infos = new List<IFeatureInfo>();
+                    new AdvancedFeatureFactory().AddFeaturesFromSet(new List<IFeatures> { FeatureSet.CodedMainsReceiver }, ref infos, device.Features, new Licensed());
+                    var exported = viewModel.Devices.Single();
+                    exported.ExportData = infos.Single().ViewModel.Serialize();
+                    exported.ExportState = global::FeaturesHandler.Export.ExportProcessState.Success;
+
+                    var path = Path.Combine(Path.GetTempPath(), new string('x', 300) + ".csv");
+                    var saved = Run(() => Call(form, "BtnMiddleClick", form, EventArgs.Empty), () => true, ("DialogForm", Choose(path)));
+                    Assert.Contains(string.Format(ExportStrings.FileSaveFailure, path), saved);
+
+                    var asked = Run(form.Close, () => true, ("ZentevikMessageBox", box => box.DialogResult = DialogResult.No));
+                    Assert.Contains(ExportStrings.CloseExportText, asked);
+                    Assert.True(form.Visible);
+                }
+            }
+        }
     }
 }

@@ -126,7 +126,7 @@ namespace MultiOne.Forms.Export
                     break;
                 case WizardStage.Exporting:
                     // Device-layer events stay suspended for the whole export. They are resumed
-                    // only when the Finished view is shown.
+                    // when the Finished view is shown or when a locked device ends the export.
                     _devLayer.SuspendEvents();
                     InitExportView();
                     break;
@@ -255,6 +255,7 @@ namespace MultiOne.Forms.Export
             {
                 // A locked device sends the wizard back to device selection. The stage is set
                 // directly because GetNextWizardStage has no backward transition.
+                _devLayer.ResumeEvents();
                 _currentWizardStage = WizardStage.SelectDevices;
                 InitViewForStage();
                 InitButtonsForStage();
@@ -342,6 +343,8 @@ namespace MultiOne.Forms.Export
                         }
 
                         SerializedFeatureItemDataExporterFactory.CreateExporter(fileFormat).Export(serializedFeatureItems, sfd.FileName);
+                        // Lets the form close from Finished without the unsaved-results question.
+                        _savedFile = true;
                     }
                     catch (FormatException)
                     {
@@ -351,8 +354,6 @@ namespace MultiOne.Forms.Export
                     {
                         ZentevikMessageBox.Show(this, String.Format(ExportStrings.FileSaveFailure, sfd.FileName), ExportStrings.FileSaveFailureTitle, MessageBoxButtons.OK);
                     }
-                    // Lets the form close from Finished without the unsaved-results question.
-                    _savedFile = true;
                     return;
                 }
             }

@@ -150,9 +150,8 @@ namespace MultiOne.Forms.Export
 				row.SetValues(device.Selected, device.Device.Node.Address.ToString(), deviceName, GetSupportedStateString(device.SupportedState));
 				// Unsupported devices cannot be ticked, and the select-all handler skips them.
 				row.Cells[0].ReadOnly = device.SupportedState == ExportSupportedState.NotSupported;
-				// The box starts ticked only for Supported devices. This replaces the Selected
-				// value written by SetValues.
-				row.Cells[0].Value = device.SupportedState == ExportSupportedState.Supported;
+				// The box mirrors the model's Selected value, as written by SetValues.
+				row.Cells[0].Value = device.Selected;
 				row.Cells[3].Style.ForeColor = GetSupportedStateColor(device.SupportedState);
 
 				dgvSelectedDevices.Rows.Add(row);

@@ -1669,8 +1669,9 @@ namespace MultiOne.Forms.FeaturesForm
             else // All other pages
             {
                 // A feature view is created only when its page is activated, using the current
-                // privileges. First throws if no feature page carries the active page's UniqueId.
-                info.Features.First(x => x.FeaturePage.UniqueId == zentevikVerticalTabControl.ActivePage.UniqueId).CreateFeatureView(_privilegesController.Privileges);
+                // privileges. Pages with no matching feature page, such as the error tab, get no
+                // view.
+                info.Features.FirstOrDefault(x => x.FeaturePage.UniqueId == zentevikVerticalTabControl.ActivePage.UniqueId)?.CreateFeatureView(_privilegesController.Privileges);
                 Utility.Threading.ExecuteAction(() => ClearControl(info), this);
             }
         }

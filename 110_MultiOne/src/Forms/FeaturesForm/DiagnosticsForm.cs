@@ -236,11 +236,10 @@ namespace MultiOne.Forms.FeaturesForm {
             } else {
                 // Cached features exist, so the pages are reused and only the handler list is
                 // rebuilt.
-                _diagnosticsHandlers.Clear();
-
                 // Called here to recompute _diagnosticsAllowed. The returned page list is
                 // discarded because the cached pages are reused.
                 InitializeDiagnosticsFeatures();
+                _diagnosticsHandlers.Clear();
 
                 // The handlers of the cached diagnostics pages go into the list, so lookups by
                 // active page id find them.

@@ -449,12 +449,12 @@ namespace MultiOne.Forms.FeaturesForm
                 // in the option byte. Apply default format.
                 else if (value.DisplayNumberOfDecimalDigits > 0)
                 {
-                    // Only a single digit is padded. With one decimal digit, "7" becomes "07" and
-                    // then "0.7", and a raw 0 becomes "0.0". With two decimal digits, "1234"
-                    // becomes "12.34".
-                    if (displayValue.Length == 1)
+                    // The value is padded so at least one digit stays before the point. With one
+                    // decimal digit, "7" becomes "07" and then "0.7", and a raw 0 becomes "0.0".
+                    // With two decimal digits, "5" becomes "0.05" and "1234" becomes "12.34".
+                    if (displayValue.Length <= value.DisplayNumberOfDecimalDigits)
                     {
-                        displayValue = "0" + displayValue;
+                        displayValue = displayValue.PadLeft(value.DisplayNumberOfDecimalDigits + 1, '0');
                     }
                     displayValue = displayValue.Insert(displayValue.Length - value.DisplayNumberOfDecimalDigits, ".");
                 }

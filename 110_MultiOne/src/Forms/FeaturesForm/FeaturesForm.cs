@@ -913,7 +913,7 @@ namespace MultiOne.Forms.FeaturesForm
             {
                 ExecuteRead();
             }
-            else if (status == OemProtectionStatus.Failed)
+            else
             {
                 Status = ReadWriteStatus.Idle;
             }
@@ -943,11 +943,15 @@ namespace MultiOne.Forms.FeaturesForm
 
         private void OemReadoutProtectionForWritingNetwork(OemProtectionStatus status, string message)
         {
-            // Only Success or Skip continues the network write. Other outcomes take no action
-            // here.
+            // Only Success or Skip continues the network write. Other outcomes end the action.
             if (status == OemProtectionStatus.Success || status == OemProtectionStatus.Skip)
             {
                 ExecuteWriteNetwork();
+            }
+            else
+            {
+                CloseWaitingForm();
+                Status = ReadWriteStatus.Idle;
             }
         }
 
@@ -1420,10 +1424,11 @@ namespace MultiOne.Forms.FeaturesForm
                     {
                         // A feature is queued for recovery only if its script handler flagged a
                         // recoverable read error and the value just read is valid. The whole
-                        // MultiOneFeatureInfo is added once for each FeatureInfo that qualifies.
+                        // MultiOneFeatureInfo is added only once, however many FeatureInfos qualify.
                         if (featureInfo.ScriptHandler != null &&
                             featureInfo.ScriptHandler.RecoverableErrorDetectedDuringRead &&
-                            featureInfo.ViewModel.IsValid)
+                            featureInfo.ViewModel.IsValid &&
+                            !recoverableFeatures.Contains(multiOneFeatureInfo))
                         {
                             recoverableFeatures.AddLast(multiOneFeatureInfo);
                         }

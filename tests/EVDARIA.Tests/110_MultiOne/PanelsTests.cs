@@ -405,5 +405,71 @@ namespace EVDARIA.Tests.MultiOne
                 CommunicationManager.Instance.StopServices();
             }
         }
+
+        /// <summary>
+        /// Features panel, File > Save with the DALI settings (FeaturesFormDaliSettingsController.GetDaliSettings): the
+        /// network check, then the selected device's groups from the bus. Each device gets its own: a device that does
+        /// not answer lists no groups of the device before, and a device in a group keeps no status text of the device
+        /// before.
+        /// </summary>
+        [Fact]
+        public void DaliSettingsListTheSelectedDevicesOwnGroupsAndStatus()
+        {
+            Panels(out var data, out var node);
+            try
+            {
+                // A second SimLED 75W at short address 4, which is not on the bus.
+                var absent = new DeviceNode(ProtocolType.Dali)
+                {
+                    Address = new DaliAddress(4), Name = "SimLED 75W DALI", Version = "2.1", NodeInfo = new DaliNodeInfo(),
+                    SupportsMemoryBanks = true, NameRead = true, VersionRead = true
+                };
+                absent.DeviceType.Add(DeviceType.LED);
+                var root = CommunicationManager.Instance.GetNetworkLayout(data.PreferencesManager.Preferences.SelectedProtocol).Root;
+                root.AddNode(absent);
+                using (var loaded = new ManualResetEventSlim())
+                {
+                    EventHandler onLoaded = (s, e) => loaded.Set();
+                    data.DeviceLayer.DevicesLoaded += onLoaded;
+                    data.DeviceLayer.LoadDevices(root, ApplicationState.ApplicationType);
+                    data.DeviceLayer.DevicesLoaded -= onLoaded;
+                    Assert.True(loaded.Wait(5000));
+                }
+                // Device 3 joins DALI group 1.
+                var addToGroup1 = (int)CommunicationManager.Instance.GetCommands(CommType.DALI).CommandsTable.Rows.Cast<System.Data.DataRow>().Single(r => (string)r["Name"] == "ADD_TO_GROUP_1")["Cmd"];
+                using (var done = new ManualResetEventSlim())
+                {
+                    CommunicationManager.Instance.CmdWrite(node, new[] { addToGroup1 }, new byte[] { 0 }, m => done.Set());
+                    Assert.True(done.Wait(5000));
+                }
+
+                using (var main = new Form())
+                {
+                    main.CreateControl();
+                    var controller = new global::MultiOne.Forms.FeaturesForm.FeaturesFormDaliSettingsController(data.DeviceLayer, CommunicationManager.Instance, main);
+                    Func<NetworkNode, string> settingsOf = device =>
+                    {
+                        data.DeviceLayer.SetSelectedDevice(device);
+                        string settings = null;
+                        // The device that does not answer gets the controller's message, answered here.
+                        var answered = device != absent;
+                        FeaturesTests.Run(() =>
+                        {
+                            var groups = controller.GetDaliSettings().Groups;
+                            settings = groups.Status + ":" + string.Join(",", groups.Group);
+                        }, () => settings != null && answered, ("ZentevikMessageBox", box => { answered = true; box.DialogResult = DialogResult.OK; }));
+                        return settings;
+                    };
+
+                    Assert.Equal(":1", settingsOf(node));
+                    Assert.Equal("NoDataAvailable:", settingsOf(absent));
+                    Assert.Equal(":1", settingsOf(node));
+                }
+            }
+            finally
+            {
+                CommunicationManager.Instance.StopServices();
+            }
+        }
     }
 }

@@ -54,6 +54,7 @@ namespace MultiOne.Forms.FeaturesForm
 
             // Groups are queried only when the network check returned OK; after a collision or
             // failure the Status text from the check is kept.
+            _daliSettings.Groups.Group.Clear();
             if (_networkStatusValid)
             {
                 QueryGroups();
@@ -88,8 +89,8 @@ namespace MultiOne.Forms.FeaturesForm
                 QueryGroupsHandler(root);
             });
 
-            // Old group names are removed on every call, but Status is written only when no group
-            // holds the device.
+            // Old group names are removed on every call, and Status is set to "Unassigned" only
+            // when no group holds the device; otherwise it is cleared.
             _daliSettings.Groups.Group.Clear();
             bool unassigned = true;
             foreach (NetworkNode node in root.Groups)
@@ -105,6 +106,10 @@ namespace MultiOne.Forms.FeaturesForm
             if (unassigned)
             {
                 _daliSettings.Groups.Status = "Unassigned";
+            }
+            else
+            {
+                _daliSettings.Groups.Status = null;
             }
         }
 

@@ -523,8 +523,8 @@ namespace MultiOne.Forms
 		}
 
 		/// <summary>
-		/// Protocols other than DaliSerial and Default throw here. It is reached only when the mode
-		/// is not All.
+		/// Protocols other than DaliSerial and Default use the ArtNet mapping. It is reached only
+		/// when the mode is not All.
 		/// </summary>
 		private MultiOnePanels ConvertApplicationModeToPanel(MainForm.ApplicationMode mode)
 		{
@@ -535,7 +535,7 @@ namespace MultiOne.Forms
 				case CommType.CommTypeDefault:
 					return ConvertApplicationModeToDefaultPanel(mode);
 				default:
-					throw new ArgumentOutOfRangeException();
+					return ConvertApplicationModeToArtNetPanel(mode);
 			}
 		}
 

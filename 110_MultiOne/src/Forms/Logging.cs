@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using CommLayerInterface;
@@ -326,7 +327,11 @@ namespace MultiOne.Forms
             // Bytes are shown as hyphen-separated hex, for example { 0x01, 0xA0 } becomes "01-A0".
             // Null data gives an empty field.
             string data = message.Data != null ? BitConverter.ToString(message.Data) : string.Empty;
-            row.ItemArray = new object[] { message.TimeStamp, address, result, command, dataLocation, data, status };
+            // The values follow the column order set in the constructor: Timestamp, Address,
+            // Description, Result, Status. Command, data location and data share the Description
+            // field, the empty ones left out.
+            string description = string.Join(" ", new[] { command, dataLocation, data }.Where(part => part.Length > 0));
+            row.ItemArray = new object[] { message.TimeStamp, address, description, result, status };
             _messagesTable.Rows.InsertAt(row, 0);
 
             // Rows go in at the top, so the last row is the oldest. Removing one row per insert

@@ -312,6 +312,31 @@ namespace EVDARIA.Tests.MultiOne
             }
         }
 
+        /// <summary>
+        /// Logging panel in the Expert profile: a message the communication layer handled is listed with its command
+        /// and data in the Description column and its result.
+        /// </summary>
+        [Fact]
+        public void LoggingListsBusMessagesInTheExpertProfile()
+        {
+            var data = Connect();
+            try
+            {
+                var reply = Send(Command("QUERY_ACTUAL_LEVEL"));
+                var logging = new global::MultiOne.Forms.Logging(data) { IsHidden = false };
+                ApplicationState.ApplicationType = ApplicationProfile.Expert;
+                Call(logging, "MessageReceived", reply);
+
+                var row = Field<DataTable>(logging, "_messagesTable").Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "QUERY_ACTUAL_LEVEL 4D", "Success" }, new[] { "Description", "Result" }.Select(c => row[c]));
+            }
+            finally
+            {
+                ApplicationState.ApplicationType = ApplicationProfile.QualiLiteDtl;
+                CommunicationManager.Instance.StopServices();
+            }
+        }
+
         /// <summary>Detailed logging panel: each message the communication layer handles is listed with its result.</summary>
         [Fact]
         public void DetailedLoggingListsTheMessagesSentOnTheBus()

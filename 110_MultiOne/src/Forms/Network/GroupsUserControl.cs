@@ -92,9 +92,12 @@ namespace MultiOne.Forms.Network
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            _groupsViewModel.NetworkModel.NetworkChangedEvent -= ViewModelOnNetworkChangedEvent;
-            _groupsViewModel.NetworkModel.SelectedNetworkNodeChanged -= ViewModelOnSelectedNetworkNodeChanged;
-            _groupsViewModel.SupportsGroupsChanged -= GroupsViewModelOnSupportsGroupsChanged;
+            if (_groupsViewModel != null)
+            {
+                _groupsViewModel.NetworkModel.NetworkChangedEvent -= ViewModelOnNetworkChangedEvent;
+                _groupsViewModel.NetworkModel.SelectedNetworkNodeChanged -= ViewModelOnSelectedNetworkNodeChanged;
+                _groupsViewModel.SupportsGroupsChanged -= GroupsViewModelOnSupportsGroupsChanged;
+            }
 
             base.Dispose(disposing);
         }
@@ -330,6 +333,8 @@ namespace MultiOne.Forms.Network
 
                 // Drag and drop of a node will have to be handled separately, because if the user crtl key down, then it's a copy
                 treeGroups.DoDragDrop(hitNode.Clone(), effects);
+
+                _inDraggingMode = false;
             }
 
             // DoDragDrop returns only once the drag has ended, so this selection happens after any

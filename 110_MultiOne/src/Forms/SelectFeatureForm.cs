@@ -133,6 +133,11 @@ namespace MultiOne.Forms
         /// </summary>
         private static bool FeatureHasCheckbox(IFeatureDataHandlerFacade facade, ReadWriteStatus action)
         {
+            if (facade == null)
+            {
+                return false;
+            }
+
             switch (action)
             {
                 case Write:

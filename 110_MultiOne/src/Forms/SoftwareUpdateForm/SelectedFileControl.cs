@@ -91,7 +91,10 @@ namespace MultiOne.Forms.SoftwareUpdateForm
             {
                 // The executor's text becomes the dialog filter and must follow the
                 // "description|pattern" form, or OpenFileDialog throws ArgumentException.
-                openDialog.Filter += _executor.GetAcceptedFileTypes;
+                if (_executor != null)
+                {
+                    openDialog.Filter += _executor.GetAcceptedFileTypes;
+                }
                 openDialog.RestoreDirectory = true;
                 openDialog.Multiselect = false;
 

@@ -137,9 +137,9 @@ namespace MultiOne.Forms.Summary.Views
                 foreach (Parameter<bool> overridenInterfaceEnabled in _viewModel.OverrideInterfacesEnabled.Parameters)
                 {
                     string interfaceName = _viewModel.OverrideInterfaces.Parameters[_viewModel.OverrideInterfacesEnabled.Parameters.IndexOf(overridenInterfaceEnabled)].Value;
-                    if (overridenInterfaceEnabled.Value && _interfacesAndKeys.Any(x => x.Item1 == interfaceName))
+                    if (overridenInterfaceEnabled.Value && _interfacesAndKeys.Any(x => x.Item2 == interfaceName))
                     {
-                        AddInterfaceSummary(_interfacesAndKeys.First(x => x.Item1 == interfaceName).Item2);
+                        AddInterfaceSummary(interfaceName);
                     }
                 }
             }

@@ -62,8 +62,8 @@ namespace MultiOne.Forms.Summary.Views
         {
             lblPowerOnLevelValue.Text = _viewModel.PowerOnCCT.Value == MASK ? string.Empty : _viewModel.PowerOnCCT.Value.ToString();
             lblSystemFailureLevelValue.Text = _viewModel.SystemFailureCCT.Value == MASK ? string.Empty : _viewModel.SystemFailureCCT.Value.ToString();
-            lblMinLevelValue.Text = _viewModel.CCTCoolest.Value == MASK ? string.Empty : _viewModel.CCTCoolest.Value.ToString();
-            lblMaxLevelValue.Text = _viewModel.CCTWarmest.Value == MASK ? string.Empty : _viewModel.CCTWarmest.Value.ToString();
+            lblMinLevelValue.Text = _viewModel.CCTWarmest.Value == MASK ? string.Empty : _viewModel.CCTWarmest.Value.ToString();
+            lblMaxLevelValue.Text = _viewModel.CCTCoolest.Value == MASK ? string.Empty : _viewModel.CCTCoolest.Value.ToString();
             // The step is not compared with MASK, so it is always shown as a number.
             lblOperatingModeValue.Text = _viewModel.CCTStep.Value.ToString();
 

@@ -46,6 +46,7 @@ namespace MultiOne.Scheduler
             // The executor must exist before the schedule is built, because the commands
             // dictionary comes from it.
             _executor = new ScheduleExecutor(_commManager, _devLayer, traceabilityController);
+            SetSchedulerModificationPrivileges();
             InitializeNewScheduleAndSelectedProtocol();
             _executor.ScheduleStateChanged += ExecutorOnScheduleStateChanged;
             _executor.SelectedItemChanged += ExecutorOnSelectedItemChanged;
@@ -185,6 +186,8 @@ namespace MultiOne.Scheduler
                     ThreadingApp.ExecuteAction(
                         () => ZentevikMessageBox.Show(ex.Message, SchedulerResources.ErrorTitle, 
                             MessageBoxButtons.OK), this);
+                    UnsubscribeScheduleEvents();
+                    SubscribeScheduleEvents();
                 }
             }
         }
@@ -456,7 +459,7 @@ namespace MultiOne.Scheduler
             ThreadingApp.ExecuteAction(() => selectedItemGroupBox.Enabled = editControlsEnabled, this);
 
             ThreadingApp.ExecuteAction(() =>
-            addCmdButton.Enabled = CommandsDictionary().Any() && !running && _schedulerModificationsAllowed, this);
+            addCmdButton.Enabled = CommandsDictionary() != null && CommandsDictionary().Any() && !running && _schedulerModificationsAllowed, this);
             ThreadingApp.ExecuteAction(() => addDCButton.Enabled = !running && _schedulerModificationsAllowed, this);
             ThreadingApp.ExecuteAction(() => addForButton.Enabled = !running && _schedulerModificationsAllowed, this);
 
@@ -724,7 +727,10 @@ namespace MultiOne.Scheduler
             {
                 // The item's position in ScheduleItems is also its row index in the grid.
                 int index = Array.IndexOf(_schedule.ScheduleItems.ToArray(), item);
-                ThreadingApp.ExecuteAction(() => SetSelectedIndex(index), this);
+                if (index != -1)
+                {
+                    ThreadingApp.ExecuteAction(() => SetSelectedIndex(index), this);
+                }
             }
         }
 

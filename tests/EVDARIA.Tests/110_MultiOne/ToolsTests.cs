@@ -206,6 +206,25 @@ namespace EVDARIA.Tests.MultiOne
             }
         }
 
+        /// <summary>The Service profile may not change schedules: the scheduler panel opens with its add buttons off.</summary>
+        [Fact]
+        public void SchedulerOpensWithItsAddButtonsOffInTheServiceProfile()
+        {
+            var data = Connect();
+            try
+            {
+                ApplicationState.ApplicationType = ApplicationProfile.Service;
+                var form = new SchedulerForm(data, new global::Traceability.TraceabilityController(data.CommManager));
+                Assert.False(Field<Control>(form, "addCmdButton").Enabled);
+                Assert.False(Field<Control>(form, "addForButton").Enabled);
+            }
+            finally
+            {
+                ApplicationState.ApplicationType = ApplicationProfile.QualiLiteDtl;
+                CommunicationManager.Instance.StopServices();
+            }
+        }
+
         /// <summary>
         /// Sniffer panel: Start switches the simulated interface's frame scope on; a QUERY ACTUAL LEVEL to short
         /// address 0 shows as the forward frame (its command type and address from the DALI command table; its name

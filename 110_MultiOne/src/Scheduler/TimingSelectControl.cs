@@ -47,6 +47,10 @@ namespace MultiOne.Scheduler
             }
             else
             {
+                if (_selectedItem.UseStartTime)
+                {
+                    _selectedItem.StartTime = startTimeInputBox.Value;
+                }
                 // TimeOut must lie within the box's 0..100000 range, or NumericUpDown throws.
                 timeOutInputBox.Value = _selectedItem.TimeOut;
             }
@@ -69,6 +73,10 @@ namespace MultiOne.Scheduler
             if (_selectedItem != null)
             {
                 _selectedItem.UseStartTime = startTimeRadioBtn.Checked;
+                if (startTimeRadioBtn.Checked)
+                {
+                    _selectedItem.StartTime = startTimeInputBox.Value;
+                }
             }
         }
 

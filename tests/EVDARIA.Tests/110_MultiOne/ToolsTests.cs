@@ -225,6 +225,20 @@ namespace EVDARIA.Tests.MultiOne
             }
         }
 
+        /// <summary>Choosing a start time for a new schedule item gives the item the time its picker shows.</summary>
+        [Fact]
+        public void SchedulerItemTakesTheStartTimeItsPickerShows()
+        {
+            var item = new global::Scheduler.CmdItem();
+            using (var timing = new TimingSelectControl())
+            {
+                timing.Initialize(item);
+                Field<LordeMex.ZentevikRadioButton>(timing, "startTimeRadioBtn").Checked = true;
+                Assert.True(item.UseStartTime);
+                Assert.Equal(Field<DateTimePicker>(timing, "startTimeInputBox").Value, item.StartTime);
+            }
+        }
+
         /// <summary>
         /// Sniffer panel: Start switches the simulated interface's frame scope on; a QUERY ACTUAL LEVEL to short
         /// address 0 shows as the forward frame (its command type and address from the DALI command table; its name

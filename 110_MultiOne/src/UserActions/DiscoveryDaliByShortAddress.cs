@@ -271,9 +271,9 @@ namespace MultiOne.UserActions
             }
             else if (e.ResultStatus == CommissioningStatus.NoDevicesFound)
             {
-                // The unique addresses from the scan are not identified on this path; loading
-                // starts directly.
-                LoadDevices();
+                // With nothing newly commissioned, the unique addresses from the scan are
+                // identified.
+                IdentifyDevices(_discoveredUniqueShortAddresses);
             }
         }
 

@@ -78,10 +78,17 @@ namespace MultiOneWorkflow
                         continue;
                     }
 
-                    // Dictionary.Add throws ArgumentException if argument1 is already a key. This
-                    // happens when a second, different argument2 also conflicts with argument1.
-                    // The caller catches and logs it, and the pairs gathered up to then are lost.
-                    doNotCombineDictionaryTuple.Add(argument1, argument2);
+                    // A key holds one value, so when argument1 is already a key because a second,
+                    // different argument2 also conflicts with it, the pair is stored the other way round.
+                    if (!doNotCombineDictionaryTuple.ContainsKey(argument1))
+                    {
+                        doNotCombineDictionaryTuple.Add(argument1, argument2);
+                    }
+                    else if (!doNotCombineDictionaryTuple.ContainsKey(argument2))
+                    {
+                        doNotCombineDictionaryTuple.Add(argument2, argument1);
+                    }
+
                     doNotCombineWithTuples.Add(new Tuple<IArgument, IArgument>(argument1, argument2));
                     // The reverse order is stored so the same pair met later from the other side
                     // is not reported a second time.

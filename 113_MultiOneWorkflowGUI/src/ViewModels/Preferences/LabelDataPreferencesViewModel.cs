@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
@@ -718,18 +719,31 @@ namespace MultiOneWorkflowGUI.ViewModels.Preferences
                     // text.
                     DynamicLabel = string.Empty;
 
-                    Bitmap bmp = label.CreateLabel(_dynamicLabelSize, customLabelSettings, items, displayValues);
-
-                    // Converts the GDI+ bitmap into a WPF BitmapSource through a GDI HBITMAP
-                    // handle.
-                    LabelPreview = Imaging.CreateBitmapSourceFromHBitmap(
-                    bmp.GetHbitmap(),
-                    IntPtr.Zero,
-                    Int32Rect.Empty,
-                    BitmapSizeOptions.FromEmptyOptions());
+                    using (Bitmap bmp = label.CreateLabel(_dynamicLabelSize, customLabelSettings, items, displayValues))
+                    {
+                        // Converts the GDI+ bitmap into a WPF BitmapSource through a GDI HBITMAP
+                        // handle.
+                        IntPtr hBitmap = bmp.GetHbitmap();
+                        try
+                        {
+                            LabelPreview = Imaging.CreateBitmapSourceFromHBitmap(
+                            hBitmap,
+                            IntPtr.Zero,
+                            Int32Rect.Empty,
+                            BitmapSizeOptions.FromEmptyOptions());
+                        }
+                        finally
+                        {
+                            DeleteObject(hBitmap);
+                        }
+                    }
                 }
             }
         }
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         private string GetPreviewValueforFeature(LabelFeature feature)
         {

@@ -142,7 +142,7 @@ namespace LordeMex.Features
 
         [Description("Alo Min Enabled")]
         [Category("Behavior")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool HasAloMin
         {
             get
@@ -295,13 +295,17 @@ namespace LordeMex.Features
         {
             // The lower-limit slider is enabled only when it is shown and the feature box is
             // checked.
-            aloSlider.Enabled = enabledCheckBox.Checked;
+            aloSlider.Enabled = enabledCheckBox.Checked && _configuringAllowed;
             lblAloMin.Visible = _hasAloMin;
             aloMinSlider.Visible = _hasAloMin;
             aloMinSlider.Enabled = _hasAloMin && enabledCheckBox.Checked;
             if (_hasAloMin)
             {
                 SetInnerMinValue();
+            }
+            else
+            {
+                aloSlider.InnerMinValue = _minimum;
             }
         }
 
@@ -310,7 +314,7 @@ namespace LordeMex.Features
             // ConfiguringAllowed drives only the level slider. The lower-limit slider's enabled
             // state comes only from ExecuteUpdates.
             enabledCheckBox.Enabled = _enablingAllowed;
-            aloSlider.Enabled =  _configuringAllowed;
+            aloSlider.Enabled = enabledCheckBox.Checked && _configuringAllowed;
         }
 
         private void EnabledCheckBoxCheckChangedEvent(object sender, EventArgs e)
@@ -345,7 +349,10 @@ namespace LordeMex.Features
             // Listeners get AloMinValueChanged before the level slider is pulled up to the new
             // limit. Value can still be below AloMinValue while they run.
             InvokeMinValueChanged();
-            SetInnerMinValue();
+            if (_hasAloMin)
+            {
+                SetInnerMinValue();
+            }
         }
 
         /// <summary>

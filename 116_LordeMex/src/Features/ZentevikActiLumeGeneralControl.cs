@@ -778,11 +778,11 @@ namespace LordeMex.Features
             // Only a null sender is caught here. A sender of another type fails at the cast above.
             if (textBox == null) { return; }
 
-            // An empty box becomes "0" and returns early, so no values-changed notification is
-            // raised in this case, unlike the paths below.
+            // An empty box becomes "0" and is reported as a change, like the paths below.
             if (textBox.Text == string.Empty)
             {
                 textBox.Text = "0";
+                InvokeValuesChanged();
                 return;
             }
 

@@ -939,11 +939,11 @@ namespace LordeMex.Features
                 return;
             }
 
-            // Empty text becomes "0" and the method returns without InvokeValuesChanged, so
-            // clearing a box is not reported as a change.
+            // Empty text becomes "0" and clearing a box is reported as a change.
             if (textBox.Text == string.Empty)
             {
                 textBox.Text = "0";
+                this.InvokeValuesChanged();
                 return;
             }
 

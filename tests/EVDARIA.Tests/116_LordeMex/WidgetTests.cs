@@ -264,6 +264,27 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void ActiLumeSceneReportsAClearedDimLevel()
+        {
+            using (var form = new Form())
+            {
+                var scene = new ZentevikActiLumeSceneControl(true);
+                form.Controls.Add(scene);
+                form.Show();
+                scene.Group1DimLevel = 40;
+                int changes = 0;
+                scene.ValuesChanged += (s, e) => changes++;
+                var box = Descendants(scene).OfType<ZentevikTextBox>().Single(b => b.Name == "txtGroup1DimLevel");
+
+                box.Text = string.Empty;
+                typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(box, new object[] { new System.ComponentModel.CancelEventArgs() });
+                Assert.Equal(0, scene.Group1DimLevel);
+                Assert.Equal(1, changes);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -76,10 +76,13 @@ namespace LordeMex.Features
                 // the same data repeatedly does not discard an edit in progress.
                 if (value != null && !Validation.DataTablesEqual(_tableValues, value))
                 {
-                    _tableValues = value;
-                    // The grid is rebuilt on the grid's thread, so the new table may not yet be
-                    // displayed when the setter returns.
-                    Threading.ExecuteActionAsync(PutValuesInGrid, dgvValues);
+                    // The table is replaced and the grid rebuilt on the grid's thread, so the new
+                    // table may not yet be displayed or returned when the setter returns.
+                    Threading.ExecuteActionAsync(() =>
+                    {
+                        _tableValues = value;
+                        PutValuesInGrid();
+                    }, dgvValues);
                 }
             }
         }
@@ -176,10 +179,11 @@ namespace LordeMex.Features
             {
                 int cellValueOnCell;
                 // When the text is not an integer the editor text is reset to the stored cell
-                // value, and cellValueOnCell stays 0 for the ordering checks below.
+                // value and the ordering checks below are skipped.
                 if (!int.TryParse(Convert.ToString(e.FormattedValue), out cellValueOnCell))
                 {
                     dgvValues.EditingControl.Text = dgvValues[e.ColumnIndex, e.RowIndex].Value.ToString();
+                    return;
                 }
                 // Row 0 is the upper setpoint and must not fall below row 1; for example, typing
                 // 20 when row 1 holds 25 is replaced with 25.
@@ -248,7 +252,7 @@ namespace LordeMex.Features
             // Character 13 is Enter.
             if (c == (char)13)
             {
-                ((DataGrid)sender).CausesValidation = true;
+                ((Control)sender).CausesValidation = true;
             }
         }
 
@@ -272,9 +276,11 @@ namespace LordeMex.Features
 
         private void PutValuesInGrid()
         {
-            // Ends any open edit first so a pending edit is not applied against the table being
-            // replaced.
+            // Ends any open edit first without DgvValuesCellEndEdit, so the old grid rows are not
+            // copied into the new table.
+            dgvValues.CellEndEdit -= DgvValuesCellEndEdit;
             dgvValues.EndEdit();
+            dgvValues.CellEndEdit += DgvValuesCellEndEdit;
             var dt = (DataTable)dgvValues.DataSource;
             dt.Rows.Clear();
 

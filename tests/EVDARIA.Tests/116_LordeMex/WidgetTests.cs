@@ -285,6 +285,35 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void ActiveCoolingTableKeepsANewTableSetDuringAnEditAndTakesEnter()
+        {
+            using (var form = new Form())
+            {
+                var table = new ZentevikActiveCoolingTableControl();
+                form.Controls.Add(table);
+                form.Show();
+                DataTable Values(int up, int down)
+                {
+                    var values = new DataTable();
+                    values.Columns.Add("Labels", typeof(string));
+                    values.Columns.Add("Values", typeof(int));
+                    values.Rows.Add("T up", up);
+                    values.Rows.Add("T down", down);
+                    return values;
+                }
+                table.Values = Values(30, 20);
+                var grid = Descendants(table).OfType<DataGridView>().Single();
+                grid.CurrentCell = grid[1, 1];
+                grid.BeginEdit(true);
+
+                table.Values = Values(50, 40);
+                Assert.Equal(new[] { 50, 40 }, table.Values.Rows.Cast<DataRow>().Select(r => (int)r[1]).ToArray());
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new KeyPressEventArgs('\r') });
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

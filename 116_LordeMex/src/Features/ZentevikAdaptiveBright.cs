@@ -69,7 +69,11 @@ namespace LordeMex.Features
         private void ReferenceMainsVoltageChangedEvent(object sender, EventArgs e) => OnChangedReferenceMainsVoltage();
 
         /// <summary>Fired when value of configuration method is changed</summary>
-        private void ConfigurationMethodChangedEvent(object sender, EventArgs e) => OnChangedConfigurationMethod();
+        private void ConfigurationMethodChangedEvent(object sender, EventArgs e)
+        {
+            UpdateEnabledStateOfMinMaxDimming(cbConfigurationMethod.SelectedIndex);
+            OnChangedConfigurationMethod();
+        }
 
         /// <summary>Fired when value of light output limitation is changed</summary>
         private void LightOutputLimitationOnCurveChangedEvent(object sender, EventArgs e) => OnChangedLightOutputLimitationOnCurve();
@@ -198,9 +202,9 @@ namespace LordeMex.Features
                 // The index is set before the enabled state is updated. Both steps take the same
                 // value, so they agree even if the combobox refuses the index.
                 Threading.ExecuteAction(() => (cbConfigurationMethod.SelectedIndex) = value, this);
-                // The enabled state of the power and exponent fields follows only this setter.
-                // ConfigurationMethodChangedEvent only raises the event, so a selection made in
-                // the combobox itself leaves those fields as they were.
+                // The enabled state of the power and exponent fields follows this setter.
+                // ConfigurationMethodChangedEvent also updates it, so a selection made in
+                // the combobox itself updates those fields too.
                 Threading.ExecuteAction(() => UpdateEnabledStateOfMinMaxDimming(value), this);
             }
         }

@@ -352,6 +352,7 @@ namespace LordeMex.Features
 
     private void EnabledCheckBoxCheckChangedEvent(object sender, EventArgs e)
     {
+      ExecuteUpdates();
       InvokeEnabledChanged();
     }
 

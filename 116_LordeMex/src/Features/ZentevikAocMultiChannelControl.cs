@@ -387,8 +387,9 @@ namespace LordeMex.Features
 
         private void InitNumberOfActiveChannelsComboBox()
         {
+            int activeChannels = _numberOfActiveChannels;
             InitializeComboBox(cboNumberOfChannels, _maxNumberOfChannels);
-            SetComboBoxValue(cboNumberOfChannels, _numberOfActiveChannels);
+            SetComboBoxValue(cboNumberOfChannels, activeChannels);
         }
 
         private void UpdateActiveChannelsSlidersVisibility()
@@ -407,14 +408,14 @@ namespace LordeMex.Features
         }
 
         /// <summary>
-        /// Ignores _enabledValue, so whichever of this and ExecuteUpdates runs last decides whether
-        /// the sliders and combo box are enabled.
+        /// Like ExecuteUpdates, enables the sliders and combo box only when configuring is allowed
+        /// and the feature is enabled.
         /// </summary>
         private void ConfigureAllowedUpdates()
         {
-            cboNumberOfChannels.Enabled = _configuringAllowed;
+            cboNumberOfChannels.Enabled = _configuringAllowed && _enabledValue;
             _labels.ForEach(x => x.Enabled = _configuringAllowed);
-            _sliders.ForEach(x => x.Enabled = _configuringAllowed);
+            _sliders.ForEach(x => x.Enabled = _configuringAllowed && _enabledValue);
         }
 
         private void FeatureEnabledChangedEvent(object sender, EventArgs e)
@@ -425,9 +426,10 @@ namespace LordeMex.Features
             {
                 return;
             }
-            // A user toggle only updates the field. ExecuteUpdates is not called, so slider
-            // enabled states stay as they were.
+            // A user toggle updates the field and refreshes the slider and combo box enabled
+            // states through ExecuteUpdates.
             _enabledValue = chkEnabled.Checked;
+            ExecuteUpdates();
 
             FeatureEnabledChanged?.Invoke(this, e);
         }
@@ -439,9 +441,11 @@ namespace LordeMex.Features
                 return;
             }
 
-            // Only the field follows the combo box here. Slider visibility and inner ranges are
-            // not refreshed, unlike in the NumberOfActiveChannels setter.
+            // The field, slider visibility and inner ranges follow the combo box here, as in the
+            // NumberOfActiveChannels setter.
             _numberOfActiveChannels = GetComboBoxValue(cboNumberOfChannels);
+            UpdateActiveChannelsSlidersVisibility();
+            UpdateSliderInnerRange();
             NumberOfActiveChannelsChanged?.Invoke(this, e);
         }
 

@@ -314,6 +314,24 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void AocMultiChannelKeepsItsActiveChannelsAndShowsTheChannelsTheUserSelects()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikAocMultiChannelControl();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.NumberOfActiveChannels = 1;
+                editor.MaxNumberOfChannels = 3;
+                Assert.Equal(1, editor.NumberOfActiveChannels);
+
+                Descendants(editor).OfType<ComboBox>().Single().SelectedIndex = 2;
+                Assert.Equal(3, editor.NumberOfActiveChannels);
+                Assert.Equal(3, Descendants(editor).OfType<ZentevikSlider>().Count(s => s.Visible));
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -452,7 +452,7 @@ namespace LordeMex.Features
 		{
 			_labels.ForEach(x => x.Enabled = _configuringAllowed);
 
-			_sliders.ForEach(x => x.Enabled = _configuringAllowed);
+			_sliders.ForEach(x => x.Enabled = _configuringAllowed && _enabledValue);
 		}
 
 		/// <summary>

@@ -67,9 +67,9 @@ namespace LordeMex.Features
 			{
 				CheckDisposedStatus();
 
-				// Compared with the last value set, not the current selection, so setting the same
-				// value again after a user change does not reselect it.
-				if (_auxSupplyVoltage != value)
+				// Compared with the current selection, so setting the same value again after a
+				// user change reselects it.
+				if (AuxSupplyVoltage != value)
 				{
 					_auxSupplyVoltage = value;
 

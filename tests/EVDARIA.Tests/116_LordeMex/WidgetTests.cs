@@ -332,6 +332,23 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void AuxPowerSupplyShowsTheVoltageSetAgainAfterTheUserChoseAnother()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikAuxPowerSupplyControl();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.AuxSupplyVoltageList = new List<KeyValuePair<byte, string>> { new(0, "12 V"), new(1, "24 V"), new(2, "48 V") };
+                editor.AuxSupplyVoltage = 1;
+
+                Descendants(editor).OfType<ComboBox>().Single().SelectedIndex = 2;
+                editor.AuxSupplyVoltage = 1;
+                Assert.Equal(1, editor.AuxSupplyVoltage);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

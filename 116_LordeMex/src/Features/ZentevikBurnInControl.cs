@@ -327,14 +327,15 @@ namespace LordeMex.Features
 
         private void DefaultTimeCheckBoxCheckChangedEvent(object sender, EventArgs e)
         {
-            // The slider is editable only when burn-in is on and its own default is not used.
-            burninTimeSlider.Enabled = burninEnabledCheckBox.Checked && !defaultTimeCheckBox.Checked;
+            // The slider is editable only when configuring is allowed, burn-in is on and its own
+            // default is not used.
+            burninTimeSlider.Enabled = _configuringAllowed && burninEnabledCheckBox.Checked && !defaultTimeCheckBox.Checked;
             InvokeValuesChanged();
         }
 
         private void DefaultLevelCheckBoxCheckChangedEvent(object sender, EventArgs e)
         {
-            burninLevelSlider.Enabled = burninEnabledCheckBox.Checked && !defaultLevelCheckBox.Checked;
+            burninLevelSlider.Enabled = _configuringAllowed && burninEnabledCheckBox.Checked && !defaultLevelCheckBox.Checked;
             InvokeValuesChanged();
         }
 
@@ -360,13 +361,12 @@ namespace LordeMex.Features
 
         private void BurninEnabledCheckBoxCheckChangedEvent(object sender, EventArgs e)
         {
-            burninLevelSlider.Enabled = burninEnabledCheckBox.Checked && !defaultLevelCheckBox.Checked;
-            burninTimeSlider.Enabled = burninEnabledCheckBox.Checked && !defaultTimeCheckBox.Checked;
-            // The default check boxes follow the enable switch. This handler ignores
-            // ConfiguringAllowed, so re-enabling burn-in can re-enable them even when configuring
-            // is disallowed.
-            defaultLevelCheckBox.Enabled = burninEnabledCheckBox.Checked;
-            defaultTimeCheckBox.Enabled = burninEnabledCheckBox.Checked;
+            burninLevelSlider.Enabled = _configuringAllowed && burninEnabledCheckBox.Checked && !defaultLevelCheckBox.Checked;
+            burninTimeSlider.Enabled = _configuringAllowed && burninEnabledCheckBox.Checked && !defaultTimeCheckBox.Checked;
+            // The default check boxes follow the enable switch, and stay disabled while
+            // configuring is disallowed.
+            defaultLevelCheckBox.Enabled = _configuringAllowed && burninEnabledCheckBox.Checked;
+            defaultTimeCheckBox.Enabled = _configuringAllowed && burninEnabledCheckBox.Checked;
             // Only FeatureEnabledChanged is raised here. Toggling the enable switch does not raise
             // ValuesChanged.
             InvokeFeatureEnabledChanged();

@@ -738,11 +738,15 @@ namespace LordeMex.Features
         /// </summary>
         private void NumberOfCurvesValueChangedEvent(object sender, EventArgs e)
         {
+            bool wasSuspended = _suspendEvents;
             SuspendEvents();
             NumberOfCurvesValue = (int)nudNumberOfCurves.Value;
-            // This always clears the flag, even when the host had called SuspendEvents before the
+            // The flag is cleared only when the host had not called SuspendEvents before the
             // change.
-            ResumeEvents();
+            if (!wasSuspended)
+            {
+                ResumeEvents();
+            }
             InvokeNumberOfCurvesChanged();
         }
 

@@ -349,6 +349,26 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void CctMultiChannelRaisesNoCurveEventsWhileTheHostHoldsThem()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikCctMultiChannelControl();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.SetNumberOfCctCurveValueNumericUpDown(1, 4);
+                int events = 0;
+                editor.NumberOfCurvesChanged += (s, e) => events++;
+                editor.CctCurveChanged += (s, e) => events++;
+
+                editor.SuspendEvents();
+                editor.NumberOfCurvesValue = 3;
+                editor.ResumeEvents();
+                Assert.Equal(0, events);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

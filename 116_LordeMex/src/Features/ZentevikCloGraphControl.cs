@@ -40,12 +40,9 @@ namespace LordeMex.Features
         /// more then calling the constructor.
         /// </summary>
         public ZentevikCloGraphControl()
+            // The graph is built with the fields' default values, with no snapping on the hours axis.
+            : this(100, 120000, 0, false)
         {
-            // This constructor never creates _graphControl, so the decorator below wraps a null
-            // control and the graph panel stays empty.
-            InitializeComponent();
-
-            _graphDecorator = new ZentevikStatusDecorator(_graphControl);
         }
 
         /// <summary>
@@ -296,9 +293,8 @@ namespace LordeMex.Features
         }
 
         /// <summary>
-        /// Writes graph edits back into _cloValues by index. This assumes the graph still has
-        /// exactly 2*Count points for bars, or Count+1 for lines, otherwise the index runs past the
-        /// list.
+        /// Writes graph edits back into _cloValues by index. Points beyond the stored list are
+        /// appended to it.
         /// </summary>
         private void GraphControlOnGraphChanged(Object sender, GraphChangedEventArgs graphChangedEventArgs)
         {
@@ -324,7 +320,14 @@ namespace LordeMex.Features
                         Int32 xValue = (Int32)Math.Round(pointValue.X * CONVERSION_FACTOR);
                         Int32 yValue = (Int32)Math.Round(pointValue.Y);
 
-                        this._cloValues[index] = new PointF(xValue, yValue);
+                        if (index < this._cloValues.Count)
+                        {
+                            this._cloValues[index] = new PointF(xValue, yValue);
+                        }
+                        else
+                        {
+                            this._cloValues.Add(new PointF(xValue, yValue));
+                        }
                         index++;
                     }
                 }

@@ -15,9 +15,7 @@ namespace EVDARIA.Tests.Widgets
         {
             var editors = typeof(ZentevikSlider).Assembly.GetTypes()
                 .Where(t => t.Namespace == "LordeMex.Features" && typeof(UserControl).IsAssignableFrom(t) && !t.IsAbstract
-                            && t.IsPublic && t.GetConstructor(Type.EmptyTypes) != null
-                            // its parameterless constructor is the designer's: it leaves the graph out, as its comment says
-                            && t != typeof(ZentevikCloGraphControl))
+                            && t.IsPublic && t.GetConstructor(Type.EmptyTypes) != null)
                 .Select(t => (t.Name, Create: (Func<Control>)(() => (Control)Activator.CreateInstance(t))))
                 // the editors whose constructors take what their views know (the graph: its maxima)
                 .Concat(new (string Name, Func<Control> Create)[]

@@ -434,6 +434,7 @@ namespace LordeMex.Features
         /// <param name="e">Event arguments.</param>
         private void EnabledCheckBoxCheckChangedEvent(object sender, EventArgs e)
         {
+            ExecuteUpdates();
             InvokeEnabledChanged();
         }
 

@@ -599,7 +599,7 @@ namespace LordeMex.Features
             cbDataLength.DataSource = dataLength.ToList();
             cbDataLength.ValueMember = "Key";
             cbDataLength.DisplayMember = "Value";
-            cbDataLength.SelectedIndex = dataLength.First().Key;
+            cbDataLength.SelectedValue = dataLength.First().Key;
         }
 
         #endregion

@@ -369,6 +369,20 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void CodedLightInjectorStartsWithTheFirstDataLength()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikCodedLightInjectorControl();
+                form.Controls.Add(editor);
+                form.Show();
+
+                editor.InitializeDataLengthComboBox(new Dictionary<byte, string> { { 1, "1 byte" }, { 2, "2 bytes" }, { 4, "4 bytes" } });
+                Assert.Equal(1, editor.DataLength);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -2318,6 +2318,7 @@ namespace LordeMex.Features
             // The label is updated before subscribers are told, so they see matching text. The
             // label is updated even while events are held.
             SynchronizeFadeTimeLabel();
+            ExecuteUpdates();
             OnChangedFadeTime();
         }
 

@@ -165,8 +165,8 @@ namespace LordeMex.Features
                     Threading.ExecuteAction(() => chkPowerOnLevel.Checked = true, this);
                     return;
                 }
-                // The cached value blocks a repeated write. If the user moves the slider, the
-                // cache no longer matches it, so setting the old value again may be skipped.
+                // The cached value blocks a repeated write. It follows the slider when the user
+                // moves it, so setting the old value again still writes it.
                 if (_powerOnLevel != value)
                 {
                     _powerOnLevel = value;
@@ -1815,12 +1815,12 @@ namespace LordeMex.Features
         /// <param name="min">Minimum value to show for a selector.</param>
         public void InitializeSceneDefaults(int max, int min)
         {
-            // Applies to every ZentevikNumericUpDown in the tree, including operating mode and
-            // short address, not only the scene boxes. It matches the exact type, so subclasses
+            // Applies to every ZentevikNumericUpDown in the tree except operating mode and
+            // short address, which keep their own ranges. It matches the exact type, so subclasses
             // are skipped.
             LoopThroughAllControls(this, (c =>
             {
-                if (c.GetType() == typeof(ZentevikNumericUpDown))
+                if (c.GetType() == typeof(ZentevikNumericUpDown) && c != nudOperatingMode && c != nudShortAddress)
                 {
                     var element = c as ZentevikNumericUpDown;
                     if (element != null)
@@ -1994,6 +1994,7 @@ namespace LordeMex.Features
         /// </summary>
         private void PowerOnLevelValueChangedEvent(object sender, EventArgs e)
         {
+            _powerOnLevel = slPowerOnLevel.Value;
             UpdateSliderUnits();
             OnChangedPowerOnLevel();
         }

@@ -1442,14 +1442,16 @@ namespace LordeMex.Features
 
         /// <summary>
         /// Applies one range to every ZentevikNumericUpDown under this control, at any depth, for
-        /// both channels at once. Maximum is set before Minimum.
+        /// both channels at once, except the operating mode and short address boxes, which keep
+        /// their own ranges. Maximum is set before Minimum.
         /// </summary>
         public void InitializeSceneDefaults(int max, int min)
         {
             LoopThroughAllControls(this, c =>
             {
                 // The exact type is compared, so a subclass of ZentevikNumericUpDown is skipped.
-                if (c.GetType() == typeof(ZentevikNumericUpDown))
+                if (c.GetType() == typeof(ZentevikNumericUpDown) && c != nudOperatingMode && c != nudOperatingMode2
+                    && c != nudShortAddress && c != nudShortAddress2)
                 {
                     var nud = c as ZentevikNumericUpDown;
                     if (nud != null)

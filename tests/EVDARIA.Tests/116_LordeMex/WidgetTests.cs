@@ -383,6 +383,22 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void Dali102EditorShowsTheLevelSetAgainAfterTheUserMovedTheSlider()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikDali102Control { PowerOnLevelMax = 254 };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.PowerOnLevel = 100;
+                ((ZentevikSlider)editor.Controls.Find("slPowerOnLevel", true).Single()).Value = 150;
+                editor.PowerOnLevel = 100;
+
+                Assert.Equal(100, editor.PowerOnLevel);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -32,10 +32,10 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                // The compare is against the cached field, not the control. If the operator edits
-                // the box, this field keeps the old number, and setting that old number again is
-                // skipped even though the box shows something else.
-                if (_scene2_2 != value)
+                // The compare checks both the cached field and the control. If the operator edits
+                // the box, this field keeps the old number, so the box value is checked too and
+                // setting that old number again still reaches the box.
+                if (_scene2_2 != value || nudScene2_2.Value != value)
                 {
                     _scene2_2 = value;
                     // The UI write is passed to Threading.ExecuteAction with this control, so a
@@ -731,7 +731,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                if (_group0 != value)
+                if (_group0 != value || chkGroup0.Checked != value)
                 {
                     _group0 = value;
                     // Setting Checked from the UI thread can raise the checkbox's change event, so

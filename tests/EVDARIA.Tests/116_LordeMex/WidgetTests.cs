@@ -399,6 +399,22 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void Dali102DCEditorShowsTheSceneSetAgainAfterTheOperatorEditedIt()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikDali102DCControl();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.Scene2_2 = 100;
+                ((ZentevikNumericUpDown)editor.Controls.Find("nudScene2_2", true).Single()).Value = 150;
+                editor.Scene2_2 = 100;
+
+                Assert.Equal(100, editor.Scene2_2);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -125,7 +125,7 @@ namespace LordeMex.Features
                     return;
                 }
 
-                if (_emergencyLevel != value)
+                if (_emergencyLevel != value || slEmergencyLevel.Value != value)
                 {
                     _emergencyLevel = value;
                     Utility.Threading.ExecuteAction(() => slEmergencyLevel.Value = value, this);
@@ -216,7 +216,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                if (_prolongTime != value)
+                if (_prolongTime != value || slProlongTime.Value != value)
                 {
                     _prolongTime = value;
                     Utility.Threading.ExecuteAction(() => slProlongTime.Value = value, this);
@@ -276,7 +276,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                if (_functionTestInterval != value)
+                if (_functionTestInterval != value || slFunctionTestInterval.Value != value)
                 {
                     _functionTestInterval = value;
                     Utility.Threading.ExecuteAction(() => slFunctionTestInterval.Value = value, this);
@@ -336,7 +336,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                if (_durationTestInterval != value)
+                if (_durationTestInterval != value || slDurationTestInterval.Value != value)
                 {
                     _durationTestInterval = value;
                     Utility.Threading.ExecuteAction(() => slDurationTestInterval.Value = value, this);
@@ -396,7 +396,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                if (_testExecutionTimeout != value)
+                if (_testExecutionTimeout != value || slTestExecutionTimeout.Value != value)
                 {
                     _testExecutionTimeout = value;
                     Utility.Threading.ExecuteAction(() => slTestExecutionTimeout.Value = value, this);

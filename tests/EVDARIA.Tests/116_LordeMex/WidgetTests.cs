@@ -415,6 +415,20 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void Dali202EditorShowsATestIntervalOfZero()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikDali202Control();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.FunctionTestInterval = 0;
+
+                Assert.Equal(0, editor.FunctionTestInterval);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -33,9 +33,9 @@ namespace LordeMex.Features
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 175F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 275F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 166F));
-            this.tableLayoutPanel1.Controls.Add(this.txtLedBinCode, 0, 6);
+            this.tableLayoutPanel1.Controls.Add(this.txtLedBinCode, 1, 6);
             this.tableLayoutPanel1.Controls.Add(this.lblColorCode, 0, 5);
-            this.tableLayoutPanel1.Controls.Add(this.txtColorCode, 0, 5);
+            this.tableLayoutPanel1.Controls.Add(this.txtColorCode, 1, 5);
             this.tableLayoutPanel1.Controls.Add(this.lblDeviceModel, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.txtDeviceModel, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.lblDeviceLabel, 0, 2);

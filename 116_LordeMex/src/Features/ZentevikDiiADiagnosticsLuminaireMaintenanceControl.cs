@@ -22,8 +22,8 @@ namespace LordeMex.Features
         readonly ZentevikStatusDecorator _decoratorInternalControlGearReferenceTemperature;
         readonly ZentevikStatusDecorator _decoratorRatedMedianUsefulLightSourceStarts;
         /// <summary>
-        /// Starts false, but the designer leaves the table enabled, so until this is first set true
-        /// and back to false, the fields stay editable.
+        /// Starts false, but the designer leaves the table enabled, so until this is first set,
+        /// the fields stay editable.
         /// </summary>
         bool _configuringAllowed;
 
@@ -232,9 +232,9 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                // Only a real change touches the UI, so repeated sets with the same value do no
-                // cross-thread work.
-                if (_configuringAllowed != value)
+                // Only a change of the field or the table's state touches the UI, so repeated sets
+                // with the same value do no cross-thread work.
+                if (_configuringAllowed != value || tlpDiiADiagnosticsLuminaireMaintenance.Enabled != value)
                 {
                     _configuringAllowed = value;
                     // Disabling the whole table disables all three boxes and their labels

@@ -114,9 +114,9 @@ namespace LordeMex.Features
             set
             {
                 CheckDisposedStatus();
-                // The checkbox is set on the calling thread, while the combo Enabled states go
-                // through Utility.Threading.ExecuteAction.
-                chkEnabledGrouping.Checked = value;
+                // The checkbox and the combo Enabled states all go through
+                // Utility.Threading.ExecuteAction.
+                Utility.Threading.ExecuteAction(new Action(() => chkEnabledGrouping.Checked = value), this);
                 Utility.Threading.ExecuteAction(new Action(() => cbGroupSize.Enabled = value), this);
                 Utility.Threading.ExecuteAction(new Action(() => cbGroupAddress.Enabled = value), this);
             }

@@ -51,9 +51,9 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
 
-                // Only a real change schedules ExecuteUpdates. The field starts false while the
-                // check box starts enabled, so setting false first has no visible effect.
-                if (_enablingAllowed != value)
+                // ExecuteUpdates is scheduled when the field or the check box differs from the
+                // new value, since the field starts false while the check box starts enabled.
+                if (_enablingAllowed != value || enableCheckBoxDtlLock.Enabled != value)
                 {
                     _enablingAllowed = value;
                     Threading.ExecuteAction(ExecuteUpdates, this);

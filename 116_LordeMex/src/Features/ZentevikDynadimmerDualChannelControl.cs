@@ -527,8 +527,8 @@ namespace LordeMex.Features
             set
             {
                 CheckDisposedStatus();
-                // Applied on every set, even without a change. Visibility is looked up by the
-                // fade-time name among the grid columns.
+                // Applied on every set, even without a change. Visibility is applied to the
+                // fade-time row of each grid.
                 _showFadeTime = value;
                 EnabledDisableFadeTimeChannelOne();
                 EnabledDisableFadeTimeChannelTwo();
@@ -695,6 +695,8 @@ namespace LordeMex.Features
             {
                 zentevikDataGridView1Channel1.Columns[0].Selected = true;
             }
+
+            EnabledDisableFadeTimeChannelOne();
         }
 
         private void PutValuesInGridChannelTwo()
@@ -727,6 +729,8 @@ namespace LordeMex.Features
             }
 
             zentevikDataGridView2Channel2.ScrollBars = ScrollBars.None;
+
+            EnabledDisableFadeTimeChannelTwo();
         }
 
         private void EnabledDisableFadeTimeChannelOne()
@@ -734,10 +738,10 @@ namespace LordeMex.Features
             // The grids have no bound columns in the designer, so the lookup is skipped there.
             if (!DesignMode)
             {
-                DataGridViewColumn fadeTimeColumn = zentevikDataGridView1Channel1.Columns[SCENE_FADE_TIME];
-                if (fadeTimeColumn != null)
+                DataGridViewRow fadeTimeRow = zentevikDataGridView1Channel1.Rows.Count > 2 ? zentevikDataGridView1Channel1.Rows[2] : null;
+                if (fadeTimeRow != null)
                 {
-                    fadeTimeColumn.Visible = _showFadeTime;
+                    fadeTimeRow.Visible = _showFadeTime;
                 }
             }
         }
@@ -746,10 +750,10 @@ namespace LordeMex.Features
         {
             if (!DesignMode)
             {
-                DataGridViewColumn fadeTimeColumn = zentevikDataGridView2Channel2.Columns[SCENE_FADE_TIME];
-                if (fadeTimeColumn != null)
+                DataGridViewRow fadeTimeRow = zentevikDataGridView2Channel2.Rows.Count > 2 ? zentevikDataGridView2Channel2.Rows[2] : null;
+                if (fadeTimeRow != null)
                 {
-                    fadeTimeColumn.Visible = _showFadeTime;
+                    fadeTimeRow.Visible = _showFadeTime;
                 }
             }
         }
@@ -1531,6 +1535,7 @@ namespace LordeMex.Features
             this.zentevikNumericUpDown1.TabIndex = 5;
             this.zentevikNumericUpDown1.WidgetStatus = LordeMex.BorderStatus.Valid;
             this.zentevikNumericUpDown1.Validating += new System.ComponentModel.CancelEventHandler(this.ZentevikNumericUpDown1Validating);
+            this.zentevikNumericUpDown1.ValueChanged += new System.EventHandler(this.MidnightShiftNumUpDownValueChanged);
             // 
             // btnCustomCalculation
             // 

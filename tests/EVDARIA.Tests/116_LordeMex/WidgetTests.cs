@@ -429,6 +429,23 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void DynadimmerDualChannelKeepsTheMidnightShiftTheUserTypes()
+        {
+            using (var form = new Form())
+            {
+                var control = new ZentevikDynadimmerDualChannelControl();
+                form.Controls.Add(control);
+                form.Show();
+                int changes = 0;
+                control.MidnightLineChanged += (s, e) => changes++;
+                ((ZentevikNumericUpDown)control.Controls.Find("zentevikNumericUpDown1", true).Single()).Value = 30;
+
+                Assert.Equal(30, control.MidnightLine);
+                Assert.True(changes > 0);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

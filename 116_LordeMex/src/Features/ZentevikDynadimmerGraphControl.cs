@@ -395,7 +395,7 @@ namespace LordeMex.Features
                 this.demoTimer.Stop();
                 this._demoPlaying = false;
 
-                this._plotControl.Enabled = true;
+                this._plotControl.Enabled = this._configuringAllowed;
 
                 this.trackBar1.Enabled = false;
             }
@@ -617,12 +617,12 @@ namespace LordeMex.Features
         #region Form events
 
         /// <summary>
-        /// Called when the form is about to close.
+        /// Called when the form has closed.
         /// </summary>
-        private void ControlClosing(object sender, FormClosingEventArgs eventArgs)
+        private void ControlClosed(object sender, FormClosedEventArgs eventArgs)
         {
             // Detaches the handlers and stops the timer when the hosting form closes, so no tick
-            // or scene event runs against a closing form.
+            // or scene event runs against a closed form.
             this.UnsubscribeToEvents();
 
             if (this.demoTimer.Enabled)
@@ -642,7 +642,7 @@ namespace LordeMex.Features
             Form formHolder = this.ParentForm;
             if (formHolder != null)
             {
-                formHolder.FormClosing -= this.ControlClosing;
+                formHolder.FormClosed -= this.ControlClosed;
             }
         }
 
@@ -651,11 +651,11 @@ namespace LordeMex.Features
         private void ZentevikDynaDimmmerGraphLoad(object sender, EventArgs e)
         {
             // The form is looked up on Load because ParentForm is not yet set in the constructor;
-            // if the control has no form, ControlClosing is never hooked.
+            // if the control has no form, ControlClosed is never hooked.
             Form formHolder = this.ParentForm;
             if (formHolder != null)
             {
-                formHolder.FormClosing += this.ControlClosing;
+                formHolder.FormClosed += this.ControlClosed;
             }
         }
 
@@ -756,7 +756,7 @@ namespace LordeMex.Features
             // demoPlayButton
             this.demoPlayButton.BackColor = Color.FromArgb(234, 236, 255);
             this.demoPlayButton.BorderColor = Color.Transparent;
-            this.demoPlayButton.DialogResult = DialogResult.No;
+            this.demoPlayButton.DialogResult = DialogResult.None;
             this.demoPlayButton.Dock = DockStyle.Fill;
             this.demoPlayButton.FocusRectangleEnabled = true;
             this.demoPlayButton.Font = new Font("Verdana", 8F);

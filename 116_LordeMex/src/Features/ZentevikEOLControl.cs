@@ -274,9 +274,9 @@ namespace LordeMex.Features
 			enabledCheckBox.Enabled = _enablingAllowed;
 
 			// Without enabling permission the slider is hidden, not just disabled; with permission
-			// it is usable only while the feature checkbox is checked.
+			// it is usable only while configuring is allowed and the feature checkbox is checked.
 			zentevikSlider1.Visible = _enablingAllowed;
-			zentevikSlider1.Enabled = _enablingAllowed && enabledCheckBox.Checked;
+			zentevikSlider1.Enabled = _enablingAllowed && _configuringAllowed && enabledCheckBox.Checked;
 		}
 
 		private void EnabledCheckBoxCheckChangedEvent(object sender, EventArgs e)

@@ -303,6 +303,7 @@ namespace LordeMex.Features
 				{
 					_showEnabled = value;
 					UpdateControlsVisibility();
+					UpdateControlsEnabledState();
 				}
 			}
 		}
@@ -436,10 +437,10 @@ namespace LordeMex.Features
 
 		private void UpdateControlsEnabledState()
 		{
-			// When the Enable checkbox is hidden the slider stays enabled regardless of the hidden
-			// checkbox state.
-			slideEmergencyLevel.Enabled = !_showEnabled || chkEmergencyEnabled.Checked;
-			chkDimmingAllowed.Enabled = chkEmergencyEnabled.Checked;
+			// When the Enable checkbox is hidden the slider stays enabled, if configuring is allowed,
+			// regardless of the hidden checkbox state.
+			slideEmergencyLevel.Enabled = _configuringAllowed && (!_showEnabled || chkEmergencyEnabled.Checked);
+			chkDimmingAllowed.Enabled = _configuringAllowed && chkEmergencyEnabled.Checked;
 		}
 
 		/// <summary>

@@ -247,6 +247,7 @@ namespace LordeMex.Features
     "y an invalid internet connection.\nVerify your connection settings and restart " +
     "MultiOne.";
             this.lblDataFailure.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lblDataFailure.Visible = false;
             // 
             // ZentevikFactoryLinkControl
             // 

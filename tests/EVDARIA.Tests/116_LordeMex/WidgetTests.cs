@@ -446,6 +446,20 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void InterfaceSelectionReportsNoInterfaceForAnIdItDoesNotList()
+        {
+            using (var form = new Form())
+            {
+                var control = new ZentevikInterfaceSelectionControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.SelectedDimInterfaceId = 4;
+
+                Assert.Equal(-1, control.SelectedDimInterfaceId);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

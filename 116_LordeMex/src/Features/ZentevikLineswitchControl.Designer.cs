@@ -56,14 +56,14 @@ namespace LordeMex.Features
             tableLayoutPanel1.Controls.Add(inactiveLevelLabel, 0, 2);
             tableLayoutPanel1.Controls.Add(activeLevelLabel, 0, 1);
             tableLayoutPanel1.Controls.Add(cbEnabled, 0, 0);
-            tableLayoutPanel1.Controls.Add(highVoltageLevel, 3, 1);
+            tableLayoutPanel1.Controls.Add(highVoltageLevel, 2, 1);
             tableLayoutPanel1.Controls.Add(warningPictureBox1, 1, 1);
-            tableLayoutPanel1.Controls.Add(zentevikSliderFadeOnTime, 3, 3);
+            tableLayoutPanel1.Controls.Add(zentevikSliderFadeOnTime, 2, 3);
             tableLayoutPanel1.Controls.Add(zentevikLabelFadeOnTime, 0, 3);
             tableLayoutPanel1.Controls.Add(zentevikLabelSwitchOffDelayTime, 0, 4);
             tableLayoutPanel1.Controls.Add(zentevikLabelFadeOffTime, 0, 5);
-            tableLayoutPanel1.Controls.Add(zentevikSliderSwitchOffDelayTime, 3, 4);
-            tableLayoutPanel1.Controls.Add(zentevikSliderFadeOffTime, 3, 5);
+            tableLayoutPanel1.Controls.Add(zentevikSliderSwitchOffDelayTime, 2, 4);
+            tableLayoutPanel1.Controls.Add(zentevikSliderFadeOffTime, 2, 5);
             tableLayoutPanel1.Controls.Add(lowVoltageLevel, 2, 2);
             tableLayoutPanel1.Controls.Add(lblNote2, 0, 10);
             tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;

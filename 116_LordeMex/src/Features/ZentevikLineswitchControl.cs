@@ -25,6 +25,8 @@ namespace LordeMex.Features
         private bool _configuringAllowed = true;
         private bool _showNote2 = true;
         private bool _showLevelTwoValues = true;
+        private readonly float[] _fadeRowHeights = new float[2];
+        private readonly float[] _levelTwoRowHeights = new float[3];
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ZentevikLineswitchControl" /> class.
@@ -614,12 +616,17 @@ namespace LordeMex.Features
                     Utility.Threading.ExecuteAction(ExecuteUpdates, this);
 
                     // Hiding the controls alone would leave empty 40-pixel rows, so rows 3 and 5
-                    // collapse to zero height. Showing the options again does not restore those
-                    // heights here.
+                    // collapse to zero height. Showing the options again restores the heights
+                    // they had before being hidden.
                     if (!_showFadeOptions)
                     {
-                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[3].Height = 0; }, this);
-                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[5].Height = 0; }, this);
+                        Utility.Threading.ExecuteAction(() => { _fadeRowHeights[0] = tableLayoutPanel1.RowStyles[3].Height; tableLayoutPanel1.RowStyles[3].Height = 0; }, this);
+                        Utility.Threading.ExecuteAction(() => { _fadeRowHeights[1] = tableLayoutPanel1.RowStyles[5].Height; tableLayoutPanel1.RowStyles[5].Height = 0; }, this);
+                    }
+                    else
+                    {
+                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[3].Height = _fadeRowHeights[0]; }, this);
+                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[5].Height = _fadeRowHeights[1]; }, this);
                     }
                 }
             }
@@ -642,13 +649,19 @@ namespace LordeMex.Features
                     Utility.Threading.ExecuteAction(ExecuteUpdates, this);
 
                     // Rows 6 to 8 hold the level 2 checkbox, delay and level, and they collapse to
-                    // zero height when hidden. Setting the property back to true does not restore
-                    // the heights.
+                    // zero height when hidden. Setting the property back to true restores the
+                    // heights they had before being hidden.
                     if (!_showLevelTwoValues)
                     {
-                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[6].Height = 0; }, this);
-                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[7].Height = 0; }, this);
-                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[8].Height = 0; }, this);
+                        Utility.Threading.ExecuteAction(() => { _levelTwoRowHeights[0] = tableLayoutPanel1.RowStyles[6].Height; tableLayoutPanel1.RowStyles[6].Height = 0; }, this);
+                        Utility.Threading.ExecuteAction(() => { _levelTwoRowHeights[1] = tableLayoutPanel1.RowStyles[7].Height; tableLayoutPanel1.RowStyles[7].Height = 0; }, this);
+                        Utility.Threading.ExecuteAction(() => { _levelTwoRowHeights[2] = tableLayoutPanel1.RowStyles[8].Height; tableLayoutPanel1.RowStyles[8].Height = 0; }, this);
+                    }
+                    else
+                    {
+                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[6].Height = _levelTwoRowHeights[0]; }, this);
+                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[7].Height = _levelTwoRowHeights[1]; }, this);
+                        Utility.Threading.ExecuteAction(() => { tableLayoutPanel1.RowStyles[8].Height = _levelTwoRowHeights[2]; }, this);
                     }
                 }
             }

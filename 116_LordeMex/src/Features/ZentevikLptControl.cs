@@ -9,7 +9,7 @@ namespace LordeMex.Features
     {
         private readonly ZentevikStatusDecorator _executionStatusDecorator;
         private readonly ZentevikStatusDecorator _testIdDecorator;
-        private bool _configuringAllowed;
+        private bool _configuringAllowed = true;
         private bool _suspendEvents;
         private TableLayoutPanel tlpLpt;
         private ZentevikLabel lblTestId;
@@ -248,15 +248,15 @@ namespace LordeMex.Features
                 throw new ArgumentNullException(nameof(dataSource));
             }
 
-            // ToList snapshots the dictionary, so later changes to the caller's dictionary do not
-            // reach the list; SetComboBoxValue also relies on this exact list type.
-            comboBox.DataSource =
-                dataSource.ToList();
-
             // Key and Value are the KeyValuePair property names, so SelectedValue returns the byte
             // key and the text shown is the string.
             comboBox.ValueMember = "Key";
             comboBox.DisplayMember = "Value";
+
+            // ToList snapshots the dictionary, so later changes to the caller's dictionary do not
+            // reach the list; SetComboBoxValue also relies on this exact list type.
+            comboBox.DataSource =
+                dataSource.ToList();
         }
 
         private void SetComboBoxValue(ComboBox comboBox, byte value)

@@ -466,7 +466,7 @@ namespace LordeMex.Features
             }
             else
             {
-                point2.Properties.MoveDirection = _dimLevelReadOnly ? Direction.VerticalAndHorizontal : Direction.None;
+                point2.Properties.MoveDirection = _dimLevelReadOnly ? Direction.Horizontal : Direction.VerticalAndHorizontal;
             }
             // Dim stop and the next point share one Y, so the flat dimmed segment always stays
             // horizontal.
@@ -496,7 +496,7 @@ namespace LordeMex.Features
             }
             if (_hasSwitchOff && !_dimLevelReadOnly && !_switchOffReadOnly)
             {
-                point3.Properties.MoveDirection = _dimLevelReadOnly ? Direction.VerticalAndHorizontal : Direction.None;
+                point3.Properties.MoveDirection = Direction.VerticalAndHorizontal;
             }
             else
             {

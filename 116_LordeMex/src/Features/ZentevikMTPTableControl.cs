@@ -585,9 +585,9 @@ namespace LordeMex.Features
                                         // The dictionary's Key becomes the selected value and its
                                         // Value the shown text. For example, { 10000, "NTC1-10k" }
                                         // displays "NTC1-10k" and selects 10000.
-                                        this.ntcComboBox.DataSource    = new BindingSource(value, null);
                                         this.ntcComboBox.ValueMember   = "Key";
                                         this.ntcComboBox.DisplayMember = "Value";
+                                        this.ntcComboBox.DataSource    = new BindingSource(value, null);
                                     },
                                     this);
         }
@@ -963,7 +963,7 @@ namespace LordeMex.Features
             // Return only sets CausesValidation here; the grid itself ends and validates the edit.
             if (e.KeyChar == (char)Keys.Return)
             {
-                ((DataGrid)sender).CausesValidation = true;
+                ((Control)sender).CausesValidation = true;
             }
 
             // The same digit-and-backspace filter applies inside grid cells.

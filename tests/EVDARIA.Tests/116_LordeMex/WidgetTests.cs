@@ -460,6 +460,24 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void MtpEditorTakesReturnInAValueCell()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikMtpControl();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.Values = new MtpValues(500, 1000, 1300, 40);
+                var grid = (DataGridView)editor.Controls.Find("valuesDataGridView", true).Single();
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Assert.True(grid.BeginEdit(true));
+                MethodInfo onKeyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                Assert.Null(Record.Exception(() => onKeyPress.Invoke(grid.EditingControl, new object[] { new KeyPressEventArgs('\r') })));
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

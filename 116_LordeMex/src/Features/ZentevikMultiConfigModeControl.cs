@@ -46,8 +46,8 @@ namespace LordeMex.Features
             set
             {
                 CheckDisposedStatus();
-                // The comparison is against the last value set here, not the current selection, so
-                // setting the same value again after the user picked another entry is ignored.
+                // The comparison is against the cached mode, which is kept in step with the
+                // current selection whenever it changes.
                 if (_configMode != value)
                 {
                     _configMode = value;
@@ -119,9 +119,8 @@ namespace LordeMex.Features
         {
             InitializeComboBox(cboConfigMode, configurations, defaultConfigMode);
             // InitializeComboBox already falls back to the first entry for an unknown default;
-            // this second assignment sets the raw default and can leave no selection if it is not
-            // a key.
-            cboConfigMode.SelectedValue = defaultConfigMode;
+            // this second assignment applies the same fallback.
+            SetComboBoxValue(cboConfigMode, defaultConfigMode);
         }
 
         public void SuspentEvents()
@@ -204,6 +203,7 @@ namespace LordeMex.Features
 
         private void ConfigModeValueChanged(object sender, EventArgs e)
         {
+            if (cboConfigMode.SelectedValue is byte selected) _configMode = selected;
             OnChangedConfigMode();
         }
         #endregion

@@ -478,6 +478,24 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void MultiConfigModeShowsTheFirstModeForAnUnknownDefaultAndTheModeSetAfterTheUsersChoice()
+        {
+            using (var form = new Form())
+            {
+                var control = new ZentevikMultiConfigModeControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.DimmingCurveConfigurations(new Dictionary<byte, string> { { 1, "Mode 1" }, { 2, "Mode 2" } }, 9);
+                Assert.Equal(1, control.ConfigurationMode);
+
+                control.ConfigurationMode = 1;
+                ((ComboBox)control.Controls.Find("cboConfigMode", true).Single()).SelectedIndex = 1;
+                control.ConfigurationMode = 1;
+                Assert.Equal(1, control.ConfigurationMode);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -79,17 +79,14 @@ namespace LordeMex.Features
             get
             {
                 CheckDisposedStatus();
-                return txtGtin.Text;
+                return (string)Threading.ExecuteActionWithReturn(() => { return txtGtin.Text; }, this);
             }
             set
             {
                 CheckDisposedStatus();
                 // Text is only assigned when it differs, so an identical value causes no
-                // TextChanged and no UI round trip.
-                if (txtGtin.Text != value)
-                {
-                    Threading.ExecuteAction(() => { txtGtin.Text = value; }, this);
-                }
+                // TextChanged.
+                Threading.ExecuteAction(() => { if (txtGtin.Text != value) { txtGtin.Text = value; } }, this);
             }
         }
 
@@ -129,16 +126,13 @@ namespace LordeMex.Features
             get
             {
                 CheckDisposedStatus();
-                return txtIdentificationNumber.Text;
+                return (string)Threading.ExecuteActionWithReturn(() => { return txtIdentificationNumber.Text; }, this);
             }
             set
             {
                 CheckDisposedStatus();
                 // Only assigned when it differs, as with Gtin.
-                if (txtIdentificationNumber.Text != value)
-                {
-                    Threading.ExecuteAction(() => { txtIdentificationNumber.Text = value; }, this);
-                }
+                Threading.ExecuteAction(() => { if (txtIdentificationNumber.Text != value) { txtIdentificationNumber.Text = value; } }, this);
             }
         }
 

@@ -434,9 +434,9 @@ namespace LordeMex.Features
         /// <summary>
         /// Detaches the handler before binding, so that setting ValueMember, DisplayMember and
         /// DataSource does not raise the public change event for an intermediate selection. The
-        /// handler is reattached before SelectedIndex is set, so the final initial selection raises
-        /// the event exactly once. The -= also removes the designer's subscription, so repeated
-        /// calls never stack handlers.
+        /// handler is reattached before the first entry is selected, so the final initial selection
+        /// raises the event exactly once. The -= also removes the designer's subscription, so
+        /// repeated calls never stack handlers.
         /// </summary>
         private static void InitializeComboBox(ZentevikComboBox comboBox, Dictionary<byte, string> options, EventHandler indexChangedEvent)
         {
@@ -447,9 +447,9 @@ namespace LordeMex.Features
             // DataSource back to that type, so both must stay in step.
             comboBox.DataSource = options.ToList();
             comboBox.SelectedIndexChanged += indexChangedEvent;
-            // An empty dictionary makes First() throw InvalidOperationException. The first entry's
-            // key is passed as SelectedIndex, so it must also be a valid position in the list.
-            comboBox.SelectedIndex = options.First().Key;
+            // An empty dictionary makes First() throw InvalidOperationException. The first entry is
+            // selected, whatever its key.
+            comboBox.SelectedItem = options.First();
         }
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace LordeMex.Features
 
         /// <summary>
         /// Maps each option key to its radio button. Add throws ArgumentException on a key that is
-        /// already present, and the map is only cleared in Dispose, so keys from an earlier call
-        /// still count.
+        /// already present, so the map is cleared on each call to InitializeRelayBehaviorOptions
+        /// and in Dispose.
         /// </summary>
         private readonly Dictionary<byte, ZentevikRadioButton> _radioButtons = new Dictionary<byte, ZentevikRadioButton>();
 
@@ -109,6 +109,7 @@ namespace LordeMex.Features
             // option gets exactly one row.
             this.tlpRelayBehavior.Controls.Clear();
             this.tlpRelayBehavior.RowStyles.Clear();
+            this._radioButtons.Clear();
             foreach (var option in options)
             {
                 var radio = new ZentevikRadioButton

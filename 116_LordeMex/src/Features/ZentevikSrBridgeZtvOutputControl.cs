@@ -619,7 +619,7 @@ namespace LordeMex.Features
 
             cboZtvCurveSelection.DisplayMember = "Value";
 
-            cboZtvCurveSelection.SelectedIndex = curves.First().Key;
+            cboZtvCurveSelection.SelectedValue = curves.First().Key;
         }
 
         /// <summary>
@@ -745,6 +745,8 @@ namespace LordeMex.Features
 
         private void ZtvCurveSelectionChangedEvent(object sender, EventArgs e)
         {
+            ExecuteUpdates();
+
             InvokeZtvCurveSelectionChanged();
         }
 

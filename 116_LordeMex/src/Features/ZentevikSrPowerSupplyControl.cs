@@ -13,6 +13,7 @@ namespace LordeMex.Features
         public ZentevikSrPowerSupplyControl()
         {
             InitializeComponent();
+            ExecuteUpdates();
         }
 
         /// <summary>Represents the FeatureEnabledChanged event.</summary>

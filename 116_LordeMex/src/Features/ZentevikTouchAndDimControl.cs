@@ -457,7 +457,7 @@ namespace LordeMex.Features
       this.ignoreToggleLimitsCheckBox.Enabled = this._configuringAllowed;
       this.useLastKnownLevelCheckBox.Enabled = this._configuringAllowed;
       this.chkEnableTW.Enabled = _showEnabledTW;
-      this.powerOnCCTValueSlider.Enabled = this._configuringAllowed;
+      this.powerOnCCTValueSlider.Enabled = this._configuringAllowed && this._enablingTunableWhiteAllowed;
     }
 
     /// <summary>

@@ -790,7 +790,6 @@ namespace LordeMex.Features
             // column 0 is skipped. ParseExact throws FormatException for a time that is not
             // exactly HH:mm, such as "7:5". int.Parse throws for an empty or non-numeric level or
             // fade cell. This is why the edit handlers pad the time and restore bad text first.
-            _values.Clear();
             _values = GetDimmingScheduleTable();
             DataTable tableWithGridValues = (DataTable)zentevikDataGridView1Channel1.DataSource;
 
@@ -811,7 +810,6 @@ namespace LordeMex.Features
         public void InitValuesFromGridChannelTwo()
         {
             // Same rebuild as channel 1, with the same parse rules and exceptions.
-            _valuesTwo.Clear();
             _valuesTwo = GetDimmingScheduleTable();
             DataTable tableWithGridValues = (DataTable)zentevikDataGridView2Channel2.DataSource;
 

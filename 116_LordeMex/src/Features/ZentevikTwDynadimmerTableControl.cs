@@ -334,7 +334,7 @@ namespace LordeMex.Features
             get
             {
                 CheckDisposedStatus();
-                return _values;
+                return _values.Copy();
             }
             set
             {
@@ -705,6 +705,8 @@ namespace LordeMex.Features
             zentevikDataGridView1.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
             zentevikDataGridView1.Columns[0].DefaultCellStyle.BackColor = Color.White;
+            EnabledDisableFadeTime();
+            EnabledDisableCctPower();
 
             // ColumnCount includes the label column, so with MaxNumberOfScenes = 4 adding stays
             // enabled until there are 4 scene columns (5 in total). MaxNumberOfScenes is 0 until
@@ -725,7 +727,8 @@ namespace LordeMex.Features
         {
             if (!DesignMode)
             {
-                var columnFadeTime = zentevikDataGridView1.Columns[SCENE_FADE_TIME];
+                var columnFadeTime = zentevikDataGridView1.Rows.Cast<DataGridViewRow>()
+                    .FirstOrDefault(r => Convert.ToString(r.Cells[0].Value) == SCENE_FADE_TIME);
                 if (columnFadeTime != null)
                     columnFadeTime.Visible = _showFadeTime;
             }
@@ -735,7 +738,8 @@ namespace LordeMex.Features
         {
             if (!DesignMode)
             {
-                var columnCctPower = zentevikDataGridView1.Columns[SCENE_CCT_POWER];
+                var columnCctPower = zentevikDataGridView1.Rows.Cast<DataGridViewRow>()
+                    .FirstOrDefault(r => Convert.ToString(r.Cells[0].Value) == SCENE_CCT_POWER);
                 if (columnCctPower != null)
                     columnCctPower.Visible = _showCctPower;
             }

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using LordeMex;
+using LordeMex.Features;
+using Xunit;
+
+namespace EVDARIA.Tests.Widgets
+{
+    public class EditorValuesAndStatesTests
+    {
+        [Fact]
+        public void TwDynadimmerTableLeavesAScheduleItHandedOutIntactWhenItRereadsTheGrid()
+        {
+            using (var form = new Form())
+            {
+                var table = new ZentevikTwDynadimmerTableControl();
+                form.Controls.Add(table);
+                form.Show();
+                DataTable schedule = ZentevikTwDynadimmerTableControl.GetDimmingScheduleTable();
+                schedule.Columns.Add(new DataColumn());
+                schedule.Rows[0][1] = "22:00";
+                schedule.Rows[1][1] = "50";
+                schedule.Rows[2][1] = "10";
+                schedule.Rows[3][1] = "3000";
+                table.DynadimmerSchedule = schedule;
+                DataTable handedOut = table.DynadimmerSchedule;
+
+                // what every edit in the grid runs
+                table.InitValuesFromGrid();
+
+                Assert.Equal(4, handedOut.Rows.Count);
+                Assert.Equal("50", handedOut.Rows[1][1]);
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));
+        }
+    }
+}

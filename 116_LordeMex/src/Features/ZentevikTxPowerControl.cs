@@ -20,8 +20,8 @@ namespace LordeMex.Features
         /// </summary>
         private bool _holdEvents;
         /// <summary>
-        /// Last value written through the setter, used only to skip repeated writes; the getter
-        /// reads the slider instead, so the two can differ after user input.
+        /// Last value written through the setter or taken from the slider, used only to skip
+        /// repeated writes; the getter reads the slider instead.
         /// </summary>
         private int _txPower;
         private BorderStatus _txPowerStatus;
@@ -57,8 +57,8 @@ namespace LordeMex.Features
             set
             {
                 CheckDisposedStatus();
-                // Compares against the cached value, not the slider, so after the user moves the
-                // slider, setting the previously written value again does nothing.
+                // Compares against the cached value, which also follows slider changes made by
+                // the user.
                 if (_txPower == value) return;
 
                 _txPower = value;
@@ -217,6 +217,7 @@ namespace LordeMex.Features
         /// </summary>
         private void TxPowerChangedEvent(object sender, EventArgs e)
         {
+            _txPower = slrTxPower.Value;
             OnChangedTxPower();
         }
     }

@@ -35,6 +35,19 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void TxPowerEditorTakesTheProgramsValueAgainAfterTheUserMovedTheSlider()
+        {
+            using (var editor = new ZentevikTxPowerControl { TxPowerMin = 0, TxPowerMax = 20 })
+            {
+                editor.TxPower = 10;
+                Descendants(editor).OfType<ZentevikSlider>().Single().Value = 15;
+                editor.TxPower = 10;
+
+                Assert.Equal(10, editor.TxPower);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

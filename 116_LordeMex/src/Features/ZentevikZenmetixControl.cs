@@ -842,6 +842,7 @@ namespace LordeMex.Features {
         /// </summary>
         private void EnabledCheckBoxCheckChangedEvent(object sender, EventArgs e)
         {
+            ExecuteUpdates();
             InvokeEnabledChanged();
         }
         

@@ -584,6 +584,11 @@ namespace LordeMex
         {
             int scene = 0;
             DateTime today = DateTime.Today;
+            // Before the first sized paint the scales are zero, so the marks cannot be mapped back.
+            if (_xScreenScale == 0 || _yScreenScale == 0)
+            {
+                return;
+            }
             // With fewer than three marks the loop does not run and the table is left unchanged.
             for (int markControlIndex = 0; markControlIndex < _markControls.Count - 2; markControlIndex += 2)
             {

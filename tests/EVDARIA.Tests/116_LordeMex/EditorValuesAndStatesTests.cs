@@ -48,6 +48,19 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void DynadimmerPlotReturnsItsScheduleBeforeItIsPainted()
+        {
+            using (var plot = new PlotControlTime(0, 24, 0, 100, 1, 10, "Time (h)", "Output level (%)", true, true, true, false))
+            {
+                DataTable schedule = plot.GetScheduleTable();
+                schedule.Rows.Add(22, 30, 50);
+                plot.DynadimmerSchedule = schedule;
+
+                Assert.Equal(new object[] { 22, 30, 50 }, plot.DynadimmerSchedule.Rows[0].ItemArray);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

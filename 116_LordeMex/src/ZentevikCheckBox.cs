@@ -34,7 +34,8 @@ public class ZentevikCheckBox : UserControl, IWidgetStatus, IRawElementProviderS
         }
         set
         {
-            value.Dispose();
+            CheckDisposedStatus();
+            base.Font = value;
         }
     }
 
@@ -300,12 +301,13 @@ public class ZentevikCheckBox : UserControl, IWidgetStatus, IRawElementProviderS
         // Offset (BOX_HEIGHT, CROSS_CENTER_TOP) = (8, 14) from the top-left of Bounds.
         if (propertyId == AutomationElementIdentifiers.ClickablePointProperty.Id)
         {
-            return new Point(this.Bounds.Left + BOX_HEIGHT, this.Bounds.Top + CROSS_CENTER_TOP);
+            var point = new Point(this.Bounds.Left + BOX_HEIGHT, this.Bounds.Top + CROSS_CENTER_TOP);
+            return this.Parent != null ? this.Parent.PointToScreen(point) : point;
         }
 
         if (propertyId == AutomationElementIdentifiers.BoundingRectangleProperty.Id)
         {
-            return this.Bounds;
+            return this.Parent != null ? this.Parent.RectangleToScreen(this.Bounds) : this.Bounds;
         }
         // Null for any other property lets UI Automation use the host provider's value.
         return null;
@@ -415,7 +417,7 @@ protected virtual void PaintCheckBoxBorder(Graphics g, GraphicsPath path)
             // other message goes to the default handler.
             if (m.Msg == WM_GETOBJECT)
             {
-                if ((int)m.LParam == (int)AutomationIds.IdObjectId)
+                if (unchecked((int)m.LParam.ToInt64()) == (int)AutomationIds.IdObjectId)
                 {
                     m.Result = AutomationInteropProvider.ReturnRawElementProvider(Handle, m.WParam, m.LParam, this);
                     return;

@@ -422,16 +422,15 @@ namespace LordeMex
           // from the checkbox.
           _enabledValue = value;
           Utility.Threading.ExecuteAction(() => {chkEnabled.Checked = _enabledValue; }, this);
-          // Both grids are re-enabled whatever the value, which overrides the state set by
-          // ConfiguringAllowed.
+          // Both grids are set again from ConfiguringAllowed.
           Utility.Threading.ExecuteAction(ExecuteUpdates, this); 
         }
       }
 
       private void ExecuteUpdates()
       {
-        // Both grids are enabled regardless of _configuringAllowed.
-        this.zentevikDataGridView1.Enabled = zentevikDataGridView2.Enabled = true;
+        // Both grids follow _configuringAllowed.
+        this.zentevikDataGridView1.Enabled = zentevikDataGridView2.Enabled = _configuringAllowed;
       }
 
       /// <summary>
@@ -669,8 +668,8 @@ namespace LordeMex
         }
         _enabledValue = chkEnabled.Checked;
         EnabledChangedEvent?.Invoke(this, e);
-        // Both grids are enabled again after every unsuspended checkbox change.
-        zentevikDataGridView1.Enabled = zentevikDataGridView2.Enabled = true;
+        // Both grids follow _configuringAllowed again after every unsuspended checkbox change.
+        zentevikDataGridView1.Enabled = zentevikDataGridView2.Enabled = _configuringAllowed;
       }
 
       /// <summary>

@@ -61,6 +61,20 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void CloDualChannelGridsStayLockedWhenConfiguringIsNotAllowed()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikCloDualChannelControl { ConfiguringAllowed = false };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.IsEnabled = true;
+
+                Assert.All(Descendants(editor).OfType<ZentevikDataGridView>(), grid => Assert.False(grid.Enabled));
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -261,6 +261,8 @@ namespace LordeMex
 
             RowHeadersDefaultCellStyle = _dataGridViewCellStyle3;
 
+            base.BackgroundColor = Color.FromArgb(234, 236, 255);
+
             AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 

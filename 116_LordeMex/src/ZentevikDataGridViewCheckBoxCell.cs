@@ -46,8 +46,8 @@ namespace LordeMex
             //This makes the Checkbox evade painting Selection rectangle
             //it must be painted manually to simulate cell being selected
             _cb.Enabled = !ReadOnly;
-            // The cell value must be a bool. New rows start at false through DefaultNewRowValue.
-            _cb.Checked = (bool)value;
+            // A null or non-bool cell value is drawn as unchecked.
+            _cb.Checked = value is bool checkedValue && checkedValue;
 
             _cb.BackColor = cellStyle.BackColor;
 
@@ -78,16 +78,16 @@ namespace LordeMex
             // disabled.
             if (!ReadOnly)
             {
-                // Value must hold a bool here, as in Paint.
-                var b = (bool)Value;
+                // A null or non-bool value counts as unchecked, as in Paint.
+                var b = Value is bool current && current;
                 Value = !b;
             }
         }
 
         /// <summary>
-        /// A single check box per cell, used only as a drawing source. It is never placed on a
+        /// A single check box shared by all cells, used only as a drawing source. It is never placed on a
         /// form.
         /// </summary>
-        private readonly ZentevikCheckBox _cb = new ZentevikCheckBox();
+        private static readonly ZentevikCheckBox _cb = new ZentevikCheckBox();
     }
 }

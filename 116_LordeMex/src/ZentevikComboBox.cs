@@ -39,10 +39,8 @@ public class ZentevikComboBox : ComboBox, IWidgetStatus
             CheckDisposedStatus();
             return ColorScheme.ZentevikComboBoxColors.Font;
         }
-        set
-        {
-            value.Dispose();
-        }
+        // The assigned Font is ignored and the scheme font is kept; the caller keeps its Font.
+        set { }
     }
 
     [DefaultValue(typeof(Color), "0xEAECFF")]

@@ -38,9 +38,9 @@ namespace LordeMex
                 CheckDisposedStatus();
                 return ColorScheme.ZentevikGroupsBoxColors.Font;
             }
-            // The assigned Font is disposed and the scheme font is kept. A caller must not reuse a
-            // Font it passes here.
-            set { value.Dispose(); }
+            // The assigned Font is ignored and the scheme font is kept. The caller keeps ownership
+            // of the Font it passes here.
+            set { }
         }
 
         /// <summary>

@@ -90,6 +90,8 @@ namespace LordeMex
 				CheckDisposedStatus();
 
 				_font = value;
+				base.Font = PredefinedFontToFont(value);
+				OnFontChanged(EventArgs.Empty);
 				Invalidate();
 			}
 		}

@@ -170,7 +170,7 @@ namespace LordeMex
 					}
 					else if (Math.Abs(this._value - newval) > (this._tickValue / 2))
 					{
-						this._value = (this._value - newval < 0) ? Math.Min(this._value + _tickValue, _maximum) : Math.Max(this._value - _tickValue, _minimum);
+						this._value = (this._value - newval < 0) ? Math.Min(this._value + _tickValue, _innerMax) : Math.Max(this._value - _tickValue, _innerMin);
 					}
 
 					CalculateTracker();

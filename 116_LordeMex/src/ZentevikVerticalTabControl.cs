@@ -662,7 +662,7 @@ namespace LordeMex
 
         /// <summary>
         /// Removes the page's tab and control, then activates the first remaining page. When none
-        /// remain, ActivatePage(null) returns and _activePage is left as it was.
+        /// remain, _activePage is cleared and the header repainted.
         /// </summary>
         private void PageRemoved(object sender, PageChangedEventArgs e)
         {
@@ -690,7 +690,15 @@ namespace LordeMex
 
             // Runs after the tab has left _statusTabs, so the removed page can no longer be
             // chosen.
-            ActivatePage(_pageCollection.Count() > 0 ? _pageCollection[0] : null);
+            if (_pageCollection.Count() > 0)
+            {
+                ActivatePage(_pageCollection[0]);
+            }
+            else
+            {
+                _activePage = null;
+                headerPanel.Invalidate();
+            }
         }
 
         /// <summary>

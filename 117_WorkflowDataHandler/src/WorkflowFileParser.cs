@@ -60,6 +60,7 @@ namespace WorkflowDataHandler
             {
                 // Order matters: settings must be read before validation, and DefaultParse
                 // consumes the dictionary, so validation has to run first.
+                _settings.Clear();
                 ParseWorkflowFileSettings(fileLocation);
                 ValidateWorkflowFileSettings(commType);
                 DefaultParse();

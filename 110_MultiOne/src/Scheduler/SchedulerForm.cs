@@ -458,8 +458,9 @@ namespace MultiOne.Scheduler
             ThreadingApp.ExecuteAction(() => clearAllButton.Enabled = editControlsEnabled, this);
             ThreadingApp.ExecuteAction(() => selectedItemGroupBox.Enabled = editControlsEnabled, this);
 
+            Dictionary<int, string> commandsDictionary = CommandsDictionary();
             ThreadingApp.ExecuteAction(() =>
-            addCmdButton.Enabled = CommandsDictionary() != null && CommandsDictionary().Any() && !running && _schedulerModificationsAllowed, this);
+            addCmdButton.Enabled = commandsDictionary != null && commandsDictionary.Any() && !running && _schedulerModificationsAllowed, this);
             ThreadingApp.ExecuteAction(() => addDCButton.Enabled = !running && _schedulerModificationsAllowed, this);
             ThreadingApp.ExecuteAction(() => addForButton.Enabled = !running && _schedulerModificationsAllowed, this);
 

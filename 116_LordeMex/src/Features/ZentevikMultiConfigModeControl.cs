@@ -117,10 +117,9 @@ namespace LordeMex.Features
 
         public void DimmingCurveConfigurations(Dictionary<byte, string> configurations, byte defaultConfigMode)
         {
+            // InitializeComboBox selects the default and falls back to the first entry for an
+            // unknown one.
             InitializeComboBox(cboConfigMode, configurations, defaultConfigMode);
-            // InitializeComboBox already falls back to the first entry for an unknown default;
-            // this second assignment applies the same fallback.
-            SetComboBoxValue(cboConfigMode, defaultConfigMode);
         }
 
         public void SuspentEvents()

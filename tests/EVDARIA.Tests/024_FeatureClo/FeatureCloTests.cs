@@ -30,7 +30,7 @@ namespace EVDARIA.Tests.FeatureClo
             {
                 var model = (CLOViewModel)Plugin.GetViewModel(1, null, null);
                 var handler = Plugin.GetDataHandler(model, null);
-                // The script ids are the first commit's placeholders.
+                // The script ids are the code's placeholders.
                 handler.Script = Plugin.GetScript("<memory script id>", bus.Manager);
                 handler.ReadNode = handler.WriteNode = bus.Node;
                 handler.TempModel = (FeatureViewModel)model.Clone();

@@ -11,7 +11,7 @@ namespace EVDARIA.Tests.FeatureOsGlb
     {
         private static readonly global::FeatureOsGlb.FeatureOsGlb Plugin = new global::FeatureOsGlb.FeatureOsGlb();
 
-        // The bank (0x0200, from address 3) is the placeholder of OsGlbFeature: the first commit gives none.
+        // The bank (0x0200, from address 3) is the placeholder of OsGlbFeature: the code gives none.
         [Fact]
         public void ReadsBothSettingsAndWritesThemBack()
         {

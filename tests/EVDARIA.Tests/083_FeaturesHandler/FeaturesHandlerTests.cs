@@ -158,7 +158,7 @@ namespace EVDARIA.Tests.FeaturesHandler
             Assert.IsType<Dali207MCMasterFeatureHandler>(For(all[4]));
 
             // The Alo item names ("Enabled", "Value") are no keys of FeatureSet's display-name catalogue (its keys are
-            // FeatureName constants whose values the first commit lacks): the first item the Alo script reads reaches
+            // FeatureName constants, whose values the code does not hold): the first item the Alo script reads reaches
             // ScriptDataHandler, whose display-name lookup throws there, so the master handler reports nothing.
             using (var bus = new SimulatedDaliBus("<Bank number=\"0xC8\" sub=\"8\" data=\"0F 00 FF 00 01 03 00 00\" />"))
             {

@@ -284,7 +284,7 @@ namespace EVDARIA.Tests.MultiOne
         /// <summary>
         /// Toolbar access level: "Add custom level" (CustomAccessLevelForm) adds a level the access level button then
         /// lists; choosing it sets it through AccessControl for the selected node and the panel reports success.
-        /// AccessControl sends nothing to the device (how a level reaches a device is not in the first commit).
+        /// AccessControl sends nothing to the device (the code does not say how a level reaches a device).
         /// </summary>
         [Fact]
         public void DataContainerSetsACustomAccessLevel()

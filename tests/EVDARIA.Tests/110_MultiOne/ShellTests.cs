@@ -206,7 +206,7 @@ namespace EVDARIA.Tests.MultiOne
             Assert.Contains("DB2SIM0001", File.ReadAllText(_run.DataFile("DaliSettings.ini")));
         }
 
-        /// <summary>The main window and its Actions menu show the texts the first commit's Designer.cs files give.</summary>
+        /// <summary>The main window and its Actions menu show the texts their Designer.cs files give.</summary>
         [Fact]
         public void MainWindowAndActionsMenuShowTheDesignerTexts()
         {
@@ -261,7 +261,7 @@ namespace EVDARIA.Tests.MultiOne
 
         /// <summary>
         /// Help's documents (getting started, manual, EULA and the engineer manual, now in the Help menu it is built
-        /// for) are PDFs beside the program that the first commit does not ship: each shows the program's
+        /// for) are PDFs beside the program that this build does not ship: each shows the program's
         /// document-missing message. Third party names its component. The user software key item (activation dialog)
         /// stands in Help but stays hidden in this build (UserSoftwareKey(false)); diagnostics export stands in the
         /// DALI Actions menu, off while the network holds no device.

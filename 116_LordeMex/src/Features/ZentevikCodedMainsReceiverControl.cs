@@ -25,13 +25,13 @@ namespace LordeMex.Features
         /// Starts at 1, the DALI mode, to match the default branch of
         /// SetCheckedValueForRadioButtons.
         /// </summary>
-        private byte _controlOutput = (byte) 1;
+        private byte _controlOutput = 1;
 
         public ZentevikCodedMainsReceiverControl()
         {
             InitializeComponent();
-            Threading.ExecuteAction((Action) (() => this.lblWarning.Text = ZentevikCodedMainsReceiverControlStrings.OneToTenVoltWarning), this);
-            this._valueDecorator = new ZentevikStatusDecorator((Control) this.tlpControlOutput);
+            Threading.ExecuteAction(() => this.lblWarning.Text = ZentevikCodedMainsReceiverControlStrings.OneToTenVoltWarning, this);
+            this._valueDecorator = new ZentevikStatusDecorator(this.tlpControlOutput);
         }
 
         public event EventHandler ControlOutputChanged;
@@ -63,7 +63,7 @@ namespace LordeMex.Features
             set
             {
                 this.CheckDisposedStatus();
-                Threading.ExecuteAction((Action) (() => this.grpControlOutput.WidgetStatus = value), this);
+                Threading.ExecuteAction(() => this.grpControlOutput.WidgetStatus = value, this);
             }
         }
 
@@ -77,7 +77,7 @@ namespace LordeMex.Features
             set
             {
                 this.CheckDisposedStatus();
-                Threading.ExecuteAction((Action) (() => this._valueDecorator.StatusMessage = value), this);
+                Threading.ExecuteAction(() => this._valueDecorator.StatusMessage = value, this);
             }
         }
 
@@ -97,7 +97,7 @@ namespace LordeMex.Features
                     return;
                 this._configuringAllowed = value;
                 // Disabling the inner layout panel locks all three radio buttons together.
-                Threading.ExecuteAction((Action) (() => this.tlpControlOutput.Enabled = value), this);
+                Threading.ExecuteAction(() => this.tlpControlOutput.Enabled = value, this);
             }
         }
 
@@ -146,22 +146,22 @@ namespace LordeMex.Features
         {
             if (this.radAutodetect.Checked)
             {
-                this._controlOutput = (byte) 0;
+                this._controlOutput = 0;
             }
             else if (this.radDaliOutput.Checked)
             {
-                this._controlOutput = (byte) 1;
+                this._controlOutput = 1;
             }
             else if (this.radOneToTen.Checked)
             {
-                this._controlOutput = (byte) 2;
+                this._controlOutput = 2;
             }
             // Copying the delegate to a local first means a handler removed between the null test
             // and the call cannot cause a null call.
             EventHandler controlOutputChanged = this.ControlOutputChanged;
             if (controlOutputChanged == null)
                 return;
-            controlOutputChanged((object) this, EventArgs.Empty);
+            controlOutputChanged(this, EventArgs.Empty);
         }
 
         private void InitializeComponent()
@@ -186,10 +186,10 @@ namespace LordeMex.Features
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 292f));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 90f));
-            this.tableLayoutPanel1.Controls.Add((Control) this.lblWarning, 1, 3);
-            this.tableLayoutPanel1.Controls.Add((Control) this.warningPictureBox, 0, 3);
-            this.tableLayoutPanel1.Controls.Add((Control) this.lblControlOutput, 0, 1);
-            this.tableLayoutPanel1.Controls.Add((Control) this.grpControlOutput, 2, 0);
+            this.tableLayoutPanel1.Controls.Add(this.lblWarning, 1, 3);
+            this.tableLayoutPanel1.Controls.Add(this.warningPictureBox, 0, 3);
+            this.tableLayoutPanel1.Controls.Add(this.lblControlOutput, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.grpControlOutput, 2, 0);
             this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Margin = new Padding(0, 3, 3, 3);
@@ -204,7 +204,7 @@ namespace LordeMex.Features
             this.tableLayoutPanel1.TabIndex = 0;
             this.lblWarning.AutoSize = true;
             this.lblWarning.BackColor = System.Drawing.Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue);
-            this.tableLayoutPanel1.SetColumnSpan((Control) this.lblWarning, 3);
+            this.tableLayoutPanel1.SetColumnSpan(this.lblWarning, 3);
             this.lblWarning.Dock = DockStyle.Fill;
             this.lblWarning.Font = new System.Drawing.Font("Verdana", 8f);
             this.lblWarning.ForeColor = System.Drawing.Color.FromArgb(75, 75, 75);
@@ -215,7 +215,7 @@ namespace LordeMex.Features
             this.lblWarning.TabIndex = 12;
             this.lblWarning.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.warningPictureBox.Dock = DockStyle.Fill;
-            this.warningPictureBox.Image = (System.Drawing.Image) Resources.warning_icon;
+            this.warningPictureBox.Image = Resources.warning_icon;
             this.warningPictureBox.Location = new System.Drawing.Point(3, 108);
             this.warningPictureBox.Name = "warningPictureBox";
             this.warningPictureBox.Size = new System.Drawing.Size(31, 34);
@@ -224,7 +224,7 @@ namespace LordeMex.Features
             this.warningPictureBox.TabStop = false;
             this.lblControlOutput.AutoSize = true;
             this.lblControlOutput.BackColor = System.Drawing.Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue);
-            this.tableLayoutPanel1.SetColumnSpan((Control) this.lblControlOutput, 2);
+            this.tableLayoutPanel1.SetColumnSpan(this.lblControlOutput, 2);
             this.lblControlOutput.Dock = DockStyle.Fill;
             this.lblControlOutput.Font = new System.Drawing.Font("Verdana", 8f);
             this.lblControlOutput.ForeColor = System.Drawing.Color.FromArgb(75, 75, 75);
@@ -235,11 +235,11 @@ namespace LordeMex.Features
             this.lblControlOutput.TabIndex = 0;
             this.lblControlOutput.Text = "Control Output:";
             this.lblControlOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.grpControlOutput.Controls.Add((Control) this.tlpControlOutput);
+            this.grpControlOutput.Controls.Add(this.tlpControlOutput);
             this.grpControlOutput.Font = new System.Drawing.Font("Verdana", 8f, System.Drawing.FontStyle.Bold);
             this.grpControlOutput.Location = new System.Drawing.Point(108, 3);
             this.grpControlOutput.Name = "grpControlOutput";
-            this.tableLayoutPanel1.SetRowSpan((Control) this.grpControlOutput, 3);
+            this.tableLayoutPanel1.SetRowSpan(this.grpControlOutput, 3);
             this.grpControlOutput.Size = new System.Drawing.Size(273, 94);
             this.grpControlOutput.TabIndex = 4;
             this.grpControlOutput.TabStop = false;
@@ -247,9 +247,9 @@ namespace LordeMex.Features
             this.tlpControlOutput.ColumnCount = 1;
             this.tlpControlOutput.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
             this.tlpControlOutput.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20f));
-            this.tlpControlOutput.Controls.Add((Control) this.radOneToTen, 0, 2);
-            this.tlpControlOutput.Controls.Add((Control) this.radAutodetect, 0, 0);
-            this.tlpControlOutput.Controls.Add((Control) this.radDaliOutput, 0, 1);
+            this.tlpControlOutput.Controls.Add(this.radOneToTen, 0, 2);
+            this.tlpControlOutput.Controls.Add(this.radAutodetect, 0, 0);
+            this.tlpControlOutput.Controls.Add(this.radDaliOutput, 0, 1);
             this.tlpControlOutput.Dock = DockStyle.Fill;
             this.tlpControlOutput.Location = new System.Drawing.Point(3, 16);
             this.tlpControlOutput.Margin = new Padding(3, 0, 3, 0);
@@ -263,45 +263,45 @@ namespace LordeMex.Features
             this.tlpControlOutput.TabIndex = 0;
             this.radOneToTen.Anchor = AnchorStyles.Left;
             this.radOneToTen.Checked = false;
-            this.radOneToTen.ChildTag = (object) null;
+            this.radOneToTen.ChildTag = null;
             this.radOneToTen.Font = new System.Drawing.Font("Verdana", 8f);
             this.radOneToTen.LabelText = "1-10V output";
             this.radOneToTen.Location = new System.Drawing.Point(3, 53);
             this.radOneToTen.Name = "radOneToTen";
-            this.radOneToTen.ParentTag = (object) null;
+            this.radOneToTen.ParentTag = null;
             this.radOneToTen.Size = new System.Drawing.Size(150, 18);
             this.radOneToTen.TabIndex = 3;
             this.radOneToTen.WidgetStatus = BorderStatus.Valid;
             this.radOneToTen.CheckChangedEvent += new EventHandler(this.PolarityRadioButtonCheckChangedEvent);
             this.radAutodetect.Anchor = AnchorStyles.Left;
             this.radAutodetect.Checked = false;
-            this.radAutodetect.ChildTag = (object) null;
+            this.radAutodetect.ChildTag = null;
             this.radAutodetect.Font = new System.Drawing.Font("Verdana", 8f);
             this.radAutodetect.LabelText = "Autodetect driver type";
             this.radAutodetect.Location = new System.Drawing.Point(3, 4);
             this.radAutodetect.Name = "radAutodetect";
-            this.radAutodetect.ParentTag = (object) null;
+            this.radAutodetect.ParentTag = null;
             this.radAutodetect.Size = new System.Drawing.Size(150, 18);
             this.radAutodetect.TabIndex = 1;
-            this.radAutodetect.Tag = (object) "";
+            this.radAutodetect.Tag = "";
             this.radAutodetect.WidgetStatus = BorderStatus.Valid;
             this.radAutodetect.CheckChangedEvent += new EventHandler(this.PolarityRadioButtonCheckChangedEvent);
             this.radDaliOutput.Anchor = AnchorStyles.Left;
             this.radDaliOutput.Checked = false;
-            this.radDaliOutput.ChildTag = (object) null;
+            this.radDaliOutput.ChildTag = null;
             this.radDaliOutput.Cursor = Cursors.IBeam;
             this.radDaliOutput.Font = new System.Drawing.Font("Verdana", 8f);
             this.radDaliOutput.LabelText = "DALI output";
             this.radDaliOutput.Location = new System.Drawing.Point(3, 28);
             this.radDaliOutput.Name = "radDaliOutput";
-            this.radDaliOutput.ParentTag = (object) null;
+            this.radDaliOutput.ParentTag = null;
             this.radDaliOutput.Size = new System.Drawing.Size(150, 18);
             this.radDaliOutput.TabIndex = 2;
             this.radDaliOutput.WidgetStatus = BorderStatus.Valid;
             this.radDaliOutput.CheckChangedEvent += new EventHandler(this.PolarityRadioButtonCheckChangedEvent);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control) this.tableLayoutPanel1);
+            this.Controls.Add(this.tableLayoutPanel1);
             this.Name = "ZentevikCodedMainsReceiverControl";
             this.Size = new System.Drawing.Size(553, 178);
             this.tableLayoutPanel1.ResumeLayout(false);

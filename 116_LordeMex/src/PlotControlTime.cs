@@ -55,7 +55,7 @@ namespace LordeMex
         private float _fYMax;
         private bool _suspend;
         private bool _isSelected;
-        private int _x;
+        private int _lastMouseX;
 
         private bool _initialized;
         private bool _midnightLineEnabled = true;
@@ -940,7 +940,7 @@ namespace LordeMex
 
                         if (line.IsInLine(new Point(e.X, e.Y)))
                         {
-                            _x = e.X;
+                            _lastMouseX = e.X;
                             _isSelected = true;
                             _markControlsSelected = i;
 
@@ -1072,8 +1072,8 @@ namespace LordeMex
                         }
                         else
                         {
-                            float newpos = _markControls[_markControlsSelected].Center.X + (e.X - _x);
-                            float newpos2 = _markControls[_markControlsSelected + 1].Center.X + (e.X - _x);
+                            float newpos = _markControls[_markControlsSelected].Center.X + (e.X - _lastMouseX);
+                            float newpos2 = _markControls[_markControlsSelected + 1].Center.X + (e.X - _lastMouseX);
                             // Segment 0 is never a time step that can be moved, so horizontal
                             // drags on it are ignored.
                             if (_markControlsSelected == 0)
@@ -1109,7 +1109,7 @@ namespace LordeMex
                             _markControls[_markControlsSelected + 1].Center = new Point((int)newpos2, _markControls[_markControlsSelected + 1].Center.Y);
                             // The last X is remembered so the next move applies only the new
                             // delta. Without this the drag would build up offsets.
-                            _x = e.X;
+                            _lastMouseX = e.X;
                             TimeSpan scene = TimeSpan.FromMinutes(Convert.ToInt32(XScreenToValue((int)newpos) * 60));
                             _toolTip.SetToolTip(this, "Time: " + String.Format("{0:00}:{1:00}", scene.Hours, scene.Minutes));
                         }

@@ -16,8 +16,8 @@ namespace LordeMex.Features
             AddCheck(nameof(EnabledValue));
         }
 
-        public event EventHandler ActiveValueChanged { add { F(nameof(ActiveValue)).Changed += value; } remove { F(nameof(ActiveValue)).Changed -= value; } }
-        public event EventHandler EnabledValueChanged { add { F(nameof(EnabledValue)).Changed += value; } remove { F(nameof(EnabledValue)).Changed -= value; } }
+        public event EventHandler ActiveValueChanged { add { GetField(nameof(ActiveValue)).Changed += value; } remove { GetField(nameof(ActiveValue)).Changed -= value; } }
+        public event EventHandler EnabledValueChanged { add { GetField(nameof(EnabledValue)).Changed += value; } remove { GetField(nameof(EnabledValue)).Changed -= value; } }
 
         public bool ActiveValue { get { return Get<bool>(nameof(ActiveValue)); } set { Set(nameof(ActiveValue), value); } }
         public bool EnabledValue { get { return Get<bool>(nameof(EnabledValue)); } set { Set(nameof(EnabledValue), value); } }

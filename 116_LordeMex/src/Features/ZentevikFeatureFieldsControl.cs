@@ -119,7 +119,7 @@ namespace LordeMex.Features
             return spaced.Substring(0, 1) + spaced.Substring(1).ToLowerInvariant();
         }
 
-        protected Field F(string name)
+        protected Field GetField(string name)
         {
             return _fields[name];
         }
@@ -137,7 +137,7 @@ namespace LordeMex.Features
         /// <summary>The value of a field converted to T (a choice gives the key of the selected option).</summary>
         protected T Get<T>(string name)
         {
-            Control widget = F(name).Widget;
+            Control widget = GetField(name).Widget;
             object value;
             if (widget is ZentevikNumericUpDown number)
             {
@@ -163,7 +163,7 @@ namespace LordeMex.Features
         {
             Utility.Threading.ExecuteAction(() =>
             {
-                Control widget = F(name).Widget;
+                Control widget = GetField(name).Widget;
                 bool hold = _holdEvents;
                 _holdEvents = true;
                 if (widget is ZentevikNumericUpDown number)
@@ -193,23 +193,23 @@ namespace LordeMex.Features
             }, this);
         }
 
-        protected BorderStatus GetStatus(string name) => F(name).Status;
+        protected BorderStatus GetStatus(string name) => GetField(name).Status;
 
         protected void SetStatus(string name, BorderStatus status)
         {
-            Field field = F(name);
+            Field field = GetField(name);
             field.Status = status;
             Utility.Threading.ExecuteAction(() => { if (field.Widget is IWidgetStatus widget) { widget.WidgetStatus = status; } }, this);
         }
 
-        protected string GetMessage(string name) => F(name).Decorator.StatusMessage;
+        protected string GetMessage(string name) => GetField(name).Decorator.StatusMessage;
 
-        protected void SetMessage(string name, string message) => F(name).Decorator.StatusMessage = message;
+        protected void SetMessage(string name, string message) => GetField(name).Decorator.StatusMessage = message;
 
         /// <summary>The options of a choice field (key shown by its text).</summary>
         protected void SetOptions(string name, IDictionary<int, string> options)
         {
-            var combo = (ComboBox)F(name).Widget;
+            var combo = (ComboBox)GetField(name).Widget;
             Utility.Threading.ExecuteAction(() =>
             {
                 bool hold = _holdEvents;
@@ -227,19 +227,19 @@ namespace LordeMex.Features
         /// <summary>Shows the unit after the field's label.</summary>
         protected void SetUnit(string name, string unit)
         {
-            ZentevikLabel label = F(name).Label;
+            ZentevikLabel label = GetField(name).Label;
             label.Text = LabelFromName(name) + (string.IsNullOrEmpty(unit) ? string.Empty : " (" + unit + ")");
         }
 
         protected void SetMinimum(string name, decimal minimum)
         {
-            var box = (ZentevikNumericUpDown)F(name).Widget;
+            var box = (ZentevikNumericUpDown)GetField(name).Widget;
             box.Minimum = Math.Min(minimum, box.Maximum);
         }
 
         protected void SetMaximum(string name, decimal maximum)
         {
-            var box = (ZentevikNumericUpDown)F(name).Widget;
+            var box = (ZentevikNumericUpDown)GetField(name).Widget;
             box.Maximum = Math.Max(maximum, box.Minimum);
         }
 

@@ -19,11 +19,11 @@ namespace LordeMex.Features
             AddCombo(nameof(FadeOffTimeValue));
         }
 
-        public event EventHandler ValueChanged { add { F(nameof(LightLevelValue)).Changed += value; F(nameof(CurveSelectionValue)).Changed += value; } remove { F(nameof(LightLevelValue)).Changed -= value; F(nameof(CurveSelectionValue)).Changed -= value; } }
+        public event EventHandler ValueChanged { add { GetField(nameof(LightLevelValue)).Changed += value; GetField(nameof(CurveSelectionValue)).Changed += value; } remove { GetField(nameof(LightLevelValue)).Changed -= value; GetField(nameof(CurveSelectionValue)).Changed -= value; } }
         public new event EventHandler EnabledChanged { add { FeatureEnabledChanged += value; } remove { FeatureEnabledChanged -= value; } }
-        public event EventHandler EnabledDimToOffChanged { add { F(nameof(EnableDimToOff)).Changed += value; } remove { F(nameof(EnableDimToOff)).Changed -= value; } }
-        public event EventHandler FadeOnTimeValueChanged { add { F(nameof(FadeOnTimeValue)).Changed += value; } remove { F(nameof(FadeOnTimeValue)).Changed -= value; } }
-        public event EventHandler FadeOffTimeValueChanged { add { F(nameof(FadeOffTimeValue)).Changed += value; } remove { F(nameof(FadeOffTimeValue)).Changed -= value; } }
+        public event EventHandler EnabledDimToOffChanged { add { GetField(nameof(EnableDimToOff)).Changed += value; } remove { GetField(nameof(EnableDimToOff)).Changed -= value; } }
+        public event EventHandler FadeOnTimeValueChanged { add { GetField(nameof(FadeOnTimeValue)).Changed += value; } remove { GetField(nameof(FadeOnTimeValue)).Changed -= value; } }
+        public event EventHandler FadeOffTimeValueChanged { add { GetField(nameof(FadeOffTimeValue)).Changed += value; } remove { GetField(nameof(FadeOffTimeValue)).Changed -= value; } }
 
         public int LightLevelValue { get { return Get<int>(nameof(LightLevelValue)); } set { Set(nameof(LightLevelValue), value); } }
         public byte CurveSelectionValue { get { return Get<byte>(nameof(CurveSelectionValue)); } set { Set(nameof(CurveSelectionValue), value); } }

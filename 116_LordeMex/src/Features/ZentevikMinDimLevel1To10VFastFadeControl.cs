@@ -22,14 +22,14 @@ namespace LordeMex.Features
             AddCheck(nameof(Enable10DimtoOffthreshold));
         }
 
-        public event EventHandler ValueChanged { add { F(nameof(LightLevelValue)).Changed += value; F(nameof(CurveSelectionValue)).Changed += value; } remove { F(nameof(LightLevelValue)).Changed -= value; F(nameof(CurveSelectionValue)).Changed -= value; } }
+        public event EventHandler ValueChanged { add { GetField(nameof(LightLevelValue)).Changed += value; GetField(nameof(CurveSelectionValue)).Changed += value; } remove { GetField(nameof(LightLevelValue)).Changed -= value; GetField(nameof(CurveSelectionValue)).Changed -= value; } }
         public new event EventHandler EnabledChanged { add { FeatureEnabledChanged += value; } remove { FeatureEnabledChanged -= value; } }
-        public event EventHandler EnabledDimToOffChanged { add { F(nameof(EnableDimToOff)).Changed += value; } remove { F(nameof(EnableDimToOff)).Changed -= value; } }
-        public event EventHandler FadeOnTimeValueChanged { add { F(nameof(FadeOnTimeValue)).Changed += value; } remove { F(nameof(FadeOnTimeValue)).Changed -= value; } }
-        public event EventHandler FadeOffTimeValueChanged { add { F(nameof(FadeOffTimeValue)).Changed += value; } remove { F(nameof(FadeOffTimeValue)).Changed -= value; } }
-        public event EventHandler EnabledFastFadeChanged { add { F(nameof(EnableFastFade)).Changed += value; } remove { F(nameof(EnableFastFade)).Changed -= value; } }
-        public event EventHandler Enabled05SwitchOffThresholdChanged { add { F(nameof(Enable05DimtoOffthreshold)).Changed += value; } remove { F(nameof(Enable05DimtoOffthreshold)).Changed -= value; } }
-        public event EventHandler Enabled10SwitchOffThresholdChanged { add { F(nameof(Enable10DimtoOffthreshold)).Changed += value; } remove { F(nameof(Enable10DimtoOffthreshold)).Changed -= value; } }
+        public event EventHandler EnabledDimToOffChanged { add { GetField(nameof(EnableDimToOff)).Changed += value; } remove { GetField(nameof(EnableDimToOff)).Changed -= value; } }
+        public event EventHandler FadeOnTimeValueChanged { add { GetField(nameof(FadeOnTimeValue)).Changed += value; } remove { GetField(nameof(FadeOnTimeValue)).Changed -= value; } }
+        public event EventHandler FadeOffTimeValueChanged { add { GetField(nameof(FadeOffTimeValue)).Changed += value; } remove { GetField(nameof(FadeOffTimeValue)).Changed -= value; } }
+        public event EventHandler EnabledFastFadeChanged { add { GetField(nameof(EnableFastFade)).Changed += value; } remove { GetField(nameof(EnableFastFade)).Changed -= value; } }
+        public event EventHandler Enabled05SwitchOffThresholdChanged { add { GetField(nameof(Enable05DimtoOffthreshold)).Changed += value; } remove { GetField(nameof(Enable05DimtoOffthreshold)).Changed -= value; } }
+        public event EventHandler Enabled10SwitchOffThresholdChanged { add { GetField(nameof(Enable10DimtoOffthreshold)).Changed += value; } remove { GetField(nameof(Enable10DimtoOffthreshold)).Changed -= value; } }
 
         public int LightLevelValue { get { return Get<int>(nameof(LightLevelValue)); } set { Set(nameof(LightLevelValue), value); } }
         public byte CurveSelectionValue { get { return Get<byte>(nameof(CurveSelectionValue)); } set { Set(nameof(CurveSelectionValue), value); } }

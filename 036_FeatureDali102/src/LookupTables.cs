@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the DALI 102 feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden numbers of the DALI 102 feature: a neutral
 /// pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class ConstantTable

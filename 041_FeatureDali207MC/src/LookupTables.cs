@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the DALI 207 multi-channel feature (CONVENTIONS "Hidden strings and values"): a
+/// Hidden numbers of the DALI 207 multi-channel feature: a
 /// neutral pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class ConstantLookup

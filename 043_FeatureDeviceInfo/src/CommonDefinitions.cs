@@ -1,4 +1,4 @@
-// Definitions DeviceMemoryConfigurator and FeatureDeviceInfo use and the first commit lacks.
+// Definitions DeviceMemoryConfigurator and FeatureDeviceInfo use.
 
 /// <summary>
 /// Layout of the device info strings in memory bank 2: ASCII, padded to their length, one after the

@@ -1,4 +1,4 @@
-// Constants and ids the diagnostics files use and the first commit lacks; members as their callers use them.
+// Constants and ids the diagnostics files use; members as their callers use them.
 
 /// <summary>Byte layout of the DiiA luminaire maintenance values (memory bank 0xCF00 from address 0x04, 4 bytes).</summary>
 internal static class Offset
@@ -55,8 +55,8 @@ namespace FeatureDiagnostics
     }
 
     /// <summary>
-    /// Hidden values of DiagnosticsLedSubset3ScriptV1 (CONVENTIONS "Hidden strings and values"): the first
-    /// commit lacks this table; the members are declared with neutral values, none decoded or inferred.
+    /// Hidden values of DiagnosticsLedSubset3ScriptV1: the members are declared with neutral values,
+    /// none decoded or inferred.
     /// </summary>
     internal static class Constants
     {
@@ -92,7 +92,7 @@ namespace FeatureDiagnostics
         internal const string X2X = "X2X";
     }
 
-    /// <summary>Legacy NTC conversion settings (neutral value: the first commit lacks it).</summary>
+    /// <summary>Legacy NTC conversion settings (neutral value).</summary>
     internal static class Resource
     {
         internal const int NTC_UserVoltage = 1;

@@ -1,5 +1,5 @@
-// Stands in for the hidden-value lookup class RegisterMap the first commit lacks: a neutral
-// pass-through (CONVENTIONS "Hidden strings and values"): each lookup returns its key unchanged.
+// Neutral pass-through for the hidden-value lookup class RegisterMap:
+// each lookup returns its key unchanged, no value is decoded.
 internal static class RegisterMap
 {
     internal static int rm(int key)

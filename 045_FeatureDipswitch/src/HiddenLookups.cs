@@ -1,5 +1,5 @@
-// Stand in for the hidden-value lookup classes the first commit lacks (ConstantLookup, StringResources):
-// neutral pass-throughs (CONVENTIONS "Hidden strings and values"): a number lookup returns its key
+// Neutral pass-throughs for the hidden-value lookup classes (ConstantLookup, StringResources):
+// a number lookup returns its key
 // unchanged, a string lookup returns the token of its method name and key.
 internal static class ConstantLookup
 {

@@ -1,9 +1,9 @@
-// Constants the driver addressing files use and the first commit lacks.
+// Constants the driver addressing files use.
 using FeatureDriverAddressing;
 
 /// <summary>
 /// Limits of the addressing values (as the view model sets them) and the hidden-value lookup me(n):
-/// a neutral pass-through (CONVENTIONS "Hidden strings and values") returning its key unchanged.
+/// a neutral pass-through returning its key unchanged.
 /// </summary>
 internal static class Constants
 {

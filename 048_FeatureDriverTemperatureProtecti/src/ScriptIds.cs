@@ -1,4 +1,4 @@
-// Script ids FeatureDriverTemperatureProtection compares with and the first commit lacks
+// Script ids FeatureDriverTemperatureProtection compares with
 // (opaque tokens: their own member names).
 namespace Utility.CommunicationBase.VC
 {

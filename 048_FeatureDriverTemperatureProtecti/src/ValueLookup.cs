@@ -1,5 +1,5 @@
-// Stands in for the hidden-value lookup class ValueLookup the first commit lacks: a neutral
-// pass-through (CONVENTIONS "Hidden strings and values"): each lookup returns its key unchanged.
+// Neutral pass-through for the hidden-value lookup class ValueLookup:
+// each lookup returns its key unchanged, no value is decoded.
 internal static class ValueLookup
 {
     internal static int mm(int key)

@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the energy meter feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden numbers of the energy meter feature: a neutral
 /// pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class ValueHelper
@@ -16,7 +16,7 @@ internal static class ValueHelper
 }
 
 /// <summary>
-/// Hidden strings of the energy meter feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden strings of the energy meter feature: a neutral
 /// pass-through, returns an opaque token of the method name and the key. Nothing is decoded here.
 /// </summary>
 internal static class StringTable

@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the EOL feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden numbers of the EOL feature: a neutral
 /// pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class BankConstants
@@ -11,7 +11,7 @@ internal static class BankConstants
 }
 
 /// <summary>
-/// Hidden strings of the EOL feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden strings of the EOL feature: a neutral
 /// pass-through, returns an opaque token of the method name and the key. Nothing is decoded here.
 /// </summary>
 internal static class ResourceStringLoader

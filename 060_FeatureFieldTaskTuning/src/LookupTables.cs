@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the field task tuning feature (CONVENTIONS "Hidden strings and values"): a
+/// Hidden numbers of the field task tuning feature: a
 /// neutral pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class LookupIntTable
@@ -13,7 +13,7 @@ internal static class LookupIntTable
 namespace FeatureFieldTaskTuning
 {
     /// <summary>
-    /// Script ids of the plug-in (missing in the first commit); like a hidden `Code.X` constant the id
+    /// Script ids of the plug-in; like a hidden `Code.X` constant the id
     /// holds its own member name as an opaque token.
     /// </summary>
     internal static class Script

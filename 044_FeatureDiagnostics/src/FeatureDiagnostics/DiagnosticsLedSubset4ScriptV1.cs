@@ -21,7 +21,7 @@ namespace FeatureDiagnostics
 
         /*Default Values*/
         private const byte FEATURE_NOT_AVAILABLE = 0x0;
-        // Length of the fault code history read (the first commit lacks it).
+        // Length of the fault code history read.
         private const byte METADATA_VERSION_SIZE = 16;
 
         public DiagnosticsLedSubset4ScriptV1(ICommunicationManager commManager) : base (commManager)

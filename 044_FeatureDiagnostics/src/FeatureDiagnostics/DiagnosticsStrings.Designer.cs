@@ -1,4 +1,4 @@
-// Designer-style strings class the diagnostics texts read (DiagnosticsTextResource, Unit); missing in the first commit.
+// Designer-style strings class the diagnostics texts read (DiagnosticsTextResource, Unit).
 // Its values are the keys DiagnosticsUtility.LocalizeDiagnosticsValues looks up in Languages.Resources.MultiOneDiagnosticsStrings.
 namespace FeatureDiagnostics {
     

@@ -1,4 +1,4 @@
-// Types the diagnostics files use and the first commit lacks; members as their callers use them.
+// Types the diagnostics files use; members as their callers use them.
 using System;
 using System.Collections.Generic;
 using FeatureGenerics;

@@ -1,4 +1,4 @@
-// Names FeatureDloDls and DloDlsViewModelData use and the first commit lacks.
+// Names FeatureDloDls and DloDlsViewModelData use.
 namespace FeatureDloDls
 {
     /// <summary>Script ids of the DLO/DLS feature (opaque token: its own member name).</summary>

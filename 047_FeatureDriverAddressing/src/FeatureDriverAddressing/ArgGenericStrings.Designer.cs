@@ -1,4 +1,4 @@
-// Designer-style strings class DriverAddressingScript reads (argument names of its range messages); missing in the first commit.
+// Designer-style strings class DriverAddressingScript reads (argument names of its range messages).
 namespace FeatureDriverAddressing {
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]

@@ -22,8 +22,8 @@ namespace FeatureFcc
     }
 
     /// <summary>
-    /// Transmit power codes (one byte each, SendTxPower): the device values are not in the first
-    /// commit; codes follow the order the view model needs (CMINUS14 lowest, C8 highest, the default
+    /// Transmit power codes (one byte each, SendTxPower): the device values are unknown;
+    /// codes follow the order the view model needs (CMINUS14 lowest, C8 highest, the default
     /// C14 between them).
     /// </summary>
     public enum FccTxPowerFid

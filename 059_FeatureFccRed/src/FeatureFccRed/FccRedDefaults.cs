@@ -97,7 +97,7 @@ namespace FeatureFccRed
 namespace FeatureFccRed
 {
     /// <summary>
-    /// Script ids of the plug-in (missing in the first commit); like a hidden `Code.X` constant the id
+    /// Script ids of the plug-in; like a hidden `Code.X` constant the id
     /// holds its own member name as an opaque token.
     /// </summary>
     public static class FccRedScripts

@@ -26,16 +26,13 @@ internal abstract class EnergyMeterScriptBase2 : FeatureScript
   internal void RequestConsumedRead(NetworkNode node)
   {
     {
-      // The node is copied to a local so the queued lambda runs against the node given on this
-      // call.
-      var capturedVarOnCall = node;
       // Clearing before queueing means readers see an empty table until the device answers, not
       // the previous result.
       this.FeatureData[FeatureSet.EnergyMeter.EnergyConsumed].Clear();
       {
         this.QueueAction(() =>
         {
-          ExecuteConsumedRead(capturedVarOnCall);
+          ExecuteConsumedRead(node);
         }, FeatureSet.EnergyMeter.EnergyConsumed, ReadWriteStatus.Any, node);
       }
     }
@@ -44,12 +41,11 @@ internal abstract class EnergyMeterScriptBase2 : FeatureScript
   internal void RequestConsumedTotalRead(NetworkNode node)
   {
     {
-      var capturedVarOnCall = node;
       this.FeatureData[FeatureSet.EnergyMeter.EnergyConsumedTotal].Clear();
       {
         this.QueueAction(() =>
         {
-          ExecuteConsumedTotalRead(capturedVarOnCall);
+          ExecuteConsumedTotalRead(node);
         }, FeatureSet.EnergyMeter.EnergyConsumedTotal, ReadWriteStatus.Any, node);
       }
     }
@@ -58,13 +54,12 @@ internal abstract class EnergyMeterScriptBase2 : FeatureScript
   internal void RequestReset(NetworkNode node)
   {
     {
-      var capturedVarOnCall = node;
       // A reset clears the consumed table, not the total, and is queued as a write.
       this.FeatureData[FeatureSet.EnergyMeter.EnergyConsumed].Clear();
       {
         this.QueueAction(() =>
         {
-          ExecuteConsumedReset(capturedVarOnCall);
+          ExecuteConsumedReset(node);
         }, FeatureSet.EnergyMeter.EnergyConsumed, ReadWriteStatus.Write, node);
       }
     }

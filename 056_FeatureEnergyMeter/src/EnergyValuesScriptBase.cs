@@ -32,14 +32,13 @@ internal abstract class EnergyValuesScriptBase : FeatureScript
   public void RequestValues(NetworkNode node)
   {
     {
-      var capturedVarOnCall = node;
       // Old rows are dropped so a finished read leaves exactly the rows parsed from the newest
       // answer.
       this.FeatureData[FeatureSet.EnergyMeter.Values].Clear();
       {
         this.QueueAction(() =>
         {
-          ReadValuesBank(capturedVarOnCall);
+          ReadValuesBank(node);
         }, FeatureSet.EnergyMeter.Values, ReadWriteStatus.Any, node);
       }
     }

@@ -65,8 +65,7 @@ internal class EolDataHandler : FeatureDataHandlerBase, IFileDataHandler
         if (!this.Model.IsValid)
         {
             string message = string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, base.FeatureId);
-            string text = null;
-            base.InvokeErrorMessage(message, text);
+            base.InvokeErrorMessage(message, null);
         }
         else if (allowSaving)
         {
@@ -93,8 +92,7 @@ internal class EolDataHandler : FeatureDataHandlerBase, IFileDataHandler
         if (!data.ItemData.ContainsKey(FeatureSet.Eol.Enabled) || !data.ItemData.ContainsKey(FeatureSet.Eol.Value))
         {
             string message = string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, base.FeatureId);
-            string text = null;
-            base.InvokeErrorMessage(message, text);
+            base.InvokeErrorMessage(message, null);
         }
         else
         {

@@ -125,16 +125,7 @@ namespace FeatureDloDls
 		/// </summary>
 		private static bool IsMissingItems(FeatureData data)
 		{
-			int num;
-			if (!data.ItemData.ContainsKey(FeatureSet.DloDls.Override))
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			if (num == 0)
+			if (data.ItemData.ContainsKey(FeatureSet.DloDls.Override))
 			{
 				return !data.ItemData.ContainsKey(FeatureSet.DloDls.Switching);
 			}

@@ -104,7 +104,7 @@ namespace FeatureDali207MC
             // but with no item tables.
             if (!ExistingModel.IsValid)
             {
-                string errorMessage = string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, (object)this.FeatureId);
+                string errorMessage = string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, this.FeatureId);
                 InvokeErrorMessage(errorMessage, null);
                 return returnData;
             }

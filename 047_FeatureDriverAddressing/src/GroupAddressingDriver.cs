@@ -62,7 +62,7 @@ internal class GroupAddressingDriver : DriverAddressingScript
   }
   protected void HandleGroupAddressMessage(CommLayerInterface.CommunicationMessage message)
   {
-    AddGroupingRow(_groupSize, (int)message.Data[ConfigLookup.me(2)]);
+    AddGroupingRow(_groupSize, message.Data[ConfigLookup.me(2)]);
   }
   /// <summary>
   /// Each reply adds a new row of size and address, and existing rows are never replaced.

@@ -62,8 +62,7 @@ class LightingBankReader : EmergencyFeatureScript
 
     private void ParseEmergencyLevel(CommLayerInterface.CommunicationMessage message)
     {
-        var emergencyLevel = (int)message.Data[0];
-        AddLevelRow(emergencyLevel);
+        AddLevelRow(message.Data[0]);
     }
 
     private void ParseFeatureEnabled(CommunicationMessage message)

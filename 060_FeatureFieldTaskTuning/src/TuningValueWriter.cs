@@ -50,6 +50,6 @@ internal class TuningValueWriter : FieldTaskTuningScriptBase {
 	*/
 	protected override void SendMessage(CommunicationMessage message) {
 		// Reports the first byte of the reply as the value, mirroring the single byte written.
-		AppendValueRow((int)message.Data[LookupIntTable.ky(0)]);
+		AppendValueRow(message.Data[LookupIntTable.ky(0)]);
 	}
 }

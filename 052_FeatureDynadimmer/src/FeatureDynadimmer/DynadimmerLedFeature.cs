@@ -232,7 +232,7 @@ namespace FeatureDynadimmer
 
         protected override void HandleMessageForNode(CommunicationMessage message, NetworkNode node)
         {
-            AddMinDimLevelRow((int)message.Data[0x00]);
+            AddMinDimLevelRow(message.Data[0x00]);
         }
 
         protected override void HandleMessage(CommunicationMessage message)

@@ -104,33 +104,33 @@ class CorridorFeatureConverter : IFeatureConversion
 
 	private void ConvertDataAddEnabled(FeatureData data)
 	{
-		FeatureItemData cMode;
+		FeatureItemData activationTimeItem;
 
 		data.FeatureVersion = IntLookup.oa(4);
 
 		// The data must already hold an ActivationTime item with a row at this index, or the
 		// lookup fails.
-		cMode = data.ItemData[CorridorMode.ActivationTime];
+		activationTimeItem = data.ItemData[CorridorMode.ActivationTime];
 
 		// Unboxing throws if the cell is DBNull or not an int.
-		int cModeValue = (int)cMode.FeatureData.Rows[IntLookup.oa(1)][CorridorMode.ActivationTime];
-		FeatureItemData cMod;
+		int activationTime = (int)activationTimeItem.FeatureData.Rows[IntLookup.oa(1)][CorridorMode.ActivationTime];
+		FeatureItemData enabledItem;
 		{
 			DataTable table = new DataTable(CorridorMode.Enabled);
 			table.Columns.Add(CorridorMode.Enabled, typeof(bool));
 			// Enabled is derived from the activation time matching a single value. Any other
 			// activation time gives false.
-			bool cModVal = ((cModeValue == IntLookup.oa(5)) ? 1 : 0) == IntLookup.oa(1);
+			bool enabled = ((activationTime == IntLookup.oa(5)) ? 1 : 0) == IntLookup.oa(1);
 			object[] values = new object[IntLookup.oa(2)];
-			values[IntLookup.oa(1)] = cModVal;
+			values[IntLookup.oa(1)] = enabled;
 			table.Rows.Add(values);
-			cMod = new FeatureItemData()
+			enabledItem = new FeatureItemData()
 			{
 				ItemName = CorridorMode.Enabled,
 				FeatureData = table
 			};
 		}
-		data.ItemData.Add(cMod.ItemName, cMod);
+		data.ItemData.Add(enabledItem.ItemName, enabledItem);
 	}
 
 	/***********************************/

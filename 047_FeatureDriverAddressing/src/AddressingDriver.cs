@@ -72,10 +72,10 @@ internal class AddressingDriver : DriverBase
         FeatureData[FeatureSet.DriverAddressing.Grouping].Rows.Add(values);
     }
 
-    protected void AddDmxAddressRow(Int32 groupAddress)
+    protected void AddDmxAddressRow(Int32 dmxAddress)
     {
         Object[] values = new Object[Constants.me(1)];
-        values[Constants.me(2)] = groupAddress;
+        values[Constants.me(2)] = dmxAddress;
         FeatureData[FeatureSet.DriverAddressing.DmxAddress].Rows.Add(values);
     }
 }

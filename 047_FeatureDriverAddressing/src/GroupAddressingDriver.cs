@@ -75,11 +75,11 @@ internal class GroupAddressingDriver : DriverAddressingScript
     values[ConfigLookup.me(1)] = groupAddress;
     rows.Add(values);
   }
-  protected void AddDmxAddressRow(int groupAddress)
+  protected void AddDmxAddressRow(int dmxAddress)
   {
     System.Data.DataRowCollection rows = FeatureData[Utility.FeatureSet.DriverAddressing.DmxAddress].Rows;
     object[] values = new object[ConfigLookup.me(1)];
-    values[ConfigLookup.me(2)] = groupAddress;
+    values[ConfigLookup.me(2)] = dmxAddress;
     rows.Add(values);
   }
 }

@@ -391,10 +391,10 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 	{
 		// This reads the TimeBased row without checking for it. That is only sound because
 		// IsFeatureDataIncomplete already rejected data missing TimeBased, Scenes or MidnightLine.
-		bool flag = (bool)data.ItemData[FeatureSet.Dynadim.TimeBased].FeatureData.Rows[0][FeatureSet.Dynadim.TimeBased];
+		bool timeBased = (bool)data.ItemData[FeatureSet.Dynadim.TimeBased].FeatureData.Rows[0][FeatureSet.Dynadim.TimeBased];
 		// A file that turns time-based on cannot load into a model with no time-based option. A
 		// file that turns it off cannot load into a model where it is fixed.
-		if ((flag && tempModel.TimeBasedType == DynadimTimeBased.None) || (!flag && tempModel.TimeBasedType == DynadimTimeBased.Fixed))
+		if ((timeBased && tempModel.TimeBasedType == DynadimTimeBased.None) || (!timeBased && tempModel.TimeBasedType == DynadimTimeBased.Fixed))
 		{
 			base.InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, base.FeatureId), null);
 			return true;

@@ -50,9 +50,8 @@ internal abstract class EolScript : FeatureScript
     /// </summary>
     protected int DefaultStepSize
     {
-        // Must stay equal to VALUE_MULTIPLY_FACTOR and the view model's step size, or checks here
-        // and in the UI disagree.
-        get { return 500; }
+        // Must stay equal to the view model's step size, or checks here and in the UI disagree.
+        get { return VALUE_MULTIPLY_FACTOR; }
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ internal class DtlUnlockDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // after the swap.
         if (Script is DtlUnlockScript script)
         {
-            script.UnlockStatusChanged2 -= LockStatusAvailableChanged;
+            script.UnlockStatusChanged -= LockStatusAvailableChanged;
         }
     }
 
@@ -51,7 +51,7 @@ internal class DtlUnlockDataHandler : FeatureDataHandlerBase, IFileDataHandler
         {
             // Pairs with BeforeDataHandlerSciptChange, so exactly one subscription exists per
             // script.
-            script.UnlockStatusChanged2 += LockStatusAvailableChanged;
+            script.UnlockStatusChanged += LockStatusAvailableChanged;
         }
     }
 

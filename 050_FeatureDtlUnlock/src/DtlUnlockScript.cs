@@ -44,7 +44,7 @@ internal class DtlUnlockScript : DtlUnlockScriptBase
 
     #region Custom events
 
-    internal event EventHandler<bool> UnlockStatusChanged2;
+    internal event EventHandler<bool> UnlockStatusChanged;
 
     #endregion
 
@@ -120,7 +120,7 @@ internal class DtlUnlockScript : DtlUnlockScriptBase
 
                 // Copies the delegate first so a handler removed on another thread between the
                 // null check and the call cannot cause a null reference.
-                var temp = UnlockStatusChanged2;
+                var temp = UnlockStatusChanged;
                 // With no subscriber the method returns here, which is harmless only because
                 // nothing follows the switch.
                 if (temp == null)

@@ -104,7 +104,7 @@ internal class DwellTimeDeviceScript: DwellTimeScriptBase
 	protected override void ReadActiveMemoryBank(NetworkNode node)
 	{
 		// Only one byte is read; the callback treats it as the flag.
-		ReadMemoryBank(ACTIVE_MB, VALUES_ADDR, 1, ReadValuesCallback, node);
+		ReadMemoryBank(ACTIVE_MB, VALUES_ADDR, 1, ReadActiveCallback, node);
 	}
 	
 	protected override void WriteActiveMemoryBank(byte[] data, NetworkNode node)
@@ -118,7 +118,7 @@ internal class DwellTimeDeviceScript: DwellTimeScriptBase
 	
 	protected override void ReadEnabledMemoryBank(NetworkNode node)
 	{
-		ReadMemoryBank(VALUES_MB, VALUES_ADDR, 1, ReadValues2Callback, node);
+		ReadMemoryBank(VALUES_MB, VALUES_ADDR, 1, ReadEnabledCallback, node);
 	}
 	
 	protected override void WriteEnabledMemoryBank(byte[] data, NetworkNode node)
@@ -128,7 +128,7 @@ internal class DwellTimeDeviceScript: DwellTimeScriptBase
 		LockMemoryBank(VALUES_MB, node);
 	}
 	
-	private void ReadValuesCallback(CommunicationMessage message)
+	private void ReadActiveCallback(CommunicationMessage message)
     {
       	// Only a byte value of exactly 1 means true; 0 and every other value read as false.
       	bool active = message.Data[0] == 1;
@@ -138,7 +138,7 @@ internal class DwellTimeDeviceScript: DwellTimeScriptBase
 		FeatureData[DwellTime.Active].Rows.Add(active);
     }
 	
-	private void ReadValues2Callback(CommunicationMessage message)
+	private void ReadEnabledCallback(CommunicationMessage message)
     {
       	bool enabled = message.Data[0] == 1;
         

@@ -1,6 +1,6 @@
 // Neutral pass-throughs for the hidden-value lookup classes (ConstantLookup, StringResources):
-// a number lookup returns its key
-// unchanged, a string lookup returns the token of its method name and key.
+// a number lookup returns its key unchanged, a string lookup returns the token of its method name
+// and key.
 internal static class ConstantLookup
 {
     internal static int mi(int key)

@@ -11,7 +11,7 @@ using Utility;
 /// </summary>
 internal abstract class TraceabilityHandlerBase
 {
-    internal event EventHandler<TraceabilitySessionEventArgs> SessionStarted2;
+    internal event EventHandler<TraceabilitySessionEventArgs> SessionStarted;
 
     internal event EventHandler<TraceabilityEventArgs> LogRead;
 
@@ -24,7 +24,7 @@ internal abstract class TraceabilityHandlerBase
 
     protected void NotifySessionStarted(TraceabilitySessionMode sessionMode, bool success)
     {
-        SessionStarted2?.Invoke(this, new TraceabilitySessionEventArgs(sessionMode, success));
+        SessionStarted?.Invoke(this, new TraceabilitySessionEventArgs(sessionMode, success));
     }
 
     protected void NotifyDataRead(TraceabilityEventArgs traceabilityEventArgs)

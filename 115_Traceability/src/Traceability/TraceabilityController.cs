@@ -50,7 +50,7 @@ namespace Traceability
 				_traceabilityStrategy = ProgrammerFactory.Create(_commManager);
 				// Subscribed before StartProgramming so an event raised during that call is not
 				// missed.
-				_traceabilityStrategy.SessionStarted2 += SessionStarted_TraceabilityStrategyHandler;
+				_traceabilityStrategy.SessionStarted += SessionStarted_TraceabilityStrategyHandler;
 
 				_traceabilityStrategy.StartProgramming(_commManager, networkNode, programmerType, interfaceType,
 					programmerVersion, comPort, verifySessionData);
@@ -105,7 +105,7 @@ namespace Traceability
 		private void SessionStarted_TraceabilityStrategyHandler(object sender, TraceabilitySessionEventArgs eventArgs)
 		{
 			// Unsubscribed on the first event, so each strategy forwards only one session start.
-			_traceabilityStrategy.SessionStarted2 -= SessionStarted_TraceabilityStrategyHandler;
+			_traceabilityStrategy.SessionStarted -= SessionStarted_TraceabilityStrategyHandler;
 			RaiseSessionStartedEvent(eventArgs.SessionMode, eventArgs.Success);
 		}
 

@@ -13,11 +13,11 @@ namespace Traceability.Activity
         {
             _activityContent.SetCurrentStep(Enum.GetName(typeof(TraceabilityActivityStep), TraceabilityActivityStep.StartingTraceabilitySession));
             _traceabilityController = new TraceabilityController(_activityContent.CommunicationManager);
-            _traceabilityController.SessionStarted += _trace_controller_SessionStarted;
+            _traceabilityController.SessionStarted += TraceabilityControllerOnSessionStarted;
             _traceabilityController.StartSession(_activityContent.WriteDevice, TraceabilityProgrammerType.MultiOneWorkflowCli, _activityContent.WriteAndVerify);
         }
 
-        private void _log_trace_information(TraceabilityActivityStep step, ExitCode exitCode, string message)
+        private void FailWithTraceabilityError(TraceabilityActivityStep step, ExitCode exitCode, string message)
         {
             _activityContent.LastExitCode = exitCode;
             _activityContent.StepAndGuiMessage = new Tuple<string, string>(Enum.GetName(typeof(TraceabilityActivityStep), step), message);

@@ -26,18 +26,18 @@ namespace Traceability.Activity
             _activityContent.SetCurrentStep(Enum.GetName(typeof(TraceabilityActivityStep), (TraceabilityActivityStep)ConstantTable.GetInt(0)));
         }
 
-        private void _trace_controller_SessionStarted(object sender, TraceabilitySessionEventArgs e)
+        private void TraceabilityControllerOnSessionStarted(object sender, TraceabilitySessionEventArgs e)
         {
             // Unsubscribe first so this handler runs only once per started session, and a later
             // SessionStarted event cannot report done or log again.
-            _traceabilityController.SessionStarted -= _trace_controller_SessionStarted;
+            _traceabilityController.SessionStarted -= TraceabilityControllerOnSessionStarted;
             if (e.Success)
             {
                 InvokeDone(new SuccessPurpose());
             }
             else
             {
-                _log_trace_information((TraceabilityActivityStep)ConstantTable.GetInt(1), (ExitCode)ConstantTable.GetInt(14), ConstantTable.GetInt(15).ToString());
+                FailWithTraceabilityError((TraceabilityActivityStep)ConstantTable.GetInt(1), (ExitCode)ConstantTable.GetInt(14), ConstantTable.GetInt(15).ToString());
             }
         }
     }

@@ -584,7 +584,7 @@ namespace MultiOne.Features
                     Margin = new Padding(0, 0, 0, 0),
                 };
 
-                int gwh = 0;
+                int columnIndex = 0;
                 tlp.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                 // The caption label gets a fixed 290 px column; later columns are 118 px for a
                 // text box, 40 px for a label and 80 px otherwise, e.g. caption, text box and unit
@@ -593,15 +593,15 @@ namespace MultiOne.Features
                 foreach (Control va in orders)
                 {
                     // Index 0 is the caption, whose column style was added before the loop.
-                    if (gwh > 0)
+                    if (columnIndex > 0)
                     {
                         // Exact type match, so numeric text boxes fall through to the 80 px width.
                         if(va.GetType()== typeof(ZentevikTextBox)) tlp.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 118));
                         else if(va.GetType() == typeof(ZentevikLabel)) tlp.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40));
                         else tlp.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 80));
                     }
-                    tlp.Controls.Add(orders[gwh], gwh, 0);
-                    gwh++;
+                    tlp.Controls.Add(orders[columnIndex], columnIndex, 0);
+                    columnIndex++;
                 }
                 return tlp;
             }

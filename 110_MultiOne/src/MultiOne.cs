@@ -937,7 +937,7 @@ namespace MultiOne
             }
             else
             {
-                var result = false;
+                var anyEntryFailed = false;
 
                 foreach (var str in strings)
                 {
@@ -949,13 +949,12 @@ namespace MultiOne
                     }
                     else
                     {
-                        // Here result records that some entry failed to parse; the remaining
-                        // entries are still parsed.
-                        result = true;
+                        // The remaining entries are still parsed.
+                        anyEntryFailed = true;
                     }
                 }
 
-                if(result == true)
+                if(anyEntryFailed == true)
                     return false;
                 else
                     return true;

@@ -677,7 +677,7 @@ namespace MultiOne.Scheduler
 
         private void SchedulerFormScheduleItemChanged(object sender, EventArgs e)
         {
-            // Issue 1864 - Preserve the selected index, so that even if we refresh the view, we can highlight
+            // Preserve the selected index, so that even if we refresh the view, we can highlight
             // it.
             if (scheduleDataGridView.SelectedRows.Count > 0)
             {

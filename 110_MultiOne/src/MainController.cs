@@ -278,14 +278,14 @@ namespace MultiOne
         {
             using (ExportForm form = new ExportForm(DevLayer.DeviceLayer.GetInstance, _commManager, _cloudDbHandler, ApplicationState.ApplicationType, _preferences, ExportForm.Export.Diagnostics))
             {
-                ((Form)form).ShowDialog(_mainForm);
+                form.ShowDialog(_mainForm);
             }
         }
         internal void ShowExportFeaturesForm()
         {
             using (ExportForm form = new ExportForm(DevLayer.DeviceLayer.GetInstance, _commManager, _cloudDbHandler, ApplicationState.ApplicationType, _preferences, ExportForm.Export.Features))
             {
-                ((Form)form).ShowDialog(_mainForm);
+                form.ShowDialog(_mainForm);
             }
         }
 

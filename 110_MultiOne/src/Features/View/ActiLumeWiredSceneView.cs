@@ -119,7 +119,7 @@ namespace MultiOne.Features.View
                 // FullFunctionality is read only here, so a later change in the view model does
                 // not rebuild the control.
                 _control = new LordeMex.Features.ZentevikActiLumeWiredSceneControl(_viewModel.FullFunctionality) { Dock = DockStyle.Fill };
-                Controls.Add((Control)_control);
+                Controls.Add(_control);
 
                 // The control is filled and its privileges set before the handler is attached, so
                 // the initial fill is never copied back.

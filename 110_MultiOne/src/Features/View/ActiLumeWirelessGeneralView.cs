@@ -92,7 +92,7 @@ namespace MultiOne.Features.View
             if (!Controls.Contains(_control))
             {
                 _control = new LordeMex.Features.ZentevikActiLumeWirelessGeneralControl { Dock = DockStyle.Fill };
-                Controls.Add((Control)_control);
+                Controls.Add(_control);
 
                 // The control is filled and its privileges set before the handler is attached, so
                 // the initial fill is never copied back.

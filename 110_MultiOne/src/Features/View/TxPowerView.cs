@@ -77,7 +77,7 @@ namespace MultiOne.Features.View
             // model and widget agree. With Max 14, a Value of 20 becomes 14.
             if (_viewModel.TxPower.Value > _viewModel.TxPower.Max)
             {
-                _viewModel.TxPower.Value = (sbyte)_viewModel.TxPower.Max;
+                _viewModel.TxPower.Value = _viewModel.TxPower.Max;
             }
 
             _control.TxPower = (int)_viewModel.TxPower.Value;

@@ -119,8 +119,8 @@ namespace MultiOne.Forms.FeaturesForm
             if (info.Features.Any())
             {
                 // SingleOrDefault expects at most one feature with this long name.
-                var showFeaturePanels = info.Features.SingleOrDefault(x => x.LongName == "Driver Temperature Limit Unlock");
-                if (showFeaturePanels != null && !FeatureGenerics.ViewModel.FeatureViewModel.ExchangeTags.ContainsKey(FeatureSet.DtlUnlock.LockStatus))
+                var dtlUnlockFeature = info.Features.SingleOrDefault(x => x.LongName == "Driver Temperature Limit Unlock");
+                if (dtlUnlockFeature != null && !FeatureGenerics.ViewModel.FeatureViewModel.ExchangeTags.ContainsKey(FeatureSet.DtlUnlock.LockStatus))
                 {
                     // The device starts out locked. The key check keeps Add from throwing on a
                     // duplicate key.

@@ -603,7 +603,7 @@ namespace MultiOne.Forms.FeaturesForm
                         }
                     }
 
-                    bool result2 = true;
+                    bool allFeaturesLoaded = true;
                     bool bBdDataIsOk = true;
                     // True only for ControlsInterfaceSelection version 2. Other versions leave
                     // file dimming data to be applied normally.
@@ -618,14 +618,14 @@ namespace MultiOne.Forms.FeaturesForm
                         {
                             // When ControlsInterfaceSelection version 2 is on the device, file
                             // entries for these dimming features that carry an "Enabled" item are
-                            // skipped, not applied. Each skip sets result2 to false, so "not all
+                            // skipped, not applied. Each skip sets allFeaturesLoaded to false, so "not all
                             // features loaded" is reported.
                             if (dimmingIntegerfaceSet && fileFeature.ItemKeys.Contains("Enabled"))
                             {
                                 if (featuretemp.FeatureSettings.FeatureId == FeatureSet.Dynadim.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.DynadimmerDualChannel.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.LumiStep.FeatureId
                                     || featuretemp.FeatureSettings.FeatureId == FeatureSet.AmpDim.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.LineSwitch.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
                                 {
-                                    result2 = false;
+                                    allFeaturesLoaded = false;
                                     continue;
                                 }
                             }
@@ -635,18 +635,18 @@ namespace MultiOne.Forms.FeaturesForm
                                 if (featuretemp.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
                                 {
                                     // The 1-10 V minimum dim level feature is tracked separately.
-                                    // If result2 is false after applying it, the end message
+                                    // If allFeaturesLoaded is false after applying it, the end message
                                     // becomes "configuration fail" instead of the generic
                                     // not-all-loaded text.
-                                    result2 &= featuretemp.DataHandlerFacade.SetFeatureData(fileFeature, false);
-                                    if (!result2)
+                                    allFeaturesLoaded &= featuretemp.DataHandlerFacade.SetFeatureData(fileFeature, false);
+                                    if (!allFeaturesLoaded)
                                     {
                                         bBdDataIsOk = false;
                                     }
                                 }
                                 else
                                 {
-                                    result2 &= featuretemp.DataHandlerFacade.SetFeatureData(fileFeature, false);
+                                    allFeaturesLoaded &= featuretemp.DataHandlerFacade.SetFeatureData(fileFeature, false);
                                 }
                             }
                             catch (InvalidCastException)
@@ -670,7 +670,7 @@ namespace MultiOne.Forms.FeaturesForm
                         _ = ZentevikMessageBox.Show(this, sb.ToString(), FeaturesFormStrings.MissingRequiredDimmingInterfaceFeaturesWhileLoadingCaption);
                     }
 
-                    if (result2 == false)
+                    if (allFeaturesLoaded == false)
                     {
                         if (bBdDataIsOk == false)
                         {

@@ -735,10 +735,9 @@ namespace MultiOne.Forms
 						generateReadMessage = true;
 
 						_statusControlCount += 1;
-						IZentevikStatusControl statusControl = control;
 						Threading.ExecuteAction(() =>
 						{
-							statusControl.State = ZentevikStatusBaseControl.ControlState.Processing;
+							control.State = ZentevikStatusBaseControl.ControlState.Processing;
 						}, this);
 					}
 				}
@@ -785,18 +784,16 @@ namespace MultiOne.Forms
 						generateWriteMessage = true;
 
 						_statusControlCount += 1;
-						IZentevikStatusControl statusControl = control;
 						Threading.ExecuteAction(() =>
 						{
-							statusControl.State = ZentevikStatusBaseControl.ControlState.Processing;
+							control.State = ZentevikStatusBaseControl.ControlState.Processing;
 						}, this);
 
-						IZentevikStatusControl tempControl = control;
 						Threading.ExecuteAction(() =>
 						{
 							// One write per key carries the values of its ticked, valid controls,
 							// joined in array order.
-							data = data.Concat(tempControl.Value).ToArray();
+							data = data.Concat(control.Value).ToArray();
 						}, this);
 					}
 					else if (control.WriteEnabled)
@@ -844,10 +841,9 @@ namespace MultiOne.Forms
 				IZentevikStatusControl[] controls = pair.Value;
 				foreach (IZentevikStatusControl control in controls)
 				{
-					IZentevikStatusControl tempControl = control;
 					Threading.ExecuteAction(() =>
 					{
-						tempControl.ValidateValues();
+						control.ValidateValues();
 					}, this);
 
 				}

@@ -294,9 +294,8 @@ namespace MultiOne.Forms
             }
         }
 
-        private void AddMessageToDataTableExpert(CommunicationMessage mess)
+        private void AddMessageToDataTableExpert(CommunicationMessage message)
         {
-            CommunicationMessage message = mess;
             if (IsHidden || IsDisposed)
             {
                 return;

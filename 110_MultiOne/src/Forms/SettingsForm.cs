@@ -182,10 +182,9 @@ namespace MultiOne.Forms
                     {
                         if (item.ItemType == SettingsType.Combobox)
                         {
-                            var item1 = item;
                             var comboBox = CreateCombobox(tabPage, item);
 
-                            foreach (var i in item1.Items)
+                            foreach (var i in item.Items)
                             {
                                 if (ApplicationState.ApplicationType == ApplicationProfile.Mosaic)
                                 {

@@ -234,7 +234,7 @@ namespace MultiOne.Forms.Network
             // have an address set.
             if (dev.State != NetworkState.StorageOnly)
             {
-                ToolStripMenuItem usergrps = new ToolStripMenuItem(DaliNetworkResources.AddToCustomGroupText);
+                ToolStripMenuItem userGroupsMenu = new ToolStripMenuItem(DaliNetworkResources.AddToCustomGroupText);
                 ToolStripMenuItem newGrp = new ToolStripMenuItem(DaliNetworkResources.AddCustomGroupText, null, ToNewUserDefinedGroup);
                 // A broadcast address disables adding to a new group here and to every existing
                 // group below.
@@ -242,23 +242,23 @@ namespace MultiOne.Forms.Network
                 {
                     newGrp.Enabled = false;
                 }
-                usergrps.DropDownItems.Add(newGrp);
+                userGroupsMenu.DropDownItems.Add(newGrp);
                 if (_viewModel.UserDefinedGroups.Count > 0)
                 {
-                    usergrps.DropDownItems.Add(new ToolStripSeparator());
+                    userGroupsMenu.DropDownItems.Add(new ToolStripSeparator());
                     foreach (UserDefinedGroup group in _viewModel.UserDefinedGroups.Values)
                     {
-                        ToolStripMenuItem username = new ToolStripMenuItem(group.GroupName, null, ToUserDefinedGroup);
+                        ToolStripMenuItem groupItem = new ToolStripMenuItem(group.GroupName, null, ToUserDefinedGroup);
                         // Groups that already hold this device are disabled, so the same device is
                         // not added to a group twice.
                         if (group.Devices.Contains(dev) || dev.Address.IsBroadcastAddress)
                         {
-                            username.Enabled = false;
+                            groupItem.Enabled = false;
                         }
-                        usergrps.DropDownItems.Add(username);
+                        userGroupsMenu.DropDownItems.Add(groupItem);
                     }
                 }
-                cm.Items.Add(usergrps);
+                cm.Items.Add(userGroupsMenu);
                 cm.Items.Add(new ToolStripSeparator());
                 cm.Items.Add(DaliNetworkResources.SetAddressText, null, SetShortAddress);
             }

@@ -201,7 +201,7 @@ namespace MultiOne.Forms
             ShowUserManual();
         }
 
-        private void PictureBoxCommandsrClick(object sender, EventArgs e)
+        private void PictureBoxCommandsClick(object sender, EventArgs e)
         {
             SwitchMode(MainForm.ApplicationMode.CommandsTab);
         }
@@ -495,7 +495,7 @@ namespace MultiOne.Forms
             SetupDocumentIcon(pictureBoxDataContainer, "pictureBoxDataContainer", 18, 178, 13, PictureBoxDataContainerClick, true);
             SetupDocumentIcon(pictureBoxDiagnostics, "pictureBoxDiagnostics", 18, 134, 13, PictureBoxDiagnosticsClick, true);
             SetupDocumentIcon(pictureBoxQuery, "pictureBoxQuery", 18, 112, 13, PictureBoxQueryClick, true);
-            SetupDocumentIcon(pictureBoxCommands, "pictureBoxCommands", 18, 68, 13, PictureBoxCommandsrClick, true);
+            SetupDocumentIcon(pictureBoxCommands, "pictureBoxCommands", 18, 68, 13, PictureBoxCommandsClick, true);
             SetupDocumentIcon(pictureBoxFeatures, "pictureBoxFeatures", 18, 90, 13, PictureBoxFeaturesClick, true);
             SetupDocumentIcon(pictureBoxSingleDriver, "pictureBoxSingleDriver", 18, 222, 13, PictureBoxSingleDriverClick, true);
             SetupLink(lblScheduler, "lblScheduler", "Scheduler", 38, 159, 72, 0, LblSchedulerLinkClicked);

@@ -25,11 +25,11 @@ namespace MultiOne.Forms.Export
 		/// Orders grid rows with the supported ones ("Yes" in column 3) first, then by the address
 		/// text in column 1.
 		/// </summary>
-		private class SupportedStateComaprer : IComparer
+		private class SupportedStateComparer : IComparer
 		{
 			private readonly int _sortOrderModifier = 1;
 
-			internal SupportedStateComaprer(SortOrder order)
+			internal SupportedStateComparer(SortOrder order)
 			{
 				// Any order other than Ascending, including None, reverses the order.
 				_sortOrderModifier = order == SortOrder.Ascending ? 1 : -1;
@@ -158,7 +158,7 @@ namespace MultiOne.Forms.Export
 			}
 
 			// Sort after all rows are in, so the new rows follow the comparer's order.
-			dgvSelectedDevices.Sort(new SupportedStateComaprer(SortOrder.Ascending));
+			dgvSelectedDevices.Sort(new SupportedStateComparer(SortOrder.Ascending));
 			pnlOverview.Controls.Clear();
 			pnlOverview.Controls.Add(dgvSelectedDevices);
 

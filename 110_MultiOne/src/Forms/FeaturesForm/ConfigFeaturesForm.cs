@@ -607,7 +607,7 @@ namespace MultiOne.Forms.FeaturesForm
                     bool bBdDataIsOk = true;
                     // True only for ControlsInterfaceSelection version 2. Other versions leave
                     // file dimming data to be applied normally.
-                    bool dimmingIntegerfaceSet = FeatureViewModel.Features.Any(f => f.FeatureId == FeatureSet.ControlsInterfaceSelection.FeatureId && f.FeatureVersion == 2);
+                    bool dimmingInterfaceSet = FeatureViewModel.Features.Any(f => f.FeatureId == FeatureSet.ControlsInterfaceSelection.FeatureId && f.FeatureVersion == 2);
 
                     foreach (var fileFeature in readFromXml.Features)
                     {
@@ -620,7 +620,7 @@ namespace MultiOne.Forms.FeaturesForm
                             // entries for these dimming features that carry an "Enabled" item are
                             // skipped, not applied. Each skip sets allFeaturesLoaded to false, so "not all
                             // features loaded" is reported.
-                            if (dimmingIntegerfaceSet && fileFeature.ItemKeys.Contains("Enabled"))
+                            if (dimmingInterfaceSet && fileFeature.ItemKeys.Contains("Enabled"))
                             {
                                 if (featuretemp.FeatureSettings.FeatureId == FeatureSet.Dynadim.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.DynadimmerDualChannel.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.LumiStep.FeatureId
                                     || featuretemp.FeatureSettings.FeatureId == FeatureSet.AmpDim.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.LineSwitch.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)

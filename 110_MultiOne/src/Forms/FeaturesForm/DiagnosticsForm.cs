@@ -473,10 +473,10 @@ namespace MultiOne.Forms.FeaturesForm {
                     return;
                 }
                 masterTable.AutoScroll = true;
-                var scroolBarWidth = SystemInformation.VerticalScrollBarWidth;
+                var scrollBarWidth = SystemInformation.VerticalScrollBarWidth;
                 // The right padding equals the scroll bar width, so the vertical scroll bar
                 // doesn't cover the value column.
-                masterTable.Padding = new Padding(0, 3, scroolBarWidth, 0);
+                masterTable.Padding = new Padding(0, 3, scrollBarWidth, 0);
                 masterTable.Height = masterTableHeight;
                 featureviewModel.FeaturePage.Control = masterTable;
             }

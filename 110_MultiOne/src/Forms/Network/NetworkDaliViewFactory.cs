@@ -286,7 +286,7 @@ namespace MultiOne.Forms.Network
 
         private ContextMenuStrip GetUserDefinedGroupsRootMenu()
         {
-            return new ContextMenuStrip { Items = { { DaliNetworkResources.AddCustomGroupText, null, AddUserDefinedroup } } };
+            return new ContextMenuStrip { Items = { { DaliNetworkResources.AddCustomGroupText, null, AddUserDefinedGroup } } };
         }
 
         private ContextMenuStrip GetUserDefinedGroupMenu(string groupName)
@@ -340,7 +340,7 @@ namespace MultiOne.Forms.Network
             _controller.AddVirtualDevice();
         }
 
-        private void AddUserDefinedroup(object sender, EventArgs e)
+        private void AddUserDefinedGroup(object sender, EventArgs e)
         {
             _controller.AddNewUserDefinedGroup();
         }

@@ -181,7 +181,7 @@ namespace MultiOne.Forms.SoftwareUpdateForm
 
             // Ascending order puts NotReachable first, then LosesConfiguration, then Yes, then all
             // other states. Ties are broken by UID.
-            dgvSelectedDevices.Sort(new SupportedStateComaprer(SortOrder.Ascending));
+            dgvSelectedDevices.Sort(new SupportedStateComparer(SortOrder.Ascending));
 
             pnlOverview.Controls.Clear();
             pnlOverview.Controls.Add(dgvSelectedDevices);
@@ -539,11 +539,11 @@ namespace MultiOne.Forms.SoftwareUpdateForm
             ResumeLayout(false);
         }
 
-        private class SupportedStateComaprer : IComparer
+        private class SupportedStateComparer : IComparer
         {
             private readonly int _sortOrderModifier;
 
-            internal SupportedStateComaprer(SortOrder order)
+            internal SupportedStateComparer(SortOrder order)
             {
                 // Any order other than Ascending sorts descending.
                 _sortOrderModifier = order == SortOrder.Ascending ? 1 : -1;

@@ -158,7 +158,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesControls
 			}
 			txtboxProxyPort.WidgetStatus = BorderStatus.Normal;
 			_valuePortStatusDecorator.StatusMessage = string.Empty;
-			InvokeProxyPortBeocmeValid();
+			InvokeProxyPortBecomeValid();
 		}
 
 		internal void ShowWaitingForm(Action actionHandler, string header, string text)
@@ -280,7 +280,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesControls
 			this.ProxyEnabledChanged?.Invoke(this, new System.EventArgs());
 		}
 
-		private void InvokeProxyPortBeocmeValid()
+		private void InvokeProxyPortBecomeValid()
         {
             this.ProxyPortBecomeValid?.Invoke(this, new System.EventArgs());
 		}

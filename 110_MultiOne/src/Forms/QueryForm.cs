@@ -351,10 +351,9 @@ namespace MultiOne.Forms {
 
         private void RemoveControls(Dictionary<int, IZentevikStatusControl> controlsList) {
             foreach (KeyValuePair<int, IZentevikStatusControl> control in controlsList) {
-                IZentevikStatusControl tempControl = control.Value;
                 // Removed controls are set back to ReadWrite whatever their last read result was.
                 BeginInvoke((Action)(() => {
-                    tempControl.State = ZentevikStatusBaseControl.ControlState.ReadWrite;
+                    control.Value.State = ZentevikStatusBaseControl.ControlState.ReadWrite;
                 }));
                 // Removing from _statusControls while iterating the edition-2 dictionary is
                 // allowed because the two dictionaries are separate collections.

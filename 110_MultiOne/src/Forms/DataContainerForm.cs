@@ -858,8 +858,8 @@ namespace MultiOne.Forms
 			var fullKey = new DcDataKey()
 			{
 				Node = message.Node,
-				DataContainer = _devLayer.MemBankLoader.MemoryLayout.GetItem((int)message.DC, (int)message.Addr).DCName,
-				Field = _devLayer.MemBankLoader.MemoryLayout.GetItem((int)message.DC, (int)message.Addr).Identifier
+				DataContainer = _devLayer.MemBankLoader.MemoryLayout.GetItem(message.DC, message.Addr).DCName,
+				Field = _devLayer.MemBankLoader.MemoryLayout.GetItem(message.DC, message.Addr).Identifier
 			};
 
 			// Stop the auto read timer if error occurs

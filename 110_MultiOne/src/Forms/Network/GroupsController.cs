@@ -717,7 +717,7 @@ namespace MultiOne.Forms.Network
                 return false;
             }
 
-            return !((NetworkNode)deviceNode).Address.Equals(DaliAddress.BroadCastAddress);
+            return !deviceNode.Address.Equals(DaliAddress.BroadCastAddress);
         }
     }
 }

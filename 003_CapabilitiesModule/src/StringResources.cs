@@ -1,6 +1,6 @@
-// Hidden-value lookups of this folder (CONVENTIONS "Hidden strings and values"): neutral
-// pass-throughs. A number lookup returns its key unchanged; a string lookup returns an opaque token
-// made of its method name and key. Nothing is decoded here.
+// Hidden-value lookups of this folder: neutral pass-throughs. A number lookup returns its key
+// unchanged; a string lookup returns an opaque token made of its method name and key. Nothing is
+// decoded here.
 internal static class StringResources
 {
     internal static int GetInt(int key) => key;

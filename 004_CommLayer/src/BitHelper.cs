@@ -1,7 +1,7 @@
 namespace CommLayer
 {
     /// <summary>
-    /// Hidden-value lookup (the first commit lacks it): a neutral pass-through that returns its key
+    /// Hidden-value lookup: a neutral pass-through that returns its key
     /// unchanged.
     /// </summary>
     internal static class BitHelper

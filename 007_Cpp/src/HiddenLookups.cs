@@ -1,4 +1,4 @@
-// Neutral pass-through for the hidden lookup this folder calls (see CONVENTIONS: a string lookup returns
+// Neutral pass-through for the hidden lookup this folder calls (a string lookup returns
 // its method name and key as a token).
 namespace Cpp
 {

@@ -1,6 +1,6 @@
-// Hidden-value lookups of this folder (CONVENTIONS "Hidden strings and values"): neutral
-// pass-throughs. A string lookup returns an opaque token made of its method name and key; a number
-// lookup returns its key unchanged. Nothing is decoded here.
+// Hidden-value lookups of this folder: neutral pass-throughs. A string lookup returns an opaque
+// token made of its method name and key; a number lookup returns its key unchanged. Nothing is
+// decoded here.
 internal static class StringTable
 {
     internal static string GetString(int key) => "GetString" + key;

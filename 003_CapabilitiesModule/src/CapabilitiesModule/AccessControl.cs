@@ -8,8 +8,8 @@ namespace CapabilitiesModule
 {
     /// <summary>
     /// The access levels known for the selected device (by id and by name). Setting or resetting
-    /// a level on a node raises AccessLevelSet for that node (how a level is sent to a device is
-    /// not in the first commit).
+    /// a level on a node raises AccessLevelSet for that node; this class sends nothing to the
+    /// device itself.
     /// </summary>
     public static class AccessControl
     {

@@ -65,7 +65,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		}
 	}
 
-	private void RaisePrimaryStatus(bool result)
+	private void RaiseCommInitializationDone(bool result)
 	{
 		EventHandler<StatusEventArgs> eventHandler = CommInitializationDone;
 		if (eventHandler == null)
@@ -75,7 +75,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		eventHandler(this, new StatusEventArgs(result, ConstantTable.MapStatusCode(2) != 0));
 	}
 
-	private void RaiseSecondaryStatus(bool result)
+	private void RaiseCommFinalizationDone(bool result)
 	{
 		EventHandler<StatusEventArgs> eventHandler = commFinalizationDoneHandler;
 		if (eventHandler == null)

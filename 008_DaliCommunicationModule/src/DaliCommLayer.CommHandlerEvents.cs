@@ -56,62 +56,62 @@ internal sealed partial class DaliCommLayer : ICommunicationInterface, ICommInit
     }
 
     /// <summary>
-    /// Backed by completedHandler; the accessors match CommFinalizationDone.
+    /// Backed by messageReceivedHandler; the accessors match CommFinalizationDone.
     /// </summary>
     public event EventHandler MessageReceivedEvent
     {
         add
         {
-            EventHandler current = completedHandler;
+            EventHandler current = messageReceivedHandler;
             EventHandler original;
             do
             {
                 original = current;
                 EventHandler combined = (EventHandler)Delegate.Combine(original, value);
-                current = Interlocked.CompareExchange(ref completedHandler, combined, original);
+                current = Interlocked.CompareExchange(ref messageReceivedHandler, combined, original);
             }
             while (current != original);
         }
         remove
         {
-            EventHandler current = completedHandler;
+            EventHandler current = messageReceivedHandler;
             EventHandler original;
             do
             {
                 original = current;
                 EventHandler reduced = (EventHandler)Delegate.Remove(original, value);
-                current = Interlocked.CompareExchange(ref completedHandler, reduced, original);
+                current = Interlocked.CompareExchange(ref messageReceivedHandler, reduced, original);
             }
             while (current != original);
         }
     }
 
     /// <summary>
-    /// Backed by stringEventHandler; same add and remove loop.
+    /// Backed by updateProgressHandler; same add and remove loop.
     /// </summary>
     public event EventHandler<StringEventArgs> UpdateProgress
     {
         add
         {
-            EventHandler<StringEventArgs> current = stringEventHandler;
+            EventHandler<StringEventArgs> current = updateProgressHandler;
             EventHandler<StringEventArgs> original;
             do
             {
                 original = current;
                 EventHandler<StringEventArgs> combined = (EventHandler<StringEventArgs>)Delegate.Combine(original, value);
-                current = Interlocked.CompareExchange(ref stringEventHandler, combined, original);
+                current = Interlocked.CompareExchange(ref updateProgressHandler, combined, original);
             }
             while (current != original);
         }
         remove
         {
-            EventHandler<StringEventArgs> current = stringEventHandler;
+            EventHandler<StringEventArgs> current = updateProgressHandler;
             EventHandler<StringEventArgs> original;
             do
             {
                 original = current;
                 EventHandler<StringEventArgs> reduced = (EventHandler<StringEventArgs>)Delegate.Remove(original, value);
-                current = Interlocked.CompareExchange(ref stringEventHandler, reduced, original);
+                current = Interlocked.CompareExchange(ref updateProgressHandler, reduced, original);
             }
             while (current != original);
         }

@@ -307,7 +307,7 @@ internal sealed partial class DaliCommLayer : ICommunicationInterface, ISniffer,
 
     private void RaiseStatusChanged()
     {
-        this.completedHandler?.Invoke(this, new EventArgs());
+        this.messageReceivedHandler?.Invoke(this, new EventArgs());
     }
 
     private void RaiseConnectionChanged()

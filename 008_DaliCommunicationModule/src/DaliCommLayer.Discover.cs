@@ -186,7 +186,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, IDaliSettings, IDa
 
     private void OnCompleteResetDone(bool success)
     {
-        var handler = booleanResultHandler;
+        var handler = completeResetDoneHandler;
         if (handler == null)
             return;
 
@@ -204,24 +204,24 @@ internal sealed partial class DaliCommLayer : ICommissioning, IDaliSettings, IDa
             // Lock-free subscription: the combined delegate is stored only if the field still
             // holds the value it was built from, otherwise the loop retries with the newer value,
             // so concurrent add and remove calls do not lose handlers.
-            EventHandler<BooleanResultEventArgs> current = booleanResultHandler;
+            EventHandler<BooleanResultEventArgs> current = completeResetDoneHandler;
             EventHandler<BooleanResultEventArgs> previous;
             do
             {
                 previous = current;
                 var combined = (EventHandler<BooleanResultEventArgs>)Delegate.Combine(previous, value);
-                current = Interlocked.CompareExchange(ref booleanResultHandler, combined, previous);
+                current = Interlocked.CompareExchange(ref completeResetDoneHandler, combined, previous);
             } while (current != previous);
         }
         remove
         {
-            EventHandler<BooleanResultEventArgs> current = booleanResultHandler;
+            EventHandler<BooleanResultEventArgs> current = completeResetDoneHandler;
             EventHandler<BooleanResultEventArgs> previous;
             do
             {
                 previous = current;
                 var reduced = (EventHandler<BooleanResultEventArgs>)Delegate.Remove(previous, value);
-                current = Interlocked.CompareExchange(ref booleanResultHandler, reduced, previous);
+                current = Interlocked.CompareExchange(ref completeResetDoneHandler, reduced, previous);
             } while (current != previous);
         }
     }

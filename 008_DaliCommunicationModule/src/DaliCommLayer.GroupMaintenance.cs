@@ -43,7 +43,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
         else if (AddToGroupCommand(node.Address as DaliAddress, originGroup.Address as DaliAddress))
             originGroup.AddNode(node);
 
-        RaiseSniffed(retVal);
+        RaiseDeviceAddedToGroup(retVal);
 
         return retVal;
     }
@@ -151,7 +151,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
         // Reports the combined result: false if any device could not be removed. It is also
         // reported as true when the group address is not a DaliAddress and nothing was attempted.
-        RaiseRevealed(retVal);
+        RaiseGroupRemoved(retVal);
     }
 
     /// <summary>

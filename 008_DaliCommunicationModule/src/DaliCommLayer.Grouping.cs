@@ -14,7 +14,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 			// Lock-free subscribe: the combined delegate is stored only if the field still holds
 			// the value it was built from, otherwise the loop retries with the newer value, so
 			// concurrent subscribers are not lost.
-			EventHandler<ResultEventArgs> current = commissionedHandler;
+			EventHandler<ResultEventArgs> current = groupsQueriedHandler;
 			EventHandler<ResultEventArgs> previous;
 			do
 			{
@@ -22,7 +22,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 				EventHandler<ResultEventArgs> combined = (EventHandler<ResultEventArgs>)Delegate.Combine(previous, value);
 				// CompareExchange returns the value actually found; a mismatch with previous means
 				// another thread changed the list in between.
-				current = Interlocked.CompareExchange(ref commissionedHandler, combined, previous);
+				current = Interlocked.CompareExchange(ref groupsQueriedHandler, combined, previous);
 			}
 			while (current != previous);
 		}
@@ -30,13 +30,13 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		{
 			// Same compare-and-swap retry as add, so a concurrent add or remove is never
 			// overwritten by a stale list.
-			EventHandler<ResultEventArgs> current = commissionedHandler;
+			EventHandler<ResultEventArgs> current = groupsQueriedHandler;
 			EventHandler<ResultEventArgs> previous;
 			do
 			{
 				previous = current;
 				EventHandler<ResultEventArgs> reduced = (EventHandler<ResultEventArgs>)Delegate.Remove(previous, value);
-				current = Interlocked.CompareExchange(ref commissionedHandler, reduced, previous);
+				current = Interlocked.CompareExchange(ref groupsQueriedHandler, reduced, previous);
 			}
 			while (current != previous);
 		}
@@ -74,25 +74,25 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 	{
 		add
 		{
-			EventHandler<ResultEventArgs> current = addressingHandler;
+			EventHandler<ResultEventArgs> current = deviceRemovedFromGroupHandler;
 			EventHandler<ResultEventArgs> previous;
 			do
 			{
 				previous = current;
 				EventHandler<ResultEventArgs> combined = (EventHandler<ResultEventArgs>)Delegate.Combine(previous, value);
-				current = Interlocked.CompareExchange(ref addressingHandler, combined, previous);
+				current = Interlocked.CompareExchange(ref deviceRemovedFromGroupHandler, combined, previous);
 			}
 			while (current != previous);
 		}
 		remove
 		{
-			EventHandler<ResultEventArgs> current = addressingHandler;
+			EventHandler<ResultEventArgs> current = deviceRemovedFromGroupHandler;
 			EventHandler<ResultEventArgs> previous;
 			do
 			{
 				previous = current;
 				EventHandler<ResultEventArgs> reduced = (EventHandler<ResultEventArgs>)Delegate.Remove(previous, value);
-				current = Interlocked.CompareExchange(ref addressingHandler, reduced, previous);
+				current = Interlocked.CompareExchange(ref deviceRemovedFromGroupHandler, reduced, previous);
 			}
 			while (current != previous);
 		}
@@ -140,7 +140,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		// Group membership is rebuilt from the device before the outcome is raised, so handlers
 		// see the updated tree.
 		bool flag = RebuildGroups(node);
-		RaiseCommissioned(flag);
+		RaiseGroupsQueried(flag);
 		return flag;
 	}
 
@@ -171,7 +171,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		}
 		// Subscribers get the real command outcome, while the returned value comes from the status
 		// table whether or not the add succeeded.
-		RaiseSniffed(added);
+		RaiseDeviceAddedToGroup(added);
 		return ConstantTable.MapStatusCode(1) != 0;
 	}
 
@@ -191,7 +191,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		{
 			group.AddNode(node);
 		}
-		RaiseSniffed(added);
+		RaiseDeviceAddedToGroup(added);
 		return added;
 	}
 
@@ -213,7 +213,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 			group.RemoveNode(node);
 		}
 		// The command outcome goes to subscribers; the caller receives the mapped status instead.
-		RaiseAddressed(value);
+		RaiseDeviceRemovedFromGroup(value);
 		return ConstantTable.MapStatusCode(1) != 0;
 	}
 }

@@ -98,10 +98,10 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
     public void InitializeCommunication(NetworkNode node, ReadWriteStatus status, bool setFactoryMode = true)
     {
         // A node without a DALI address cannot be reached, so initialization reports failure on
-        // the primary status and sends nothing.
+        // CommInitializationDone and sends nothing.
         if(!(node.Address is DaliAddress destination))
         {
-            this.RaisePrimaryStatus(false);
+            this.RaiseCommInitializationDone(false);
             return;
         }
 
@@ -135,14 +135,14 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
             deviceNode.MemorybankType = MemoryBankMapper.ToMemorybankType(DaliNodeReader.ReadDaliVersion(deviceNode, this._comm).Item1);
         }
 
-        this.RaisePrimaryStatus(true);
+        this.RaiseCommInitializationDone(true);
     }
 
     public void FinalizeCommunication(NetworkNode node)
     {
         if(!(node.Address is DaliAddress destination))
         {
-            this.RaiseSecondaryStatus(false);
+            this.RaiseCommFinalizationDone(false);
             return;
         }
 
@@ -150,7 +150,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
         this._comm.CommandSend(destination.Address, (byte)ControlDeviceCommands.DTR0_FostatusInformation, 0x00);
         this._comm.CommandSend(destination.Address, (byte)ControlDeviceCommands.DTR0_FostatusInformation, 0x00);
 
-        this.RaiseSecondaryStatus(true);
+        this.RaiseCommFinalizationDone(true);
     }
 
     public void AbortInitialization()

@@ -70,27 +70,27 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
         return node.Address is global::NetworkLayout.DaliAddress;
     }
 
-    private void RaiseCommissioned(bool result)
+    private void RaiseGroupsQueried(bool result)
     {
         // The handler is copied to a local first, so a subscriber removed on another thread
         // between the null check and the call cannot cause a null invocation.
-        var handler = this.commissionedHandler;
+        var handler = this.groupsQueriedHandler;
         handler?.Invoke(this, new global::Utility.EventArgs.ResultEventArgs(result, null, null));
     }
 
-    private void RaiseSniffed(bool result)
+    private void RaiseDeviceAddedToGroup(bool result)
     {
         var handler = this.deviceAddedToGroupHandler;
         handler?.Invoke(this, new global::Utility.EventArgs.ResultEventArgs(result, null, null));
     }
 
-    private void RaiseAddressed(bool result)
+    private void RaiseDeviceRemovedFromGroup(bool result)
     {
-        var handler = this.addressingHandler;
+        var handler = this.deviceRemovedFromGroupHandler;
         handler?.Invoke(this, new global::Utility.EventArgs.ResultEventArgs(result, null, null));
     }
 
-    private void RaiseRevealed(bool result)
+    private void RaiseGroupRemoved(bool result)
     {
         var handler = this.groupRemovedHandler;
         handler?.Invoke(this, new global::Utility.EventArgs.ResultEventArgs(result, null, null));
@@ -101,7 +101,7 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
     {
         add
         {
-            var current = this.completionHandler;
+            var current = this.nodePropertiesChangedHandler;
             global::System.EventHandler<global::System.EventArgs> previous;
             // Lock-free subscribe: the combined delegate is stored only if the field still holds
             // the value it was built from, otherwise the loop retries with the newer value so no
@@ -110,14 +110,14 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
             {
                 previous = current;
                 var combined = (global::System.EventHandler<global::System.EventArgs>)global::System.Delegate.Combine(previous, value);
-                current = global::System.Threading.Interlocked.CompareExchange(ref this.completionHandler, combined, previous);
+                current = global::System.Threading.Interlocked.CompareExchange(ref this.nodePropertiesChangedHandler, combined, previous);
             }
             while (!ReferenceEquals(current, previous));
         }
 
         remove
         {
-            var current = this.completionHandler;
+            var current = this.nodePropertiesChangedHandler;
             global::System.EventHandler<global::System.EventArgs> previous;
             // Same compare-and-retry pattern as add, so a concurrent subscribe is not overwritten
             // by this removal.
@@ -125,7 +125,7 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
             {
                 previous = current;
                 var reduced = (global::System.EventHandler<global::System.EventArgs>)global::System.Delegate.Remove(previous, value);
-                current = global::System.Threading.Interlocked.CompareExchange(ref this.completionHandler, reduced, previous);
+                current = global::System.Threading.Interlocked.CompareExchange(ref this.nodePropertiesChangedHandler, reduced, previous);
             }
             while (!ReferenceEquals(current, previous));
         }
@@ -432,7 +432,7 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
 
     private void RaiseNodePropertiesChanged()
     {
-        var handler = this.completionHandler;
+        var handler = this.nodePropertiesChangedHandler;
         handler?.Invoke(this, new global::System.EventArgs());
     }
 

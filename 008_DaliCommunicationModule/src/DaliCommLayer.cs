@@ -70,8 +70,8 @@ sealed partial class DaliCommLayer : ICommissioning,
 
     // Backing fields of the events declared with explicit accessors.
     private EventHandler<StatusEventArgs> commFinalizationDoneHandler;
-    private EventHandler completedHandler;
-    private EventHandler<StringEventArgs> stringEventHandler;
+    private EventHandler messageReceivedHandler;
+    private EventHandler<StringEventArgs> updateProgressHandler;
     private EventHandler<ConnectionEventArgs> connectionHandler;
     private EventHandler<LogEventArgs> logHandler;
     private EventHandler<SniffingDataEventArgs> sniffingDataHandler;
@@ -80,16 +80,16 @@ sealed partial class DaliCommLayer : ICommissioning,
     private EventHandler<ScanByShortAddressEventArgs> scanByShortAddressHandler;
     private EventHandler<ScanByRandomAddressAndCommissionEventArgs> scanByRandomAddressHandler;
     private EventHandler<ScanSingleDeviceAndCommissionEventArgs> scanSingleDeviceHandler;
-    private EventHandler<BooleanResultEventArgs> booleanResultHandler;
+    private EventHandler<BooleanResultEventArgs> completeResetDoneHandler;
     private EventHandler<NetworkStatusEventArgs> networkStatusCheckHandler;
     private EventHandler<Utility.EventArgs.ResultEventArgs> allAddressesResetHandler;
     private EventHandler<Utility.EventArgs.ResultEventArgs> addressResetHandler;
     private EventHandler<Utility.EventArgs.ResultEventArgs> addressSetHandler;
-    private EventHandler<Utility.EventArgs.ResultEventArgs> commissionedHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> groupsQueriedHandler;
     private EventHandler<Utility.EventArgs.ResultEventArgs> deviceAddedToGroupHandler;
-    private EventHandler<Utility.EventArgs.ResultEventArgs> addressingHandler;
+    private EventHandler<Utility.EventArgs.ResultEventArgs> deviceRemovedFromGroupHandler;
     private EventHandler<Utility.EventArgs.ResultEventArgs> groupRemovedHandler;
-    private EventHandler<EventArgs> completionHandler;
+    private EventHandler<EventArgs> nodePropertiesChangedHandler;
 
     public event EventHandler<CommissioningResultEventArgs> CommissioningDone;
     public event EventHandler<DiscoverStatusEventArgs> CommissioningStatusEvent;
@@ -205,7 +205,7 @@ sealed partial class DaliCommLayer : ICommissioning,
     {
         // An empty delegate means the event can be raised with no null check even when nothing has
         // subscribed.
-        completedHandler = delegate { };
+        messageReceivedHandler = delegate { };
         _memoryBanksDatabaseHandler = memoryBanksDatabaseHandler;
 
         _comm = commModule;

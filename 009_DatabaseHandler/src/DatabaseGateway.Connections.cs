@@ -15,7 +15,7 @@ internal sealed partial class DatabaseGateway
     /// <summary>
     /// Password of the database files. The databases shipped with the program carry none.
     /// </summary>
-    internal const string LibraryVersion = "";
+    internal const string DATABASE_PASSWORD = "";
 
     #endregion Fields
 

@@ -59,7 +59,7 @@ internal class SqliteDatabaseHandler2 : IDisposable
             CultureInfo.InvariantCulture,
             @"Data Source={0}; Version=3; Password={1}",
             databasePath,
-            DatabaseGateway.LibraryVersion);
+            DatabaseGateway.DATABASE_PASSWORD);
 
         _connection = _databaseHandler.OpenConnection(connectionString);
     }

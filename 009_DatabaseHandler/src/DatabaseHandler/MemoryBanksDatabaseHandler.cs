@@ -65,7 +65,7 @@ namespace DatabaseHandler
                 CultureInfo.InvariantCulture,
                 @"Data Source={0}; Version=3; Password={1}",
                 databasePath,
-                DatabaseGateway.LibraryVersion);
+                DatabaseGateway.DATABASE_PASSWORD);
 
             // Calling this again replaces the field without disposing the earlier connection.
             _connection = _databaseHandler.OpenConnection(connectionString);

@@ -44,7 +44,7 @@ namespace DatabaseHandler
             }
 
             string connectionString =
-                string.Format(CultureInfo.InvariantCulture, DatabaseGateway.DATABASE_CONNECTION_FORMAT, databasePath, DatabaseGateway.LibraryVersion);
+                string.Format(CultureInfo.InvariantCulture, DatabaseGateway.DATABASE_CONNECTION_FORMAT, databasePath, DatabaseGateway.DATABASE_PASSWORD);
             // Every query method relies on this connection, so this must run before them.
             // CheckDatabaseConnection guards most of them.
             _connection = _databaseHandler.OpenConnection(connectionString);

@@ -46,7 +46,7 @@ namespace DatabaseHandler.EcoFactoryLink
             }
             // The password has to be the same value that CreateDatabase set with ChangePassword.
             // If it differs, an existing file cannot be opened.
-            var connectionString = string.Format(CultureInfo.InvariantCulture, "Data Source={0};Version=3;Pooling=True;Password={1};", GetDatabaseDirectory(), DatabaseGateway.LibraryVersion);
+            var connectionString = string.Format(CultureInfo.InvariantCulture, "Data Source={0};Version=3;Pooling=True;Password={1};", GetDatabaseDirectory(), DatabaseGateway.DATABASE_PASSWORD);
             return _databaseHandler.OpenConnection(connectionString);
         }
 
@@ -88,7 +88,7 @@ namespace DatabaseHandler.EcoFactoryLink
                 // set next, before the tables are created.
                 using (var connection = _databaseHandler.OpenConnection(string.Format(CultureInfo.InvariantCulture, "Data Source={0};Version=3;Pooling=True;", storagePath)))
                 {
-                    connection.ChangePassword(DatabaseGateway.LibraryVersion);
+                    connection.ChangePassword(DatabaseGateway.DATABASE_PASSWORD);
                     // On failure the new file is deleted, so a later call builds it again.
                     if (!CreateDatabaseScheme(connection))
                         return false;

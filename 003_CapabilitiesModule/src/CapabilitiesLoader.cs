@@ -122,7 +122,7 @@ internal class CapabilitiesLoader
         List<SubCapability> subCapabilities
             = SubCapabilityMapper.MapSubCapabilities(_capabilitiesReader.Capabilities);
         
-        _subCapabilitiesVersionReader.SubCapabilitiesVersionsRead2 += OnVersionSubCapabilitiesMapped;
+        _subCapabilitiesVersionReader.SubCapabilitiesVersionsRead += OnVersionSubCapabilitiesMapped;
         _subCapabilitiesVersionReader.StartReading(subCapabilities);
     }
 
@@ -135,7 +135,7 @@ internal class CapabilitiesLoader
     {
         // Unsubscribes first so the handler runs once per Load and is not attached twice when Load
         // is called again.
-        _subCapabilitiesVersionReader.SubCapabilitiesVersionsRead2 -= OnVersionSubCapabilitiesMapped;
+        _subCapabilitiesVersionReader.SubCapabilitiesVersionsRead -= OnVersionSubCapabilitiesMapped;
 
         if (CancellationSignal.IsCancellationRequested)
         {

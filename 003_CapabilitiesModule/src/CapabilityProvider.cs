@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 internal class CapabilityProvider : IItemSource
 {
-    public List<CapabilityEntry> __n5af0acca57065538ce20fc86()
+    public List<CapabilityEntry> GetItems()
     {
         return CreateCapabilityList();
     }

@@ -49,7 +49,7 @@ internal class SubCapabilityVersionReader {
     /// a cancellation the results list is partial. The event arguments do not say which case
     /// occurred, so listeners must look at the token themselves.
     /// </summary>
-    internal event System.EventHandler<System.EventArgs> SubCapabilitiesVersionsRead2;
+    internal event System.EventHandler<System.EventArgs> SubCapabilitiesVersionsRead;
 
     internal System.Threading.CancellationToken CancelToken {
         // The getter is private, so callers can replace the token but not read it. A token set
@@ -64,7 +64,7 @@ internal class SubCapabilityVersionReader {
     /// </summary>
     /// <remarks>
     /// This collection is complete once <see cref="StartReading" /> has been called
-    /// and the <see cref="SubCapabilitiesVersionsRead2" /> event is raised.
+    /// and the <see cref="SubCapabilitiesVersionsRead" /> event is raised.
     /// </remarks>
     internal System.Collections.Generic.List<CapabilitiesModule.VersionedSubCapability> VersionedSubCapabilities {
         // Null until StartReading is first called. Each call assigns a new list, so a reference
@@ -75,7 +75,7 @@ internal class SubCapabilityVersionReader {
     
     /// <summary>
     /// Starts an asynchronous run whose completion is signalled only by
-    /// SubCapabilitiesVersionsRead2. An empty list raises the event at once, before this method
+    /// SubCapabilitiesVersionsRead. An empty list raises the event at once, before this method
     /// returns. A null list makes the Queue constructor throw ArgumentNullException. Duplicates are
     /// read and recorded once each.
     /// </summary>
@@ -194,7 +194,7 @@ internal class SubCapabilityVersionReader {
     /// The null-conditional call lets a run finish with no listeners attached.
     /// </summary>
     private void RaiseSubCapabilitiesVersionsRead() {
-        SubCapabilitiesVersionsRead2?.Invoke(this, new System.EventArgs());
+        SubCapabilitiesVersionsRead?.Invoke(this, new System.EventArgs());
     }
 
     /// <summary>

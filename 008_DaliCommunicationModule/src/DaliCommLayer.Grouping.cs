@@ -164,7 +164,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		}
 		// The tree is changed only after the bus command reports success, so the tree never shows
 		// a membership the device did not accept.
-		bool added = AddToGroupCommand((object)node.Address as DaliAddress, (object)node2.Address as DaliAddress);
+		bool added = AddToGroupCommand(node.Address as DaliAddress, node2.Address as DaliAddress);
 		if (added)
 		{
 			node2.AddNode(node);
@@ -186,7 +186,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		{
 			return ConstantTable.MapStatusCode(2) != 0;
 		}
-		bool added = AddToGroupCommand((object)node.Address as DaliAddress, (object)group.Address as DaliAddress);
+		bool added = AddToGroupCommand(node.Address as DaliAddress, group.Address as DaliAddress);
 		if (added)
 		{
 			group.AddNode(node);
@@ -207,7 +207,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		{
 			return ConstantTable.MapStatusCode(2) != 0;
 		}
-		bool value = RemoveFromGroupCommand((object)node.Address as DaliAddress, (object)group.Address as DaliAddress);
+		bool value = RemoveFromGroupCommand(node.Address as DaliAddress, group.Address as DaliAddress);
 		if (value)
 		{
 			group.RemoveNode(node);

@@ -139,9 +139,9 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		}
 		// Group membership is rebuilt from the device before the outcome is raised, so handlers
 		// see the updated tree.
-		bool flag = RebuildGroups(node);
-		RaiseGroupsQueried(flag);
-		return flag;
+		bool rebuilt = RebuildGroups(node);
+		RaiseGroupsQueried(rebuilt);
+		return rebuilt;
 	}
 
 	public bool AddToNewGroup(NetworkNode network, NetworkNode node, GroupType type)
@@ -157,17 +157,17 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		}
 		// The free group number must already have a group node in the network tree, or nothing is
 		// sent to the bus.
-		NetworkNode node2 = FindGroup(network, group);
-		if (node2 == null)
+		NetworkNode groupNode = FindGroup(network, group);
+		if (groupNode == null)
 		{
 			return ConstantTable.MapStatusCode(2) != 0;
 		}
 		// The tree is changed only after the bus command reports success, so the tree never shows
 		// a membership the device did not accept.
-		bool added = AddToGroupCommand(node.Address as DaliAddress, node2.Address as DaliAddress);
+		bool added = AddToGroupCommand(node.Address as DaliAddress, groupNode.Address as DaliAddress);
 		if (added)
 		{
-			node2.AddNode(node);
+			groupNode.AddNode(node);
 		}
 		// Subscribers get the real command outcome, while the returned value comes from the status
 		// table whether or not the add succeeded.
@@ -207,13 +207,13 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		{
 			return ConstantTable.MapStatusCode(2) != 0;
 		}
-		bool value = RemoveFromGroupCommand(node.Address as DaliAddress, group.Address as DaliAddress);
-		if (value)
+		bool removed = RemoveFromGroupCommand(node.Address as DaliAddress, group.Address as DaliAddress);
+		if (removed)
 		{
 			group.RemoveNode(node);
 		}
 		// The command outcome goes to subscribers; the caller receives the mapped status instead.
-		RaiseDeviceRemovedFromGroup(value);
+		RaiseDeviceRemovedFromGroup(removed);
 		return ConstantTable.MapStatusCode(1) != 0;
 	}
 }

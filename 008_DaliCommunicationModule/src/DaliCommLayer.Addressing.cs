@@ -127,27 +127,27 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 	{
 		add
 		{
-			EventHandler<ResultEventArgs> eventHandler2 = allAddressesResetHandler;
-			EventHandler<ResultEventArgs> eventHandler3;
+			EventHandler<ResultEventArgs> current = allAddressesResetHandler;
+			EventHandler<ResultEventArgs> original;
 			do
 			{
-				eventHandler3 = eventHandler2;
-				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Combine(eventHandler3, value);
-				eventHandler2 = Interlocked.CompareExchange(ref allAddressesResetHandler, eventHandler, eventHandler3);
+				original = current;
+				EventHandler<ResultEventArgs> combined = (EventHandler<ResultEventArgs>)Delegate.Combine(original, value);
+				current = Interlocked.CompareExchange(ref allAddressesResetHandler, combined, original);
 			}
-			while (eventHandler2 != eventHandler3);
+			while (current != original);
 		}
 		remove
 		{
-			EventHandler<ResultEventArgs> eventHandler2 = allAddressesResetHandler;
-			EventHandler<ResultEventArgs> eventHandler3;
+			EventHandler<ResultEventArgs> current = allAddressesResetHandler;
+			EventHandler<ResultEventArgs> original;
 			do
 			{
-				eventHandler3 = eventHandler2;
-				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Remove(eventHandler3, value);
-				eventHandler2 = Interlocked.CompareExchange(ref allAddressesResetHandler, eventHandler, eventHandler3);
+				original = current;
+				EventHandler<ResultEventArgs> reduced = (EventHandler<ResultEventArgs>)Delegate.Remove(original, value);
+				current = Interlocked.CompareExchange(ref allAddressesResetHandler, reduced, original);
 			}
-			while (eventHandler2 != eventHandler3);
+			while (current != original);
 		}
 	}
 
@@ -155,27 +155,27 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 	{
 		add
 		{
-			EventHandler<ResultEventArgs> eventHandler2 = addressResetHandler;
-			EventHandler<ResultEventArgs> eventHandler3;
+			EventHandler<ResultEventArgs> current = addressResetHandler;
+			EventHandler<ResultEventArgs> original;
 			do
 			{
-				eventHandler3 = eventHandler2;
-				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Combine(eventHandler3, value);
-				eventHandler2 = Interlocked.CompareExchange(ref addressResetHandler, eventHandler, eventHandler3);
+				original = current;
+				EventHandler<ResultEventArgs> combined = (EventHandler<ResultEventArgs>)Delegate.Combine(original, value);
+				current = Interlocked.CompareExchange(ref addressResetHandler, combined, original);
 			}
-			while (eventHandler2 != eventHandler3);
+			while (current != original);
 		}
 		remove
 		{
-			EventHandler<ResultEventArgs> eventHandler2 = addressResetHandler;
-			EventHandler<ResultEventArgs> eventHandler3;
+			EventHandler<ResultEventArgs> current = addressResetHandler;
+			EventHandler<ResultEventArgs> original;
 			do
 			{
-				eventHandler3 = eventHandler2;
-				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Remove(eventHandler3, value);
-				eventHandler2 = Interlocked.CompareExchange(ref addressResetHandler, eventHandler, eventHandler3);
+				original = current;
+				EventHandler<ResultEventArgs> reduced = (EventHandler<ResultEventArgs>)Delegate.Remove(original, value);
+				current = Interlocked.CompareExchange(ref addressResetHandler, reduced, original);
 			}
-			while (eventHandler2 != eventHandler3);
+			while (current != original);
 		}
 	}
 
@@ -183,27 +183,27 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 	{
 		add
 		{
-			EventHandler<ResultEventArgs> eventHandler2 = addressSetHandler;
-			EventHandler<ResultEventArgs> eventHandler3;
+			EventHandler<ResultEventArgs> current = addressSetHandler;
+			EventHandler<ResultEventArgs> original;
 			do
 			{
-				eventHandler3 = eventHandler2;
-				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Combine(eventHandler3, value);
-				eventHandler2 = Interlocked.CompareExchange(ref addressSetHandler, eventHandler, eventHandler3);
+				original = current;
+				EventHandler<ResultEventArgs> combined = (EventHandler<ResultEventArgs>)Delegate.Combine(original, value);
+				current = Interlocked.CompareExchange(ref addressSetHandler, combined, original);
 			}
-			while (eventHandler2 != eventHandler3);
+			while (current != original);
 		}
 		remove
 		{
-			EventHandler<ResultEventArgs> eventHandler2 = addressSetHandler;
-			EventHandler<ResultEventArgs> eventHandler3;
+			EventHandler<ResultEventArgs> current = addressSetHandler;
+			EventHandler<ResultEventArgs> original;
 			do
 			{
-				eventHandler3 = eventHandler2;
-				EventHandler<ResultEventArgs> eventHandler = (EventHandler<ResultEventArgs>)Delegate.Remove(eventHandler3, value);
-				eventHandler2 = Interlocked.CompareExchange(ref addressSetHandler, eventHandler, eventHandler3);
+				original = current;
+				EventHandler<ResultEventArgs> reduced = (EventHandler<ResultEventArgs>)Delegate.Remove(original, value);
+				current = Interlocked.CompareExchange(ref addressSetHandler, reduced, original);
 			}
-			while (eventHandler2 != eventHandler3);
+			while (current != original);
 		}
 	}
 
@@ -293,31 +293,31 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 	{
 		// The handler is copied to a local so an unsubscribe on another thread between the null
 		// check and the call cannot cause a null invocation.
-		EventHandler<ResultEventArgs> obj = addressSetHandler;
-		if (obj == null)
+		EventHandler<ResultEventArgs> handler = addressSetHandler;
+		if (handler == null)
 		{
 			return;
 		}
-		obj(this, new ResultEventArgs(result, null, null));
+		handler(this, new ResultEventArgs(result, null, null));
 	}
 
 	private void RaiseAddressReset(bool result)
 	{
-		EventHandler<ResultEventArgs> obj = addressResetHandler;
-		if (obj == null)
+		EventHandler<ResultEventArgs> handler = addressResetHandler;
+		if (handler == null)
 		{
 			return;
 		}
-		obj(this, new ResultEventArgs(result, null, null));
+		handler(this, new ResultEventArgs(result, null, null));
 	}
 
 	private void RaiseAllAddressesReset(bool result)
 	{
-		EventHandler<ResultEventArgs> obj = allAddressesResetHandler;
-		if (obj == null)
+		EventHandler<ResultEventArgs> handler = allAddressesResetHandler;
+		if (handler == null)
 		{
 			return;
 		}
-		obj(this, new ResultEventArgs(result, null, null));
+		handler(this, new ResultEventArgs(result, null, null));
 	}
 }

@@ -98,9 +98,9 @@ internal class MemoryBankReader : MemoryBankReaderBase
     private void DataReadCollector(CommunicationMessage message)
     {
         if (IsReadCancelled()) return;
-        // Only a Result of 1 stores data, and only Data[0] is kept; any other result leaves the
+        // Only a Success result stores data, and only Data[0] is kept; any other result leaves the
         // value at zero and the next read still runs.
-        if ((int) message.Result == 1)
+        if (message.Result == Result.Success)
         {
             if (message.Addr == MemoryBankAddressing.ParamMetExtWrite)
                 _memoryBankLastAddressableLocation = message.Data[0];

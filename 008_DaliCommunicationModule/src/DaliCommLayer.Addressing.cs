@@ -273,7 +273,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
 	/// <summary>
 	/// Sends the new short address in two commands to the device at addressToSendTo. The second
-	/// command goes out only if the first returned result 0; otherwise the first command's result
+	/// command goes out only if the first returned Success; otherwise the first command's result
 	/// is what gets compared, so a failed first step never reaches the second.
 	/// </summary>
 	private bool SendAddressAssignment(byte addressToSendTo, byte newShortAddress)
@@ -282,7 +282,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		// so the address is packed into the upper bits of the data byte.
 		byte data = (byte)((newShortAddress << ConstantTable.MapStatusCode(1)) + ConstantTable.MapStatusCode(1));
 		CommunicationData communicationData = _comm.CommandSend(addressToSendTo, ConstantTable.MapStatusCode(6), data);
-		if ((int)communicationData.Result == 0)
+		if (communicationData.Result == CommunicationResult.Success)
 		{
 			communicationData = _comm.CommandSend(addressToSendTo, ConstantTable.MapStatusCode(7), (byte)ConstantTable.MapStatusCode(2));
 		}

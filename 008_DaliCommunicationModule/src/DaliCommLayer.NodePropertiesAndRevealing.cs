@@ -60,9 +60,9 @@ internal sealed partial class DaliCommLayer : global::CommLayerInterface.ICommis
 
     private bool IsDaliDevice(global::NetworkLayout.NetworkNode node)
     {
-        // Only nodes of type 1 that carry a DALI address count as DALI devices; a null node is
+        // Only DALI protocol nodes that carry a DALI address count as DALI devices; a null node is
         // rejected here before any member is read.
-        if (node is null || (int)node.Type != 1)
+        if (node is null || node.Type != global::NetworkLayout.ProtocolType.Dali)
         {
             return false;
         }

@@ -339,7 +339,7 @@ class DaliBusController : DaliIoHandler
             }
 
             // Without a colon, the selection may match either a type key or its friendly name.
-            return GetKnownInterfaceTypes().Any(daliCLInterfaceIsCreated);
+            return GetKnownInterfaceTypes().Any(IsSelectedInterface);
         }
     }
 
@@ -682,7 +682,7 @@ class DaliBusController : DaliIoHandler
         // Reset so the first reported frame gets a relative time of 0.
         _startTime = 0;
 
-        _sniffingThread = new Thread(NAFrameFactory);
+        _sniffingThread = new Thread(ReportSniffedFrames);
         // _sniffing is set before the thread starts, so the loop does not see false and exit at
         // once.
         _sniffing = true;
@@ -1029,7 +1029,7 @@ class DaliBusController : DaliIoHandler
     /// <summary>
     /// Read the sniffed frames and report them.
     /// </summary>
-    private void NAFrameFactory()
+    private void ReportSniffedFrames()
     {
         // Used for saving data
         DaliFrame[] daliFrames;
@@ -1493,7 +1493,7 @@ class DaliBusController : DaliIoHandler
     /// </summary>
     /// <param name="x"></param>
     /// <returns></returns>
-    private bool daliCLInterfaceIsCreated(KeyValuePair<String, String> x)
+    private bool IsSelectedInterface(KeyValuePair<String, String> x)
     {
         // The friendly name is matched first, then the key. Both comparisons are ordinal and
         // case-sensitive.

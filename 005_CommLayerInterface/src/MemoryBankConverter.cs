@@ -44,13 +44,13 @@ namespace CommLayerInterface
                 // it is reused for every later call.
                 if (_subMemorybankMemorybankLookupTable == null)
                 {
-                    // The empty list must exist before initBillingRanges runs, because each group
+                    // The empty list must exist before initLookupTable runs, because each group
                     // method appends to this field rather than assigning it.
                     _subMemorybankMemorybankLookupTable = new List<KeyValuePair<UInt16, UInt16>>();
 
                     // After this call the table holds every pair from all six groups, in group
                     // order.
-                    initBillingRanges();
+                    initLookupTable();
                 }
             }
             
@@ -79,7 +79,7 @@ namespace CommLayerInterface
                              select keyValuePair.Key;
 
                 // Reverse lookup by value. If several keys share one value, the key added earliest
-                // wins, so the group order in initBillingRanges decides which one is returned.
+                // wins, so the group order in initLookupTable decides which one is returned.
                 foreach (var key in ranges)
                 {
                     return key;
@@ -94,19 +94,19 @@ namespace CommLayerInterface
         /// The call order fixes the table order, which decides which pair wins whenever keys or
         /// values repeat across groups. Reordering these calls can change results.
         /// </summary>
-        private static void initBillingRanges()
+        private static void initLookupTable()
         {
             // Group 1 is added first, so its pairs take precedence over the same keys or values in
             // later groups.
-            initBillingRangeGroup1();
-            initBillingRangeGroup2();
-            initBillingRangeGroup3();
-            initBillingRangeGroup4();
-            initBillingRangeGroup5();
-            initBillingRangeGroup6();
+            initLookupTableGroup1();
+            initLookupTableGroup2();
+            initLookupTableGroup3();
+            initLookupTableGroup4();
+            initLookupTableGroup5();
+            initLookupTableGroup6();
         }
 
-        private static void initBillingRangeGroup1()
+        private static void initLookupTableGroup1()
         {
             // Each pair is built from two consecutive bb.ko arguments, with the even argument as
             // the key and the odd argument as the value, and each result is cast to UInt16.
@@ -156,7 +156,7 @@ namespace CommLayerInterface
             _subMemorybankMemorybankLookupTable.AddRange(ranges);
         }
 
-        private static void initBillingRangeGroup2()
+        private static void initLookupTableGroup2()
         {
             List<KeyValuePair<UInt16, UInt16>> ranges = new List<KeyValuePair<UInt16, UInt16>>();
             // Same even-key, odd-value pairing as group 1, using a lower run of bb.ko arguments.
@@ -175,7 +175,7 @@ namespace CommLayerInterface
             _subMemorybankMemorybankLookupTable.AddRange(ranges);
         }
 
-        private static void initBillingRangeGroup3()
+        private static void initLookupTableGroup3()
         {
             List<KeyValuePair<UInt16, UInt16>> ranges = new List<KeyValuePair<UInt16, UInt16>>();
             // Same pairing as the other groups. Only three pairs are added here.
@@ -186,7 +186,7 @@ namespace CommLayerInterface
             _subMemorybankMemorybankLookupTable.AddRange(ranges);
         }
 
-        private static void initBillingRangeGroup4()
+        private static void initLookupTableGroup4()
         {
             List<KeyValuePair<UInt16, UInt16>> ranges = new List<KeyValuePair<UInt16, UInt16>>();
             // Same pairing as the other groups, adding four pairs.
@@ -198,7 +198,7 @@ namespace CommLayerInterface
             _subMemorybankMemorybankLookupTable.AddRange(ranges);
         }
 
-        private static void initBillingRangeGroup5()
+        private static void initLookupTableGroup5()
         {
             List<KeyValuePair<UInt16, UInt16>> ranges = new List<KeyValuePair<UInt16, UInt16>>();
             // Same pairing as the other groups, adding eight pairs.
@@ -214,7 +214,7 @@ namespace CommLayerInterface
             _subMemorybankMemorybankLookupTable.AddRange(ranges);
         }
 
-        private static void initBillingRangeGroup6()
+        private static void initLookupTableGroup6()
         {
             List<KeyValuePair<UInt16, UInt16>> ranges = new List<KeyValuePair<UInt16, UInt16>>();
             // Added last, so these pairs lose to any earlier group that has the same key or value.

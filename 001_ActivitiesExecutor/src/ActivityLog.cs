@@ -81,9 +81,9 @@ internal class ActivityLog
 	private void Log(string message)
 	{
 		_activityTrace.Enqueue(message);
-		// Evicts oldest entries until at most 100 remain; the literal duplicates MAX_TRACE_LENGTH,
-		// so change both together. Setting _clipped here keeps the flag raised until Reset.
-		while (_activityTrace.Count > 100)
+		// Evicts oldest entries until at most MAX_TRACE_LENGTH remain. Setting _clipped here keeps
+		// the flag raised until Reset.
+		while (_activityTrace.Count > MAX_TRACE_LENGTH)
 		{
 			_clipped = true;
 			_activityTrace.Dequeue();

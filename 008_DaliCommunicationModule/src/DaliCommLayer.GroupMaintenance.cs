@@ -232,7 +232,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
     {
         Dictionary<int, NetworkNode> groups = new Dictionary<int, NetworkNode>();
 
-        for (int i = 0; i < 16; ++i)
+        for (int i = 0; i < NUMBER_OF_GROUPS; ++i)
         {
             NetworkNode newNode = new NetworkNode(NetworkLayout.ProtocolType.DaliBusPack);
             newNode.Address = new DaliAddress(ToGroupAddress(i));

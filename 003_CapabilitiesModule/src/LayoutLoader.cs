@@ -124,13 +124,13 @@ class LayoutLoader {
             {
                 // Single throws unless exactly one bank has this Id; Find yields null when no
                 // entry has this address.
-                CapabilityEntry x = _layout.DeviceTypeProtocolBasedVersionedCapabilityStore.Where(y => y.Key.Id == message.DC)
+                CapabilityEntry entry = _layout.DeviceTypeProtocolBasedVersionedCapabilityStore.Where(y => y.Key.Id == message.DC)
                     .Select(y => y.Value).Single().Find((yx) => yx.Address == message.Addr);
 
-                List<DeviceFeature> x1 = x.CapabilityList;
+                List<DeviceFeature> capabilityList = entry.CapabilityList;
                 // A set bit beyond the entry's feature list adds the feature cast from
                 // StringResources.aas(2) instead.
-                _capabilities.Add(i < x1.Count ? x1[i] : (DeviceFeature)StringResources.aas(2));
+                _capabilities.Add(i < capabilityList.Count ? capabilityList[i] : (DeviceFeature)StringResources.aas(2));
             }
             if (IsStopped()) return;
             i += StringResources.aas(5);

@@ -116,10 +116,10 @@ namespace DatabaseHandler.EcoFactoryLink
         protected bool CreateDatabaseScheme(SQLiteConnection connection)
         {
             // Both scripts always run, so the second one still runs when the first one fails.
-            var v2 = CreateDatabaseSchemeComponentCloud(connection);
-            var v1 = CreateDatabaseSchemeCpp(connection);
+            var componentCloudCreated = CreateDatabaseSchemeComponentCloud(connection);
+            var cppCreated = CreateDatabaseSchemeCpp(connection);
 
-            return v1 && v2;
+            return cppCreated && componentCloudCreated;
         }
 
         protected abstract bool CreateDatabaseSchemeComponentCloud(SQLiteConnection connection);

@@ -218,25 +218,25 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 			RaiseAddressSet(ConstantTable.MapStatusCode(2) != 0);
 			return;
 		}
-		DaliAddress daliAddress = nodeToSet.Address as DaliAddress;
-		DaliAddress daliAddress2 = addressToSet as DaliAddress;
-		if (daliAddress2 == null || daliAddress == null)
+		DaliAddress currentAddress = nodeToSet.Address as DaliAddress;
+		DaliAddress newAddress = addressToSet as DaliAddress;
+		if (newAddress == null || currentAddress == null)
 		{
 			RaiseAddressSet(ConstantTable.MapStatusCode(2) != 0);
 			return;
 		}
 		// Targets above the mapped limit are rejected before anything is sent on the bus.
-		if (daliAddress2.Address > ConstantTable.MapStatusCode(17))
+		if (newAddress.Address > ConstantTable.MapStatusCode(17))
 		{
 			RaiseAddressSet(ConstantTable.MapStatusCode(2) != 0);
 			return;
 		}
 		// The node's address is changed only after the bus confirms the assignment, so the tree
 		// never shows an address the device did not accept.
-		bool result = SendAddressAssignment(daliAddress.Address, daliAddress2.Address);
+		bool result = SendAddressAssignment(currentAddress.Address, newAddress.Address);
 		if (result)
 		{
-			daliAddress.Address = daliAddress2.Address;
+			currentAddress.Address = newAddress.Address;
 		}
 		RaiseAddressSet(result);
 	}

@@ -1002,17 +1002,17 @@ class DaliBusController : DaliIoHandler
 
         if (command != null)
         {
-            var daliAddress = command.Type.ToString();
-            var addressLow = "NA";
-            var address2 = default(DaliAddress);
+            var type = command.Type.ToString();
+            var device = "NA";
+            var daliAddress = default(DaliAddress);
             // The device column stays "NA" when no DALI address can be derived from the command.
-            if (DaliUtils.GetDaliAddress(command, ref address2))
+            if (DaliUtils.GetDaliAddress(command, ref daliAddress))
             {
-                addressLow = address2.ToString();
+                device = daliAddress.ToString();
             }
 
             dt.Rows.Add((int) Enum.Parse(typeof (IOLab.Dali.DaliCommands), command.Command.ToString()),
-                command.Command.ToString(), daliAddress, addressLow);
+                command.Command.ToString(), type, device);
         }
         else
         {

@@ -1300,11 +1300,11 @@ class DaliBusController : DaliIoHandler
             searchCmd.Opcode = (byte)(randomAddress & 0xFF);
             searchCmd.Write(_dali);
 
-            IDaliObject compare2 = new Dali_COMPARE();
-            daliResult = compare2.Read(_dali, 0);
+            IDaliObject compare = new Dali_COMPARE();
+            daliResult = compare.Read(_dali, 0);
 
             // If no device answers with the provided random address, stop searching
-            if (daliResult != DaliResults.OK || compare2.Value != 0xFF)
+            if (daliResult != DaliResults.OK || compare.Value != 0xFF)
 			{
                 searching = false;
                 continue;

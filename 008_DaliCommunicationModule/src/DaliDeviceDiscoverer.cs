@@ -95,8 +95,8 @@ internal class DaliDeviceDiscoverer
             // any kind is reported as Error, not None.
             case DaliResults.Collision:
             {
-                var pDaliResult2 = CommissionDevice(customAddress);
-                if (pDaliResult2 != DaliResults.Ok)
+                var retryResult = CommissionDevice(customAddress);
+                if (retryResult != DaliResults.Ok)
                 {
                     return CommLayerInterface.NumberOfDevices.Error;
                 }

@@ -774,12 +774,11 @@ internal static class DevicePropertyLoader
         // are kept. For example, "A, B,,C" gives ["A","B","","C"], and an empty value gives a list
         // holding one empty string.
         char[] separator = new char[] { ',' };
-        string[] array = featureParameters[AVAILABLE_INTERFACES].Split(separator);
+        string[] interfaces = featureParameters[AVAILABLE_INTERFACES].Split(separator);
         deviceProperties.AvailableInterfaces = new List<string>();
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < interfaces.Length; i++)
         {
-            string stringValue = array[i];
-            deviceProperties.AvailableInterfaces.Add(stringValue.Trim());
+            deviceProperties.AvailableInterfaces.Add(interfaces[i].Trim());
         }
     }
     private static void SetCorridorMode(

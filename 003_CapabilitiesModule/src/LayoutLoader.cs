@@ -66,9 +66,9 @@ class LayoutLoader {
         foreach (MemoryBank key in _layout.DeviceTypeProtocolBasedVersionedCapabilityStore.Keys) {
             if (IsStopped()) return;
             ushort dc = key.Id;
-            List<CapabilityEntry> x = _layout.DeviceTypeProtocolBasedVersionedCapabilityStore[key];
+            List<CapabilityEntry> entries = _layout.DeviceTypeProtocolBasedVersionedCapabilityStore[key];
             // Entries of each bank are read in ascending address order.
-            List<CapabilityEntry> orderedEntries = x.OrderBy((z) => z.Address).ToList();
+            List<CapabilityEntry> orderedEntries = entries.OrderBy((z) => z.Address).ToList();
             foreach (var slot in orderedEntries) {
                 _keysToRead.Enqueue(new CommunicationMessage() { Node = _node, DC = dc, Addr = (byte)slot.Address });
             }

@@ -365,9 +365,9 @@ namespace Cpp
                     // The byte count is passed as both the total size and the chunk size, so the
                     // data goes up in one piece.
                     byte[] payloadBytes = Encoding.UTF8.GetBytes(payload);
-                    MetadataNameValuePair tempdataSetValuePair = new MetadataNameValuePair { Name = Strings.UploadDataProductIdText, Value = Strings.UploadDataProductIdValue };
-                    List<MetadataNameValuePair> temptempDataSetValuePairs = new List<MetadataNameValuePair> { tempdataSetValuePair };
-                    _dataCollectionService.SetMetadataList = temptempDataSetValuePairs;
+                    MetadataNameValuePair productIdPair = new MetadataNameValuePair { Name = Strings.UploadDataProductIdText, Value = Strings.UploadDataProductIdValue };
+                    List<MetadataNameValuePair> metadataList = new List<MetadataNameValuePair> { productIdPair };
+                    _dataCollectionService.SetMetadataList = metadataList;
                     Error error = _dataCollectionService.UploadData(string.Empty, Strings.UploadDataStreamName, payloadBytes, (uint)payloadBytes.Length, (uint)payloadBytes.Length, 0);
                     if (error != Error.ICP_SUCCESS)
                     {

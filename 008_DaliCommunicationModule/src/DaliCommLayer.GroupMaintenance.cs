@@ -262,20 +262,20 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
     private bool AddToGroupCommand(DaliAddress deviceAddress, DaliAddress groupAddress)
     {
-        byte left_address = deviceAddress.Address;
+        byte shortAddress = deviceAddress.Address;
         byte group_address = groupAddress.Address;
         int groupNumber = ToGroupNumber(group_address);
-        CommunicationData result = _comm.AddToGroup(left_address, groupNumber);
+        CommunicationData result = _comm.AddToGroup(shortAddress, groupNumber);
 
         return result.Result == DaliAddressStatus.Ok;
     }
 
     private bool RemoveFromGroupCommand(DaliAddress deviceAddress, DaliAddress groupAddress)
     {
-        byte left_address = deviceAddress.Address;
+        byte shortAddress = deviceAddress.Address;
         byte group_address = groupAddress.Address;
         int groupNumber = ToGroupNumber(group_address);
-        CommunicationData result = _comm.RemoveFromGroup(left_address, groupNumber);
+        CommunicationData result = _comm.RemoveFromGroup(shortAddress, groupNumber);
 
         return result.Result == DaliAddressStatus.Ok;
     }

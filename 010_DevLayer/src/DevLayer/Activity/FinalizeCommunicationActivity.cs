@@ -32,12 +32,12 @@ namespace DevLayer.Activity
                 if(ActivityContent.WriteDevice != null)
                 {
                     // created the string add as UniqueDeviceIds are string lists
-                    string temp = ((NodeInfo)ActivityContent.WriteDevice.Node.NodeInfo).DeviceIdentifier;
+                    string deviceIdentifier = ((NodeInfo)ActivityContent.WriteDevice.Node.NodeInfo).DeviceIdentifier;
                     // Clearing first leaves exactly one entry, the written device's identifier,
                     // replacing any earlier ones.
                     ActivityContent.UniqueDeviceIds.Clear();
                     
-                    ActivityContent.UniqueDeviceIds.Add(temp);
+                    ActivityContent.UniqueDeviceIds.Add(deviceIdentifier);
                 }
                
                 

@@ -384,8 +384,7 @@ namespace DevLayer
                     return;
                 }
 
-                bool bigEndian = MemoryLayout.BigEndian;
-                if (bigEndian)
+                if (MemoryLayout.BigEndian)
                 {
                     // Swaps message.Data in place before handlers see it. Arrays are swapped per
                     // element; a single value or string is reversed whole.

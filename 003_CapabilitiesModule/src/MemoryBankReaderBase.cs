@@ -33,12 +33,12 @@ internal abstract class MemoryBankReaderBase : ReaderBase
 internal static class MemoryBankAddressing
 {
     /// <summary>Location 0 of a memory bank holds its last addressable location.</summary>
-    internal const int ParamMetExtWrite = 0;
+    internal const int AddrMbLastAddressableLocation = 0;
 
     /// <summary>Content version location (MemoryBankVersionsReader.MEMORYBANK_VERSION_ADDRESS).</summary>
-    internal const int ParamClfExtWrite = 3;
+    internal const int AddrMbVersionValue = 3;
 
-    internal const int ParamFwExtWrite = ParamClfExtWrite;
+    internal const int AddrMbVersionValueForExtended = AddrMbVersionValue;
 
     internal static ushort AsMemoryBankId(int mb, int subMb) => AddressHelper.ComposeAddress(mb, subMb);
 }

@@ -54,23 +54,23 @@ internal class MemoryBankReader : MemoryBankReaderBase
         {
             Node = node,
             DC = MemoryBankId,
-            Addr = (byte) MemoryBankAddressing.ParamMetExtWrite
+            Addr = (byte) MemoryBankAddressing.AddrMbLastAddressableLocation
         };
-        // Bank Numbers.Value(131) reads its content version from ParamFwExtWrite; every other bank
-        // uses ParamClfExtWrite.
+        // Bank Numbers.Value(131) reads its content version from AddrMbVersionValueForExtended;
+        // every other bank uses AddrMbVersionValue.
         var memoryBankContentVersion =
             MemoryBankId != Numbers.Value(131)
                 ? new CommunicationMessage
                 {
                     Node = node,
                     DC = MemoryBankId,
-                    Addr = (byte) MemoryBankAddressing.ParamClfExtWrite
+                    Addr = (byte) MemoryBankAddressing.AddrMbVersionValue
                 }
                 : new CommunicationMessage
                 {
                     Node = node,
                     DC = MemoryBankId,
-                    Addr = (byte) MemoryBankAddressing.ParamFwExtWrite
+                    Addr = (byte) MemoryBankAddressing.AddrMbVersionValueForExtended
                 };
 
         // Results are matched by Addr, not by queue position.
@@ -102,11 +102,11 @@ internal class MemoryBankReader : MemoryBankReaderBase
         // value at zero and the next read still runs.
         if (message.Result == Result.Success)
         {
-            if (message.Addr == MemoryBankAddressing.ParamMetExtWrite)
+            if (message.Addr == MemoryBankAddressing.AddrMbLastAddressableLocation)
                 _memoryBankLastAddressableLocation = message.Data[0];
-            else if (message.Addr == MemoryBankAddressing.ParamClfExtWrite)
+            else if (message.Addr == MemoryBankAddressing.AddrMbVersionValue)
                 _memoryBankContentVersion = message.Data[0];
-            else if (message.Addr == MemoryBankAddressing.ParamFwExtWrite)
+            else if (message.Addr == MemoryBankAddressing.AddrMbVersionValueForExtended)
                 _memoryBankContentVersion = message.Data[0];
         }
 

@@ -1,5 +1,5 @@
-// Device defaults that the first commit's defaults classes lack (their classes hold only part of the
-// interface their view models read). No device data for these members exists in the first commit, so
+// Device defaults that the other parts of these defaults classes leave out (they hold only part of
+// the interface their view models read). No device data holds these members, so
 // each returns the view model's own fallback: the value the folder names as the default where there is
 // one (infinite prolong time 255, the device's general calibrated setpoint), else the lowest value of
 // the parameter's option table or range, and no linking values (the view model keeps its own).
@@ -81,8 +81,8 @@ namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults.ActiLumeDefau
 namespace FeatureActiLume.ViewModelDefaults.DeviceSpecificDefaults
 {
     /// <summary>
-    /// ActiLume (DALI) mode defaults that ActiLumeModeDefaultsFactory hands out. The class of that name
-    /// is missing (ActiLumeModeDaliZentevikDefaults_1_0 is another product's mode table), so every
+    /// ActiLume (DALI) mode defaults that ActiLumeModeDefaultsFactory hands out. No device table holds
+    /// them (ActiLumeModeDaliZentevikDefaults_1_0 is another product's mode table), so every
     /// member returns the fallback described at the top of this file.
     /// </summary>
     public class ActiLumeModeDaliPhilipsDefaults_1_0 : IActiLumeModeDeviceSpecificDefaults

@@ -13,8 +13,8 @@ using Utility;
 /// <summary>
 /// Script of the wired ActiLume scene: per group it selects the group's preset channel through the
 /// command entry, then reads or writes the group's dim level and dim behaviour; a recall sends the
-/// scene command. Written after ActiLumeSceneScript, whose bank, command entry and layout it shares
-/// (the first commit lacks this class; its numbers are the same hidden ConstantTable values).
+/// scene command. It shares the bank, command entry and layout of ActiLumeSceneScript, through the
+/// same hidden ConstantTable values.
 /// </summary>
 internal class ActiLumeWiredSceneScript : FeatureScript
 {

@@ -1,5 +1,5 @@
-// Neutral pass-throughs for the hidden lookups PwmFeatureScriptBase calls (see CONVENTIONS:
-// a number lookup returns its key, a string lookup returns its method name and key as a token).
+// Neutral pass-throughs for the hidden lookups PwmFeatureScriptBase calls:
+// a number lookup returns its key, a string lookup returns its method name and key as a token.
 internal static class IndexHelper
 {
     internal static int nc(int key)

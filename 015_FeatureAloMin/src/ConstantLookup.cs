@@ -1,5 +1,5 @@
-// Neutral pass-through for the hidden constant lookup MemoryBankController calls (see CONVENTIONS:
-// a number lookup returns its key unchanged).
+// Neutral pass-through for the hidden constant lookup MemoryBankController calls:
+// a number lookup returns its key unchanged.
 internal static class ConstantLookup
 {
     internal static int kx(int key)

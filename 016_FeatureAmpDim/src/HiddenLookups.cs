@@ -1,5 +1,5 @@
-// Neutral pass-throughs for the hidden lookups this folder calls (see CONVENTIONS: a number lookup
-// returns its key unchanged).
+// Neutral pass-throughs for the hidden lookups this folder calls: a number lookup
+// returns its key unchanged.
 internal static class DeviceConstants
 {
     internal static int mr(int key)

@@ -1,5 +1,5 @@
-// Neutral pass-through for the hidden constant lookup AuxPowerSupplyBankHandler calls (see
-// CONVENTIONS: a number lookup returns its key unchanged).
+// Neutral pass-through for the hidden constant lookup AuxPowerSupplyBankHandler calls:
+// a number lookup returns its key unchanged.
 internal static class FeatureFlags
 {
     internal static int GetConstant(int key)

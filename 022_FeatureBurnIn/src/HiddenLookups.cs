@@ -1,5 +1,5 @@
-// Neutral pass-through for the hidden constant lookup BurnInController calls (see CONVENTIONS:
-// a number lookup returns its key unchanged).
+// Neutral pass-through for the hidden constant lookup BurnInController calls:
+// a number lookup returns its key unchanged.
 internal static class ProtocolConstants
 {
     internal static int Value(int key)

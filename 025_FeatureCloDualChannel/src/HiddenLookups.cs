@@ -1,4 +1,4 @@
-// Neutral pass-throughs for hidden lookups (CONVENTIONS "Hidden strings and values"): no value is decoded.
+// Neutral pass-throughs for hidden lookups: no value is decoded.
 
 /// <summary>Hidden numbers: each key is returned unchanged.</summary>
 internal static class ConfigValues

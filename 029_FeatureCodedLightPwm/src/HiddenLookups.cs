@@ -1,4 +1,4 @@
-// Neutral pass-through for a hidden lookup (CONVENTIONS "Hidden strings and values"): no value is decoded.
+// Neutral pass-through for a hidden lookup: no value is decoded.
 
 /// <summary>Hidden numbers: each key is returned unchanged.</summary>
 internal static class ConfigConstants

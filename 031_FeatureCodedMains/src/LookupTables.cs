@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the coded-mains feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden numbers of the coded-mains feature: a neutral
 /// pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class ChangeDetector

@@ -1,5 +1,5 @@
 /// <summary>
-/// Hidden numbers of the ComBox feature (CONVENTIONS "Hidden strings and values"): a neutral
+/// Hidden numbers of the ComBox feature: a neutral
 /// pass-through, the key is returned unchanged. Nothing is decoded here.
 /// </summary>
 internal static class ConfigValues
@@ -24,7 +24,7 @@ internal static class ResourceLookup
 
 /// <summary>
 /// Script ids of the ComBox plug-ins. The constant holds its own member name as an opaque token
-/// (CONVENTIONS "Hidden strings and values").
+/// (a hidden value).
 /// </summary>
 internal static class ScriptId
 {

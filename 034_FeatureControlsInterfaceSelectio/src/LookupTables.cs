@@ -1,6 +1,6 @@
 /// <summary>
-/// Hidden strings of the controls interface selection feature (CONVENTIONS "Hidden strings and
-/// values"): a neutral pass-through, returns an opaque token of the method name and the key.
+/// Hidden strings of the controls interface selection feature: a neutral pass-through, returns an
+/// opaque token of the method name and the key.
 /// </summary>
 internal static class StringResources
 {

@@ -33,7 +33,7 @@ namespace FeatureActiLume
 
     /// <summary>
     /// Mask values handed to the ActiLume parameters (Parameter maskValue: a value allowed above Max).
-    /// The first commit names them only; they carry no value of their own here.
+    /// They are names only and carry no value of their own.
     /// </summary>
     internal enum ActiLumeParameterSendPriority
     {
@@ -87,8 +87,8 @@ namespace FeatureActiLume.ViewModel
 namespace FeatureActiLume
 {
     /// <summary>
-    /// Script ids the ActiLume plug-ins accept. The first commit names them only: each holds its own
-    /// member name as an opaque token (hidden value, see CONVENTIONS).
+    /// Script ids the ActiLume plug-ins accept: each holds its own member name as an opaque token
+    /// (a hidden value).
     /// </summary>
     internal static class FeatureScriptIdConstants
     {

@@ -1,5 +1,5 @@
-// Neutral pass-through for the hidden feature value lookup AloMinScript calls (see CONVENTIONS:
-// a number lookup returns its key unchanged).
+// Neutral pass-through for the hidden feature value lookup AloMinScript calls:
+// a number lookup returns its key unchanged.
 namespace FeatureAloMin.Resources
 {
     internal enum Features

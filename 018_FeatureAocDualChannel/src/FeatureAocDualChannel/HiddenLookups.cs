@@ -1,5 +1,5 @@
-// Neutral pass-throughs for the hidden lookups this folder calls (see CONVENTIONS: a string lookup
-// returns its method name and key as an opaque token; a constant holds its own member name).
+// Neutral pass-throughs for the hidden lookups this folder calls: a string lookup
+// returns its method name and key as an opaque token; a constant holds its own member name.
 namespace FeatureAocDualChannel
 {
     internal static class StringTable

@@ -1,5 +1,5 @@
-// Neutral pass-through for the hidden string lookup this folder calls (see CONVENTIONS: a string
-// lookup returns its method name and key as an opaque token).
+// Neutral pass-through for the hidden string lookup this folder calls: a string
+// lookup returns its method name and key as an opaque token.
 namespace FeatureAuxPowerSupply
 {
     internal static class StringTable

@@ -9,8 +9,8 @@ namespace FeatureActiLume.ViewModelDefaults
         public static int MaxDimLevel => ConstantTable.arr(21);
 
         /// <summary>
-        /// The dim level a scene group starts with: the first commit gives the scene no default of its
-        /// own, so it starts at the upper bound.
+        /// The dim level a scene group starts with: the scene has no default of its own, so it
+        /// starts at the upper bound.
         /// </summary>
         public static int DefaultDimLevel => MaxDimLevel;
     }

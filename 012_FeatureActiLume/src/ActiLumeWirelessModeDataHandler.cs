@@ -227,16 +227,16 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
     // The device record uses these fields for the model values: hold timer, prolong timer,
     // background level, power-up light state, setpoint and retention time. Load and save use the
     // same mapping.
-    FeatureActiLume.Scripts.ActiLumeWirelessModeGeneralData generalData = new FeatureActiLume.Scripts.ActiLumeWirelessModeGeneralData() { Red = this.ModelData.HoldTimer.Value };
+    FeatureActiLume.Scripts.ActiLumeWirelessModeGeneralData generalData = new FeatureActiLume.Scripts.ActiLumeWirelessModeGeneralData() { HoldTimer = this.ModelData.HoldTimer.Value };
     // Same encoding as in the saved file: the infinite flag is sent as 255 in the prolong timer
     // field.
-    generalData.Green = this.ModelData.ProlongTimeInfinite.Value ? PROLONG_TIME_INFINITE_VALUE : this.ModelData.ProlongTimer.Value;
-    generalData.Brightness = this.ModelData.ProlongTimeBackgroundLevel.Value;
-    generalData.Blue = this.ModelData.LightStatus.Value;
-    generalData.Speed = this.ModelData.CalibratedSetpoint.Value;
-    // Duration is set only when the model has retention time; otherwise it keeps its default.
+    generalData.ProlongTimer = this.ModelData.ProlongTimeInfinite.Value ? PROLONG_TIME_INFINITE_VALUE : this.ModelData.ProlongTimer.Value;
+    generalData.BackgroundLevel = this.ModelData.ProlongTimeBackgroundLevel.Value;
+    generalData.LightStatus = this.ModelData.LightStatus.Value;
+    generalData.CalibratedSetpoint = this.ModelData.CalibratedSetpoint.Value;
+    // RetentionTime is set only when the model has retention time; otherwise it keeps its default.
     if (this.ModelData.HasRetentionTime)
-      generalData.Duration = this.ModelData.RetentionTime.Value;
+      generalData.RetentionTime = this.ModelData.RetentionTime.Value;
     return generalData;
   }
 
@@ -250,9 +250,9 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
         FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData current = enumerator.Current;
         FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData modeGroupData = new FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData();
         int num = current.OccupancyMode.Value;
-        // The occupancy mode value is what is passed as GroupIndex, one entry per group in list
+        // The occupancy mode value is passed on as is, one entry per group in list
         // order.
-        modeGroupData.GroupIndex = num;
+        modeGroupData.OccupancyMode = num;
         FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData item = modeGroupData;
         occupancyModeDataList.Add(item);
       }

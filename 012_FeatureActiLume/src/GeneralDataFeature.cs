@@ -50,8 +50,8 @@ internal class GeneralDataFeature : ActiLumeWirelessModeScript
         // others go to the base handler.
         if (message.Addr == ConstantTable.arr(3))
         {
-            // Only the first data byte is kept, as Duration.
-            GeneralDataReadBuffer.Duration = message.Data[ConstantTable.arr(0)];
+            // Only the first data byte is kept, as RetentionTime.
+            GeneralDataReadBuffer.RetentionTime = message.Data[ConstantTable.arr(0)];
         }
         else
         {
@@ -69,8 +69,8 @@ internal class GeneralDataFeature : ActiLumeWirelessModeScript
         int segmentId = ConstantTable.arr(68);
         int source = ConstantTable.arr(3);
         byte[] toBeWrittenData = new byte[ConstantTable.arr(2)];
-        // The cast keeps only the low 8 bits, so a Duration of 300 is written as 44.
-        toBeWrittenData[ConstantTable.arr(0)] = (byte)generalData.Duration;
+        // The cast keeps only the low 8 bits, so a RetentionTime of 300 is written as 44.
+        toBeWrittenData[ConstantTable.arr(0)] = (byte)generalData.RetentionTime;
 
         WriteMemoryBank((ushort)segmentId, (byte)source, toBeWrittenData, node);
         base.WriteGeneralSettings(generalData, node);
@@ -86,14 +86,14 @@ internal class GeneralDataFeature : ActiLumeWirelessModeScript
         // Slots not assigned below stay null and get the column default or DBNull. The array must
         // not be longer than the table's column count, or Add throws.
         object[] rowValues = new object[ConstantTable.arr(10)];
-        rowValues[ConstantTable.arr(0)] = actiLumeModeGeneralData.Red;
-        rowValues[ConstantTable.arr(2)] = actiLumeModeGeneralData.Green;
-        rowValues[ConstantTable.arr(4)] = actiLumeModeGeneralData.Blue;
-        rowValues[ConstantTable.arr(5)] = actiLumeModeGeneralData.Brightness;
-        rowValues[ConstantTable.arr(8)] = actiLumeModeGeneralData.Speed;
+        rowValues[ConstantTable.arr(0)] = actiLumeModeGeneralData.HoldTimer;
+        rowValues[ConstantTable.arr(2)] = actiLumeModeGeneralData.ProlongTimer;
+        rowValues[ConstantTable.arr(4)] = actiLumeModeGeneralData.LightStatus;
+        rowValues[ConstantTable.arr(5)] = actiLumeModeGeneralData.BackgroundLevel;
+        rowValues[ConstantTable.arr(8)] = actiLumeModeGeneralData.CalibratedSetpoint;
         // Values are placed by index, so only the index must match the column, not the order of
         // assignment.
-        rowValues[ConstantTable.arr(7)] = actiLumeModeGeneralData.Duration;
+        rowValues[ConstantTable.arr(7)] = actiLumeModeGeneralData.RetentionTime;
         rows.Add(rowValues);
     }
 }

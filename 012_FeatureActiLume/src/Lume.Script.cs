@@ -90,16 +90,16 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
             throw new ArgumentNullException(StringTable.Get(7700));
         }
         
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7712), generalData.Red, 0, ConstantTable.arr(22));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7738), generalData.Blue, 0, 1);
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(4545), generalData.Brightness, 0, ConstantTable.arr(21));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(4586), generalData.Speed, 0, ConstantTable.arr(19));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7712), generalData.HoldTimer, 0, ConstantTable.arr(22));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7738), generalData.LightStatus, 0, 1);
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(4545), generalData.BackgroundLevel, 0, ConstantTable.arr(21));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(4586), generalData.CalibratedSetpoint, 0, ConstantTable.arr(19));
 
         // Accepts 0 to arr(23) inclusive, or exactly arr(20). Every value strictly between those
         // two, and every value above arr(20), is rejected.
-        if (generalData.Green < 0 ||
-            generalData.Green > ConstantTable.arr(23) && generalData.Green < ConstantTable.arr(20) ||
-            generalData.Green > ConstantTable.arr(20))
+        if (generalData.ProlongTimer < 0 ||
+            generalData.ProlongTimer > ConstantTable.arr(23) && generalData.ProlongTimer < ConstantTable.arr(20) ||
+            generalData.ProlongTimer > ConstantTable.arr(20))
         {
             throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(4607), StringTable.Get(4490)));
         }
@@ -131,7 +131,7 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
         // With NUMBER_OF_CHANNELS at 1, this loop runs once, for index 0.
         for (int i = 0; i < NUMBER_OF_CHANNELS; i += NUMBER_OF_CHANNELS)
         {
-            if (groupData[i].GroupIndex < 0 || groupData[i].GroupIndex > 2)
+            if (groupData[i].OccupancyMode < 0 || groupData[i].OccupancyMode > 2)
             {
                 throw new ArgumentException(String.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(4497), StringTable.Get(4527)));
             }
@@ -186,19 +186,19 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
     {
         // The device stores this 16-bit value high byte first, so on little-endian hosts the bytes
         // are reversed. 300 becomes 0x01, 0x2C, matching the decode in HandleGeneralMessage.
-        byte[] speedBytes = BitConverter.GetBytes(Convert.ToUInt16(generalData.Speed));
+        byte[] calibratedSetpointBytes = BitConverter.GetBytes(Convert.ToUInt16(generalData.CalibratedSetpoint));
         if (BitConverter.IsLittleEndian)
         {
-            Array.Reverse(speedBytes);
+            Array.Reverse(calibratedSetpointBytes);
         }
 
         // Each byte cast truncates, so the single-byte fields rely on the range checks done in
         // QueueGeneralSettingsWrite before queuing.
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, HOLD_TIME, new byte[] { (byte)generalData.Red }, node);
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, PROLONG_TIME, new byte[] { (byte)generalData.Green }, node);
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, POWER_UP, new byte[] { (byte)generalData.Blue }, node);
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, BACKGROUND_LEVEL, new byte[] { (byte)generalData.Brightness }, node);
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, TASK_LEVEL, speedBytes, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, HOLD_TIME, new byte[] { (byte)generalData.HoldTimer }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, PROLONG_TIME, new byte[] { (byte)generalData.ProlongTimer }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, POWER_UP, new byte[] { (byte)generalData.LightStatus }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, BACKGROUND_LEVEL, new byte[] { (byte)generalData.BackgroundLevel }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, TASK_LEVEL, calibratedSetpointBytes, node);
     }
 
     internal virtual void HandleGeneralMessage(AMsg message)
@@ -209,26 +209,26 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
 
         if (privateReadData == HOLD_TIME)
         {
-            GeneralDataReadBuffer.Red = message.Data[0];
+            GeneralDataReadBuffer.HoldTimer = message.Data[0];
             return;
         }
 
         if (privateReadData == PROLONG_TIME)
         {
-            GeneralDataReadBuffer.Green = message.Data[0];
+            GeneralDataReadBuffer.ProlongTimer = message.Data[0];
             return;
         }
 
         if (privateReadData == POWER_UP)
         {
             // Only bit 0 is kept, matching the 0 to 1 range checked on write.
-            GeneralDataReadBuffer.Blue = message.Data[0] & 1;
+            GeneralDataReadBuffer.LightStatus = message.Data[0] & 1;
             return;
         }
 
         if (privateReadData == BACKGROUND_LEVEL)
         {
-            GeneralDataReadBuffer.Brightness = message.Data[0];
+            GeneralDataReadBuffer.BackgroundLevel = message.Data[0];
             return;
         }
 
@@ -236,7 +236,7 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
         {
             // Big-endian 16-bit value: bytes 0x01, 0x2C give (1 << 8) + 44 = 300. This is the last
             // general read queued, so the row is added only once all five fields are buffered.
-            GeneralDataReadBuffer.Speed = (message.Data[0] << 8) + message.Data[1];
+            GeneralDataReadBuffer.CalibratedSetpoint = (message.Data[0] << 8) + message.Data[1];
             AddGeneralValueRow(GeneralDataReadBuffer);
         }
     }
@@ -244,15 +244,15 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
     internal virtual void AddGeneralValueRow(ActiLumeWirelessModeGeneralData actiLumeModeGeneralData)
     {
         var collection = FeatureData[Utility.FeatureSet.ActiLumeWirelessMode.GeneralValues].Rows;
-        collection.Add(new object[]{actiLumeModeGeneralData.Red, actiLumeModeGeneralData.Green,
-            actiLumeModeGeneralData.Blue, actiLumeModeGeneralData.Brightness,
-            actiLumeModeGeneralData.Speed});
+        collection.Add(new object[]{actiLumeModeGeneralData.HoldTimer, actiLumeModeGeneralData.ProlongTimer,
+            actiLumeModeGeneralData.LightStatus, actiLumeModeGeneralData.BackgroundLevel,
+            actiLumeModeGeneralData.CalibratedSetpoint});
     }
 
     void CreateDataSet(ActiLumeWirelessModeGroupData actiLumeModeGroupData)
     {
         var collection = FeatureData[Utility.FeatureSet.ActiLumeWirelessMode.GroupValues].Rows;
-        collection.Add(new object[]{actiLumeModeGroupData.GroupIndex});
+        collection.Add(new object[]{actiLumeModeGroupData.OccupancyMode});
     }
 
     void ReadMemoryBankModesNt(Node node)
@@ -283,9 +283,9 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
         }
 
         // The range check in QueueGroupSettingsWrite keeps this cast within 0 to 2.
-        byte groupIndex = (byte)groupData.GroupIndex;
+        byte occupancyMode = (byte)groupData.OccupancyMode;
         UnlockMemoryBank(CONTROLS_APPLICATION_MODE_CHANNEL_SETTINGS_MB, node);
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_CHANNEL_SETTINGS_MB, BASIC_CONTROL_CONFIGURATION, new byte[] { groupIndex }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_CHANNEL_SETTINGS_MB, BASIC_CONTROL_CONFIGURATION, new byte[] { occupancyMode }, node);
         // Channel, mode, then 1. This is the same layout as the two-byte general command with a
         // leading channel byte.
         byte[] dataBuffer = new byte[] { (byte)group, (byte)modeNumber, 1 };
@@ -301,7 +301,7 @@ internal class ActiLumeWirelessModeScript : FeatureGenerics.Scripts.FeatureScrip
         }
 
         // Only the low two bits are kept, matching the 0 to 2 range checked before writing.
-        _groupDataReadBuffer.GroupIndex = message.Data[0] & 3;
+        _groupDataReadBuffer.OccupancyMode = message.Data[0] & 3;
         CreateDataSet(_groupDataReadBuffer);
         // The buffer is replaced after each row, so a later reply for the same address starts from
         // a fresh object.

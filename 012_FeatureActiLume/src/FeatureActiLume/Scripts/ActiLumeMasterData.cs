@@ -31,41 +31,41 @@ namespace FeatureActiLume.Scripts
 
     public class ActiLumeWirelessModeGeneralData
     {
-        private int m_worstCaseOperationPeriod;
+        private int m_holdTimer;
 
-        private int m_timeBetweenPacketResend;
+        private int m_prolongTimer;
 
-        private int m_maxRetryCount;
+        private int m_lightStatus;
 
-        private int m_maxMissingData;
+        private int m_backgroundLevel;
 
-        private int m_intraSyncPeriod;
+        private int m_calibratedSetpoint;
 
-        private int m_hopChannel;
+        private int m_retentionTime;
 
         /// <summary>
-        /// Red through Duration map in order onto the six fields above, so Red holds
-        /// m_worstCaseOperationPeriod and Duration holds m_hopChannel.
+        /// HoldTimer through RetentionTime map in order onto the six fields above, so HoldTimer holds
+        /// m_holdTimer and RetentionTime holds m_retentionTime.
         /// </summary>
-        internal int Red { get { return m_worstCaseOperationPeriod; } set { m_worstCaseOperationPeriod = value; } }
+        internal int HoldTimer { get { return m_holdTimer; } set { m_holdTimer = value; } }
 
-        internal int Green { get { return m_timeBetweenPacketResend; } set { m_timeBetweenPacketResend = value; } }
+        internal int ProlongTimer { get { return m_prolongTimer; } set { m_prolongTimer = value; } }
 
-        internal int Blue { get { return m_maxRetryCount; } set { m_maxRetryCount = value; } }
+        internal int LightStatus { get { return m_lightStatus; } set { m_lightStatus = value; } }
 
-        internal int Brightness { get { return m_maxMissingData; } set { m_maxMissingData = value; } }
+        internal int BackgroundLevel { get { return m_backgroundLevel; } set { m_backgroundLevel = value; } }
 
-        internal int Speed { get { return m_intraSyncPeriod; } set { m_intraSyncPeriod = value; } }
+        internal int CalibratedSetpoint { get { return m_calibratedSetpoint; } set { m_calibratedSetpoint = value; } }
 
-        internal int Duration { get { return m_hopChannel; } set { m_hopChannel = value; } }
+        internal int RetentionTime { get { return m_retentionTime; } set { m_retentionTime = value; } }
     }
     public class ActiLumeWirelessModeGroupData
     {
-        private int _secondsEverySlot = 0;
+        private int _occupancyMode = 0;
 
         /// <summary>
-        /// GroupIndex is stored in _secondsEverySlot and starts at 0 until it is set.
+        /// OccupancyMode is stored in _occupancyMode and starts at 0 until it is set.
         /// </summary>
-        internal int GroupIndex { get { return _secondsEverySlot; } set { _secondsEverySlot = value; } }
+        internal int OccupancyMode { get { return _occupancyMode; } set { _occupancyMode = value; } }
     }
 }

@@ -62,22 +62,16 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
     }
     DataRowCollection rows = featureItemData1.FeatureData.Rows;
     object[] objArray = new object[6];
-    object obj1 = (object) this.ModelData.HoldTimer.Value;
-    objArray[0] = obj1;
+    objArray[0] = this.ModelData.HoldTimer.Value;
     // When the infinite flag is set, the reserved value 255 is written in place of the timer,
     // whatever the timer holds; loading turns it back into the flag with a timer of 0.
-    object obj2 = !this.ModelData.ProlongTimeInfinite.Value ? (object) this.ModelData.ProlongTimer.Value : (object) PROLONG_TIME_INFINITE_VALUE;
-    objArray[1] = obj2;
-    int num1 = this.ModelData.ProlongTimeBackgroundLevel.Value;
-    objArray[2] = (object) num1;
-    int num2 = this.ModelData.LightStatus.Value;
-    objArray[3] = (object) num2;
-    int num3 = this.ModelData.CalibratedSetpoint.Value;
-    objArray[4] = (object) num3;
+    objArray[1] = !this.ModelData.ProlongTimeInfinite.Value ? this.ModelData.ProlongTimer.Value : PROLONG_TIME_INFINITE_VALUE;
+    objArray[2] = this.ModelData.ProlongTimeBackgroundLevel.Value;
+    objArray[3] = this.ModelData.LightStatus.Value;
+    objArray[4] = this.ModelData.CalibratedSetpoint.Value;
     if (this.ModelData.HasRetentionTime)
     {
-      int num4 = this.ModelData.RetentionTime.Value;
-      objArray[5] = (object) num4;
+      objArray[5] = this.ModelData.RetentionTime.Value;
     }
     else
       objArray = ((IEnumerable<object>) objArray).Take<object>(5).ToArray<object>();
@@ -96,8 +90,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
         FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData current = enumerator.Current;
         DataRowCollection rows1 = featureItemData2.FeatureData.Rows;
         object[] objArray1 = new object[1];
-        int num5 = current.OccupancyMode.Value;
-        objArray1[0] = (object) num5;
+        objArray1[0] = current.OccupancyMode.Value;
         rows1.Add(objArray1);
       }
     }
@@ -249,12 +242,10 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       {
         FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData current = enumerator.Current;
         FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData modeGroupData = new FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData();
-        int num = current.OccupancyMode.Value;
         // The occupancy mode value is passed on as is, one entry per group in list
         // order.
-        modeGroupData.OccupancyMode = num;
-        FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData item = modeGroupData;
-        occupancyModeDataList.Add(item);
+        modeGroupData.OccupancyMode = current.OccupancyMode.Value;
+        occupancyModeDataList.Add(modeGroupData);
       }
     }
     return occupancyModeDataList;

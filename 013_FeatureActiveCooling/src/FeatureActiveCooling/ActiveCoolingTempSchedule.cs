@@ -42,8 +42,7 @@ namespace FeatureActiveCooling
 			}
 			set
 			{
-				bool flag = this._fanStart == value;
-				if (!flag)
+				if (this._fanStart != value)
 				{
 					this._fanStart = value;
 					this.OnParameterChanged();
@@ -58,8 +57,7 @@ namespace FeatureActiveCooling
 			}
 			set
 			{
-				bool flag = this._fanMax == value;
-				if (!flag)
+				if (this._fanMax != value)
 				{
 					this._fanMax = value;
 					this.OnParameterChanged();
@@ -69,14 +67,12 @@ namespace FeatureActiveCooling
 		public void Copy(ActiveCoolingTempSchedule schedule)
 		{
 			bool flag = (byte)ConstantTable.nb(0) != 0;
-			bool flag2 = this._fanStart != schedule.FanStart;
-			if (flag2)
+			if (this._fanStart != schedule.FanStart)
 			{
 				flag = ((byte)ConstantTable.nb(2) != 0);
 				this._fanStart = schedule.FanStart;
 			}
-			bool flag3 = this._fanMax != schedule.FanMax;
-			if (flag3)
+			if (this._fanMax != schedule.FanMax)
 			{
 				flag = ((byte)ConstantTable.nb(2) != 0);
 				this._fanMax = schedule.FanMax;
@@ -89,19 +85,9 @@ namespace FeatureActiveCooling
 		private void OnParameterChanged()
 		{
 			EventHandler eventHandler = this._parameterChanged;
-			int num;
 			if (eventHandler != null)
 			{
-				num = 0;
-			}
-			else
-			{
-				num = 1;
-			}
-			bool flag = num != 0;
-			if (!flag)
-			{
-				eventHandler((object)this, new EventArgs());
+				eventHandler(this, new EventArgs());
 			}
 		}
 	}

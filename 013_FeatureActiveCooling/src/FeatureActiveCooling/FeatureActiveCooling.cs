@@ -21,9 +21,8 @@ namespace FeatureActiveCooling
 		}
 		public FeatureScript GetScript(string scriptId, ICommunicationManager commManager, object specialParametersObject = null)
 		{
-			bool flag = scriptId == LocalizedTextLookup.my(16522);
 			FeatureScript result;
-			if (flag)
+			if (scriptId == LocalizedTextLookup.my(16522))
 			{
 				result = new FanController(commManager);
 			}

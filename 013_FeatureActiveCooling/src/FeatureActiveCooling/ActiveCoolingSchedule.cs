@@ -121,11 +121,11 @@ namespace FeatureActiveCooling
 			// Handlers are detached while copying so the five children do not each forward a
 			// notice. A single All notice is raised afterwards.
 			RemoveEvent();
-			((Parameter)_fanMinLevel).Copy((Parameter)(object)activeCoolingSchedule.FanMinLevel);
-			((Parameter)_fanStartLevel).Copy((Parameter)(object)activeCoolingSchedule.FanStartLevel);
-			((Parameter)_fanMaxLevel).Copy((Parameter)(object)activeCoolingSchedule.FanMaxLevel);
-			((Parameter)_rFanStartTemperature).Copy((Parameter)(object)activeCoolingSchedule.RFanStartTemperature);
-			((Parameter)_rFanMaxTemperature).Copy((Parameter)(object)activeCoolingSchedule.RFanMaxTemperature);
+			_fanMinLevel.Copy(activeCoolingSchedule.FanMinLevel);
+			_fanStartLevel.Copy(activeCoolingSchedule.FanStartLevel);
+			_fanMaxLevel.Copy(activeCoolingSchedule.FanMaxLevel);
+			_rFanStartTemperature.Copy(activeCoolingSchedule.RFanStartTemperature);
+			_rFanMaxTemperature.Copy(activeCoolingSchedule.RFanMaxTemperature);
 			SetupEvent();
 			InvokeParameterChanged(FeatureGenerics.ViewModel.ParameterChangedEventArgs.PropertyName.All);
 		}
@@ -164,11 +164,11 @@ namespace FeatureActiveCooling
 		{
 			// Dictionary.Add throws on a duplicate key, so CreateView must run only once per
 			// instance. Equals matches children by these labels.
-			_parameters.Add("Fan Minimum Level (% - Step 5%)", (Parameter)(object)_fanMinLevel);
-			_parameters.Add("Fan Start Level (% - Step 5%)", (Parameter)(object)_fanStartLevel);
-			_parameters.Add("Fan Maximum Level (% - Step 5%)", (Parameter)(object)_fanMaxLevel);
-			_parameters.Add("Fan Start Temperature (°C)", (Parameter)(object)_rFanStartTemperature);
-			_parameters.Add("Fan Max Temperature (°C)", (Parameter)(object)_rFanMaxTemperature);
+			_parameters.Add("Fan Minimum Level (% - Step 5%)", _fanMinLevel);
+			_parameters.Add("Fan Start Level (% - Step 5%)", _fanStartLevel);
+			_parameters.Add("Fan Maximum Level (% - Step 5%)", _fanMaxLevel);
+			_parameters.Add("Fan Start Temperature (°C)", _rFanStartTemperature);
+			_parameters.Add("Fan Max Temperature (°C)", _rFanMaxTemperature);
 		}
 
 		private void SetupEvent()

@@ -87,12 +87,12 @@ internal class ControlsInterfaceFeature : ControlsInterfaceSelectionFeature
     {
         var controls = FeatureData[Utility.FeatureSet.ControlsInterfaceSelection.SelectedInterface];
         controls.Clear();
-        if (availableInterfaces.Contains(Interfaces.Stepdim))   ReadMemoryBank(LUMISTEP_MB, LUMISTEP_ENABLED_ADDRESS,       1, __n8b9794607bbcacfe485db95b, node);
-        if (availableInterfaces.Contains(Interfaces.LCD))       ReadMemoryBank(ZTV_MB, ZTV_ENABLED_ADDRESS,                 1, __n8b9794607bbcacfe485db95b, node);
-        if (availableInterfaces.Contains(Interfaces.LineSwitch))ReadMemoryBank(LINESWITCH_MB, LINESWITCH_ENABLED_ADDRESS,   1, __n8b9794607bbcacfe485db95b, node);
-        if (availableInterfaces.Contains(Interfaces.DALI))      ReadMemoryBank(AMPDIM_MB, AMPDIM_ENABLED_ADDRESS,           1, __n8b9794607bbcacfe485db95b, node);
-        if (availableInterfaces.Contains(Interfaces.CodedMains))ReadMemoryBank(CODEDMAINS_MB, CODEDMAINS_ENABLED_ADDRESS,   1, __n8b9794607bbcacfe485db95b, node);
-        if (availableInterfaces.Contains(Interfaces.PlayPause)) ReadMemoryBank(DYNADIM_MB, DYNADIM_ENABLED_ADDRESS,         1, __n8b9794607bbcacfe485db95b, node);
+        if (availableInterfaces.Contains(Interfaces.Stepdim))   ReadMemoryBank(LUMISTEP_MB, LUMISTEP_ENABLED_ADDRESS,       1, HandleInterfacesMessage, node);
+        if (availableInterfaces.Contains(Interfaces.LCD))       ReadMemoryBank(ZTV_MB, ZTV_ENABLED_ADDRESS,                 1, HandleInterfacesMessage, node);
+        if (availableInterfaces.Contains(Interfaces.LineSwitch))ReadMemoryBank(LINESWITCH_MB, LINESWITCH_ENABLED_ADDRESS,   1, HandleInterfacesMessage, node);
+        if (availableInterfaces.Contains(Interfaces.DALI))      ReadMemoryBank(AMPDIM_MB, AMPDIM_ENABLED_ADDRESS,           1, HandleInterfacesMessage, node);
+        if (availableInterfaces.Contains(Interfaces.CodedMains))ReadMemoryBank(CODEDMAINS_MB, CODEDMAINS_ENABLED_ADDRESS,   1, HandleInterfacesMessage, node);
+        if (availableInterfaces.Contains(Interfaces.PlayPause)) ReadMemoryBank(DYNADIM_MB, DYNADIM_ENABLED_ADDRESS,         1, HandleInterfacesMessage, node);
 
         // With an empty list no read is queued and no reply will arrive, so Undefined is reported
         // here directly.
@@ -143,7 +143,7 @@ internal class ControlsInterfaceFeature : ControlsInterfaceSelectionFeature
             }
         }
     }
-    protected override void __n8b9794607bbcacfe485db95b(CommLayerInterface.CommunicationMessage message)//all queued queries
+    protected override void HandleInterfacesMessage(CommLayerInterface.CommunicationMessage message)//all queued queries
     {
         // Replies are matched by memory bank only; the handlers then check the address so
         // unrelated replies from the same bank are ignored.

@@ -120,9 +120,9 @@ class ControlsInterfaceSelectionFeature : ControlsInterfaceFeatureBase
 
         // This read is queued first so that DynaDimmer is in the list before GetSelectedInterface
         // runs on the last response.
-        ReadMemoryBank(CONTROLS_CAPABILITIES_MB, ENABLED_CONTROL_FEATURES, 1, ul => __n8b9794607bbcacfe485db95b(ul), node);
-        ReadMemoryBank(CONTROLS_CAPABILITIES_MB, ENABLED_INTERFACES_1, 1, ul => __n8b9794607bbcacfe485db95b(ul), node);
-        ReadMemoryBank(CONTROLS_CAPABILITIES_MB, ENABLED_INTERFACES_2, 1, ul => __n8b9794607bbcacfe485db95b(ul), node);
+        ReadMemoryBank(CONTROLS_CAPABILITIES_MB, ENABLED_CONTROL_FEATURES, 1, ul => HandleInterfacesMessage(ul), node);
+        ReadMemoryBank(CONTROLS_CAPABILITIES_MB, ENABLED_INTERFACES_1, 1, ul => HandleInterfacesMessage(ul), node);
+        ReadMemoryBank(CONTROLS_CAPABILITIES_MB, ENABLED_INTERFACES_2, 1, ul => HandleInterfacesMessage(ul), node);
     }
 
     /// <summary>
@@ -214,7 +214,7 @@ class ControlsInterfaceSelectionFeature : ControlsInterfaceFeatureBase
     /// The complete callback method for the controls capabilities read
     /// </summary>
     /// <param name="receivedData">the received data</param>
-    protected virtual void __n8b9794607bbcacfe485db95b(CommunicationMessage receivedData)
+    protected virtual void HandleInterfacesMessage(CommunicationMessage receivedData)
     {
         if (receivedData.Addr == ENABLED_CONTROL_FEATURES)
         {

@@ -209,26 +209,26 @@ internal class ActiLumeWiredModeFeature : FeatureScript
             throw new ArgumentNullException(StringTable.Get(8138));
         }
         // The properties checked here are the values stored at the bank addresses listed in
-        // WriteMemoryBankGeneralDataWired. For example, Brightness goes to HOLD_TIME and Blue goes
+        // WriteMemoryBankGeneralDataWired. For example, HoldTimer goes to HOLD_TIME and CalibratedSetpoint goes
         // to TASK_LEVEL.
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8134), generalData.Brightness, NumericConstants.ZERO, ConstantTable.arr(22));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8144), generalData.Delay, NumericConstants.ZERO, ConstantTable.arr(22));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8173), generalData.Red, NumericConstants.ZERO, ConstantTable.arr(21));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8189), generalData.Green, NumericConstants.ZERO, 15);
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8101), generalData.Blue, NumericConstants.ZERO, ConstantTable.arr(19));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8183), generalData.Duration, NumericConstants.ZERO, 1);
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8090), generalData.Mode, NumericConstants.ZERO, ConstantTable.arr(24));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8134), generalData.HoldTimer, NumericConstants.ZERO, ConstantTable.arr(22));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8144), generalData.SmartTimer, NumericConstants.ZERO, ConstantTable.arr(22));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8173), generalData.BackgroundLevel, NumericConstants.ZERO, ConstantTable.arr(21));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8189), generalData.DwellTime, NumericConstants.ZERO, 15);
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8101), generalData.CalibratedSetpoint, NumericConstants.ZERO, ConstantTable.arr(19));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8183), generalData.LightStatus, NumericConstants.ZERO, 1);
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8090), generalData.DaylightRegulationCutoff, NumericConstants.ZERO, ConstantTable.arr(24));
         // Grace and manual override settings only exist with full functionality
         if (_fullFunctionality)
         {
-            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8118), generalData.Temperature, NumericConstants.ZERO, 7);
-            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8003), generalData.Timeout, NumericConstants.ZERO, 7);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8118), generalData.GraceTimer, NumericConstants.ZERO, 7);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(8003), generalData.RetentionTime, NumericConstants.ZERO, 7);
         }
-        // && binds tighter than ||. Speed is therefore accepted when it lies in 0..arr(23) or is
+        // && binds tighter than ||. ProlongTimer is therefore accepted when it lies in 0..arr(23) or is
         // exactly arr(20). Any value strictly between those two, or above arr(20), is rejected.
-        if (generalData.Speed < NumericConstants.ZERO || generalData.Speed > ConstantTable.arr(23)
-                                                     && generalData.Speed < ConstantTable.arr(20)
-                                                     || generalData.Speed > ConstantTable.arr(20))
+        if (generalData.ProlongTimer < NumericConstants.ZERO || generalData.ProlongTimer > ConstantTable.arr(23)
+                                                     && generalData.ProlongTimer < ConstantTable.arr(20)
+                                                     || generalData.ProlongTimer > ConstantTable.arr(20))
         {
             throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(8017), StringTable.Get(8044)));
         }
@@ -417,10 +417,10 @@ internal class ActiLumeWiredModeFeature : FeatureScript
         // These values are placed in the column order set up in the constructor: HoldTimer,
         // ProlongTimer, SmartTimer, LightStatusOnPowerUp, BackgroundLevel, DwellTime,
         // CalibratedSetpoint, DaylightRegulationCutoff, GraceTimer, GraceFading, RetentionTime.
-        generalValues.Add(actiLumeWiredModeGeneralData.Brightness, actiLumeWiredModeGeneralData.Speed, actiLumeWiredModeGeneralData.Delay,
-            actiLumeWiredModeGeneralData.Duration, actiLumeWiredModeGeneralData.Red, actiLumeWiredModeGeneralData.Green,
-            actiLumeWiredModeGeneralData.Blue, actiLumeWiredModeGeneralData.Mode, actiLumeWiredModeGeneralData.Temperature,
-            actiLumeWiredModeGeneralData.IsEnabled, actiLumeWiredModeGeneralData.Timeout);
+        generalValues.Add(actiLumeWiredModeGeneralData.HoldTimer, actiLumeWiredModeGeneralData.ProlongTimer, actiLumeWiredModeGeneralData.SmartTimer,
+            actiLumeWiredModeGeneralData.LightStatus, actiLumeWiredModeGeneralData.BackgroundLevel, actiLumeWiredModeGeneralData.DwellTime,
+            actiLumeWiredModeGeneralData.CalibratedSetpoint, actiLumeWiredModeGeneralData.DaylightRegulationCutoff, actiLumeWiredModeGeneralData.GraceTimer,
+            actiLumeWiredModeGeneralData.GraceFading, actiLumeWiredModeGeneralData.RetentionTime);
     }
 
     private void SetReadGroupData(ActiLumeWiredModeGroupData actiLumeWiredModeGeneralData)
@@ -515,24 +515,24 @@ internal class ActiLumeWiredModeFeature : FeatureScript
 
         if (_fullFunctionality)
         {
-            byte graceFading = (byte)(generalData.IsEnabled ? 1 : 0);
+            byte graceFading = (byte)(generalData.GraceFading ? 1 : 0);
             // Bit 3 is the fade flag and bits 0..2 are the timer. For example, fade on with timer
             // 5 gives 0x08 | 0x05 = 0x0D. Without full functionality the byte stays 0 and is never
             // written.
-            graceParameter = (byte)((byte)(graceFading << 3) | (byte)generalData.Temperature);
+            graceParameter = (byte)((byte)(graceFading << 3) | (byte)generalData.GraceTimer);
         }
 
         // The bank is unlocked before the writes and locked again after the closing command entry.
         // Every writer below uses the same bracket.
         UnlockMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, HOLD_TIME, new[] { (byte)generalData.Brightness }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, HOLD_TIME, new[] { (byte)generalData.HoldTimer }, node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, SMART_TIME, new[] { (byte)generalData.Delay }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, SMART_TIME, new[] { (byte)generalData.SmartTimer }, node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, DWELL_TIME, new[] { (byte)generalData.Green }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, DWELL_TIME, new[] { (byte)generalData.DwellTime }, node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, PROLONG_TIME, new[] { (byte)generalData.Speed }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, PROLONG_TIME, new[] { (byte)generalData.ProlongTimer }, node);
 
         // Grace settings only exist with full functionality
         if (_fullFunctionality)
@@ -540,20 +540,20 @@ internal class ActiLumeWiredModeFeature : FeatureScript
             WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, GRACE, new[] { graceParameter }, node);
         }
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, POWER_UP, new[] { (byte)generalData.Duration }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, POWER_UP, new[] { (byte)generalData.LightStatus }, node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, BACKGROUND_LEVEL, new[] { (byte)generalData.Red }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, BACKGROUND_LEVEL, new[] { (byte)generalData.BackgroundLevel }, node);
 
         // Manual override behaviour only exists with full functionality
         if (_fullFunctionality)
         {
-            WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, MAN_OVERRIDE_BEHAVIOUR, new[] { (byte)generalData.Timeout }, node);
+            WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, MAN_OVERRIDE_BEHAVIOUR, new[] { (byte)generalData.RetentionTime }, node);
         }
 
         // Written as two bytes, most significant first. For example, 300 gives 0x01 0x2C.
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, TASK_LEVEL, Conversion.ToBigEndianByteArray((ushort)generalData.Blue), node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, TASK_LEVEL, Conversion.ToBigEndianByteArray((ushort)generalData.CalibratedSetpoint), node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, DAYLIGHT_REG_CUTOFF, new[] { generalData.Mode }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_SETTINGS_MB, DAYLIGHT_REG_CUTOFF, new[] { generalData.DaylightRegulationCutoff }, node);
 
         commandEntry = new byte[NumericConstants.TWO];
         commandEntry[NumericConstants.ZERO] = Convert.ToByte(modeNumber);
@@ -797,16 +797,16 @@ internal class ActiLumeWiredModeFeature : FeatureScript
         switch (message.Addr)
         {
             case HOLD_TIME:
-                _generalDataReadBuffer.Brightness = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.HoldTimer = message.Data[NumericConstants.ZERO];
                 return;
             case SMART_TIME:
-                _generalDataReadBuffer.Delay = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.SmartTimer = message.Data[NumericConstants.ZERO];
                 return;
             case DWELL_TIME:
-                _generalDataReadBuffer.Green = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.DwellTime = message.Data[NumericConstants.ZERO];
                 return;
             case PROLONG_TIME:
-                _generalDataReadBuffer.Speed = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.ProlongTimer = message.Data[NumericConstants.ZERO];
                 return;
             case GRACE:
                 byte graceParameter = message.Data[NumericConstants.ZERO];
@@ -814,24 +814,24 @@ internal class ActiLumeWiredModeFeature : FeatureScript
                 // WriteMemoryBankGeneralDataWired. For example, 0x0D gives timer 5 with fade on.
                 int graceTimer = graceParameter & 0x07;
                 bool fade = ((graceParameter & 0x08) >> 3) == 1;
-                _generalDataReadBuffer.Temperature = graceTimer;
-                _generalDataReadBuffer.IsEnabled = fade;
+                _generalDataReadBuffer.GraceTimer = graceTimer;
+                _generalDataReadBuffer.GraceFading = fade;
                 return;
             case POWER_UP:
-                _generalDataReadBuffer.Duration = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.LightStatus = message.Data[NumericConstants.ZERO];
                 return;
             case BACKGROUND_LEVEL:
-                _generalDataReadBuffer.Red = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.BackgroundLevel = message.Data[NumericConstants.ZERO];
                 return;
             case MAN_OVERRIDE_BEHAVIOUR:
-                _generalDataReadBuffer.Timeout = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.RetentionTime = message.Data[NumericConstants.ZERO];
                 return;
             case TASK_LEVEL:
                 // Big endian. For example, 0x01 then 0x2C gives 300.
-                _generalDataReadBuffer.Blue = message.Data[NumericConstants.ZERO] << 8 | message.Data[NumericConstants.ONE];
+                _generalDataReadBuffer.CalibratedSetpoint = message.Data[NumericConstants.ZERO] << 8 | message.Data[NumericConstants.ONE];
                 return;
             case DAYLIGHT_REG_CUTOFF:
-                _generalDataReadBuffer.Mode = message.Data[NumericConstants.ZERO];
+                _generalDataReadBuffer.DaylightRegulationCutoff = message.Data[NumericConstants.ZERO];
 
                 // All messages have been received
                 SetReadGeneralDataTask(_generalDataReadBuffer);

@@ -265,24 +265,24 @@ internal class WiredModeDataHandler : FeatureDataHandlerBase, IFileDataHandler
     {
         var generalSettings = new ActiLumeWiredModeGeneralData();
 
-        generalSettings.Brightness = this.DataModel.HoldTimer.Value;
+        generalSettings.HoldTimer = this.DataModel.HoldTimer.Value;
         // An infinite prolong time is sent as 255 instead of the timer value. This matches the
         // encoding used for the data table and decoded when loading.
-        generalSettings.Speed = this.DataModel.ProlongTimeInfinite.Value ? PROLONG_TIME_INFINITE_VALUE : this.DataModel.ProlongTimer.Value;
-        generalSettings.Delay = this.DataModel.SmartTimer.Value;
-        generalSettings.Duration = this.DataModel.LightStatus.Value;
-        generalSettings.Red = this.DataModel.BackgroundLevel.Value;
-        generalSettings.Green = this.DataModel.DwellTime.Value;
-        generalSettings.Blue = this.DataModel.CalibratedSetpoint.Value;
-        generalSettings.Mode = this.DataModel.DaylightRegulationCutoff.Value;
+        generalSettings.ProlongTimer = this.DataModel.ProlongTimeInfinite.Value ? PROLONG_TIME_INFINITE_VALUE : this.DataModel.ProlongTimer.Value;
+        generalSettings.SmartTimer = this.DataModel.SmartTimer.Value;
+        generalSettings.LightStatus = this.DataModel.LightStatus.Value;
+        generalSettings.BackgroundLevel = this.DataModel.BackgroundLevel.Value;
+        generalSettings.DwellTime = this.DataModel.DwellTime.Value;
+        generalSettings.CalibratedSetpoint = this.DataModel.CalibratedSetpoint.Value;
+        generalSettings.DaylightRegulationCutoff = this.DataModel.DaylightRegulationCutoff.Value;
 
         // Grace and retention values are sent only with full functionality. Otherwise these fields
         // keep their defaults in the general data object.
         if (this.DataModel.FullFunctionality)
         {
-            generalSettings.Temperature = this.DataModel.GraceTimer.Value;
-            generalSettings.IsEnabled = this.DataModel.GraceFading.Value;
-            generalSettings.Timeout = this.DataModel.RetentionTime.Value;
+            generalSettings.GraceTimer = this.DataModel.GraceTimer.Value;
+            generalSettings.GraceFading = this.DataModel.GraceFading.Value;
+            generalSettings.RetentionTime = this.DataModel.RetentionTime.Value;
         }
 
         return generalSettings;

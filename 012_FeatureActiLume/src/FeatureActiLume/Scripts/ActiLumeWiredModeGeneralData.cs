@@ -2,104 +2,86 @@ namespace FeatureActiLume.Scripts
 {
     /// <summary>
     /// Plain holder with no checks: every setter stores its value as given, and unset fields stay 0
-    /// or false. Each property reads and writes exactly one field, so a maintainer must follow the
-    /// field name, not the property name.
+    /// or false. Each property reads and writes the field of the same name.
     /// </summary>
     public class ActiLumeWiredModeGeneralData
     {
-        private int lidDetectionThreshold;
-        private int lidDetectionCount;
-        private int wearDetectionThreshold;
-        private int wearDetectionCount;
-        private int lowTempThreshold;
-        private int lowTempCnt;
-        private int highTempThreshold;
-        private int highTempCnt;
-        private bool MoreDataExist;
-        private int sensorDataBytesCountToFollow;
-        private byte factoryReset;
+        private int holdTimer;
+        private int prolongTimer;
+        private int smartTimer;
+        private int lightStatus;
+        private int backgroundLevel;
+        private int dwellTime;
+        private int calibratedSetpoint;
+        private int graceTimer;
+        private bool graceFading;
+        private int retentionTime;
+        private byte daylightRegulationCutoff;
 
-        /// <summary>
-        /// Brightness, Speed, Delay and Duration map to lidDetectionThreshold, lidDetectionCount,
-        /// wearDetectionThreshold and wearDetectionCount, in that order.
-        /// </summary>
-        internal int Brightness
+        internal int HoldTimer
         {
-            get { return this.lidDetectionThreshold; }
-            set { this.lidDetectionThreshold = value; }
+            get { return this.holdTimer; }
+            set { this.holdTimer = value; }
         }
 
-        internal int Speed
+        internal int ProlongTimer
         {
-            get { return this.lidDetectionCount; }
-            set { this.lidDetectionCount = value; }
+            get { return this.prolongTimer; }
+            set { this.prolongTimer = value; }
         }
 
-        internal int Delay
+        internal int SmartTimer
         {
-            get { return this.wearDetectionThreshold; }
-            set { this.wearDetectionThreshold = value; }
+            get { return this.smartTimer; }
+            set { this.smartTimer = value; }
         }
 
-        internal int Duration
+        internal int LightStatus
         {
-            get { return this.wearDetectionCount; }
-            set { this.wearDetectionCount = value; }
+            get { return this.lightStatus; }
+            set { this.lightStatus = value; }
         }
 
-        /// <summary>
-        /// Red, Green, Blue and Temperature map to lowTempThreshold, lowTempCnt, highTempThreshold
-        /// and highTempCnt.
-        /// </summary>
-        internal int Red
+        internal int BackgroundLevel
         {
-            get { return this.lowTempThreshold; }
-            set { this.lowTempThreshold = value; }
+            get { return this.backgroundLevel; }
+            set { this.backgroundLevel = value; }
         }
 
-        internal int Green
+        internal int DwellTime
         {
-            get { return this.lowTempCnt; }
-            set { this.lowTempCnt = value; }
+            get { return this.dwellTime; }
+            set { this.dwellTime = value; }
         }
 
-        internal int Blue
+        internal int CalibratedSetpoint
         {
-            get { return this.highTempThreshold; }
-            set { this.highTempThreshold = value; }
+            get { return this.calibratedSetpoint; }
+            set { this.calibratedSetpoint = value; }
         }
 
-        internal int Temperature
+        internal int GraceTimer
         {
-            get { return this.highTempCnt; }
-            set { this.highTempCnt = value; }
+            get { return this.graceTimer; }
+            set { this.graceTimer = value; }
         }
 
-        /// <summary>
-        /// IsEnabled is backed by MoreDataExist.
-        /// </summary>
-        internal bool IsEnabled
+        internal bool GraceFading
         {
-            get { return this.MoreDataExist; }
-            set { this.MoreDataExist = value; }
+            get { return this.graceFading; }
+            set { this.graceFading = value; }
         }
 
-        /// <summary>
-        /// Timeout is backed by sensorDataBytesCountToFollow.
-        /// </summary>
-        internal int Timeout
+        internal int RetentionTime
         {
-            get { return this.sensorDataBytesCountToFollow; }
-            set { this.sensorDataBytesCountToFollow = value; }
+            get { return this.retentionTime; }
+            set { this.retentionTime = value; }
         }
 
-        /// <summary>
-        /// Mode is a byte, backed by factoryReset.
-        /// </summary>
-        internal byte Mode
+        internal byte DaylightRegulationCutoff
         {
-            get { return this.factoryReset; }
-            set { this.factoryReset = value; }
+            get { return this.daylightRegulationCutoff; }
+            set { this.daylightRegulationCutoff = value; }
         }
     }
 }

@@ -274,18 +274,18 @@ class ActiLumeGeneralDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
         // Each setting is paired with one ActiLumeGeneralData field. Reordering or renaming these
         // assignments changes which value reaches the device.
-        data.Intensity = ActiLumeGeneralViewModel.Region.Value;
-        data.Duration = ActiLumeGeneralViewModel.Mode.Value;
-        data.Delay = ActiLumeGeneralViewModel.CalibratedSetpoint.Value;
-        data.Phase = ActiLumeGeneralViewModel.Configuration.Value;
-        data.Steps = ActiLumeGeneralViewModel.OccupancySharing.Value;
-        data.Radius = ActiLumeGeneralViewModel.IrChannel.Value;
+        data.Region = ActiLumeGeneralViewModel.Region.Value;
+        data.ApplicationMode = ActiLumeGeneralViewModel.Mode.Value;
+        data.CalibratedSetpoint = ActiLumeGeneralViewModel.CalibratedSetpoint.Value;
+        data.DaliConfiguration = ActiLumeGeneralViewModel.Configuration.Value;
+        data.OccupancySharing = ActiLumeGeneralViewModel.OccupancySharing.Value;
+        data.IrChannel = ActiLumeGeneralViewModel.IrChannel.Value;
         // FadeTime is copied even when full functionality is off, unlike createDataTable, so the
         // device receives the model's current fade time in either mode.
-        data.Speed = ActiLumeGeneralViewModel.FadeTime.Value;
-        data.IsPaused = ActiLumeGeneralViewModel.WalkTest.Value;
-        data.IsEnabled = ActiLumeGeneralViewModel.SendHvacMessages.Value;
-        data.IsLooping = ActiLumeGeneralViewModel.BurnIn.Value;
+        data.FadeTime = ActiLumeGeneralViewModel.FadeTime.Value;
+        data.WalkTest = ActiLumeGeneralViewModel.WalkTest.Value;
+        data.SendHvacMessages = ActiLumeGeneralViewModel.SendHvacMessages.Value;
+        data.BurnIn = ActiLumeGeneralViewModel.BurnIn.Value;
 
         return data;
     }

@@ -1,7 +1,7 @@
 namespace FeatureActiLume.Scripts
 {
     /// <summary>
-    /// Plain holder of the effect's settings; it checks nothing, so any int, including zero or
+    /// Plain holder of the general settings; it checks nothing, so any int, including zero or
     /// negatives, is stored as given and callers must enforce ranges.
     /// </summary>
     public class ActiLumeGeneralData
@@ -10,29 +10,29 @@ namespace FeatureActiLume.Scripts
         {}
 
         /// <summary>
-        /// Every field starts at its default, so a new instance is disabled, not looping, not
-        /// paused, with all numbers zero.
+        /// Every field starts at its default, so a new instance has every flag off and all
+        /// numbers zero.
         /// </summary>
-        int _intensity;
-        int _duration;
-        int _delay;
-        bool _isEnabled;
-        int _speed;
-        int _radius;
-        int _steps;
-        int _phase;
-        bool _isLooping;        
-        bool _isPaused;
+        int _region;
+        int _applicationMode;
+        int _calibratedSetpoint;
+        bool _sendHvacMessages;
+        int _fadeTime;
+        int _irChannel;
+        int _occupancySharing;
+        int _daliConfiguration;
+        bool _burnIn;        
+        bool _walkTest;
 
-        internal int Intensity { get => _intensity; set => _intensity = value; }
-        internal int Duration { get => _duration; set => _duration = value; }
-        internal int Delay { get => _delay; set => _delay = value; }
-        internal bool IsEnabled { get => _isEnabled; set => _isEnabled = value; }
-        internal int Speed { get => _speed; set => _speed = value; }
-        internal int Radius { get => _radius; set => _radius = value; }
-        internal int Steps { get => _steps; set => _steps = value; }
-        internal int Phase { get => _phase; set => _phase = value; }
-        internal bool IsLooping { get => _isLooping; set => _isLooping = value; }
-        internal bool IsPaused { get => _isPaused; set => _isPaused = value; }
+        internal int Region { get => _region; set => _region = value; }
+        internal int ApplicationMode { get => _applicationMode; set => _applicationMode = value; }
+        internal int CalibratedSetpoint { get => _calibratedSetpoint; set => _calibratedSetpoint = value; }
+        internal bool SendHvacMessages { get => _sendHvacMessages; set => _sendHvacMessages = value; }
+        internal int FadeTime { get => _fadeTime; set => _fadeTime = value; }
+        internal int IrChannel { get => _irChannel; set => _irChannel = value; }
+        internal int OccupancySharing { get => _occupancySharing; set => _occupancySharing = value; }
+        internal int DaliConfiguration { get => _daliConfiguration; set => _daliConfiguration = value; }
+        internal bool BurnIn { get => _burnIn; set => _burnIn = value; }
+        internal bool WalkTest { get => _walkTest; set => _walkTest = value; }
     }
 }

@@ -132,17 +132,17 @@ namespace FeatureActiLume.Scripts
             }
             // Validation of all possible values that could be passed on through the UI
 
-            FeatureActiLumeUtility.ValidateValueIsWithinRange("Region", actiLumeGeneralData.Intensity, 0, 1);
-            FeatureActiLumeUtility.ValidateValueIsWithinRange("Application Mode", actiLumeGeneralData.Duration, 1, 2);
-            FeatureActiLumeUtility.ValidateValueIsWithinRange("Calibrated Setpoint", actiLumeGeneralData.Delay, 0, 100);
-            FeatureActiLumeUtility.ValidateValueIsWithinRange("Dali Configuration", actiLumeGeneralData.Phase, 0, 2);
-            FeatureActiLumeUtility.ValidateValueIsWithinRange("IR Channel", actiLumeGeneralData.Radius, 0, 7);
-            FeatureActiLumeUtility.ValidateValueIsWithinRange("Occupancy Sharing", actiLumeGeneralData.Steps, 0, 2);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange("Region", actiLumeGeneralData.Region, 0, 1);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange("Application Mode", actiLumeGeneralData.ApplicationMode, 1, 2);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange("Calibrated Setpoint", actiLumeGeneralData.CalibratedSetpoint, 0, 100);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange("Dali Configuration", actiLumeGeneralData.DaliConfiguration, 0, 2);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange("IR Channel", actiLumeGeneralData.IrChannel, 0, 7);
+            FeatureActiLumeUtility.ValidateValueIsWithinRange("Occupancy Sharing", actiLumeGeneralData.OccupancySharing, 0, 2);
             // The fade time range is only checked when it will actually be written from the
             // caller's data.
             if (_fullFunctionality)
             {
-                FeatureActiLumeUtility.ValidateValueIsWithinRange("Dali Fade Time Status", actiLumeGeneralData.Speed, 0, 10);
+                FeatureActiLumeUtility.ValidateValueIsWithinRange("Dali Fade Time Status", actiLumeGeneralData.FadeTime, 0, 10);
             }
 
             // The table is cleared on write too, so stale read results are not shown after new
@@ -169,16 +169,16 @@ namespace FeatureActiLume.Scripts
             DataRowCollection rows = FeatureData[ActiLumeGeneral.Values].Rows;
             // Packing of the various ActiLume General Setting values into their suitable storage shape (Row)
             rows.Add(
-                actiLumeGeneralData.Intensity,
-                actiLumeGeneralData.Duration,
-                actiLumeGeneralData.Delay,
-                actiLumeGeneralData.Phase,
-                actiLumeGeneralData.Steps,
-                actiLumeGeneralData.Radius,
-                actiLumeGeneralData.IsLooping,
-                actiLumeGeneralData.IsPaused,
-                actiLumeGeneralData.Speed,
-                actiLumeGeneralData.IsEnabled);
+                actiLumeGeneralData.Region,
+                actiLumeGeneralData.ApplicationMode,
+                actiLumeGeneralData.CalibratedSetpoint,
+                actiLumeGeneralData.DaliConfiguration,
+                actiLumeGeneralData.OccupancySharing,
+                actiLumeGeneralData.IrChannel,
+                actiLumeGeneralData.BurnIn,
+                actiLumeGeneralData.WalkTest,
+                actiLumeGeneralData.FadeTime,
+                actiLumeGeneralData.SendHvacMessages);
         }
         /// <summary>
         /// Wrapping the posting of ActiLume General Settings in a function
@@ -187,30 +187,30 @@ namespace FeatureActiLume.Scripts
         /// <param name="node"></param>
         protected void WriteGeneralDataBanks(ActiLumeGeneralData actiLumeGeneralData, NetworkNode node)
         {
-            byte daliConfig = (byte)actiLumeGeneralData.Phase;
-            byte burnIn = (byte)((actiLumeGeneralData.IsLooping ? 1 : 0) << 2);
-            byte walkTest = (byte)((actiLumeGeneralData.IsPaused ? 1 : 0) << 3);
+            byte daliConfig = (byte)actiLumeGeneralData.DaliConfiguration;
+            byte burnIn = (byte)((actiLumeGeneralData.BurnIn ? 1 : 0) << 2);
+            byte walkTest = (byte)((actiLumeGeneralData.WalkTest ? 1 : 0) << 3);
             // The DALI configuration must stay within 0-2 (two bits) so that it does not overlap
             // the burn-in bit (bit 2) or the walk-test bit (bit 3). For example, config 2 with
             // burn-in and walk test set gives 0x0E.
             byte daliPortConfiguration = (byte)(daliConfig | burnIn | walkTest);
-            byte sendHvacMessages = (byte)(actiLumeGeneralData.IsEnabled ? 1 : 0);
+            byte sendHvacMessages = (byte)(actiLumeGeneralData.SendHvacMessages ? 1 : 0);
             // Fade time occupies bits 1-5 of the output configuration byte, so it is shifted left
             // by one. For example, a fade time of 10 gives 0x14. Without full functionality, the
             // value captured by HandleFadeTimeMessage is written back instead, so the caller's
-            // Speed is ignored.
-            byte fadeTime = _fullFunctionality ? (byte)(actiLumeGeneralData.Speed << 1) : (byte)(_fadeTimeBuffer << 1);
+            // FadeTime is ignored.
+            byte fadeTime = _fullFunctionality ? (byte)(actiLumeGeneralData.FadeTime << 1) : (byte)(_fadeTimeBuffer << 1);
             byte outputConfiguration = (byte)(sendHvacMessages | fadeTime);
             #region Blocks to be Written to ActiLume general
             // The bank is unlocked before any block is written and locked again only after the
             // command entry, so every write in between happens inside one unlocked span.
             UnlockMemoryBank(FEATURE_MB, node);
-            WriteMemoryBank(FEATURE_MB, REGION, new byte[] { (byte)actiLumeGeneralData.Intensity }, node);
-            WriteMemoryBank(FEATURE_MB, APPLICATION_MODE, new byte[] { (byte)actiLumeGeneralData.Duration }, node);
-            WriteMemoryBank(FEATURE_MB, CALIBRATED_SETPOINT, Conversion.ToBigEndianByteArray((UInt16)actiLumeGeneralData.Delay), node);
+            WriteMemoryBank(FEATURE_MB, REGION, new byte[] { (byte)actiLumeGeneralData.Region }, node);
+            WriteMemoryBank(FEATURE_MB, APPLICATION_MODE, new byte[] { (byte)actiLumeGeneralData.ApplicationMode }, node);
+            WriteMemoryBank(FEATURE_MB, CALIBRATED_SETPOINT, Conversion.ToBigEndianByteArray((UInt16)actiLumeGeneralData.CalibratedSetpoint), node);
             WriteMemoryBank(FEATURE_MB, OUTPUT_CONFIGURATION, new byte[] { outputConfiguration }, node);
-            WriteMemoryBank(FEATURE_MB, IR_GROUP_ADDR, new byte[] { (byte)actiLumeGeneralData.Radius }, node);
-            WriteMemoryBank(FEATURE_MB, OCCUPANCY_SHARING, new byte[] { (byte)actiLumeGeneralData.Steps }, node);
+            WriteMemoryBank(FEATURE_MB, IR_GROUP_ADDR, new byte[] { (byte)actiLumeGeneralData.IrChannel }, node);
+            WriteMemoryBank(FEATURE_MB, OCCUPANCY_SHARING, new byte[] { (byte)actiLumeGeneralData.OccupancySharing }, node);
             WriteMemoryBank(FEATURE_MB, DALI_PORT_CONFIGURATION, new byte[] { daliPortConfiguration }, node);
             // The settings command is sent after all blocks are written, so the node receives it
             // with the complete new configuration in place.
@@ -244,34 +244,34 @@ namespace FeatureActiLume.Scripts
             switch (message.Addr)
             {
                 case REGION:
-                    _generalDataReadBuffer.Intensity = message.Data[0];
+                    _generalDataReadBuffer.Region = message.Data[0];
                     break;
                 case APPLICATION_MODE:
-                    _generalDataReadBuffer.Duration = message.Data[0];
+                    _generalDataReadBuffer.ApplicationMode = message.Data[0];
                     break;
                 case CALIBRATED_SETPOINT:
                     // The setpoint is two bytes, high byte first, to match ToBigEndianByteArray on
                     // write. For example, bytes 0x00 0x64 give 100.
-                    _generalDataReadBuffer.Delay = (message.Data[0] << 8) + message.Data[1];
+                    _generalDataReadBuffer.CalibratedSetpoint = (message.Data[0] << 8) + message.Data[1];
                     break;
                 case OUTPUT_CONFIGURATION:
                     byte outputConfiguration = message.Data[0];
-                    _generalDataReadBuffer.IsEnabled = (outputConfiguration & 0x01) == 0x01;
-                    _generalDataReadBuffer.Speed = (outputConfiguration & 0x3E) >> 1;
+                    _generalDataReadBuffer.SendHvacMessages = (outputConfiguration & 0x01) == 0x01;
+                    _generalDataReadBuffer.FadeTime = (outputConfiguration & 0x3E) >> 1;
                     break;
                 case IR_GROUP_ADDR:
-                    _generalDataReadBuffer.Radius = message.Data[0];
+                    _generalDataReadBuffer.IrChannel = message.Data[0];
                     break;
                 case OCCUPANCY_SHARING:
-                    _generalDataReadBuffer.Steps = message.Data[0];
+                    _generalDataReadBuffer.OccupancySharing = message.Data[0];
                     break;
                 case DALI_PORT_CONFIGURATION:
                     byte daliPortConfiguration = message.Data[0];
                     // Bits 0-1 hold the DALI configuration (0-2), bit 2 holds burn-in and bit 3
                     // holds walk test. This mirrors the packing in WriteGeneralDataBanks.
-                    _generalDataReadBuffer.Phase = daliPortConfiguration & 0x03;
-                    _generalDataReadBuffer.IsLooping = (daliPortConfiguration & 0x04) >> 2 == 1;
-                    _generalDataReadBuffer.IsPaused = (daliPortConfiguration & 0x08) >> 3 == 1;
+                    _generalDataReadBuffer.DaliConfiguration = daliPortConfiguration & 0x03;
+                    _generalDataReadBuffer.BurnIn = (daliPortConfiguration & 0x04) >> 2 == 1;
+                    _generalDataReadBuffer.WalkTest = (daliPortConfiguration & 0x08) >> 3 == 1;
                     // The last memory block has been received
                     AddGeneralDataRow(_generalDataReadBuffer);
                     break;

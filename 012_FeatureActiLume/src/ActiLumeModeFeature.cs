@@ -126,20 +126,20 @@ internal class ActiLumeModeFeature : FeatureScript
         var context=new GeneralDataActionContext() { Owner=this, node=node, generalData=generalData, modeNumber=modeNumber };
         // A null argument is rejected before any range check, and before the table is cleared.
         if (context.generalData==null) { throw new ArgumentNullException(StringTable.Get(7648)); }
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7676), context.generalData.Intensity, ConstantTable.arr(0), ConstantTable.arr(9));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7670), context.generalData.Mode, ConstantTable.arr(0), ConstantTable.arr(9));
-        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7571), context.generalData.Duration, ConstantTable.arr(0), ConstantTable.arr(5));
-        // Level and Priority are checked only with full functionality, because only then are they
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7676), context.generalData.HoldTimer, ConstantTable.arr(0), ConstantTable.arr(9));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7670), context.generalData.BackgroundLevel, ConstantTable.arr(0), ConstantTable.arr(9));
+        FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7571), context.generalData.SmartTimer, ConstantTable.arr(0), ConstantTable.arr(5));
+        // GraceTimer and RetentionTime are checked only with full functionality, because only then are they
         // written.
         if (_fullFunctionality)
         {
-            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7596), context.generalData.Level, ConstantTable.arr(0), ConstantTable.arr(9));
-            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7609), context.generalData.Priority, ConstantTable.arr(0), ConstantTable.arr(9));
+            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7596), context.generalData.GraceTimer, ConstantTable.arr(0), ConstantTable.arr(9));
+            FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7609), context.generalData.RetentionTime, ConstantTable.arr(0), ConstantTable.arr(9));
         }
-        // Delay is accepted in two places: the lower closed range, and the single exact value at
+        // ProlongTimer is accepted in two places: the lower closed range, and the single exact value at
         // the upper bound. Anything between the two, below zero, or above the upper bound is
         // rejected.
-        if (context.generalData.Delay<ConstantTable.arr(0) || (context.generalData.Delay>ConstantTable.arr(10) && context.generalData.Delay<ConstantTable.arr(20)) || context.generalData.Delay>ConstantTable.arr(20)) { throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7607), StringTable.Get(7490))); }
+        if (context.generalData.ProlongTimer<ConstantTable.arr(0) || (context.generalData.ProlongTimer>ConstantTable.arr(10) && context.generalData.ProlongTimer<ConstantTable.arr(20)) || context.generalData.ProlongTimer>ConstantTable.arr(20)) { throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7607), StringTable.Get(7490))); }
         var featureName=FeatureSet.ActiLumeMode.GeneralValues;
         FeatureData[featureName].Clear();
         var actions=new List<Action>(){ context.InvokeWriteModeEntryAction, context.InvokeWriteGeneralDataBanks };
@@ -260,7 +260,7 @@ internal class ActiLumeModeFeature : FeatureScript
     private void AddGeneralDataRow(ActiLumeModeGeneralData actiLumeModeGeneralData)
     {
         var rows=FeatureData[FeatureSet.ActiLumeMode.GeneralValues].Rows;
-        rows.Add(new object[] { actiLumeModeGeneralData.Intensity, actiLumeModeGeneralData.Delay, actiLumeModeGeneralData.Duration, actiLumeModeGeneralData.Level, actiLumeModeGeneralData.Enabled, actiLumeModeGeneralData.Mode, actiLumeModeGeneralData.Speed, actiLumeModeGeneralData.Priority});
+        rows.Add(new object[] { actiLumeModeGeneralData.HoldTimer, actiLumeModeGeneralData.ProlongTimer, actiLumeModeGeneralData.SmartTimer, actiLumeModeGeneralData.GraceTimer, actiLumeModeGeneralData.GraceFading, actiLumeModeGeneralData.BackgroundLevel, actiLumeModeGeneralData.LightStatus, actiLumeModeGeneralData.RetentionTime});
     }
 
     private void AddGroupDataRow(ActiLumeModeGroupData actiLumeModeGroupData)
@@ -306,42 +306,42 @@ internal class ActiLumeModeFeature : FeatureScript
 
     private void WriteGeneralDataBanks(ActiLumeModeGeneralData generalData, int modeNumber, NetworkNode node)
     {
-        // Duration and intensity share one byte, with Duration shifted above Intensity. Both were
+        // Smart timer and hold timer share one byte, with SmartTimer shifted above HoldTimer. Both were
         // range-checked before queuing, so neither field spills into the other.
-        var durationAndIntensity=(byte)((byte)(generalData.Duration<<ConstantTable.arr(5))|(byte)generalData.Intensity);
-        var modeAndSpeed=(byte)(generalData.Mode<<ConstantTable.arr(2) | (byte)generalData.Speed);
+        var smartAndHoldTimer=(byte)((byte)(generalData.SmartTimer<<ConstantTable.arr(5))|(byte)generalData.HoldTimer);
+        var backgroundLevelAndLightStatus=(byte)(generalData.BackgroundLevel<<ConstantTable.arr(2) | (byte)generalData.LightStatus);
         // Without full functionality this byte stays zero, and the matching write below is
         // skipped.
-        var levelAndEnabled=(byte)ConstantTable.arr(0);
+        var graceTimerAndFading=(byte)ConstantTable.arr(0);
         if (_fullFunctionality)
         {
-            var enabled=(byte)(generalData.Enabled ? ConstantTable.arr(2) : ConstantTable.arr(0));
-            levelAndEnabled=(byte)((byte)(enabled<<ConstantTable.arr(5))|(byte)generalData.Level);
+            var graceFading=(byte)(generalData.GraceFading ? ConstantTable.arr(2) : ConstantTable.arr(0));
+            graceTimerAndFading=(byte)((byte)(graceFading<<ConstantTable.arr(5))|(byte)generalData.GraceTimer);
         }
         // The bank is unlocked before the individual byte writes and locked again only after the
         // command entry, so every write and the commit command fall inside one unlocked window.
         UnlockMemoryBank((ushort)ConstantTable.arr(51), node);
         var buffer=new byte[ConstantTable.arr(2)];
-        buffer[ConstantTable.arr(0)]=durationAndIntensity;
+        buffer[ConstantTable.arr(0)]=smartAndHoldTimer;
         WriteMemoryBank((ushort)ConstantTable.arr(51), (byte)ConstantTable.arr(8), buffer, node);
         buffer=new byte[ConstantTable.arr(2)];
-        buffer[ConstantTable.arr(0)]=(byte)generalData.Delay;
+        buffer[ConstantTable.arr(0)]=(byte)generalData.ProlongTimer;
         WriteMemoryBank((ushort)ConstantTable.arr(51), (byte)ConstantTable.arr(7), buffer, node);
-        // The level/enabled and priority bytes are written only with full functionality. Otherwise
+        // The grace and retention time bytes are written only with full functionality. Otherwise
         // those device addresses keep their existing contents.
         if (_fullFunctionality)
         {
             buffer=new byte[ConstantTable.arr(2)];
-            buffer[ConstantTable.arr(0)]=levelAndEnabled;
+            buffer[ConstantTable.arr(0)]=graceTimerAndFading;
             WriteMemoryBank((ushort)ConstantTable.arr(51), (byte)ConstantTable.arr(10), buffer, node);
         }
         buffer=new byte[ConstantTable.arr(2)];
-        buffer[ConstantTable.arr(0)]=modeAndSpeed;
+        buffer[ConstantTable.arr(0)]=backgroundLevelAndLightStatus;
         WriteMemoryBank((ushort)ConstantTable.arr(51), (byte)ConstantTable.arr(9), buffer, node);
         if (_fullFunctionality)
         {
             buffer=new byte[ConstantTable.arr(2)];
-            buffer[ConstantTable.arr(0)]=(byte)generalData.Priority;
+            buffer[ConstantTable.arr(0)]=(byte)generalData.RetentionTime;
             WriteMemoryBank((ushort)ConstantTable.arr(51), (byte)ConstantTable.arr(11), buffer, node);
         }
         var parameters=new byte[ConstantTable.arr(4)];
@@ -427,30 +427,30 @@ internal class ActiLumeModeFeature : FeatureScript
         byte address=message.Addr;
         byte value;
         // The responses are dispatched by how far their address lies from the first read address.
-        // The row is added only when the last field, Priority, arrives, so all five reads must
+        // The row is added only when the last field, RetentionTime, arrives, so all five reads must
         // complete in the order they were issued.
         switch (address-ConstantTable.arr(8))
         {
             case 0:
                 value=message.Data[ConstantTable.arr(0)];
-                _generalDataReadBuffer.Intensity=value&ConstantTable.arr(9);
-                _generalDataReadBuffer.Duration=(value&ConstantTable.arr(34))>>ConstantTable.arr(5);
+                _generalDataReadBuffer.HoldTimer=value&ConstantTable.arr(9);
+                _generalDataReadBuffer.SmartTimer=(value&ConstantTable.arr(34))>>ConstantTable.arr(5);
                 return;
             case 1:
-                _generalDataReadBuffer.Delay=message.Data[ConstantTable.arr(0)];
+                _generalDataReadBuffer.ProlongTimer=message.Data[ConstantTable.arr(0)];
                 return;
             case 2:
                 value=message.Data[ConstantTable.arr(0)];
-                _generalDataReadBuffer.Level=value&ConstantTable.arr(9);
-                _generalDataReadBuffer.Enabled=((value&ConstantTable.arr(11))>>ConstantTable.arr(5))==ConstantTable.arr(2);
+                _generalDataReadBuffer.GraceTimer=value&ConstantTable.arr(9);
+                _generalDataReadBuffer.GraceFading=((value&ConstantTable.arr(11))>>ConstantTable.arr(5))==ConstantTable.arr(2);
                 return;
             case 3:
                 value=message.Data[ConstantTable.arr(0)];
-                _generalDataReadBuffer.Speed=value&ConstantTable.arr(2);
-                _generalDataReadBuffer.Mode=(value&ConstantTable.arr(NUMBER_OF_MODES))>>ConstantTable.arr(2);
+                _generalDataReadBuffer.LightStatus=value&ConstantTable.arr(2);
+                _generalDataReadBuffer.BackgroundLevel=(value&ConstantTable.arr(NUMBER_OF_MODES))>>ConstantTable.arr(2);
                 return;
             case 4:
-                _generalDataReadBuffer.Priority=message.Data[ConstantTable.arr(0)];
+                _generalDataReadBuffer.RetentionTime=message.Data[ConstantTable.arr(0)];
                 // The buffer is not reset here. Values from a previous read stay in fields whose
                 // response did not arrive this time.
                 AddGeneralDataRow(_generalDataReadBuffer);

@@ -305,14 +305,14 @@ namespace FeatureActiLume.DataHandler
             // The view-model values are copied field by field into the script's general data. The
             // script receives all eight values regardless of FullFunctionality.
             ActiLumeModeGeneralData generalData = new ActiLumeModeGeneralData();
-            generalData.Intensity = ViewModelData.HoldTimer.Value;
-            generalData.Duration = ViewModelData.SmartTimer.Value;
-            generalData.Delay = ViewModelData.ProlongTimer.Value;
-            generalData.Level = ViewModelData.GraceTimer.Value;
-            generalData.Enabled = ViewModelData.GraceFading.Value;
-            generalData.Mode = ViewModelData.ProlongTimeBackgroundLevel.Value;
-            generalData.Speed = ViewModelData.LightStatus.Value;
-            generalData.Priority = ViewModelData.RetentionTime.Value;
+            generalData.HoldTimer = ViewModelData.HoldTimer.Value;
+            generalData.SmartTimer = ViewModelData.SmartTimer.Value;
+            generalData.ProlongTimer = ViewModelData.ProlongTimer.Value;
+            generalData.GraceTimer = ViewModelData.GraceTimer.Value;
+            generalData.GraceFading = ViewModelData.GraceFading.Value;
+            generalData.BackgroundLevel = ViewModelData.ProlongTimeBackgroundLevel.Value;
+            generalData.LightStatus = ViewModelData.LightStatus.Value;
+            generalData.RetentionTime = ViewModelData.RetentionTime.Value;
             return generalData;
         }
 

@@ -3,27 +3,27 @@ using Utility;
 namespace FeatureActiLume.Scripts
 {
     /// <summary>
-    /// Plain holder of one mode's general settings. Each property reads and writes the backing
-    /// field on the same line, whatever the property's name suggests.
+    /// Plain holder of one mode's general settings. Each property reads and writes the field of the
+    /// same name.
     /// </summary>
     public class ActiLumeModeGeneralData
     {
-        int dimLevelTarget;
-        int dimRateMultiplier;
-        int stepSize;
-        int actionOnPowerOn;
-        bool daylightEnabled;
-        int naturalLightLevel;
-        int dirDaySensitivity;
-        int dirDirection;
+        int holdTimer;
+        int prolongTimer;
+        int smartTimer;
+        int graceTimer;
+        bool graceFading;
+        int backgroundLevel;
+        int lightStatus;
+        int retentionTime;
 
-        internal int Intensity { get => dimLevelTarget; set => dimLevelTarget = value; }
-        internal int Delay { get => dimRateMultiplier; set => dimRateMultiplier = value; }
-        internal int Duration { get => stepSize; set => stepSize = value; }
-        internal int Level { get => actionOnPowerOn; set => actionOnPowerOn = value; }
-        internal bool Enabled { get => daylightEnabled; set => daylightEnabled = value; }
-        internal int Mode { get => naturalLightLevel; set => naturalLightLevel = value; }
-        internal int Speed { get => dirDaySensitivity; set => dirDaySensitivity = value; }
-        internal int Priority { get => dirDirection; set => dirDirection = value; }
+        internal int HoldTimer { get => holdTimer; set => holdTimer = value; }
+        internal int ProlongTimer { get => prolongTimer; set => prolongTimer = value; }
+        internal int SmartTimer { get => smartTimer; set => smartTimer = value; }
+        internal int GraceTimer { get => graceTimer; set => graceTimer = value; }
+        internal bool GraceFading { get => graceFading; set => graceFading = value; }
+        internal int BackgroundLevel { get => backgroundLevel; set => backgroundLevel = value; }
+        internal int LightStatus { get => lightStatus; set => lightStatus = value; }
+        internal int RetentionTime { get => retentionTime; set => retentionTime = value; }
     }
 }

@@ -423,15 +423,15 @@ internal class ActiLumeWiredModeFeature : FeatureScript
             actiLumeWiredModeGeneralData.GraceFading, actiLumeWiredModeGeneralData.RetentionTime);
     }
 
-    private void SetReadGroupData(ActiLumeWiredModeGroupData actiLumeWiredModeGeneralData)
+    private void SetReadGroupData(ActiLumeWiredModeGroupData actiLumeWiredModeGroupData)
     {
         var groupValues = FeatureData[FeatureSet.ActiLumeWiredMode.GroupValues].Rows;
 
         // The order is GroupOccupancyMode, GroupDaylightOverride, GroupDaylightSwitching,
         // GroupDaylightRegulation, GroupDaylightOffset, GroupLocalOccupancySwitchOnLevel.
-        groupValues.Add(actiLumeWiredModeGeneralData.GroupId, actiLumeWiredModeGeneralData.IsActive,
-            actiLumeWiredModeGeneralData.IsLocked, actiLumeWiredModeGeneralData.IsVisible,
-            actiLumeWiredModeGeneralData.Priority, actiLumeWiredModeGeneralData.Level);
+        groupValues.Add(actiLumeWiredModeGroupData.OccupancyMode, actiLumeWiredModeGroupData.DaylightOverride,
+            actiLumeWiredModeGroupData.DaylightSwitching, actiLumeWiredModeGroupData.DaylightRegulation,
+            actiLumeWiredModeGroupData.DaylightOffset, actiLumeWiredModeGroupData.SwitchOnLevel);
     }
 
     private void SetReadGroupBasedLinkingData(IEnumerable<int> groupBasedLinkingData)
@@ -568,23 +568,23 @@ internal class ActiLumeWiredModeFeature : FeatureScript
     
     private void WriteGroupDataTask(ActiLumeWiredModeGroupData groupData, int group, int modeNumber, NetworkNode node)
     {
-        byte priorityParameter = 0;
-        // The priority is only written for groups above the first one
+        byte daylightOffsetParameter = 0;
+        // The daylight offset is only written for groups above the first one
         if (group > 1)
         {
-            priorityParameter = (byte)(groupData.Priority << 2);
+            daylightOffsetParameter = (byte)(groupData.DaylightOffset << 2);
         }
 
-        // GroupId takes bits 0..1 and priority takes bits 2..4. For example, GroupId 2 with
-        // priority 5 gives 0x02 | 0x14 = 0x16. ProcessChannelDataMessage splits the byte with the
+        // OccupancyMode takes bits 0..1 and the daylight offset takes bits 2..4. For example, OccupancyMode 2 with
+        // daylight offset 5 gives 0x02 | 0x14 = 0x16. ProcessChannelDataMessage splits the byte with the
         // masks 0x03 and 0x1C.
-        byte firstParameters = (byte)(groupData.GroupId | priorityParameter);
+        byte firstParameters = (byte)(groupData.OccupancyMode | daylightOffsetParameter);
 
-        byte thirdParameters = (byte)(groupData.IsActive ? 1 : 0);
-        byte fourthParameters = (byte)((groupData.IsLocked ? 1 : 0) << 1);
-        byte fifthParameters = (byte)((groupData.IsVisible ? 1 : 0) << 2);
+        byte thirdParameters = (byte)(groupData.DaylightOverride ? 1 : 0);
+        byte fourthParameters = (byte)((groupData.DaylightSwitching ? 1 : 0) << 1);
+        byte fifthParameters = (byte)((groupData.DaylightRegulation ? 1 : 0) << 2);
 
-        // Bit 0 is active, bit 1 is locked and bit 2 is visible. For example, active and visible
+        // Bit 0 is daylight override, bit 1 is daylight switching and bit 2 is daylight regulation. For example, override and regulation
         // gives 0x05.
         byte setParameters = (byte)(thirdParameters | fourthParameters | fifthParameters);
 
@@ -594,7 +594,7 @@ internal class ActiLumeWiredModeFeature : FeatureScript
 
         WriteMemoryBank(CONTROLS_APPLICATION_MODE_CHANNEL_SETTINGS_MB, EXTENDED_CONTROL_CONFIGURATION, new[] { setParameters }, node);
 
-        WriteMemoryBank(CONTROLS_APPLICATION_MODE_CHANNEL_SETTINGS_MB, LOCAL_OCCUPANCY_SWITCH_ON_LEVEL, new[] { (byte)groupData.Level }, node);
+        WriteMemoryBank(CONTROLS_APPLICATION_MODE_CHANNEL_SETTINGS_MB, LOCAL_OCCUPANCY_SWITCH_ON_LEVEL, new[] { (byte)groupData.SwitchOnLevel }, node);
 
         // The channel entry carries the group before the mode, so it is three bytes, not two.
         byte[] parameters = new byte[3];
@@ -764,21 +764,21 @@ internal class ActiLumeWiredModeFeature : FeatureScript
 
         for (int channel = NumericConstants.ZERO; channel < numberOfChannels; channel++)
         {
-            if (groupData[channel].GroupId < 0 || groupData[channel].GroupId > 2)
+            if (groupData[channel].OccupancyMode < 0 || groupData[channel].OccupancyMode > 2)
             {
                 throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7889), StringTable.Get(7919)));
             }
 
             int group = channel + 1;
-            // Priority is checked only from group 2 on, because the priority bits are written only
+            // The daylight offset is checked only from group 2 on, because its bits are written only
             // for those groups.
-            if (group > 1 && (groupData[channel].Priority < 0 || groupData[channel].Priority > 7))
+            if (group > 1 && (groupData[channel].DaylightOffset < 0 || groupData[channel].DaylightOffset > 7))
             {
                 throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7907), StringTable.Get(7920)));
             }
 
-            // Level is stored in a single byte on the node.
-            if (groupData[channel].Level < 0 || groupData[channel].Level > ConstantTable.arr(21))
+            // The switch-on level is stored in a single byte on the node.
+            if (groupData[channel].SwitchOnLevel < 0 || groupData[channel].SwitchOnLevel > ConstantTable.arr(21))
             {
                 throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7924), StringTable.Get(7824)));
             }
@@ -852,24 +852,24 @@ internal class ActiLumeWiredModeFeature : FeatureScript
         {
             case BASIC_CONTROL_CONFIGURATION:
                 byte parameter = message.Data[NumericConstants.ZERO];
-                // Bits 0..1 hold the group id and bits 2..4 hold the priority. For example, 0x16
-                // gives group id 2 and priority 5.
-                int groupId = parameter & 0x03;
-                int priority = (parameter & 0x1C) >> 2;
-                _groupDataReadBuffer.GroupId = groupId;
-                _groupDataReadBuffer.Priority = priority;
+                // Bits 0..1 hold the occupancy mode and bits 2..4 hold the daylight offset. For example, 0x16
+                // gives occupancy mode 2 and daylight offset 5.
+                int occupancyMode = parameter & 0x03;
+                int daylightOffset = (parameter & 0x1C) >> 2;
+                _groupDataReadBuffer.OccupancyMode = occupancyMode;
+                _groupDataReadBuffer.DaylightOffset = daylightOffset;
                 break;
             case EXTENDED_CONTROL_CONFIGURATION:
                 byte secondParameter = message.Data[NumericConstants.ZERO];
-                bool isActive = (secondParameter & 0x01) == 0x01;
-                bool isLocked = ((secondParameter & 0x02) >> 1) == 1;
-                bool isVisible = ((secondParameter & 0x04) >> 2) == 1;
-                _groupDataReadBuffer.IsActive = isActive;
-                _groupDataReadBuffer.IsLocked = isLocked;
-                _groupDataReadBuffer.IsVisible = isVisible;
+                bool daylightOverride = (secondParameter & 0x01) == 0x01;
+                bool daylightSwitching = ((secondParameter & 0x02) >> 1) == 1;
+                bool daylightRegulation = ((secondParameter & 0x04) >> 2) == 1;
+                _groupDataReadBuffer.DaylightOverride = daylightOverride;
+                _groupDataReadBuffer.DaylightSwitching = daylightSwitching;
+                _groupDataReadBuffer.DaylightRegulation = daylightRegulation;
                 break;
             case LOCAL_OCCUPANCY_SWITCH_ON_LEVEL:
-                _groupDataReadBuffer.Level = message.Data[NumericConstants.ZERO];
+                _groupDataReadBuffer.SwitchOnLevel = message.Data[NumericConstants.ZERO];
 
                 SetReadGroupData(_groupDataReadBuffer);
                 // A new buffer is started so the next channel does not inherit values from this

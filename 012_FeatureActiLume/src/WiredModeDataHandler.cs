@@ -355,12 +355,12 @@ internal class WiredModeDataHandler : FeatureDataHandlerBase, IFileDataHandler
         foreach (var group in this.DataModel.GroupData.Parameters)
         {
             var data = new FeatureActiLume.Scripts.ActiLumeWiredModeGroupData();
-            data.GroupId = group.OccupancyMode.Value;
-            data.IsActive = group.DaylightOverride.Value;
-            data.IsLocked = group.DaylightSwitching.Value;
-            data.IsVisible = group.DaylightRegulation.Value;
-            data.Priority = group.DaylightOffset.Value;
-            data.Level = group.SwitchOnLevel.Value;
+            data.OccupancyMode = group.OccupancyMode.Value;
+            data.DaylightOverride = group.DaylightOverride.Value;
+            data.DaylightSwitching = group.DaylightSwitching.Value;
+            data.DaylightRegulation = group.DaylightRegulation.Value;
+            data.DaylightOffset = group.DaylightOffset.Value;
+            data.SwitchOnLevel = group.SwitchOnLevel.Value;
 
             groupData.Add(data);
         }

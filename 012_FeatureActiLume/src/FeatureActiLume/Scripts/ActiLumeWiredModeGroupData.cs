@@ -1,58 +1,52 @@
 namespace FeatureActiLume.Scripts
 {
     /// <summary>
-    /// Plain holder for one group with no validation. Each property maps to a single field whose
-    /// name differs from it.
+    /// Plain holder for one group with no validation. Each property reads and writes the field of
+    /// the same name.
     /// </summary>
     public class ActiLumeWiredModeGroupData
     {
-        private int id;
-        private bool IsWorn;
-        private bool IsInactive;
-        private bool lidProtect;
-        private int luxValue;
-        private int colorTemperatureValue;
+        private int occupancyMode;
+        private bool daylightOverride;
+        private bool daylightSwitching;
+        private bool daylightRegulation;
+        private int daylightOffset;
+        private int switchOnLevel;
 
-        internal int GroupId
+        internal int OccupancyMode
         {
-            get { return this.id; }
-            set { this.id = value; }
+            get { return this.occupancyMode; }
+            set { this.occupancyMode = value; }
         }
 
-        /// <summary>
-        /// IsActive, IsLocked and IsVisible map to IsWorn, IsInactive and lidProtect.
-        /// </summary>
-        internal bool IsActive
+        internal bool DaylightOverride
         {
-            get { return this.IsWorn; }
-            set { this.IsWorn = value; }
+            get { return this.daylightOverride; }
+            set { this.daylightOverride = value; }
         }
 
-        internal bool IsLocked
+        internal bool DaylightSwitching
         {
-            get { return this.IsInactive; }
-            set { this.IsInactive = value; }
+            get { return this.daylightSwitching; }
+            set { this.daylightSwitching = value; }
         }
 
-        internal bool IsVisible
+        internal bool DaylightRegulation
         {
-            get { return this.lidProtect; }
-            set { this.lidProtect = value; }
+            get { return this.daylightRegulation; }
+            set { this.daylightRegulation = value; }
         }
 
-        /// <summary>
-        /// Priority holds luxValue, and Level holds colorTemperatureValue.
-        /// </summary>
-        internal int Priority
+        internal int DaylightOffset
         {
-            get { return this.luxValue; }
-            set { this.luxValue = value; }
+            get { return this.daylightOffset; }
+            set { this.daylightOffset = value; }
         }
 
-        internal int Level
+        internal int SwitchOnLevel
         {
-            get { return this.colorTemperatureValue; }
-            set { this.colorTemperatureValue = value; }
+            get { return this.switchOnLevel; }
+            set { this.switchOnLevel = value; }
         }
     }
 }

@@ -266,7 +266,7 @@ internal class ActiLumeModeFeature : FeatureScript
     private void AddGroupDataRow(ActiLumeModeGroupData actiLumeModeGroupData)
     {
         var rows=FeatureData[FeatureSet.ActiLumeMode.GroupValues].Rows;
-        rows.Add(new object[] { actiLumeModeGroupData.GroupId, actiLumeModeGroupData.IsActive, actiLumeModeGroupData.IsLocked, actiLumeModeGroupData.IsVisible, actiLumeModeGroupData.Order, actiLumeModeGroupData.IsSelected});
+        rows.Add(new object[] { actiLumeModeGroupData.OccupancyMode, actiLumeModeGroupData.DaylightOverride, actiLumeModeGroupData.DaylightSwitching, actiLumeModeGroupData.DaylightRegulation, actiLumeModeGroupData.DaylightOffset, actiLumeModeGroupData.ActivateDaylightRegulation});
     }
 
     private void AddModeBasedLinkingRows(IEnumerable<int> modeBasedLinkingData)
@@ -357,19 +357,19 @@ internal class ActiLumeModeFeature : FeatureScript
     private void WriteGroupDataBanks(ActiLumeModeGroupData groupData, int group, int modeNumber, NetworkNode node)
     {
         var offset=(byte)ConstantTable.arr(0);
-        // The Order field is packed into the upper bits only for channels past the first. For the
-        // first channel the offset stays zero and only GroupId is written, which matches
-        // ValidateGroupData skipping the Order check for that entry.
-        if (group>ConstantTable.arr(2)) { offset=(byte)(groupData.Order<<ConstantTable.arr(4)); }
-        var basicConfiguration=(byte)(groupData.GroupId|offset);
-        var active=(byte)(groupData.IsActive ? ConstantTable.arr(2) : ConstantTable.arr(0));
-        var locked=(byte)((groupData.IsLocked ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(2));
-        var visible=(byte)((groupData.IsVisible ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(4));
-        // With full functionality the top flag comes from the caller's IsSelected. Otherwise it is
+        // The DaylightOffset field is packed into the upper bits only for channels past the first. For the
+        // first channel the offset stays zero and only OccupancyMode is written, which matches
+        // ValidateGroupData skipping the DaylightOffset check for that entry.
+        if (group>ConstantTable.arr(2)) { offset=(byte)(groupData.DaylightOffset<<ConstantTable.arr(4)); }
+        var basicConfiguration=(byte)(groupData.OccupancyMode|offset);
+        var daylightOverride=(byte)(groupData.DaylightOverride ? ConstantTable.arr(2) : ConstantTable.arr(0));
+        var daylightSwitching=(byte)((groupData.DaylightSwitching ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(2));
+        var daylightRegulation=(byte)((groupData.DaylightRegulation ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(4));
+        // With full functionality the top flag comes from the caller's ActivateDaylightRegulation. Otherwise it is
         // the value last read back from the device into _activateDaylightRegulationBuffer, so that
         // this bit is written back as the device reported it.
-        byte selected=_fullFunctionality ? (byte)((groupData.IsSelected ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(5)) : (byte)((_activateDaylightRegulationBuffer ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(5));
-        var extendedConfiguration=(byte)(active|locked|visible|selected);
+        byte activateDaylightRegulation=_fullFunctionality ? (byte)((groupData.ActivateDaylightRegulation ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(5)) : (byte)((_activateDaylightRegulationBuffer ? ConstantTable.arr(2) : ConstantTable.arr(0))<<ConstantTable.arr(5));
+        var extendedConfiguration=(byte)(daylightOverride|daylightSwitching|daylightRegulation|activateDaylightRegulation);
         UnlockMemoryBank((ushort)ConstantTable.arr(52), node);
         var buffer=new byte[ConstantTable.arr(2)];
         buffer[ConstantTable.arr(0)]=basicConfiguration;
@@ -467,17 +467,17 @@ internal class ActiLumeModeFeature : FeatureScript
         if (address==ConstantTable.arr(8))
         {
             value=message.Data[ConstantTable.arr(0)];
-            _groupDataReadBuffer.GroupId=value&ConstantTable.arr(5);
-            _groupDataReadBuffer.Order=(value&ConstantTable.arr(58))>>ConstantTable.arr(4);
+            _groupDataReadBuffer.OccupancyMode=value&ConstantTable.arr(5);
+            _groupDataReadBuffer.DaylightOffset=(value&ConstantTable.arr(58))>>ConstantTable.arr(4);
             return;
         }
         if (address==ConstantTable.arr(7))
         {
             value=message.Data[ConstantTable.arr(0)];
-            _groupDataReadBuffer.IsActive=(value&ConstantTable.arr(2))==ConstantTable.arr(2);
-            _groupDataReadBuffer.IsLocked=((value&ConstantTable.arr(4))>>ConstantTable.arr(2))==ConstantTable.arr(2);
-            _groupDataReadBuffer.IsVisible=((value&ConstantTable.arr(8))>>ConstantTable.arr(4))==ConstantTable.arr(2);
-            _groupDataReadBuffer.IsSelected=((value&ConstantTable.arr(11))>>ConstantTable.arr(5))==ConstantTable.arr(2);
+            _groupDataReadBuffer.DaylightOverride=(value&ConstantTable.arr(2))==ConstantTable.arr(2);
+            _groupDataReadBuffer.DaylightSwitching=((value&ConstantTable.arr(4))>>ConstantTable.arr(2))==ConstantTable.arr(2);
+            _groupDataReadBuffer.DaylightRegulation=((value&ConstantTable.arr(8))>>ConstantTable.arr(4))==ConstantTable.arr(2);
+            _groupDataReadBuffer.ActivateDaylightRegulation=((value&ConstantTable.arr(11))>>ConstantTable.arr(5))==ConstantTable.arr(2);
             // A row is emitted only after the extended-configuration byte arrives. The buffer is
             // then replaced, so the next channel starts with empty fields.
             AddGroupDataRow(_groupDataReadBuffer);
@@ -553,15 +553,15 @@ internal class ActiLumeModeFeature : FeatureScript
     {
         if (groupData==null) { throw new ArgumentNullException(StringTable.Get(7483)); }
         // Exactly the fixed number of channel entries is required. A null element would throw a
-        // NullReferenceException at the GroupId check.
+        // NullReferenceException at the OccupancyMode check.
         if (groupData.Count!=ConstantTable.arr(7)) { throw new ArgumentException(string.Format(Strings.LocalizedText023, ConstantTable.arr(7))); }
         for (int index=ConstantTable.arr(0); index<ConstantTable.arr(7); index+=ConstantTable.arr(2))
         {
-            if (groupData[index].GroupId<ConstantTable.arr(0) || groupData[index].GroupId>ConstantTable.arr(4)) { throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7477), StringTable.Get(7363))); }
-            // The first entry has no Order range check. The write path ignores Order for that
+            if (groupData[index].OccupancyMode<ConstantTable.arr(0) || groupData[index].OccupancyMode>ConstantTable.arr(4)) { throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7477), StringTable.Get(7363))); }
+            // The first entry has no DaylightOffset range check. The write path ignores DaylightOffset for that
             // channel.
             if (index+ConstantTable.arr(2)<=ConstantTable.arr(2)) { continue; }
-            if (groupData[index].Order<ConstantTable.arr(0) || groupData[index].Order>ConstantTable.arr(9)) { throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7367), StringTable.Get(7380))); }
+            if (groupData[index].DaylightOffset<ConstantTable.arr(0) || groupData[index].DaylightOffset>ConstantTable.arr(9)) { throw new ArgumentException(string.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7367), StringTable.Get(7380))); }
         }
     }
 

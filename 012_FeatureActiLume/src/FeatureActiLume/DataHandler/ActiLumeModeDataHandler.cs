@@ -389,12 +389,12 @@ namespace FeatureActiLume.DataHandler
             foreach (FeatureActiLume.ViewModel.ActiLumeModeGroupData groupParameter in ViewModelData.GroupData.Parameters)
             {
                 FeatureActiLume.Scripts.ActiLumeModeGroupData groupData = new FeatureActiLume.Scripts.ActiLumeModeGroupData();
-                groupData.GroupId = groupParameter.OccupancyMode.Value;
-                groupData.IsActive = groupParameter.DaylightOverride.Value;
-                groupData.IsLocked = groupParameter.DaylightSwitching.Value;
-                groupData.IsVisible = groupParameter.DaylightRegulation.Value;
-                groupData.Order = groupParameter.DaylightOffset.Value;
-                groupData.IsSelected = groupParameter.ActivateDaylightRegulation.Value;
+                groupData.OccupancyMode = groupParameter.OccupancyMode.Value;
+                groupData.DaylightOverride = groupParameter.DaylightOverride.Value;
+                groupData.DaylightSwitching = groupParameter.DaylightSwitching.Value;
+                groupData.DaylightRegulation = groupParameter.DaylightRegulation.Value;
+                groupData.DaylightOffset = groupParameter.DaylightOffset.Value;
+                groupData.ActivateDaylightRegulation = groupParameter.ActivateDaylightRegulation.Value;
                 groupValues.Add(groupData);
             }
             return groupValues;

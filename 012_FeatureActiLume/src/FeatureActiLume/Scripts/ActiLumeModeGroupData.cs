@@ -1,23 +1,23 @@
 namespace FeatureActiLume.Scripts
 {
     /// <summary>
-    /// Plain holder of one group's settings. Each property maps to the backing field on the same
-    /// line, so two records agree only field by field.
+    /// Plain holder of one group's settings. Each property reads and writes the field of the same
+    /// name.
     /// </summary>
     public class ActiLumeModeGroupData
     {
-        int dimLevel;
-        bool overridePhotocellDaylighting;
-        bool enableDaylighting;
-        bool response;
-        int responseTimeout;
-        bool runGroup;
+        int occupancyMode;
+        bool daylightOverride;
+        bool daylightSwitching;
+        bool daylightRegulation;
+        int daylightOffset;
+        bool activateDaylightRegulation;
 
-        internal int GroupId { get => dimLevel; set => dimLevel = value; }
-        internal bool IsActive { get => overridePhotocellDaylighting; set => overridePhotocellDaylighting = value; }
-        internal bool IsLocked { get => enableDaylighting; set => enableDaylighting = value; }
-        internal bool IsVisible { get => response; set => response = value; }
-        internal int Order { get => responseTimeout; set => responseTimeout = value; }
-        internal bool IsSelected { get => runGroup; set => runGroup = value; }
+        internal int OccupancyMode { get => occupancyMode; set => occupancyMode = value; }
+        internal bool DaylightOverride { get => daylightOverride; set => daylightOverride = value; }
+        internal bool DaylightSwitching { get => daylightSwitching; set => daylightSwitching = value; }
+        internal bool DaylightRegulation { get => daylightRegulation; set => daylightRegulation = value; }
+        internal int DaylightOffset { get => daylightOffset; set => daylightOffset = value; }
+        internal bool ActivateDaylightRegulation { get => activateDaylightRegulation; set => activateDaylightRegulation = value; }
     }
 }

@@ -213,19 +213,19 @@ internal class ActiLumeWiredGeneralDataHandler : FeatureDataHandlerBase, IFileDa
         // The device record's field names do not match the model's; each model value is assigned
         // to the field shown here, so changing an assignment changes what the device receives for
         // that setting.
-        data.Warmth = ThisModel.Mode.Value;
-        data.StartHour = ThisModel.IrChannel.Value;
-        data.StartMinute = ThisModel.Region.Value;
-        data.EndHour = ThisModel.OccupancySharing.Value;
-        data.Brightness = ThisModel.Configuration.Value;
-        data.IsScheduled = ThisModel.LocalDaylightSensing.Value;
-        data.IsDimmed = ThisModel.LocalPresenceSensing.Value;
-        data.FadeDuration = ThisModel.PresenceSensorSensitivity.Value;
-        data.IsAutoAdjust = ThisModel.SendHvacMessages.Value;
-        data.IsLocked = ThisModel.DaliOccupancyReporting.Value;
+        data.ApplicationMode = ThisModel.Mode.Value;
+        data.IrChannel = ThisModel.IrChannel.Value;
+        data.Region = ThisModel.Region.Value;
+        data.OccupancySharing = ThisModel.OccupancySharing.Value;
+        data.Configuration = ThisModel.Configuration.Value;
+        data.LocalDaylightSensing = ThisModel.LocalDaylightSensing.Value;
+        data.LocalPresenceSensing = ThisModel.LocalPresenceSensing.Value;
+        data.PresenceSensorSensitivity = ThisModel.PresenceSensorSensitivity.Value;
+        data.SendHvacMessages = ThisModel.SendHvacMessages.Value;
+        data.DaliOccupancyReporting = ThisModel.DaliOccupancyReporting.Value;
         // CalibratedSetpoint is sent to the device here and read back from it, but it is not part
         // of the file table written by GetFeatureData.
-        data.Saturation = ThisModel.CalibratedSetpoint.Value;
+        data.CalibratedSetpoint = ThisModel.CalibratedSetpoint.Value;
 
         return data;
     }
@@ -233,11 +233,9 @@ internal class ActiLumeWiredGeneralDataHandler : FeatureDataHandlerBase, IFileDa
     private ActiLumeWiredNightModeData GetNightModeValuesElements()
     {
         var data = new ActiLumeWiredNightModeData();
-        // NightModeHoldTime is sent as Intensity, NightModeBackgroundLevel as Duration and
-        // NightModeProlongTime as Offset.
-        data.Intensity = ThisModel.NightModeHoldTime.Value;
-        data.Duration = ThisModel.NightModeBackgroundLevel.Value;
-        data.Offset = ThisModel.NightModeProlongTime.Value;
+        data.HoldTime = ThisModel.NightModeHoldTime.Value;
+        data.BackgroundLevel = ThisModel.NightModeBackgroundLevel.Value;
+        data.ProlongTime = ThisModel.NightModeProlongTime.Value;
 
         return data;
     }

@@ -45,7 +45,7 @@ internal class ActiLumeWiredScript : FeatureScript
     internal ActiLumeWiredScript(ICommunicationManager commManager) : base(commManager)
     {
         // Columns are filled by position in AddGeneralDataRow, so this column order must match the
-        // argument order there. For example, Brightness lands in Configuration and Warmth lands in
+        // argument order there. For example, Configuration lands in Configuration and ApplicationMode lands in
         // Mode.
         var generalValues = new DataTable(FeatureSet.ActiLumeWiredGeneral.Values);
         generalValues.Columns.Add(FeatureSet.ActiLumeWiredGeneral.Configuration, typeof(Int32));
@@ -62,7 +62,7 @@ internal class ActiLumeWiredScript : FeatureScript
         FeatureData.Add(FeatureSet.ActiLumeWiredGeneral.Values, generalValues);
 
         // Column order is hold time, background level, prolong time. AddNightModeDataRow passes
-        // Intensity, Duration and Offset in that same order.
+        // HoldTime, BackgroundLevel and ProlongTime in that same order.
         DataTable nightModeGeneralValues = new DataTable(FeatureSet.ActiLumeWiredGeneral.NightModeValues);
         nightModeGeneralValues.Columns.Add(FeatureSet.ActiLumeWiredGeneral.NightModeHoldTime, typeof(Int32));
         nightModeGeneralValues.Columns.Add(FeatureSet.ActiLumeWiredGeneral.NightModeBackgroundLevel, typeof(Int32));
@@ -114,18 +114,18 @@ internal class ActiLumeWiredScript : FeatureScript
         // All range checks run before the cache is cleared or anything is queued. Invalid input
         // throws and leaves the cached table and the device untouched.
         FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7322),
-            actiLumeWiredGeneralData.Brightness, 0, 2);
+            actiLumeWiredGeneralData.Configuration, 0, 2);
         FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7242),
-            actiLumeWiredGeneralData.Warmth, 1, ConstantTable.arr(33));
+            actiLumeWiredGeneralData.ApplicationMode, 1, ConstantTable.arr(33));
         FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7336),
-            actiLumeWiredGeneralData.StartHour, 0, 7);
+            actiLumeWiredGeneralData.IrChannel, 0, 7);
         FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7330),
-            actiLumeWiredGeneralData.StartMinute, 0, 1);
+            actiLumeWiredGeneralData.Region, 0, 1);
         FeatureActiLumeUtility.ValidateValueIsWithinRange(StringTable.Get(7355),
-            actiLumeWiredGeneralData.EndHour, 0, 2);
-        // FadeDuration accepts exactly 0 or 2. A value of 1 is rejected.
-        if (actiLumeWiredGeneralData.FadeDuration != 0 &&
-            actiLumeWiredGeneralData.FadeDuration != 2)
+            actiLumeWiredGeneralData.OccupancySharing, 0, 2);
+        // PresenceSensorSensitivity accepts exactly 0 or 2. A value of 1 is rejected.
+        if (actiLumeWiredGeneralData.PresenceSensorSensitivity != 0 &&
+            actiLumeWiredGeneralData.PresenceSensorSensitivity != 2)
             throw new ArgumentException(String.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange,
                 StringTable.Get(7258), StringTable.Get(7268)));
 
@@ -142,22 +142,22 @@ internal class ActiLumeWiredScript : FeatureScript
         if (nightModeData == null)
             throw new ArgumentNullException(StringTable.Get(7293));
 
-        // Intensity is 1..8. Together with the checks below, every value fits the single-byte
+        // HoldTime is 1..8. Together with the checks below, every value fits the single-byte
         // casts in WriteNightModeMemoryBanks.
-        if (nightModeData.Intensity < 1 || nightModeData.Intensity > 8)
+        if (nightModeData.HoldTime < 1 || nightModeData.HoldTime > 8)
         {
             throw new ArgumentException(
                 String.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7179),
                     StringTable.Get(7170)));
         }
-        // Offset is 0..6, or the one extra value from ConstantTable.arr(20).
-        if ((nightModeData.Offset < 0 || nightModeData.Offset > 6) && nightModeData.Offset != ConstantTable.arr(20))
+        // ProlongTime is 0..6, or the one extra value from ConstantTable.arr(20).
+        if ((nightModeData.ProlongTime < 0 || nightModeData.ProlongTime > 6) && nightModeData.ProlongTime != ConstantTable.arr(20))
         {
             throw new ArgumentException(
                String.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange,
                    StringTable.Get(7174), StringTable.Get(7186)));
         }
-        if (nightModeData.Duration < 0 || nightModeData.Duration > 7)
+        if (nightModeData.BackgroundLevel < 0 || nightModeData.BackgroundLevel > 7)
         {
             throw new ArgumentException(
                 String.Format(FeatureGenerics.FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7215),
@@ -177,25 +177,25 @@ internal class ActiLumeWiredScript : FeatureScript
     protected void AddGeneralDataRow(ActiLumeWiredGeneralData actiLumeWiredGeneralData)
     {
         FeatureData[FeatureSet.ActiLumeWiredGeneral.Values].Rows.Add(
-            actiLumeWiredGeneralData.Brightness,
-            actiLumeWiredGeneralData.Warmth,
-            actiLumeWiredGeneralData.StartHour,
-            actiLumeWiredGeneralData.StartMinute,
-            actiLumeWiredGeneralData.EndHour,
-            actiLumeWiredGeneralData.IsScheduled,
-            actiLumeWiredGeneralData.IsDimmed,
-            actiLumeWiredGeneralData.FadeDuration,
-            actiLumeWiredGeneralData.Saturation,
-            actiLumeWiredGeneralData.IsAutoAdjust,
-            actiLumeWiredGeneralData.IsLocked);
+            actiLumeWiredGeneralData.Configuration,
+            actiLumeWiredGeneralData.ApplicationMode,
+            actiLumeWiredGeneralData.IrChannel,
+            actiLumeWiredGeneralData.Region,
+            actiLumeWiredGeneralData.OccupancySharing,
+            actiLumeWiredGeneralData.LocalDaylightSensing,
+            actiLumeWiredGeneralData.LocalPresenceSensing,
+            actiLumeWiredGeneralData.PresenceSensorSensitivity,
+            actiLumeWiredGeneralData.CalibratedSetpoint,
+            actiLumeWiredGeneralData.SendHvacMessages,
+            actiLumeWiredGeneralData.DaliOccupancyReporting);
     }
 
     protected void AddNightModeDataRow(ActiLumeWiredNightModeData nightModeData)
     {
         FeatureData[FeatureSet.ActiLumeWiredGeneral.NightModeValues].Rows.Add(
-            nightModeData.Intensity,
-            nightModeData.Duration,
-            nightModeData.Offset);
+            nightModeData.HoldTime,
+            nightModeData.BackgroundLevel,
+            nightModeData.ProlongTime);
     }
 
     /// <summary>
@@ -237,17 +237,17 @@ internal class ActiLumeWiredScript : FeatureScript
     {
         UnlockMemoryBank(FEATURE_MB, node);
 
-        WriteMemoryBank(FEATURE_MB, REGION, new[] { (Byte)actiLumeWiredGeneralData.StartMinute }, node);
-        WriteMemoryBank(FEATURE_MB, APPLICATION_MODE, new[] { (Byte)actiLumeWiredGeneralData.Warmth }, node);
-        WriteMemoryBank(FEATURE_MB, IR_GROUP_ADDR, new[] { (Byte)actiLumeWiredGeneralData.StartHour }, node);
-        WriteMemoryBank(FEATURE_MB, OCCUPANCY_SHARING, new[] { (Byte)actiLumeWiredGeneralData.EndHour }, node);
-        WriteMemoryBank(FEATURE_MB, CONFIGURATION, new[] { (Byte)actiLumeWiredGeneralData.Brightness }, node);
-        WriteMemoryBank(FEATURE_MB, PRESENCE_SENSOR_SENSITIVITY, new[] { (Byte)actiLumeWiredGeneralData.FadeDuration }, node);
+        WriteMemoryBank(FEATURE_MB, REGION, new[] { (Byte)actiLumeWiredGeneralData.Region }, node);
+        WriteMemoryBank(FEATURE_MB, APPLICATION_MODE, new[] { (Byte)actiLumeWiredGeneralData.ApplicationMode }, node);
+        WriteMemoryBank(FEATURE_MB, IR_GROUP_ADDR, new[] { (Byte)actiLumeWiredGeneralData.IrChannel }, node);
+        WriteMemoryBank(FEATURE_MB, OCCUPANCY_SHARING, new[] { (Byte)actiLumeWiredGeneralData.OccupancySharing }, node);
+        WriteMemoryBank(FEATURE_MB, CONFIGURATION, new[] { (Byte)actiLumeWiredGeneralData.Configuration }, node);
+        WriteMemoryBank(FEATURE_MB, PRESENCE_SENSOR_SENSITIVITY, new[] { (Byte)actiLumeWiredGeneralData.PresenceSensorSensitivity }, node);
         // Flags are written as 1 or 0. ReceiveGeneralMessage treats only 1 as true.
-        WriteMemoryBank(FEATURE_MB, LOCAL_DAYLIGHT_SENSING, new[] { (Byte)(actiLumeWiredGeneralData.IsScheduled ? 1 : 0) }, node);
-        WriteMemoryBank(FEATURE_MB, LOCAL_PRESENCE_SENSING, new[] { (Byte)(actiLumeWiredGeneralData.IsDimmed ? 1 : 0) }, node);
-        WriteMemoryBank(FEATURE_MB, OUTPUT_CONFIGURATION, new[] { (Byte)(actiLumeWiredGeneralData.IsAutoAdjust ? 1 : 0) }, node);
-        WriteMemoryBank(FEATURE_MB, DALI_OCCUPANCY_REPORTING, new[] { (Byte)(actiLumeWiredGeneralData.IsLocked ? 1 : 0) }, node);
+        WriteMemoryBank(FEATURE_MB, LOCAL_DAYLIGHT_SENSING, new[] { (Byte)(actiLumeWiredGeneralData.LocalDaylightSensing ? 1 : 0) }, node);
+        WriteMemoryBank(FEATURE_MB, LOCAL_PRESENCE_SENSING, new[] { (Byte)(actiLumeWiredGeneralData.LocalPresenceSensing ? 1 : 0) }, node);
+        WriteMemoryBank(FEATURE_MB, OUTPUT_CONFIGURATION, new[] { (Byte)(actiLumeWiredGeneralData.SendHvacMessages ? 1 : 0) }, node);
+        WriteMemoryBank(FEATURE_MB, DALI_OCCUPANCY_REPORTING, new[] { (Byte)(actiLumeWiredGeneralData.DaliOccupancyReporting ? 1 : 0) }, node);
 
         // Writing 1 to the command entry follows the field writes, so it comes after every new
         // value has been sent.
@@ -261,9 +261,9 @@ internal class ActiLumeWiredScript : FeatureScript
     {
         UnlockMemoryBank(NIGHT_MODE_MB, node);
 
-        WriteMemoryBank(NIGHT_MODE_MB, NIGHT_MODE_HOLD_TIME, new[] { (Byte)nightModeData.Intensity }, node);
-        WriteMemoryBank(NIGHT_MODE_MB, NIGHT_MODE_PROLONG_TIME, new[] { (Byte)nightModeData.Offset }, node);
-        WriteMemoryBank(NIGHT_MODE_MB, NIGHT_MODE_BACKGROUND_LEVEL, new[] { (Byte)nightModeData.Duration }, node);
+        WriteMemoryBank(NIGHT_MODE_MB, NIGHT_MODE_HOLD_TIME, new[] { (Byte)nightModeData.HoldTime }, node);
+        WriteMemoryBank(NIGHT_MODE_MB, NIGHT_MODE_PROLONG_TIME, new[] { (Byte)nightModeData.ProlongTime }, node);
+        WriteMemoryBank(NIGHT_MODE_MB, NIGHT_MODE_BACKGROUND_LEVEL, new[] { (Byte)nightModeData.BackgroundLevel }, node);
 
         Byte[] writeRequest = new Byte[] { 1 };
         // Same unlock, write, command, lock order as the general write, but with a different
@@ -283,39 +283,39 @@ internal class ActiLumeWiredScript : FeatureScript
         switch (address)
         {
             case REGION:
-                _generalDataReadBuffer.StartMinute = (Int32)message.Data[0];
+                _generalDataReadBuffer.Region = (Int32)message.Data[0];
                 break;
             case APPLICATION_MODE:
-                _generalDataReadBuffer.Warmth = (Int32)message.Data[0];
+                _generalDataReadBuffer.ApplicationMode = (Int32)message.Data[0];
                 break;
             case CALIBRATED_SETPOINT:
                 // Big-endian 16-bit value. For example, bytes 0x01 and 0x2C give 256 + 44 = 300.
-                _generalDataReadBuffer.Saturation = (message.Data[0] << 8) + message.Data[1];
+                _generalDataReadBuffer.CalibratedSetpoint = (message.Data[0] << 8) + message.Data[1];
                 break;
             case IR_GROUP_ADDR:
-                _generalDataReadBuffer.StartHour = (Int32)message.Data[0];
+                _generalDataReadBuffer.IrChannel = (Int32)message.Data[0];
                 break;
             case OCCUPANCY_SHARING:
-                _generalDataReadBuffer.EndHour = message.Data[0];
+                _generalDataReadBuffer.OccupancySharing = message.Data[0];
                 break;
             case CONFIGURATION:
-                _generalDataReadBuffer.Brightness = (Int32)message.Data[0];
+                _generalDataReadBuffer.Configuration = (Int32)message.Data[0];
                 break;
             case PRESENCE_SENSOR_SENSITIVITY:
-                _generalDataReadBuffer.FadeDuration = message.Data[0];
+                _generalDataReadBuffer.PresenceSensorSensitivity = message.Data[0];
                 break;
             case LOCAL_DAYLIGHT_SENSING:
                 // Any byte other than 1, including 2 or 255, reads as false.
-                _generalDataReadBuffer.IsScheduled = message.Data[0] == 1;
+                _generalDataReadBuffer.LocalDaylightSensing = message.Data[0] == 1;
                 break;
             case LOCAL_PRESENCE_SENSING:
-                _generalDataReadBuffer.IsDimmed = message.Data[0] == 1;
+                _generalDataReadBuffer.LocalPresenceSensing = message.Data[0] == 1;
                 break;
             case OUTPUT_CONFIGURATION:
-                _generalDataReadBuffer.IsAutoAdjust = message.Data[0] == 1;
+                _generalDataReadBuffer.SendHvacMessages = message.Data[0] == 1;
                 break;
             case DALI_OCCUPANCY_REPORTING:
-                _generalDataReadBuffer.IsLocked = message.Data[0] == 1;
+                _generalDataReadBuffer.DaliOccupancyReporting = message.Data[0] == 1;
                 // The last read queued completes the buffer, so the row is added here.
                 AddGeneralDataRow(_generalDataReadBuffer);
                 break;
@@ -323,7 +323,7 @@ internal class ActiLumeWiredScript : FeatureScript
     }
 
     /// <summary>
-    /// Intensity, Offset and Duration map to hold, prolong and background level, the same mapping
+    /// HoldTime, ProlongTime and BackgroundLevel map to hold, prolong and background level, the same mapping
     /// WriteNightModeMemoryBanks uses.
     /// </summary>
     protected void ReceiveNightModeMessage(CommunicationMessage message)
@@ -332,13 +332,13 @@ internal class ActiLumeWiredScript : FeatureScript
         switch (address)
         {
             case NIGHT_MODE_HOLD_TIME:
-                _nightModeDataReadBuffer.Intensity = message.Data[0];
+                _nightModeDataReadBuffer.HoldTime = message.Data[0];
                 break;
             case NIGHT_MODE_PROLONG_TIME:
-                _nightModeDataReadBuffer.Offset = message.Data[0];
+                _nightModeDataReadBuffer.ProlongTime = message.Data[0];
                 break;
             case NIGHT_MODE_BACKGROUND_LEVEL:
-                _nightModeDataReadBuffer.Duration = message.Data[0];
+                _nightModeDataReadBuffer.BackgroundLevel = message.Data[0];
                 // The last night-mode read completes the buffer, so the row is added here.
                 AddNightModeDataRow(_nightModeDataReadBuffer);
                 break;

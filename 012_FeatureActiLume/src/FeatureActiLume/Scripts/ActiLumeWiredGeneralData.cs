@@ -1,86 +1,78 @@
 namespace FeatureActiLume.Scripts
 {
     /// <summary>
-    /// Mutable settings holder with no range checks. Each property maps to exactly one private
-    /// field, and the field names do not match the property names.
+    /// Mutable settings holder with no range checks. Each property reads and writes the private
+    /// field of the same name.
     /// </summary>
     public class ActiLumeWiredGeneralData
     {
-		private int _operationMode;
-		private int _serverOpModeLocalTransitionTime;
-		private int _static2TransitionTime;
-		private int _operatingLevel;
-		private int _automaticAdaptationMode;
-		private bool _static2ModeActive;
-		private bool _noPresenceMode;
-		private int _colorTemperatureLockLevel;
-		private int _statusRepo;
-		private bool _isPresenceEnabled;
-		private bool _isAutoAdaptationEnabled;
+		private int _configuration;
+		private int _applicationMode;
+		private int _irChannel;
+		private int _region;
+		private int _occupancySharing;
+		private bool _localDaylightSensing;
+		private bool _localPresenceSensing;
+		private int _presenceSensorSensitivity;
+		private int _calibratedSetpoint;
+		private bool _sendHvacMessages;
+		private bool _daliOccupancyReporting;
 
 
-		/// <summary>
-		/// Callers use the property names. Renaming a backing field does not change behaviour, but
-		/// swapping two fields swaps the settings.
-		/// </summary>
-		internal int Brightness
+		internal int Configuration
 		{
-			get { return _operationMode; }
-			set { _operationMode = value; }
+			get { return _configuration; }
+			set { _configuration = value; }
 		}
-		internal int Warmth
+		internal int ApplicationMode
 		{
-			get { return _serverOpModeLocalTransitionTime; }
-			set { _serverOpModeLocalTransitionTime = value; }
+			get { return _applicationMode; }
+			set { _applicationMode = value; }
 		}
-		/// <summary>
-		/// Start and end times are separate integers. Nothing ties them together or keeps them
-		/// within clock ranges.
-		/// </summary>
-		internal int StartHour
+		internal int IrChannel
 		{
-			get { return _static2TransitionTime; }
-			set { _static2TransitionTime = value; }
+			get { return _irChannel; }
+			set { _irChannel = value; }
 		}
-		internal int StartMinute
+		internal int Region
 		{
-			get { return _operatingLevel; }
-			set { _operatingLevel = value; }
+			get { return _region; }
+			set { _region = value; }
 		}
-		internal int EndHour
+		internal int OccupancySharing
 		{
-			get { return _automaticAdaptationMode; }
-			set { _automaticAdaptationMode = value; }
+			get { return _occupancySharing; }
+			set { _occupancySharing = value; }
 		}
-		internal bool IsScheduled
+		internal bool LocalDaylightSensing
 		{
-			get { return _static2ModeActive; }
-			set { _static2ModeActive = value; }
+			get { return _localDaylightSensing; }
+			set { _localDaylightSensing = value; }
 		}
-		internal bool IsDimmed
+		internal bool LocalPresenceSensing
 		{
-			get { return _noPresenceMode; }
-			set { _noPresenceMode = value; }
+			get { return _localPresenceSensing; }
+			set { _localPresenceSensing = value; }
 		}
-		internal int FadeDuration
+		internal int PresenceSensorSensitivity
 		{
-			get { return _colorTemperatureLockLevel; }
-			set { _colorTemperatureLockLevel = value; }
+			get { return _presenceSensorSensitivity; }
+			set { _presenceSensorSensitivity = value; }
 		}
-		internal int Saturation
+		internal int CalibratedSetpoint
 		{
-			get { return _statusRepo; }
-			set { _statusRepo = value; }
+			get { return _calibratedSetpoint; }
+			set { _calibratedSetpoint = value; }
 		}
-		internal bool IsAutoAdjust
+		internal bool SendHvacMessages
 		{
-			get { return _isPresenceEnabled; }
-			set { _isPresenceEnabled = value; }
+			get { return _sendHvacMessages; }
+			set { _sendHvacMessages = value; }
 		}
-		internal bool IsLocked
+		internal bool DaliOccupancyReporting
 		{
-			get { return _isAutoAdaptationEnabled; }
-			set { _isAutoAdaptationEnabled = value; }
+			get { return _daliOccupancyReporting; }
+			set { _daliOccupancyReporting = value; }
 		}
 	}
 

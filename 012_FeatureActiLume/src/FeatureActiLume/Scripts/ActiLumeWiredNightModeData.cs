@@ -5,25 +5,25 @@ namespace FeatureActiLume.Scripts
     /// </summary>
     public class ActiLumeWiredNightModeData
     {
-		private int _nightModeLevel;
-		private int _nightModeMemory; 
-		private int _nightModeTransitionTime;
+		private int _holdTime;
+		private int _backgroundLevel; 
+		private int _prolongTime;
 
-		internal int Intensity
+		internal int HoldTime
 		{
-			get { return _nightModeLevel; }
-			set { _nightModeLevel = value; }
+			get { return _holdTime; }
+			set { _holdTime = value; }
 		}
 
-		internal int Duration
+		internal int BackgroundLevel
 		{
-			get { return _nightModeMemory; }
-			set { _nightModeMemory = value; }
+			get { return _backgroundLevel; }
+			set { _backgroundLevel = value; }
 		}
-		internal int Offset
+		internal int ProlongTime
 		{
-			get { return _nightModeTransitionTime; }
-			set { _nightModeTransitionTime = value; }
+			get { return _prolongTime; }
+			set { _prolongTime = value; }
 		}
 	}
 

@@ -118,7 +118,7 @@ class ActiLumeSceneScript : FeatureScript
 
         // Rejects a negative level or one above the upper limit. The false branch is always true,
         // so any negative level fails.
-        if (sceneData.Any(d => d.Level >= ConstantTable.arr(0) ? d.Level > ConstantTable.arr(21) : ConstantTable.arr(2) != 0))
+        if (sceneData.Any(d => d.DimLevel >= ConstantTable.arr(0) ? d.DimLevel > ConstantTable.arr(21) : ConstantTable.arr(2) != 0))
             throw new ArgumentException(string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange, StringTable.Get(7394), StringTable.Get(7421)));
 
         FeatureData[key].Clear();
@@ -174,9 +174,9 @@ class ActiLumeSceneScript : FeatureScript
         DataRowCollection dataRows = base.FeatureData[FeatureSet.ActiLumeScene.Values].Rows;
 
         dataRows.Add(
-            actiLumeSceneData.Level,
-            actiLumeSceneData.IsEnabled,
-            actiLumeSceneData.IsActive);
+            actiLumeSceneData.DimLevel,
+            actiLumeSceneData.EnableDaylight,
+            actiLumeSceneData.OverrideDaylight);
     }
 
     private void ReadDataBlock(NetworkNode node)
@@ -202,18 +202,18 @@ class ActiLumeSceneScript : FeatureScript
 
         // The enable flag takes the low bit of the packed byte, and the level is shifted above it.
         // The read callback unpacks the same layout.
-        if (actiLumeSceneData.IsEnabled)
+        if (actiLumeSceneData.EnableDaylight)
             zeroByte = (byte)ConstantTable.arr(2);
         else
             zeroByte = (byte)ConstantTable.arr(0);
 
         // The level is shifted left one bit before truncation to a byte, so high bits of a large
         // level are lost. The range check in QueueSceneDataWrites limits this.
-        trimLevelByte = (byte)(actiLumeSceneData.Level << ConstantTable.arr(2));
+        trimLevelByte = (byte)(actiLumeSceneData.DimLevel << ConstantTable.arr(2));
 
         valueByte = (byte)(zeroByte | trimLevelByte);
 
-        if (actiLumeSceneData.IsActive)
+        if (actiLumeSceneData.OverrideDaylight)
             activeByte = (byte)ConstantTable.arr(2);
         else
             activeByte = (byte)ConstantTable.arr(0);
@@ -261,14 +261,14 @@ class ActiLumeSceneScript : FeatureScript
 
             // Reverses the packing in WriteSingleValue: the value is masked, then shifted right
             // one bit to recover the level.
-            _valuesReadBuffer.Level = ((valueByte & ConstantTable.arr(63)) >> ConstantTable.arr(2));
+            _valuesReadBuffer.DimLevel = ((valueByte & ConstantTable.arr(63)) >> ConstantTable.arr(2));
 
-            _valuesReadBuffer.IsEnabled = ((valueByte & ConstantTable.arr(2)) == ConstantTable.arr(2));
+            _valuesReadBuffer.EnableDaylight = ((valueByte & ConstantTable.arr(2)) == ConstantTable.arr(2));
         }
         else if (addr == ConstantTable.arr(7))
         {
             isOverridden = message.Data[ConstantTable.arr(0)];
-            _valuesReadBuffer.IsActive = ((isOverridden & ConstantTable.arr(2)) == ConstantTable.arr(2));
+            _valuesReadBuffer.OverrideDaylight = ((isOverridden & ConstantTable.arr(2)) == ConstantTable.arr(2));
 
             // Adds the row only after the override byte, so a reply lost for the first address
             // leaves defaults in that row's level fields.

@@ -222,10 +222,9 @@ namespace FeatureActiLume.DataHandler
             {
                 ActiLumeSceneData sceneData = new ActiLumeSceneData();
 
-                sceneData.Level = groupData.DimLevel.Value;
-                sceneData.IsEnabled = groupData.EnableDaylight.Value;
-                // The override flag is sent as IsActive, and the enable flag is sent as IsEnabled.
-                sceneData.IsActive = groupData.OverrideDaylight.Value;
+                sceneData.DimLevel = groupData.DimLevel.Value;
+                sceneData.EnableDaylight = groupData.EnableDaylight.Value;
+                sceneData.OverrideDaylight = groupData.OverrideDaylight.Value;
 
                 data.Add(sceneData);
             }

@@ -6,26 +6,26 @@ namespace FeatureActiLume.Scripts
     /// </summary>
     public class ActiLumeSceneData
     {
-		private int _sceneNumber;
-		private bool _isTriggeredByServer;
-		private bool _needsRecall;
+		private int _dimLevel;
+		private bool _enableDaylight;
+		private bool _overrideDaylight;
 
-		internal int Level
+		internal int DimLevel
 		{
-			get { return _sceneNumber; } 
-			set { _sceneNumber = value; }
+			get { return _dimLevel; } 
+			set { _dimLevel = value; }
 		}
 
-		internal bool IsEnabled
+		internal bool EnableDaylight
 		{
-			get { return _isTriggeredByServer; }
-			set { _isTriggeredByServer = value; }
+			get { return _enableDaylight; }
+			set { _enableDaylight = value; }
 		}
 
-		internal bool IsActive
+		internal bool OverrideDaylight
 		{
-			get { return _needsRecall; }
-			set { _needsRecall = value; }
+			get { return _overrideDaylight; }
+			set { _overrideDaylight = value; }
 		}
 
 

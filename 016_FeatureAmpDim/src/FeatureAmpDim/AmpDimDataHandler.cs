@@ -96,14 +96,14 @@ namespace FeatureAmpDim
         // values as they were.
         if (featureItemData.FeatureData.Rows.Count == 1)
         {
-          int num1 = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StopLevel];
-          int num2 = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StopVoltage];
-          int num3 = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StartLevel];
-          int num4 = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StartVoltage];
-          ampDimViewModelData.Values.StopLevel.Value = num1;
-          ampDimViewModelData.Values.StopVoltage.Value = num2;
-          ampDimViewModelData.Values.StartLevel.Value = num3;
-          ampDimViewModelData.Values.StartVoltage.Value = num4;
+          int stopLevel = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StopLevel];
+          int stopVoltage = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StopVoltage];
+          int startLevel = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StartLevel];
+          int startVoltage = (int) featureItemData.FeatureData.Rows[0][FeatureSet.AmpDim.StartVoltage];
+          ampDimViewModelData.Values.StopLevel.Value = stopLevel;
+          ampDimViewModelData.Values.StopVoltage.Value = stopVoltage;
+          ampDimViewModelData.Values.StartLevel.Value = startLevel;
+          ampDimViewModelData.Values.StartVoltage.Value = startVoltage;
         }
       }
       ampDimViewModelData.Validate();
@@ -164,14 +164,14 @@ namespace FeatureAmpDim
         // Feature names other than the enabled and values items are ignored.
         if (!(featureName == FeatureSet.AmpDim.Values))
           return;
-        int num1 = (int) data.Rows[0][FeatureSet.AmpDim.StopLevel];
-        int num2 = (int) data.Rows[0][FeatureSet.AmpDim.StopVoltage];
-        int num3 = (int) data.Rows[0][FeatureSet.AmpDim.StartLevel];
-        int num4 = (int) data.Rows[0][FeatureSet.AmpDim.StartVoltage];
-        this.TempModelData.Values.StopLevel.Value = num1;
-        this.TempModelData.Values.StopVoltage.Value = num2;
-        this.TempModelData.Values.StartLevel.Value = num3;
-        this.TempModelData.Values.StartVoltage.Value = num4;
+        int stopLevel = (int) data.Rows[0][FeatureSet.AmpDim.StopLevel];
+        int stopVoltage = (int) data.Rows[0][FeatureSet.AmpDim.StopVoltage];
+        int startLevel = (int) data.Rows[0][FeatureSet.AmpDim.StartLevel];
+        int startVoltage = (int) data.Rows[0][FeatureSet.AmpDim.StartVoltage];
+        this.TempModelData.Values.StopLevel.Value = stopLevel;
+        this.TempModelData.Values.StopVoltage.Value = stopVoltage;
+        this.TempModelData.Values.StartLevel.Value = startLevel;
+        this.TempModelData.Values.StartVoltage.Value = startVoltage;
       }
     }
   }

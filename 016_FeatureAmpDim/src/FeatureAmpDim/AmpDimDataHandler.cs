@@ -45,7 +45,7 @@ namespace FeatureAmpDim
       // after reporting the error.
       if (!this.ModelData.IsValid)
       {
-        this.InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, (object) this.FeatureId), (string) null);
+        this.InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, this.FeatureId), null);
         return featureData;
       }
       // When saving is not allowed, the result carries only the header and no items.
@@ -55,7 +55,7 @@ namespace FeatureAmpDim
         {
           DataTable table = new DataTable(FeatureSet.AmpDim.Enabled);
           table.Columns.Add(FeatureSet.AmpDim.Enabled, typeof (bool));
-          table.Rows.Add((object) this.Model.FeatureEnabled);
+          table.Rows.Add(this.Model.FeatureEnabled);
           featureItemData2.ItemName = FeatureSet.AmpDim.Enabled;
           featureItemData2.FeatureData = table;
           featureData.ItemData.Add(featureItemData2.ItemName, featureItemData2);
@@ -65,7 +65,7 @@ namespace FeatureAmpDim
         table1.Columns.Add(FeatureSet.AmpDim.StopVoltage, typeof (int));
         table1.Columns.Add(FeatureSet.AmpDim.StartLevel, typeof (int));
         table1.Columns.Add(FeatureSet.AmpDim.StartVoltage, typeof (int));
-        table1.Rows.Add((object) this.ModelData.Values.StopLevel.Value, (object) this.ModelData.Values.StopVoltage.Value, (object) this.ModelData.Values.StartLevel.Value, (object) this.ModelData.Values.StartVoltage.Value);
+        table1.Rows.Add(this.ModelData.Values.StopLevel.Value, this.ModelData.Values.StopVoltage.Value, this.ModelData.Values.StartLevel.Value, this.ModelData.Values.StartVoltage.Value);
         featureItemData1.ItemName = FeatureSet.AmpDim.Values;
         featureItemData1.FeatureData = table1;
         featureData.ItemData.Add(featureItemData1.ItemName, featureItemData1);
@@ -79,7 +79,7 @@ namespace FeatureAmpDim
       // it nothing is loaded and null is returned.
       if (!data.ItemData.ContainsKey(FeatureSet.AmpDim.Values))
       {
-        this.InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, (object) this.FeatureId), (string) null);
+        this.InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, this.FeatureId), null);
         return (FeatureViewModel) null;
       }
       // Loading works on a clone, so the live model is left untouched; the caller receives the new

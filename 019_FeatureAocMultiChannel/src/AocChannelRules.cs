@@ -57,12 +57,12 @@ internal static class AocChannelRules
 			aocMultiChannelViewModelData.NumberOfActiveChannels.Status = ParameterStatus.Correct;
 			aocMultiChannelViewModelData.NumberOfActiveChannels.StatusMessage = string.Empty;
 		}
-		int num = 0;
+		int sum = 0;
 		for (int i = 0; i < aocMultiChannelViewModelData.NumberOfActiveChannels.Value; i++)
 		{
-			num += aocMultiChannelViewModelData.Currents.Parameters[i].Channel.Value;
+			sum += aocMultiChannelViewModelData.Currents.Parameters[i].Channel.Value;
 		}
-		if (num > aocMultiChannelViewModelData.SumMaxValue || num < aocMultiChannelViewModelData.SumMinValue)
+		if (sum > aocMultiChannelViewModelData.SumMaxValue || sum < aocMultiChannelViewModelData.SumMinValue)
 		{
 			// Only the first NumberOfActiveChannels currents are reset; inactive channels keep
 			// their values.
@@ -86,21 +86,21 @@ internal static class AocChannelRules
 		{
 			return;
 		}
-		int num = 0;
+		int sum = 0;
 		for (int i = 0; i < viewModel.NumberOfActiveChannels.Value; i++)
 		{
-			num += viewModel.Currents.Parameters[i].Channel.Value;
+			sum += viewModel.Currents.Parameters[i].Channel.Value;
 		}
 		bool isOutOfRange = false;
 		string message = string.Empty;
-		if (num > viewModel.SumMaxValue)
+		if (sum > viewModel.SumMaxValue)
 		{
 			isOutOfRange = true;
 			message = Strings.SecondResourceText;
 		}
 		// Tested after the maximum, so if SumMinValue > SumMaxValue the below-minimum message
 		// wins.
-		if (num < viewModel.SumMinValue)
+		if (sum < viewModel.SumMinValue)
 		{
 			isOutOfRange = true;
 			message = Strings.ThirdResourceText;

@@ -41,14 +41,14 @@ internal class AltToggleBankHandler : AocFeatureScript
   {
     // Convert.ToUInt16 throws OverflowException for negative values or values above 65535, before
     // anything is unlocked.
-    var x = (byte)((enabled == true) ? ConstantLookup.ol(0) : ConstantLookup.ol(1));
+    var enabledFlag = (byte)((enabled == true) ? ConstantLookup.ol(0) : ConstantLookup.ol(1));
 
     // unlock memorybank
     this.UnlockMemoryBank((ushort)ConstantLookup.ol(18), node);
 
     // write memorybank
     var value = new byte[ConstantLookup.ol(0)];
-    value[ConstantLookup.ol(1)] = x;
+    value[ConstantLookup.ol(1)] = enabledFlag;
     this.WriteMemoryBank((ushort)ConstantLookup.ol(18), (byte)ConstantLookup.ol(19), value, node);
 
     // lock memorybank
@@ -57,19 +57,19 @@ internal class AltToggleBankHandler : AocFeatureScript
 
   protected override void SetNodeValue(int value, NetworkNode node)
   {
-    var x = System.BitConverter.GetBytes(System.Convert.ToUInt16(value));
+    var valueBytes = System.BitConverter.GetBytes(System.Convert.ToUInt16(value));
 
     // Reverse on little-endian hosts so the bytes always go to the device big-endian.
     if (System.BitConverter.IsLittleEndian)
     {
-      System.Array.Reverse(x);
+      System.Array.Reverse(valueBytes);
     }
 
     // unlock memorybank
     this.UnlockMemoryBank((ushort)ConstantLookup.ol(18), node);
 
     // write memorybank
-    this.WriteMemoryBank((ushort)ConstantLookup.ol(18), (byte)ConstantLookup.ol(8), x, node);
+    this.WriteMemoryBank((ushort)ConstantLookup.ol(18), (byte)ConstantLookup.ol(8), valueBytes, node);
 
     // lock memorybank
     this.LockMemoryBank((ushort)ConstantLookup.ol(18), node);
@@ -79,23 +79,23 @@ internal class AltToggleBankHandler : AocFeatureScript
   {
     // Only the one flag byte is checked, and enabled holds only when it equals the value written
     // for true.
-    byte z = message.Data[ConstantLookup.ol(1)];
+    byte enabledFlag = message.Data[ConstantLookup.ol(1)];
 
-    this.AddEnabledRow(z == ConstantLookup.ol(0));
+    this.AddEnabledRow(enabledFlag == ConstantLookup.ol(0));
   }
 
   protected override void ProcessMessage(CommunicationMessage message)
   {
     // Reverse works on the message's own array, so Data stays reversed for any later reader.
-    var z = message.Data;
+    var data = message.Data;
     if (System.BitConverter.IsLittleEndian)
     {
-      System.Array.Reverse(z);
+      System.Array.Reverse(data);
     }
 
     // After the reverse the bytes are back in host order, so the offset counts from the reversed
     // end.
-    int y = System.BitConverter.ToUInt16(z, ConstantLookup.ol(1));
-    this.AddAocValueRow(y);
+    int aocValue = System.BitConverter.ToUInt16(data, ConstantLookup.ol(1));
+    this.AddAocValueRow(aocValue);
   }
 }

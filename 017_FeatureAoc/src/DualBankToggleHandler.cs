@@ -45,14 +45,14 @@ internal class DualBankToggleHandler : AocFeatureScript
   {
     // Enabled writes a different flag value than disabled, and the status check tests for that
     // enabled value.
-    var x = (byte)((enabled == true) ? ConstantLookup.ol(3) : ConstantLookup.ol(1));
+    var enabledFlag = (byte)((enabled == true) ? ConstantLookup.ol(3) : ConstantLookup.ol(1));
 
     // unlock memorybank
     this.UnlockMemoryBank((ushort)ConstantLookup.ol(7), node);
 
     // write memorybank
     var value = new byte[ConstantLookup.ol(0)];
-    value[ConstantLookup.ol(1)] = x;
+    value[ConstantLookup.ol(1)] = enabledFlag;
     this.WriteMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(8), value, node);
 
     // lock memorybank
@@ -61,18 +61,18 @@ internal class DualBankToggleHandler : AocFeatureScript
 
   protected override void SetNodeValue(int value, NetworkNode node)
   {
-    var x = System.BitConverter.GetBytes(System.Convert.ToUInt16(value));
+    var valueBytes = System.BitConverter.GetBytes(System.Convert.ToUInt16(value));
 
     if (System.BitConverter.IsLittleEndian)
     {
-      System.Array.Reverse(x);
+      System.Array.Reverse(valueBytes);
     }
 
     // unlock memorybank
     this.UnlockMemoryBank((ushort)ConstantLookup.ol(7), node);
 
     // write memorybank
-    this.WriteMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), x, node);
+    this.WriteMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), valueBytes, node);
 
     // lock memorybank
     this.LockMemoryBank((ushort)ConstantLookup.ol(7), node);
@@ -89,24 +89,24 @@ internal class DualBankToggleHandler : AocFeatureScript
 
     if (message.DC == ConstantLookup.ol(7) && message.Addr == ConstantLookup.ol(9))
     {
-      int x = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
+      int statusValue = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
       // When the flag is set the result is fixed by a constant, and the value is used only when
       // the flag is clear.
-      this.AddEnabledRow(this._enabledValue ? ConstantLookup.ol(0) != 0 : x == ConstantLookup.ol(2));
+      this.AddEnabledRow(this._enabledValue ? ConstantLookup.ol(0) != 0 : statusValue == ConstantLookup.ol(2));
     }
   }
 
   protected override void ProcessMessage(CommunicationMessage message)
   {
     // Reversing in place changes message.Data itself.
-    var z = message.Data;
+    var data = message.Data;
 
     if (System.BitConverter.IsLittleEndian)
     {
-      System.Array.Reverse(z);
+      System.Array.Reverse(data);
     }
 
-    int y = System.BitConverter.ToUInt16(z, ConstantLookup.ol(1));
-    this.AddAocValueRow(y);
+    int aocValue = System.BitConverter.ToUInt16(data, ConstantLookup.ol(1));
+    this.AddAocValueRow(aocValue);
   }
 }

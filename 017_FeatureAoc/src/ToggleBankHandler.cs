@@ -41,13 +41,13 @@ internal class ToggleBankHandler : AocFeatureScript
   {
     // Bytes go out little-endian here, unlike the sibling handlers, which reverse to big-endian
     // before writing.
-    var x = Conversion.ToLittleEndianByteArray((UInt16)value);
+    var valueBytes = Conversion.ToLittleEndianByteArray((UInt16)value);
 
     // unlock memorybank
     this.UnlockMemoryBank((ushort)ConstantLookup.ol(7), node);
 
     // write memorybank
-    this.WriteMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), x, node);
+    this.WriteMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), valueBytes, node);
 
     // lock memorybank
     this.LockMemoryBank((ushort)ConstantLookup.ol(7), node);
@@ -84,15 +84,15 @@ internal class ToggleBankHandler : AocFeatureScript
   /// </summary>
   protected override void HandleMessage(CommunicationMessage message)
   {
-    var x = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
+    var statusValue = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
     // This reduces to comparing the decoded value against one constant; the 1/0 mapping only adds
     // an extra step.
-    this.AddEnabledRow((x == ConstantLookup.ol(2) ? 1 : 0) == ConstantLookup.ol(1));
+    this.AddEnabledRow((statusValue == ConstantLookup.ol(2) ? 1 : 0) == ConstantLookup.ol(1));
   }
 
   protected override void ProcessMessage(CommunicationMessage message)
   {
-    int y = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
-    this.AddAocValueRow(y);
+    int aocValue = System.BitConverter.ToUInt16(message.Data, ConstantLookup.ol(1));
+    this.AddAocValueRow(aocValue);
   }
 }

@@ -69,11 +69,11 @@ internal class ActiveCoolingDataHandler : FeatureDataHandlerBase, IFileDataHandl
     public override void ReadConfiguration()
     {
         var script = (ActiveCoolingScript)Script;
-        ExecuteReadWriteFunction(() => script.ResetResistance(ReadNode), FeatureSet.ActiveCooling.Resistance);
-        ExecuteReadWriteFunction(() => script.ResetBeta(ReadNode), FeatureSet.ActiveCooling.Beta);
-        ExecuteReadWriteFunction(() => script.ResetStartPoint(ReadNode), FeatureSet.ActiveCooling.StartPoint);
-        ExecuteReadWriteFunction(() => script.ResetMaxPoint(ReadNode), FeatureSet.ActiveCooling.MaxPoint);
-        ExecuteReadWriteFunction(() => script.ResetMinLevel(ReadNode), FeatureSet.ActiveCooling.MinLevel);
+        ExecuteReadWriteFunction(() => script.ReadResistance(ReadNode), FeatureSet.ActiveCooling.Resistance);
+        ExecuteReadWriteFunction(() => script.ReadBeta(ReadNode), FeatureSet.ActiveCooling.Beta);
+        ExecuteReadWriteFunction(() => script.ReadStartPoint(ReadNode), FeatureSet.ActiveCooling.StartPoint);
+        ExecuteReadWriteFunction(() => script.ReadMaxPoint(ReadNode), FeatureSet.ActiveCooling.MaxPoint);
+        ExecuteReadWriteFunction(() => script.ReadMinLevel(ReadNode), FeatureSet.ActiveCooling.MinLevel);
     }
 
     /// <summary>

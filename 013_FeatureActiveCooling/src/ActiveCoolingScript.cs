@@ -69,7 +69,7 @@ internal abstract class ActiveCoolingScript : FeatureGenerics.Scripts.FeatureScr
     /// the new result. Read_StoreInSubscribers is passed along with Read so the value reaches
     /// subscribers too.
     /// </summary>
-    internal void ResetStartPoint(NetworkLayout.NetworkNode node)
+    internal void ReadStartPoint(NetworkLayout.NetworkNode node)
     {
         // Clear FeatureData before Read
         this.FeatureData[Utility.FeatureSet.ActiveCooling.StartPoint].Clear();
@@ -81,7 +81,7 @@ internal abstract class ActiveCoolingScript : FeatureGenerics.Scripts.FeatureScr
             node);
     }
     
-    internal void ResetMaxPoint(NetworkLayout.NetworkNode node)
+    internal void ReadMaxPoint(NetworkLayout.NetworkNode node)
     {
         // Clear FeatureData before Read
         this.FeatureData[Utility.FeatureSet.ActiveCooling.MaxPoint].Clear();
@@ -93,7 +93,7 @@ internal abstract class ActiveCoolingScript : FeatureGenerics.Scripts.FeatureScr
             node);
     }
     
-    internal void ResetMinLevel(NetworkLayout.NetworkNode node)
+    internal void ReadMinLevel(NetworkLayout.NetworkNode node)
     {
         // Clear FeatureData before Read
         this.FeatureData[Utility.FeatureSet.ActiveCooling.MinLevel].Clear();
@@ -105,7 +105,7 @@ internal abstract class ActiveCoolingScript : FeatureGenerics.Scripts.FeatureScr
             node);
     }
     
-    internal void ResetBeta(NetworkLayout.NetworkNode node)
+    internal void ReadBeta(NetworkLayout.NetworkNode node)
     {
         // Clear FeatureData before Read
         this.FeatureData[Utility.FeatureSet.ActiveCooling.Beta].Clear();
@@ -117,7 +117,7 @@ internal abstract class ActiveCoolingScript : FeatureGenerics.Scripts.FeatureScr
             node);
     }
     
-    internal void ResetResistance(NetworkLayout.NetworkNode node)
+    internal void ReadResistance(NetworkLayout.NetworkNode node)
     {
         // Clear FeatureData before Read
         this.FeatureData[Utility.FeatureSet.ActiveCooling.Resistance].Clear();

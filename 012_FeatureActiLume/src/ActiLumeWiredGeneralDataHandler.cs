@@ -210,9 +210,6 @@ internal class ActiLumeWiredGeneralDataHandler : FeatureDataHandlerBase, IFileDa
     private ActiLumeWiredGeneralData GetValuesElements()
     {
         var data = new ActiLumeWiredGeneralData();
-        // The device record's field names do not match the model's; each model value is assigned
-        // to the field shown here, so changing an assignment changes what the device receives for
-        // that setting.
         data.ApplicationMode = ThisModel.Mode.Value;
         data.IrChannel = ThisModel.IrChannel.Value;
         data.Region = ThisModel.Region.Value;

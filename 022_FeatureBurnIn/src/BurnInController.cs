@@ -30,7 +30,7 @@ internal class BurnInController : BurnInFeatureScript
         };
     }
 
-    protected override void ApplyBurnInEnabled(NetworkLayout.NetworkNode node)
+    protected override void ReadBurnInEnabled(NetworkLayout.NetworkNode node)
     {
         // The response is handled asynchronously by HandleBurnInEnabledRead, not returned here.
         ReadMemoryBank(
@@ -42,7 +42,7 @@ internal class BurnInController : BurnInFeatureScript
         );
     }
 
-    protected override void ApplyBurnInLevel(NetworkLayout.NetworkNode node)
+    protected override void ReadBurnInLevel(NetworkLayout.NetworkNode node)
     {
         ReadMemoryBank(
         (ushort)ProtocolConstants.Value(9),       //MemoryBank
@@ -53,7 +53,7 @@ internal class BurnInController : BurnInFeatureScript
         );
     }
 
-    protected override void ApplyBurnInTime(NetworkLayout.NetworkNode node)
+    protected override void ReadBurnInTime(NetworkLayout.NetworkNode node)
     {
         ReadMemoryBank(
         (ushort)ProtocolConstants.Value(9),       //MemoryBank
@@ -67,7 +67,7 @@ internal class BurnInController : BurnInFeatureScript
     /// <summary>
     /// No device read is made; the default flag is reported locally.
     /// </summary>
-    protected override void ApplyDefaultBurnInTime(NetworkLayout.NetworkNode node)
+    protected override void ReadDefaultBurnInTime(NetworkLayout.NetworkNode node)
     {
         ReportDefaultBurnInTime();
     }
@@ -75,7 +75,7 @@ internal class BurnInController : BurnInFeatureScript
     /// <summary>
     /// No device read is made; the default flag is reported locally.
     /// </summary>
-    protected override void ApplyDefaultBurnInLevel(NetworkLayout.NetworkNode node)
+    protected override void ReadDefaultBurnInLevel(NetworkLayout.NetworkNode node)
     {
         ReportDefaultBurnInLevel();
     }

@@ -16,7 +16,7 @@ using static Utility.FeatureSet;
 /// <summary>
 /// Base for burn-in feature scripts. Each setting lives in its own DataTable, keyed in FeatureData
 /// by its BurnIn name and holding one column of the same name. Refresh methods clear the table and
-/// queue the matching Apply method as Operational. Set methods clear the table and queue the
+/// queue the matching Read method as Operational. Set methods clear the table and queue the
 /// matching Set method as WriteOnly. Because the clear happens before queueing, readers see an
 /// empty table until the queued action adds a row.
 /// </summary>
@@ -117,7 +117,7 @@ internal abstract class BurnInFeatureScript : FeatureScript
         base.FeatureData[BurnIn.BurnInEnabled].Clear();
 
         //--------
-        QueueAction(() => ApplyBurnInEnabled(node), BurnIn.BurnInEnabled, ReadWriteStatus.Operational, node);
+        QueueAction(() => ReadBurnInEnabled(node), BurnIn.BurnInEnabled, ReadWriteStatus.Operational, node);
     }
 
     //--------
@@ -127,7 +127,7 @@ internal abstract class BurnInFeatureScript : FeatureScript
         base.FeatureData[BurnIn.BurnInLevel].Clear();
 
         //--------
-        QueueAction(() => ApplyBurnInLevel(node), BurnIn.BurnInLevel, ReadWriteStatus.Operational, node);
+        QueueAction(() => ReadBurnInLevel(node), BurnIn.BurnInLevel, ReadWriteStatus.Operational, node);
     }
 
     //--------
@@ -137,7 +137,7 @@ internal abstract class BurnInFeatureScript : FeatureScript
         base.FeatureData[BurnIn.BurnInTime].Clear();
 
         //--------
-        QueueAction(() => ApplyBurnInTime(node), BurnIn.BurnInTime, ReadWriteStatus.Operational, node);
+        QueueAction(() => ReadBurnInTime(node), BurnIn.BurnInTime, ReadWriteStatus.Operational, node);
     }
 
     //--------
@@ -147,7 +147,7 @@ internal abstract class BurnInFeatureScript : FeatureScript
         base.FeatureData[BurnIn.DefaultBurnInLevel].Clear();
 
         //--------
-        QueueAction(() => ApplyDefaultBurnInLevel(node), BurnIn.DefaultBurnInLevel, ReadWriteStatus.Operational, node);
+        QueueAction(() => ReadDefaultBurnInLevel(node), BurnIn.DefaultBurnInLevel, ReadWriteStatus.Operational, node);
     }
 
     //--------
@@ -157,7 +157,7 @@ internal abstract class BurnInFeatureScript : FeatureScript
         base.FeatureData[BurnIn.DefaultBurnInTime].Clear();
 
         //--------
-        QueueAction(() => ApplyDefaultBurnInTime(node), BurnIn.DefaultBurnInTime, ReadWriteStatus.Operational, node);
+        QueueAction(() => ReadDefaultBurnInTime(node), BurnIn.DefaultBurnInTime, ReadWriteStatus.Operational, node);
     }
 
     //--------
@@ -198,15 +198,15 @@ internal abstract class BurnInFeatureScript : FeatureScript
     }
 
     //--------
-	protected abstract void ApplyBurnInEnabled(NetworkNode node);
+	protected abstract void ReadBurnInEnabled(NetworkNode node);
 	//--------
-	protected abstract void ApplyBurnInLevel(NetworkNode node);
+	protected abstract void ReadBurnInLevel(NetworkNode node);
 	//--------
-	protected abstract void ApplyBurnInTime(NetworkNode node);
+	protected abstract void ReadBurnInTime(NetworkNode node);
 	//--------
-	protected abstract void ApplyDefaultBurnInTime(NetworkNode node);
+	protected abstract void ReadDefaultBurnInTime(NetworkNode node);
 	//--------
-	protected abstract void ApplyDefaultBurnInLevel(NetworkNode node);
+	protected abstract void ReadDefaultBurnInLevel(NetworkNode node);
 
     //--------
     /// <param name="defaultBurnInLevel"></param>

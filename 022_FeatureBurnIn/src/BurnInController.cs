@@ -176,7 +176,7 @@ internal class BurnInController : BurnInFeatureScript
 
     private void HandleBurnInTimeRead(CommunicationMessage message)
     {
-        // This rebuilds the value that SendBurnInTime split: the first byte is multiplied by the
+        // This rebuilds the value that SetBurnInTime split: the first byte is multiplied by the
         // shared divisor and the second byte is added.
         int burnInTime = ProtocolConstants.Value(13) * message.Data[ProtocolConstants.Value(0)] + message.Data[ProtocolConstants.Value(1)];
         AddBurnInTimeRow(burnInTime);

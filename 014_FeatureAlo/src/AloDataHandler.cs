@@ -61,7 +61,7 @@ internal class AloDataHandler : FeatureDataHandlerBase, IFileDataHandler
         if (aloPwmScript != null)
             ExecuteReadWriteFunction(() =>
             {
-                aloPwmScript.ResetEnabledState(this.ReadNode);
+                aloPwmScript.ReadEnabledState(this.ReadNode);
             }, FeatureSet.Alo.Enabled);
     }
 
@@ -88,19 +88,19 @@ internal class AloDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // Auto brightness control enabled
         ExecuteReadWriteFunction(() =>
         {
-            aloPwmScriptV1.ApplyAocState(this.ReadNode);
+            aloPwmScriptV1.ReadAocState(this.ReadNode);
         }, FeatureSet.Alo.AocEnabled);
 
         // Value
         ExecuteReadWriteFunction(() =>
         {
-            aloPwmScriptV1.ResetValueState(this.ReadNode);
+            aloPwmScriptV1.ReadValueState(this.ReadNode);
         }, FeatureSet.Alo.Value);
 
         // PWM attributes
         ExecuteReadWriteFunction(() =>
         {
-            aloPwmScriptV1.ApplyPwmState(this.ReadNode);
+            aloPwmScriptV1.ReadPwmState(this.ReadNode);
         }, FeatureSet.Alo.PwmCtrl);
     }
 

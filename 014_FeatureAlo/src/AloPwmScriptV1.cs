@@ -32,7 +32,7 @@ internal class AloPwmScriptV1 : PwmFeatureScriptBase
         return new List<ushort> { 0x08, AocBank, PwmBank };
     }
 
-    protected override void ApplyEnabled(NetworkNode node)
+    protected override void ReadEnabled(NetworkNode node)
     {
         ReadMemoryBank(FEATURE_MB, ENABLED_ADDR, 1, ProcessEnabledMessage, node);
     }
@@ -42,7 +42,7 @@ internal class AloPwmScriptV1 : PwmFeatureScriptBase
         FeatureData[FeatureSet.Alo.Enabled].Rows.Add(message.Data[0] == 0x01);
     }
 
-    protected override void ApplyValue(NetworkNode node)
+    protected override void ReadValue(NetworkNode node)
     {
         ReadMemoryBank(FEATURE_MB, VALUE_ADDR, 1, ProcessValueMessage, node);
     }
@@ -61,12 +61,12 @@ internal class AloPwmScriptV1 : PwmFeatureScriptBase
         WriteCommandEntry(GENERIC_CMD_ENTRY, ALO_CMD, data, node, true);
     }
 
-    protected override void ApplyAocEnabled(NetworkNode node)
+    protected override void ReadAocEnabled(NetworkNode node)
     {
         ReadMemoryBank(AocBank, AocEnabledAddr, 1, ProcessAocMessage, node);
     }
 
-    protected override void ApplyAocValue(NetworkNode node)
+    protected override void ReadAocValue(NetworkNode node)
     {
         ReadMemoryBank(AocBank, AocValueAddr, 2, ProcessAocMessage, node);
     }
@@ -84,7 +84,7 @@ internal class AloPwmScriptV1 : PwmFeatureScriptBase
         }
     }
 
-    protected override void ApplyPwmCtrl(NetworkNode node)
+    protected override void ReadPwmCtrl(NetworkNode node)
     {
         ReadMemoryBank(PwmBank, PwmAddr, 4, ProcessPwmCtrlMessage, node);
     }

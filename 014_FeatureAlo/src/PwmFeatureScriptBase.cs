@@ -62,28 +62,28 @@ internal abstract class PwmFeatureScriptBase : FeatureScript
     /// <summary>
     /// Executes the AocEnabled and AocValue reading
     /// </summary>
-    internal void ApplyAocState(NetworkNode node)
+    internal void ReadAocState(NetworkNode node)
     {
         // Each table is cleared right before its own request is queued, so a stale row never sits
         // beside the result of the new read.
         FeatureData[Utility.FeatureSet.Alo.AocEnabled].Clear();
-        QueueAction(() => ApplyAocEnabled(node), Utility.FeatureSet.Alo.AocEnabled, ReadWriteStatus.Read, node);
+        QueueAction(() => ReadAocEnabled(node), Utility.FeatureSet.Alo.AocEnabled, ReadWriteStatus.Read, node);
 
         FeatureData[Utility.FeatureSet.Alo.AocValue].Clear();
-        QueueAction(() => ApplyAocValue(node), Utility.FeatureSet.Alo.AocValue, ReadWriteStatus.Read, node);
+        QueueAction(() => ReadAocValue(node), Utility.FeatureSet.Alo.AocValue, ReadWriteStatus.Read, node);
     }
 
     /// <summary>
     /// Executes the PWM state reading
     /// </summary>
-    internal void ApplyPwmState(NetworkNode node)
+    internal void ReadPwmState(NetworkNode node)
     {
         // Period, pulse width and PWM-enabled are cleared together but only one PwmCtrl read is
         // queued, so that single read is expected to refill all three tables.
         FeatureData[Utility.FeatureSet.Alo.PwmPeriod].Clear();
         FeatureData[Utility.FeatureSet.Alo.PwmPulseWidth].Clear();
         FeatureData[Utility.FeatureSet.Alo.PwmEnabled].Clear();
-        QueueAction(() => ApplyPwmCtrl(node), Utility.FeatureSet.Alo.PwmCtrl, ReadWriteStatus.Read, node);
+        QueueAction(() => ReadPwmCtrl(node), Utility.FeatureSet.Alo.PwmCtrl, ReadWriteStatus.Read, node);
     }
 
     /// <summary>
@@ -117,28 +117,28 @@ internal abstract class PwmFeatureScriptBase : FeatureScript
     /// <summary>
     /// Executes the Value reading
     /// </summary>
-    internal void ResetValueState(NetworkNode node)
+    internal void ReadValueState(NetworkNode node)
     {
         FeatureData[Utility.FeatureSet.Alo.Value].Clear();
-        QueueAction(() => ApplyValue(node), Utility.FeatureSet.Alo.Value, ReadWriteStatus.Read, node);
+        QueueAction(() => ReadValue(node), Utility.FeatureSet.Alo.Value, ReadWriteStatus.Read, node);
     }
 
     /// <summary>
     /// Executes the Enabled reading
     /// </summary>
-    internal void ResetEnabledState(NetworkNode node)
+    internal void ReadEnabledState(NetworkNode node)
     {
         FeatureData[Utility.FeatureSet.Alo.Enabled].Clear();
-        QueueAction(() => ApplyEnabled(node), Utility.FeatureSet.Alo.Enabled, ReadWriteStatus.Read, node);
+        QueueAction(() => ReadEnabled(node), Utility.FeatureSet.Alo.Enabled, ReadWriteStatus.Read, node);
     }
 
-    protected abstract void ApplyAocEnabled(NetworkNode node);
+    protected abstract void ReadAocEnabled(NetworkNode node);
 
   
-    protected abstract void ApplyAocValue(NetworkNode node);
+    protected abstract void ReadAocValue(NetworkNode node);
 
   
-    protected abstract void ApplyPwmCtrl(NetworkNode node);
+    protected abstract void ReadPwmCtrl(NetworkNode node);
 
   
     protected abstract void SetValue(bool enabled, int value, NetworkNode node);
@@ -159,10 +159,10 @@ internal abstract class PwmFeatureScriptBase : FeatureScript
     protected abstract void ProcessEnabledMessage(CommunicationMessage message);
 
   
-    protected abstract void ApplyValue(NetworkNode node);
+    protected abstract void ReadValue(NetworkNode node);
 
   
-    protected abstract void ApplyEnabled(NetworkNode node);
+    protected abstract void ReadEnabled(NetworkNode node);
 
   
     protected abstract void ProcessPwmCtrlMessage(CommunicationMessage message);

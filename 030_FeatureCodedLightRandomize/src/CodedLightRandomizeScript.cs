@@ -9,14 +9,14 @@ using Utility;
 
 internal abstract class CodedLightRandomizeScriptBase : FeatureScript
 {
-    protected abstract void CodeLightRandomizeImplementation(bool enabled, NetworkNode node);
+    protected abstract void WriteRandomDataEnabled(bool enabled, NetworkNode node);
 
     protected CodedLightRandomizeScriptBase(ICommunicationManager commManager) : base(commManager)
     { }
 
     internal void RunEnabledState(bool enabled, NetworkNode node)
     {
-        this.QueueAction(() => this.CodeLightRandomizeImplementation(enabled, node), FeatureSet.CodedLightRandomize.Enabled, ReadWriteStatus.Write, node);
+        this.QueueAction(() => this.WriteRandomDataEnabled(enabled, node), FeatureSet.CodedLightRandomize.Enabled, ReadWriteStatus.Write, node);
     }
 }
 
@@ -33,7 +33,7 @@ internal class CodedLightRandomizeScript : CodedLightRandomizeScriptBase
         return new List<ushort>() { MB_CODEDLIGHTRANDOMIZE };
     }
 
-    protected override void CodeLightRandomizeImplementation(bool enabled, NetworkNode node)
+    protected override void WriteRandomDataEnabled(bool enabled, NetworkNode node)
     {
         byte codeLightIndication = (byte)(enabled ? 1 : 0);
 

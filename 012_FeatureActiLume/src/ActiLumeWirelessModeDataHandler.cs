@@ -43,7 +43,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
     // An invalid model is reported and an empty FeatureData is returned, with no item tables.
     if (!this.Model.IsValid)
     {
-      this.InvokeErrorMessage(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_ViewModelIsInvalid, (string) null);
+      this.InvokeErrorMessage(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_ViewModelIsInvalid, null);
       return featureData;
     }
     FeatureGenerics.DataHandler.FeatureItemData featureItemData1 = new FeatureGenerics.DataHandler.FeatureItemData()
@@ -115,21 +115,21 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       }
       catch (Exception)
       {
-        this.InvokeErrorMessage(string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_LoadedDataIsNotValid, (object) data.FeatureId), (string) null);
-        return (FeatureGenerics.ViewModel.FeatureViewModel) null;
+        this.InvokeErrorMessage(string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_LoadedDataIsNotValid, data.FeatureId), null);
+        return null;
       }
     }
     else
     {
-      this.InvokeErrorMessage(string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, (object) data.FeatureId, (object) data.FeatureVersion), (string) null);
-      return (FeatureGenerics.ViewModel.FeatureViewModel) null;
+      this.InvokeErrorMessage(string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, data.FeatureId, data.FeatureVersion), null);
+      return null;
     }
     // Both tables are required; a file that lacks either one is rejected before the model is
     // touched.
     if (!data.ItemData.ContainsKey(Utility.FeatureSet.ActiLumeWirelessMode.GeneralValues) || !data.ItemData.ContainsKey(Utility.FeatureSet.ActiLumeWirelessMode.GroupValues))
     {
-      this.InvokeErrorMessage(string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, (object) this.FeatureId), (string) null);
-      return (FeatureGenerics.ViewModel.FeatureViewModel) null;
+      this.InvokeErrorMessage(string.Format(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, this.FeatureId), null);
+      return null;
     }
     // Values are loaded into a clone, so the current model stays unchanged and the caller gets the
     // loaded result as a separate, validated view model.
@@ -139,7 +139,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
     featureItemData2 = data.ItemData[Utility.FeatureSet.ActiLumeWirelessMode.GroupValues];
     this.LoadGroupValues(featureItemData2.FeatureData, clone);
     clone.Validate();
-    return (FeatureGenerics.ViewModel.FeatureViewModel) clone;
+    return clone;
   }
 
   public override void ReadConfiguration()

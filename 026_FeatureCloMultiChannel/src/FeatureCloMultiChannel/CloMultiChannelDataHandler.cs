@@ -35,7 +35,7 @@ namespace FeatureCloMultiChannel
       // callers always receive an object.
       if (!Model.IsValid)
       {
-        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, FeatureId), (string) null);
+        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_FeatureDataIsInvalid, FeatureId), null);
         return featureData;
       }
       DataTable enabledTable = new DataTable();
@@ -105,13 +105,13 @@ namespace FeatureCloMultiChannel
       bool allowLoadingConfiguration)
     {
       if (!ConvertToVersion(data, Model.FeatureVersion))
-        return (FeatureViewModel) null;
+        return null;
       // Only the enabled and channel-count entries are checked here; a missing channel settings
       // entry will throw when it is looked up below.
       if (!data.ItemData.ContainsKey(FeatureSet.CloMultiChannel.Enabled) || !data.ItemData.ContainsKey(FeatureSet.CloMultiChannel.NumberOfActiveChannels))
       {
-        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, FeatureId), (string) null);
-        return (FeatureViewModel) null;
+        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, FeatureId), null);
+        return null;
       }
       // The edits go to a clone so the live model is left untouched if a cast or a missing channel
       // entry throws partway through.
@@ -205,8 +205,8 @@ namespace FeatureCloMultiChannel
         // Working hours go out as a count of steps, not hours; 1500 hours with a step of 500 is
         // stored as 3. Integer division drops any remainder, and the byte column limits the count
         // to 255.
-        row[ColumnNameTable.lb(38221)] = (object) (parameter.WorkingHours.Value / multiChannelViewModel.StepValue);
-        row[ColumnNameTable.lb(38229)] = (object) parameter.DimLevel.Value;
+        row[ColumnNameTable.lb(38221)] = parameter.WorkingHours.Value / multiChannelViewModel.StepValue;
+        row[ColumnNameTable.lb(38229)] = parameter.DimLevel.Value;
         dataTable.Rows.Add(row);
       }
       return dataTable;
@@ -244,7 +244,7 @@ namespace FeatureCloMultiChannel
       IFeatureConversion featureConversion = (IFeatureConversion) new FeatureVersionConverter();
       if (!featureConversion.ConversionPossible(data, targetVersion))
       {
-        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_UnsupportedDataVersion, FeatureId, (object) data.FeatureVersion), (string) null);
+        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_UnsupportedDataVersion, FeatureId, data.FeatureVersion), null);
         return false;
       }
       List<string> warnings = new List<string>();
@@ -254,14 +254,14 @@ namespace FeatureCloMultiChannel
         // when the converter reports it as possible.
         if (data.FeatureVersion == ConstantLookup.le(2) && targetVersion == 1 || data.FeatureVersion == 1 && targetVersion == ConstantLookup.le(2))
         {
-          InvokeErrorMessage(string.Format(FeatureGenericStrings.Invalid_Feature_Data_Loaded, (object) data.FeatureId), (string) null);
+          InvokeErrorMessage(string.Format(FeatureGenericStrings.Invalid_Feature_Data_Loaded, data.FeatureId), null);
           return false;
         }
         featureConversion.ConvertData(data, targetVersion, warnings);
       }
       catch (Exception)
       {
-        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_LoadedDataIsNotValid, (object) data.FeatureId), (string) null);
+        InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_LoadedDataIsNotValid, data.FeatureId), null);
         return false;
       }
       return true;

@@ -362,10 +362,9 @@ namespace FeatureActiLume.ViewModel
             }
 
             bool isEqual = true;
-            bool FullFunctionality_ = FullFunctionality;
             // Full functionality compares five groups and limited compares only the first three,
             // so differences in groups beyond the third are ignored in limited mode.
-            int numberOfComparedGroups = FullFunctionality_ ? NUMBER_OF_GROUPS : NUMBER_OF_LIMITED_GROUPS;
+            int numberOfComparedGroups = FullFunctionality ? NUMBER_OF_GROUPS : NUMBER_OF_LIMITED_GROUPS;
 
             // This guard keeps the loop below from indexing past the end of GroupData when the
             // container holds fewer groups than the mode requires. A short container counts as

@@ -39,8 +39,7 @@ internal class CodedMainsDevice : CodedMainsFeatureScript
     {
         // Enabled maps true to nd(1) and false to nd(0). EnabledReceived reads the byte back with
         // the same mapping, so the two must be changed together.
-        bool on = enabled;
-        byte value = (byte)(on ? ChangeDetector.nd(1) : ChangeDetector.nd(0));
+        byte value = (byte)(enabled ? ChangeDetector.nd(1) : ChangeDetector.nd(0));
         // The bank is unlocked before the write and locked again after it. The write sits between
         // those two calls.
         UnlockMemoryBank((ushort)ChangeDetector.nd(6), node);

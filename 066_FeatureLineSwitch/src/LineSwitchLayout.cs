@@ -20,7 +20,7 @@ internal enum DeviceMemoryBank : ushort
 
 /// <summary>
 /// Locations and lengths in the line switch configuration bank. The level-two locations follow
-/// the polarity byte (8) of LineSwitchScript's layout; the first commit does not give them.
+/// the polarity byte (8) of LineSwitchScript's layout.
 /// </summary>
 internal static class DeviceMemoryBankAddress
 {

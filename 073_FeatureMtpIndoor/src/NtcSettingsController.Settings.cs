@@ -4,8 +4,8 @@ using Utility;
 
 /// <summary>
 /// The rest of NtcSettingsController: its table and the order of the settings in the device's
-/// flag byte (bit i flags _settingLookUp[i]). The first commit does not give that order; the
-/// settings a device can hold are listed in NtcSetting's order.
+/// flag byte (bit i flags _settingLookUp[i]). The settings a device can hold are listed in
+/// NtcSetting's order.
 /// </summary>
 internal partial class NtcSettingsController
 {

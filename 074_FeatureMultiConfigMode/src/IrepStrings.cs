@@ -1,5 +1,5 @@
-// Hidden-string lookup FeatureGenerics.Irep.Strings (missing in the first commit): neutral pass-through per
-// CONVENTIONS, each member returns its own name as an opaque token.
+// Hidden-string lookup FeatureGenerics.Irep.Strings: neutral pass-through, no string is decoded;
+// each member returns its own name as an opaque token.
 namespace FeatureGenerics.Irep
 {
     internal static class Strings

@@ -50,7 +50,7 @@ internal static class ScriptDataValidation
 
 /// <summary>
 /// Locations of the occupancy mode and the eco level in their memory bank (MemoryBank.Quotations);
-/// the bank layout is not in the first commit, so they are numbered in declaration order.
+/// they are numbered in declaration order.
 /// </summary>
 internal enum Address : byte
 {

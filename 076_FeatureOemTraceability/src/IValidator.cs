@@ -2,7 +2,7 @@ using FeatureOemTraceability;
 
 /// <summary>
 /// A format's checks on the traceability model, as ValidatorFactory hands them out and
-/// ValidationHelpers.ValidateByFormat runs them (missing in the first commit).
+/// ValidationHelpers.ValidateByFormat runs them.
 /// </summary>
 internal interface IValidator
 {

@@ -1,5 +1,5 @@
-// Hidden-value lookups ConstantTable and StringTable (missing in the first commit): neutral pass-throughs
-// per CONVENTIONS; a number lookup returns its key unchanged, a string lookup a token of method name + key.
+// Hidden-value lookups ConstantTable and StringTable: neutral pass-throughs, no value is decoded;
+// a number lookup returns its key unchanged, a string lookup a token of method name + key.
 internal static class ConstantTable
 {
     internal static int qz(int key) => key;

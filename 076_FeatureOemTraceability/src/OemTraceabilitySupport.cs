@@ -1,5 +1,4 @@
-// Small classes the first commit's validators, codecs and populator read and no file declares (written
-// from their callers and comments).
+// Small classes the validators, codecs and populator read.
 
 /// <summary>The content format whose text is plain ASCII (format 0, see AdditionalInfoSerializer).</summary>
 internal static class RegexIdentifier
@@ -36,9 +35,9 @@ internal enum RangeInf200Sup255
 
 /// <summary>
 /// Byte layout of the format 200 record (TraceabilityCodec). The additional information starts at 81:
-/// the record lengths less the format 200 additional-info limits (101 - 20, 236 - 155). The first commit
-/// does not split the 50 bytes between format 1's 31 and 81 into designation and identification
-/// number: placeholders, half each.
+/// the record lengths less the format 200 additional-info limits (101 - 20, 236 - 155). The split of
+/// the 50 bytes between format 1's 31 and 81 into designation and identification number is a
+/// placeholder: half each.
 /// </summary>
 internal static class Resource
 {

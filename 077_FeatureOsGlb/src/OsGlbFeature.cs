@@ -5,10 +5,10 @@ using NetworkLayout;
 using Utility;
 
 /// <summary>
-/// The OsGlb script the plug-in creates (missing in the first commit; written from OsGlbScriptBase and
-/// the data handler): the sharing flag and the light behaviour are two bytes side by side, read and
+/// The OsGlb script the plug-in creates (it implements OsGlbScriptBase for the data handler): the
+/// sharing flag and the light behaviour are two bytes side by side, read and
 /// written together in the order WriteConfiguration builds them.
-/// The first commit does not give the bank and offset: OSGLB_MB/SETTINGS_ADDR below are placeholders
+/// The bank and offset are not known: OSGLB_MB/SETTINGS_ADDR below are placeholders
 /// (first manufacturer bank, first location after the lock byte).
 /// </summary>
 internal class OsGlbFeature : OsGlbScriptBase

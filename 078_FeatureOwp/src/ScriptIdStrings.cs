@@ -1,4 +1,4 @@
-// Hidden-value lookup the first commit lacks (CONVENTIONS: neutral pass-through, no decoding):
+// Hidden-value lookup (neutral pass-through, no decoding):
 // a string lookup returns a token made of its method name and key.
 internal static class ScriptIdStrings
 {

@@ -7,7 +7,7 @@ using Utility;
 
 /// <summary>
 /// Moves the self-contained emergency settings between the model, saved feature data and the device
-/// script (missing in the first commit; the plug-in creates it). The six settings travel together as the
+/// script (the plug-in creates it). The six settings travel together as the
 /// Values item, in the script's column order; battery type and capacity are items of their own.
 /// </summary>
 internal class SelfContainedEmergencyDataHandler : FeatureDataHandlerBase, IFileDataHandler

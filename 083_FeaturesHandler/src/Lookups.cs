@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace FeaturesHandler
 {
     /// <summary>
-    /// Hidden string lookup (CONVENTIONS: neutral pass-through, the key becomes an opaque token).
+    /// Hidden string lookup (neutral pass-through, the key becomes an opaque token).
     /// </summary>
     internal static class StringLookup
     {

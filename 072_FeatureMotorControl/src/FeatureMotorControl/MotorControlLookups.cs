@@ -1,4 +1,4 @@
-// Hidden-value lookup ConstantTable (missing in the first commit): neutral pass-through per CONVENTIONS,
+// Hidden-value lookup ConstantTable: neutral pass-through, no value is decoded;
 // a number lookup returns its key unchanged.
 namespace FeatureMotorControl
 {
@@ -19,7 +19,7 @@ namespace FeatureMotorControl
         ZOOM
     }
 
-    /// <summary>Script ids the MotorControl plug-in serves (missing in the first commit; written from GetScript's switch).</summary>
+    /// <summary>Script ids the MotorControl plug-in serves (the ids GetScript's switch handles).</summary>
     public static class FeatureMotorControlScripts
     {
         public const string MOTORS_SCRIPT_V1 = "MOTORS_SCRIPT_V1";

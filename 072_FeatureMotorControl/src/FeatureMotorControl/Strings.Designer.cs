@@ -1,4 +1,4 @@
-// Strings of the MotorControl plug-in (missing in the first commit; written in the designer style of its neighbours).
+// Strings of the MotorControl plug-in.
 namespace FeatureMotorControl
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]

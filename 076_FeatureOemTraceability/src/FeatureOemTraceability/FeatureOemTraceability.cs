@@ -10,8 +10,8 @@ using Utility;
 namespace FeatureOemTraceability
 {
     /// <summary>
-    /// Plug-in entry point of the OEM traceability feature (missing in the first commit; 083 asks for the
-    /// feature): hands out the folder's script, view model and data handler. The scripts differ by record
+    /// Plug-in entry point of the OEM traceability feature (083 asks for the feature): hands out
+    /// the folder's script, view model and data handler. The scripts differ by record
     /// layout (base, extended, with device UID, full); the script ids the device layer hands in come from
     /// 003's hidden capability layout, so the ids here are the script class names and any other id gets
     /// the base layout.

@@ -1,6 +1,6 @@
 namespace FeatureOemTraceability
 {
-    /// <summary>Feature versions of the OEM traceability record (missing in the first commit; Value1 is version 1).</summary>
+    /// <summary>Feature versions of the OEM traceability record (Value1 is version 1).</summary>
     public enum BaseFormatVersion
     {
         Value1 = 1,
@@ -13,7 +13,7 @@ namespace FeatureOemTraceability
 
     /// <summary>
     /// Content format of the additional info, as CodecFactory and ValidatorFactory number it (0 plain text,
-    /// 1, 3, 4, 5 and 200 luminaire info formats; missing in the first commit). The view model data reads
+    /// 1, 3, 4, 5 and 200 luminaire info formats). The view model data reads
     /// it as OemTraceabilityFormatIdentifier (FormatN = FORMAT_N).
     /// </summary>
     public enum ContentFormat : ushort
@@ -32,8 +32,8 @@ namespace FeatureOemTraceability
     }
 
     /// <summary>
-    /// Bounds of the distribution type field (missing in the first commit, which names only these two;
-    /// the values in between are not given).
+    /// Bounds of the distribution type field (only these two are named; the values in between are
+    /// not given).
     /// </summary>
     public enum DistributionTypeEnum
     {
@@ -42,7 +42,7 @@ namespace FeatureOemTraceability
     }
 
     /// <summary>
-    /// Limits and defaults of the record's ports (missing in the first commit). Their names do not tell
+    /// Limits and defaults of the record's ports. Their names do not tell
     /// their uses (one member bounds unrelated fields: Port196MaxLength is the GTIN's fixed length and
     /// every text field's minimum), so they are treated as hidden values: a neutral pass-through, each
     /// member holding the port number its name carries.

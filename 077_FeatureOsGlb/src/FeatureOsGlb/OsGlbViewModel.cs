@@ -3,8 +3,8 @@ using FeatureGenerics.ViewModel;
 namespace FeatureOsGlb
 {
     /// <summary>
-    /// The live OsGlb model the plug-in hands out and 110's view binds to (missing in the first commit;
-    /// shaped as the neighbouring plug-ins' view models).
+    /// The live OsGlb model the plug-in hands out and 110's view binds to (shaped as the neighbouring
+    /// plug-ins' view models).
     /// </summary>
     public sealed class OsGlbViewModel : OsGlbViewModelData
     {

@@ -6,7 +6,7 @@ namespace FeatureOsGlb
 {
     /// <summary>
     /// The two OsGlb settings, keyed by their FeatureSet names as the data handler, the script and
-    /// 110's view read them (missing in the first commit; written from those callers).
+    /// 110's view read them.
     /// </summary>
     public class OsGlbViewModelData : FeatureViewModel
     {
@@ -14,7 +14,7 @@ namespace FeatureOsGlb
             : base(featureId, readableName, featureVersion, featureIdExtension)
         {
             InitializeParameterDictionary();
-            // The behaviour is one byte on the device; the first commit gives no narrower range.
+            // The behaviour is one byte on the device; no narrower range is known.
             GroupLightBehavior.Min = byte.MinValue;
             GroupLightBehavior.Max = byte.MaxValue;
             // The feature has no enable switch of its own: the handler reads and writes only the

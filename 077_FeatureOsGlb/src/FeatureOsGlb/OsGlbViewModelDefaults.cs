@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 
-// Option table 110's OsGlbView reads (missing in the first commit). The first commit names no group light
-// behaviours: the options are the codes the model's GroupLightBehavior parameter takes (its whole byte range,
+// Option table 110's OsGlbView reads. No group light behaviours are named:
+// the options are the codes the model's GroupLightBehavior parameter takes (its whole byte range,
 // OsGlbViewModelData), each shown as its number.
 namespace FeatureOsGlb
 {

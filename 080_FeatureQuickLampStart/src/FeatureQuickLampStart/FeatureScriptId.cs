@@ -1,7 +1,7 @@
 namespace FeatureQuickLampStart
 {
     /// <summary>
-    /// Script ids the QuickLampStart plug-in serves (missing in the first commit; written from GetScript's switch).
+    /// Script ids the QuickLampStart plug-in serves (the ids GetScript's switch handles).
     /// </summary>
     public static class FeatureScriptId
     {

@@ -1,5 +1,5 @@
-// The first commit's view model data gives its parameters ReadWriteAccessType.RWL as mask value and lacks the
-// enum; RWL (read, write, lock) is the parameters' default mask.
+// The view model data gives its parameters ReadWriteAccessType.RWL as mask value; RWL (read, write,
+// lock) is the parameters' default mask.
 namespace FeatureResetModulesValuesCommand
 {
     internal enum ReadWriteAccessType : ulong

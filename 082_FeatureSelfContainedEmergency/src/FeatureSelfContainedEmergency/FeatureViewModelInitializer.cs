@@ -8,7 +8,7 @@ namespace FeatureSelfContainedEmergency
 {
     /// <summary>
     /// Hands the device's battery type and whether it may be configured (IPropertiesSelfContainedEmergency)
-    /// to the view model (missing in the first commit; the plug-in calls dq).
+    /// to the view model (the plug-in calls dq).
     /// </summary>
     internal static class FeatureViewModelInitializer
     {

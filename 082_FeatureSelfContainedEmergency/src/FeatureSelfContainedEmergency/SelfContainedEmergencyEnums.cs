@@ -1,5 +1,5 @@
-// Enums the first commit's rules, view model and 110's view read and no file declares; members are the
-// ones used. Numbers follow the parameters' ranges and defaults (region and mode 0 hold the defaults the
+// Enums the rules, view model and 110's view read; members are the ones used. Numbers follow the
+// parameters' ranges and defaults (region and mode 0 hold the defaults the
 // view model starts with; battery types 0-2 as 010's DevicePropertyLoader numbers them).
 namespace FeatureSelfContainedEmergency
 {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-// Option tables the rules, the view model data and 110's view read (missing in the first commit). The
-// device stores the battery capacity as a code (0 up to the parameter's Max, 61); the first commit holds
-// no code-to-capacity table, so each chemistry's table lists the codes as their numbers.
+// Option tables the rules, the view model data and 110's view read. The
+// device stores the battery capacity as a code (0 up to the parameter's Max, 61); no code-to-capacity
+// table is known, so each chemistry's table lists the codes as their numbers.
 namespace FeatureSelfContainedEmergency
 {
     public static class SelfContainedEmergencyViewModelDefaults

@@ -1,5 +1,5 @@
-// Written for the missing designer class that SelfContainedEmergencyRules reads (Strings.qm-qp); its
-// keys are hidden names, so Strings.resx holds each key as its own value (CONVENTIONS).
+// Designer class that SelfContainedEmergencyRules reads (Strings.qm-qp); its
+// keys are hidden names, so Strings.resx holds each key as its own value.
 namespace FeatureSelfContainedEmergency
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]

@@ -15,17 +15,14 @@ internal static class MinDimLevelFeatureBinder
 	/// </summary>
 	internal static void ApplyDeviceProperties(DeviceLayerInterface.IDeviceProperties properties, FeatureGenerics.ViewModel.FeatureViewModel model)
 	{
-		bool modelMissing = model == null;
-		if (modelMissing)
+		if (model == null)
 		{
 			throw new global::System.ArgumentException(FeatureGenerics.FeatureGenericStrings.Validator_ViewModelIsNull);
 		}
 		// The model must be the 1–10 V view-model type, because the fields filled below exist only
 		// there.
-		MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData = model as MinDimLevel1To10VViewModelData;
-		MinDimLevel1To10VViewModelData minDimModel = minDimLevel1To10VViewModelData;
-		bool wrongModelType = minDimModel == null;
-		if (wrongModelType)
+		MinDimLevel1To10VViewModelData minDimModel = model as MinDimLevel1To10VViewModelData;
+		if (minDimModel == null)
 		{
 			throw new global::System.InvalidCastException(global::System.String.Format(FeatureGenerics.FeatureGenericStrings.Validator_ViewModelTypeIncorrect, model.FeatureId));
 		}
@@ -38,129 +35,76 @@ internal static class MinDimLevelFeatureBinder
 		// Defaults go in first so that any value the device reports overwrites them; reported
 		// values are applied after, never before, or the version defaults would win.
 		MinDimLevelFeatureBinder.ApplyVersionDefaults(model);
-		bool noProperties = properties == null;
-		if (!noProperties)
+		if (properties != null)
 		{
-			int? minDimLvl1To10VMin = properties.MinDimLvl1To10VMin;
-			bool hasMinimum = minDimLvl1To10VMin != null;
-			if (hasMinimum)
+			if (properties.MinDimLvl1To10VMin != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData = model;
 				// The reported minimum sets the stored original, the slider's lower bound and its
 				// starting value together, so the slider opens at its lowest allowed position.
-				int? minimum = properties.MinDimLvl1To10VMin;
-				minDimLevel1To10VViewModelData.OriginalMinDimLevel = minimum.Value;
+				model.OriginalMinDimLevel = properties.MinDimLvl1To10VMin.Value;
 				model.LightLevel.Min = properties.MinDimLvl1To10VMin.Value;
 				model.LightLevel.Value = properties.MinDimLvl1To10VMin.Value;
 			}
-			int? minDimLvl1To10VMax = properties.MinDimLvl1To10VMax;
-			bool hasMaximum = minDimLvl1To10VMax != null;
-			if (hasMaximum)
+			if (properties.MinDimLvl1To10VMax != null)
 			{
 				model.LightLevel.Max = properties.MinDimLvl1To10VMax.Value;
 			}
-			bool? minDimLvl1To10VCurveSelection = properties.MinDimLvl1To10VCurveSelection;
-			bool hasCurveSelection = minDimLvl1To10VCurveSelection != null;
-			if (hasCurveSelection)
+			if (properties.MinDimLvl1To10VCurveSelection != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData2 = model;
-				bool? value = properties.MinDimLvl1To10VCurveSelection;
-				minDimLevel1To10VViewModelData2.HasCurveSelection = value.Value;
+				model.HasCurveSelection = properties.MinDimLvl1To10VCurveSelection.Value;
 			}
 			// The reported dim-to-off flag is read only from version 11; below that it keeps
 			// whatever the version defaults set, and ApplyVersionDefaults turns it on from version
 			// 10.
-			bool supportsDimToOff = model.FeatureVersion >= 11;
-			if (supportsDimToOff)
+			if (model.FeatureVersion >= 11)
 			{
-				bool? hasDimToOff = properties.HasDimToOff;
-				bool dimToOffKnown = hasDimToOff != null;
-				if (dimToOffKnown)
+				if (properties.HasDimToOff != null)
 				{
-					MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData3 = model;
-					bool? value = properties.HasDimToOff;
-					minDimLevel1To10VViewModelData3.HasDimToOff = value.Value;
+					model.HasDimToOff = properties.HasDimToOff.Value;
 				}
 			}
-			bool? minDimLvl1To10VHasEnabled = properties.MinDimLvl1To10VHasEnabled;
-			bool enabledKnown = minDimLvl1To10VHasEnabled != null;
-			if (enabledKnown)
+			if (properties.MinDimLvl1To10VHasEnabled != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData4 = model;
-				bool? value = properties.MinDimLvl1To10VHasEnabled;
-				minDimLevel1To10VViewModelData4.HasEnabled = value.Value;
+				model.HasEnabled = properties.MinDimLvl1To10VHasEnabled.Value;
 			}
-			bool? hasDimOffEnabled = properties.HasDimOffEnabled;
-			bool dimOffEnabledKnown = hasDimOffEnabled != null;
-			if (dimOffEnabledKnown)
+			if (properties.HasDimOffEnabled != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData5 = model;
-				bool? value = properties.HasDimOffEnabled;
-				minDimLevel1To10VViewModelData5.HasDimOffEnabled = value.Value;
+				model.HasDimOffEnabled = properties.HasDimOffEnabled.Value;
 				// The toggle's starting value follows the reported capability, so a device that
 				// reports the flag as false starts with dim-to-off unchecked.
 				model.EnabledDimToOff.Value = model.HasDimOffEnabled;
 			}
-			bool? hasDimOffThreshold = properties.HasDimOffThreshold;
-			bool dimOffThresholdKnown = hasDimOffThreshold != null;
-			if (dimOffThresholdKnown)
+			if (properties.HasDimOffThreshold != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData6 = model;
-				bool? value = properties.HasDimOffThreshold;
-				minDimLevel1To10VViewModelData6.HasDimOffThreshold = value.Value;
+				model.HasDimOffThreshold = properties.HasDimOffThreshold.Value;
 			}
-			bool? hasFastFade = properties.HasFastFade;
-			bool fastFadeKnown = hasFastFade != null;
-			if (fastFadeKnown)
+			if (properties.HasFastFade != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData7 = model;
-				bool? value = properties.HasFastFade;
-				minDimLevel1To10VViewModelData7.HasFastFade = value.Value;
+				model.HasFastFade = properties.HasFastFade.Value;
 			}
-			bool? hasFadeOnFadeOff = properties.HasFadeOnFadeOff;
-			bool fadeOnFadeOffKnown = hasFadeOnFadeOff != null;
-			if (fadeOnFadeOffKnown)
+			if (properties.HasFadeOnFadeOff != null)
 			{
-				MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData8 = model;
-				bool? value = properties.HasFadeOnFadeOff;
-				minDimLevel1To10VViewModelData8.HasFadeOnFadeOff = value.Value;
+				model.HasFadeOnFadeOff = properties.HasFadeOnFadeOff.Value;
 			}
 			// Current-level limits and the default level are read only for version 8 and later,
 			// and only when the device also reports a current level; minimum, maximum and default
 			// are ignored otherwise.
-			bool supportsCurrentLevel = model.FeatureVersion >= 8;
-			if (supportsCurrentLevel)
+			if (model.FeatureVersion >= 8)
 			{
-				int? hasMinDimCurrentLevel = properties.HasMinDimCurrentLevel;
-				bool currentLevelKnown = hasMinDimCurrentLevel != null;
-				if (currentLevelKnown)
+				if (properties.HasMinDimCurrentLevel != null)
 				{
-					MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData9 = model;
-					int? currentLevel = properties.HasMinDimCurrentLevel;
-					minDimLevel1To10VViewModelData9.HasMinDimCurrentLevel = currentLevel.Value;
-					int? minimumCurrentLevel = properties.HasMinimumMinDimCurrentLevel;
-					bool minimumCurrentLevelKnown = minimumCurrentLevel != null;
-					if (minimumCurrentLevelKnown)
+					model.HasMinDimCurrentLevel = properties.HasMinDimCurrentLevel.Value;
+					if (properties.HasMinimumMinDimCurrentLevel != null)
 					{
-						MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData10 = model;
-						int? minimumValue = properties.HasMinimumMinDimCurrentLevel;
-						minDimLevel1To10VViewModelData10.MinimumMinDimCurrentLevel = minimumValue.Value;
+						model.MinimumMinDimCurrentLevel = properties.HasMinimumMinDimCurrentLevel.Value;
 					}
-					int? hasMaximumMinDimCurrentLevel = properties.HasMaximumMinDimCurrentLevel;
-					bool maximumCurrentLevelKnown = hasMaximumMinDimCurrentLevel != null;
-					if (maximumCurrentLevelKnown)
+					if (properties.HasMaximumMinDimCurrentLevel != null)
 					{
-						MinDimLevel1To10VViewModelData minDimLevel1To10VViewModelData11 = model;
-						int? maximumValue = properties.HasMaximumMinDimCurrentLevel;
-						minDimLevel1To10VViewModelData11.MaximumMinDimCurrentLevel = maximumValue.Value;
+						model.MaximumMinDimCurrentLevel = properties.HasMaximumMinDimCurrentLevel.Value;
 					}
-					int? hasDefaultDimCurrentLevel = properties.HasDefaultDimCurrentLevel;
-					bool defaultCurrentLevelKnown = hasDefaultDimCurrentLevel != null;
-					if (defaultCurrentLevelKnown)
+					if (properties.HasDefaultDimCurrentLevel != null)
 					{
-						Parameter<int> minDimCurrentLevel = model.MinDimCurrentLevel;
-						int? defaultValue = properties.HasDefaultDimCurrentLevel;
-						minDimCurrentLevel.Value = defaultValue.Value;
+						model.MinDimCurrentLevel.Value = properties.HasDefaultDimCurrentLevel.Value;
 					}
 				}
 			}
@@ -174,8 +118,7 @@ internal static class MinDimLevelFeatureBinder
 	private static void ApplyCurves(IPropertiesMinDimLevel1To10V properties, MinDimLevel1To10VViewModelData model)
 	{
 		Dictionary<byte, string> dictionary = new Dictionary<byte, string>();
-		bool hasProperties = properties != null;
-		if (hasProperties)
+		if (properties != null)
 		{
 			// A duplicate key would make Dictionary.Add throw, so each curve code here must stay
 			// distinct.
@@ -185,8 +128,7 @@ internal static class MinDimLevelFeatureBinder
 			MinDimLevelFeatureBinder.AddLog1To8VCurve(properties, dictionary, 14);
 			// Reversed curves are offered only from feature version 11, whether reported or
 			// defaulted.
-			bool supportsReversedCurves = model.FeatureVersion >= 11;
-			if (supportsReversedCurves)
+			if (model.FeatureVersion >= 11)
 			{
 				MinDimLevelFeatureBinder.AddReversedLinear1To9VCurve(properties, dictionary, 10);
 				MinDimLevelFeatureBinder.AddReversedLinear0To5VCurve(properties, dictionary, 11);
@@ -195,15 +137,13 @@ internal static class MinDimLevelFeatureBinder
 		// Fallback runs only when no curve was reported selectable, including when properties is
 		// null; a device reporting even one selectable curve gets just its own list, without
 		// defaults.
-		bool noCurves = dictionary.Count == 0;
-		if (noCurves)
+		if (dictionary.Count == 0)
 		{
 			dictionary.Add(9, FeatureMinDimLevel1To10V.Strings.CurvedCurveName);
 			dictionary.Add(7, FeatureMinDimLevel1To10V.Strings.Linear1To8VCurveName);
 			dictionary.Add(13, FeatureMinDimLevel1To10V.Strings.Linear1To9VCurveName);
 			dictionary.Add(14, FeatureMinDimLevel1To10V.Strings.Log1To8VCurveName);
-			bool supportsReversedDefaults = model.FeatureVersion >= 11;
-			if (supportsReversedDefaults)
+			if (model.FeatureVersion >= 11)
 			{
 				dictionary.Add(10, FeatureMinDimLevel1To10V.Strings.ReversedLinear1To9VCurveName);
 				dictionary.Add(11, FeatureMinDimLevel1To10V.Strings.ReversedLinear0To5VCurveName);
@@ -223,13 +163,9 @@ internal static class MinDimLevelFeatureBinder
 	/// </summary>
 	private static void AddCurvedCurve(IPropertiesMinDimLevel1To10V properties, Dictionary<byte, string> curves, byte index)
 	{
-		bool? minDimLvl1To10VCurvedSelectable = properties.MinDimLvl1To10VCurvedSelectable;
-		bool known = minDimLvl1To10VCurvedSelectable != null;
-		if (known)
+		if (properties.MinDimLvl1To10VCurvedSelectable != null)
 		{
-			bool? selectable = properties.MinDimLvl1To10VCurvedSelectable;
-			bool isSelectable = selectable.Value;
-			if (isSelectable)
+			if (properties.MinDimLvl1To10VCurvedSelectable.Value)
 			{
 				curves.Add(index, FeatureMinDimLevel1To10V.Strings.CurvedCurveName);
 			}
@@ -238,13 +174,9 @@ internal static class MinDimLevelFeatureBinder
 
 	private static void AddLinear1To8VCurve(IPropertiesMinDimLevel1To10V properties, Dictionary<byte, string> curves, byte index)
 	{
-		bool? minDimLvl1To8VLinearSelectable = properties.MinDimLvl1To8VLinearSelectable;
-		bool known = minDimLvl1To8VLinearSelectable != null;
-		if (known)
+		if (properties.MinDimLvl1To8VLinearSelectable != null)
 		{
-			bool? selectable = properties.MinDimLvl1To8VLinearSelectable;
-			bool isSelectable = selectable.Value;
-			if (isSelectable)
+			if (properties.MinDimLvl1To8VLinearSelectable.Value)
 			{
 				curves.Add(index, FeatureMinDimLevel1To10V.Strings.Linear1To8VCurveName);
 			}
@@ -253,13 +185,9 @@ internal static class MinDimLevelFeatureBinder
 
 	private static void AddLinear1To9VCurve(IPropertiesMinDimLevel1To10V properties, Dictionary<byte, string> curves, byte index)
 	{
-		bool? minDimLvl1To9VLinearSelectable = properties.MinDimLvl1To9VLinearSelectable;
-		bool known = minDimLvl1To9VLinearSelectable != null;
-		if (known)
+		if (properties.MinDimLvl1To9VLinearSelectable != null)
 		{
-			bool? selectable = properties.MinDimLvl1To9VLinearSelectable;
-			bool isSelectable = selectable.Value;
-			if (isSelectable)
+			if (properties.MinDimLvl1To9VLinearSelectable.Value)
 			{
 				curves.Add(index, FeatureMinDimLevel1To10V.Strings.Linear1To9VCurveName);
 			}
@@ -268,13 +196,9 @@ internal static class MinDimLevelFeatureBinder
 
 	private static void AddLog1To8VCurve(IPropertiesMinDimLevel1To10V properties, Dictionary<byte, string> curves, byte index)
 	{
-		bool? minDimLvl1To8VLogSelectable = properties.MinDimLvl1To8VLogSelectable;
-		bool known = minDimLvl1To8VLogSelectable != null;
-		if (known)
+		if (properties.MinDimLvl1To8VLogSelectable != null)
 		{
-			bool? selectable = properties.MinDimLvl1To8VLogSelectable;
-			bool isSelectable = selectable.Value;
-			if (isSelectable)
+			if (properties.MinDimLvl1To8VLogSelectable.Value)
 			{
 				curves.Add(index, FeatureMinDimLevel1To10V.Strings.Log1To8VCurveName);
 			}
@@ -283,13 +207,9 @@ internal static class MinDimLevelFeatureBinder
 
 	private static void AddReversedLinear1To9VCurve(IPropertiesMinDimLevel1To10V properties, Dictionary<byte, string> curves, byte index)
 	{
-		bool? minDimLvl1To9VReversedLinearSelectable = properties.MinDimLvl1To9VReversedLinearSelectable;
-		bool known = minDimLvl1To9VReversedLinearSelectable != null;
-		if (known)
+		if (properties.MinDimLvl1To9VReversedLinearSelectable != null)
 		{
-			bool? selectable = properties.MinDimLvl1To9VReversedLinearSelectable;
-			bool isSelectable = selectable.Value;
-			if (isSelectable)
+			if (properties.MinDimLvl1To9VReversedLinearSelectable.Value)
 			{
 				curves.Add(index, FeatureMinDimLevel1To10V.Strings.ReversedLinear1To9VCurveName);
 			}
@@ -298,13 +218,9 @@ internal static class MinDimLevelFeatureBinder
 
 	private static void AddReversedLinear0To5VCurve(IPropertiesMinDimLevel1To10V properties, Dictionary<byte, string> curves, byte index)
 	{
-		bool? minDimLvl0To5VReversedLinearSelectable = properties.MinDimLvl0To5VReversedLinearSelectable;
-		bool known = minDimLvl0To5VReversedLinearSelectable != null;
-		if (known)
+		if (properties.MinDimLvl0To5VReversedLinearSelectable != null)
 		{
-			bool? selectable = properties.MinDimLvl0To5VReversedLinearSelectable;
-			bool isSelectable = selectable.Value;
-			if (isSelectable)
+			if (properties.MinDimLvl0To5VReversedLinearSelectable.Value)
 			{
 				curves.Add(index, FeatureMinDimLevel1To10V.Strings.ReversedLinear0To5VCurveName);
 			}
@@ -319,43 +235,35 @@ internal static class MinDimLevelFeatureBinder
 	/// </summary>
 	private static void ApplyVersionDefaults(MinDimLevel1To10VViewModelData model)
 	{
-		bool supportsEnabled = model.FeatureVersion >= 7;
-		if (supportsEnabled)
+		if (model.FeatureVersion >= 7)
 		{
 			model.HasEnabled = true;
 		}
-		bool enabledByDefault = model.FeatureVersion >= 9;
-		if (enabledByDefault)
+		if (model.FeatureVersion >= 9)
 		{
 			model.FeatureEnabled = true;
 		}
-		bool supportsDimToOff = model.FeatureVersion >= 10;
-		if (supportsDimToOff)
+		if (model.FeatureVersion >= 10)
 		{
 			model.HasDimToOff = true;
 		}
-		bool supportsFastFade = model.FeatureVersion >= 12;
-		if (supportsFastFade)
+		if (model.FeatureVersion >= 12)
 		{
 			model.HasFastFade = true;
 		}
-		bool supportsDimOffEnabled = model.FeatureVersion >= 13;
-		if (supportsDimOffEnabled)
+		if (model.FeatureVersion >= 13)
 		{
 			model.HasDimOffEnabled = true;
 		}
-		bool supportsDimOffThreshold = model.FeatureVersion >= 14;
-		if (supportsDimOffThreshold)
+		if (model.FeatureVersion >= 14)
 		{
 			model.HasDimOffThreshold = true;
 		}
-		bool supportsFadeOnFadeOff = model.FeatureVersion >= 11;
-		if (supportsFadeOnFadeOff)
+		if (model.FeatureVersion >= 11)
 		{
 			model.HasFadeOnFadeOff = true;
 		}
-		bool supportsCurrentLevel = model.FeatureVersion >= 8;
-		if (supportsCurrentLevel)
+		if (model.FeatureVersion >= 8)
 		{
 			// Version 8 and later start with a current level of 7 until the device reports one.
 			model.HasMinDimCurrentLevel = 7;

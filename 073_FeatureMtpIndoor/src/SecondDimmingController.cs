@@ -63,8 +63,7 @@ internal class SecondDimmingController : MtpIndoorScript
         byte[] dimSwitchOffBytes = BitConverter.GetBytes(Convert.ToUInt16(switchOff));
 
         // if machine is in littleendian -> changes to bigendian
-        bool isLittleEndian = BitConverter.IsLittleEndian;
-        if (isLittleEndian)
+        if (BitConverter.IsLittleEndian)
         {
             Array.Reverse(dimStartBytes);
             Array.Reverse(dimStopBytes);
@@ -88,8 +87,7 @@ internal class SecondDimmingController : MtpIndoorScript
         byte[] dimStopBytes = BitConverter.GetBytes(Convert.ToUInt16(dimStop));
 
         // if machine is in littleendian -> changes to bigendian
-        bool isLittleEndian = BitConverter.IsLittleEndian;
-        if (isLittleEndian)
+        if (BitConverter.IsLittleEndian)
         {
             Array.Reverse(dimStartBytes);
             Array.Reverse(dimStopBytes);

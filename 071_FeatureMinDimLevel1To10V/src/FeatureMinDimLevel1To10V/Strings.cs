@@ -20,11 +20,9 @@ namespace FeatureMinDimLevel1To10V
 		{
 			get
 			{
-				bool missing = resourceMan == null;
-				if (missing)
+				if (resourceMan == null)
 				{
-					ResourceManager resourceManager = new ResourceManager(StringLookup.LookupString(31568), typeof(Strings).Assembly);
-					resourceMan = resourceManager;
+					resourceMan = new ResourceManager(StringLookup.LookupString(31568), typeof(Strings).Assembly);
 				}
 				return resourceMan;
 			}

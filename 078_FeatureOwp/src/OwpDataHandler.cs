@@ -40,9 +40,9 @@ internal class OwpDataHandler : FeatureDataHandlerBase, IFileDataHandler
         _privilegesData = privilegesData;
     }
 
-    private OwpViewModelData Data => (OwpViewModelData)(object)Model;
+    private OwpViewModelData Data => (OwpViewModelData)Model;
 
-    private OwpViewModelData TempData => (OwpViewModelData)(object)TempModel;
+    private OwpViewModelData TempData => (OwpViewModelData)TempModel;
 
     public bool IsDataValidForSaving()
     {
@@ -136,7 +136,7 @@ internal class OwpDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
         // Loading works on a clone so that the live model is left unchanged when any step below
         // returns null.
-        var tempModel = (OwpViewModelData)(object)Model.Clone();
+        var tempModel = (OwpViewModelData)Model.Clone();
 
         // The branch depends on the version of the file data, not on the version of the model.
         if (data.FeatureVersion <= LastEnabledFlagFeatureVersion)
@@ -201,7 +201,7 @@ internal class OwpDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // script path below handles its own password write.
         if ((Script is OwpScriptV1) && concreteModel.FeatureEnabled)
         {
-            UpdatePassword((OwpViewModelData)(object)concreteModel);
+            UpdatePassword(concreteModel);
         }
 
         var script = Script as OwpScriptV2;
@@ -214,7 +214,7 @@ internal class OwpDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // The enabled state was not read from the device, no full password is entered and features
         // are selected, so the device is read first and the write is finished in
         // HandleFeatureDataReceived, which then calls UpdateTempData with the read state.
-        if (!concreteModel.EnabledIsRead && !IsEnabled((OwpViewModelData)(object)concreteModel) && concreteModel.Features.Any(f => f.Selected))
+        if (!concreteModel.EnabledIsRead && !IsEnabled(concreteModel) && concreteModel.Features.Any(f => f.Selected))
         {
             // Set before the read so that HandleFeatureDataReceived treats the incoming list as a
             // check and not as loaded data.
@@ -223,7 +223,7 @@ internal class OwpDataHandler : FeatureDataHandlerBase, IFileDataHandler
             return;
         }
 
-        UpdateTempData((OwpViewModelData)(object)concreteModel);
+        UpdateTempData(concreteModel);
     }
 
     public override void HandleFeatureDataReceived(string featureName)

@@ -238,9 +238,7 @@ internal class OwpFeatureConverter : IFeatureConversion
             // Add each feature as a row to the enabled features item
             foreach (string possibleFeatures in owpFeatures)
             {
-                // The object cast makes the string one cell value rather than the whole params
-                // array.
-                enabledFeaturesTable.Rows.Add((object)possibleFeatures);
+                enabledFeaturesTable.Rows.Add(possibleFeatures);
             }
         }
 

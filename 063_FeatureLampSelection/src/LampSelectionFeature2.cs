@@ -163,17 +163,16 @@ internal class LampSelectionFeature2 : LampSelectionScriptBase
 
     private void GenericLampSelectionLampTypeCallback(CommunicationMessage message, NetworkNode node)
     {
-        byte b = message.Data[0];
-        bool flag = _lampTypes.ContainsKey(b);
+        byte lampNumber = message.Data[0];
         // Ids missing from _lampTypes still get a row, using the fallback string.
-        string lampType = (flag ? _lampTypes[b] : FeatureLampSelection.Strings.adi);
-        int num2 = message.Data[1];
+        string lampType = (_lampTypes.ContainsKey(lampNumber) ? _lampTypes[lampNumber] : FeatureLampSelection.Strings.adi);
+        int lampVersion = message.Data[1];
         // A failed read ends the chain, so no more rows are added for this node.
         if (message.Result != Result.Success)
         {
             return;
         }
-        OnLampAdded(b, lampType, num2);
+        OnLampAdded(lampNumber, lampType, lampVersion);
         // The reads total the count plus one. For example, a count of 2 gives three type reads
         // and, if all succeed, three rows.
         if (_numberOfLampTables > 0)

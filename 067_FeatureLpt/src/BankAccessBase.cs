@@ -43,7 +43,7 @@ internal abstract class BankAccessBase : FeatureScript
     }
 
     /// <summary>Reply of the bank read.</summary>
-    protected void cq(CommunicationMessage message)
+    protected void OnValuesRead(CommunicationMessage message)
     {
         AppendLptRow(message);
     }

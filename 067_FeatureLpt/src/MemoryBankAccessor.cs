@@ -20,7 +20,7 @@ internal class MemoryBankAccessor : BankAccessBase
     {
         ReadMemoryBank((ushort)ConstantSource.ll(4),
                        (byte)ConstantSource.ll(3),
-                       (byte)ConstantSource.ll(5), cq, node);
+                       (byte)ConstantSource.ll(5), OnValuesRead, node);
     }
 
     /// <summary>

@@ -36,7 +36,7 @@ internal class MemoryBankController : BankAccessBase
 			(UInt16)ConstantTable.ll(4),
 			(Byte)ConstantTable.ll(3),
             (Byte)ConstantTable.ll(5),
-            new Action<CommunicationMessage>(cq),
+            new Action<CommunicationMessage>(OnValuesRead),
             node);
 	}
 

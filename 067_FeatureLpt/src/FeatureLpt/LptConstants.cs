@@ -37,11 +37,11 @@ namespace FeatureLpt
     /// </summary>
     internal static class ValidationHandlers
     {
-        internal static void cv(FeatureGenerics.ViewModel.FeatureViewModel viewModel)
+        internal static void ValidateModel(FeatureGenerics.ViewModel.FeatureViewModel viewModel)
         {
         }
 
-        internal static void cw(FeatureGenerics.ViewModel.FeatureViewModel viewModel)
+        internal static void CorrectModel(FeatureGenerics.ViewModel.FeatureViewModel viewModel)
         {
             viewModel.Validate();
         }

@@ -36,8 +36,8 @@ namespace FeatureLpt
 
             // Delegates are set before Validate so the model is checked with its handlers already
             // in place.
-            this.ValidateModelDelegate = ValidationHandlers.cv;
-            this.CorrectModelDelegate = ValidationHandlers.cw;
+            this.ValidateModelDelegate = ValidationHandlers.ValidateModel;
+            this.CorrectModelDelegate = ValidationHandlers.CorrectModel;
             // At this point AvailableTestId is still the empty list from its initializer, so
             // TestId starts with no allowed values.
             Validate();
@@ -51,8 +51,8 @@ namespace FeatureLpt
         {
             InitializeParameterDictionary();
 
-            ValidateModelDelegate = ValidationHandlers.cv;
-            CorrectModelDelegate = ValidationHandlers.cw;
+            ValidateModelDelegate = ValidationHandlers.ValidateModel;
+            CorrectModelDelegate = ValidationHandlers.CorrectModel;
             // The list reference is assigned, so the clone and the source hold the same list
             // object.
             AvailableTestId = model.AvailableTestId;

@@ -332,7 +332,7 @@ internal class MtpIndoorDataHandler : FeatureDataHandlerBase, IFileDataHandler
 	}
 
 	/// <summary>
-	/// Column order must match the value order built in row(), because rows are added positionally;
+	/// Column order must match the value order built in AddModelRow(), because rows are added positionally;
 	/// Enabled is included in both only when HasEnabled is set.
 	/// </summary>
 	private DataTable GetFeatureData()
@@ -350,11 +350,11 @@ internal class MtpIndoorDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		}
 		dataTable.Columns.Add("NtcOption", typeof(string));
 		// Exactly one row is written; loaders read only Rows[0].
-		row(dataTable);
+		AddModelRow(dataTable);
 		return dataTable;
 	}
 
-	private void row(DataTable table)
+	private void AddModelRow(DataTable table)
 	{
 		bool value = featureModel.LightEnginesEnabled.Value;
 		List<object> list = new List<object>
@@ -370,10 +370,8 @@ internal class MtpIndoorDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		{
 			list.Add(featureModel.FeatureEnabled);
 		}
-		List<object> list2 = list;
 		// Stored by enum name so ReadResistance can parse it back with Enum.Parse.
-		MTPIndoorViewModelData.NtcOptions ntcOptions = featureModel.SelectedOptionName;
-		list2.Add(ntcOptions.ToString());
+		list.Add(featureModel.SelectedOptionName.ToString());
 		table.Rows.Add(list.ToArray());
 	}
 

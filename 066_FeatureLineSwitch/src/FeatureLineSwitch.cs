@@ -200,7 +200,7 @@ internal class FadeLineSwitch : FadeLineSwitchBase
 		base.LockMemoryBank((ushort)IntegerLookup.@oi(9), node);
 	}
 
-	protected override void __n5af0acca57065538ce20fc86(NetworkNode node)
+	protected override void ReadEnabledStatus(NetworkNode node)
 	{
 		base.ReadMemoryBank((ushort)IntegerLookup.@oi(9), (byte)IntegerLookup.@oi(25), (byte)IntegerLookup.@oi(0), new Action<CommunicationMessage>(this.ParseEnabledResponse), node);
 	}

@@ -44,7 +44,7 @@ internal class DynadimSceneScheduler : DynadimFeatureBase
 		ReadSceneCount(node);
 	}
 
-	protected override void __n5af0acca57065538ce20fc86(int dimPeriod, int dimLevel, NetworkNode node)
+	protected override void ApplyDimSchedule(int dimPeriod, int dimLevel, NetworkNode node)
 	{
 		List<Action> list = new List<Action>();
 		List<DynadimScriptScene> scenes = ds(dimPeriod, dimLevel);

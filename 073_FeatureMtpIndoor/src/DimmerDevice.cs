@@ -47,7 +47,7 @@ internal class DimmerDevice : MemoryBankDevice
     /// <summary>
     /// Sets the device of the given node to target the given values.
     /// </summary>
-    protected override void __n5af0acca57065538ce20fc86(int dimStart, int dimStop, int switchOff, NetworkNode node)
+    protected override void ApplyDimRangeSwitch(int dimStart, int dimStop, int switchOff, NetworkNode node)
     {
         //Convert
         byte[] dimStartArray = BitConverter.GetBytes(Convert.ToUInt16(dimStart));
@@ -80,7 +80,7 @@ internal class DimmerDevice : MemoryBankDevice
     /// <summary>
     /// Sets the device of the given node to target the given dim values.
     /// </summary>
-    protected override void __n5af0acca57065538ce20fc86(int dimStart, int dimStop, NetworkNode node)
+    protected override void ApplyDimRange(int dimStart, int dimStop, NetworkNode node)
     {
         //Convert
         byte[] dimStartArray = BitConverter.GetBytes(Convert.ToUInt16(dimStart));

@@ -16,7 +16,7 @@ internal partial class OccupancyDaylightMemory : e
         return new List<ushort> { (ushort)ConstantTable.nq(13), (ushort)ConstantTable.nq(14) };
     }
 
-    protected override void __n5af0acca57065538ce20fc86(NetworkNode node)
+    protected override void OnReadOccupancyDaylightSettings(NetworkNode node)
     {
         // A fresh settings object clears both ready flags, so a new read reports only after both
         // banks have answered again.

@@ -17,7 +17,7 @@ internal partial class MemoryBankHandler: MemoryBankBase
     }
    
 
-    protected override void __n5af0acca57065538ce20fc86(NetworkLayout.NetworkNode node)
+    protected override void ReadNodeValues(NetworkLayout.NetworkNode node)
     {
 
         base.ReadMemoryBank((ushort)ConstantLookup.kw(12), (byte)ConstantLookup.kw(10), (byte)ConstantLookup.kw(2), new System.Action<CommLayerInterface.CommunicationMessage>(cl), node);

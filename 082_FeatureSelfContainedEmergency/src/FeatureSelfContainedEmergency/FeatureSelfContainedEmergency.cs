@@ -42,7 +42,7 @@ namespace FeatureSelfContainedEmergency
 
         public void InitializeViewModel(IDeviceProperties properties, FeatureViewModel viewModel, NetworkLayout.NetworkNode readNode = null)
         {
-            FeatureViewModelInitializer.dq(properties, viewModel);
+            FeatureViewModelInitializer.Initialize(properties, viewModel);
         }
     }
 }

@@ -8,11 +8,11 @@ namespace FeatureSelfContainedEmergency
 {
     /// <summary>
     /// Hands the device's battery type and whether it may be configured (IPropertiesSelfContainedEmergency)
-    /// to the view model (the plug-in calls dq).
+    /// to the view model.
     /// </summary>
     internal static class FeatureViewModelInitializer
     {
-        internal static void dq(IDeviceProperties properties, FeatureViewModel model)
+        internal static void Initialize(IDeviceProperties properties, FeatureViewModel model)
         {
             if (model == null)
             {

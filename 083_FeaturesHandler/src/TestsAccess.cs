@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
 
 // The tests start behind the licence gate: they hand the feature factories and facades their own
-// IProductActivator (internal), as the notes and README describe.
+// IProductActivator (internal).
 [assembly: InternalsVisibleTo("EVDARIA.Tests")]

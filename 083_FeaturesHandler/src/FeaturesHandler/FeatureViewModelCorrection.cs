@@ -141,8 +141,8 @@ namespace FeaturesHandler
             var ccsEnabled = featuresInfos.Any(x => x.Feature.FeatureId == FeatureSet.ControlsInterfaceSelection.FeatureId);
             if (ccsEnabled)
             {
-                var lineSwitchInfo = featuresInfos.Any(x => x.Feature.FeatureId == FeatureSet.LineSwitch.FeatureId);
-                if (lineSwitchInfo)
+                var hasLineSwitch = featuresInfos.Any(x => x.Feature.FeatureId == FeatureSet.LineSwitch.FeatureId);
+                if (hasLineSwitch)
                 {
                     var controlsInterfaceVm = featuresInfos.First(x => x.Feature.FeatureId == FeatureSet.ControlsInterfaceSelection.FeatureId).ViewModel as ControlsInterfaceSelectionViewModel;
 

@@ -794,17 +794,17 @@ namespace FeaturesHandler.FeatureFactories
         {
             // Merging needs occupancy daylight at version 2 or higher and field task tuning at
             // version 1 or higher. Lower versions leave both features separate.
-            var featureSetting1 = deviceFeatures.FirstOrDefault(t => t.FeatureId == FeatureSet.OccupancyDaylight.FeatureId && t.FeatureVersion >= 2);
-            var featureSetting2 = deviceFeatures.FirstOrDefault(t => t.FeatureId == FeatureSet.FieldTaskTuning.FeatureId && t.FeatureVersion >= 1);
-            if (featureSetting1 == null || featureSetting2 == null)
+            var occupancyDaylightSetting = deviceFeatures.FirstOrDefault(t => t.FeatureId == FeatureSet.OccupancyDaylight.FeatureId && t.FeatureVersion >= 2);
+            var fieldTaskTuningSetting = deviceFeatures.FirstOrDefault(t => t.FeatureId == FeatureSet.FieldTaskTuning.FeatureId && t.FeatureVersion >= 1);
+            if (occupancyDaylightSetting == null || fieldTaskTuningSetting == null)
             {
                 return;
             }
 
             // Matching is by view model feature ID. If either feature was filtered out earlier,
             // nothing is merged.
-            var occupancyDaylightFeature = featureList.FirstOrDefault(t => t.ViewModel.FeatureId == featureSetting1.FeatureId);
-            var fieldTaskTuningFeature = featureList.FirstOrDefault(t => t.ViewModel.FeatureId == featureSetting2.FeatureId);
+            var occupancyDaylightFeature = featureList.FirstOrDefault(t => t.ViewModel.FeatureId == occupancyDaylightSetting.FeatureId);
+            var fieldTaskTuningFeature = featureList.FirstOrDefault(t => t.ViewModel.FeatureId == fieldTaskTuningSetting.FeatureId);
             if (occupancyDaylightFeature == null || fieldTaskTuningFeature == null)
             {
                 return;

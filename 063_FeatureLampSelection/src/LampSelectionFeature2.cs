@@ -65,10 +65,9 @@ internal class LampSelectionFeature2 : LampSelectionScriptBase
 
     public override List<ushort> UsedMemoryBanks()
     {
-        // Lists the same bank as FEATURE_MB.
         return new List<ushort>
         {
-            51213
+            FEATURE_MB
         };
     }
 

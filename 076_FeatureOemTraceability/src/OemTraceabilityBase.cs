@@ -70,8 +70,7 @@ internal class OemTraceabilityBase : OemTraceabilityFeatureBase
     /// </summary>
     protected override void WriteGtin(string value, NetworkNode node)
     {
-        var val = System.BitConverter.GetBytes(System.Convert.ToInt64(value));
-        byte[] bytes = val;
+        byte[] bytes = System.BitConverter.GetBytes(System.Convert.ToInt64(value));
 
         // Resize keeps the leading elements, which on a little-endian host are the low-order
         // bytes. The reverse below then puts them in big-endian order.

@@ -96,20 +96,20 @@ namespace FeaturesHandler.Activity
 
             if (_activityContent.DeviceFeatures.Any())
             {
-                var list = _activityContent.DeviceFeatures.First();
-                using var enumerator2 = list.Value.GetEnumerator();
-                while (enumerator2.MoveNext())
+                var firstDeviceFeatures = _activityContent.DeviceFeatures.First();
+                using var masterFeatureHandlerEnumerator = firstDeviceFeatures.Value.GetEnumerator();
+                while (masterFeatureHandlerEnumerator.MoveNext())
                 {
-                    var masterFeatureHandler = enumerator2.Current;
-                    using (var enumerator3 = masterFeatureHandler.FeatureInfos.GetEnumerator())
+                    var masterFeatureHandler = masterFeatureHandlerEnumerator.Current;
+                    using (var featureInfoEnumerator = masterFeatureHandler.FeatureInfos.GetEnumerator())
                     {
-                        while (enumerator3.MoveNext())
+                        while (featureInfoEnumerator.MoveNext())
                         {
-                            var featureInfo = enumerator3.Current;
-                            using var enumerator4 = featureInfo.DataHandlerFacade.ScriptHandlers.GetEnumerator();
-                            while (enumerator4.MoveNext())
+                            var featureInfo = featureInfoEnumerator.Current;
+                            using var scriptHandlerEnumerator = featureInfo.DataHandlerFacade.ScriptHandlers.GetEnumerator();
+                            while (scriptHandlerEnumerator.MoveNext())
                             {
-                                var scriptDataHandler = enumerator4.Current;
+                                var scriptDataHandler = scriptHandlerEnumerator.Current;
                                 if (featureInfo.FeatureType == FeatureType.LampSelectionFeature)
                                 {
                                     writableMemoryBanks.AddRange(scriptDataHandler.FeatureMemoryBanks);

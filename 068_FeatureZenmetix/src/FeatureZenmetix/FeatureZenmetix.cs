@@ -79,41 +79,41 @@ internal class FeatureVersionConverter : IFeatureConversion
 
     private static void ConvertToVersion2(FeatureData data)
     {
-        FeatureItemData featureData;
-        int tmp;
-        FeatureItemData featureData2;
-        int tmp2;
-        DataTable tabData;
-        FeatureItemData tmpItemData;
-        DataTable tabData2;
-        FeatureItemData tmpItemData2;
+        FeatureItemData oldActiveItem;
+        int activeDimLevel;
+        FeatureItemData oldInactiveItem;
+        int inactiveDimLevel;
+        DataTable activeTable;
+        FeatureItemData newActiveItem;
+        DataTable inactiveTable;
+        FeatureItemData newInactiveItem;
         data.FeatureVersion = 2;
-        featureData = data.ItemData[Zenmetix.ActiveDimLevel];
+        oldActiveItem = data.ItemData[Zenmetix.ActiveDimLevel];
         // The cell must hold a boxed double, or the unboxing cast throws; Rows[0] needs at least
         // one row. Scaling by 0.01 then rounding to the nearest int (halves to even) turns e.g.
         // 5000.0 into 50.
-        tmp = Convert.ToInt32(((double)(featureData.FeatureData.Rows[0][Zenmetix.ActiveDimLevel])) * 0.01);
-        featureData2 = data.ItemData[Zenmetix.InactiveDimLevel];
-        tmp2 = Convert.ToInt32(((double)(featureData2.FeatureData.Rows[0][Zenmetix.InactiveDimLevel])) * 0.01);
+        activeDimLevel = Convert.ToInt32(((double)(oldActiveItem.FeatureData.Rows[0][Zenmetix.ActiveDimLevel])) * 0.01);
+        oldInactiveItem = data.ItemData[Zenmetix.InactiveDimLevel];
+        inactiveDimLevel = Convert.ToInt32(((double)(oldInactiveItem.FeatureData.Rows[0][Zenmetix.InactiveDimLevel])) * 0.01);
         // Each level gets a fresh single-row table with an int column named after the item,
         // matching the version 2 layout.
-        tabData = new DataTable(Zenmetix.ActiveDimLevel);
-        tabData.Columns.Add(Zenmetix.ActiveDimLevel, typeof(int));
-        tabData.Rows.Add(tmp);
-        tmpItemData = new FeatureItemData();
-        tmpItemData.ItemName = Zenmetix.ActiveDimLevel;
-        tmpItemData.FeatureData = tabData;
-        tabData2 = new DataTable(Zenmetix.InactiveDimLevel);
-        tabData2.Columns.Add(Zenmetix.InactiveDimLevel, typeof(int));
-        tabData2.Rows.Add(tmp2);
-        tmpItemData2 = new FeatureItemData();
-        tmpItemData2.ItemName = Zenmetix.InactiveDimLevel;
-        tmpItemData2.FeatureData = tabData2;
+        activeTable = new DataTable(Zenmetix.ActiveDimLevel);
+        activeTable.Columns.Add(Zenmetix.ActiveDimLevel, typeof(int));
+        activeTable.Rows.Add(activeDimLevel);
+        newActiveItem = new FeatureItemData();
+        newActiveItem.ItemName = Zenmetix.ActiveDimLevel;
+        newActiveItem.FeatureData = activeTable;
+        inactiveTable = new DataTable(Zenmetix.InactiveDimLevel);
+        inactiveTable.Columns.Add(Zenmetix.InactiveDimLevel, typeof(int));
+        inactiveTable.Rows.Add(inactiveDimLevel);
+        newInactiveItem = new FeatureItemData();
+        newInactiveItem.ItemName = Zenmetix.InactiveDimLevel;
+        newInactiveItem.FeatureData = inactiveTable;
         // The old entries are removed before the new ones are added, so each item name stays
         // present exactly once.
         data.ItemData.Remove(Zenmetix.ActiveDimLevel);
         data.ItemData.Remove(Zenmetix.InactiveDimLevel);
-        data.ItemData.Add(tmpItemData.ItemName, tmpItemData);
-        data.ItemData.Add(tmpItemData2.ItemName, tmpItemData2);
+        data.ItemData.Add(newActiveItem.ItemName, newActiveItem);
+        data.ItemData.Add(newInactiveItem.ItemName, newInactiveItem);
     }
 }

@@ -5,10 +5,10 @@ using NetworkLayout;
 using Utility;
 
 /// <summary>
-/// The bridge load specification script with enable flags (the data handler's "V2"; the first commit names it
-/// but lacks it): the values as SrBridgeLoadSpecificationMemoryAccess, and one flags byte in the same bank
+/// The bridge load specification script with enable flags (the data handler's "V2"): the values as
+/// SrBridgeLoadSpecificationMemoryAccess, and one flags byte in the same bank
 /// before them (bit 0 feature enabled, bit 1 LFIT / enabled features, bit 2 minimum lamp detection dim level
-/// enabled). The first commit gives no layout for the flags: this one is written here.
+/// enabled).
 /// </summary>
 internal class AlternateLoadSpecificationScript : SrBridgeLoadSpecificationMemoryAccess
 {

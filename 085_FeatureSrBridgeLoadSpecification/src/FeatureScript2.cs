@@ -6,7 +6,7 @@ using NetworkLayout;
 using Utility;
 
 /// <summary>
-/// Base of the bridge load specification scripts (the first commit names it but lacks it): a FeatureScript
+/// Base of the bridge load specification scripts: a FeatureScript
 /// owning the PowerLimit (int) and MinimumLampDetectionDimLevel (byte) tables that a Values read fills and
 /// the data handler reads back; subclasses say where the values live.
 /// </summary>

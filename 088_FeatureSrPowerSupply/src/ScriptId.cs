@@ -1,8 +1,7 @@
 namespace FeatureSrPowerSupply
 {
     /// <summary>
-    /// Script ids of the SR power supply plug-in. Each constant holds its own member name as an opaque token
-    /// (CONVENTIONS "Hidden strings and values").
+    /// Script ids of the SR power supply plug-in. Each constant holds its own member name as an opaque token.
     /// </summary>
     internal static class ScriptId
     {

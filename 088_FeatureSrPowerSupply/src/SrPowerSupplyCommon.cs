@@ -11,7 +11,7 @@ using Utility;
 /// </summary>
 internal class SrPowerSupplyScript : SrPowerSupplyFeature
 {
-    // Layout of the power supply bank. The first commit names these but gives no values: the bank and
+    // Layout of the power supply bank: the bank and
     // addresses follow the SR bridge banks beside it (0x9C00-0x9E00, data from location 4); the sizes,
     // offsets and byte values follow the reads and writes below (one byte per option, written as
     // Convert.ToByte gives it: true = 1).

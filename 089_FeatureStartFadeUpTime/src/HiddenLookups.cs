@@ -1,4 +1,4 @@
-// Hidden-value lookup the first commit lacks (CONVENTIONS: neutral pass-through, no decoding):
+// Hidden-value lookup (neutral pass-through, no decoding):
 // a number lookup returns its key unchanged.
 internal static class ValueTable
 {

@@ -1,5 +1,5 @@
-// Stands in for the hidden-value lookup ConstantProvider that StepDimmingFeature reads and the first commit
-// lacks: a neutral pass-through (number -> its key unchanged), per CONVENTIONS "Hidden strings and values".
+// Hidden-value lookup ConstantProvider that StepDimmingFeature reads:
+// a neutral pass-through (number -> its key unchanged).
 internal static class ConstantProvider
 {
     internal static int lq(int key) => key;

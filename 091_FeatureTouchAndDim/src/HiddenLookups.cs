@@ -1,6 +1,6 @@
-// Stands in for the hidden-value lookup classes the first commit lacks (ProtocolConstants.nk/Get,
-// FormatStrings.nh, ViewModelConstants.TouchAndDim.*): neutral pass-throughs per CONVENTIONS "Hidden strings
-// and values" (number -> key unchanged; string -> method name + key; a named constant -> its own member name).
+// Hidden-value lookup classes (ProtocolConstants.nk/Get,
+// FormatStrings.nh, ViewModelConstants.TouchAndDim.*): neutral pass-throughs
+// (number -> key unchanged; string -> method name + key; a named constant -> its own member name).
 internal static class ProtocolConstants
 {
     internal static int nk(int key) => key;

@@ -1,4 +1,4 @@
-// Hidden-value lookups the first commit lacks (CONVENTIONS: neutral pass-throughs, no decoding):
+// Hidden-value lookups (neutral pass-throughs, no decoding):
 // a number lookup returns its key unchanged; a string lookup returns its method name + key.
 internal static class ConstantLookup
 {

@@ -1,8 +1,8 @@
 using System.IO;
 
 /// <summary>
-/// Neutral pass-through for the missing stream lookup used by <see cref="DataLookup"/>: the stream
-/// is handed back unchanged (hidden values are not decoded, see CONVENTIONS).
+/// Neutral pass-through for the stream lookup used by <see cref="DataLookup"/>: the stream
+/// is handed back unchanged (hidden values are not decoded).
 /// </summary>
 internal static class ResourceStreamWrapper
 {

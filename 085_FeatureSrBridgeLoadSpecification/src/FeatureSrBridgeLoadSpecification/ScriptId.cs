@@ -2,7 +2,7 @@ namespace FeatureSrBridgeLoadSpecification
 {
     /// <summary>
     /// Script ids of the bridge load specification plug-in. Each constant holds its own member name as an
-    /// opaque token (CONVENTIONS "Hidden strings and values").
+    /// opaque token.
     /// </summary>
     internal static class ScriptId
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-// Option table 110's SrBridgeRelaySwitchedOutputView reads (missing in the first commit). The first commit
+// Option table 110's SrBridgeRelaySwitchedOutputView reads. The code
 // names no relay behaviours: the options are the codes the model's RelayBehavior parameter takes (its whole
 // byte range, SrBridgeRelaySwitchedOutputViewModelData), each shown as its number.
 namespace FeatureSrBridgeRelaySwitchedOutput

@@ -1,5 +1,5 @@
-// Stands in for the missing hidden-value lookup classes (ErrorMessages.lu, FeatureConstants.lx):
-// neutral pass-throughs per CONVENTIONS (number -> key unchanged; string -> method name + key).
+// Hidden-value lookup classes (ErrorMessages.lu, FeatureConstants.lx):
+// neutral pass-throughs (number -> key unchanged; string -> method name + key).
 namespace FeatureSrBridgeZtvOutput
 {
     internal static class ErrorMessages

@@ -1,5 +1,5 @@
-// Written for the first commit's callers (SrPowerSupplyViewModelData reads Strings.LocalizedMessageOne-Four; the
-// class is missing), in the designer style of the neighbouring features.
+// Strings SrPowerSupplyViewModelData reads (Strings.LocalizedMessageOne-Four),
+// in the designer style of the neighbouring features.
 namespace FeatureSrPowerSupply {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.

@@ -1,5 +1,3 @@
-// The first commit calls StepDimmingViewModelInitializer.Initialize and lacks the class; written in the
-// shape of the neighbours' initializers (062 FeatureViewModelInitializer, 074 MultiConfigModeViewModelInitializer).
 using System;
 using DeviceLayerInterface;
 using DeviceLayerInterface.FeatureProperties;

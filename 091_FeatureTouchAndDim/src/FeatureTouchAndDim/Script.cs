@@ -2,7 +2,7 @@ namespace FeatureTouchAndDim
 {
     /// <summary>
     /// Script ids of the Touch and Dim plug-in (versions 1-4 of its script). Each constant holds its own member
-    /// name as an opaque token (CONVENTIONS "Hidden strings and values").
+    /// name as an opaque token.
     /// </summary>
     internal static class Script
     {

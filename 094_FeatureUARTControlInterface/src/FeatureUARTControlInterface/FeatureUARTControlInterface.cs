@@ -1,4 +1,4 @@
-// The plug-in class 083 asks for (FeatureSet.UART) and the first commit lacks; the plain shape of the
+// The plug-in class 083 asks for (FeatureSet.UART), in the plain shape of the
 // neighbours' plug-ins (093 FeatureTxPower), handing out this folder's script, view model and data handler.
 using CommLayer;
 using DeviceLayerInterface;

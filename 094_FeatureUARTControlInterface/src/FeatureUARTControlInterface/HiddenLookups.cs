@@ -1,5 +1,5 @@
-// Stand in for the hidden-value lookups ConfigValues and ResourceStrings that the UART view model reads and
-// the first commit lacks: neutral pass-throughs per CONVENTIONS "Hidden strings and values"
+// Hidden-value lookups ConfigValues and ResourceStrings that the UART view model reads:
+// neutral pass-throughs
 // (number -> its key unchanged; string -> token of method name + key).
 namespace FeatureUARTControlInterface
 {

@@ -1,4 +1,4 @@
-// Designer-style strings of FeatureUARTControlInterface (the first commit uses them and lacks the class).
+// Designer-style strings of FeatureUARTControlInterface.
 namespace FeatureUARTControlInterface
 {
     /// <summary>

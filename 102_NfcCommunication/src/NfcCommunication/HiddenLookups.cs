@@ -1,4 +1,4 @@
-// Hidden-value lookups of this folder (CONVENTIONS "Hidden strings and values"): neutral
+// Hidden-value lookups of this folder: neutral
 // pass-throughs. A number lookup returns its key unchanged; a string lookup returns an opaque token
 // made of its method name and key. Nothing is decoded here.
 namespace NfcCommunication

@@ -275,11 +275,10 @@ class SrPowerSupplyDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
     public override void ReadEnabled()
     {
-        // The cast through object lets Script be converted to SrPowerSupplyFeature whatever its
-        // declared type. It throws if Script is some other type.
+        // The cast throws if Script is not a SrPowerSupplyFeature.
         ExecuteReadWriteFunction(() =>
         {
-            ((SrPowerSupplyFeature)(object)Script).RefreshNode(
+            ((SrPowerSupplyFeature)Script).RefreshNode(
               ReadNode);
         }, FeatureSet.SrPowerSupply.Enabled);
     }
@@ -288,7 +287,7 @@ class SrPowerSupplyDataHandler : FeatureDataHandlerBase, IFileDataHandler
     {
         ExecuteReadWriteFunction(() =>
         {
-            ((SrPowerSupplyFeature)(object)Script).WriteEnabledState(
+            ((SrPowerSupplyFeature)Script).WriteEnabledState(
               Model.FeatureEnabled,
               WriteNode);
         }, FeatureSet.SrPowerSupply.Enabled);

@@ -46,25 +46,25 @@ internal class StepDimmingDevice : FeatureDeviceBase
   /// </summary>
   private void OnEnabledStateRead(CommLayerInterface.CommunicationMessage message) => this.FeatureData[Utility.FeatureSet.StepDimming.Enabled].Rows.Add(new object[Constants.lq(1)]
   {
-    (object) ((message.Data[Constants.lq(0)] < Constants.lq(1) ? 1 : 0) == Constants.lq(0))
+    (message.Data[Constants.lq(0)] < Constants.lq(1) ? 1 : 0) == Constants.lq(0)
   });
   private void OnModeStateRead(CommLayerInterface.CommunicationMessage message)
   {
     this.FeatureData[Utility.FeatureSet.StepDimming.Mode].Rows.Add(new object[Constants.lq(1)]
     {
-      (object) message.Data[Constants.lq(0)]
+      message.Data[Constants.lq(0)]
     });
     this.FeatureData[Utility.FeatureSet.StepDimming.BiLevelActiveDimLevel].Rows.Add(new object[Constants.lq(1)]
     {
-      (object) message.Data[Constants.lq(1)]
+      message.Data[Constants.lq(1)]
     });
     this.FeatureData[Utility.FeatureSet.StepDimming.TriLevelLine1ActiveDimLevel].Rows.Add(new object[Constants.lq(1)]
     {
-      (object) message.Data[Constants.lq(2)]
+      message.Data[Constants.lq(2)]
     });
     this.FeatureData[Utility.FeatureSet.StepDimming.TriLevelLine2ActiveDimLevel].Rows.Add(new object[Constants.lq(1)]
     {
-      (object) message.Data[Constants.lq(6)]
+      message.Data[Constants.lq(6)]
     });
   }
 }

@@ -26,6 +26,6 @@ namespace PrinterModule
     /// <summary>
     /// Formats only the message and native code; ExitCode is left out.
     /// </summary>
-    public string ToStringCustom() => string.Format(ResourceStringTable.LookupString(34251), (object) this.ExceptionMessage, (object) this.Win32ErrorCode);
+    public string ToStringCustom() => string.Format(ResourceStringTable.LookupString(34251), this.ExceptionMessage, this.Win32ErrorCode);
   }
 }

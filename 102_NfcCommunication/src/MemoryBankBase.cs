@@ -91,7 +91,7 @@ internal abstract class MemoryBankBase : IDisposable
     /// <summary>
     /// Converts the given memory bank ids to the indices of their dirty bits
     /// </summary>
-    internal abstract CommunicationResult __n8b9794607bbcacfe485db95b(IEnumerable<ushort> memoryBankIds, out List<int> indices);
+    internal abstract CommunicationResult GetDirtyBitIndices(IEnumerable<ushort> memoryBankIds, out List<int> indices);
 
     #endregion abstract methods
 
@@ -539,7 +539,7 @@ internal abstract class MemoryBankBase : IDisposable
 
         IEnumerable<ushort> dirtyBitsIndices = asList;
         List<int> convertedIndices;
-        CommunicationResult conversionResult = __n8b9794607bbcacfe485db95b(dirtyBitsIndices, out convertedIndices);
+        CommunicationResult conversionResult = GetDirtyBitIndices(dirtyBitsIndices, out convertedIndices);
         if (conversionResult.Result != ResultValue.OK)
         {
             return conversionResult;

@@ -26,7 +26,7 @@ internal sealed class LegacyBankLocker : MemoryBankBase
     /// Ids with no matching bank are skipped silently, so the list can be shorter than the input.
     /// Each found bank contributes its Size as its index.
     /// </summary>
-    internal override CommunicationResult __n8b9794607bbcacfe485db95b(IEnumerable<ushort> memoryBankIds, out List<int> indices)
+    internal override CommunicationResult GetDirtyBitIndices(IEnumerable<ushort> memoryBankIds, out List<int> indices)
     {
         indices = new List<int>();
 
@@ -64,7 +64,7 @@ internal class DirtyByteBankLocker : CapabilitiesLayer
             return new CommunicationResult((ResultValue)NumberSource.qx(3), null);
         }    
             
-        var tagIdIndices = __n8b9794607bbcacfe485db95b(memoryBankIds, out List<int> indices);
+        var tagIdIndices = GetDirtyBitIndices(memoryBankIds, out List<int> indices);
         if (tagIdIndices.Result != ResultValue.Valid) {
         return tagIdIndices;
         }
@@ -102,7 +102,7 @@ internal class DirtyByteBankLocker : CapabilitiesLayer
         return writeResult;
     }
 
-    internal override CommunicationResult __n8b9794607bbcacfe485db95b(IEnumerable<ushort> memoryBankIds, out List<int> indices)
+    internal override CommunicationResult GetDirtyBitIndices(IEnumerable<ushort> memoryBankIds, out List<int> indices)
     {
         indices = new List<int>();
 
@@ -137,7 +137,7 @@ internal class PageDirtyBankLocker : CapabilitiesLayer
         if (!memoryBankIds.Any())
             return new CommunicationResult((ResultValue)NumberSource.qx(3), null);
 
-        var tagIdIndices = __n8b9794607bbcacfe485db95b(memoryBankIds, out var indices);
+        var tagIdIndices = GetDirtyBitIndices(memoryBankIds, out var indices);
         if (tagIdIndices.Result != ResultValue.Valid)
             return tagIdIndices;
 
@@ -169,7 +169,7 @@ internal class PageDirtyBankLocker : CapabilitiesLayer
     /// Unlike the other layouts, the index comes from LinkedIndex. A found bank without one ends
     /// the lookup with a failure, which the caller returns before changing any dirty byte.
     /// </summary>
-    internal override CommunicationResult __n8b9794607bbcacfe485db95b(IEnumerable<ushort> memoryBankIds, out List<int> indices)
+    internal override CommunicationResult GetDirtyBitIndices(IEnumerable<ushort> memoryBankIds, out List<int> indices)
     {
         indices = new List<int>();
 

@@ -88,17 +88,16 @@ internal class IntelHexRecord : HexRecordBase
 
 	protected override void VerifyChecksum(byte[] hexByteArray)
 	{
-		byte num1 = (byte)Constants.of(0);
+		byte checkSum = (byte)Constants.of(0);
 		int index = Constants.of(0);
 		// The sum wraps in a byte, so a valid line, checksum byte included, adds up to zero modulo
 		// 256.
 		while (index < hexByteArray.Length)
 		{
-			byte num2 = hexByteArray[index];
-			num1 += num2;
+			checkSum += hexByteArray[index];
 			index += Constants.of(1);
 		}
-		if (num1 != (byte)0)
+		if (checkSum != 0)
 		{
 			this.HasError = Constants.of(0) != 0;
 			return;

@@ -82,64 +82,64 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
 
             {
                 //0.ALGORITHM CONFIGURATION 
-                FeatureItemData a = data.ItemData[FeatureSet.TunableWhite.ConfigurationMethod];
+                FeatureItemData configurationMethod = data.ItemData[FeatureSet.TunableWhite.ConfigurationMethod];
                 // Unboxing needs the exact stored type. A byte column unboxes only as byte.
-                viewModel.ConfigurationMethod.Value = (byte)a.FeatureData.Rows[0][FeatureSet.TunableWhite.ConfigurationMethod];
+                viewModel.ConfigurationMethod.Value = (byte)configurationMethod.FeatureData.Rows[0][FeatureSet.TunableWhite.ConfigurationMethod];
                 //1.STANDARD CCT
-                FeatureItemData w = data.ItemData[FeatureSet.TunableWhite.WarmRatedLm];
+                FeatureItemData warmRatedLm = data.ItemData[FeatureSet.TunableWhite.WarmRatedLm];
                 // Columns are saved as ushort, so the value is unboxed as ushort first and then
                 // widened. A direct (int) unbox of a boxed ushort throws InvalidCastException.
-                viewModel.WarmRatedLm.Value = (int)(ushort)w.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedLm];
-                FeatureItemData q = data.ItemData[FeatureSet.TunableWhite.CoolRatedLm];
-                viewModel.CoolRatedLm.Value = (int)(ushort)q.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedLm];
+                viewModel.WarmRatedLm.Value = (int)(ushort)warmRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedLm];
+                FeatureItemData coolRatedLm = data.ItemData[FeatureSet.TunableWhite.CoolRatedLm];
+                viewModel.CoolRatedLm.Value = (int)(ushort)coolRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedLm];
                 //2.COLOR XYS
-                FeatureItemData e = data.ItemData[FeatureSet.TunableWhite.CoolX];
-                viewModel.CoolX.Value = (ushort)e.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolX];
-                FeatureItemData r = data.ItemData[FeatureSet.TunableWhite.CoolY];
-                viewModel.CoolY.Value = (ushort)r.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolY];
-                FeatureItemData t = data.ItemData[FeatureSet.TunableWhite.WarmX];
-                viewModel.WarmX.Value = (ushort)t.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmX];
-                FeatureItemData y = data.ItemData[FeatureSet.TunableWhite.WarmY];
-                viewModel.WarmY.Value = (ushort)y.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmY];
+                FeatureItemData coolX = data.ItemData[FeatureSet.TunableWhite.CoolX];
+                viewModel.CoolX.Value = (ushort)coolX.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolX];
+                FeatureItemData coolY = data.ItemData[FeatureSet.TunableWhite.CoolY];
+                viewModel.CoolY.Value = (ushort)coolY.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolY];
+                FeatureItemData warmX = data.ItemData[FeatureSet.TunableWhite.WarmX];
+                viewModel.WarmX.Value = (ushort)warmX.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmX];
+                FeatureItemData warmY = data.ItemData[FeatureSet.TunableWhite.WarmY];
+                viewModel.WarmY.Value = (ushort)warmY.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmY];
                 //3.OPERATIONAL CCTS                    
                 if (data.FeatureVersion == 1)
                 {
-                    FeatureItemData u = data.ItemData[FeatureSet.TunableWhite.TcCoolest];
-                    viewModel.TcCoolest.Value = (ushort)u.FeatureData.Rows[0][FeatureSet.TunableWhite.TcCoolest];
-                    FeatureItemData i = data.ItemData[FeatureSet.TunableWhite.TcWarmest];
-                    viewModel.TcWarmest.Value = (ushort)i.FeatureData.Rows[0][FeatureSet.TunableWhite.TcWarmest];
-                    FeatureItemData o = data.ItemData[FeatureSet.TunableWhite.SystemFailureTc];
-                    viewModel.SystemFailureTc.Value = (ushort)o.FeatureData.Rows[0][FeatureSet.TunableWhite.SystemFailureTc];
+                    FeatureItemData tcCoolest = data.ItemData[FeatureSet.TunableWhite.TcCoolest];
+                    viewModel.TcCoolest.Value = (ushort)tcCoolest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcCoolest];
+                    FeatureItemData tcWarmest = data.ItemData[FeatureSet.TunableWhite.TcWarmest];
+                    viewModel.TcWarmest.Value = (ushort)tcWarmest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcWarmest];
+                    FeatureItemData systemFailureTc = data.ItemData[FeatureSet.TunableWhite.SystemFailureTc];
+                    viewModel.SystemFailureTc.Value = (ushort)systemFailureTc.FeatureData.Rows[0][FeatureSet.TunableWhite.SystemFailureTc];
                 }
                 //4.TEMPERATURE COMPENSATION
-                FeatureItemData p = data.ItemData[FeatureSet.TunableWhite.TcPhysicalCoolest];
-                viewModel.TcPhysicalCoolest.Value = (int)(ushort)p.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalCoolest];
-                FeatureItemData s = data.ItemData[FeatureSet.TunableWhite.TcPhysicalWarmest];
-                viewModel.TcPhysicalWarmest.Value = (int)(ushort)s.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalWarmest];
-                FeatureItemData d = data.ItemData[FeatureSet.TunableWhite.LightOutputOverTc];
-                viewModel.LightOutputOverTc.Value = (byte)d.FeatureData.Rows[0][FeatureSet.TunableWhite.LightOutputOverTc];
+                FeatureItemData tcPhysicalCoolest = data.ItemData[FeatureSet.TunableWhite.TcPhysicalCoolest];
+                viewModel.TcPhysicalCoolest.Value = (int)(ushort)tcPhysicalCoolest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalCoolest];
+                FeatureItemData tcPhysicalWarmest = data.ItemData[FeatureSet.TunableWhite.TcPhysicalWarmest];
+                viewModel.TcPhysicalWarmest.Value = (int)(ushort)tcPhysicalWarmest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalWarmest];
+                FeatureItemData lightOutputOverTc = data.ItemData[FeatureSet.TunableWhite.LightOutputOverTc];
+                viewModel.LightOutputOverTc.Value = (byte)lightOutputOverTc.FeatureData.Rows[0][FeatureSet.TunableWhite.LightOutputOverTc];
                 if (data.FeatureVersion == 1)
                 {
-                    FeatureItemData f = data.ItemData[FeatureSet.TunableWhite.PowerOnTc];
-                    viewModel.PowerOnTc.Value = (ushort)f.FeatureData.Rows[0][FeatureSet.TunableWhite.PowerOnTc];
+                    FeatureItemData powerOnTc = data.ItemData[FeatureSet.TunableWhite.PowerOnTc];
+                    viewModel.PowerOnTc.Value = (ushort)powerOnTc.FeatureData.Rows[0][FeatureSet.TunableWhite.PowerOnTc];
                 }
                 //5.RATED DRIVE CURRENTS
-                FeatureItemData g = data.ItemData[FeatureSet.TunableWhite.CoolRatedCurrent];
-                viewModel.CoolRatedCurrent.Value = (int)(ushort)g.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedCurrent];
-                FeatureItemData h = data.ItemData[FeatureSet.TunableWhite.WarmRatedCurrent];
-                viewModel.WarmRatedCurrent.Value = (int)(ushort)h.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedCurrent];
+                FeatureItemData coolRatedCurrent = data.ItemData[FeatureSet.TunableWhite.CoolRatedCurrent];
+                viewModel.CoolRatedCurrent.Value = (int)(ushort)coolRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedCurrent];
+                FeatureItemData warmRatedCurrent = data.ItemData[FeatureSet.TunableWhite.WarmRatedCurrent];
+                viewModel.WarmRatedCurrent.Value = (int)(ushort)warmRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedCurrent];
                 //3.ADVANCED  
-                FeatureItemData j = data.ItemData[FeatureSet.TunableWhite.CoolAOC];
-                viewModel.CoolAOC.Value = (ushort)j.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolAOC];
-                FeatureItemData k = data.ItemData[FeatureSet.TunableWhite.WarmAOC];
-                viewModel.WarmAOC.Value = (ushort)k.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmAOC];
+                FeatureItemData coolAOC = data.ItemData[FeatureSet.TunableWhite.CoolAOC];
+                viewModel.CoolAOC.Value = (ushort)coolAOC.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolAOC];
+                FeatureItemData warmAOC = data.ItemData[FeatureSet.TunableWhite.WarmAOC];
+                viewModel.WarmAOC.Value = (ushort)warmAOC.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmAOC];
                 // Older saves may lack this item, and a missing item means 0. It must be set
                 // before the duty cycles are loaded below, because each duty-cycle parameter is
                 // built with the FlexTune value.
                 if (data.ItemData.ContainsKey(FeatureSet.TunableWhite.FlexTuneProperties))
                 {
-                    FeatureItemData l = data.ItemData[FeatureSet.TunableWhite.FlexTuneProperties];
-                    viewModel.FlexTuneProperties.Value = (int)l.FeatureData.Rows[0][FeatureSet.TunableWhite.FlexTuneProperties];
+                    FeatureItemData flexTuneProperties = data.ItemData[FeatureSet.TunableWhite.FlexTuneProperties];
+                    viewModel.FlexTuneProperties.Value = (int)flexTuneProperties.FeatureData.Rows[0][FeatureSet.TunableWhite.FlexTuneProperties];
                 }
                 else
                 {
@@ -147,13 +147,13 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
                 }
                 // The duty-cycle table holds one row per parameter. Its column order matters,
                 // because LoadDutyCyclesData reads by position.
-                FeatureItemData x = data.ItemData[FeatureSet.TunableWhite.DutyCycles];
-                DataTable dtDutyCycle = x.FeatureData;
+                FeatureItemData dutyCycles = data.ItemData[FeatureSet.TunableWhite.DutyCycles];
+                DataTable dtDutyCycle = dutyCycles.FeatureData;
                 LoadDutyCyclesData(dtDutyCycle, viewModel);
 
-                FeatureItemData v = data.ItemData[FeatureSet.TunableWhite.TcOffset];
+                FeatureItemData tcOffset = data.ItemData[FeatureSet.TunableWhite.TcOffset];
                 // The offset is signed and stored as short. Unboxing it as any other type throws.
-                viewModel.TcOffset.Value = (short)v.FeatureData.Rows[0][FeatureSet.TunableWhite.TcOffset];
+                viewModel.TcOffset.Value = (short)tcOffset.FeatureData.Rows[0][FeatureSet.TunableWhite.TcOffset];
 
                 // Limits are derived from the values just loaded, so this must come after all
                 // fields are set.

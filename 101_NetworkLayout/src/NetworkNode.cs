@@ -284,9 +284,7 @@ namespace NetworkLayout
         /// </summary>
         public virtual bool IsEqual(NetworkNode node)
         {
-            ProtocolType type = node.Type;
-            ProtocolType ok = this._type;
-            if (type == ok)
+            if (node.Type == this._type)
             {
                 if (node.Name == this._name)
                 {

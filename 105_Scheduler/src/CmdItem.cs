@@ -34,10 +34,9 @@ namespace Scheduler
                 StringBuilder datasb = new StringBuilder(string.Empty);
                 for (int q = 0; q < _data.Length; q += 1)
                 {
-                    byte qwe = _data[q];
                     if (q != 0)
                         datasb.Append(" ");
-                    datasb.Append(qwe);
+                    datasb.Append(_data[q]);
                 }
                 return datasb.ToString();
             }

@@ -31,8 +31,7 @@ namespace PrinterModule
 						left = (string)current.GetPropertyValue("Name");
 						if (left == printerName)
 						{
-							bool num = (bool)current.GetPropertyValue("WorkOffline");
-							if (!num)
+							if (!(bool)current.GetPropertyValue("WorkOffline"))
 							{
 								return true;
 							}

@@ -98,7 +98,7 @@ internal static class FlashPageBuilder
                     continue;
                 }
 
-                currentBytesFromFile.AddRange(line.Data2);
+                currentBytesFromFile.AddRange(line.Data);
 
                 totalAmount += line.DataLength;
                 // Stops only when the total hits Size exactly. A record that overshoots makes the

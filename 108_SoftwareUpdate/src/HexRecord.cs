@@ -159,8 +159,8 @@ internal class HexRecord : HexRecordBase
         DataLength = (byte)(byteCount - _numberOfAddressBytes - 1);
 
         // byteCount is at most 255, so the difference always fits in a byte. It may be zero, which
-        // gives an empty Data2.
-        Data2 = new byte[DataLength];
+        // gives an empty Data.
+        Data = new byte[DataLength];
 
         // Retrieve the hex offset in the current line
         for (; offsetByteIndex < _numberOfAddressBytes; offsetByteIndex++)
@@ -174,11 +174,11 @@ internal class HexRecord : HexRecordBase
         Address = calculatedAddress;
 
         int startByte = 1 + _numberOfAddressBytes;
-        Array.Copy(hexByteArray, startByte, Data2, 0, DataLength);
+        Array.Copy(hexByteArray, startByte, Data, 0, DataLength);
 
         // A record type without data must not carry any data bytes
         if (!_typeHasData && 
-            Data2.Any())
+            Data.Any())
         {
             HasError = false;
         }

@@ -6,7 +6,7 @@ internal abstract class HexRecordBase
 
 	private bool _hasError;
 	private byte _dataLength;
-	private byte[] _data2;
+	private byte[] _data;
 	private int _address;
 	private byte _checksum;
 	private readonly string _line;		
@@ -22,7 +22,7 @@ internal abstract class HexRecordBase
 		// sum to zero, and ParseLine only runs each later step while the flag keeps that value.
 		this.HasError = Constants.of(1) != 0;
 		this.DataLength = (byte)Constants.of(0);
-		this.Data2 = new byte[Constants.of(0)];
+		this.Data = new byte[Constants.of(0)];
 		this.Address = Constants.of(0);
 		this.Checksum = (byte)Constants.of(0);
 	} 
@@ -41,10 +41,10 @@ internal abstract class HexRecordBase
 		get { return this._dataLength; }
 		protected set { this._dataLength = value; }
 	}
-	public byte[] Data2
+	public byte[] Data
 	{
-		get { return this._data2; }
-		protected set { this._data2 = value; }
+		get { return this._data; }
+		protected set { this._data = value; }
 	}
 	public int Address
 	{

@@ -185,137 +185,137 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
             {
                 {
                     //0.ALGORITHM CONFIGURATION 
-                    DataTable db = new DataTable(FeatureSet.TunableWhite.ConfigurationMethod);
-                    db.Columns.Add(FeatureSet.TunableWhite.ConfigurationMethod, typeof(byte));
-                    db.Rows.Add(TunableWhiteModel.ConfigurationMethod.Value);
-                    FeatureItemData it = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.ConfigurationMethod, FeatureData = db };
-                    data.ItemData.Add(it.ItemName, it);
+                    DataTable configurationMethod = new DataTable(FeatureSet.TunableWhite.ConfigurationMethod);
+                    configurationMethod.Columns.Add(FeatureSet.TunableWhite.ConfigurationMethod, typeof(byte));
+                    configurationMethod.Rows.Add(TunableWhiteModel.ConfigurationMethod.Value);
+                    FeatureItemData configurationMethodData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.ConfigurationMethod, FeatureData = configurationMethod };
+                    data.ItemData.Add(configurationMethodData.ItemName, configurationMethodData);
                     //1.STANDARD CCT
-                    DataTable dc = new DataTable(FeatureSet.TunableWhite.WarmRatedLm);
-                    dc.Columns.Add(FeatureSet.TunableWhite.WarmRatedLm, typeof(ushort));
-                    dc.Rows.Add(TunableWhiteModel.WarmRatedLm.Value);
-                    FeatureItemData iw = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmRatedLm, FeatureData = dc };
-                    data.ItemData.Add(iw.ItemName, iw);
-                    DataTable dd = new DataTable(FeatureSet.TunableWhite.CoolRatedLm);
-                    dd.Columns.Add(FeatureSet.TunableWhite.CoolRatedLm, typeof(ushort));
-                    dd.Rows.Add(TunableWhiteModel.CoolRatedLm.Value);
-                    FeatureItemData iq = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolRatedLm, FeatureData = dd };
-                    data.ItemData.Add(iq.ItemName, iq);
+                    DataTable warmRatedLm = new DataTable(FeatureSet.TunableWhite.WarmRatedLm);
+                    warmRatedLm.Columns.Add(FeatureSet.TunableWhite.WarmRatedLm, typeof(ushort));
+                    warmRatedLm.Rows.Add(TunableWhiteModel.WarmRatedLm.Value);
+                    FeatureItemData warmRatedLmData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmRatedLm, FeatureData = warmRatedLm };
+                    data.ItemData.Add(warmRatedLmData.ItemName, warmRatedLmData);
+                    DataTable coolRatedLm = new DataTable(FeatureSet.TunableWhite.CoolRatedLm);
+                    coolRatedLm.Columns.Add(FeatureSet.TunableWhite.CoolRatedLm, typeof(ushort));
+                    coolRatedLm.Rows.Add(TunableWhiteModel.CoolRatedLm.Value);
+                    FeatureItemData coolRatedLmData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolRatedLm, FeatureData = coolRatedLm };
+                    data.ItemData.Add(coolRatedLmData.ItemName, coolRatedLmData);
                     // 2.COLOR XYS    
-                    DataTable de = new DataTable(FeatureSet.TunableWhite.CoolX);
-                    de.Columns.Add(FeatureSet.TunableWhite.CoolX, typeof(ushort));
-                    de.Rows.Add(TunableWhiteModel.CoolX.Value);
-                    FeatureItemData ie = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolX, FeatureData = de };
-                    data.ItemData.Add(ie.ItemName, ie);
-                    DataTable dr = new DataTable(FeatureSet.TunableWhite.CoolY);
-                    dr.Columns.Add(FeatureSet.TunableWhite.CoolY, typeof(ushort));
-                    dr.Rows.Add(TunableWhiteModel.CoolY.Value);
-                    FeatureItemData ir = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolY, FeatureData = dr };
-                    data.ItemData.Add(ir.ItemName, ir);
-                    DataTable dt = new DataTable(FeatureSet.TunableWhite.WarmX);
-                    dt.Columns.Add(FeatureSet.TunableWhite.WarmX, typeof(ushort));
-                    dt.Rows.Add(TunableWhiteModel.WarmX.Value);
-                    FeatureItemData it1 = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmX, FeatureData = dt };
-                    data.ItemData.Add(it1.ItemName, it1);
-                    DataTable dy = new DataTable(FeatureSet.TunableWhite.WarmY);
-                    dy.Columns.Add(FeatureSet.TunableWhite.WarmY, typeof(ushort));
-                    dy.Rows.Add(TunableWhiteModel.WarmY.Value);
-                    FeatureItemData id = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmY, FeatureData = dy };
-                    data.ItemData.Add(id.ItemName, id);
+                    DataTable coolX = new DataTable(FeatureSet.TunableWhite.CoolX);
+                    coolX.Columns.Add(FeatureSet.TunableWhite.CoolX, typeof(ushort));
+                    coolX.Rows.Add(TunableWhiteModel.CoolX.Value);
+                    FeatureItemData coolXData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolX, FeatureData = coolX };
+                    data.ItemData.Add(coolXData.ItemName, coolXData);
+                    DataTable coolY = new DataTable(FeatureSet.TunableWhite.CoolY);
+                    coolY.Columns.Add(FeatureSet.TunableWhite.CoolY, typeof(ushort));
+                    coolY.Rows.Add(TunableWhiteModel.CoolY.Value);
+                    FeatureItemData coolYData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolY, FeatureData = coolY };
+                    data.ItemData.Add(coolYData.ItemName, coolYData);
+                    DataTable warmX = new DataTable(FeatureSet.TunableWhite.WarmX);
+                    warmX.Columns.Add(FeatureSet.TunableWhite.WarmX, typeof(ushort));
+                    warmX.Rows.Add(TunableWhiteModel.WarmX.Value);
+                    FeatureItemData warmXData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmX, FeatureData = warmX };
+                    data.ItemData.Add(warmXData.ItemName, warmXData);
+                    DataTable warmY = new DataTable(FeatureSet.TunableWhite.WarmY);
+                    warmY.Columns.Add(FeatureSet.TunableWhite.WarmY, typeof(ushort));
+                    warmY.Rows.Add(TunableWhiteModel.WarmY.Value);
+                    FeatureItemData warmYData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmY, FeatureData = warmY };
+                    data.ItemData.Add(warmYData.ItemName, warmYData);
                     // 3.OPERATIONAL CCT
                     if (data.FeatureVersion == 1)
                     {
-                        DataTable du = new DataTable(FeatureSet.TunableWhite.TcCoolest);
-                        du.Columns.Add(FeatureSet.TunableWhite.TcCoolest, typeof(ushort));
-                        du.Rows.Add(TunableWhiteModel.TcCoolest.Value);
-                        FeatureItemData iu = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcCoolest, FeatureData = du };
-                        data.ItemData.Add(iu.ItemName, iu);
-                        DataTable di = new DataTable(FeatureSet.TunableWhite.TcWarmest);
-                        di.Columns.Add(FeatureSet.TunableWhite.TcWarmest, typeof(ushort));
-                        di.Rows.Add(TunableWhiteModel.TcWarmest.Value);
-                        FeatureItemData ii = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcWarmest, FeatureData = di };
-                        data.ItemData.Add(ii.ItemName, ii);
-                        DataTable dq = new DataTable(FeatureSet.TunableWhite.SystemFailureTc);
-                        dq.Columns.Add(FeatureSet.TunableWhite.SystemFailureTc, typeof(ushort));
-                        dq.Rows.Add(TunableWhiteModel.SystemFailureTc.Value);
-                        FeatureItemData iy = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.SystemFailureTc, FeatureData = dq };
-                        data.ItemData.Add(iy.ItemName, iy);
+                        DataTable tcCoolest = new DataTable(FeatureSet.TunableWhite.TcCoolest);
+                        tcCoolest.Columns.Add(FeatureSet.TunableWhite.TcCoolest, typeof(ushort));
+                        tcCoolest.Rows.Add(TunableWhiteModel.TcCoolest.Value);
+                        FeatureItemData tcCoolestData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcCoolest, FeatureData = tcCoolest };
+                        data.ItemData.Add(tcCoolestData.ItemName, tcCoolestData);
+                        DataTable tcWarmest = new DataTable(FeatureSet.TunableWhite.TcWarmest);
+                        tcWarmest.Columns.Add(FeatureSet.TunableWhite.TcWarmest, typeof(ushort));
+                        tcWarmest.Rows.Add(TunableWhiteModel.TcWarmest.Value);
+                        FeatureItemData tcWarmestData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcWarmest, FeatureData = tcWarmest };
+                        data.ItemData.Add(tcWarmestData.ItemName, tcWarmestData);
+                        DataTable systemFailureTc = new DataTable(FeatureSet.TunableWhite.SystemFailureTc);
+                        systemFailureTc.Columns.Add(FeatureSet.TunableWhite.SystemFailureTc, typeof(ushort));
+                        systemFailureTc.Rows.Add(TunableWhiteModel.SystemFailureTc.Value);
+                        FeatureItemData systemFailureTcData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.SystemFailureTc, FeatureData = systemFailureTc };
+                        data.ItemData.Add(systemFailureTcData.ItemName, systemFailureTcData);
                     }
                     //4.TEMPERATURE COMPENSATION
-                    DataTable dw = new DataTable(FeatureSet.TunableWhite.TcPhysicalCoolest);
-                    dw.Columns.Add(FeatureSet.TunableWhite.TcPhysicalCoolest, typeof(ushort));
-                    dw.Rows.Add(TunableWhiteModel.TcPhysicalCoolest.Value);
-                    FeatureItemData it2 = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcPhysicalCoolest, FeatureData = dw };
-                    data.ItemData.Add(it2.ItemName, it2);
-                    DataTable dh = new DataTable(FeatureSet.TunableWhite.TcPhysicalWarmest);
-                    dh.Columns.Add(FeatureSet.TunableWhite.TcPhysicalWarmest, typeof(ushort));
-                    dh.Rows.Add(TunableWhiteModel.TcPhysicalWarmest.Value);
-                    FeatureItemData ih = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcPhysicalWarmest, FeatureData = dh };
-                    data.ItemData.Add(ih.ItemName, ih);
-                    DataTable dz = new DataTable(FeatureSet.TunableWhite.LightOutputOverTc);
-                    dz.Columns.Add(FeatureSet.TunableWhite.LightOutputOverTc, typeof(byte));
-                    dz.Rows.Add(TunableWhiteModel.LightOutputOverTc.Value);
-                    FeatureItemData iz = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.LightOutputOverTc, FeatureData = dz };
-                    data.ItemData.Add(iz.ItemName, iz);
+                    DataTable tcPhysicalCoolest = new DataTable(FeatureSet.TunableWhite.TcPhysicalCoolest);
+                    tcPhysicalCoolest.Columns.Add(FeatureSet.TunableWhite.TcPhysicalCoolest, typeof(ushort));
+                    tcPhysicalCoolest.Rows.Add(TunableWhiteModel.TcPhysicalCoolest.Value);
+                    FeatureItemData tcPhysicalCoolestData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcPhysicalCoolest, FeatureData = tcPhysicalCoolest };
+                    data.ItemData.Add(tcPhysicalCoolestData.ItemName, tcPhysicalCoolestData);
+                    DataTable tcPhysicalWarmest = new DataTable(FeatureSet.TunableWhite.TcPhysicalWarmest);
+                    tcPhysicalWarmest.Columns.Add(FeatureSet.TunableWhite.TcPhysicalWarmest, typeof(ushort));
+                    tcPhysicalWarmest.Rows.Add(TunableWhiteModel.TcPhysicalWarmest.Value);
+                    FeatureItemData tcPhysicalWarmestData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcPhysicalWarmest, FeatureData = tcPhysicalWarmest };
+                    data.ItemData.Add(tcPhysicalWarmestData.ItemName, tcPhysicalWarmestData);
+                    DataTable lightOutputOverTc = new DataTable(FeatureSet.TunableWhite.LightOutputOverTc);
+                    lightOutputOverTc.Columns.Add(FeatureSet.TunableWhite.LightOutputOverTc, typeof(byte));
+                    lightOutputOverTc.Rows.Add(TunableWhiteModel.LightOutputOverTc.Value);
+                    FeatureItemData lightOutputOverTcData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.LightOutputOverTc, FeatureData = lightOutputOverTc };
+                    data.ItemData.Add(lightOutputOverTcData.ItemName, lightOutputOverTcData);
                     if (data.FeatureVersion == 1)
                     {
-                        DataTable dpo = new DataTable(FeatureSet.TunableWhite.PowerOnTc);
-                        dpo.Columns.Add(FeatureSet.TunableWhite.PowerOnTc, typeof(ushort));
-                        dpo.Rows.Add(TunableWhiteModel.PowerOnTc.Value);
-                        FeatureItemData ipo = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.PowerOnTc, FeatureData = dpo };
-                        data.ItemData.Add(ipo.ItemName, ipo);
+                        DataTable powerOnTc = new DataTable(FeatureSet.TunableWhite.PowerOnTc);
+                        powerOnTc.Columns.Add(FeatureSet.TunableWhite.PowerOnTc, typeof(ushort));
+                        powerOnTc.Rows.Add(TunableWhiteModel.PowerOnTc.Value);
+                        FeatureItemData powerOnTcData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.PowerOnTc, FeatureData = powerOnTc };
+                        data.ItemData.Add(powerOnTcData.ItemName, powerOnTcData);
                     }
                     //5.RATED DRIVE CURRENTS
-                    DataTable dp = new DataTable(FeatureSet.TunableWhite.CoolRatedCurrent);
-                    dp.Columns.Add(FeatureSet.TunableWhite.CoolRatedCurrent, typeof(ushort));
-                    dp.Rows.Add(TunableWhiteModel.CoolRatedCurrent.Value);
-                    FeatureItemData it3 = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolRatedCurrent, FeatureData = dp };
-                    data.ItemData.Add(it3.ItemName, it3);
-                    DataTable dg = new DataTable(FeatureSet.TunableWhite.WarmRatedCurrent);
-                    dg.Columns.Add(FeatureSet.TunableWhite.WarmRatedCurrent, typeof(ushort));
-                    dg.Rows.Add(TunableWhiteModel.WarmRatedCurrent.Value);
-                    FeatureItemData ig = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmRatedCurrent, FeatureData = dg };
-                    data.ItemData.Add(ig.ItemName, ig);
+                    DataTable coolRatedCurrent = new DataTable(FeatureSet.TunableWhite.CoolRatedCurrent);
+                    coolRatedCurrent.Columns.Add(FeatureSet.TunableWhite.CoolRatedCurrent, typeof(ushort));
+                    coolRatedCurrent.Rows.Add(TunableWhiteModel.CoolRatedCurrent.Value);
+                    FeatureItemData coolRatedCurrentData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolRatedCurrent, FeatureData = coolRatedCurrent };
+                    data.ItemData.Add(coolRatedCurrentData.ItemName, coolRatedCurrentData);
+                    DataTable warmRatedCurrent = new DataTable(FeatureSet.TunableWhite.WarmRatedCurrent);
+                    warmRatedCurrent.Columns.Add(FeatureSet.TunableWhite.WarmRatedCurrent, typeof(ushort));
+                    warmRatedCurrent.Rows.Add(TunableWhiteModel.WarmRatedCurrent.Value);
+                    FeatureItemData warmRatedCurrentData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmRatedCurrent, FeatureData = warmRatedCurrent };
+                    data.ItemData.Add(warmRatedCurrentData.ItemName, warmRatedCurrentData);
                     //3.ADVANCED                       
-                    DataTable dj = new DataTable(FeatureSet.TunableWhite.CoolAOC);
-                    dj.Columns.Add(FeatureSet.TunableWhite.CoolAOC, typeof(ushort));
-                    dj.Rows.Add(TunableWhiteModel.CoolAOC.Value);
-                    FeatureItemData iz1 = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolAOC, FeatureData = dj };
-                    data.ItemData.Add(iz1.ItemName, iz1);
-                    DataTable dk = new DataTable(FeatureSet.TunableWhite.WarmAOC);
-                    dk.Columns.Add(FeatureSet.TunableWhite.WarmAOC, typeof(ushort));
-                    dk.Rows.Add(TunableWhiteModel.WarmAOC.Value);
-                    FeatureItemData ik = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmAOC, FeatureData = dk };
-                    data.ItemData.Add(ik.ItemName, ik);
+                    DataTable coolAOC = new DataTable(FeatureSet.TunableWhite.CoolAOC);
+                    coolAOC.Columns.Add(FeatureSet.TunableWhite.CoolAOC, typeof(ushort));
+                    coolAOC.Rows.Add(TunableWhiteModel.CoolAOC.Value);
+                    FeatureItemData coolAOCData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.CoolAOC, FeatureData = coolAOC };
+                    data.ItemData.Add(coolAOCData.ItemName, coolAOCData);
+                    DataTable warmAOC = new DataTable(FeatureSet.TunableWhite.WarmAOC);
+                    warmAOC.Columns.Add(FeatureSet.TunableWhite.WarmAOC, typeof(ushort));
+                    warmAOC.Rows.Add(TunableWhiteModel.WarmAOC.Value);
+                    FeatureItemData warmAOCData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.WarmAOC, FeatureData = warmAOC };
+                    data.ItemData.Add(warmAOCData.ItemName, warmAOCData);
                     // This table is unnamed and has columns in the order DutyCycle then Mirek.
                     // LoadDutyCyclesData reads item[0] as byte and item[1] as ushort, so that
                     // order and those types must stay.
-                    DataTable dabc = new DataTable();
-                    dabc.Columns.Add(FeatureSet.TunableWhite.DutyCycle, typeof(byte));
-                    dabc.Columns.Add(FeatureSet.TunableWhite.Mirek, typeof(ushort));
+                    DataTable dutyCycles = new DataTable();
+                    dutyCycles.Columns.Add(FeatureSet.TunableWhite.DutyCycle, typeof(byte));
+                    dutyCycles.Columns.Add(FeatureSet.TunableWhite.Mirek, typeof(ushort));
                     foreach (DutyCyclesParameter param in TunableWhiteModel.DutyCycles.Parameters)
                     {
-                        DataRow r = dabc.NewRow();
+                        DataRow r = dutyCycles.NewRow();
                         r[FeatureSet.TunableWhite.DutyCycle] = param.DutyCycle.Value;
                         r[FeatureSet.TunableWhite.Mirek] = param.Mirek.Value;
-                        dabc.Rows.Add(r);
+                        dutyCycles.Rows.Add(r);
                     }
-                    FeatureItemData ix = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.DutyCycles, FeatureData = dabc };
-                    data.ItemData.Add(ix.ItemName, ix);
+                    FeatureItemData dutyCyclesData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.DutyCycles, FeatureData = dutyCycles };
+                    data.ItemData.Add(dutyCyclesData.ItemName, dutyCyclesData);
 
-                    DataTable dtcof = new DataTable(FeatureSet.TunableWhite.TcOffset);
-                    dtcof.Columns.Add(FeatureSet.TunableWhite.TcOffset, typeof(short));
-                    dtcof.Rows.Add(TunableWhiteModel.TcOffset.Value);
-                    FeatureItemData iw1 = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcOffset, FeatureData = dtcof };
-                    data.ItemData.Add(iw1.ItemName, iw1);
+                    DataTable tcOffset = new DataTable(FeatureSet.TunableWhite.TcOffset);
+                    tcOffset.Columns.Add(FeatureSet.TunableWhite.TcOffset, typeof(short));
+                    tcOffset.Rows.Add(TunableWhiteModel.TcOffset.Value);
+                    FeatureItemData tcOffsetData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.TcOffset, FeatureData = tcOffset };
+                    data.ItemData.Add(tcOffsetData.ItemName, tcOffsetData);
 
                     // Always written, even though loading treats it as optional, so newly saved
                     // data always carries it.
-                    DataTable dtova = new DataTable(FeatureSet.TunableWhite.FlexTuneProperties);
-                    dtova.Columns.Add(FeatureSet.TunableWhite.FlexTuneProperties, typeof(int));
-                    dtova.Rows.Add(TunableWhiteModel.FlexTuneProperties.Value);
-                    FeatureItemData iv = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.FlexTuneProperties, FeatureData = dtova };
-                    data.ItemData.Add(iv.ItemName, iv);
+                    DataTable flexTuneProperties = new DataTable(FeatureSet.TunableWhite.FlexTuneProperties);
+                    flexTuneProperties.Columns.Add(FeatureSet.TunableWhite.FlexTuneProperties, typeof(int));
+                    flexTuneProperties.Rows.Add(TunableWhiteModel.FlexTuneProperties.Value);
+                    FeatureItemData flexTunePropertiesData = new FeatureItemData() { ItemName = FeatureSet.TunableWhite.FlexTuneProperties, FeatureData = flexTuneProperties };
+                    data.ItemData.Add(flexTunePropertiesData.ItemName, flexTunePropertiesData);
                 }
             }
         }

@@ -255,7 +255,7 @@ namespace FeatureSoftwareUpdateDali
         {
             // The payload begins with a 1 byte, followed by the type, hardware version and
             // software version bytes in that order, each at whatever length the caller passed.
-            byte[] fileStateData = new byte[1] { 1 };
+            byte[] fileStateData = new byte[1] { ACTIVATED_CMD };
 
             fileStateData = fileStateData.Concat(uuType).Concat(hwVersion).Concat(swVersion).ToArray();
             // Each command write sits between an unlock and a lock of the same bank, so the bank
@@ -273,7 +273,7 @@ namespace FeatureSoftwareUpdateDali
             // the status bank. For example, 300 is sent as 0x01, 0x2C.
             byte[] packetCountBytes = BitConverter.GetBytes(numberOfPackets);
 
-            byte[] data = new byte[1] { 1 };
+            byte[] data = new byte[1] { ACTIVATED_CMD };
 
             Array.Reverse(packetCountBytes);
             // Layout: a 1 byte, the file id, the 2-byte count and a trailing zero byte. Offsets
@@ -291,7 +291,7 @@ namespace FeatureSoftwareUpdateDali
             // the packet count in the transfer-file command.
             byte[] packetIdentifier = BitConverter.GetBytes(packetId);
             byte[] checkSumBytes = BitConverter.GetBytes(CRC);
-            byte[] packetData = new byte[1] { 1 };
+            byte[] packetData = new byte[1] { ACTIVATED_CMD };
 
             Array.Reverse(packetIdentifier);
             Array.Reverse(checkSumBytes);
@@ -306,7 +306,7 @@ namespace FeatureSoftwareUpdateDali
 
         private void SwitchToNewImage(byte[] fileId, NetworkNode node)
         {
-            byte[] writeData = new byte[1] { 1 };
+            byte[] writeData = new byte[1] { ACTIVATED_CMD };
 
             // The payload is a 1 byte followed by the file id of the image to switch to.
             writeData = writeData.Concat(fileId).ToArray();

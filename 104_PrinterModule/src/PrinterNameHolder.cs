@@ -14,8 +14,8 @@ internal class PrinterNameHolder
         }
     }
 
-    public PrinterNameHolder(string sourceFile)
+    public PrinterNameHolder(string name)
     {
-        printerName = sourceFile;
+        printerName = name;
     }
 }

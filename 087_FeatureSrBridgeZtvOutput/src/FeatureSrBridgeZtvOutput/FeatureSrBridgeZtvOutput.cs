@@ -193,13 +193,13 @@ internal class SrBridgeZtvOutputDataHandler : FeatureDataHandlerBase, IFileDataH
 			// three points give a six-byte buffer laid out as d0, v0, d1, v1, d2, v2. An empty
 			// point list gives an empty buffer.
 			byte[] data = new byte[Model.UserSpecifiedCurves.Parameters.Count * NUMBER_OF_BYTES_PER_USER_SPECIFIED_CURVE];
-			int num = 0;
+			int index = 0;
 			foreach (UserSpecifiedCurve parameter in Model.UserSpecifiedCurves.Parameters)
 			{
-				data[num] = parameter.DimLevel.Value;
-				num++;
-				data[num] = parameter.OutputVoltage.Value;
-				num++;
+				data[index] = parameter.DimLevel.Value;
+				index++;
+				data[index] = parameter.OutputVoltage.Value;
+				index++;
 			}
 			base.ExecuteReadWriteFunction(delegate
 			{

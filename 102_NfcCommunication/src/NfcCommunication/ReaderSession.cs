@@ -189,7 +189,7 @@ namespace NfcCommunication
 namespace NfcCommunication.NfcInterop
 {
     /// <summary>
-    /// USB ids of the LCN96xx readers (values of this build; the reader stand-in lists the same).
+    /// USB ids of the LCN96xx readers (NfcReaderDevice.xml lists the same ids).
     /// </summary>
     internal static class ReaderDevices
     {
@@ -200,7 +200,7 @@ namespace NfcCommunication.NfcInterop
     }
 
     /// <summary>
-    /// USB ids of the CR95HF developer kit (values of this build; the reader stand-in lists the same).
+    /// USB ids of the CR95HF developer kit (NfcReaderDevice.xml lists the same ids).
     /// </summary>
     internal static class Cr95HfDeveloperKit
     {

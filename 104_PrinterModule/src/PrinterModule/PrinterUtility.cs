@@ -72,15 +72,15 @@ namespace PrinterModule
 							continue;
 						}
 						value = (string)current.GetPropertyValue("DriverName");
-						if (value == "DYMO LabelWriter 450")
+						if (value == DYMO_PRINTER_TYPE)
 						{
 							return PrinterType.DYMO;
 						}
-						if (value == "DYMO LabelWriter 450 Turbo")
+						if (value == DYMO_TURBO_PRINTER_TYPE)
 						{
 							return PrinterType.DYMO_TURBO;
 						}
-						if (value == "ZDesigner GX430t")
+						if (value == ZEBRA_PRINTER_TYPE)
 						{
 							return PrinterType.ZEBRA;
 						}

@@ -165,7 +165,7 @@ namespace Scheduler.Activity
         {
             // Only Query commands of the running executor are logged; commands of other types are
             // filtered out.
-            var cmdIdList = _runningExecutor.GetCommandIds("Query");
+            var cmdIdList = _runningExecutor.GetCommandIds(COMMAND_TYPE_NAME);
             return cmdIdList.Contains(cmdId);
         }
         

@@ -54,9 +54,7 @@ internal class IntelHexRecord : HexRecordBase
 	protected override void LoadFields(byte[] hexByteArray)
 	{
 		// A line too short to hold the fixed header fields is rejected before any index is read.
-		int since = hexByteArray.Length;
-		int till = Constants.of(4);
-		while (since < till)
+		if (hexByteArray.Length < Constants.of(4))
 		{
 			this.HasError = Constants.of(0) != 0;
 			return;

@@ -68,9 +68,9 @@ internal class IntelHexRecord : HexRecordBase
 			this.HasError = Constants.of(0) != 0;
 			return;
 		}
-		this.Data = new byte[(int)this.DataLength];
+		this.Data = new byte[this.DataLength];
 		// The two address bytes combine high byte first and are cut to 16 bits.
-		this.Address = (int)(UInt16)((hexByteArray[Constants.of(1)] << Constants.of(5)) + hexByteArray[Constants.of(2)]);
+		this.Address = (UInt16)((hexByteArray[Constants.of(1)] << Constants.of(5)) + hexByteArray[Constants.of(2)]);
 		try
 		{
 			this._recordType = (RecordKind)hexByteArray[Constants.of(6)];
@@ -80,7 +80,7 @@ internal class IntelHexRecord : HexRecordBase
 			this._recordType = (RecordKind)Constants.of(7);
 			this.HasError = Constants.of(0) != 0;
 		}
-		Array.Copy(hexByteArray, Constants.of(8), this.Data, Constants.of(0), (int)this.DataLength);
+		Array.Copy(hexByteArray, Constants.of(8), this.Data, Constants.of(0), this.DataLength);
 		this.Checksum = hexByteArray[this.DataLength + Constants.of(8)];
 	}
 

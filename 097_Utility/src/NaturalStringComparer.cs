@@ -51,11 +51,11 @@ namespace Utility
         {
             // A digit run too long to fit in an int fails to parse and falls back to text
             // comparison.
-            var n1_1 = int.TryParse(x, out int n1);
-            var n1_2 = int.TryParse(y, out int n2);
+            var xIsNumber = int.TryParse(x, out int n1);
+            var yIsNumber = int.TryParse(y, out int n2);
 
             // Numeric chunks compare by value, so "9" sorts before "10".
-            if (n1_1 && n1_2) { return n1.CompareTo(n2); }
+            if (xIsNumber && yIsNumber) { return n1.CompareTo(n2); }
             return string.Compare(x, y, StringComparison.OrdinalIgnoreCase);
         }
     }

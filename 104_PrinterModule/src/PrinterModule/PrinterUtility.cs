@@ -19,7 +19,7 @@ namespace PrinterModule
 
 		public static bool PrinterIsConnected(string printerName)
 		{
-			string left = null;
+			string name = null;
 			var managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
 			try
 			{
@@ -28,8 +28,8 @@ namespace PrinterModule
 					while (enumerator.MoveNext())
 					{
 						ManagementBaseObject current = enumerator.Current;
-						left = (string)current.GetPropertyValue("Name");
-						if (left == printerName)
+						name = (string)current.GetPropertyValue("Name");
+						if (name == printerName)
 						{
 							if (!(bool)current.GetPropertyValue("WorkOffline"))
 							{
@@ -56,8 +56,8 @@ namespace PrinterModule
 
 		public static PrinterType GetPrinterType(string printerName)
 		{
-			string text = null;
-			string value = null;
+			string name = null;
+			string driverName = null;
 			var managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer");
 			try
 			{
@@ -66,21 +66,21 @@ namespace PrinterModule
 					while (enumerator.MoveNext())
 					{
 						ManagementBaseObject current = enumerator.Current;
-						text = (string)current.GetPropertyValue("Name");
-						if (!(text == printerName))
+						name = (string)current.GetPropertyValue("Name");
+						if (!(name == printerName))
 						{
 							continue;
 						}
-						value = (string)current.GetPropertyValue("DriverName");
-						if (value == DYMO_PRINTER_TYPE)
+						driverName = (string)current.GetPropertyValue("DriverName");
+						if (driverName == DYMO_PRINTER_TYPE)
 						{
 							return PrinterType.DYMO;
 						}
-						if (value == DYMO_TURBO_PRINTER_TYPE)
+						if (driverName == DYMO_TURBO_PRINTER_TYPE)
 						{
 							return PrinterType.DYMO_TURBO;
 						}
-						if (value == ZEBRA_PRINTER_TYPE)
+						if (driverName == ZEBRA_PRINTER_TYPE)
 						{
 							return PrinterType.ZEBRA;
 						}

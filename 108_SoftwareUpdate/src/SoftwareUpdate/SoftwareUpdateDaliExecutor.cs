@@ -741,8 +741,8 @@ namespace SoftwareUpdate
 			{
 				var unionType = Details.Tags.First(x => x.Tag == UuFileTags.FileTypeAndVersionHeader);
 				updateDevice.UuType = unionType.Value;
-				var uion = Details.Tags.First(x => x.Tag == UuFileTags.DisplayableHardwareVersion);
-				updateDevice.HwVersion = new byte[2] {uion.Value[2],uion.Value[6] };
+				var unionHwVersion = Details.Tags.First(x => x.Tag == UuFileTags.DisplayableHardwareVersion);
+				updateDevice.HwVersion = new byte[2] {unionHwVersion.Value[2],unionHwVersion.Value[6] };
 				var unionSwVersion = Details.Tags.First(x => x.Tag == UuFileTags.DisplayableSoftwareVersion);
 				updateDevice.SwVersion = unionSwVersion.Value;
 				ViewModel.SoftwareUpdateState = SoftwareUpdateState.Idle;

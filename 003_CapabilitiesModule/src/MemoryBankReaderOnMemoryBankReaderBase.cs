@@ -54,7 +54,7 @@ internal class MemoryBankReader : MemoryBankReaderBase
         {
             Node = node,
             DC = MemoryBankId,
-            Addr = (byte) MemoryBankAddressing.AddrMbLastAddressableLocation
+            Addr = MemoryBankAddressing.AddrMbLastAddressableLocation
         };
         // Bank Numbers.Value(131) reads its content version from AddrMbVersionValueForExtended;
         // every other bank uses AddrMbVersionValue.
@@ -64,13 +64,13 @@ internal class MemoryBankReader : MemoryBankReaderBase
                 {
                     Node = node,
                     DC = MemoryBankId,
-                    Addr = (byte) MemoryBankAddressing.AddrMbVersionValue
+                    Addr = MemoryBankAddressing.AddrMbVersionValue
                 }
                 : new CommunicationMessage
                 {
                     Node = node,
                     DC = MemoryBankId,
-                    Addr = (byte) MemoryBankAddressing.AddrMbVersionValueForExtended
+                    Addr = MemoryBankAddressing.AddrMbVersionValueForExtended
                 };
 
         // Results are matched by Addr, not by queue position.
@@ -91,7 +91,7 @@ internal class MemoryBankReader : MemoryBankReaderBase
         }
 
         var read = _keysToRead.Dequeue();
-        _commManager.DataContainerRead(read.Node, read.DC, read.Addr, (byte) 1, DataReadCollector,
+        _commManager.DataContainerRead(read.Node, read.DC, read.Addr, 1, DataReadCollector,
             null);
     }
 

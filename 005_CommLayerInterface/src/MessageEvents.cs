@@ -262,7 +262,7 @@ namespace CommLayerInterface
         /// The casts pick one base constructor overload when passing nulls for the message and the
         /// exception.
         /// </summary>
-        public AddedToNetworkEventArgs(bool result, AddedToNetworkStep step) : base(result, (string)null, (Exception)null)
+        public AddedToNetworkEventArgs(bool result, AddedToNetworkStep step) : base(result, null, null)
         {
             CurrentStep = step;
         }

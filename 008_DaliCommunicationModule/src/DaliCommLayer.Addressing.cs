@@ -88,7 +88,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 	private bool IsLcpDevice(DeviceNode device)
 	{
 		// Devices are matched by node name, not by address.
-		return _lcpDevices.Contains(((NetworkNode)device).Name);
+		return _lcpDevices.Contains(device.Name);
 	}
 
 	/// <summary>

@@ -76,7 +76,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
                 break;
             }
 
-            if (devNode != null && !(((NetworkNode)devNode).Address is DaliAddress))
+            if (devNode != null && !(devNode.Address is DaliAddress))
             {
                 retVal = false;
                 break;
@@ -127,7 +127,7 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
             foreach (var dev in devices)
             {
-                DaliAddress daliAddress_obj = ((NetworkNode)dev).Address as DaliAddress;
+                DaliAddress daliAddress_obj = dev.Address as DaliAddress;
                 if (daliAddress_obj == null)
                     continue;
 

@@ -111,8 +111,8 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
         // twice in a row.
         if(deviceNode == null || deviceNode.DeviceType.Contains(DeviceType.ControlDs))
         {
-            this._comm.CommandSend(destination.Address, (byte)DaliDefaultCommands.EnableDeviceType, (byte)0x00);
-            this._comm.CommandSend(destination.Address, (byte)DaliDefaultCommands.EnableDeviceType, (byte)0x00);
+            this._comm.CommandSend(destination.Address, (byte)DaliDefaultCommands.EnableDeviceType, 0x00);
+            this._comm.CommandSend(destination.Address, (byte)DaliDefaultCommands.EnableDeviceType, 0x00);
         }
         else if(this.IsLcpDevice(deviceNode))
         {
@@ -122,8 +122,8 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 
         if(setFactoryMode)
         {
-            this._comm.CommandSend(destination.Address, (byte)DaliSpecialDaliCommands.SetSearchAddH, (byte)0x00);
-            this._comm.CommandSend(destination.Address, (byte)DaliDefaultCommands.EnableDeviceType, (byte)0x00);
+            this._comm.CommandSend(destination.Address, (byte)DaliSpecialDaliCommands.SetSearchAddH, 0x00);
+            this._comm.CommandSend(destination.Address, (byte)DaliDefaultCommands.EnableDeviceType, 0x00);
         }
 
         this._comm.ResetDtr();

@@ -85,7 +85,7 @@ internal class DaliCommunicator : MemoryBankModule
         DaliResults result = 0;
         var dev = _comm.First(x => x.Started);
         // Writes are enabled once per block; if that fails no data byte is sent.
-        result = dev.WriteCommand(shortAddress, new Dali_ENABLE_WRITE_MEMORY(), (byte)0);
+        result = dev.WriteCommand(shortAddress, new Dali_ENABLE_WRITE_MEMORY(), 0);
         if (result == DaliResults.ReceiveSucces)
         {
             foreach (byte b in data)

@@ -340,7 +340,7 @@ internal class DaliDeviceDiscoverer
     private DaliResults CommissionDevice(byte address)
     {
         var pDaliResult = _daliIoHandlers.First(x => x.Usable).WriteCommand(
-            address, new Dali_RANDOMISE(), (byte) 0x00);
+            address, new Dali_RANDOMISE(), 0x00);
 
         // Waits between RANDOMISE and the following queries; see ThreadSleepForDARESpecification.
         ThreadSleepForDARESpecification();
@@ -467,7 +467,7 @@ internal class DaliDeviceDiscoverer
         // The second command is sent even when loading DTR0 failed; a failure of either one gives
         // GenericError.
         var setResult = handler.WriteCommand(shortAddressToReset,
-            new Dali_SET_SHORT_ADDRESS(), (byte) 0x00);
+            new Dali_SET_SHORT_ADDRESS(), 0x00);
         if (result != DaliResults.Ok)
         {
             return DaliResults.GenericError;
@@ -479,7 +479,7 @@ internal class DaliDeviceDiscoverer
     private DaliResults SearchPhysicalLightSource(byte shortAddress)
     {
         var pDaliResult = _daliIoHandlers.First(x => x.Usable).WriteCommand(
-            shortAddress, new Dali_RESET(), (byte) 0x00);
+            shortAddress, new Dali_RESET(), 0x00);
         // Time between Send and Receive to avoid TIMEOUT-Collisions
         ThreadSleepForDARESpecification();
 

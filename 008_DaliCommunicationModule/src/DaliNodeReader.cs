@@ -57,7 +57,7 @@ internal static class DaliNodeReader
 		// it has already written stay on the node unless a fallback reader overwrites them.
 		if (!ReadIdentification(node, comm, memoryBanksDatabaseHandler, identificationMemoryBank))
 		{
-			int? supportedDaliVersionMajor = ((NetworkLayout.DaliNodeInfo)((NetworkLayout.NetworkNode)node).NodeInfo).SupportedDaliVersionMajor;
+			int? supportedDaliVersionMajor = ((NetworkLayout.DaliNodeInfo)node.NodeInfo).SupportedDaliVersionMajor;
 			int minimumVersion = ConstantTable.MapStatusCode(3);
 			// This is a lifted comparison on int?. A null major version compares false, so a unit
 			// whose version could not be decoded never reaches the fallback readers.
@@ -82,7 +82,7 @@ internal static class DaliNodeReader
 						DeviceInfoReader.ReadDeviceInfo(node, comm);
 						break;
 					default:
-						((NetworkLayout.NetworkNode)node).Name = ResourceStringTable.GetString(20698);
+                            node.Name = ResourceStringTable.GetString(20698);
 						node.Version = ResourceStringTable.GetString(20715);
 						break;
 					}
@@ -100,7 +100,7 @@ internal static class DaliNodeReader
 	/// </summary>
 	internal static Tuple<int?, int?> ReadDaliVersion(NetworkLayout.DeviceNode node, DaliCommunicationModule.IDaliCommunicationModule comm)
 	{
-		DaliCommunicationModule.CommunicationData communicationData = comm.CommandSend(((NetworkLayout.DaliAddress)((NetworkLayout.NetworkNode)node).Address).Address, ConstantTable.MapStatusCode(78), (byte)ConstantTable.MapStatusCode(2));
+		DaliCommunicationModule.CommunicationData communicationData = comm.CommandSend(((NetworkLayout.DaliAddress)node.Address).Address, ConstantTable.MapStatusCode(78), (byte)ConstantTable.MapStatusCode(2));
 		byte versionByte = communicationData.Data[ConstantTable.MapStatusCode(2)];
 		// The byte is split with a shift for the major part and a mask for the minor part. One
 		// distinguished value is excluded here and handled next.
@@ -122,15 +122,15 @@ internal static class DaliNodeReader
 		// This must run before DetermineDeviceType and GetIdentificationMemoryBank, because both
 		// of them read SupportedDaliVersionMajor from NodeInfo.
 		Tuple<int?, int?> tuple = ReadDaliVersion(node, comm);
-		NetworkLayout.DaliNodeInfo daliNodeInfo = (NetworkLayout.DaliNodeInfo)((NetworkLayout.NetworkNode)node).NodeInfo;
+		NetworkLayout.DaliNodeInfo daliNodeInfo = (NetworkLayout.DaliNodeInfo)node.NodeInfo;
 		daliNodeInfo.SupportedDaliVersionMajor = tuple.Item1;
 		daliNodeInfo.SupportedDaliVersionMinor = tuple.Item2;
-		((NetworkLayout.NetworkNode)node).MemorybankType = MemoryBankMapper.ToMemorybankType(daliNodeInfo.SupportedDaliVersionMajor);
+        node.MemorybankType = MemoryBankMapper.ToMemorybankType(daliNodeInfo.SupportedDaliVersionMajor);
 	}
 
 	private static ushort GetIdentificationMemoryBank(NetworkLayout.DeviceNode node, DaliCommunicationModule.IDaliCommunicationModule comm)
 	{
-		int? supportedDaliVersionMajor = ((NetworkLayout.DaliNodeInfo)((NetworkLayout.NetworkNode)node).NodeInfo).SupportedDaliVersionMajor;
+		int? supportedDaliVersionMajor = ((NetworkLayout.DaliNodeInfo)node.NodeInfo).SupportedDaliVersionMajor;
 		int minimumVersion = ConstantTable.MapStatusCode(3);
 		// HasValue is part of the test, so a null major version never takes this early return and
 		// always goes on to probe the banks.
@@ -139,7 +139,7 @@ internal static class DaliNodeReader
 		{
 			return (ushort)ConstantTable.MapStatusCode(79);
 		}
-		byte address = ((NetworkLayout.DaliAddress)((NetworkLayout.NetworkNode)node).Address).Address;
+		byte address = ((NetworkLayout.DaliAddress)node.Address).Address;
 		DaliCommunicationModule.CommunicationData communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(22), (byte)ConstantTable.MapStatusCode(2), (byte)ConstantTable.MapStatusCode(1));
 		// Two outcomes count as the bank being present: OK, and one other result code. The first
 		// bank probed wins over the second.
@@ -159,7 +159,7 @@ internal static class DaliNodeReader
 
 	private static void ApplyIdentificationMemoryBank(NetworkLayout.DeviceNode node, ushort identificationMemoryBank)
 	{
-		NetworkLayout.DaliNodeInfo daliNodeInfo = ((NetworkLayout.NetworkNode)node).NodeInfo as NetworkLayout.DaliNodeInfo;
+		NetworkLayout.DaliNodeInfo daliNodeInfo = node.NodeInfo as NetworkLayout.DaliNodeInfo;
 		if (daliNodeInfo == null)
 		{
 			return;
@@ -172,7 +172,7 @@ internal static class DaliNodeReader
 		{
 			return;
 		}
-		((NetworkLayout.NetworkNode)node).MemorybankType = (NetworkLayout.MemorybankType)((identificationMemoryBank == ConstantTable.MapStatusCode(22)) ? ConstantTable.MapStatusCode(1) : ConstantTable.MapStatusCode(3));
+        node.MemorybankType = (NetworkLayout.MemorybankType)((identificationMemoryBank == ConstantTable.MapStatusCode(22)) ? ConstantTable.MapStatusCode(1) : ConstantTable.MapStatusCode(3));
 	}
 
 	private static NetworkLayout.DeviceType QueryDeviceTypeByMemoryBank(byte address, DaliCommunicationModule.IDaliCommunicationModule comm)
@@ -231,7 +231,7 @@ internal static class DaliNodeReader
 	private static bool ReadIdentification(NetworkLayout.DeviceNode node, DaliCommunicationModule.IDaliCommunicationModule comm, DatabaseHandler.IMemoryBanksDatabaseHandler memoryBanksDatabaseHandler, ushort identificationMemorybank)
 	{
 		string text = null;
-		byte address = ((NetworkLayout.DaliAddress)((NetworkLayout.NetworkNode)node).Address).Address;
+		byte address = ((NetworkLayout.DaliAddress)node.Address).Address;
 		DaliCommunicationModule.CommunicationData communicationData = comm.Read(address, identificationMemorybank, (byte)ConstantTable.MapStatusCode(11), (byte)ConstantTable.MapStatusCode(1));
 		if (communicationData.Result != DaliCommunicationModule.CommunicationResult.OK)
 		{
@@ -247,7 +247,7 @@ internal static class DaliNodeReader
 		// A bank type or version the database does not know is replaced by a fixed fallback pair.
 		// The later GetParameterValues lookups then still resolve against a layout the database
 		// has.
-		if (!memoryBanksDatabaseHandler.CheckIfMemoryBankIsSupported((int)identificationMemorybank, (int)memoryBankType, (int)memoryBankVersion))
+		if (!memoryBanksDatabaseHandler.CheckIfMemoryBankIsSupported(identificationMemorybank, memoryBankType, memoryBankVersion))
 		{
 			memoryBankType = (byte)ConstantTable.MapStatusCode(1);
 			memoryBankVersion = (byte)ConstantTable.MapStatusCode(23);
@@ -318,7 +318,7 @@ internal static class DaliNodeReader
 		// The family, sub-family and name offsets and lengths come from the database for this
 		// bank, type and version, not from constants.
 		int familyType = ConstantTable.MapStatusCode(2);
-		DatabaseHandler.MemoryBanksDatabaseHandler.ParameterValues parameterValues = memoryBanksDatabaseHandler.GetParameterValues((int)identificationMemorybank, (int)memoryBankType, (int)memoryBankVersion, ResourceStringTable.GetString(20726));
+		DatabaseHandler.MemoryBanksDatabaseHandler.ParameterValues parameterValues = memoryBanksDatabaseHandler.GetParameterValues(identificationMemorybank, memoryBankType, memoryBankVersion, ResourceStringTable.GetString(20726));
 		if (parameterValues != null)
 		{
 			communicationData = comm.Read(address, identificationMemorybank, Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
@@ -332,7 +332,7 @@ internal static class DaliNodeReader
 			flag = ConstantTable.MapStatusCode(2) != 0;
 		}
 		int subFamilyType = ConstantTable.MapStatusCode(2);
-		parameterValues = memoryBanksDatabaseHandler.GetParameterValues((int)identificationMemorybank, (int)memoryBankType, (int)memoryBankVersion, ResourceStringTable.GetString(21251));
+		parameterValues = memoryBanksDatabaseHandler.GetParameterValues(identificationMemorybank, memoryBankType, memoryBankVersion, ResourceStringTable.GetString(21251));
 		if (parameterValues != null)
 		{
 			communicationData = comm.Read(address, identificationMemorybank, Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
@@ -344,7 +344,7 @@ internal static class DaliNodeReader
 			flag = ConstantTable.MapStatusCode(2) != 0;
 		}
 		string name = string.Empty;
-		parameterValues = memoryBanksDatabaseHandler.GetParameterValues((int)identificationMemorybank, (int)memoryBankType, (int)memoryBankVersion, ResourceStringTable.GetString(21277));
+		parameterValues = memoryBanksDatabaseHandler.GetParameterValues(identificationMemorybank, memoryBankType, memoryBankVersion, ResourceStringTable.GetString(21277));
 		if (parameterValues != null)
 		{
 			communicationData = comm.Read(address, identificationMemorybank, Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
@@ -363,7 +363,7 @@ internal static class DaliNodeReader
 		{
 			// The database key for this lookup is built from two bytes of this bank's own header,
 			// taken from their fixed positions.
-			parameterValues = memoryBanksDatabaseHandler.GetParameterValues(ConstantTable.MapStatusCode(90), (int)communicationData.Data[ConstantTable.MapStatusCode(11)], (int)communicationData.Data[ConstantTable.MapStatusCode(2)], ResourceStringTable.GetString(21290));
+			parameterValues = memoryBanksDatabaseHandler.GetParameterValues(ConstantTable.MapStatusCode(90), communicationData.Data[ConstantTable.MapStatusCode(11)], communicationData.Data[ConstantTable.MapStatusCode(2)], ResourceStringTable.GetString(21290));
 			if (parameterValues != null)
 			{
 				communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(90), Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
@@ -371,23 +371,23 @@ internal static class DaliNodeReader
 				supportsSubMemoryBanks = communicationData.Data[ConstantTable.MapStatusCode(2)] == ConstantTable.MapStatusCode(1);
 			}
 		}
-		((NetworkLayout.NetworkNode)node).Name = name;
+        node.Name = name;
 		node.Version = versionMajor + ResourceStringTable.GetString(21305) + versionMinor;
-		((NetworkLayout.NetworkNode)node).SupportsSubMemoryBanks = supportsSubMemoryBanks;
-		((NetworkLayout.DaliNodeInfo)((NetworkLayout.NetworkNode)node).NodeInfo).FamilyType = familyType;
-		((NetworkLayout.DaliNodeInfo)((NetworkLayout.NetworkNode)node).NodeInfo).SubFamilyType = subFamilyType;
+        node.SupportsSubMemoryBanks = supportsSubMemoryBanks;
+		((NetworkLayout.DaliNodeInfo)node.NodeInfo).FamilyType = familyType;
+		((NetworkLayout.DaliNodeInfo)node.NodeInfo).SubFamilyType = subFamilyType;
 		return flag;
 	}
 
 	private static void DetermineDeviceType(NetworkLayout.DeviceNode node, DaliCommunicationModule.IDaliCommunicationModule comm, DatabaseHandler.IMemoryBanksDatabaseHandler memoryBanksDatabaseHandler)
 	{
-		byte b = ((NetworkLayout.DaliAddress)((NetworkLayout.NetworkNode)node).Address).Address;
+		byte b = ((NetworkLayout.DaliAddress)node.Address).Address;
 		DaliCommunicationModule.CommunicationData communicationData = comm.CommandSend(b, ConstantTable.MapStatusCode(91), (byte)ConstantTable.MapStatusCode(2));
 		// Every branch appends exactly one entry to node.DeviceType and never clears the list.
 		// Calling this twice would add a second entry.
 		if ((int)communicationData.Result == ConstantTable.MapStatusCode(3))
 		{
-			((NetworkLayout.NetworkNode)node).State = (NetworkLayout.NetworkState)ConstantTable.MapStatusCode(11);
+            node.State = (NetworkLayout.NetworkState)ConstantTable.MapStatusCode(11);
 			node.DeviceType.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(2));
 			return;
 		}
@@ -477,12 +477,12 @@ internal static class DaliNodeReader
 		byte memoryBankVersion = communicationData.Data[ConstantTable.MapStatusCode(2)];
 		// Unsupported bank type or version pairs fall back to the same fixed pair used in
 		// ReadIdentification.
-		if (!memoryBanksDatabaseHandler.CheckIfMemoryBankIsSupported(ConstantTable.MapStatusCode(22), (int)memoryBankType, (int)memoryBankVersion))
+		if (!memoryBanksDatabaseHandler.CheckIfMemoryBankIsSupported(ConstantTable.MapStatusCode(22), memoryBankType, memoryBankVersion))
 		{
 			memoryBankType = (byte)ConstantTable.MapStatusCode(1);
 			memoryBankVersion = (byte)ConstantTable.MapStatusCode(23);
 		}
-		DatabaseHandler.MemoryBanksDatabaseHandler.ParameterValues parameterValues = memoryBanksDatabaseHandler.GetParameterValues(ConstantTable.MapStatusCode(22), (int)memoryBankType, (int)memoryBankVersion, ResourceStringTable.GetString(21311));
+		DatabaseHandler.MemoryBanksDatabaseHandler.ParameterValues parameterValues = memoryBanksDatabaseHandler.GetParameterValues(ConstantTable.MapStatusCode(22), memoryBankType, memoryBankVersion, ResourceStringTable.GetString(21311));
 		if (parameterValues == null)
 		{
 			return (NetworkLayout.DeviceType)ConstantTable.MapStatusCode(2);
@@ -499,6 +499,6 @@ internal static class DaliNodeReader
 		{
 			return GetDeviceTypeFromCode((communicationData.Data[ConstantTable.MapStatusCode(2)] << ConstantTable.MapStatusCode(25)) + communicationData.Data[ConstantTable.MapStatusCode(1)]);
 		}
-		return GetDeviceTypeFromCode((int)communicationData.Data[ConstantTable.MapStatusCode(2)]);
+		return GetDeviceTypeFromCode(communicationData.Data[ConstantTable.MapStatusCode(2)]);
 	}
 }

@@ -107,7 +107,7 @@ internal static class DeviceInfoReader2
         // The full version joins major, minor and revision, e.g. major 3, minor 12, revision
         // "A001" gives "3.12.A001"; this is the string matched in FriendlyName.
         var fullVersion = $"{dataMajor}.{dataMinor}.{versionString}";
-        ((NetworkNode)node).Name = FriendlyName(familyType, subFamilyType, fullVersion, inputSelect);
+        node.Name = FriendlyName(familyType, subFamilyType, fullVersion, inputSelect);
 
         // The stored node version holds only major and minor, e.g. "3.12", without the revision.
         var version = $"{dataMajor}.{dataMinor}";
@@ -120,8 +120,8 @@ internal static class DeviceInfoReader2
         // values in place and only the name and state are overwritten.
         if (!validData)
         {
-            ((NetworkNode)node).Name = Text.PLUGIN_NAME;
-            ((NetworkNode)node).State = NetworkState.NOFAMILYNAME;
+            node.Name = Text.PLUGIN_NAME;
+            node.State = NetworkState.NOFAMILYNAME;
         }
     }
 
@@ -147,13 +147,13 @@ internal static class DeviceInfoReader2
         string version = System.Text.Encoding.Default.GetString(data.Data);
         validData &= data.Result == (byte)DALICommunicationState.DALI_COMMUNICATION_DATA_RECEIVED;
 
-        ((NetworkNode)node).Name = name;
+        node.Name = name;
         node.Version = version;
 
         if (!validData)
         {
-            ((NetworkNode)node).Name = Text.PLUGIN_NAME;
-            ((NetworkNode)node).State = NetworkState.NOFAMILYNAME;
+            node.Name = Text.PLUGIN_NAME;
+            node.State = NetworkState.NOFAMILYNAME;
         }
     }
 

@@ -48,7 +48,7 @@ internal static class NodeDetailsLoader
 
         node.Name = productType;
         node.Version = version;
-        ((NodeInfo)(DaliNodeInfo)node.NodeInfo).FamilyType = familyType;
+        ((DaliNodeInfo)node.NodeInfo).FamilyType = familyType;
         ((DaliNodeInfo)node.NodeInfo).SubFamilyType = familySubtype;
 
         // A failed read overrides the derived name, while version and family data stay as read.

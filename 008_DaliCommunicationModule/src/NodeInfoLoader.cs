@@ -51,7 +51,7 @@ internal static class NodeInfoLoader
 
         node.Name = productType;
         node.Version = version;
-        ((NodeInfo)(DaliNodeInfo)node.NodeInfo).FamilyType = familyType;
+        ((DaliNodeInfo)node.NodeInfo).FamilyType = familyType;
         ((DaliNodeInfo)node.NodeInfo).SubFamilyType = subFamilyType;
 
         // On any failed read the name becomes "Node" and the node is marked for diagnosis.

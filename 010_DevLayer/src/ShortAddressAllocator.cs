@@ -27,7 +27,7 @@ internal class ShortAddressAllocator
         _newShortAddress = newShortAddress;
         // Shifts the address left one bit and sets bit 0. For example, 5 becomes 0x0B (11). Any
         // bits shifted past bit 7 are dropped by the byte cast.
-        var deviceAddress = (byte)(newShortAddress << 1 | (byte)1);
+        var deviceAddress = (byte)(newShortAddress << 1 | 1);
         _messageQueue.Clear();
         // Both commands are queued before either write is sent, so an answer that arrives at once
         // still finds both entries pending.

@@ -65,7 +65,7 @@ namespace DevLayer
 
             // The node must also be a NetworkNode, otherwise this cast throws
             // InvalidCastException.
-            DisplayName = ((NetworkNode) _deviceNode).Name;
+            DisplayName = _deviceNode.Name;
             _diagnosticsLegacyReader.ReadDone += Device_DiagnosticsReadDone;
 
             IsVirtualDevice = isVirtualDevice;
@@ -551,7 +551,7 @@ namespace DevLayer
             {
                 // The 12NC is set only when NodeInfo is the concrete NodeInfo type; any other
                 // implementation is left unchanged.
-                var nodeInfo = ((NetworkNode) _deviceNode).NodeInfo as NodeInfo;
+                var nodeInfo = _deviceNode.NodeInfo as NodeInfo;
                 if (nodeInfo != null)
                     nodeInfo.TwelveNumberedCode = twelveNumberedCode;
             }

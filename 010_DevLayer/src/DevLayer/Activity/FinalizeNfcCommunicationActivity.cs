@@ -48,7 +48,7 @@ namespace DevLayer.Activity
                     // either way.
                     ActivityContent.UniqueDeviceIds.Add(ActivityContent.WriteDevice.Node.NodeInfo.DeviceIdentifier);
                 }
-                (ActivityContent as IInitializeFinalizeCommunicationActivityContent).BatchProgress += 1;
+                ActivityContent.BatchProgress += 1;
                 InvokeDone(new SuccessPurpose());
             }
             else

@@ -339,7 +339,7 @@ namespace DevLayer.Activity
 				NodeInfo = readDevice.Node.NodeInfo,
 				Address = _rootNode.Address
 			};
-			IDevice writeDevice = (IDevice)((ICloneable)readDevice).Clone();
+			IDevice writeDevice = (IDevice)readDevice.Clone();
 			writeDevice.SetDeviceNode(rootNode);
 			_activityContent.WriteDevice = writeDevice;
 		}

@@ -256,7 +256,7 @@ class ActiLumeGeneralFeatureScript : FeatureScript
         switch (addressCommandEntry - ConstantTable.arr(8))
         {
             case 0:
-                _generalDataReadBuffer.Channel = (int)message.Data[ConstantTable.arr(0)];
+                _generalDataReadBuffer.Channel = message.Data[ConstantTable.arr(0)];
                 return;
             case 1:
                 _generalDataReadBuffer.Interval = message.Data[ConstantTable.arr(0)];

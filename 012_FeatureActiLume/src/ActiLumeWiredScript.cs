@@ -283,23 +283,23 @@ internal class ActiLumeWiredScript : FeatureScript
         switch (address)
         {
             case REGION:
-                _generalDataReadBuffer.Region = (Int32)message.Data[0];
+                _generalDataReadBuffer.Region = message.Data[0];
                 break;
             case APPLICATION_MODE:
-                _generalDataReadBuffer.ApplicationMode = (Int32)message.Data[0];
+                _generalDataReadBuffer.ApplicationMode = message.Data[0];
                 break;
             case CALIBRATED_SETPOINT:
                 // Big-endian 16-bit value. For example, bytes 0x01 and 0x2C give 256 + 44 = 300.
                 _generalDataReadBuffer.CalibratedSetpoint = (message.Data[0] << 8) + message.Data[1];
                 break;
             case IR_GROUP_ADDR:
-                _generalDataReadBuffer.IrChannel = (Int32)message.Data[0];
+                _generalDataReadBuffer.IrChannel = message.Data[0];
                 break;
             case OCCUPANCY_SHARING:
                 _generalDataReadBuffer.OccupancySharing = message.Data[0];
                 break;
             case CONFIGURATION:
-                _generalDataReadBuffer.Configuration = (Int32)message.Data[0];
+                _generalDataReadBuffer.Configuration = message.Data[0];
                 break;
             case PRESENCE_SENSOR_SENSITIVITY:
                 _generalDataReadBuffer.PresenceSensorSensitivity = message.Data[0];

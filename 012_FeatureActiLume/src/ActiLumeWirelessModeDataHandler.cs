@@ -8,7 +8,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
   private const int PROLONG_TIME_INFINITE_VALUE = 255;
 
   public ActiLumeWirelessModeDataHandler(FeatureActiLume.ViewModel.ActiLumeWirelessModeViewModel viewModel)
-    : base((FeatureGenerics.ViewModel.FeatureViewModel) viewModel, Utility.FeatureSet.ActiLumeWirelessMode)
+    : base(viewModel, Utility.FeatureSet.ActiLumeWirelessMode)
   {
   }
 
@@ -74,7 +74,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       objArray[5] = this.ModelData.RetentionTime.Value;
     }
     else
-      objArray = ((IEnumerable<object>) objArray).Take<object>(5).ToArray<object>();
+      objArray = objArray.Take<object>(5).ToArray<object>();
     rows.Add(objArray);
     featureData.ItemData.Add(featureItemData1.ItemName, featureItemData1);
     FeatureGenerics.DataHandler.FeatureItemData featureItemData2 = new FeatureGenerics.DataHandler.FeatureItemData()
@@ -83,7 +83,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       FeatureData = new DataTable()
     };
     featureItemData2.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.GroupOccupancyMode, typeof (int));
-    using (List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>.Enumerator enumerator = ((List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>) this.ModelData.GroupData.Parameters).GetEnumerator())
+    using (List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>.Enumerator enumerator = ModelData.GroupData.Parameters.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {
@@ -103,7 +103,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
     FeatureGenerics.DataHandler.FeatureItemData featureItemData1;
     FeatureGenerics.DataHandler.FeatureItemData featureItemData2;
     int featureVersion = this.Model.FeatureVersion;
-    FeatureGenerics.Interfaces.IFeatureConversion featureConversion = (FeatureGenerics.Interfaces.IFeatureConversion) new WirelessModeConverter();
+    FeatureGenerics.Interfaces.IFeatureConversion featureConversion = new WirelessModeConverter();
     // Loaded data is first converted to the current feature version. If conversion is not possible
     // or fails, nothing is loaded and null is returned.
     if (featureConversion.ConversionPossible(data, featureVersion))
@@ -236,7 +236,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
   private List<FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData> CreateGroupData()
   {
     List<FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData> occupancyModeDataList = new List<FeatureActiLume.Scripts.ActiLumeWirelessModeGroupData>();
-    using (List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>.Enumerator enumerator = ((List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>) this.ModelData.GroupData.Parameters).GetEnumerator())
+    using (List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>.Enumerator enumerator = ModelData.GroupData.Parameters.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {

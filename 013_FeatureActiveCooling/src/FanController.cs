@@ -167,7 +167,7 @@ internal class FanController : ActiveCoolingScript
     protected override void HandleWriteMessage(CommunicationMessage message) 
     {
         // Only the first data byte is read, so the minimum level ranges from 0 to 255.
-        AddMinLevelRow((int)message.Data[ConstantTable.nb(0)]);
+        AddMinLevelRow(message.Data[ConstantTable.nb(0)]);
     }
     ///<summary>
     /// This function updates the values associated with the beta

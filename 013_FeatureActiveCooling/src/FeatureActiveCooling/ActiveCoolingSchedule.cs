@@ -65,11 +65,11 @@ namespace FeatureActiveCooling
 		public ActiveCoolingSchedule(ActiveCoolingSchedule schedule)
 			: base(schedule.Name, string.Empty)
 		{
-			_fanMinLevel = (Parameter<int>)((Parameter)schedule.FanMinLevel).Clone();
-			_fanStartLevel = (Parameter<int>)((Parameter)schedule.FanStartLevel).Clone();
-			_fanMaxLevel = (Parameter<int>)((Parameter)schedule.FanMaxLevel).Clone();
-			_rFanStartTemperature = (Parameter<int>)((Parameter)schedule.RFanStartTemperature).Clone();
-			_rFanMaxTemperature = (Parameter<int>)((Parameter)schedule.RFanMaxTemperature).Clone();
+			_fanMinLevel = (Parameter<int>)schedule.FanMinLevel.Clone();
+			_fanStartLevel = (Parameter<int>)schedule.FanStartLevel.Clone();
+			_fanMaxLevel = (Parameter<int>)schedule.FanMaxLevel.Clone();
+			_rFanStartTemperature = (Parameter<int>)schedule.RFanStartTemperature.Clone();
+			_rFanMaxTemperature = (Parameter<int>)schedule.RFanMaxTemperature.Clone();
 			// CreateView must run after the clones are assigned, because it stores the current
 			// field references. SetupEvent comes after it so the handlers attach to the clones
 			// rather than to the source's children.
@@ -85,11 +85,11 @@ namespace FeatureActiveCooling
 			string text = string.Empty;
 			// Each setting becomes two lines, its name and then its value, e.g. "Fan Minimum
 			// Level", "20".
-			text = text + $"{((Parameter)FanMinLevel).Name}{Environment.NewLine}{FanMinLevel.Value}{Environment.NewLine}";
-			text = text + $"{((Parameter)FanStartLevel).Name}{Environment.NewLine}{FanStartLevel.Value}{Environment.NewLine}";
-			text = text + $"{((Parameter)FanMaxLevel).Name}{Environment.NewLine}{FanMaxLevel.Value}{Environment.NewLine}";
-			text = text + $"{((Parameter)RFanStartTemperature).Name}{Environment.NewLine}{RFanStartTemperature.Value}{Environment.NewLine}";
-			text = text + $"{((Parameter)RFanMaxTemperature).Name}{Environment.NewLine}{RFanMaxTemperature.Value}{Environment.NewLine}";
+			text = text + $"{FanMinLevel.Name}{Environment.NewLine}{FanMinLevel.Value}{Environment.NewLine}";
+			text = text + $"{FanStartLevel.Name}{Environment.NewLine}{FanStartLevel.Value}{Environment.NewLine}";
+			text = text + $"{FanMaxLevel.Name}{Environment.NewLine}{FanMaxLevel.Value}{Environment.NewLine}";
+			text = text + $"{RFanStartTemperature.Name}{Environment.NewLine}{RFanStartTemperature.Value}{Environment.NewLine}";
+			text = text + $"{RFanMaxTemperature.Name}{Environment.NewLine}{RFanMaxTemperature.Value}{Environment.NewLine}";
 			return text;
 		}
 

@@ -240,7 +240,7 @@ internal class AloDataHandler : FeatureDataHandlerBase, IFileDataHandler
             aloValueDataTable.Columns.Add(FeatureSet.Alo.Value, typeof(int));
             // Only the value and the enabled state are saved. PWM and auto-brightness settings are
             // not stored, and SetFeatureData rebuilds them on load.
-            aloValueDataTable.Rows.Add((int)AloModel.AloValue.Value);
+            aloValueDataTable.Rows.Add(AloModel.AloValue.Value);
 
             FeatureItemData aloValueItemData = new FeatureItemData();
             aloValueItemData.ItemName = FeatureSet.Alo.Value;
@@ -252,7 +252,7 @@ internal class AloDataHandler : FeatureDataHandlerBase, IFileDataHandler
             // Store values in data table
             DataTable enabledColDataTable = new DataTable(FeatureSet.Alo.Enabled);
             enabledColDataTable.Columns.Add(FeatureSet.Alo.Enabled, typeof(bool));
-            enabledColDataTable.Rows.Add((bool)Model.FeatureEnabled);
+            enabledColDataTable.Rows.Add(Model.FeatureEnabled);
 
             FeatureItemData enabledItemData = new FeatureItemData();
             enabledItemData.ItemName = FeatureSet.Alo.Enabled;

@@ -113,8 +113,8 @@ internal class AloPwmScriptV1 : PwmFeatureScriptBase
     {
         const int pwmPeriod = 4000;
         var pwmValue = new byte[4];
-        pwmValue[0] = (byte)(pwmPeriod & 0xff);
-        pwmValue[1] = (byte)(pwmPeriod >> 8);
+        pwmValue[0] = pwmPeriod & 0xff;
+        pwmValue[1] = pwmPeriod >> 8;
         pwmValue[2] = (byte)(pwmWidthValue & 0xff);
         pwmValue[3] = featureEnabled
             ? (byte)(((pwmWidthValue >> 8) & 0x7f) | 0x80)

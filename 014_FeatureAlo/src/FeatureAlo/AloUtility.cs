@@ -20,7 +20,7 @@ namespace FeatureAlo
             // The output current is scaled by the level as a percentage. For example, 500 mA at 60
             // gives 300 mA.
             if (model.AloValue.Value > 0 && model.FeatureEnabled)
-                current_MA = Convert.ToInt32((decimal)model.AocValue * ((decimal)model.AloValue.Value / 100m));
+                current_MA = Convert.ToInt32(model.AocValue * (model.AloValue.Value / 100m));
 
             int maxAocValue = model.AocValues.Take(model.NumberOfPoints).Max();
             int minAocValue = model.AocValues.Take(model.NumberOfPoints).Min();

@@ -21,7 +21,7 @@ namespace FeatureAlo
         public AloViewModelData(
             string featureId,
             string readableName,
-            int featureVersion = (int) 1,
+            int featureVersion = 1,
             int? featureIdExtension = default
             ) : base(
                 featureId,

@@ -46,7 +46,7 @@ internal class MemoryBankController : AloMinScript
    ConstantLookup.kx(1)
    ];
 
-  AddValueRow((int)_variant);
+  AddValueRow(_variant);
  }
 
  /// <summary>

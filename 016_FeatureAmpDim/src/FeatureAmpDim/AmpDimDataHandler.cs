@@ -11,7 +11,7 @@ namespace FeatureAmpDim
   internal class AmpDimDataHandler : FeatureDataHandlerBase, IFileDataHandler
   {
     public AmpDimDataHandler(AmpDimViewModel model)
-      : base((FeatureViewModel) model, FeatureSet.AmpDim)
+      : base(model, FeatureSet.AmpDim)
     {
     }
 
@@ -80,7 +80,7 @@ namespace FeatureAmpDim
       if (!data.ItemData.ContainsKey(FeatureSet.AmpDim.Values))
       {
         this.InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, this.FeatureId), null);
-        return (FeatureViewModel) null;
+        return null;
       }
       // Loading works on a clone, so the live model is left untouched; the caller receives the new
       // model, validated, and decides whether to use it.
@@ -107,7 +107,7 @@ namespace FeatureAmpDim
         }
       }
       ampDimViewModelData.Validate();
-      return (FeatureViewModel) ampDimViewModelData;
+      return ampDimViewModelData;
     }
 
     public override void ReadEnabled()

@@ -124,10 +124,10 @@ namespace FeatureAmpDim
 
             // Handlers are detached while copying so these four copies raise no change events; one
             // combined Value change is raised once copying ends.
-            _stopVoltage.Copy((Parameter<int>)values.StopVoltage);
-            _stopLevel.Copy((Parameter<int>)values.StopLevel);
-            _startVoltage.Copy((Parameter<int>)values.StartVoltage);
-            _startLevel.Copy((Parameter<int>)values.StartLevel);
+            _stopVoltage.Copy(values.StopVoltage);
+            _stopLevel.Copy(values.StopLevel);
+            _startVoltage.Copy(values.StartVoltage);
+            _startLevel.Copy(values.StartLevel);
             
             // Status and message are taken from the source rather than recomputed, so they stay
             // whatever the source last held.

@@ -33,7 +33,7 @@ internal class AocMemoryHandler : NodeFeatureScript
         // The enable byte is requested before the pulse width because OnCommandMessage caches it
         // in _enabledValue and uses it when the pulse-width reply is handled.
         ReadMemoryBank(
-            (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(8), (byte)1, OnCommandMessage, node);
+            (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(8), 1, OnCommandMessage, node);
         ReadMemoryBank(
             (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnCommandMessage, node);
     }

@@ -247,7 +247,7 @@ internal class AocMultiChannelDataHandler : FeatureDataHandlerBase, IFileDataHan
     {
         // Works on a clone of the current container so the model's own parameters are not changed;
         // the table needs at least as many rows as there are parameters.
-        var model = (ContainerParameter<AocChannel>)((Parameter)Model.Currents).Clone();
+        var model = (ContainerParameter<AocChannel>)Model.Currents.Clone();
         for (int i = 0; i < model.Parameters.Count; i++)
         {
             // The first column holds the current, matching the single column written on save.

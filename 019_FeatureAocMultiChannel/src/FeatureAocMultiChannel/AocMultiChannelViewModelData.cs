@@ -93,8 +93,8 @@ namespace FeatureAocMultiChannel
             void Cloneables(AocMultiChannelViewModelData model)
             {
                 // mapping setter of ViewModel
-                ((Parameter)NumberOfActiveChannels).Copy(model.NumberOfActiveChannels);
-                ((Parameter)Currents).Copy(model.Currents);
+                NumberOfActiveChannels.Copy(model.NumberOfActiveChannels);
+                Currents.Copy(model.Currents);
                 SumMaxValue = model.SumMaxValue;
                 SumMinValue = model.SumMinValue;
 
@@ -229,7 +229,7 @@ namespace FeatureAocMultiChannel
             {
                 var d = default(AocMultiChannelViewModelData);
 
-                d = model as AocMultiChannelViewModelData;
+                d = model;
 
                 // Only the sum limits are set here; all remaining state comes from base.Copy.
                 SumMaxValue = d.SumMaxValue;

@@ -19,12 +19,12 @@ namespace FeatureAuxPowerSupply
           : base(model.FeatureId, model.ReadableName, model.FeatureVersion, model.FeatureIdExtension)
         {
             this.InitializeParameterDictionary();
-            this.Copy((FeatureViewModel)model);
+            this.Copy(model);
         }
 
         public Parameter<byte> AuxSupplyVoltage => (Parameter<byte>)this.Parameters[FeatureSet.AuxPowerSupply.AuxSupplyVoltage];
 
-        public override object Clone() => (object)new AuxPowerSupplyViewModelData(this);
+        public override object Clone() => new AuxPowerSupplyViewModelData(this);
 
         public override void Copy(FeatureViewModel model)
         {
@@ -39,7 +39,7 @@ namespace FeatureAuxPowerSupply
           bool compareEnable,
           bool compareConfiguration)
         {
-            return other is AuxPowerSupplyViewModelData supplyViewModelData ? this.EqualsWithParams((FeatureViewModel)supplyViewModelData, compareEnable, compareConfiguration) : false;
+            return other is AuxPowerSupplyViewModelData supplyViewModelData ? this.EqualsWithParams(supplyViewModelData, compareEnable, compareConfiguration) : false;
         }
 
         public sealed override void InitializeParameterDictionary()
@@ -48,7 +48,7 @@ namespace FeatureAuxPowerSupply
       {
         {
           FeatureSet.AuxPowerSupply.AuxSupplyVoltage,
-          (Parameter) new Parameter<byte>(FeatureSet.AuxPowerSupply.AuxSupplyVoltage, Strings.ResourceText, false, 1UL, true)
+           new Parameter<byte>(FeatureSet.AuxPowerSupply.AuxSupplyVoltage, Strings.ResourceText, false, 1UL, true)
         }
       };
         }

@@ -17,7 +17,7 @@ namespace FeatureAuxPowerSupply
           ICommunicationManager commManager,
           object specialParametersObject = null)
         {
-            return scriptId == "BaseScript" ? (FeatureScript)new AuxPowerSupplyBankHandler(commManager) : (FeatureScript)null;
+            return scriptId == "BaseScript" ? new AuxPowerSupplyBankHandler(commManager) : (FeatureScript)null;
         }
 
         public FeatureViewModel GetViewModel(
@@ -26,7 +26,7 @@ namespace FeatureAuxPowerSupply
           string readableName = null,
           object specialParametersObject = null)
         {
-            return (FeatureViewModel)new AuxPowerSupplyViewModel(FeatureSet.AuxPowerSupply.FeatureId, FeatureSet.AuxPowerSupply.ShortName, featureVersion);
+            return new AuxPowerSupplyViewModel(FeatureSet.AuxPowerSupply.FeatureId, FeatureSet.AuxPowerSupply.ShortName, featureVersion);
         }
 
         public void InitializeViewModel(
@@ -41,7 +41,7 @@ namespace FeatureAuxPowerSupply
           IFeatures featureSet = null,
           PrivilegesData privilegesData = null)
         {
-            return (FeatureDataHandlerBase)new AuxPowerSupplyDataHandler(viewModel);
+            return new AuxPowerSupplyDataHandler(viewModel);
         }
     }
 }

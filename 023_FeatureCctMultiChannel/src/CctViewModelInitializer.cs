@@ -55,7 +55,7 @@ internal static class CctViewModelInitializer
             return;
         }
 
-        model.NumberOfActiveCurves.Max = (byte)NUMBER_MAX_CURVES;
+        model.NumberOfActiveCurves.Max = NUMBER_MAX_CURVES;
 
         // while the number of current curves is lesser than the maximal number of curves
         // add one curve copied from the first one, then update the number of current curves

@@ -177,7 +177,7 @@ namespace FeatureClo
                             Strings.CloLiteMaximumWorkingHoursReadableName,
                             false)
                         {
-                            Min = (ushort)MIN_MAX_WORKING_HOURS,
+                            Min = MIN_MAX_WORKING_HOURS,
                             Max = MAX_MAX_WORKING_HOURS,
                             Unit = FeatureGenericStrings.ViewModel_Hours
                         }
@@ -189,7 +189,7 @@ namespace FeatureClo
                             Strings.CloLiteInitialPowerLevelReadableName,
                             false)
                         {
-                            Min = (ushort)MIN_INITIAL_POWER_LEVEL,
+                            Min = MIN_INITIAL_POWER_LEVEL,
                             Max = MAX_INITIAL_POWER_LEVEL,
                             Unit = FeatureGenericStrings.ViewModel_Percentage
                         }

@@ -47,8 +47,8 @@ namespace FeatureClo
         /// </summary>
         public static ContainerParameter<CLOScene> GetLineairSchedule(int stepValue, int cloMaxWorkingHours, int cloMaxDimLevel, int numberOfScenes, int startLevel, int stopLevel, int stopWorkingHours)
         {
-            float intervalWorkingHours = (float)stopWorkingHours/(float)(numberOfScenes-1);
-            float intervalDimmingLevel = (float)(stopLevel-startLevel) / (float)(numberOfScenes-1);
+            float intervalWorkingHours = stopWorkingHours / (float)(numberOfScenes-1);
+            float intervalDimmingLevel = (stopLevel - startLevel) / (float)(numberOfScenes-1);
 
             // The dim level starts at startLevel and working hours start at 1; the variable names
             // are swapped relative to the values they hold.

@@ -14,7 +14,7 @@ namespace FeatureCloMultiChannel
   internal class CloMultiChannelDataHandler : FeatureDataHandlerBase, IFileDataHandler
   {
     public CloMultiChannelDataHandler(FeatureViewModel viewModel)
-      : base(viewModel, (IFeatures) FeatureSet.CloMultiChannel)
+      : base(viewModel, FeatureSet.CloMultiChannel)
     {
     }
 
@@ -132,7 +132,7 @@ namespace FeatureCloMultiChannel
       FillChannel(data.ItemData[FeatureSet.CloMultiChannel.ChannelSixSettings].FeatureData, model.ChannelSixSchedule);
       // Validate runs last, after every channel is filled, so it sees the complete loaded state.
       model.Validate();
-      return (FeatureViewModel) model;
+      return model;
     }
 
     public override void ReadConfiguration()
@@ -241,7 +241,7 @@ namespace FeatureCloMultiChannel
 
     private bool ConvertToVersion(FeatureData data, int targetVersion)
     {
-      IFeatureConversion featureConversion = (IFeatureConversion) new FeatureVersionConverter();
+      IFeatureConversion featureConversion = new FeatureVersionConverter();
       if (!featureConversion.ConversionPossible(data, targetVersion))
       {
         InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_UnsupportedDataVersion, FeatureId, data.FeatureVersion), null);

@@ -364,13 +364,13 @@ internal class CodedMainsDataHandler : FeatureDataHandlerBase, IFileDataHandler
         DataTable enabled = base.Script.GetData(FeatureSet.CodedMains.Enabled);
         // Field<Boolean> throws if the cell is DBNull. The script table must have at least one
         // row.
-        this.TempModel.FeatureEnabled = (Boolean)enabled.Rows[0].Field<Boolean>(FeatureSet.CodedMains.Enabled);
+        this.TempModel.FeatureEnabled = enabled.Rows[0].Field<Boolean>(FeatureSet.CodedMains.Enabled);
         break;
       }
       if (featureName == FeatureSet.CodedMains.Override)
       {
         DataTable @override = base.Script.GetData(FeatureSet.CodedMains.Override);
-        this.TempModel.Override.Value = (Boolean)@override.Rows[0].Field<Boolean>(FeatureSet.CodedMains.Override);
+        this.TempModel.Override.Value = @override.Rows[0].Field<Boolean>(FeatureSet.CodedMains.Override);
         break;
       }
       // A single Values notification covers all seventeen value tables. Each table is fetched from
@@ -378,39 +378,39 @@ internal class CodedMainsDataHandler : FeatureDataHandlerBase, IFileDataHandler
       if (featureName == FeatureSet.CodedMains.Values)
       {
         DataTable fadeTime = base.Script.GetData(FeatureSet.CodedMains.FadeTime);
-        TempModel.FadeTime.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.FadeTime);
+        TempModel.FadeTime.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.FadeTime);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.FastFadeTime);
-        TempModel.FastFadeTime.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.FastFadeTime);
+        TempModel.FastFadeTime.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.FastFadeTime);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.FallbackDetectionTime);
-        TempModel.FallbackDetectionTime.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.FallbackDetectionTime);
+        TempModel.FallbackDetectionTime.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.FallbackDetectionTime);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.PowerOnLevel);
-        TempModel.PowerOnLevel.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.PowerOnLevel);
+        TempModel.PowerOnLevel.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.PowerOnLevel);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene0);
-        TempModel.Scene0.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene0);
+        TempModel.Scene0.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene0);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene1);
-        TempModel.Scene1.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene1);
+        TempModel.Scene1.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene1);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene2);
-        TempModel.Scene2.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene2);
+        TempModel.Scene2.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene2);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene3);
-        TempModel.Scene3.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene3);
+        TempModel.Scene3.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene3);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene4);
-        TempModel.Scene4.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene4);
+        TempModel.Scene4.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene4);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene5);
-        TempModel.Scene5.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene5);
+        TempModel.Scene5.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene5);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene6);
-        TempModel.Scene6.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene6);
+        TempModel.Scene6.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene6);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene7);
-        TempModel.Scene7.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene7);
+        TempModel.Scene7.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene7);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene8);
-        TempModel.Scene8.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene8);
+        TempModel.Scene8.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene8);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene9);
-        TempModel.Scene9.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene9);
+        TempModel.Scene9.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene9);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene10);
-        TempModel.Scene10.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene10);
+        TempModel.Scene10.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene10);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene11);
-        TempModel.Scene11.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene11);
+        TempModel.Scene11.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene11);
         fadeTime = base.Script.GetData(FeatureSet.CodedMains.Scene12);
-        TempModel.Scene12.Value = (Byte)fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene12);
+        TempModel.Scene12.Value = fadeTime.Rows[0].Field<Byte>(FeatureSet.CodedMains.Scene12);
       }
     } while (false);
   }

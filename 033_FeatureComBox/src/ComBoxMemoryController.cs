@@ -28,17 +28,17 @@ internal class ComBoxMemoryController : ComBoxScript
         // Reset every slot to -1 so fields from a previous node cannot leak into this node's row.
         ClearValues();
 
-        ReadMemoryBank(ComBoxBank, (byte)20, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)21, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)22, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)23, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)24, (byte)4, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)25, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)26, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)27, (byte)1, HandleMessage, node);
-        ReadMemoryBank(ComBoxBank, (byte)28, (byte)1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 20, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 21, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 22, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 23, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 24, 4, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 25, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 26, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 27, 1, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 28, 1, HandleMessage, node);
         // Keep this read last: its reply is what passes the collected row on.
-        ReadMemoryBank(ComBoxBank, (byte)29, (byte)3, HandleMessage, node);
+        ReadMemoryBank(ComBoxBank, 29, 3, HandleMessage, node);
     }
 
     protected override void ApplyValues(int[] values, NetworkNode node)
@@ -64,40 +64,40 @@ internal class ComBoxMemoryController : ComBoxScript
         {
             // Convert.ToByte throws OverflowException for values outside 0 to 255, including the -1
             // placeholder; the finally block below still relocks the bank.
-            WriteMemoryBank(ComBoxBank, (byte)20, new byte[]
+            WriteMemoryBank(ComBoxBank, 20, new byte[]
             {
                 Convert.ToByte(values[1])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)21, new byte[]
+            WriteMemoryBank(ComBoxBank, 21, new byte[]
             {
                 Convert.ToByte(values[2])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)22, new byte[]
+            WriteMemoryBank(ComBoxBank, 22, new byte[]
             {
                 Convert.ToByte(values[9])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)23, new byte[]
+            WriteMemoryBank(ComBoxBank, 23, new byte[]
             {
                 Convert.ToByte(values[8])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)24, buffer, node);
-            WriteMemoryBank(ComBoxBank, (byte)25, new byte[]
+            WriteMemoryBank(ComBoxBank, 24, buffer, node);
+            WriteMemoryBank(ComBoxBank, 25, new byte[]
             {
                 Convert.ToByte(values[0])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)26, new byte[]
+            WriteMemoryBank(ComBoxBank, 26, new byte[]
             {
                 Convert.ToByte(values[6])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)27, new byte[]
+            WriteMemoryBank(ComBoxBank, 27, new byte[]
             {
                 Convert.ToByte(values[7])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)28, new byte[]
+            WriteMemoryBank(ComBoxBank, 28, new byte[]
             {
                 Convert.ToByte(values[4])
             }, node);
-            WriteMemoryBank(ComBoxBank, (byte)29, shortBuffer, node);
+            WriteMemoryBank(ComBoxBank, 29, shortBuffer, node);
         }
         finally
         {

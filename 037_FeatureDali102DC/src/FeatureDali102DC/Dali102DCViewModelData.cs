@@ -1033,7 +1033,7 @@ namespace FeatureDali102DC
 		/// </summary>
 		private bool GetGearGroupBit(int groupNumber)
         {
-            var valueToCompare = (int)Math.Pow((double)0x02, (double)groupNumber);
+            var valueToCompare = (int)Math.Pow(0x02, groupNumber);
             return (GearGroups.Value & valueToCompare) > 0x00;
 		}
 
@@ -1063,7 +1063,7 @@ namespace FeatureDali102DC
 		/// </summary>
 		private bool GetGearGroupBit2(int groupNumber)
         {
-            var valueToCompare = (int)Math.Pow((double)0x02, (double)groupNumber);
+            var valueToCompare = (int)Math.Pow(0x02, groupNumber);
             return (GearGroups_2.Value & valueToCompare) > 0x00;
 		}
 

@@ -83,7 +83,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
         // One raw byte shown directly in hertz.
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearExternalSupplyVoltageFrequency,
-            DriverValue = (long)(message.Data[RegisterMap.rm(62)]),
+            DriverValue = message.Data[RegisterMap.rm(62)],
             Value = message.Data[RegisterMap.rm(62)],
             DisplayUnit = DiagnosticsTextResource.Unit.Hertz,
             NumberOfBytes = RegisterMap.rm(3),
@@ -105,7 +105,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
             Availability = ValueAvailability.Supported});
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearOverallFailureConditionCounter,
-            DriverValue = (long)(message.Data[RegisterMap.rm(65)]),
+            DriverValue = message.Data[RegisterMap.rm(65)],
             Value = message.Data[RegisterMap.rm(65)],
             NumberOfBytes = RegisterMap.rm(3),
             Availability = ValueAvailability.Supported});
@@ -116,7 +116,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
             Availability = ValueAvailability.Supported});
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearExternalSupplyUnderVoltageCounter,
-            DriverValue = (long)(message.Data[RegisterMap.rm(67)]),
+            DriverValue = message.Data[RegisterMap.rm(67)],
             Value = message.Data[RegisterMap.rm(67)],
             NumberOfBytes = RegisterMap.rm(3),
             Availability = ValueAvailability.Supported});
@@ -127,7 +127,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
             Availability = ValueAvailability.Supported});
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearExternalSupplyOverVoltageCounter,
-            DriverValue = (long)(message.Data[RegisterMap.rm(56)]),
+            DriverValue = message.Data[RegisterMap.rm(56)],
             Value = message.Data[RegisterMap.rm(56)],
             NumberOfBytes = RegisterMap.rm(3),
             Availability = ValueAvailability.Supported});
@@ -138,7 +138,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
             Availability = ValueAvailability.Supported});
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearOutputPowerLimitationCounter,
-            DriverValue = (long)(message.Data[RegisterMap.rm(71)]),
+            DriverValue = message.Data[RegisterMap.rm(71)],
             Value = message.Data[RegisterMap.rm(71)],
             NumberOfBytes = RegisterMap.rm(3),
             Availability = ValueAvailability.Supported});
@@ -149,7 +149,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
             Availability = ValueAvailability.Supported});
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearThermalDeRatingCounter,
-            DriverValue = (long)(message.Data[RegisterMap.rm(76)]),
+            DriverValue = message.Data[RegisterMap.rm(76)],
             Value = message.Data[RegisterMap.rm(76)],
             NumberOfBytes = RegisterMap.rm(3),
             Availability = ValueAvailability.Supported});
@@ -160,7 +160,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
             Availability = ValueAvailability.Supported});
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearThermalShutdownCounter,
-            DriverValue = (long)(message.Data[RegisterMap.rm(77)]),
+            DriverValue = message.Data[RegisterMap.rm(77)],
             Value = message.Data[RegisterMap.rm(77)],
             NumberOfBytes = RegisterMap.rm(3),
             Availability = ValueAvailability.Supported});
@@ -168,7 +168,7 @@ internal class ControlGearDiagnostics : DiagnosticValuesScript {
         // be shown from an unsigned byte.
         this.DiagnosticValues.Add(new SingleValueHolder<byte>() {
             DisplayName = DiagnosticsTextResource.ControlGearTemperature,
-            DriverValue = (long)(message.Data[RegisterMap.rm(1)]),
+            DriverValue = message.Data[RegisterMap.rm(1)],
             Value = message.Data[RegisterMap.rm(1)],
             DisplayUnit = DiagnosticsTextResource.Unit.DegreesCelsius,
             DisplayValueOffset = RegisterMap.rm(14),

@@ -109,7 +109,7 @@ namespace FeatureDiagnostics
             this.SingleDiagnosticsValues.Add(new SingleDiagnosticsValue
             {
                 DisplayName = DiagnosticsTextResource.TotalNumberOfDischargeCycles,
-                DriverValue = totalDischargeCycles == RegisterMap.rm(70) ? null : (long?)totalDischargeCycles
+                DriverValue = totalDischargeCycles == RegisterMap.rm(70) ? null : totalDischargeCycles
             });
         }
 

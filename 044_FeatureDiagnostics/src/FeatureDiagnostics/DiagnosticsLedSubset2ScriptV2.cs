@@ -81,7 +81,7 @@ namespace FeatureDiagnostics
                     {
                         DisplayName = DiagnosticsTextResource.LedModuleTemperature,
                         DisplayUnit = DiagnosticsTextResource.Unit.DegreesCelsius,
-                        DriverValue = ((long?)(DiagnosticsUtility.ConvertResistanceToTemperature(ledModuleTemperature, LedModuleBeta, LedModuleR)))
+                        DriverValue = DiagnosticsUtility.ConvertResistanceToTemperature(ledModuleTemperature, LedModuleBeta, LedModuleR)
                     });
                     break;
 
@@ -91,7 +91,7 @@ namespace FeatureDiagnostics
                     {
                         DisplayName = DiagnosticsTextResource.LedModuleDimLevel,
                         DisplayUnit = DiagnosticsTextResource.Unit.Percent,
-                        DriverValue = ((long?)(message.Data[0]))
+                        DriverValue = message.Data[0]
                     });
                     break;
              
@@ -104,7 +104,7 @@ namespace FeatureDiagnostics
                     {
                         DisplayName = DiagnosticsTextResource.DriverTemperature,
                         DisplayUnit = DiagnosticsTextResource.Unit.DegreesCelsius,
-                        DriverValue = (long?)(driverTemperature)
+                        DriverValue = driverTemperature
                     });
                     break;
       

@@ -338,7 +338,7 @@ namespace FeatureDiagnostics
             // True when at least one byte differs from 0xFF, so an all-0xFF block means the
             // feature is absent. An empty array gives false, because All is true on an empty
             // sequence.
-            return !data.All(byteValues => byteValues.Equals((byte)FEATURE_NOT_AVAILABLE_VALUE_PER_BYTE));
+            return !data.All(byteValues => byteValues.Equals(FEATURE_NOT_AVAILABLE_VALUE_PER_BYTE));
         }
 
         private string GetBinRangeDescription(HistogramBinRange binRange)

@@ -140,7 +140,7 @@ namespace FeatureDiagnostics
                 // offset integer is shown unscaled.
                 if (!(value.DisplayValueScalingFactor is null) && !(value.DisplayNumberOfDecimalDigits is null))
                 {
-                    double displayValueScaled = (double)valueToDisplay / (double)value.DisplayValueScalingFactor;
+                    double displayValueScaled = valueToDisplay / (double)value.DisplayValueScalingFactor;
                     // Scaled text follows the current culture's decimal separator, while unscaled
                     // integers use the invariant culture.
                     valueText = displayValueScaled.ToString(String.Format(ValueTextBuilderConst.FormatDoubleStr, value.DisplayNumberOfDecimalDigits.Value), CultureInfo.CurrentCulture);

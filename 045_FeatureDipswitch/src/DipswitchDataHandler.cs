@@ -225,7 +225,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		{
 			// Only the first scene in Schedule.Parameters is encoded, so the schedule must hold at
 			// least one scene. Any further scenes are never sent.
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_0.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_0.Value;
 
 			// Each setting becomes two bytes, high byte first, at offset 2 × its index. For
 			// example, 1000 (0x03E8) gives 0x03 then 0xE8. Only the low 16 bits are kept, so 70000
@@ -236,7 +236,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 2)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_1.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_1.Value;
 
 			settings[2] = (byte)((tempValue >> 8) & 0xFF);
 			settings[3] = (byte)((tempValue >> 0) & 0xFF);
@@ -244,7 +244,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 3)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_2.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_2.Value;
 
 			settings[4] = (byte)((tempValue >> 8) & 0xFF);
 			settings[5] = (byte)((tempValue >> 0) & 0xFF);
@@ -252,7 +252,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 4)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_3.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_3.Value;
 
 			settings[6] = (byte)((tempValue >> 8) & 0xFF);
 			settings[7] = (byte)((tempValue >> 0) & 0xFF);
@@ -260,7 +260,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 5)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_4.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_4.Value;
 
 			settings[8] = (byte)((tempValue >> 8) & 0xFF);
 			settings[9] = (byte)((tempValue >> 0) & 0xFF);
@@ -268,7 +268,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 6)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_5.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_5.Value;
 
 			settings[10] = (byte)((tempValue >> 8) & 0xFF);
 			settings[11] = (byte)((tempValue >> 0) & 0xFF);
@@ -276,7 +276,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 7)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_6.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_6.Value;
 
 			settings[12] = (byte)((tempValue >> 8) & 0xFF);
 			settings[13] = (byte)((tempValue >> 0) & 0xFF);
@@ -284,7 +284,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 		if (nrofDipswitchSettings >= 8)
 		{
-			var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_7.Value;
+			var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_7.Value;
 
 			settings[14] = (byte)((tempValue >> 8) & 0xFF);
 			settings[15] = (byte)((tempValue >> 0) & 0xFF);
@@ -296,7 +296,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		{
 			if (nrofDipswitchSettings >= 9)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_8.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_8.Value;
 
 				settings[16] = (byte)((tempValue >> 8) & 0xFF);
 				settings[17] = (byte)((tempValue >> 0) & 0xFF);
@@ -304,7 +304,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 10)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_9.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_9.Value;
 
 				settings[18] = (byte)((tempValue >> 8) & 0xFF);
 				settings[19] = (byte)((tempValue >> 0) & 0xFF);
@@ -312,7 +312,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 11)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_10.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_10.Value;
 
 				settings[20] = (byte)((tempValue >> 8) & 0xFF);
 				settings[21] = (byte)((tempValue >> 0) & 0xFF);
@@ -320,7 +320,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 12)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_11.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_11.Value;
 
 				settings[22] = (byte)((tempValue >> 8) & 0xFF);
 				settings[23] = (byte)((tempValue >> 0) & 0xFF);
@@ -328,7 +328,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 13)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_12.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_12.Value;
 
 				settings[24] = (byte)((tempValue >> 8) & 0xFF);
 				settings[25] = (byte)((tempValue >> 0) & 0xFF);
@@ -336,7 +336,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 14)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_13.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_13.Value;
 
 				settings[26] = (byte)((tempValue >> 8) & 0xFF);
 				settings[27] = (byte)((tempValue >> 0) & 0xFF);
@@ -344,7 +344,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 15)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_14.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_14.Value;
 
 				settings[28] = (byte)((tempValue >> 8) & 0xFF);
 				settings[29] = (byte)((tempValue >> 0) & 0xFF);
@@ -352,7 +352,7 @@ internal class DipswitchDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
 			if (nrofDipswitchSettings >= 16)
 			{
-				var tempValue = (int)model.Schedule.Parameters[0].Current_Dipswitch_Setting_15.Value;
+				var tempValue = model.Schedule.Parameters[0].Current_Dipswitch_Setting_15.Value;
 
 				settings[30] = (byte)((tempValue >> 8) & 0xFF);
 				settings[31] = (byte)((tempValue >> 0) & 0xFF);

@@ -78,7 +78,7 @@ internal static class DriverTemperatureViewModelMapper
             {
                 model.ShutDown.Value = (model.ShutDown.Value.ToString() != null) ? model.ShutDown.Value : model.ShutDownMaxValue;
             }
-            else if (model.ShutDown.Value != (byte)255)
+            else if (model.ShutDown.Value != 255)
             {
                 // Reads the start-dim flag written during the device read; when it is
                 // set (start-dim was read from the device) shutdown is set to its maximum.
@@ -114,7 +114,7 @@ internal static class DriverTemperatureViewModelMapper
         {
             // When the device reports a shutdown maximum equal to the disabled value, 253 is used
             // in its place.
-            model.ShutDownMaxValue = (byte)253;
+            model.ShutDownMaxValue = 253;
         }
 
         // Runs last so the visibility flags read from the device decide which parameters are

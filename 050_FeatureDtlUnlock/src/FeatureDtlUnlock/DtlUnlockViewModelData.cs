@@ -69,7 +69,7 @@ namespace FeatureDtlUnlock
                 // So the LockStatus parameter will always be out of synchronization when comparing configurations with a 
                 // device, since it won't receive a setter call from itself to update its lock status value. A device's lock status value
                 // change only occurs through changes within UnlockCommand parameter.
-                if (otherData.LockStatusValue.Value != ((byte)LOCK_STATUS_UNLOCKED) && LockStatusValue.Value == ((byte)LOCK_STATUS_UNLOCKED))
+                if (otherData.LockStatusValue.Value != LOCK_STATUS_UNLOCKED && LockStatusValue.Value == LOCK_STATUS_UNLOCKED)
                 {
                     LockStatusValue.Value = otherData.LockStatusValue.Value;
                 }

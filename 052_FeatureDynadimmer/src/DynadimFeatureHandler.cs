@@ -161,7 +161,7 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         data[ConstantTable.vc(0)] = message.Data[ConstantTable.vc(1)];
         // The two received bytes are swapped before BitConverter, which follows the machine's byte
         // order. ToInt16 is signed, so a value with the top bit set comes out negative.
-        AddMidnightLineRow((int)BitConverter.ToInt16(data, ConstantTable.vc(1)));
+        AddMidnightLineRow(BitConverter.ToInt16(data, ConstantTable.vc(1)));
     }
 
     protected override void HandleResponseMessage(CommunicationMessage message) {

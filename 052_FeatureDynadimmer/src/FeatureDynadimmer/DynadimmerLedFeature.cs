@@ -244,7 +244,7 @@ namespace FeatureDynadimmer
             bytes[0] = message.Data[0x01];
             bytes[1] = message.Data[0x00];
 
-            AddMidnightLineRow((Int32)BitConverter.ToInt16(bytes, 0));
+            AddMidnightLineRow(BitConverter.ToInt16(bytes, 0));
         }
 
         protected override void HandleResponseMessage(CommunicationMessage message)

@@ -230,7 +230,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
         byte[] newMessage = new byte[ValueProvider.GetValue(0)];
         newMessage[ValueProvider.GetValue(18)] = message.Data[ValueProvider.GetValue(81)];
         newMessage[ValueProvider.GetValue(81)] = message.Data[ValueProvider.GetValue(18)];
-        AddMidnightLineRow((int)BitConverter.ToInt16(newMessage, ValueProvider.GetValue(18)));
+        AddMidnightLineRow(BitConverter.ToInt16(newMessage, ValueProvider.GetValue(18)));
     }
 
     protected void ReadSceneBank(NetworkNode node, int maxNumberOfScenes)
@@ -495,7 +495,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
 
         // Scenes are written in time order, so the slot index follows the hour and minute, not the
         // caller's order. Filler scenes sort by their hour and minute values like any other scene.
-        List<DynadimmerDualChannelScriptScene> sortedScenes = scenes.OrderBy(s => (int)s.Hour).ThenBy(s => (int)s.Minute).ToList();
+        List<DynadimmerDualChannelScriptScene> sortedScenes = scenes.OrderBy(s => s.Hour).ThenBy(s => s.Minute).ToList();
         for (int i = ValueProvider.GetValue(18); i < sortedScenes.Count; i += ValueProvider.GetValue(81))
         {
             ApplyChannelOneScene(sortedScenes[i], i, node, maxNumberOfScenes);
@@ -523,7 +523,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
 
         FeatureData[FeatureSet.DynadimmerDualChannel.ChannelTwoScenes].Rows.Clear();
 
-        List<DynadimmerDualChannelScriptScene> sortedScenes = scenesTwo.OrderBy(s => (int)s.Hour).ThenBy(s => (int)s.Minute).ToList();
+        List<DynadimmerDualChannelScriptScene> sortedScenes = scenesTwo.OrderBy(s => s.Hour).ThenBy(s => s.Minute).ToList();
         for (int i = ValueProvider.GetValue(18); i < sortedScenes.Count; i += ValueProvider.GetValue(81))
         {
             ApplyChannelTwoScene(sortedScenes[i], i, node, maxNumberOfScenes);

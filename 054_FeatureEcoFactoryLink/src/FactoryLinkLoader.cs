@@ -26,7 +26,7 @@ internal static class FactoryLinkLoader
             throw new InvalidCastException(string.Format(FeatureGenericStrings.Validator_ViewModelTypeIncorrect, model.FeatureId));
         }
 
-        Populate(properties, (FactoryLinkViewModelData)featureViewModel);
+        Populate(properties, featureViewModel);
     }
 
     private static void Populate(IDeviceProperties properties, FactoryLinkViewModelData model)

@@ -61,7 +61,7 @@ internal static class EmergencyPropertiesMapper
         if (properties.EmergencyLevelUnit != null)
         {
             model.LevelInArcPower =
-                (EmergencyLevelUnit)properties.EmergencyLevelUnit.Value == EmergencyLevelUnit.Arc;
+                properties.EmergencyLevelUnit.Value == EmergencyLevelUnit.Arc;
         }
     }
 }

@@ -112,7 +112,7 @@ namespace FeatureFcc
         public override object Clone()
         {
             // The cast picks the private copy constructor instead of another overload.
-            return new FccViewModelData((FccViewModelData)this);
+            return new FccViewModelData(this);
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ internal class InterfaceSelectionDataHandler : FeatureDataHandlerBase, IFileData
         // interface, only the interface is written.
         if (Model.SelectedInterface.Value == 0)
         {
-            int dimmingCurve = (int)Model.SelectedDimmingCurve.Value;
+            int dimmingCurve = Model.SelectedDimmingCurve.Value;
 
             ExecuteReadWriteFunction(() =>
             {

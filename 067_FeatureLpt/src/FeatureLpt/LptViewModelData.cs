@@ -154,7 +154,7 @@ namespace FeatureLpt
 
             // With NumberOfTests = 8 the range is 0..7; a NumberOfTests of 0 would wrap the byte
             // cast to 255.
-            TestId.Max = (byte)(LptConstants.NumberOfTests - 1);
+            TestId.Max = LptConstants.NumberOfTests - 1;
             TestId.Min = 0;
             TestId.Value = 0;
 

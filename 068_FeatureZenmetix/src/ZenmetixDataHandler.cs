@@ -215,7 +215,7 @@ internal class ZenmetixDataHandler : FeatureDataHandlerBase, IFileDataHandler
         if (featureName == FeatureSet.Zenmetix.Enabled)
         {
             var enabled = (bool) result.Rows[0][FeatureSet.Zenmetix.Enabled];
-            var data = (ZenmetixViewModelData) TempData;
+            var data = TempData;
             data.FeatureEnabled = enabled;
             return;
         }

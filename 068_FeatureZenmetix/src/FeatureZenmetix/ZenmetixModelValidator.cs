@@ -17,7 +17,7 @@ namespace FeatureZenmetix
             {
                 // The mode check runs only on otherwise valid settings, so an already invalid
                 // model keeps its existing status rather than gaining a mode error.
-                if (!ZenmetixViewModelDefaults.Modes.ContainsKey((int)parameters.Mode.Value))
+                if (!ZenmetixViewModelDefaults.Modes.ContainsKey(parameters.Mode.Value))
                 {
                     // Marks only the mode parameter as an error; nothing is thrown.
                     parameters.Mode.Status = ParameterStatus.Error;

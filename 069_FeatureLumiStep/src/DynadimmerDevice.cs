@@ -128,7 +128,7 @@ internal class DynadimmerDevice : DynadimScenesFeature
 
     protected virtual void ReadSceneCount(NetworkNode node)
     {
-        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(27), (byte)1, message =>
+        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(27), 1, message =>
         {
             ProcessSceneCount(message, node);
         }, node);
@@ -136,8 +136,8 @@ internal class DynadimmerDevice : DynadimScenesFeature
 
     protected virtual void ReadSettings(NetworkNode node)
     {
-        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(14), (byte)1, ApplyEnabledResponse, node);
-        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(4), (byte)1, ReadSunriseEnabled, node);
+        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(14), 1, ApplyEnabledResponse, node);
+        ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(4), 1, ReadSunriseEnabled, node);
         ReadMemoryBank((UInt16)AddressConstants.oo(26), (byte)AddressConstants.oo(3), (byte)AddressConstants.oo(2), CheckSceneFlag, node);
     }
 
@@ -149,7 +149,7 @@ internal class DynadimmerDevice : DynadimScenesFeature
 
     private void ProcessSceneCount(CommunicationMessage message, NetworkNode node)
     {
-        ExpectedSceneCount = (int)message.Data[0];
+        ExpectedSceneCount = message.Data[0];
         // A count above the limit stops the read with no scenes added, so no display rows are
         // produced.
         if (ExpectedSceneCount > AddressConstants.oo(2))

@@ -24,7 +24,7 @@ namespace FeatureLumiStep
         {
             get
             {
-                return (string) FeatureSet.LumiStep.FeatureId;
+                return FeatureSet.LumiStep.FeatureId;
             }
         }
         #endregion

@@ -41,15 +41,15 @@ internal class FastFadeController : DimToOffFeature
     protected void ReadFastFadeBank(NetworkLayout.NetworkNode node)
     {
         // Reads two bytes from offset 0x0D of bank 0x0020: an enable byte and a threshold byte.
-        base.ReadMemoryBank((ushort)0x0020, (byte)0x0D, (byte)0x02, AddFastFadeReading, node);
+        base.ReadMemoryBank(0x0020, 0x0D, 0x02, AddFastFadeReading, node);
     }
 
     protected void WriteFastFadeBank(byte[] values, NetworkLayout.NetworkNode node)
     {
         // Bank 0x0020 is unlocked for the write and then locked again.
-        base.UnlockMemoryBank((ushort)0x0020, node);
-        base.WriteMemoryBank((ushort)0x0020, 0x0D, values, node);
-        base.LockMemoryBank((ushort)0x0020, node);
+        base.UnlockMemoryBank(0x0020, node);
+        base.WriteMemoryBank(0x0020, 0x0D, values, node);
+        base.LockMemoryBank(0x0020, node);
     }
     #endregion
 

@@ -56,27 +56,27 @@ internal class MinDimLevelController : FastFadeController
     /// </summary>
     private void WriteMinDimBank(byte[] values, NetworkLayout.NetworkNode writeNode)
     {
-        this.UnlockMemoryBank((ushort)0x0020, writeNode);
-        this.WriteMemoryBank((ushort)0x0020, 0x01, values, writeNode);
-        this.LockMemoryBank((ushort)0x0020, writeNode);
+        this.UnlockMemoryBank(0x0020, writeNode);
+        this.WriteMemoryBank(0x0020, 0x01, values, writeNode);
+        this.LockMemoryBank(0x0020, writeNode);
     }
     protected void ReadDimLevelBank(NetworkLayout.NetworkNode node)
     {
-        base.ReadMemoryBank((ushort)0x0020, (byte)0x0D, (byte)0x02, AddFastFadeRow, node);
+        base.ReadMemoryBank(0x0020, 0x0D, 0x02, AddFastFadeRow, node);
     }
 
     protected void ReadMinDimBank(NetworkLayout.NetworkNode node)
     {
                 // Reads three bytes from offset 0x01: two for the level and one for the enable
                 // flag, matching AddDimLevelRow.
-                base.ReadMemoryBank((ushort)0x0020, (byte)0x01, (byte)0x03, AddDimLevelRow, node);
+                base.ReadMemoryBank(0x0020, 0x01, 0x03, AddDimLevelRow, node);
     }
 
     protected void WriteMemoryBankUnlocked(byte[] values, NetworkLayout.NetworkNode node)
     {
-        base.UnlockMemoryBank((ushort)0x0020, node);
-        base.WriteMemoryBank((ushort)0x0020, 0x0D, values, node);
-        base.LockMemoryBank((ushort)0x0020, node);
+        base.UnlockMemoryBank(0x0020, node);
+        base.WriteMemoryBank(0x0020, 0x0D, values, node);
+        base.LockMemoryBank(0x0020, node);
     }
     #endregion
 

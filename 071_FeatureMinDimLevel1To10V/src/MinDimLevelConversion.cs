@@ -38,7 +38,7 @@ internal class MinDimLevelConversion : FeatureGenerics.Interfaces.IFeatureConver
     {
         // If the target equals the current version, neither branch runs and the data is left
         // unchanged.
-        int StartFeature = (int)data.FeatureVersion;
+        int StartFeature = data.FeatureVersion;
         int EndFeature = targetVersion;
         if (StartFeature < EndFeature)
         {

@@ -144,6 +144,6 @@ internal class DimmingController : MtpIndoorScript
 
     protected override void HandleStatusMessage(CommunicationMessage message)
     {
-        AddDimLevelRow((int)message.Data[ConstantTable.tb(2)]);
+        AddDimLevelRow(message.Data[ConstantTable.tb(2)]);
     }
 }

@@ -35,7 +35,7 @@ internal partial class NtcSettingsController : EnabledFeature
 
     private void ReadNtcSetting(NetworkNode node)
     {
-        ReadMemoryBank((ushort)ConstantTable.tb(29), (byte)ConstantTable.tb(35), (byte)1, new Action<CommunicationMessage>(ProcessNtcSetting), node);
+        ReadMemoryBank((ushort)ConstantTable.tb(29), (byte)ConstantTable.tb(35), 1, new Action<CommunicationMessage>(ProcessNtcSetting), node);
     }
 
     private void WriteNtcSetting(NtcSetting setting, NetworkNode node)

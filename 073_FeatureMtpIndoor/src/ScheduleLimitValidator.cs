@@ -81,9 +81,9 @@ internal static class ScheduleLimitValidator
         int T_start;
         int T_stop;
         MtpIndoorResistance resistance = MtpIndoorResistanceMapper.BuildResistanceFromModel(model);
-        T_start = Utility.Calculation.ResistanceToTemperature((double)model.Schedule.RStartDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
-        T_stop = Utility.Calculation.ResistanceToTemperature((double)model.Schedule.RStopDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
-        T_turnoff = Utility.Calculation.ResistanceToTemperature((double)model.Schedule.RTurnOff.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        T_start = Utility.Calculation.ResistanceToTemperature(model.Schedule.RStartDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        T_stop = Utility.Calculation.ResistanceToTemperature(model.Schedule.RStopDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        T_turnoff = Utility.Calculation.ResistanceToTemperature(model.Schedule.RTurnOff.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
 
         //Step 2.C Compare start and stop temperatures
         if ((T_start > T_stop))
@@ -146,8 +146,8 @@ internal static class ScheduleLimitValidator
         double T_start;
         double T_stop;
         MtpIndoorResistance resistance = MtpIndoorResistanceMapper.BuildResistanceFromModel(tempModel);
-        T_start = Utility.Calculation.ResistanceToTemperatureDouble((double)tempModel.Schedule.RStartDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
-        T_stop = Utility.Calculation.ResistanceToTemperatureDouble((double)tempModel.Schedule.RStopDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        T_start = Utility.Calculation.ResistanceToTemperatureDouble(tempModel.Schedule.RStartDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        T_stop = Utility.Calculation.ResistanceToTemperatureDouble(tempModel.Schedule.RStopDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
 
         // A converted temperature below EPSILON is treated as unusable. The method returns before
         // any value is changed, which also skips the turn-off handling.
@@ -210,8 +210,8 @@ internal static class ScheduleLimitValidator
     {
         double T_min_start_stop;
         double T_turnoff;
-        double T_stop = Utility.Calculation.ResistanceToTemperatureDouble((double)tempModel.Schedule.RStopDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
-        T_turnoff = Utility.Calculation.ResistanceToTemperatureDouble((double)tempModel.Schedule.RTurnOff.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        double T_stop = Utility.Calculation.ResistanceToTemperatureDouble(tempModel.Schedule.RStopDim.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
+        T_turnoff = Utility.Calculation.ResistanceToTemperatureDouble(tempModel.Schedule.RTurnOff.Value, resistance.BetaValue, resistance.ResistanceValue, resistance.SeriesResistor);
         // Shortfall between stop and turn-off against the fixed 5-degree gap. For example, with
         // T_stop 48 and T_turnoff 50, this is 48 - 50 + 5 = 3. Turn-off cannot rise to 53 because
         // only 0 degrees of headroom remain below 50 C, so stop is lowered to 45 instead.

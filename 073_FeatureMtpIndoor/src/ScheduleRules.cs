@@ -20,21 +20,21 @@ internal static class ScheduleRules
             int stopValue = model.Schedule.TempStopDim.Value;
             if (startValue > stopValue)
             {
-                ((Parameter)model.Schedule.TempStartDim).Status = (ParameterStatus)ConstantTable.tb(3);
-                ((Parameter)model.Schedule.TempStopDim).Status = (ParameterStatus)ConstantTable.tb(3);
-                ((Parameter)model.Schedule.TempStartDim).StatusMessage = FeatureMtpIndoor.Strings.ResourceText28;
-                ((Parameter)model.Schedule.TempStopDim).StatusMessage = ((Parameter)model.Schedule.TempStartDim).StatusMessage;
+                model.Schedule.TempStartDim.Status = (ParameterStatus)ConstantTable.tb(3);
+                model.Schedule.TempStopDim.Status = (ParameterStatus)ConstantTable.tb(3);
+                model.Schedule.TempStartDim.StatusMessage = FeatureMtpIndoor.Strings.ResourceText28;
+                model.Schedule.TempStopDim.StatusMessage = model.Schedule.TempStartDim.StatusMessage;
                 model.Schedule.Status = (ParameterStatus)ConstantTable.tb(3);
-                model.Schedule.StatusMessage = ((Parameter)model.Schedule.TempStopDim).StatusMessage;
+                model.Schedule.StatusMessage = model.Schedule.TempStopDim.StatusMessage;
             }
             else if (model.Schedule.TempStopDim.Value - model.Schedule.TempStartDim.Value < model.MinValueDistance)
             {
-                ((Parameter)model.Schedule.TempStartDim).Status = (ParameterStatus)ConstantTable.tb(3);
-                ((Parameter)model.Schedule.TempStopDim).Status = (ParameterStatus)ConstantTable.tb(3);
-                ((Parameter)model.Schedule.TempStartDim).StatusMessage = string.Format(FeatureMtpIndoor.Strings.ResourceText29, model.MinValueDistance);
-                ((Parameter)model.Schedule.TempStopDim).StatusMessage = ((Parameter)model.Schedule.TempStartDim).StatusMessage;
+                model.Schedule.TempStartDim.Status = (ParameterStatus)ConstantTable.tb(3);
+                model.Schedule.TempStopDim.Status = (ParameterStatus)ConstantTable.tb(3);
+                model.Schedule.TempStartDim.StatusMessage = string.Format(FeatureMtpIndoor.Strings.ResourceText29, model.MinValueDistance);
+                model.Schedule.TempStopDim.StatusMessage = model.Schedule.TempStartDim.StatusMessage;
                 model.Schedule.Status = (ParameterStatus)ConstantTable.tb(3);
-                model.Schedule.StatusMessage = ((Parameter)model.Schedule.TempStartDim).StatusMessage;
+                model.Schedule.StatusMessage = model.Schedule.TempStartDim.StatusMessage;
             }
             else
             {
@@ -56,7 +56,7 @@ internal static class ScheduleRules
         // Corrections are made on a clone and copied back in one step, so the live model is never
         // seen half corrected.
         MTPOutdoorViewModelData correctedModel = (MTPOutdoorViewModelData)model.Clone();
-        ((Parameter)correctedModel.SelectedResistance).Clip();
+        correctedModel.SelectedResistance.Clip();
         correctedModel.InitSelectedResistance();
         correctedModel.Schedule.Clip();
         // Shortfall of the gap between start and stop. For example, start 10, stop 12 and minimum

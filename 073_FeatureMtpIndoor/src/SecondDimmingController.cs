@@ -138,6 +138,6 @@ internal class SecondDimmingController : MtpIndoorScript
 
     protected override void HandleStatusMessage(CommunicationMessage message)
     {
-        AddDimLevelRow((int)message.Data[ConstantTable.tb(2)]);
+        AddDimLevelRow(message.Data[ConstantTable.tb(2)]);
     }
 }

@@ -286,7 +286,7 @@ namespace FeatureMultiConfigMode
 
             #region Write DaliLogic File
             // Execute DaliLogic Write Commands
-            this.ExecuteReadWriteFunction(() => { daliScript.WriteValues((byte[])(configData), this.WriteNode); }, FeatureSet.MultiConfigMode.ConfigurationMode);
+            this.ExecuteReadWriteFunction(() => { daliScript.WriteValues(configData, this.WriteNode); }, FeatureSet.MultiConfigMode.ConfigurationMode);
             #endregion Write DaliLogic File
         }
 

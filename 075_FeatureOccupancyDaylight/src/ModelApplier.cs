@@ -18,7 +18,7 @@ internal static class ModelApplier
         {
             throw new System.InvalidCastException(string.Format(FeatureGenericStrings.Validator_ViewModelTypeIncorrect, model.FeatureId));
         }
-        ApplyViewModel((OccupancyDaylightViewModelData)viewModel);
+        ApplyViewModel(viewModel);
     }
     private static void ApplyViewModel(OccupancyDaylightViewModelData model)
     {

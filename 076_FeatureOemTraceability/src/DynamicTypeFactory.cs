@@ -93,7 +93,7 @@ internal sealed class DynamicTypeFactory
         string typeName = Guid.NewGuid().ToString();
 
         // Define a sealed public class as a proxy to the given delegateType parameter.
-        TypeBuilder tb = ((ModuleBuilder) _mBldr).DefineType(
+        TypeBuilder tb = _mBldr.DefineType(
             typeName,
             TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.AutoClass,
             typeof(object));
@@ -169,7 +169,7 @@ internal sealed class DynamicTypeFactory
         Type returnType, Type[] sigTypes)
     {
         // Define the type for the delegate.
-        TypeBuilder tb =((ModuleBuilder) _mBldr).DefineType(
+        TypeBuilder tb = _mBldr.DefineType(
             typeName,
             TypeAttributes.Public | TypeAttributes.Sealed |
             TypeAttributes.AutoClass,

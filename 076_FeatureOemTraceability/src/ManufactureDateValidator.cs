@@ -22,7 +22,7 @@ internal class ManufactureDateValidator : ParameterValidator, IValidator
         // earlier violation does not linger.
         if (!model.UseDynamicDateIndicator.Value)
         {
-            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, (int) model.FormatIdentifier.Value);
+            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, model.FormatIdentifier.Value);
             return;
         }
 

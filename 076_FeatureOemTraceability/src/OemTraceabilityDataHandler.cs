@@ -280,7 +280,7 @@ internal class OemTraceabilityDataHandler : FeatureDataHandlerBase, IFileDataHan
         {
             // Decoding depends on FormatIdentifier having already been received; until then
             // TempModel's current value selects the codec.
-            CodecFactory.CreateCodec(TempModelData.FormatIdentifier.Value).ReadBinary((byte[])(featureData.Rows[0].Field<byte[]>(FeatureSet.OemTraceability.AdditionalInfo)), TempModelData);
+            CodecFactory.CreateCodec(TempModelData.FormatIdentifier.Value).ReadBinary(featureData.Rows[0].Field<byte[]>(FeatureSet.OemTraceability.AdditionalInfo), TempModelData);
         }
         else if (featureName == FeatureSet.OemTraceability.UseDeviceUid)
         {

@@ -23,7 +23,7 @@ internal class OemTraceabilityStatusUpdater : ParameterValidator, IValidator
         if (!model.UseDynamicDateIndicator.Value)
         {
             // Validates the date of manufacture against its format
-            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, (int)model.FormatIdentifier.Value);
+            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, model.FormatIdentifier.Value);
         }
         else
         {

@@ -25,7 +25,7 @@ internal class OemTraceabilityViewMapper : ParameterValidator, IValidator
         else
         {
             // The format identifier decides which date layout is accepted.
-            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, (int)model.FormatIdentifier.Value);
+            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, model.FormatIdentifier.Value);
         }
 
         ValidateMinacVoltage(model.MinAcMainsVoltage);

@@ -19,12 +19,12 @@ internal class ParameterStatusUpdater : ParameterValidator, IValidator
         {
             // The date rules depend on the record's format identifier, which is passed in as an
             // int.
-            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, (int)model.FormatIdentifier.Value);
+            ValidateDateOfManufacture(model.LuminaireDateOfManufacture, model.FormatIdentifier.Value);
         }
         else
         {
-            ((Parameter)model.LuminaireDateOfManufacture).Status = ParameterStatus.Normal;
-            ((Parameter)model.LuminaireDateOfManufacture).StatusMessage = string.Empty;
+            model.LuminaireDateOfManufacture.Status = ParameterStatus.Normal;
+            model.LuminaireDateOfManufacture.StatusMessage = string.Empty;
         }
         ValidateMinacVoltage(model.MinAcMainsVoltage);
         ValidateMaxacVoltage(model.MaxAcMainsVoltage);

@@ -230,7 +230,7 @@ namespace FeatureOemTraceability
                 // from the incoming parameter, so its limits and other settings are not copied.
                 param.Value = SupportedContentFormat.ContainsKey(value.Value) ?
                     Convert.ToUInt16(value.Value) :
-                    Convert.ToUInt16(SupportedContentFormat.Keys.First(f => f.Equals((ushort)DEFAULT_FORMAT_IDENTIFIER)));
+                    Convert.ToUInt16(SupportedContentFormat.Keys.First(f => f.Equals(DEFAULT_FORMAT_IDENTIFIER)));
             }
         }
 
@@ -670,58 +670,58 @@ namespace FeatureOemTraceability
             LuminaireDesignation.Value = string.Empty;
             LuminaireDesignation.Max = OemTraceabilityEnum.Port215MaxLength.ToString();
             LuminaireDesignation.Min = OemTraceabilityEnum.Port196MaxLength.ToString();
-            NominalInputPower.Value = (int)OemTraceabilityEnum.Port204MinValue;
-            NominalInputPower.Max = (int)OemTraceabilityEnum.Port204MinValue;
-            NominalInputPower.Min = (int)OemTraceabilityEnum.Port211MinValue;
+            NominalInputPower.Value = OemTraceabilityEnum.Port204MinValue;
+            NominalInputPower.Max = OemTraceabilityEnum.Port204MinValue;
+            NominalInputPower.Min = OemTraceabilityEnum.Port211MinValue;
 
-            MinAcMainsVoltage.Value = (int)OemTraceabilityEnum.Port205MinValue;
-            MinAcMainsVoltage.Max = (int)OemTraceabilityEnum.Port209MaxValue;
-            MinAcMainsVoltage.Min = (int)OemTraceabilityEnum.Port209MinValue;
-            MaxAcMainsVoltage.Value = (int)OemTraceabilityEnum.Port205MinValue;
-            MaxAcMainsVoltage.Max = (int)OemTraceabilityEnum.Port209MaxValue;
-            MaxAcMainsVoltage.Min = (int)OemTraceabilityEnum.Port209MinValue;
-            PowerMinDimLevel.Value = (int)OemTraceabilityEnum.Port205MinValue;
-            PowerMinDimLevel.Max = (int)OemTraceabilityEnum.Port205MinValue;
-            PowerMinDimLevel.Min = (int)OemTraceabilityEnum.Port211MinValue;
+            MinAcMainsVoltage.Value = OemTraceabilityEnum.Port205MinValue;
+            MinAcMainsVoltage.Max = OemTraceabilityEnum.Port209MaxValue;
+            MinAcMainsVoltage.Min = OemTraceabilityEnum.Port209MinValue;
+            MaxAcMainsVoltage.Value = OemTraceabilityEnum.Port205MinValue;
+            MaxAcMainsVoltage.Max = OemTraceabilityEnum.Port209MaxValue;
+            MaxAcMainsVoltage.Min = OemTraceabilityEnum.Port209MinValue;
+            PowerMinDimLevel.Value = OemTraceabilityEnum.Port205MinValue;
+            PowerMinDimLevel.Max = OemTraceabilityEnum.Port205MinValue;
+            PowerMinDimLevel.Min = OemTraceabilityEnum.Port211MinValue;
 
-            InputPowerAtNominalInputPower.Value = (int)OemTraceabilityEnum.Port202MinValue;
-            InputPowerAtNominalInputPower.Max = (int)OemTraceabilityEnum.Port202Version2MaxValue;
-            InputPowerAtNominalInputPower.Min = (int)OemTraceabilityEnum.Port202MinValue;
-            InputPowerAtPhysicalMinLevel.Value = (int)OemTraceabilityEnum.Port203MinValue;
-            InputPowerAtPhysicalMinLevel.Max = (int)OemTraceabilityEnum.Port203Version2MaxValue;
-            InputPowerAtPhysicalMinLevel.Min = (int)OemTraceabilityEnum.Port203MinValue;
+            InputPowerAtNominalInputPower.Value = OemTraceabilityEnum.Port202MinValue;
+            InputPowerAtNominalInputPower.Max = OemTraceabilityEnum.Port202Version2MaxValue;
+            InputPowerAtNominalInputPower.Min = OemTraceabilityEnum.Port202MinValue;
+            InputPowerAtPhysicalMinLevel.Value = OemTraceabilityEnum.Port203MinValue;
+            InputPowerAtPhysicalMinLevel.Max = OemTraceabilityEnum.Port203Version2MaxValue;
+            InputPowerAtPhysicalMinLevel.Min = OemTraceabilityEnum.Port203MinValue;
 
-            DaliDimLevelPfZeroDotNine.Value = (int)OemTraceabilityEnum.Port203MinValue;
-            DaliDimLevelPfZeroDotNine.Max = (int)OemTraceabilityEnum.Port212DefaultMaxValue;
-            DaliDimLevelPfZeroDotNine.Min = (int)OemTraceabilityEnum.Port203MinValue;
-            DaliDimLevelPfZeroDotEight.Value = (int)OemTraceabilityEnum.Port203MinValue;
-            DaliDimLevelPfZeroDotEight.Max = (int)OemTraceabilityEnum.Port212DefaultMaxValue;
-            DaliDimLevelPfZeroDotEight.Min = (int)OemTraceabilityEnum.Port206Version1MinValue;
-            DaliDimLevelPfZeroDotSeven.Value = (int)OemTraceabilityEnum.Port206Version1MinValue;
-            DaliDimLevelPfZeroDotSeven.Max = (int)OemTraceabilityEnum.Port212DefaultMaxValue;
-            DaliDimLevelPfZeroDotSeven.Min = (int)OemTraceabilityEnum.Port206Version1MinValue;
+            DaliDimLevelPfZeroDotNine.Value = OemTraceabilityEnum.Port203MinValue;
+            DaliDimLevelPfZeroDotNine.Max = OemTraceabilityEnum.Port212DefaultMaxValue;
+            DaliDimLevelPfZeroDotNine.Min = OemTraceabilityEnum.Port203MinValue;
+            DaliDimLevelPfZeroDotEight.Value = OemTraceabilityEnum.Port203MinValue;
+            DaliDimLevelPfZeroDotEight.Max = OemTraceabilityEnum.Port212DefaultMaxValue;
+            DaliDimLevelPfZeroDotEight.Min = OemTraceabilityEnum.Port206Version1MinValue;
+            DaliDimLevelPfZeroDotSeven.Value = OemTraceabilityEnum.Port206Version1MinValue;
+            DaliDimLevelPfZeroDotSeven.Max = OemTraceabilityEnum.Port212DefaultMaxValue;
+            DaliDimLevelPfZeroDotSeven.Min = OemTraceabilityEnum.Port206Version1MinValue;
 
-            LuminaireLightSource.Value = (int)OemTraceabilityEnum.Port211MinValue;
-            LuminaireLightSource.Max = (int)OemTraceabilityEnum.Port211MaxValue;
-            LuminaireLightSource.Min = (int)OemTraceabilityEnum.Port211MinValue;
-            LuminaireColorCode.Value = (int)OemTraceabilityEnum.Port211MinValue;
-            LuminaireColorCode.Max = (int)OemTraceabilityEnum.Port211MaxValue;
-            LuminaireColorCode.Min = (int)OemTraceabilityEnum.Port211MinValue;
+            LuminaireLightSource.Value = OemTraceabilityEnum.Port211MinValue;
+            LuminaireLightSource.Max = OemTraceabilityEnum.Port211MaxValue;
+            LuminaireLightSource.Min = OemTraceabilityEnum.Port211MinValue;
+            LuminaireColorCode.Value = OemTraceabilityEnum.Port211MinValue;
+            LuminaireColorCode.Max = OemTraceabilityEnum.Port211MaxValue;
+            LuminaireColorCode.Min = OemTraceabilityEnum.Port211MinValue;
 
             // The default light output equals its own maximum, 16777215, the largest value that
             // fits in 24 bits (2^24 - 1).
             NominalLightOutput.Value = NOMINAL_LIGHT_OUTPUT_DEFAULT_MAX_VALUE;
             NominalLightOutput.Max = NOMINAL_LIGHT_OUTPUT_DEFAULT_MAX_VALUE;
-            NominalLightOutput.Min = (int)OemTraceabilityEnum.Port211MinValue;
-            Cct.Value = (int)OemTraceabilityEnum.Port204MinValue;
+            NominalLightOutput.Min = OemTraceabilityEnum.Port211MinValue;
+            Cct.Value = OemTraceabilityEnum.Port204MinValue;
             // Format 3, 4 and 5 raise this to 17000; formats 0, 1 and 200 restore 10000.
             Cct.Max = CCT_DEFAULT_MAX_VALUE;
-            Cct.Min = (int)OemTraceabilityEnum.Port211MinValue;
-            Cri.Value = (int)OemTraceabilityEnum.Port217DefaultValue;
-            Cri.Max = (int)OemTraceabilityEnum.Port202Version2MaxValue;
-            Cri.Min = (int)OemTraceabilityEnum.Port211MinValue;
+            Cct.Min = OemTraceabilityEnum.Port211MinValue;
+            Cri.Value = OemTraceabilityEnum.Port217DefaultValue;
+            Cri.Max = OemTraceabilityEnum.Port202Version2MaxValue;
+            Cri.Min = OemTraceabilityEnum.Port211MinValue;
 
-            DistributionType.Value = (int)OemTraceabilityEnum.Port217DefaultValue;
+            DistributionType.Value = OemTraceabilityEnum.Port217DefaultValue;
             DistributionType.Max = (int)DistributionTypeEnum.DistributionTypeLightElementStandalone;
             DistributionType.Min = (int)DistributionTypeEnum.Undefined;
             IndependentOccupancySensorPresent.Value = false;
@@ -741,9 +741,9 @@ namespace FeatureOemTraceability
             CustomerStockingNumber.Max = OemTraceabilityEnum.Port214DefaultValue.ToString();
             CustomerStockingNumber.Min = OemTraceabilityEnum.Port196MaxLength.ToString();
 
-            LampCurrentAt100ArcPower.Value = (int)OemTraceabilityEnum.Port212DefaultValue;
-            LampCurrentAt100ArcPower.Max = (int)OemTraceabilityEnum.Port212DefaultValue;
-            LampCurrentAt100ArcPower.Min = (int)OemTraceabilityEnum.Port203MinValue;
+            LampCurrentAt100ArcPower.Value = OemTraceabilityEnum.Port212DefaultValue;
+            LampCurrentAt100ArcPower.Max = OemTraceabilityEnum.Port212DefaultValue;
+            LampCurrentAt100ArcPower.Min = OemTraceabilityEnum.Port203MinValue;
 
             FreeUseCharacters.Value = string.Empty;
             FreeUseCharacters.Max = OemTraceabilityEnum.Port213MaxLength.ToString();

@@ -43,7 +43,7 @@ namespace FeatureOwp
 
             Features = new List<OwpFeature> (
                 from x in model.Features
-                select x.Clone() as OwpFeature);
+                select x.Clone());
             IsEnabledInDriver = model.IsEnabledInDriver;
             EnabledIsRead = model.EnabledIsRead;
             // Parameters must exist before base.Copy so the base can fill them from the source
@@ -56,7 +56,7 @@ namespace FeatureOwp
 
         public override object Clone()
         {
-            return new OwpViewModelData(this) as object;
+            return new OwpViewModelData(this);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace FeatureOwp
             }
             Features = new List<OwpFeature> (
                 from x in m.Features
-                select x.Clone() as OwpFeature);
+                select x.Clone());
             IsEnabledInDriver = m.IsEnabledInDriver;
             EnabledIsRead = m.EnabledIsRead;
             base.Copy(model);

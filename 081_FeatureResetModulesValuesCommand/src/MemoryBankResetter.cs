@@ -15,7 +15,7 @@ internal class MemoryBankResetter : ResetModulesValuesScript
 
     protected override void ReadNodeValues(NetworkNode node)
     {
-        base.ReadMemoryBank((ushort)MemoryBank.BANK12, (byte)0, (byte)96, SendMessage, node);
+        base.ReadMemoryBank((ushort)MemoryBank.BANK12, 0, 96, SendMessage, node);
     }
 
     protected override void WriteNodeValues(byte[] values, NetworkNode node)
@@ -25,7 +25,7 @@ internal class MemoryBankResetter : ResetModulesValuesScript
         base.UnlockMemoryBank((ushort)MemoryBank.BANK12, node);
         // The six bytes land at locations 6-11, where ReadNodeValues' reply holds them (value at 7-10,
         // flag at 11); locations 0-2 are the bank header and lock byte.
-        base.WriteMemoryBank((ushort)MemoryBank.BANK12, (byte)6, values, node);
+        base.WriteMemoryBank((ushort)MemoryBank.BANK12, 6, values, node);
         base.LockMemoryBank((ushort)MemoryBank.BANK12, node);
     }
 
@@ -34,7 +34,7 @@ internal class MemoryBankResetter : ResetModulesValuesScript
         bool enable = false;
         // Bytes 7 to 10 form one big-endian 32-bit value, most significant byte first; for example
         // 00 00 01 2C gives 300.
-        UInt32 @value = (UInt32)(((UInt32)message.Data[7] << 24) | ((UInt32)message.Data[8] << 16) | ((UInt32)message.Data[9] << 8) | (UInt32)message.Data[10]);
+        UInt32 @value = ((UInt32)message.Data[7] << 24) | ((UInt32)message.Data[8] << 16) | ((UInt32)message.Data[9] << 8) | message.Data[10];
         // Byte 11 is the enable flag, where any nonzero byte reads as true.
         enable = Convert.ToBoolean(message.Data[11]);
 

@@ -66,7 +66,7 @@ internal static class SelfContainedEmergencyRules
             && concreteViewModel.EmDurationTestAcceptTime.Value != concreteViewModel.DurationTestAustraliaDefault)
         {
             concreteViewModel.EmDurationTestAcceptTime.Value = concreteViewModel.DurationTestAustraliaDefault;
-            ((Parameter)concreteViewModel.EmDurationTestAcceptTime).Status = ParameterStatus.ConfigurationNotPerformed;
+            concreteViewModel.EmDurationTestAcceptTime.Status = ParameterStatus.ConfigurationNotPerformed;
         }
         
         // In fixed self-test mode both test intervals are forced to their fixed-mode values. Other
@@ -76,13 +76,13 @@ internal static class SelfContainedEmergencyRules
             if(concreteViewModel.EmFunctionTestInterval.Value != concreteViewModel.FunctionTestIntervalFixedMode)
             {
                 concreteViewModel.EmFunctionTestInterval.Value = concreteViewModel.FunctionTestIntervalFixedMode;
-                ((Parameter)concreteViewModel.EmFunctionTestInterval).Status = ParameterStatus.ConfigurationNotPerformed;
+                concreteViewModel.EmFunctionTestInterval.Status = ParameterStatus.ConfigurationNotPerformed;
             }
         }
         if ( concreteViewModel.EmSelfTestMode.Value == (byte)SelfContainedEmergencyModesEnum.Fixed && concreteViewModel.EmDurationTestInterval.Value != concreteViewModel.DurationTestIntervalFixedMode)
         {
             concreteViewModel.EmDurationTestInterval.Value = concreteViewModel.DurationTestIntervalFixedMode;
-            ((Parameter)concreteViewModel.EmDurationTestInterval).Status = ParameterStatus.ConfigurationNotPerformed;
+            concreteViewModel.EmDurationTestInterval.Status = ParameterStatus.ConfigurationNotPerformed;
         }
 
         // An unknown battery type, or a capacity that is not a key for its type, resets the
@@ -90,7 +90,7 @@ internal static class SelfContainedEmergencyRules
         if(!ValidateBatteryCapacity(concreteViewModel))
         {
             concreteViewModel.EmBatteryCapacity.Value = 0;
-            ((Parameter)concreteViewModel.EmBatteryCapacity).Status = ParameterStatus.ConfigurationNotPerformed;
+            concreteViewModel.EmBatteryCapacity.Status = ParameterStatus.ConfigurationNotPerformed;
         }
 
 
@@ -115,8 +115,8 @@ internal static class SelfContainedEmergencyRules
                 // must still run to correct it.
                 if (concreteViewModel.EmDurationTestAcceptTime.Value != concreteViewModel.DurationTestAustraliaDefault)
                 {
-                    ((Parameter)concreteViewModel.EmDurationTestAcceptTime).StatusMessage = Strings.qn;
-                    ((Parameter)concreteViewModel.EmDurationTestAcceptTime).Status = ParameterStatus.ConfigurationNotApplicable;
+                    concreteViewModel.EmDurationTestAcceptTime.StatusMessage = Strings.qn;
+                    concreteViewModel.EmDurationTestAcceptTime.Status = ParameterStatus.ConfigurationNotApplicable;
                 }
                 break;
         }
@@ -125,23 +125,23 @@ internal static class SelfContainedEmergencyRules
         {
             if (concreteViewModel.EmFunctionTestInterval.Value != concreteViewModel.FunctionTestIntervalFixedMode)
             {
-                ((Parameter)concreteViewModel.EmFunctionTestInterval).StatusMessage = Strings.qp;
-                ((Parameter)concreteViewModel.EmFunctionTestInterval).Status = ParameterStatus.ConfigurationNotApplicable;
+                concreteViewModel.EmFunctionTestInterval.StatusMessage = Strings.qp;
+                concreteViewModel.EmFunctionTestInterval.Status = ParameterStatus.ConfigurationNotApplicable;
             }
         }
 
         if (concreteViewModel.EmSelfTestMode.Value == (byte)SelfContainedEmergencyModesEnum.Fixed && concreteViewModel.EmDurationTestInterval.Value != concreteViewModel.DurationTestIntervalFixedMode)
         {
-            ((Parameter)concreteViewModel.EmDurationTestInterval).StatusMessage = Strings.qo;
-            ((Parameter)concreteViewModel.EmDurationTestInterval).Status = ParameterStatus.ConfigurationNotApplicable;
+            concreteViewModel.EmDurationTestInterval.StatusMessage = Strings.qo;
+            concreteViewModel.EmDurationTestInterval.Status = ParameterStatus.ConfigurationNotApplicable;
         }
 
         // This uses the same capacity check as ValidateRules, so both paths agree on what counts
         // as a valid capacity.
         if (!ValidateBatteryCapacity(concreteViewModel))
         {
-            ((Parameter)concreteViewModel.EmBatteryCapacity).StatusMessage = Strings.qm;
-            ((Parameter)concreteViewModel.EmBatteryCapacity).Status = ParameterStatus.ConfigurationNotApplicable;
+            concreteViewModel.EmBatteryCapacity.StatusMessage = Strings.qm;
+            concreteViewModel.EmBatteryCapacity.Status = ParameterStatus.ConfigurationNotApplicable;
         }
 
     }

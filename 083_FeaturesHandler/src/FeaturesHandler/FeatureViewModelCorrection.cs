@@ -152,8 +152,8 @@ namespace FeaturesHandler
                     var lineSwitchInterface = ((ControlsInterfaceSelectionViewModelData)controlsInterfaceVm)?.AvailableInterfaces.Parameters.FirstOrDefault(p => p.Name.Equals(FeatureSet.LineSwitch.FeatureId));
                     if (lineSwitchInterface != null)
                     {
-                        ((ControlsInterfaceSelectionViewModelData)controlsInterfaceVm).SetSelectedInterface(
-                            ((ControlsInterfaceSelectionViewModelData)controlsInterfaceVm).AvailableInterfaces.Parameters
+                        controlsInterfaceVm.SetSelectedInterface(
+                            controlsInterfaceVm.AvailableInterfaces.Parameters
                             .IndexOf(lineSwitchInterface), null);
                     }
                 }

@@ -451,7 +451,7 @@ namespace FeaturesHandler
                 return null;
             }
 
-            diiADiagnosticsDataHandler.Script = (FeatureGenerics.Scripts.FeatureScript)diiADiagnosticsScript;
+            diiADiagnosticsDataHandler.Script = diiADiagnosticsScript;
             diiADiagnosticsDataHandler.ReadNode = device.Node;
             diiADiagnosticsDataHandler.WriteNode = device.Node;
 
@@ -483,7 +483,7 @@ namespace FeaturesHandler
                 return null;
             }
 
-            diagnosticsDataHandlerBase.Script = (FeatureGenerics.Scripts.FeatureScript)diagnosticsScriptF;
+            diagnosticsDataHandlerBase.Script = diagnosticsScriptF;
             diagnosticsDataHandlerBase.ReadNode = device.Node;
             diagnosticsDataHandlerBase.WriteNode = device.Node;
 
@@ -544,7 +544,7 @@ namespace FeaturesHandler
                 return ledDiagnosticsHandler;
             }
 
-            dataHandler.Script = (FeatureGenerics.Scripts.FeatureScript)ledDiagnosticsScript;
+            dataHandler.Script = ledDiagnosticsScript;
             // Only ReadNode is set here, and the same holds for the legacy and DiiA energy-meter
             // handlers, while the energy-meter and diagnostics packages set WriteNode as well.
             dataHandler.ReadNode = selectedDevice.Node;

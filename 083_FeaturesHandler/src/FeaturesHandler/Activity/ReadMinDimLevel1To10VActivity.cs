@@ -85,7 +85,7 @@ namespace FeaturesHandler.Activity
             _viewModel.ViewModelReplaced -= ViewModelReplacedOnActionDone;
             // The replacing view model is cast to MinDimLevel1To10VViewModelData and its
             // LightLevel is read with Value, so a missing level throws instead of being stored.
-            _activityContent.ReadLightLevel = ((MinDimLevel1To10VViewModelData)_viewModel).LightLevel.Value;
+            _activityContent.ReadLightLevel = _viewModel.LightLevel.Value;
             _activityContent.SetCurrentStep(Enum.GetName(typeof(ReadMinDimLevel1To10VActivityStep), ReadMinDimLevel1To10VActivityStep.Finished));
             InvokeDone(new SuccessPurpose());
         }

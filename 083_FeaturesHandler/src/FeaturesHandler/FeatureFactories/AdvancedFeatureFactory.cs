@@ -20,10 +20,10 @@ namespace FeaturesHandler.FeatureFactories
 			if (featurePlugin != null)
 			{
 				//Creates OptionsEcoFactory feature
-				FeatureViewModel featureViewModel = (FeatureViewModel)featurePlugin.GetViewModel(0, string.Empty);
+				FeatureViewModel featureViewModel = featurePlugin.GetViewModel(0, string.Empty);
 				// The data handler is built from the view model just created, so both must come
 				// from the same plugin.
-				FeatureDataHandlerBase featureModuleDataHandler = (FeatureDataHandlerBase)featurePlugin.GetDataHandler(featureViewModel);
+				FeatureDataHandlerBase featureModuleDataHandler = featurePlugin.GetDataHandler(featureViewModel);
 				// Portal is off and the profile is read through the virtual method, so a derived
 				// factory passes its own profile here.
 				IScriptDataHandler scriptDataHandler = new ScriptDataHandler(featureModuleDataHandler, privileges, GetApplicationProfile(), isResettable: false);

@@ -130,7 +130,7 @@ internal class SrBridgeRelayDataHandler : FeatureDataHandlerBase, IFileDataHandl
     {
         RelayScriptBase script = (RelayScriptBase)Script;
         // The value is narrowed to a single byte, matching the one-byte read at the same address.
-        byte[] data = { (byte)RelayModel.RelayBehavior.Value };
+        byte[] data = { RelayModel.RelayBehavior.Value };
         ExecuteReadWriteFunction(() => script.QueueWriteRelayBehavior(data, WriteNode), FeatureSet.SrBridgeRelaySwitchedOutput.RelayBehavior);
     }
 

@@ -19,13 +19,13 @@ namespace FeatureSrBridgeZtvOutput
         /// Allowed brightness range is 1 to 100, so a zero level fails validation and is raised to
         /// 1 by Clip, assuming Clip clamps to Min and Max.
         /// </summary>
-        private const byte DIMLEVEL_MIN = (byte)1;
-        private const byte DIMLEVEL_MAX = (byte)100;
+        private const byte DIMLEVEL_MIN = 1;
+        private const byte DIMLEVEL_MAX = 100;
         /// <summary>
         /// Output voltage is a percentage from 0 to 100.
         /// </summary>
-        private const byte OUTPUT_VOLTAGE_MIN = (byte)0;
-        private const byte OUTPUT_VOLTAGE_MAX = (byte)100;
+        private const byte OUTPUT_VOLTAGE_MIN = 0;
+        private const byte OUTPUT_VOLTAGE_MAX = 100;
         /// <summary>
         /// Scales a raw voltage to a percentage, for example 533.333333 times 0.1 is 53.3, which
         /// Convert.ToByte rounds to 53.

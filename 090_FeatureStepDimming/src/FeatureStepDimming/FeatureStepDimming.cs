@@ -36,7 +36,7 @@ namespace FeatureStepDimming
             // The featureId and readableName arguments are ignored; the id and short name always
             // come from FeatureSet.StepDimming, so only featureVersion varies the result.
             StepDimmingViewModel dimmingViewModel = new StepDimmingViewModel(FeatureSet.StepDimming.FeatureId, FeatureSet.StepDimming.ShortName, featureVersion);
-            return (FeatureViewModel)dimmingViewModel;
+            return dimmingViewModel;
         }
 
         public void InitializeViewModel(IDeviceProperties properties, FeatureViewModel viewModel, NetworkNode readNode = null)
@@ -52,7 +52,7 @@ namespace FeatureStepDimming
         {
             // If viewModel is not a StepDimmingViewModel, the "as" cast passes null to the
             // handler.
-            return (FeatureDataHandlerBase)new StepDimmingDataHandler(viewModel as StepDimmingViewModel);
+            return new StepDimmingDataHandler(viewModel as StepDimmingViewModel);
         }
     }
 }

@@ -77,12 +77,12 @@ internal class TunableWhiteCommands : TunableWhiteController
     {
         // Reads one byte at offset zero; the handler branches on that byte to decide whether a
         // second read is needed.
-        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)0, (byte)1, ProcessResponseMessage, node);
+        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), 0, 1, ProcessResponseMessage, node);
     }
 
     protected override void ReadSystemFailure(NetworkNode node)
     {
-        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(17), (byte)1, ProcessErrorMessage, node);
+        ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(17), 1, ProcessErrorMessage, node);
     }
 
     protected override void ReadFlexTuneProperties(NetworkNode node)
@@ -199,7 +199,7 @@ internal class TunableWhiteCommands : TunableWhiteController
         if (method == CalibrationConstants.qu(17))
         {
             // Read the flex tune info
-            ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(17), (byte)1, ProcessErrorMessage, message.Node);
+            ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(17), 1, ProcessErrorMessage, message.Node);
         }
         else
         {

@@ -89,9 +89,9 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
                 FeatureItemData warmRatedLm = data.ItemData[FeatureSet.TunableWhite.WarmRatedLm];
                 // Columns are saved as ushort, so the value is unboxed as ushort first and then
                 // widened. A direct (int) unbox of a boxed ushort throws InvalidCastException.
-                viewModel.WarmRatedLm.Value = (int)(ushort)warmRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedLm];
+                viewModel.WarmRatedLm.Value = (ushort)warmRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedLm];
                 FeatureItemData coolRatedLm = data.ItemData[FeatureSet.TunableWhite.CoolRatedLm];
-                viewModel.CoolRatedLm.Value = (int)(ushort)coolRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedLm];
+                viewModel.CoolRatedLm.Value = (ushort)coolRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedLm];
                 //2.COLOR XYS
                 FeatureItemData coolX = data.ItemData[FeatureSet.TunableWhite.CoolX];
                 viewModel.CoolX.Value = (ushort)coolX.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolX];
@@ -113,9 +113,9 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
                 }
                 //4.TEMPERATURE COMPENSATION
                 FeatureItemData tcPhysicalCoolest = data.ItemData[FeatureSet.TunableWhite.TcPhysicalCoolest];
-                viewModel.TcPhysicalCoolest.Value = (int)(ushort)tcPhysicalCoolest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalCoolest];
+                viewModel.TcPhysicalCoolest.Value = (ushort)tcPhysicalCoolest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalCoolest];
                 FeatureItemData tcPhysicalWarmest = data.ItemData[FeatureSet.TunableWhite.TcPhysicalWarmest];
-                viewModel.TcPhysicalWarmest.Value = (int)(ushort)tcPhysicalWarmest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalWarmest];
+                viewModel.TcPhysicalWarmest.Value = (ushort)tcPhysicalWarmest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalWarmest];
                 FeatureItemData lightOutputOverTc = data.ItemData[FeatureSet.TunableWhite.LightOutputOverTc];
                 viewModel.LightOutputOverTc.Value = (byte)lightOutputOverTc.FeatureData.Rows[0][FeatureSet.TunableWhite.LightOutputOverTc];
                 if (data.FeatureVersion == 1)
@@ -125,9 +125,9 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
                 }
                 //5.RATED DRIVE CURRENTS
                 FeatureItemData coolRatedCurrent = data.ItemData[FeatureSet.TunableWhite.CoolRatedCurrent];
-                viewModel.CoolRatedCurrent.Value = (int)(ushort)coolRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedCurrent];
+                viewModel.CoolRatedCurrent.Value = (ushort)coolRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedCurrent];
                 FeatureItemData warmRatedCurrent = data.ItemData[FeatureSet.TunableWhite.WarmRatedCurrent];
-                viewModel.WarmRatedCurrent.Value = (int)(ushort)warmRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedCurrent];
+                viewModel.WarmRatedCurrent.Value = (ushort)warmRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedCurrent];
                 //3.ADVANCED  
                 FeatureItemData coolAOC = data.ItemData[FeatureSet.TunableWhite.CoolAOC];
                 viewModel.CoolAOC.Value = (ushort)coolAOC.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolAOC];
@@ -446,18 +446,18 @@ class TunableWhiteDataHandler2 : FeatureGenerics.DataHandler.FeatureDataHandlerB
         {
             // Field<ushort> requires the column to be ushort. Widening to int matches the model's
             // int-valued properties.
-            TunableWhiteTempModel.TcPhysicalCoolest.Value = (int)dtPhysicalCoolest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalCoolest);
+            TunableWhiteTempModel.TcPhysicalCoolest.Value = dtPhysicalCoolest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalCoolest);
         }
         DataTable dtRatedLmCool = Script.GetData(FeatureSet.TunableWhite.CoolRatedLm);
-        TunableWhiteTempModel.CoolRatedLm.Value = (int)dtRatedLmCool.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedLm);
+        TunableWhiteTempModel.CoolRatedLm.Value = dtRatedLmCool.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedLm);
         DataTable dtRatedCurrentCool = Script.GetData(FeatureSet.TunableWhite.CoolRatedCurrent);
-        TunableWhiteTempModel.CoolRatedCurrent.Value = (int)dtRatedCurrentCool.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedCurrent);
+        TunableWhiteTempModel.CoolRatedCurrent.Value = dtRatedCurrentCool.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedCurrent);
         DataTable dtPhysicalWarmest = Script.GetData(FeatureSet.TunableWhite.TcPhysicalWarmest);
-        TunableWhiteTempModel.TcPhysicalWarmest.Value = (int)dtPhysicalWarmest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalWarmest);
+        TunableWhiteTempModel.TcPhysicalWarmest.Value = dtPhysicalWarmest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalWarmest);
         DataTable dtRatedLmWarm = Script.GetData(FeatureSet.TunableWhite.WarmRatedLm);
-        TunableWhiteTempModel.WarmRatedLm.Value = (int)dtRatedLmWarm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedLm);
+        TunableWhiteTempModel.WarmRatedLm.Value = dtRatedLmWarm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedLm);
         DataTable dtRatedCurrentWarm = Script.GetData(FeatureSet.TunableWhite.WarmRatedCurrent);
-        TunableWhiteTempModel.WarmRatedCurrent.Value = (int)dtRatedCurrentWarm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedCurrent);
+        TunableWhiteTempModel.WarmRatedCurrent.Value = dtRatedCurrentWarm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedCurrent);
         DataTable dtWarmX = Script.GetData(FeatureSet.TunableWhite.WarmX);
         TunableWhiteTempModel.WarmX.Value = dtWarmX.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmX);
         DataTable dtWarmY = Script.GetData(FeatureSet.TunableWhite.WarmY);

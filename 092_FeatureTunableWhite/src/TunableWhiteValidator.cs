@@ -233,14 +233,14 @@ internal static class TunableWhiteValidator
     {
         // The selected mode's value is used as a bit index into CctLightOutputControlOptions; a
         // clear bit means the driver does not support that mode.
-        if(!Calculation.IsBitSet((int)viewModel.LightOutputOverTc.Value, viewModel.CctLightOutputControlOptions))
+        if(!Calculation.IsBitSet(viewModel.LightOutputOverTc.Value, viewModel.CctLightOutputControlOptions))
         {
             viewModel.LightOutputOverTc.Status = ParameterStatus.Incoherent;
 
             // The same value indexes LightOutputOverTcList to name the unsupported mode in the
             // message, so the list must have an entry for every value the mode can take.
             viewModel.LightOutputOverTc.StatusMessage = String.Format(Strings.LocalizedText26,
-                TunableWhiteDefaults.LightOutputOverTcList[(int)viewModel.LightOutputOverTc.Value]);
+                TunableWhiteDefaults.LightOutputOverTcList[viewModel.LightOutputOverTc.Value]);
         }
     }
 }

@@ -152,7 +152,7 @@ internal static class ViewModelValidator
     {     
         // The LightOutputOverTc value is used as a bit index into CctLightOutputControlOptions. A
         // set bit means the option is accepted.
-        bool isBitSet = Utility.Calculation.IsBitSet((int)viewModel.LightOutputOverTc.Value, viewModel.CctLightOutputControlOptions);
+        bool isBitSet = Utility.Calculation.IsBitSet(viewModel.LightOutputOverTc.Value, viewModel.CctLightOutputControlOptions);
 
         switch (isBitSet)
         {
@@ -162,7 +162,7 @@ internal static class ViewModelValidator
                 viewModel.LightOutputOverTc.Status = (FeatureGenerics.ViewModel.ParameterStatus)CalibrationConstants.GetConstant(3);
                 // The same value indexes LightOutputOverTcList, so it must lie within that list's
                 // bounds or the lookup throws.
-                viewModel.LightOutputOverTc.StatusMessage = string.Format(Strings.LocalizedText26, TunableWhiteDefaults.LightOutputOverTcList[(int)viewModel.LightOutputOverTc.Value]);
+                viewModel.LightOutputOverTc.StatusMessage = string.Format(Strings.LocalizedText26, TunableWhiteDefaults.LightOutputOverTcList[viewModel.LightOutputOverTc.Value]);
                 break;
         }
     }

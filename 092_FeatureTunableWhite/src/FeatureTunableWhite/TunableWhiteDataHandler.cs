@@ -222,13 +222,13 @@ namespace FeatureTunableWhite
                 viewModel.CoolY.Value = (ushort)coolY.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolY];
 
                 FeatureItemData tcPhysicalCoolest = data.ItemData[FeatureSet.TunableWhite.TcPhysicalCoolest];
-                viewModel.TcPhysicalCoolest.Value = (int)(ushort)tcPhysicalCoolest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalCoolest];
+                viewModel.TcPhysicalCoolest.Value = (ushort)tcPhysicalCoolest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalCoolest];
 
                 FeatureItemData coolRatedLm = data.ItemData[FeatureSet.TunableWhite.CoolRatedLm];
-                viewModel.CoolRatedLm.Value = (int)(ushort)coolRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedLm];
+                viewModel.CoolRatedLm.Value = (ushort)coolRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedLm];
 
                 FeatureItemData coolRatedCurrent = data.ItemData[FeatureSet.TunableWhite.CoolRatedCurrent];
-                viewModel.CoolRatedCurrent.Value = (int)(ushort)coolRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedCurrent];
+                viewModel.CoolRatedCurrent.Value = (ushort)coolRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolRatedCurrent];
 
                 FeatureItemData coolAOC = data.ItemData[FeatureSet.TunableWhite.CoolAOC];
                 viewModel.CoolAOC.Value = (ushort)coolAOC.FeatureData.Rows[0][FeatureSet.TunableWhite.CoolAOC];
@@ -241,16 +241,16 @@ namespace FeatureTunableWhite
                 viewModel.WarmY.Value = (ushort)warmY.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmY];
 
                 FeatureItemData tcPhysicalWarmest = data.ItemData[FeatureSet.TunableWhite.TcPhysicalWarmest];
-                viewModel.TcPhysicalWarmest.Value = (int)(ushort)tcPhysicalWarmest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalWarmest];
+                viewModel.TcPhysicalWarmest.Value = (ushort)tcPhysicalWarmest.FeatureData.Rows[0][FeatureSet.TunableWhite.TcPhysicalWarmest];
 
                 FeatureItemData lightOutputOverTc = data.ItemData[FeatureSet.TunableWhite.LightOutputOverTc];
                 viewModel.LightOutputOverTc.Value = (byte)lightOutputOverTc.FeatureData.Rows[0][FeatureSet.TunableWhite.LightOutputOverTc];
 
                 FeatureItemData warmRatedLm = data.ItemData[FeatureSet.TunableWhite.WarmRatedLm];
-                viewModel.WarmRatedLm.Value = (int)(ushort)warmRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedLm];
+                viewModel.WarmRatedLm.Value = (ushort)warmRatedLm.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedLm];
 
                 FeatureItemData warmRatedCurrent = data.ItemData[FeatureSet.TunableWhite.WarmRatedCurrent];
-                viewModel.WarmRatedCurrent.Value = (int)(ushort)warmRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedCurrent];
+                viewModel.WarmRatedCurrent.Value = (ushort)warmRatedCurrent.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmRatedCurrent];
 
                 FeatureItemData warmAOC = data.ItemData[FeatureSet.TunableWhite.WarmAOC];
                 viewModel.WarmAOC.Value = (ushort)warmAOC.FeatureData.Rows[0][FeatureSet.TunableWhite.WarmAOC];
@@ -429,13 +429,13 @@ namespace FeatureTunableWhite
             tempViewModel.CoolY.Value = coolY.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolY);
 
             DataTable tcPhysicalCoolest = Script.GetData(FeatureSet.TunableWhite.TcPhysicalCoolest);
-            tempViewModel.TcPhysicalCoolest.Value = (int)tcPhysicalCoolest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalCoolest);
+            tempViewModel.TcPhysicalCoolest.Value = tcPhysicalCoolest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalCoolest);
 
             DataTable coolRatedLm = Script.GetData(FeatureSet.TunableWhite.CoolRatedLm);
-            tempViewModel.CoolRatedLm.Value = (int)coolRatedLm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedLm);
+            tempViewModel.CoolRatedLm.Value = coolRatedLm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedLm);
 
             DataTable coolRatedCurrent = Script.GetData(FeatureSet.TunableWhite.CoolRatedCurrent);
-            tempViewModel.CoolRatedCurrent.Value = (int)coolRatedCurrent.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedCurrent);
+            tempViewModel.CoolRatedCurrent.Value = coolRatedCurrent.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolRatedCurrent);
 
             DataTable coolAOC = Script.GetData(FeatureSet.TunableWhite.CoolAOC);
             tempViewModel.CoolAOC.Value = coolAOC.Rows[0].Field<ushort>(FeatureSet.TunableWhite.CoolAOC);
@@ -448,16 +448,16 @@ namespace FeatureTunableWhite
             tempViewModel.WarmY.Value = warmY.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmY);
 
             DataTable tcPhysicalWarmest = Script.GetData(FeatureSet.TunableWhite.TcPhysicalWarmest);
-            tempViewModel.TcPhysicalWarmest.Value = (int)tcPhysicalWarmest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalWarmest);
+            tempViewModel.TcPhysicalWarmest.Value = tcPhysicalWarmest.Rows[0].Field<ushort>(FeatureSet.TunableWhite.TcPhysicalWarmest);
 
             DataTable lightOutputOverTc = Script.GetData(FeatureSet.TunableWhite.LightOutputOverTc);
             tempViewModel.LightOutputOverTc.Value = lightOutputOverTc.Rows[0].Field<byte>(FeatureSet.TunableWhite.LightOutputOverTc);
 
             DataTable warmRatedLm = Script.GetData(FeatureSet.TunableWhite.WarmRatedLm);
-            tempViewModel.WarmRatedLm.Value = (int)warmRatedLm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedLm);
+            tempViewModel.WarmRatedLm.Value = warmRatedLm.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedLm);
 
             DataTable warmRatedCurrent = Script.GetData(FeatureSet.TunableWhite.WarmRatedCurrent);
-            tempViewModel.WarmRatedCurrent.Value = (int)warmRatedCurrent.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedCurrent);
+            tempViewModel.WarmRatedCurrent.Value = warmRatedCurrent.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmRatedCurrent);
 
             DataTable warmAOC = Script.GetData(FeatureSet.TunableWhite.WarmAOC);
             tempViewModel.WarmAOC.Value = warmAOC.Rows[0].Field<ushort>(FeatureSet.TunableWhite.WarmAOC);

@@ -244,7 +244,7 @@ namespace FeatureTunableWhite
         /// <param name="ratedLumen">The LED rated lumen.</param>
         /// <param name="ratedCurrent">The LED rated current.</param>
         /// <returns>The Efficacy.</returns>
-        public static double Efficacy(int ratedLumen, int ratedCurrent) => ((double)ratedLumen) / (double)ratedCurrent;
+        public static double Efficacy(int ratedLumen, int ratedCurrent) => ratedLumen / (double)ratedCurrent;
 
         #endregion
 

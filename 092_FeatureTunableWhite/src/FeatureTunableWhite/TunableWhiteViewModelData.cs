@@ -489,7 +489,7 @@ namespace FeatureTunableWhite
                 // separate divisor. The approximated temperature is rounded, cast to ushort and
                 // stored in an int parameter.
                 TcPhysicalCoolest.Value = (ushort)(Math.Round(TunableWhiteUtility.ColorTemperatureApproximation(
-                    (double)CoolX.Value / (double)XYMultiplyFactor,
+                    CoolX.Value / (double)XYMultiplyFactor,
                     CoolY.Value / CalibrationConstants.yb(71))));
                 return;
             }
@@ -500,7 +500,7 @@ namespace FeatureTunableWhite
                 // Same conversion as for the cool point. This returns no value, but it is the last
                 // branch.
                 TcPhysicalWarmest.Value = (ushort)(Math.Round(TunableWhiteUtility.ColorTemperatureApproximation(
-                    (double)WarmX.Value / (double)XYMultiplyFactor,
+                    WarmX.Value / (double)XYMultiplyFactor,
                     WarmY.Value / CalibrationConstants.yb(71))));
             }
         }
@@ -705,7 +705,7 @@ namespace FeatureTunableWhite
                 // avoids dividing by a zero-width range, and the cast truncates rather than
                 // rounds.
                 if (CoolAOC.Max - CoolAOC.Min > CalibrationConstants.qu(0))
-                    WarmAOC.Value = (ushort)((double)(WarmAOC.Max - WarmAOC.Min) / (double)(CoolAOC.Max - CoolAOC.Min) * (CoolAOC.Value - CoolAOC.Min) + WarmAOC.Min);
+                    WarmAOC.Value = (ushort)((WarmAOC.Max - WarmAOC.Min) / (double)(CoolAOC.Max - CoolAOC.Min) * (CoolAOC.Value - CoolAOC.Min) + WarmAOC.Min);
                 else
                     WarmAOC.Value = (ushort)Math.Round(TunableWhiteUtility.WarmLedAoc(WarmLedLm.Value, (ushort)WarmRatedLm.Value, (ushort)WarmRatedCurrent.Value));
             }

@@ -370,16 +370,16 @@ namespace FeatureTunableWhite
             ((Parameter<byte>)Parameters[TunableWhite.ConfigurationMethod]).Max = TunableWhiteDefaults.CONFIGURATION_METHOD_MAX;
 
             ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Max = TunableWhiteDefaults.DEFAULT_WARM_Y_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Min = (ushort)TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Value = (ushort)TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Min = TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmY]).Value = TunableWhiteDefaults.DEFAULT_WARM_Y_MIN;
 
             ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Max = TunableWhiteDefaults.DEFAULT_RATED_LM_MAX;
-            ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Min = (int)TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
-            ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Value = (int)TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
+            ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Min = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
+            ((Parameter<int>)Parameters[TunableWhite.WarmRatedLm]).Value = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
 
             ((Parameter<int>)Parameters[TunableWhite.FlexTuneProperties]).Max = TunableWhiteDefaults.CONFIGURATION_METHOD_MAX;
-            ((Parameter<int>)Parameters[TunableWhite.FlexTuneProperties]).Min = (int)TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
-            ((Parameter<int>)Parameters[TunableWhite.FlexTuneProperties]).Value = (int)TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
+            ((Parameter<int>)Parameters[TunableWhite.FlexTuneProperties]).Min = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
+            ((Parameter<int>)Parameters[TunableWhite.FlexTuneProperties]).Value = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.WarmLedLm]).Max = TunableWhiteDefaults.DEFAULT_MIN_LM_MAX;
             ((Parameter<ushort>)Parameters[TunableWhite.WarmLedLm]).Min = TunableWhiteDefaults.DEFAULT_MIN_LM_MIN;
@@ -387,7 +387,7 @@ namespace FeatureTunableWhite
 
             ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Max = TunableWhiteDefaults.DEFAULT_AOC_MAX;
             ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Min = TunableWhiteDefaults.DEFAULT_AOC_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Value = (ushort)TunableWhiteDefaults.DEFAULT_AOC_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolAOC]).Value = TunableWhiteDefaults.DEFAULT_AOC_MIN;
 
             ((Parameter<byte>)Parameters[TunableWhite.ConfigurationMethod]).Min = TunableWhiteDefaults.CONFIGURATION_METHOD_MIN;
             ((Parameter<byte>)Parameters[TunableWhite.ConfigurationMethod]).Value = TunableWhiteDefaults.CONFIGURATION_METHOD_MIN;
@@ -401,12 +401,12 @@ namespace FeatureTunableWhite
             ((Parameter<int>)Parameters[TunableWhite.CoolRatedLm]).Value = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Max = TunableWhiteDefaults.DEFAULT_WARM_X_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Min = (ushort)TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Value = (ushort)TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Min = TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.WarmX]).Value = TunableWhiteDefaults.DEFAULT_WARM_X_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Max = TunableWhiteDefaults.DEFAULT_COOL_X_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Min = (ushort)TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Value = (ushort)TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Min = TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolX]).Value = TunableWhiteDefaults.DEFAULT_COOL_X_MIN;
 
             ((Parameter<short>)Parameters[TunableWhite.TcOffset]).Max = (short)TunableWhiteDefaults.MAX_COLOR_TEMP_OFFSET_MIREK;
             ((Parameter<short>)Parameters[TunableWhite.TcOffset]).Min = (short)TunableWhiteDefaults.MIN_COLOR_TEMP_OFFSET_MIREK;
@@ -438,8 +438,8 @@ namespace FeatureTunableWhite
             ((Parameter<byte>)Parameters[TunableWhite.LightOutputOverTc]).Value = TunableWhiteDefaults.LIGHT_OUTPUT_OVER_TC_MIN;
 
             ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Max = TunableWhiteDefaults.DEFAULT_COOL_Y_MAX;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Min = (ushort)TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
-            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Value = (ushort)TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Min = TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
+            ((Parameter<ushort>)Parameters[TunableWhite.CoolY]).Value = TunableWhiteDefaults.DEFAULT_COOL_Y_MIN;
 
             ((Parameter<int>)Parameters[TunableWhite.CoolRatedCurrent]).Max = TunableWhiteDefaults.DEFAULT_MIN_LM_MAX;
             ((Parameter<int>)Parameters[TunableWhite.CoolRatedCurrent]).Min = TunableWhiteDefaults.DEFAULT_RATED_LM_MIN;
@@ -485,20 +485,20 @@ namespace FeatureTunableWhite
                 // Configuration-method handling and output-option handling are independent, so one
                 // change can trigger both. The duty-cycle check always runs last and sees any x/y
                 // or rating values written earlier in the same call.
-                if (ConfigurationMethod.Value == (int)ConfigurationMethods.Colorimetry)
+                if (ConfigurationMethod.Value == ConfigurationMethods.Colorimetry)
                 {
                     OnColorimetryPropertyChanged(e);
                 }
-                else if (ConfigurationMethod.Value == (int)ConfigurationMethods.CctAoc)
+                else if (ConfigurationMethod.Value == ConfigurationMethods.CctAoc)
                 {
                     OnNonColorimetryPropertyChanged(e);
                 }
 
-                if (LightOutputOverTc.Value == (int)OutputOption.AocSinglePoint)
+                if (LightOutputOverTc.Value == OutputOption.AocSinglePoint)
                 {
                     OnAocSinglePointPropertyChanged(e);
                 }
-                else if (LightOutputOverTc.Value == (int)OutputOption.LmSinglePoint)
+                else if (LightOutputOverTc.Value == OutputOption.LmSinglePoint)
                 {
                     OnLmSinglePointPropertyChanged(e);
                 }
@@ -522,13 +522,13 @@ namespace FeatureTunableWhite
                 // coordinate re-derives the physical colour temperature. The x coordinate is
                 // scaled by XYMultiplyFactor, but y is scaled by the fixed K_FACTOR. These agree
                 // only while XYMultiplyFactor is still K_FACTOR, as set in the public constructor.
-                TcPhysicalCoolest.Value = (ushort)Math.Round(TunableWhiteUtility.ColorTemperatureApproximation((double)CoolX.Value / (double)XYMultiplyFactor, CoolY.Value / (double)TunableWhiteDefaults.K_FACTOR));
+                TcPhysicalCoolest.Value = (ushort)Math.Round(TunableWhiteUtility.ColorTemperatureApproximation(CoolX.Value / (double)XYMultiplyFactor, CoolY.Value / (double)TunableWhiteDefaults.K_FACTOR));
             }
             else if (e.PropertyName == TunableWhite.WarmX || e.PropertyName == TunableWhite.WarmY)
             {
                 // Same derivation for the warm channel. x uses XYMultiplyFactor and y uses
                 // K_FACTOR, so both divisors must stay equal for the pair to describe one point.
-                TcPhysicalWarmest.Value = (ushort)Math.Round(TunableWhiteUtility.ColorTemperatureApproximation((double)WarmX.Value / (double)XYMultiplyFactor, WarmY.Value / (double)TunableWhiteDefaults.K_FACTOR));
+                TcPhysicalWarmest.Value = (ushort)Math.Round(TunableWhiteUtility.ColorTemperatureApproximation(WarmX.Value / (double)XYMultiplyFactor, WarmY.Value / (double)TunableWhiteDefaults.K_FACTOR));
             }
         }
 
@@ -668,7 +668,7 @@ namespace FeatureTunableWhite
 
         private void ProcessConfigurationMethod()
         {
-            if (ConfigurationMethod.Value == (int)ConfigurationMethods.Colorimetry)
+            if (ConfigurationMethod.Value == ConfigurationMethods.Colorimetry)
             {
                 // Colorimetry mode accepts the wide default range for both physical temperatures.
                 // This is because they are derived from x/y rather than typed in.
@@ -677,12 +677,12 @@ namespace FeatureTunableWhite
                 TcPhysicalWarmest.Min = TunableWhiteDefaults.DEFAULT_TC_PHYSICAL_WARMEST_MIN;
                 TcPhysicalWarmest.Max = TunableWhiteDefaults.DEFAULT_TC_PHYSICAL_WARMEST_MAX;
             }
-            else if (ConfigurationMethod.Value == (int)ConfigurationMethods.CctAoc)
+            else if (ConfigurationMethod.Value == ConfigurationMethods.CctAoc)
             {
                 // Two-source normalised XY products share one range for both channels, so the
                 // warmest temperature reuses the COOLEST constants. Other products get separate
                 // warm and cool ranges.
-                if (FlexTuneProperties.Value == (int)ProductFlexTuneProperties.TwoSourceNormalizedXY)
+                if (FlexTuneProperties.Value == ProductFlexTuneProperties.TwoSourceNormalizedXY)
                 {
                     TcPhysicalCoolest.Min = TunableWhiteDefaults.TWO_SOURCE_TC_PHYSICAL_COOLEST_MIN;
                     TcPhysicalWarmest.Min = TunableWhiteDefaults.TWO_SOURCE_TC_PHYSICAL_COOLEST_MIN;
@@ -717,7 +717,7 @@ namespace FeatureTunableWhite
                 {
                     // The result is cast without rounding, so the fractional part is dropped.
                     // Math.Round is not applied here, unlike the other branch.
-                    WarmAOC.Value = (ushort)(((double)(WarmAOC.Max - WarmAOC.Min)) / ((double)(CoolAOC.Max - CoolAOC.Min)) * (CoolAOC.Value - CoolAOC.Min) + WarmAOC.Min);
+                    WarmAOC.Value = (ushort)((WarmAOC.Max - WarmAOC.Min) / ((double)(CoolAOC.Max - CoolAOC.Min)) * (CoolAOC.Value - CoolAOC.Min) + WarmAOC.Min);
                 }
                 else
                 {

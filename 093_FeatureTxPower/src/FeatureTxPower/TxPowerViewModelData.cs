@@ -86,9 +86,9 @@ namespace FeatureTxPower
 
         public void InitializeDefaults()
         {
-            TxPower.Min = (sbyte)0;
-            TxPower.Max = (sbyte)15;
-            TxPower.Value = (sbyte)-113;
+            TxPower.Min = 0;
+            TxPower.Max = 15;
+            TxPower.Value = -113;
         }
     }
 }

@@ -56,13 +56,13 @@ namespace Utility.Types
         {
             // Degrees may be negative, but the minutes and seconds must be zero or above, because
             // the sign is taken from the degrees alone.
-            if (Minutes < (decimal)0) throw new InvalidOperationException("Minutes can not be less than 0");
-            if (Seconds < (decimal)0) throw new InvalidOperationException("Seconds can not be less than 0");
+            if (Minutes < 0) throw new InvalidOperationException("Minutes can not be less than 0");
+            if (Seconds < 0) throw new InvalidOperationException("Seconds can not be less than 0");
 
             // For a negative coordinate the minutes and seconds are subtracted, so they move it
             // further from zero. For example 10° 30' 36" gives 10.51 and -10° 30' 36" gives
             // -10.51.
-            return (Degrees >= (decimal)0) ? Degrees + (Minutes / (decimal)60) + (Seconds / (decimal)3600) : Degrees - (Minutes / (decimal)60) - (Seconds / (decimal)3600);
+            return (Degrees >= 0) ? Degrees + (Minutes / 60) + (Seconds / 3600) : Degrees - (Minutes / 60) - (Seconds / 3600);
         }
 
         #endregion Methods

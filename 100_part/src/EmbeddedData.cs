@@ -39,7 +39,7 @@ internal class EmbeddedData
         int num = array.Length;
         while (--num >= 0)
         {
-            array[num] = (char)((uint)array[num] ^ 0x60u);
+            array[num] = (char)(array[num] ^ 0x60u);
         }
         return new string(array);
     }

@@ -6,7 +6,7 @@ namespace NetworkLayout
     /// </summary>
     public enum MemoryBank
     {
-        InstanceSpecific = (int)MemorybankType.Memorybank,
+        InstanceSpecific = MemorybankType.Memorybank,
         BANK12 = 0x0C00,
         Quotations = 0x0D00
     }

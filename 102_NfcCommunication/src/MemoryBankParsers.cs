@@ -165,7 +165,7 @@ internal sealed class MemoryBankParser : MemoryBankTableParser<ExtendedSecondary
     protected override int? GetLinkedIndex(byte[] receivedData, int entry, int index)
     {
         var dirtyBit = receivedData[entry + ENTRY_DIRTY_BIT_OFFSET];
-        return dirtyBit == NO_DIRTY_BIT ? (int?)null : dirtyBit;
+        return dirtyBit == NO_DIRTY_BIT ? null : dirtyBit;
     }
 
     protected override void StoreDirtyBytes(byte[] dirtyBytes)

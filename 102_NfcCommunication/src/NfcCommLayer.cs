@@ -88,10 +88,10 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
 
     public bool IsUsbInterfaceDetected()
     {
-        var reader = new[] { (ushort)ReaderDevices.ZENTEVIK_LCN9610_VID, (ushort)ReaderDevices.ZENTEVIK_LCN9610_PID };
-        var writer = new[] { (ushort)ReaderDevices.ZENTEVIK_LCN9620_VID, (ushort)ReaderDevices.ZENTEVIK_LCN9620_PID };
-        var CR95HF_BIAS = new[] { (ushort)Cr95HfDeveloperKit.USB_VID_ST, (ushort)Cr95HfDeveloperKit.USB_PID_BIAS };
-        var CR95HF_BOOSTER = new[] { (ushort)Cr95HfDeveloperKit.USB_VID_ST, (ushort)Cr95HfDeveloperKit.USB_PID_BOOSTER };
+        var reader = new[] { ReaderDevices.ZENTEVIK_LCN9610_VID, ReaderDevices.ZENTEVIK_LCN9610_PID };
+        var writer = new[] { ReaderDevices.ZENTEVIK_LCN9620_VID, ReaderDevices.ZENTEVIK_LCN9620_PID };
+        var CR95HF_BIAS = new[] { Cr95HfDeveloperKit.USB_VID_ST, Cr95HfDeveloperKit.USB_PID_BIAS };
+        var CR95HF_BOOSTER = new[] { Cr95HfDeveloperKit.USB_VID_ST, Cr95HfDeveloperKit.USB_PID_BOOSTER };
 
 
         var devices = new List<ushort[]> { reader, writer, CR95HF_BIAS, CR95HF_BOOSTER };

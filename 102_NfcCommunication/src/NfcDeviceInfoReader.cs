@@ -98,7 +98,7 @@ internal class NfcDeviceInfoReader : IDeviceProcessor
                 // Any code not matched by the enum cases is classified here: 0x8 and 0x9 both map
                 // to UCM, and every other unmatched value falls back to ML964, so an unknown
                 // device code never throws.
-                switch ((byte)typeData)
+                switch (typeData)
                 {
                     case 0x9:
                     case 0x8:

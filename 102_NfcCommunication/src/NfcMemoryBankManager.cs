@@ -233,7 +233,7 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
         // The bank is queued for the dirty-bit pass unless the write starts at the dirty-bit
         // address. The default/post-V40XX bank is queued even then. Queueing happens before the
         // write, so a failed write is still queued.
-        if ((int)memoryBankId == (int)SubmemoryBank.DefaultAndPostV40XX
+        if (memoryBankId == (int)SubmemoryBank.DefaultAndPostV40XX
             || startAddr != (byte)SystemReservedAddress.DirtyBit)
         {
             _modifiedMemoryBanksInThisWriteSession.Add(mbId);

@@ -96,7 +96,7 @@ namespace NfcCommunication
 
         public string GetFirmwareVersion() => Open() ? _connection.Info.FirmwareVersion : null;
 
-        public byte? GetStatusByte() => Open() ? _connection.Info.StatusByte : (byte?)null;
+        public byte? GetStatusByte() => Open() ? _connection.Info.StatusByte : null;
 
         public string GetTagUid() => IsTagPresent() ? _connection.TagUid : null;
 

@@ -51,7 +51,7 @@ internal class HexRecord : HexRecordBase
     /// <summary>
     /// Number of Address Bytes that the SREC uses
     /// </summary>
-    private byte _numberOfAddressBytes = (byte)2;
+    private byte _numberOfAddressBytes = 2;
 
     /// <summary>
     /// Creates a record from a line of the file
@@ -194,7 +194,7 @@ internal class HexRecord : HexRecordBase
     {
         byte[] parsedHexRecord = hexByteArray;
         int index;
-        byte calcCheckSum = (byte)0;
+        byte calcCheckSum = 0;
 
         // The sum covers the count, address, data and checksum bytes, and it wraps modulo 256. The
         // stored checksum is the ones' complement of the sum of the other bytes, so a valid record

@@ -799,7 +799,7 @@ namespace SoftwareUpdate
 			// Every status byte must equal 9 for the transfer to count as complete. Any other byte
 			// marks the device failed and keeps the bytes as the bitmap used for a resumed
 			// transfer.
-			if (!packetStatusBytes.All(x => x.Equals((byte)9)))
+			if (!packetStatusBytes.All(x => x.Equals(9)))
 			{
 				ViewModel.DeviceInProgress.UpdateProcessFailureReason = UpdateProcessFailureReason.DeviceRebootAfterCrash;
 				ViewModel.DeviceInProgress.DeviceFailed = true;

@@ -471,8 +471,8 @@ namespace MultiOne.Features
                 numericUpDown.Value = ((ControlContentItem<int>)contentItem).GetValue();
                 // Due to null check & value update order, Value, Minimum & Maximum update order can be important.
                 // Set Minimum before Maximum!
-                numericUpDown.Minimum = (decimal)contentItem.MinValue;
-                numericUpDown.Maximum = (decimal)contentItem.MaxValue;
+                numericUpDown.Minimum = contentItem.MinValue;
+                numericUpDown.Maximum = contentItem.MaxValue;
                 return numericUpDown;
             }
             else if (contentItem.ControlType == typeof(CheckBox))

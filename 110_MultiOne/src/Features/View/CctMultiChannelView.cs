@@ -99,8 +99,8 @@ namespace MultiOne.Features.View
             _control.CctValue = _viewModel.CctValue.Value;
             // The control works in int. The view model's value is widened here and narrowed back
             // to byte in the efficacy handlers.
-            _control.WarmEfficacyValue = (int)_viewModel.WarmEfficacy.Value;
-            _control.ColdEfficacyValue = (int)_viewModel.ColdEfficacy.Value;
+            _control.WarmEfficacyValue = _viewModel.WarmEfficacy.Value;
+            _control.ColdEfficacyValue = _viewModel.ColdEfficacy.Value;
 
             // Each field gets a border status converted from the parameter status, plus that
             // parameter's message text.
@@ -307,10 +307,10 @@ namespace MultiOne.Features.View
             _control.MaximumMaxCctValue = _viewModel.MaxCctValue.Max;
             // The efficacy limits are cast to int for the control. The byte narrowing in the
             // efficacy handlers assumes the values stay within these limits.
-            _control.MinimumColdEfficacyValue = (int)_viewModel.ColdEfficacy.Min;
-            _control.MaximumColdEfficacyValue = (int)_viewModel.ColdEfficacy.Max;
-            _control.MinimumWarmEfficacyValue = (int)_viewModel.WarmEfficacy.Min;
-            _control.MaximumWarmEfficacyValue = (int)_viewModel.WarmEfficacy.Max;
+            _control.MinimumColdEfficacyValue = _viewModel.ColdEfficacy.Min;
+            _control.MaximumColdEfficacyValue = _viewModel.ColdEfficacy.Max;
+            _control.MinimumWarmEfficacyValue = _viewModel.WarmEfficacy.Min;
+            _control.MaximumWarmEfficacyValue = _viewModel.WarmEfficacy.Max;
 
             // The curve-count range is set before the per-curve ranges.
             UpdateNumberOfCctCurveValueNumericUpDown();

@@ -103,11 +103,11 @@ namespace MultiOne.Features.View
             // point of (working hours, dim level).
             foreach (var scene in _viewModel.ChannelOneSchedule.Parameters)
             {
-                sceneValues.Add(new PointF((float) scene.WorkingHours.Value,(float) scene.DimLevel.Value));
+                sceneValues.Add(new PointF(scene.WorkingHours.Value, scene.DimLevel.Value));
            }
             foreach (var scene in _viewModel.ChannelTwoSchedule.Parameters)
             {
-                sceneValues2.Add(new PointF((float)scene.WorkingHours.Value, (float)scene.DimLevel.Value));
+                sceneValues2.Add(new PointF(scene.WorkingHours.Value, scene.DimLevel.Value));
             }
             // Events are suspended so these assignments are not reported back through the handlers
             // from AddControls, which would write the same points back into the view model.

@@ -86,7 +86,7 @@ namespace MultiOne.Features.View
                 // overwritten by PutValuesInView below.
                 _control = new ZentevikCloLiteControl
                 {
-                    BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                    BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(255)), ((byte)(255))),
                     Dock = System.Windows.Forms.DockStyle.Fill,
                     MaximumWorkingHours = 0,
                     MaximumWorkingHoursStatus = LordeMex.BorderStatus.Tent,

@@ -131,29 +131,29 @@ namespace MultiOne.Features.View
 		{
 			// The limits are set before the value, so the value is applied against the current
 			// range.
-			_control.FallbackDetectionTimeMax = (int) _viewModel.FallbackDetectionTime.Max;
-			_control.FallbackDetectionTimeMin = (int) _viewModel.FallbackDetectionTime.Min;
+			_control.FallbackDetectionTimeMax = _viewModel.FallbackDetectionTime.Max;
+			_control.FallbackDetectionTimeMin = _viewModel.FallbackDetectionTime.Min;
 			_control.FallbackDetectionTimeStatus = _viewModel.FallbackDetectionTime.Status.ParameterStatusToBorderStatus();
 			_control.FallbackDetectionTimeStatusMessage = _viewModel.FallbackDetectionTime.StatusMessage;
-			_control.FallbackDetectionTime = (int)_viewModel.FallbackDetectionTime.Value;
+			_control.FallbackDetectionTime = _viewModel.FallbackDetectionTime.Value;
 		}
 
 		private void UpdatePowerOnLevel()
 		{
-			_control.PowerOnLevelMax = (int) _viewModel.PowerOnLevel.Max;
-			_control.PowerOnLevelMin = (int) _viewModel.PowerOnLevel.Min;
+			_control.PowerOnLevelMax = _viewModel.PowerOnLevel.Max;
+			_control.PowerOnLevelMin = _viewModel.PowerOnLevel.Min;
 			_control.PowerOnLevelStatus = _viewModel.PowerOnLevel.Status.ParameterStatusToBorderStatus();
 			_control.PowerOnLevelStatusMessage = _viewModel.PowerOnLevel.StatusMessage;
-			_control.PowerOnLevel = (int)_viewModel.PowerOnLevel.Value;
+			_control.PowerOnLevel = _viewModel.PowerOnLevel.Value;
 		}
 
 		private void UpdateComboBoxes()
 		{	
-			_control.FadeTime = (int) _viewModel.FadeTime.Value;
+			_control.FadeTime = _viewModel.FadeTime.Value;
 			_control.FadeTimeStatus = _viewModel.FadeTime.Status.ParameterStatusToBorderStatus();
 			_control.FadeTimeStatusMessage = _viewModel.FadeTime.StatusMessage;
 			
-			_control.FastFadeTime = (int) _viewModel.FastFadeTime.Value;
+			_control.FastFadeTime = _viewModel.FastFadeTime.Value;
 			_control.FastFadeTimeStatus = _viewModel.FastFadeTime.Status.ParameterStatusToBorderStatus();
 			_control.FastFadeTimeStatusMessage = _viewModel.FastFadeTime.StatusMessage;
 		}
@@ -172,7 +172,7 @@ namespace MultiOne.Features.View
 		private void UpdateScenes()
 		{
 			// The range of Scene1 is used as the range for every scene.
-			_control.InitializeSceneDefaults((int) _viewModel.Scene1.Max, (int) _viewModel.Scene1.Min);
+			_control.InitializeSceneDefaults(_viewModel.Scene1.Max, _viewModel.Scene1.Min);
 			_control.ScenesStatus = _viewModel.SceneParameterStatus().ParameterStatusToBorderStatus();
 			_control.ScenesStatusMessage = _viewModel.SceneStatusMessage();
 			_control.Scene0 = _viewModel.Scene0.Value;

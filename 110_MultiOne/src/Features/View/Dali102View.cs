@@ -253,12 +253,12 @@ namespace MultiOne.Features.View
             // The control's upper bound is one below the view model's Max, for example Max 100
             // gives 99; the maximum and minimum levels below take Max unchanged, so keep this
             // offset to these two levels.
-            _control.PowerOnLevelMax = (int)this._viewModel.PowerOnLevel.Max - 1;
-            _control.PowerOnLevelMin = (int)this._viewModel.PowerOnLevel.Min;
+            _control.PowerOnLevelMax = _viewModel.PowerOnLevel.Max - 1;
+            _control.PowerOnLevelMin = _viewModel.PowerOnLevel.Min;
             _control.PowerOnLevelStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.PowerOnLevel.Status);
             _control.PowerOnLevelStatusMessage = this._viewModel.PowerOnLevel.StatusMessage;
             // The value is assigned last, after its range, status and message.
-            _control.PowerOnLevel = (int)this._viewModel.PowerOnLevel.Value;
+            _control.PowerOnLevel = _viewModel.PowerOnLevel.Value;
         }
 
         /// <summary>
@@ -268,11 +268,11 @@ namespace MultiOne.Features.View
         {
             // Same rule as the power-on level: the control's upper bound is the view model's Max
             // minus one.
-            _control.SystemFailureLevelMax = (int)this._viewModel.SystemFailureLevel.Max - 1;
-            _control.SystemFailureLevelMin = (int)this._viewModel.SystemFailureLevel.Min;
+            _control.SystemFailureLevelMax = _viewModel.SystemFailureLevel.Max - 1;
+            _control.SystemFailureLevelMin = _viewModel.SystemFailureLevel.Min;
             _control.SystemFailureLevelStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.SystemFailureLevel.Status);
             _control.SystemFailureLevelStatusMessage = this._viewModel.SystemFailureLevel.StatusMessage;
-            _control.SystemFailureLevel = (int)this._viewModel.SystemFailureLevel.Value;
+            _control.SystemFailureLevel = _viewModel.SystemFailureLevel.Value;
         }
 
         /// <summary>
@@ -280,15 +280,15 @@ namespace MultiOne.Features.View
         /// </summary>
         private void UpdateMaxLevel()
         {
-            _control.MaxLevelMax = (int)this._viewModel.MaxLevel.Max;
-            _control.MaxLevelMin = (int)this._viewModel.MaxLevel.Min;
+            _control.MaxLevelMax = _viewModel.MaxLevel.Max;
+            _control.MaxLevelMin = _viewModel.MaxLevel.Min;
             _control.MaxLevelStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.MaxLevel.Status);
             _control.MaxLevelStatusMessage = this._viewModel.MaxLevel.StatusMessage;
             // The two level fields bound each other. The maximum cannot go below the current
             // minimum value, and the minimum cannot go above the current maximum value.
-            _control.MaxLevelMinInner = (int)this._viewModel.MinLevel.Value;
-            _control.MinLevelMaxInner = (int)this._viewModel.MaxLevel.Value;
-            _control.MaxLevel = (int)this._viewModel.MaxLevel.Value;
+            _control.MaxLevelMinInner = _viewModel.MinLevel.Value;
+            _control.MinLevelMaxInner = _viewModel.MaxLevel.Value;
+            _control.MaxLevel = _viewModel.MaxLevel.Value;
         }
 
         /// <summary>
@@ -296,15 +296,15 @@ namespace MultiOne.Features.View
         /// </summary>
         private void UpdateMinLevel()
         {
-            _control.MinLevelMax = (int)this._viewModel.MinLevel.Max;
-            _control.MinLevelMin = (int)this._viewModel.MinLevel.Min;
+            _control.MinLevelMax = _viewModel.MinLevel.Max;
+            _control.MinLevelMin = _viewModel.MinLevel.Min;
             _control.MinLevelStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.MinLevel.Status);
             _control.MinLevelStatusMessage = this._viewModel.MinLevel.StatusMessage;
             // Both inner bounds are refreshed here and in UpdateMaxLevel, so a change to either
             // level keeps the pair consistent, whichever property raised the change.
-            _control.MinLevelMaxInner = (int)this._viewModel.MaxLevel.Value;
-            _control.MaxLevelMinInner = (int)this._viewModel.MinLevel.Value;
-            _control.MinLevel = (int)this._viewModel.MinLevel.Value;
+            _control.MinLevelMaxInner = _viewModel.MaxLevel.Value;
+            _control.MaxLevelMinInner = _viewModel.MinLevel.Value;
+            _control.MinLevel = _viewModel.MinLevel.Value;
         }
 
         /// <summary>
@@ -312,19 +312,19 @@ namespace MultiOne.Features.View
         /// </summary>
         private void UpdateComboBoxes()
         {
-            _control.FadeTime = (int)this._viewModel.FadeTime.Value;
+            _control.FadeTime = _viewModel.FadeTime.Value;
             _control.FadeTimeStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.FadeTime.Status);
             _control.FadeTimeStatusMessage = this._viewModel.FadeTime.StatusMessage;
 
-            _control.FadeRate = (int)this._viewModel.FadeRate.Value;
+            _control.FadeRate = _viewModel.FadeRate.Value;
             _control.FadeRateStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.FadeRate.Status);
             _control.FadeRateStatusMessage = this._viewModel.FadeRate.StatusMessage;
 
-            _control.ExtendedFadeTimeBase = (int)this._viewModel.ExtendedFadeTimeBase.Value;
+            _control.ExtendedFadeTimeBase = _viewModel.ExtendedFadeTimeBase.Value;
             _control.ExtendedFadeTimeBaseStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.ExtendedFadeTimeBase.Status);
             _control.ExtendedFadeTimeBaseStatusMessage = this._viewModel.ExtendedFadeTimeBase.StatusMessage;
             
-            _control.ExtendedFadeTimeMultiplier = (int)this._viewModel.ExtendedFadeTimeMultiplier.Value;
+            _control.ExtendedFadeTimeMultiplier = _viewModel.ExtendedFadeTimeMultiplier.Value;
             _control.ExtendedFadeTimeMultiplierStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.ExtendedFadeTimeMultiplier.Status);
             _control.ExtendedFadeTimeMultiplierStatusMessage = this._viewModel.ExtendedFadeTimeMultiplier.StatusMessage;
         }
@@ -379,7 +379,7 @@ namespace MultiOne.Features.View
         {
             // The range of Scene0 is applied to all sixteen scenes, so every scene is assumed to
             // share one range. It is set before any scene value is assigned.
-            _control.InitializeSceneDefaults((int)this._viewModel.Scene0.Max, (int)this._viewModel.Scene0.Min);
+            _control.InitializeSceneDefaults(_viewModel.Scene0.Max, _viewModel.Scene0.Min);
             // A single status and message covers all scenes, rather than one per scene.
             _control.ScenesStatus = ViewUtility.ParameterStatusToBorderStatus(this._viewModel.SceneParameterStatus());
             _control.ScenesStatusMessage = this._viewModel.SceneStatusMessage();

@@ -149,7 +149,7 @@ namespace MultiOne.Features.View
                 ViewUtility.ParameterStatusToBorderStatus(_viewModel.EmergencyLevel.Status);
             _control.EmergencyLevelStatusMessage =
                 _viewModel.EmergencyLevel.StatusMessage;
-            _control.EmergencyLevel = (int)_viewModel.EmergencyLevel.Value;
+            _control.EmergencyLevel = _viewModel.EmergencyLevel.Value;
         }
 
         private void UpdateProlongTime()
@@ -161,7 +161,7 @@ namespace MultiOne.Features.View
                 ViewUtility.ParameterStatusToBorderStatus(_viewModel.ProlongTime.Status);
             _control.ProlongTimeStatusMessage =
                 _viewModel.ProlongTime.StatusMessage;
-            _control.ProlongTime = (int)_viewModel.ProlongTime.Value;
+            _control.ProlongTime = _viewModel.ProlongTime.Value;
         }
 
         private void UpdateFunctionTestInterval()
@@ -170,7 +170,7 @@ namespace MultiOne.Features.View
                 ViewUtility.ParameterStatusToBorderStatus(_viewModel.FunctionTestInterval.Status);
             _control.FunctionTestIntervalStatusMessage =
                 _viewModel.FunctionTestInterval.StatusMessage;
-            _control.FunctionTestInterval = (int)_viewModel.FunctionTestInterval.Value;
+            _control.FunctionTestInterval = _viewModel.FunctionTestInterval.Value;
         }
 
         private void UpdateDurationTestInterval()
@@ -179,7 +179,7 @@ namespace MultiOne.Features.View
                 ViewUtility.ParameterStatusToBorderStatus(_viewModel.DurationTestInterval.Status);
             _control.DurationTestIntervalStatusMessage =
                 _viewModel.DurationTestInterval.StatusMessage;
-            _control.DurationTestInterval = (int)_viewModel.DurationTestInterval.Value;
+            _control.DurationTestInterval = _viewModel.DurationTestInterval.Value;
         }
 
         private void UpdateTestExecutionTimeout()
@@ -188,7 +188,7 @@ namespace MultiOne.Features.View
                 ViewUtility.ParameterStatusToBorderStatus(_viewModel.TestExecutionTimeout.Status);
             _control.TestExecutionTimeoutStatusMessage =
                 _viewModel.TestExecutionTimeout.StatusMessage;
-            _control.TestExecutionTimeout = (int)_viewModel.TestExecutionTimeout.Value;
+            _control.TestExecutionTimeout = _viewModel.TestExecutionTimeout.Value;
         }
 
         /// <summary>
@@ -196,12 +196,12 @@ namespace MultiOne.Features.View
         /// </summary>
         private void UpdateLampEmergencyTime()
         {
-            _control.LampEmergencyTime= (int)_viewModel.LampEmergencyTime.Value;
+            _control.LampEmergencyTime= _viewModel.LampEmergencyTime.Value;
         }
 
         private void UpdateLampTotalOperatingTime()
         {
-            _control.LampTotalOperationTime = (int)_viewModel.LampTotalOperationTime.Value;
+            _control.LampTotalOperationTime = _viewModel.LampTotalOperationTime.Value;
         }
 
         private void InitializePrivileges()

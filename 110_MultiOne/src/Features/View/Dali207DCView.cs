@@ -150,19 +150,19 @@ namespace MultiOne.Features.View
         {
             // The view model and the control hold the same number as different types. It is cast
             // to int here and back to byte in the Changed handlers below.
-            _control.FastFadeTime = (int)_viewModel.FastFadeTime.Value;
+            _control.FastFadeTime = _viewModel.FastFadeTime.Value;
             _control.FastFadeTimeStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.FastFadeTime.Status);
             _control.FadeTimeStatusMessage = _viewModel.FastFadeTime.StatusMessage;
 
-            _control.DimmingCurve = (int)_viewModel.DimmingCurve.Value;
+            _control.DimmingCurve = _viewModel.DimmingCurve.Value;
             _control.DimmingCurveStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.DimmingCurve.Status);
             _control.DimmingCurveStatusMessage = _viewModel.DimmingCurve.StatusMessage;
 
-            _control.FastFadeTime2 = (int)_viewModel.FastFadeTime2.Value;
+            _control.FastFadeTime2 = _viewModel.FastFadeTime2.Value;
             _control.FastFadeTimeStatus2 = ViewUtility.ParameterStatusToBorderStatus(_viewModel.FastFadeTime2.Status);
             _control.FadeTimeStatusMessage2 = _viewModel.FastFadeTime2.StatusMessage;
 
-            _control.DimmingCurve2 = (int)_viewModel.DimmingCurve2.Value;
+            _control.DimmingCurve2 = _viewModel.DimmingCurve2.Value;
             _control.DimmingCurveStatus2 = ViewUtility.ParameterStatusToBorderStatus(_viewModel.DimmingCurve2.Status);
             _control.DimmingCurveStatusMessage2 = _viewModel.DimmingCurve2.StatusMessage;
         }

@@ -125,11 +125,11 @@ namespace MultiOne.Features.View
 
         private void UpdateComboBoxes()
         {
-            _control.FastFadeTime = (int)_viewModel.FastFadeTime.Value;
+            _control.FastFadeTime = _viewModel.FastFadeTime.Value;
             _control.FastFadeTimeStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.FastFadeTime.Status);
             _control.FadeTimeStatusMessage = _viewModel.FastFadeTime.StatusMessage;
 
-            _control.DimmingCurve = (int)_viewModel.DimmingCurve.Value;
+            _control.DimmingCurve = _viewModel.DimmingCurve.Value;
             _control.DimmingCurveStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.DimmingCurve.Status);
             _control.DimmingCurveStatusMessage = _viewModel.DimmingCurve.StatusMessage;
         }

@@ -671,7 +671,7 @@ namespace MultiOne.Features.View
         {
             // AddControls builds only the table matching TwBasedType at construction, so the other
             // field stays null. Returns null before any table exists.
-            return _viewModel.TwBasedType == DynadimTwBased.Tw ? (IDynadimmerCommon)_tableControl2 : _tableControl1;
+            return _viewModel.TwBasedType == DynadimTwBased.Tw ? _tableControl2 : _tableControl1;
         }
 
         /// <summary>

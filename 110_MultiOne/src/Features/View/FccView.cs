@@ -79,15 +79,15 @@ namespace MultiOne.Features.View
 
             // Min and Max are set before the value, so the value is applied against the view
             // model's current range and not the previous one.
-            _control.TxPowerMax = (decimal)_viewModel.TxPower.Max;
-            _control.TxPowerMin = (decimal)_viewModel.TxPower.Min;
-            _control.TxPower = (decimal)_viewModel.TxPower.Value;
+            _control.TxPowerMax = _viewModel.TxPower.Max;
+            _control.TxPowerMin = _viewModel.TxPower.Min;
+            _control.TxPower = _viewModel.TxPower.Value;
             _control.BorderStatusTxPower = ViewUtility.ParameterStatusToBorderStatus(_viewModel.TxPower.Status);
             _control.TxPowerStatusMessage = _viewModel.TxPower.StatusMessage;
 
-            _control.LightLevelMax = (decimal)_viewModel.LightLevel.Max;
-            _control.LightLevelMin = (decimal)_viewModel.LightLevel.Min;
-            _control.LightLevel = (decimal)_viewModel.LightLevel.Value;
+            _control.LightLevelMax = _viewModel.LightLevel.Max;
+            _control.LightLevelMin = _viewModel.LightLevel.Min;
+            _control.LightLevel = _viewModel.LightLevel.Value;
             _control.BorderStatusLightLevel = ViewUtility.ParameterStatusToBorderStatus(_viewModel.LightLevel.Status);
             _control.LightLevelStatusMessage = _viewModel.LightLevel.StatusMessage;
         }

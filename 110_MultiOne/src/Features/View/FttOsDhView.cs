@@ -126,12 +126,12 @@ namespace MultiOne.Features.View
 
             if (_control.EcoOnLevelInnerMin > _viewModelOccupancy.EcoLevel.Value)
             {
-                _control.EcoOnLevelInnerMin = (int)_viewModelOccupancy.EcoLevel.Value;
+                _control.EcoOnLevelInnerMin = _viewModelOccupancy.EcoLevel.Value;
             }
 
             if (_control.EcoOnLevelInnerMax < _viewModelOccupancy.EcoLevel.Value)
             {
-                _control.EcoOnLevelInnerMax = (int)_viewModelOccupancy.EcoLevel.Value;
+                _control.EcoOnLevelInnerMax = _viewModelOccupancy.EcoLevel.Value;
             }
 
             _control.EcoOnLevel = _viewModelOccupancy.EcoLevel.Value;
@@ -139,8 +139,8 @@ namespace MultiOne.Features.View
             // Once all three values are in, the inner limits are reset to background ≤ eco ≤ task.
             // Example: background 20, eco 50 and task 80 give a task inner minimum of 50, a
             // background inner maximum of 50 and an eco inner range of 20 to 80.
-            _control.FieldTaskLevelInnerMin = (int)_viewModelOccupancy.EcoLevel.Value;
-            _control.BackGroundLightLevelInnerMax = (int)_viewModelOccupancy.EcoLevel.Value;
+            _control.FieldTaskLevelInnerMin = _viewModelOccupancy.EcoLevel.Value;
+            _control.BackGroundLightLevelInnerMax = _viewModelOccupancy.EcoLevel.Value;
             _control.EcoOnLevelInnerMin = _viewModelOccupancy.BackgroundLightLevel.Value;
             _control.EcoOnLevelInnerMax = _viewModelFieldTaskTuning.FieldTaskTuningValue.Value;
 
@@ -354,8 +354,8 @@ namespace MultiOne.Features.View
             _viewModelOccupancy.EcoLevel.Value = _control.EcoOnLevel;
             // The background level may not rise above the new eco level, and the task level may
             // not drop below it.
-            _control.BackGroundLightLevelInnerMax = (int) _control.EcoOnLevel;
-            _control.FieldTaskLevelInnerMin = (int) _control.EcoOnLevel;
+            _control.BackGroundLightLevelInnerMax = _control.EcoOnLevel;
+            _control.FieldTaskLevelInnerMin = _control.EcoOnLevel;
        
             // Subscribe again for future control changes to be represented in Feature
             SubscribeControlEvents();
@@ -431,8 +431,8 @@ namespace MultiOne.Features.View
             _control.FieldTaskLevelMin = _viewModelFieldTaskTuning.FieldTaskTuningValue.Min;
             _control.FieldTaskLevelMax = _viewModelFieldTaskTuning.FieldTaskTuningValue.Max;
 
-            _control.EcoOnLevelMin = (int) _viewModelOccupancy.EcoLevel.Min;
-            _control.EcoOnLevelMax = (int) _viewModelOccupancy.EcoLevel.Max;
+            _control.EcoOnLevelMin = _viewModelOccupancy.EcoLevel.Min;
+            _control.EcoOnLevelMax = _viewModelOccupancy.EcoLevel.Max;
 
             _control.GraceFadingMin = _viewModelOccupancy.GraceFading.Min;
             _control.GraceFadingMax = _viewModelOccupancy.GraceFading.Max;

@@ -143,8 +143,8 @@ namespace MultiOne.Features.View
                 _control.GraceFadingMax = _viewModel.GraceFading.Max;
                 // EcoLevel limits are set even when HasScriptV2Values is false, although its value
                 // is exchanged only for V2.
-                _control.SetEcoLevelMin((int)_viewModel.EcoLevel.Min);
-                _control.SetEcoLevelMax((int)_viewModel.EcoLevel.Max);
+                _control.SetEcoLevelMin(_viewModel.EcoLevel.Min);
+                _control.SetEcoLevelMax(_viewModel.EcoLevel.Max);
 
                 _suspendEventHandling = false;
             }

@@ -114,9 +114,9 @@ namespace MultiOne.Features.View
             this._viewModel.SuspendEvents();
             // Bounds are set before the value so the value is applied against this parameter's
             // range.
-            this._control.OutputPowerMax = (int)this._viewModel.EmOutputPowerPct.Max;
-            this._control.OutputPowerMin = (int)this._viewModel.EmOutputPowerPct.Min;
-            this._control.OutputPower = (int)this._viewModel.EmOutputPowerPct.Value;
+            this._control.OutputPowerMax = _viewModel.EmOutputPowerPct.Max;
+            this._control.OutputPowerMin = _viewModel.EmOutputPowerPct.Min;
+            this._control.OutputPower = _viewModel.EmOutputPowerPct.Value;
             this._control.RegionSelection = this._viewModel.EmRegion.Value;
             // The accept time depends on the region, so it is refreshed only after the region is
             // assigned.
@@ -313,13 +313,13 @@ namespace MultiOne.Features.View
         }
         private void UpdateDurationTest()
         {
-            this._control.DurationTestMax = (int)this._viewModel.EmDurationTestAcceptTime.Max;
-            this._control.DurationTestMin = (int)this._viewModel.EmDurationTestAcceptTime.Min;
+            this._control.DurationTestMax = _viewModel.EmDurationTestAcceptTime.Max;
+            this._control.DurationTestMin = _viewModel.EmDurationTestAcceptTime.Min;
             SelfContainedEmergencyRegionEnum selectedRegion = (SelfContainedEmergencyRegionEnum)this._viewModel.EmRegion.Value;
             
             // EN shows the stored accept time; any other region shows DurationTestAustraliaDefault
             // without overwriting the stored value.
-            this._control.DurationTest = (int)(selectedRegion == SelfContainedEmergencyRegionEnum.EN ? this._viewModel.EmDurationTestAcceptTime.Value : this._viewModel.DurationTestAustraliaDefault); 
+            this._control.DurationTest = selectedRegion == SelfContainedEmergencyRegionEnum.EN ? this._viewModel.EmDurationTestAcceptTime.Value : this._viewModel.DurationTestAustraliaDefault; 
 
             // Only EN lets the user edit the accept time.
             this._control.EnableDurationTest(selectedRegion == SelfContainedEmergencyRegionEnum.EN);

@@ -51,7 +51,7 @@ namespace MultiOne.Features.View
             // The view model holds this as a byte-sized value, and the control takes an int. It is
             // converted back to byte in ZentevikMinimumLampDetectionDimLevelChanged.
             _control.MinimumLampDetectionDimLevel =
-                (int)_viewModel.MinimumLampDetectionDimLevel.Value;
+                _viewModel.MinimumLampDetectionDimLevel.Value;
             _control.PowerLimitStatus =
                 ViewUtility.ParameterStatusToBorderStatus(_viewModel.PowerLimit.Status);
             _control.PowerLimitStatusMessage = _viewModel.PowerLimit.StatusMessage;

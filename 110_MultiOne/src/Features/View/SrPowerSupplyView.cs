@@ -84,7 +84,7 @@ namespace MultiOne.Features.View
 
                 _control = new ZentevikSrPowerSupplyControl()
                 {
-                    BackColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255))))),
+                    BackColor = Color.FromArgb(((byte)(255)), ((byte)(255)), ((byte)(255))),
                     Dock = System.Windows.Forms.DockStyle.Fill,
                     Location = new System.Drawing.Point(0, 0),
                     Name = "_zentevikSrPowerSupplyControl"

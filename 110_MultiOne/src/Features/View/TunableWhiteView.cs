@@ -279,13 +279,13 @@ namespace MultiOne.Features.View
                 _control.LedStringConfigurationMessage = _viewModel.ConfigurationMethod.StatusMessage;
                 // The view model holds the configuration method as a number, and the widget takes
                 // it as an int selection.
-                _control.LedStringConfiguration = (int)_viewModel.ConfigurationMethod.Value;
+                _control.LedStringConfiguration = _viewModel.ConfigurationMethod.Value;
             }
             else
             {
                 _controlwithoutDALI209.LedStringConfigurationStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.ConfigurationMethod.Status);
                 _controlwithoutDALI209.LedStringConfigurationMessage = _viewModel.ConfigurationMethod.StatusMessage;
-                _controlwithoutDALI209.LedStringConfiguration = (int)_viewModel.ConfigurationMethod.Value;
+                _controlwithoutDALI209.LedStringConfiguration = _viewModel.ConfigurationMethod.Value;
             }                                 
         }
 
@@ -536,13 +536,13 @@ namespace MultiOne.Features.View
                 _control.LightOutputOverTcRangeMessage = _viewModel.LightOutputOverTc.StatusMessage;
                 // The light-output setting is passed to the widget as an int selection, after its
                 // list has been loaded in Init.
-                _control.LightOutputOverTcRange = (int)_viewModel.LightOutputOverTc.Value;
+                _control.LightOutputOverTcRange = _viewModel.LightOutputOverTc.Value;
             }
             else
             {
                 _controlwithoutDALI209.LightOutputOverTcRangeStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.LightOutputOverTc.Status);
                 _controlwithoutDALI209.LightOutputOverTcRangeMessage = _viewModel.LightOutputOverTc.StatusMessage;
-                _controlwithoutDALI209.LightOutputOverTcRange = (int)_viewModel.LightOutputOverTc.Value;
+                _controlwithoutDALI209.LightOutputOverTcRange = _viewModel.LightOutputOverTc.Value;
             }
         }
 
@@ -586,13 +586,13 @@ namespace MultiOne.Features.View
                 _control.CoolLedAocMessage = _viewModel.CoolAOC.StatusMessage;
                 // AOC is shown as an int, and its min and max come from
                 // UpdateLightLevelConfigurationMinMax.
-                _control.CoolLedAoc = (int)_viewModel.CoolAOC.Value;
+                _control.CoolLedAoc = _viewModel.CoolAOC.Value;
             }
             else
             {
                 _controlwithoutDALI209.CoolLedAocStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.CoolAOC.Status);
                 _controlwithoutDALI209.CoolLedAocMessage = _viewModel.CoolAOC.StatusMessage;
-                _controlwithoutDALI209.CoolLedAoc = (int)_viewModel.CoolAOC.Value;
+                _controlwithoutDALI209.CoolLedAoc = _viewModel.CoolAOC.Value;
             }            
         }
 
@@ -602,13 +602,13 @@ namespace MultiOne.Features.View
             {
                 _control.WarmLedAocStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.WarmAOC.Status);
                 _control.WarmLedAocMessage = _viewModel.WarmAOC.StatusMessage;
-                _control.WarmLedAoc = (int)_viewModel.WarmAOC.Value;
+                _control.WarmLedAoc = _viewModel.WarmAOC.Value;
             }
             else
             {
                 _controlwithoutDALI209.WarmLedAocStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.WarmAOC.Status);
                 _controlwithoutDALI209.WarmLedAocMessage = _viewModel.WarmAOC.StatusMessage;
-                _controlwithoutDALI209.WarmLedAoc = (int)_viewModel.WarmAOC.Value;
+                _controlwithoutDALI209.WarmLedAoc = _viewModel.WarmAOC.Value;
             }                                    
         }
 
@@ -618,7 +618,7 @@ namespace MultiOne.Features.View
             {
                 _control.PowerOnTcStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.PowerOnTc.Status);
                 _control.PowerOnTcMessage = _viewModel.PowerOnTc.StatusMessage;
-                _control.PowerOnTc = (int)_viewModel.PowerOnTc.Value;
+                _control.PowerOnTc = _viewModel.PowerOnTc.Value;
             }
         }
 
@@ -628,7 +628,7 @@ namespace MultiOne.Features.View
             {
                 _control.SystemFailureTcStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.SystemFailureTc.Status);
                 _control.SystemFailureTcMessage = _viewModel.SystemFailureTc.StatusMessage;
-                _control.SystemFailureTc = (int)_viewModel.SystemFailureTc.Value;
+                _control.SystemFailureTc = _viewModel.SystemFailureTc.Value;
             }
         }
 
@@ -638,7 +638,7 @@ namespace MultiOne.Features.View
             {
                 _control.TcCoolestStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.TcCoolest.Status);
                 _control.TcCoolestMessage = _viewModel.TcCoolest.StatusMessage;
-                _control.TcCoolest = (int)_viewModel.TcCoolest.Value;
+                _control.TcCoolest = _viewModel.TcCoolest.Value;
             }
         }
 
@@ -648,7 +648,7 @@ namespace MultiOne.Features.View
             {
                 _control.TcWarmestStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.TcWarmest.Status);
                 _control.TcWarmestMessage = _viewModel.TcWarmest.StatusMessage;
-                _control.TcWarmest = (int)_viewModel.TcWarmest.Value;                
+                _control.TcWarmest = _viewModel.TcWarmest.Value;                
             }
         }
 
@@ -662,13 +662,13 @@ namespace MultiOne.Features.View
             {
                 _control.TcOffsetStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.TcOffset.Status);
                 _control.TcOffsetMessage = _viewModel.TcOffset.StatusMessage;
-                _control.TcOffset = (int)_viewModel.TcOffset.Value;                
+                _control.TcOffset = _viewModel.TcOffset.Value;                
             }
             else
             {
                 _controlwithoutDALI209.TcOffsetStatus = ViewUtility.ParameterStatusToBorderStatus(_viewModel.TcOffset.Status);
                 _controlwithoutDALI209.TcOffsetMessage = _viewModel.TcOffset.StatusMessage;
-                _controlwithoutDALI209.TcOffset = (int)_viewModel.TcOffset.Value;
+                _controlwithoutDALI209.TcOffset = _viewModel.TcOffset.Value;
             }
            
         }
@@ -681,10 +681,10 @@ namespace MultiOne.Features.View
         {
             if(_viewModel.FeatureVersion == 1)
             {
-                _control.PowerOnTcMin = (int)_viewModel.PowerOnTc.Min;
-                _control.TcWarmestMin = (int)_viewModel.TcWarmest.Min;
-                _control.TcCoolestMin = (int)_viewModel.TcCoolest.Min;
-                _control.SystemFailureTcMin = (int)_viewModel.SystemFailureTc.Min;
+                _control.PowerOnTcMin = _viewModel.PowerOnTc.Min;
+                _control.TcWarmestMin = _viewModel.TcWarmest.Min;
+                _control.TcCoolestMin = _viewModel.TcCoolest.Min;
+                _control.SystemFailureTcMin = _viewModel.SystemFailureTc.Min;
             }
         }
 
@@ -696,10 +696,10 @@ namespace MultiOne.Features.View
         {
             if(_viewModel.FeatureVersion == 1)
             {
-                _control.PowerOnTcMax = (int)_viewModel.PowerOnTc.Max;
-                _control.TcWarmestMax = (int)_viewModel.TcWarmest.Max;
-                _control.TcCoolestMax = (int)_viewModel.TcCoolest.Max;
-                _control.SystemFailureTcMax = (int)_viewModel.SystemFailureTc.Max;
+                _control.PowerOnTcMax = _viewModel.PowerOnTc.Max;
+                _control.TcWarmestMax = _viewModel.TcWarmest.Max;
+                _control.TcCoolestMax = _viewModel.TcCoolest.Max;
+                _control.SystemFailureTcMax = _viewModel.SystemFailureTc.Max;
             }
         }
 
@@ -711,17 +711,17 @@ namespace MultiOne.Features.View
         {
             if (_viewModel.FeatureVersion == 1)
             {
-                _control.CoolAocLedMin = (int)_viewModel.CoolAOC.Min;
-                _control.CoolAocLedMax = (int)_viewModel.CoolAOC.Max;
-                _control.WarmAocLedMin = (int)_viewModel.WarmAOC.Min;
-                _control.WarmAocLedMax = (int)_viewModel.WarmAOC.Max;
+                _control.CoolAocLedMin = _viewModel.CoolAOC.Min;
+                _control.CoolAocLedMax = _viewModel.CoolAOC.Max;
+                _control.WarmAocLedMin = _viewModel.WarmAOC.Min;
+                _control.WarmAocLedMax = _viewModel.WarmAOC.Max;
             }
             else
             {
-                _controlwithoutDALI209.CoolAocLedMin = (int)_viewModel.CoolAOC.Min;
-                _controlwithoutDALI209.CoolAocLedMax = (int)_viewModel.CoolAOC.Max;
-                _controlwithoutDALI209.WarmAocLedMin = (int)_viewModel.WarmAOC.Min;
-                _controlwithoutDALI209.WarmAocLedMax = (int)_viewModel.WarmAOC.Max;
+                _controlwithoutDALI209.CoolAocLedMin = _viewModel.CoolAOC.Min;
+                _controlwithoutDALI209.CoolAocLedMax = _viewModel.CoolAOC.Max;
+                _controlwithoutDALI209.WarmAocLedMin = _viewModel.WarmAOC.Min;
+                _controlwithoutDALI209.WarmAocLedMax = _viewModel.WarmAOC.Max;
             }            
         }
         #endregion

@@ -312,10 +312,10 @@ namespace MultiOne.Features.View
 
         private void UpdateLightLevelConfigurationMinMax()
         {
-            _controlwithoutDALI209.CoolAocLedMin = (int)_viewModel.CoolAOC.Min;
-            _controlwithoutDALI209.CoolAocLedMax = (int)_viewModel.CoolAOC.Max;
-            _controlwithoutDALI209.WarmAocLedMin = (int)_viewModel.WarmAOC.Min;
-            _controlwithoutDALI209.WarmAocLedMax = (int)_viewModel.WarmAOC.Max;
+            _controlwithoutDALI209.CoolAocLedMin = _viewModel.CoolAOC.Min;
+            _controlwithoutDALI209.CoolAocLedMax = _viewModel.CoolAOC.Max;
+            _controlwithoutDALI209.WarmAocLedMin = _viewModel.WarmAOC.Min;
+            _controlwithoutDALI209.WarmAocLedMax = _viewModel.WarmAOC.Max;
         }
 
         private void InitializePrivileges()

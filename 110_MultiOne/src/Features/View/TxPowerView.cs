@@ -70,8 +70,8 @@ namespace MultiOne.Features.View
 
             // The range is set before TxPower so the widget already holds the current Min and Max
             // when the value arrives.
-            _control.TxPowerMin = (int)_viewModel.TxPower.Min;
-            _control.TxPowerMax = (int)_viewModel.TxPower.Max;
+            _control.TxPowerMin = _viewModel.TxPower.Min;
+            _control.TxPowerMax = _viewModel.TxPower.Max;
 
             // A value above Max is written back to the view model as Max before it is shown, so
             // model and widget agree. With Max 14, a Value of 20 becomes 14.
@@ -80,7 +80,7 @@ namespace MultiOne.Features.View
                 _viewModel.TxPower.Value = _viewModel.TxPower.Max;
             }
 
-            _control.TxPower = (int)_viewModel.TxPower.Value;
+            _control.TxPower = _viewModel.TxPower.Value;
 
             _control.ResumeEvents();
         }

@@ -677,7 +677,7 @@ namespace MultiOne.Forms.FeaturesForm {
                             foreach (var listItem in value.ListItems) {
                                 // X positions run 0, 1, 2 … in item order, and the axis label
                                 // carries the item name.
-                                var point = new DataPoint(xColumnCounter, (double)listItem.DriverValue);
+                                var point = new DataPoint(xColumnCounter, listItem.DriverValue);
                                 try {
                                     point.AxisLabel = listItem.DisplayName;
                                     series.Points.Add(point);

@@ -680,9 +680,9 @@ namespace MultiOne.Forms.FeaturesForm
                 {
                     // This throws if no handler owns the EnergyMeter feature, or if its first view
                     // model is not an EnergyMeterViewModel.
-                    _autoResetEnergy = ((EnergyMeterViewModelData) _energyHandlers
+                    _autoResetEnergy = _energyHandlers
                                             .First(eh => eh.FeatureInfos.Any(fi => fi.Feature.FeatureId == FeatureSet.EnergyMeter.FeatureId)).FeatureInfos.Select(finfo => finfo.ViewModel)
-                                                .Cast<EnergyMeterViewModel>().FirstOrDefault()).AutoResetEnergy;
+                                                .Cast<EnergyMeterViewModel>().FirstOrDefault().AutoResetEnergy;
                 }
                 else
                 {
@@ -744,9 +744,9 @@ namespace MultiOne.Forms.FeaturesForm
         {
             if (_energyHandlers != null)
             {
-                ((EnergyMeterViewModelData) _energyHandlers
+                _energyHandlers
                     .First(eh => eh.FeatureInfos.Any(fi => fi.Feature.FeatureId == FeatureSet.EnergyMeter.FeatureId)).FeatureInfos.Select(info => info.ViewModel)
-                        .Cast<EnergyMeterViewModel>().FirstOrDefault()).ResetEnabled.Value = true;
+                        .Cast<EnergyMeterViewModel>().FirstOrDefault().ResetEnabled.Value = true;
             }
             
             // Reset() is called even when no handlers exist. In that case its pre-conditions

@@ -183,7 +183,7 @@ namespace MultiOne.Forms.Network
                 e.CancelEdit = true;
                 return;
             }
-            BeginInvoke((Action)BuildTree);
+            BeginInvoke(BuildTree);
         }
     }
 }

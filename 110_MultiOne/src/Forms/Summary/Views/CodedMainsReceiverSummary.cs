@@ -42,7 +42,7 @@ namespace MultiOne.Forms.Summary.Views
         {
             // Throws InvalidCastException unless the view model is a
             // CodedMainsReceiverViewModelData.
-            lblControlOutputValue.Text = ConvertValueToString(((CodedMainsReceiverViewModelData)_viewModel).ControlOutput.Value);
+            lblControlOutputValue.Text = ConvertValueToString(_viewModel.ControlOutput.Value);
         }
 
         private string ConvertValueToString(byte value)

@@ -82,8 +82,8 @@ namespace MultiOne.Forms.Summary.Views
 
             // The raw value indexes the seconds table, so it must lie within that table's bounds
             // or this throws. Example: raw 3 shows as "3  (" + FadeTimeSeconds[3] + ")".
-            lblFadeTimeValue.Text = string.Format("{0}  ({1})", _viewModel.FadeTime.Value, CodedMainsViewModelDefaults.FadeTimeSeconds[(int)_viewModel.FadeTime.Value]);
-            lblFastFadeTimeValue.Text = string.Format("{0} ({1})", _viewModel.FastFadeTime.Value, CodedMainsViewModelDefaults.FastFadeTimesSeconds[(int)_viewModel.FastFadeTime.Value]);
+            lblFadeTimeValue.Text = string.Format("{0}  ({1})", _viewModel.FadeTime.Value, CodedMainsViewModelDefaults.FadeTimeSeconds[_viewModel.FadeTime.Value]);
+            lblFastFadeTimeValue.Text = string.Format("{0} ({1})", _viewModel.FastFadeTime.Value, CodedMainsViewModelDefaults.FastFadeTimesSeconds[_viewModel.FastFadeTime.Value]);
             lblFallbackDetectionTimeValue.Text = string.Format("{0} {1}", _viewModel.FallbackDetectionTime.Value, SummaryStrings.Minutes);
             lblPowerOnLevelValue.Text = string.Format("{0} {1}", _viewModel.PowerOnLevel.Value, SummaryStrings.Percent);
             // Scene 0 text spans two columns so the longer keep-last text fits.

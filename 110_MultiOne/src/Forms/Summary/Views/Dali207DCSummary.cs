@@ -51,14 +51,14 @@ namespace MultiOne.Forms.Summary.Views
                 // The enum value cast to int indexes dimmingCurveValues, so only 0 and 1 are
                 // usable; any other value would throw IndexOutOfRangeException. If the check
                 // fails, the label keeps its "placeHolder" text.
-                dimmingCurve1PlaceHolder.Text = dimmingCurveValues[(int)_viewModel.DimmingCurve.Value].ToString();
+                dimmingCurve1PlaceHolder.Text = dimmingCurveValues[_viewModel.DimmingCurve.Value].ToString();
             }
 
             FadeTime2PlaceHolder.Text = _viewModel.FastFadeTime2.Value.ToString();
 
             if (Dali207DCSummaryHelper.IsValidDimmingCurve2(_viewModel))
             {
-                DimmingCurve2PlaceHolder.Text = dimmingCurveValues[(int)_viewModel.DimmingCurve2.Value].ToString();
+                DimmingCurve2PlaceHolder.Text = dimmingCurveValues[_viewModel.DimmingCurve2.Value].ToString();
             }
 
             ChannelNumberPlaceHolder.Text = _viewModel.Channel2.ToString();

@@ -28,7 +28,7 @@ namespace MultiOne.Forms.Summary.Views
             // If this check fails, the label keeps its designer text "placeHolder".
             if (Dali207SummaryHelper.IsValidDimmingCurve(_viewModel))
             {
-                DimmingCurvePlaceHolder.Text = dimmingCurves[(int)_viewModel.DimmingCurve.Value].ToString();
+                DimmingCurvePlaceHolder.Text = dimmingCurves[_viewModel.DimmingCurve.Value].ToString();
             }
         }
     }

@@ -74,7 +74,7 @@ namespace MultiOne.Forms.Summary.Views
             lblZtvCurveSelectionValue.Text = SrBridgeZtvOutputViewModelDefaults.ZtvCurves.ContainsKey(_viewModel.ZtvCurveSelection.Value) ? SrBridgeZtvOutputViewModelDefaults.ZtvCurves[_viewModel.ZtvCurveSelection.Value] : string.Empty;
 
             // Show custom ZTV if the selected curve is user specified curve
-            bool isUserSpecifiedCurve = _viewModel.ZtvCurveSelection.Value.Equals((byte)USER_SPECIFIED_CURVE);
+            bool isUserSpecifiedCurve = _viewModel.ZtvCurveSelection.Value.Equals(USER_SPECIFIED_CURVE);
 
             lblUserSpecifiedCurve.Visible = isUserSpecifiedCurve;
             lblOutputVoltageColumnOne.Visible = isUserSpecifiedCurve;

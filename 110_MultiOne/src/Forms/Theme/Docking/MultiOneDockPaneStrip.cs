@@ -20,7 +20,7 @@ namespace MultiOne.Forms.Theme.Docking
         }
 
         private DockPaneStripGradient Gradient => DockPane.IsAutoHide || DockPane.DockState != DockState.Document
-            ? (DockPaneStripGradient)DockPane.DockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient
+            ? DockPane.DockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient
             : DockPane.DockPanel.Theme.Skin.DockPaneStripSkin.DocumentGradient;
 
         protected override int MeasureHeight() => TabHeight;

@@ -800,7 +800,7 @@ namespace LordeMex
                     midnightHour += 24;
                 }
 
-                double time = (double)midnightHour;
+                double time = midnightHour;
                 time = time + (midnightMinute / 60.0);
                 float xLinePosition = (float)((time * _xScreenScale) / _xTickValue) + _xAxisIndent - (int)(_fXOrigin * _xScreenScale / _xTickValue);
                 using (Pen gridPen = new Pen(ColorScheme.ZentevikGraphControlColors.LineColor, 2) { DashStyle = DashStyle.Dot })
@@ -814,7 +814,7 @@ namespace LordeMex
         {
             using (Font axisFont = new Font("Verdana", 8f))
             {
-                g.DrawString(_labelX, axisFont, Brushes.Black, new PointF(ClientRectangle.Width / 2f, (float)(ClientRectangle.Bottom - _yAxisIndent / 2)));
+                g.DrawString(_labelX, axisFont, Brushes.Black, new PointF(ClientRectangle.Width / 2f, ClientRectangle.Bottom - _yAxisIndent / 2));
 
                 float currentValue = _fXOrigin;
                 int iTick = 0;

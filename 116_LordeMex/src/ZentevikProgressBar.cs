@@ -18,7 +18,7 @@ namespace LordeMex
 			// Reading BackColor never returns this value; the getter returns its own fixed colour.
 			BackColor = Color.FromArgb(149, 159, 255);
 			this.Font = new System.Drawing.Font("Verdana", 8F, System.Drawing.FontStyle.Bold,
-				System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+				System.Drawing.GraphicsUnit.Point, 0);
 			this.ForeColor = Color.FromArgb(32, 54, 124);
 			Name = "zentevikProgressBar";
 			TabStop = false;

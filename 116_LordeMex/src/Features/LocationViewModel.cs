@@ -18,15 +18,15 @@ namespace LordeMex.Features
 		/// </summary>
 		internal LocationViewModel()
 		{
-			LongitudeDeg = (decimal)0;
-			LongitudeMin = (decimal)0;
-			LongitudeSec = (decimal)0;
+			LongitudeDeg = 0;
+			LongitudeMin = 0;
+			LongitudeSec = 0;
 
-			LatitudeDeg = (decimal)0;
-			LatitudeMin = (decimal)0;
-			LatitudeSec = (decimal)0;
+			LatitudeDeg = 0;
+			LatitudeMin = 0;
+			LatitudeSec = 0;
 
-			TimeZone = (decimal)0;
+			TimeZone = 0;
 			SelectedLocationIndex = 0;
 			MidnightLine = 0;
 

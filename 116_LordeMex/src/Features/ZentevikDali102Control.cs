@@ -15,7 +15,7 @@ namespace LordeMex.Features
         /// Value 255 means "do nothing". PowerOnLevel and SystemFailureLevel show it through the
         /// "Do nothing" check box rather than the slider.
         /// </summary>
-        private const byte MASK = (byte)255; //byte representation for: "No value"
+        private const byte MASK = 255; //byte representation for: "No value"
 
         private readonly ZentevikStatusDecorator _decoratorPowerOnLevel;
         private readonly ZentevikStatusDecorator _decoratorSystemFailureLevel;

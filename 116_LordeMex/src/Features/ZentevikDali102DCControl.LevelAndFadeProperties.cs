@@ -408,7 +408,7 @@ namespace LordeMex.Features
                         // ArgumentOutOfRangeException. That exception is raised inside the queued
                         // action, after _operatingMode has already been updated. If
                         // OperatingModeMax is below the new value, raise it first.
-                        this.nudOperatingMode.Value = (decimal)value;
+                        this.nudOperatingMode.Value = value;
                     }, this);
                 }
             }
@@ -429,7 +429,7 @@ namespace LordeMex.Features
 
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudOperatingMode2.Value = (decimal)value;
+                        this.nudOperatingMode2.Value = value;
 
                     }, this);
                 }
@@ -585,7 +585,7 @@ namespace LordeMex.Features
 
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudShortAddress.Value = (decimal)value;
+                        this.nudShortAddress.Value = value;
 
                     }, this);
 
@@ -607,7 +607,7 @@ namespace LordeMex.Features
                     _shortAddress2 = value;
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudShortAddress2.Value = (decimal)value;
+                        this.nudShortAddress2.Value = value;
 
                     }, this);
 
@@ -1388,7 +1388,7 @@ namespace LordeMex.Features
 
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudScene0.Value = (decimal)value;
+                        this.nudScene0.Value = value;
                     }, this);
 
                 }
@@ -1409,7 +1409,7 @@ namespace LordeMex.Features
 
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudScene0_2.Value = (decimal)value;
+                        this.nudScene0_2.Value = value;
                     }, this);
 
                 }
@@ -1429,7 +1429,7 @@ namespace LordeMex.Features
                     _scene1 = value;
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudScene1.Value = (decimal)value;
+                        this.nudScene1.Value = value;
                     }, this);
 
                 }
@@ -1450,7 +1450,7 @@ namespace LordeMex.Features
 
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudScene1_2.Value = (decimal)value;
+                        this.nudScene1_2.Value = value;
                     }, this);
 
                 }
@@ -1471,7 +1471,7 @@ namespace LordeMex.Features
 
                     Threading.ExecuteAction(() =>
                     {
-                        this.nudScene2.Value = (decimal)value;
+                        this.nudScene2.Value = value;
                     }, this);
 
                 }

@@ -60,7 +60,7 @@ namespace LordeMex.Features
                 // SelectedIndex is -1 when nothing is selected, so the getter falls back to 0
                 // instead of unboxing a null SelectedValue. Both reads go through Threading so the
                 // combo box is only touched on its owning thread.
-                var selectedIndexGreaterThanZero = (bool)Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedIndex > -1; }, this);
+                var selectedIndexGreaterThanZero = Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedIndex > -1; }, this);
                 return selectedIndexGreaterThanZero ? (ushort)Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedValue; }, this) : (ushort)0;
             }
             set
@@ -79,7 +79,7 @@ namespace LordeMex.Features
             get
             {
                 CheckDisposedStatus();
-                return (string)Threading.ExecuteActionWithReturn(() => { return txtGtin.Text; }, this);
+                return Threading.ExecuteActionWithReturn(() => { return txtGtin.Text; }, this);
             }
             set
             {
@@ -126,7 +126,7 @@ namespace LordeMex.Features
             get
             {
                 CheckDisposedStatus();
-                return (string)Threading.ExecuteActionWithReturn(() => { return txtIdentificationNumber.Text; }, this);
+                return Threading.ExecuteActionWithReturn(() => { return txtIdentificationNumber.Text; }, this);
             }
             set
             {

@@ -1119,7 +1119,7 @@ namespace LordeMex.Features
                         // A lone "-" in the cell only accepts '1' as the next digit, so a negative
                         // CCT entry can only become "-1"; any other digit after the minus is
                         // swallowed.
-                        if (((IEnumerable<char>)zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString()).Contains('-') && zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString().Length == 1)
+                        if (zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString().Contains('-') && zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString().Length == 1)
                         {
                             if ((zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString()
                                 + char.Parse(e.KeyChar.ToString()))
@@ -1147,7 +1147,7 @@ namespace LordeMex.Features
                         // Without a minus in the cell, a digit is accepted unless nothing is
                         // selected and the result would exceed four characters; with a selection
                         // the typed digit replaces it, so the length check is skipped.
-                        if (!((IEnumerable<char>)zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString()).Contains('-')
+                        if (!zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString().Contains('-')
                             && int.Parse(zentevikDataGridView1.CurrentCell.EditedFormattedValue.ToString()) >= -1)
                         {
                             string selectedText = ((TextBox)sender).SelectedText;

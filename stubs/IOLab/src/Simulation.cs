@@ -332,9 +332,9 @@ namespace IOLab.Simulation
                 case 0x90:                                                                    // QUERY STATUS
                     return (byte)((ActualLevel > 0 ? 0x04 : 0) | (ResetState ? 0x20 : 0) | (ShortAddress == Mask ? 0x40 : 0));
                 case 0x91: return Yes;                                                        // QUERY CONTROL GEAR PRESENT
-                case 0x93: return ActualLevel > 0 ? (byte?)Yes : null;                        // QUERY LAMP POWER ON
-                case 0x95: return ResetState ? (byte?)Yes : null;                             // QUERY RESET STATE
-                case 0x96: return ShortAddress == Mask ? (byte?)Yes : null;                   // QUERY MISSING SHORT ADDRESS
+                case 0x93: return ActualLevel > 0 ? Yes : null;                        // QUERY LAMP POWER ON
+                case 0x95: return ResetState ? Yes : null;                             // QUERY RESET STATE
+                case 0x96: return ShortAddress == Mask ? Yes : null;                   // QUERY MISSING SHORT ADDRESS
                 case 0x97: return VersionNumber;
                 case 0x98: return Dtr0;
                 case 0x99: return DeviceType;
@@ -373,7 +373,7 @@ namespace IOLab.Simulation
                         RandomAddress = (uint)_bus.Random.Next(0, 0x1000000);
                     return null;
                 case 0xA9:                                                                    // COMPARE
-                    return _initialisation == InitialisationState.Enabled && RandomAddress <= SearchAddress ? (byte?)Yes : null;
+                    return _initialisation == InitialisationState.Enabled && RandomAddress <= SearchAddress ? Yes : null;
                 case 0xAB:                                                                    // WITHDRAW
                     if (_initialisation == InitialisationState.Enabled && RandomAddress == SearchAddress)
                         _initialisation = InitialisationState.Withdrawn;
@@ -389,7 +389,7 @@ namespace IOLab.Simulation
                     }
                     return null;
                 case 0xB9:                                                                    // VERIFY SHORT ADDRESS
-                    return _initialisation != InitialisationState.Disabled && (data & 0x81) == 0x01 && ShortAddress == (data >> 1) ? (byte?)Yes : null;
+                    return _initialisation != InitialisationState.Disabled && (data & 0x81) == 0x01 && ShortAddress == (data >> 1) ? Yes : null;
                 case 0xBB:                                                                    // QUERY SHORT ADDRESS
                     if (!selected) return null;
                     return ShortAddress == Mask ? Mask : (byte)((ShortAddress << 1) | 1);
@@ -412,7 +412,7 @@ namespace IOLab.Simulation
             if (!Banks.TryGetValue(BankKey, out var bank)) return null;
             var location = Dtr0;
             AdvanceDtr0();
-            return location < bank.Length ? (byte?)bank[location] : null;
+            return location < bank.Length ? bank[location] : null;
         }
 
         /// <summary>

@@ -202,7 +202,7 @@ namespace System.Management
                     continue;
                 var properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 foreach (XAttribute attribute in element.Attributes())
-                    properties[attribute.Name.LocalName] = bool.TryParse(attribute.Value, out bool flag) ? (object)flag : attribute.Value;
+                    properties[attribute.Name.LocalName] = bool.TryParse(attribute.Value, out bool flag) ? flag : attribute.Value;
                 if (like != null && !(properties.TryGetValue(match.Groups[2].Value, out object value) && like.IsMatch(value as string ?? string.Empty)))
                     continue;
                 found.Add(new ManagementObject(properties));

@@ -19,8 +19,7 @@ namespace FeatureActiveCooling
 		{
 			get
 			{
-				bool flag = Strings.resourceMan == null;
-				if (flag)
+				if (Strings.resourceMan == null)
 				{
 					ResourceManager resourceManager = new ResourceManager(LocalizedTextLookup.my(16540), typeof(Strings).Assembly);
 					Strings.resourceMan = resourceManager;

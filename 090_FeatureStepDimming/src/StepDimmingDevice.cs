@@ -7,7 +7,7 @@ internal class StepDimmingDevice : FeatureDeviceBase
   public StepDimmingDevice(CommLayer.ICommunicationManager commManager) : base(commManager) { }
   public override System.Collections.Generic.List<ushort> UsedMemoryBanks() => new System.Collections.Generic.List<ushort>() { (ushort) Constants.lq(4) };
   protected override void ReadEnabledState(NetworkLayout.NetworkNode node) => this.ReadMemoryBank((ushort) Constants.lq(4), (byte) Constants.lq(3), (byte) Constants.lq(1), new System.Action<CommLayerInterface.CommunicationMessage>(OnEnabledStateRead), node);
-  protected override void __n5af0acca57065538ce20fc86(bool enabled, NetworkLayout.NetworkNode node)
+  protected override void WriteEnabledState(bool enabled, NetworkLayout.NetworkNode node)
   {
     byte value = (byte) (enabled ? Constants.lq(1) : Constants.lq(0));
     // The write sits between unlock and lock; dropping either call changes the bank's locked state

@@ -29,7 +29,7 @@ class TunableWhiteHandler : l
     /// therefore leaves one row per table instead of adding to old rows. TcOffset is not cleared
     /// here.
     /// </summary>
-    internal override void __n5af0acca57065538ce20fc86(NetworkLayout.NetworkNode node)
+    internal override void ClearValuesData(NetworkLayout.NetworkNode node)
     {
         //Configuration Method 
         this.FeatureData[FeatureSet.TunableWhite.ConfigurationMethod].Clear();
@@ -92,7 +92,7 @@ class TunableWhiteHandler : l
         this.ReadMemoryBank((ushort)cl.qu(112),
                             0,
                             1,
-                            new Action<CommunicationMessage>(this.__nbc07fdc0d074166add6118ab),
+                            new Action<CommunicationMessage>(this.ParseFlexTuneFlags),
                             node);
     }
 
@@ -114,7 +114,7 @@ class TunableWhiteHandler : l
                             node);
     }
 
-    protected override void __n8b9794607bbcacfe485db95b(NetworkLayout.NetworkNode node)
+    protected override void ReadTcOffset(NetworkLayout.NetworkNode node)
     {
         this.ReadMemoryBank((ushort)cl.qu(111),
                             (byte)cl.qu(12),
@@ -123,7 +123,7 @@ class TunableWhiteHandler : l
                             node);
     }
 
-    protected override void __n54f6c2c8befae0d0c8ac7725(byte[] values, NetworkLayout.NetworkNode node)
+    protected override void WriteDutyCycleData(byte[] values, NetworkLayout.NetworkNode node)
     {
         // The write is placed between unlock and lock on the same bank. If the unlock is dropped
         // the write has no open bank, and if the lock is dropped the bank stays open after this
@@ -258,7 +258,7 @@ class TunableWhiteHandler : l
         this.FeatureData[FeatureSet.TunableWhite.TcOffset].Rows.Add(new object[] { tcOffset });
     }
 
-    protected override void __nbc07fdc0d074166add6118ab(CommunicationMessage message)
+    protected override void ParseFlexTuneFlags(CommunicationMessage message)
     {
         byte activeSelectionCheckMask = message.Data[0];
 

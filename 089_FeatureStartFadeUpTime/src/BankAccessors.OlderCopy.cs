@@ -19,7 +19,7 @@ internal class PrimaryBankAccessor : MemoryBankCommand
         return new List<UInt16>() { (UInt16)ConstantLookup.kz(7) };
     }
 
-    protected override void __n5af0acca57065538ce20fc86(NetworkNode node)
+    protected override void ReadBank(NetworkNode node)
     {
         ReadMemoryBank((UInt16)ConstantLookup.kz(7), (byte)ConstantLookup.kz(8), (byte)ConstantLookup.kz(5), cl, node);
     }
@@ -62,7 +62,7 @@ internal class SecondaryBankAccessor : MemoryBankCommand
         return new List<UInt16>() { (UInt16)ConstantLookup.kz(9) };
     }
 
-    protected override void __n5af0acca57065538ce20fc86(NetworkNode node)
+    protected override void ReadBank(NetworkNode node)
     {
         ReadMemoryBank((UInt16)ConstantLookup.kz(9), (byte)ConstantLookup.kz(6), (byte)ConstantLookup.kz(5), cl, node);
     }

@@ -30,7 +30,7 @@ namespace MultiOne
     /// </summary>
     internal class MainController
     {
-        public bool AddVirtualFalg = false;
+        public bool AddVirtualFlag = false;
         public string VirtualdeviceName = " ";
         
         #region fields

@@ -697,7 +697,7 @@ namespace MultiOne
         #region private methods
 
         /// <summary>
-        /// Device nodes show their ToString text and other nodes their address. AddVirtualFalg is
+        /// Device nodes show their ToString text and other nodes their address. AddVirtualFlag is
         /// true only for a non-empty label, while VirtualdeviceName always receives the label.
         /// </summary>
         private void UpdateSelectedDevice()
@@ -721,13 +721,13 @@ namespace MultiOne
                 {
                     if (deviceLabelText != "")
                     {
-                        _mainControl.AddVirtualFalg = true;
+                        _mainControl.AddVirtualFlag = true;
                         _mainControl.VirtualdeviceName = deviceLabelText;
 
                     }
                     else
                     {
-                        _mainControl.AddVirtualFalg = false;
+                        _mainControl.AddVirtualFlag = false;
                         _mainControl.VirtualdeviceName = deviceLabelText;
                     }
 

@@ -91,7 +91,7 @@ namespace MultiOne
                 XMLHandler.SaveObjectToXml(GetLocation(), _preferences, typeof(Preferences));
                 if (_preferences.ProxyChanged)
                 {
-                    InvokeProxyPreferenceChangd();
+                    InvokeProxyPreferenceChanged();
                 }
             }
             catch
@@ -148,7 +148,7 @@ namespace MultiOne
             return Path.Combine(AssemblyInfo.GetApplicationDataPath(), Properties.Resources.preferencesfile);
         }
 
-        private void InvokeProxyPreferenceChangd()
+        private void InvokeProxyPreferenceChanged()
         {
             ProxyPreferenceChanged?.Invoke(this, new EventArgs());
         }

@@ -315,7 +315,7 @@ namespace MultiOne.Forms
 			_networkController?.AddVirtualDevice();
 		}
 
-		internal void AdduserGroup()
+		internal void AddUserGroup()
 		{
 			(_networkController as NetworkDaliController)?.AddNewUserDefinedGroup();
 		}

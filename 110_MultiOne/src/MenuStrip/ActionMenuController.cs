@@ -100,7 +100,7 @@ namespace MultiOne.MenuStrip
 
         internal void AddUserGroup()
         {
-            FormControl.AdduserGroup();
+            FormControl.AddUserGroup();
         }
 
         internal void DiagnosticsExport()

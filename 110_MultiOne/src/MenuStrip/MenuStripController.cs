@@ -166,9 +166,9 @@ namespace MultiOne.MenuStrip
 
                 // The flag is cleared after every update pass outside a build, whether or not the
                 // menus were rebuilt.
-                if (_mainControl.AddVirtualFalg)
+                if (_mainControl.AddVirtualFlag)
                 {
-                    _mainControl.AddVirtualFalg = false;
+                    _mainControl.AddVirtualFlag = false;
                 }
             }
         }

@@ -222,7 +222,7 @@ namespace MultiOne.Forms.Summary
             }
         }
 
-        private void ResizeHappend(object sender, EventArgs e)
+        private void ResizeHappened(object sender, EventArgs e)
         {
             // Force windows to re-draw the scroll bars
             // Toggling the AutoScroll property updates their style based on windows appearance
@@ -257,7 +257,7 @@ namespace MultiOne.Forms.Summary
             this.Controls.Add(this.tlpMain);
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "SummaryPanel";
-            this.Resize += new System.EventHandler(this.ResizeHappend);
+            this.Resize += new System.EventHandler(this.ResizeHappened);
             this.ResumeLayout(false);
         }
 

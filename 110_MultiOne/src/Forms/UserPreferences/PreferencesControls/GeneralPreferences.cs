@@ -68,9 +68,9 @@ namespace MultiOne.Forms.UserPreferences.PreferencesControls
         internal event EventHandler ShowConnectionSettingsWindowChanged;
 
         /// <summary>
-        /// Raised when start maximixed on startup option changes.
+        /// Raised when start maximized on startup option changes.
         /// </summary>
-        internal event EventHandler StartMaximixedChanged;
+        internal event EventHandler StartMaximizedChanged;
 
 
         /// <summary>
@@ -279,14 +279,14 @@ namespace MultiOne.Forms.UserPreferences.PreferencesControls
         /// This handler also runs when the ShowConnectionSettingsWindow setter changes the index,
         /// so listeners are notified of changes made in code as well as by the user.
         /// </summary>
-        private void ShowConnecttionSettingsIndexChanged(object sender, EventArgs e)
+        private void ShowConnectionSettingsIndexChanged(object sender, EventArgs e)
         {
             ShowConnectionSettingsWindowChanged?.Invoke(this, new EventArgs());
         }
 
         private void CheckboxStartMaximizedChanged(object sender, EventArgs e)
         {
-            StartMaximixedChanged?.Invoke(this, new EventArgs());
+            StartMaximizedChanged?.Invoke(this, new EventArgs());
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesControls
             this.cboShowConnectionSettings.Name = "cboShowConnectionSettings";
             this.cboShowConnectionSettings.Size = new System.Drawing.Size(260, 21);
             this.cboShowConnectionSettings.TabIndex = 7;
-            this.cboShowConnectionSettings.SelectedIndexChanged += new System.EventHandler(this.ShowConnecttionSettingsIndexChanged);
+            this.cboShowConnectionSettings.SelectedIndexChanged += new System.EventHandler(this.ShowConnectionSettingsIndexChanged);
             // 
             // resetButton
             // 

@@ -51,7 +51,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesViews
                 _generalPreferences.WriteAndVerifyChanged -= OnWriteAndVerifyChanged;
                 _generalPreferences.PreventSleepModeChanged -= OnPreventSleepModeChanged;
                 _generalPreferences.ShowConnectionSettingsWindowChanged -= OnShowConnectionSettingsWindowChanged;
-                _generalPreferences.StartMaximixedChanged -= OnStartMaximixedChanged;
+                _generalPreferences.StartMaximizedChanged -= OnStartMaximizedChanged;
             }
 
             base.Dispose(disposing);
@@ -89,7 +89,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesViews
                 _generalPreferences.WriteAndVerifyChanged += OnWriteAndVerifyChanged;
                 _generalPreferences.PreventSleepModeChanged += OnPreventSleepModeChanged;
                 _generalPreferences.ShowConnectionSettingsWindowChanged += OnShowConnectionSettingsWindowChanged;
-                _generalPreferences.StartMaximixedChanged += OnStartMaximixedChanged;
+                _generalPreferences.StartMaximizedChanged += OnStartMaximizedChanged;
             }
         }
 
@@ -157,7 +157,7 @@ namespace MultiOne.Forms.UserPreferences.PreferencesViews
             _generalPreferencesViewModel.ShowConnectionSettingsWindow = _generalPreferences.ShowConnectionSettingsWindow;
         }
 
-        private void OnStartMaximixedChanged(object sender, EventArgs eventArgs)
+        private void OnStartMaximizedChanged(object sender, EventArgs eventArgs)
         {
             _generalPreferencesViewModel.StartMaximized = _generalPreferences.StartMaximized;
         }

@@ -604,17 +604,17 @@ namespace MultiOne.Forms.FeaturesForm
                     }
 
                     bool allFeaturesLoaded = true;
-                    bool bBdDataIsOk = true;
+                    bool minDimLevelOneToTenVoltLoaded = true;
                     // True only for ControlsInterfaceSelection version 2. Other versions leave
                     // file dimming data to be applied normally.
                     bool dimmingInterfaceSet = FeatureViewModel.Features.Any(f => f.FeatureId == FeatureSet.ControlsInterfaceSelection.FeatureId && f.FeatureVersion == 2);
 
                     foreach (var fileFeature in readFromXml.Features)
                     {
-                        IFeatureInfo featuretemp = selectedDeviceFeatureInfos.SingleOrDefault(a => a.FeatureSettings.FeatureId == fileFeature.FeatureId && a.FeatureSettings.FeatureIdExtension == fileFeature.FeatureIdExtension);
-                        featuretemp = FindFeatureInfoWithMasterViewModel(selectedDeviceFeatureInfos, fileFeature, featuretemp);
+                        IFeatureInfo deviceFeatureInfo = selectedDeviceFeatureInfos.SingleOrDefault(a => a.FeatureSettings.FeatureId == fileFeature.FeatureId && a.FeatureSettings.FeatureIdExtension == fileFeature.FeatureIdExtension);
+                        deviceFeatureInfo = FindFeatureInfoWithMasterViewModel(selectedDeviceFeatureInfos, fileFeature, deviceFeatureInfo);
 
-                        if (featuretemp != null)
+                        if (deviceFeatureInfo != null)
                         {
                             // When ControlsInterfaceSelection version 2 is on the device, file
                             // entries for these dimming features that carry an "Enabled" item are
@@ -622,8 +622,8 @@ namespace MultiOne.Forms.FeaturesForm
                             // features loaded" is reported.
                             if (dimmingInterfaceSet && fileFeature.ItemKeys.Contains("Enabled"))
                             {
-                                if (featuretemp.FeatureSettings.FeatureId == FeatureSet.Dynadim.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.DynadimmerDualChannel.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.LumiStep.FeatureId
-                                    || featuretemp.FeatureSettings.FeatureId == FeatureSet.AmpDim.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.LineSwitch.FeatureId || featuretemp.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
+                                if (deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.Dynadim.FeatureId || deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.DynadimmerDualChannel.FeatureId || deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.LumiStep.FeatureId
+                                    || deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.AmpDim.FeatureId || deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.LineSwitch.FeatureId || deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
                                 {
                                     allFeaturesLoaded = false;
                                     continue;
@@ -632,21 +632,21 @@ namespace MultiOne.Forms.FeaturesForm
 
                             try
                             {
-                                if (featuretemp.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
+                                if (deviceFeatureInfo.FeatureSettings.FeatureId == FeatureSet.MinDimLevelOneToTenVolt.FeatureId)
                                 {
                                     // The 1-10 V minimum dim level feature is tracked separately.
                                     // If allFeaturesLoaded is false after applying it, the end message
                                     // becomes "configuration fail" instead of the generic
                                     // not-all-loaded text.
-                                    allFeaturesLoaded &= featuretemp.DataHandlerFacade.SetFeatureData(fileFeature, false);
+                                    allFeaturesLoaded &= deviceFeatureInfo.DataHandlerFacade.SetFeatureData(fileFeature, false);
                                     if (!allFeaturesLoaded)
                                     {
-                                        bBdDataIsOk = false;
+                                        minDimLevelOneToTenVoltLoaded = false;
                                     }
                                 }
                                 else
                                 {
-                                    allFeaturesLoaded &= featuretemp.DataHandlerFacade.SetFeatureData(fileFeature, false);
+                                    allFeaturesLoaded &= deviceFeatureInfo.DataHandlerFacade.SetFeatureData(fileFeature, false);
                                 }
                             }
                             catch (InvalidCastException)
@@ -672,7 +672,7 @@ namespace MultiOne.Forms.FeaturesForm
 
                     if (allFeaturesLoaded == false)
                     {
-                        if (bBdDataIsOk == false)
+                        if (minDimLevelOneToTenVoltLoaded == false)
                         {
                             // Shown when the 1-10 V minimum dim level data was rejected. Other
                             // load failures get the generic not-all-loaded text.
@@ -1045,10 +1045,10 @@ namespace MultiOne.Forms.FeaturesForm
                     {
                         // AloMin is optional. Without it, the ALO summary is built from the ALO
                         // view model alone.
-                        var caloMin = item.MasterFeatureHandler.GetFeatureInfo(FeatureSet.AloMin.FeatureId);
-                        AloSummary summary = caloMin == null ?
+                        var aloMinInfo = item.MasterFeatureHandler.GetFeatureInfo(FeatureSet.AloMin.FeatureId);
+                        AloSummary summary = aloMinInfo == null ?
                             new AloSummary((FeatureAlo.AloViewModel)item.MasterFeatureHandler.GetFeatureInfo(item.FeaturePage.UniqueId).ViewModel) :
-                            new AloSummary((FeatureAlo.AloViewModel)item.MasterFeatureHandler.GetFeatureInfo(item.FeaturePage.UniqueId).ViewModel, (AloMinViewModel)caloMin.ViewModel);
+                            new AloSummary((FeatureAlo.AloViewModel)item.MasterFeatureHandler.GetFeatureInfo(item.FeaturePage.UniqueId).ViewModel, (AloMinViewModel)aloMinInfo.ViewModel);
 
                         summaryPanel.AddSummaryItem(FeatureSet.Alo.FeatureId, summary);
                     }

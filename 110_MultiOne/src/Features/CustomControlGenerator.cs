@@ -570,14 +570,14 @@ namespace MultiOne.Features
                 orders.Add(control);
                 orders.AddRange(subControls);
 
-                int colum = orders.Count;
+                int columnCount = orders.Count;
 
                 TableLayoutPanel tlp = new TableLayoutPanel
                 {
                     Dock = DockStyle.Fill,
                     Font = new Font("Verdana", 8f),
                     Name = "tlp" + ((ControlContentItem<string>)contentItem.Items.First()).GetParameter().Name,
-                    ColumnCount = colum,
+                    ColumnCount = columnCount,
                     AutoSize = true,
                     Location = new Point(0, 0),
                     Padding = new Padding(0, 0, 0, 0),

@@ -60,12 +60,12 @@ namespace MultiOne.Features.View
         /// <summary>
         /// Characters 0–1 of the stored value, trimmed; empty when nothing is stored.
         /// </summary>
-        private string ManufactureYear => EmptyOrLuminareDateOfManufacture(ManufactureYearWeek);
+        private string ManufactureYear => EmptyOrLuminaireDateOfManufacture(ManufactureYearWeek);
 
         /// <summary>
         /// Characters 2–3 of the stored value, trimmed; empty when nothing is stored.
         /// </summary>
-        private string ManufactureWeek => EmptyOrLuminareDateOfManufacture(ManufactureYearWeek, 2);
+        private string ManufactureWeek => EmptyOrLuminaireDateOfManufacture(ManufactureYearWeek, 2);
 
         /// <summary>
         /// Detaches every handler attached in AddControls, plus the generator's model hooks, before
@@ -1244,7 +1244,7 @@ namespace MultiOne.Features.View
         /// subStringIndex and trimmed. Examples: "2315" gives "23" and "15"; "315" becomes "0315",
         /// giving "03" and "15"; "  15" gives year "" and week "15". Null or empty gives "".
         /// </summary>
-        private string EmptyOrLuminareDateOfManufacture(string value, int subStringIndex = 0)
+        private string EmptyOrLuminaireDateOfManufacture(string value, int subStringIndex = 0)
         {
             return string.IsNullOrEmpty(value)
                 ? string.Empty

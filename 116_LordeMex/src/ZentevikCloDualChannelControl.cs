@@ -736,16 +736,16 @@ namespace LordeMex
       private void IsKeyDigit(object sender, KeyPressEventArgs e)
       {
         // Enter forces validation, so the edited value is committed and CellValidated runs.
-        if (e.KeyChar == (char)13)
+        if (e.KeyChar == (char)Keys.Return)
         {
           // Auto Enter press
           Validate();
         }
 
         // Validate only digits can be typed in the filed
-        e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != (char)8;
+        e.Handled = !Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back;
         // Tab fills an empty cell with "0", so the Int32 parse in CellValidating succeeds.
-        if (e.KeyChar == (char)9)
+        if (e.KeyChar == (char)Keys.Tab)
         {
           //Tab pressed
           if (sender is TextBox)

@@ -243,14 +243,12 @@ namespace LordeMex.Features
 
         private bool IsKeyDelete(KeyPressEventArgs e)
         {
-            // Character 8 is backspace.
-            return e.KeyChar == (char)8;
+            return e.KeyChar == (char)Keys.Back;
         }
 
         private void HandleReturn(object sender, char c)
         {
-            // Character 13 is Enter.
-            if (c == (char)13)
+            if (c == (char)Keys.Return)
             {
                 ((Control)sender).CausesValidation = true;
             }

@@ -706,10 +706,10 @@ namespace LordeMex
       {
         var val = Convert.ToString(e.FormattedValue);
 
-        int accessTime;
+        int parsedValue;
         // Text that is not a whole number is replaced with the value the cell already holds, so
         // the edit falls back to the old value. Validation is not cancelled.
-        if (!Int32.TryParse(val, out accessTime))
+        if (!Int32.TryParse(val, out parsedValue))
         {
           zentevikDataGridView1.EditingControl.Text = zentevikDataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString();
         }
@@ -730,10 +730,10 @@ namespace LordeMex
       {
         // A handler is added each time an editor is shown. The grid can reuse its editing control,
         // so the same control can collect the handler more than once.
-        e.Control.KeyPress += IsKeyDigit;
+        e.Control.KeyPress += KeyPressNumbersOnly;
       }
 
-      private void IsKeyDigit(object sender, KeyPressEventArgs e)
+      private void KeyPressNumbersOnly(object sender, KeyPressEventArgs e)
       {
         // Enter forces validation, so the edited value is committed and CellValidated runs.
         if (e.KeyChar == (char)Keys.Return)
@@ -819,8 +819,8 @@ namespace LordeMex
       {
         var val = Convert.ToString(e.FormattedValue);
 
-        int accessTime;
-        if (!Int32.TryParse(val, out accessTime))
+        int parsedValue;
+        if (!Int32.TryParse(val, out parsedValue))
         {
           zentevikDataGridView2.EditingControl.Text = zentevikDataGridView2[e.ColumnIndex, e.RowIndex].Value.ToString();
         }
@@ -839,7 +839,7 @@ namespace LordeMex
 
       private void ZentevikDataGridView2EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
       {
-        e.Control.KeyPress += IsKeyDigit;
+        e.Control.KeyPress += KeyPressNumbersOnly;
       }
 
       #endregion 

@@ -79,8 +79,8 @@ namespace LordeMex
             if (!ReadOnly)
             {
                 // A null or non-bool value counts as unchecked, as in Paint.
-                var b = Value is bool current && current;
-                Value = !b;
+                var isChecked = Value is bool current && current;
+                Value = !isChecked;
             }
         }
 

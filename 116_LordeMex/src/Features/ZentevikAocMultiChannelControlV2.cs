@@ -437,11 +437,11 @@ namespace LordeMex.Features
 		{
 			for (var i = 0; i < _sliders.Count; i++)
 			{
-				var flag = i < _numberOfActiveChannels;
+				var isActive = i < _numberOfActiveChannels;
 
-				_labels[i].Visible = flag;
+				_labels[i].Visible = isActive;
 
-				_sliders[i].Visible = flag; 
+				_sliders[i].Visible = isActive; 
 			}
 		}
 

@@ -566,9 +566,9 @@ namespace LordeMex
             }
             else
             {
-                TimeSpan scene = TimeSpan.FromMinutes(Convert.ToInt32(XScreenToValue(point.Center.X) * 60));
+                TimeSpan sceneTime = TimeSpan.FromMinutes(Convert.ToInt32(XScreenToValue(point.Center.X) * 60));
                 _toolTip.ForeColor = Color.Black;
-                _toolTip.SetToolTip(point, "Light level: " + (int)YScreenToValue(point.Center.Y) + Environment.NewLine + "Time: " + String.Format("{0:00}:{1:00}", scene.Hours, scene.Minutes));
+                _toolTip.SetToolTip(point, "Light level: " + (int)YScreenToValue(point.Center.Y) + Environment.NewLine + "Time: " + String.Format("{0:00}:{1:00}", sceneTime.Hours, sceneTime.Minutes));
             }
         }
 
@@ -702,7 +702,7 @@ namespace LordeMex
                 ColorScheme.ZentevikGraphControlColors.BrightColor, ColorScheme.ZentevikGraphControlColors.DarkColor,
                 LinearGradientMode.Vertical))
             {
-                Point[] pointArrCopy = new Point[]
+                Point[] baselinePoints = new Point[]
                 {
                     new Point(points[points.Length - 1].X,
                         (int)(ClientRectangle.Bottom + (_fYOrigin * _yScreenScale / _yTickValue - _yAxisIndent))),
@@ -713,7 +713,7 @@ namespace LordeMex
                 {
                     pathGradient.StartFigure();
                     pathGradient.AddLines(points);
-                    pathGradient.AddLines(pointArrCopy);
+                    pathGradient.AddLines(baselinePoints);
                     g.FillPath(gradientBrush, pathGradient);
                 }
             }
@@ -722,15 +722,15 @@ namespace LordeMex
         private void DrawLines(Graphics g)
         {
 
-            Point[] lines = new Point[_markControls.Count];
+            Point[] points = new Point[_markControls.Count];
             for (int i = 0; i < _markControls.Count; i++)
             {
-                lines[i] = _markControls[i].Center;
+                points[i] = _markControls[i].Center;
             }
             using (GraphicsPath graphicsPath = new GraphicsPath())
             {
                 graphicsPath.StartFigure();
-                graphicsPath.AddLines(lines);
+                graphicsPath.AddLines(points);
                 using (Pen p = new Pen(ColorScheme.ZentevikGraphControlColors.LineColor, 3))
                 {
                     g.DrawPath(p, graphicsPath);
@@ -770,16 +770,16 @@ namespace LordeMex
         {
             // The same screen Y that YValueToScreen(_minDimLevel) would give, but with its parts
             // rounded separately, so it can be off by a pixel.
-            float minDimLevel = (ClientRectangle.Bottom - ((int)((_minDimLevel * _yScreenScale) / _yTickValue) + _yAxisIndent - (int)(_fYOrigin * _yScreenScale / _yTickValue)));
-            using (SolidBrush hourBrush = new SolidBrush(Color.FromArgb(90, _fillColor)))
+            float minDimLevelY = (ClientRectangle.Bottom - ((int)((_minDimLevel * _yScreenScale) / _yTickValue) + _yAxisIndent - (int)(_fYOrigin * _yScreenScale / _yTickValue)));
+            using (SolidBrush minLevelBrush = new SolidBrush(Color.FromArgb(90, _fillColor)))
             {
-                g.FillRectangle(hourBrush, ClientRectangle.Left + _xAxisIndent, YValueToScreen(_minDimLevel),
+                g.FillRectangle(minLevelBrush, ClientRectangle.Left + _xAxisIndent, YValueToScreen(_minDimLevel),
                     XValueToScreen(_fXMax) - XValueToScreen(_fXOrigin), YValueToScreen(_fYOrigin) - YValueToScreen(_minDimLevel));
             }
 
             using (Pen gridPen = new Pen(Color.FromArgb(234, 236, 255), 2) { DashStyle = DashStyle.Dash })
             {
-                g.DrawLine(gridPen, ClientRectangle.Left + _xAxisIndent, minDimLevel, XValueToScreen(_fXMax), minDimLevel);
+                g.DrawLine(gridPen, ClientRectangle.Left + _xAxisIndent, minDimLevelY, XValueToScreen(_fXMax), minDimLevelY);
             }
         }
 
@@ -1110,8 +1110,8 @@ namespace LordeMex
                             // The last X is remembered so the next move applies only the new
                             // delta. Without this the drag would build up offsets.
                             _lastMouseX = e.X;
-                            TimeSpan scene = TimeSpan.FromMinutes(Convert.ToInt32(XScreenToValue((int)newpos) * 60));
-                            _toolTip.SetToolTip(this, "Time: " + String.Format("{0:00}:{1:00}", scene.Hours, scene.Minutes));
+                            TimeSpan sceneTime = TimeSpan.FromMinutes(Convert.ToInt32(XScreenToValue((int)newpos) * 60));
+                            _toolTip.SetToolTip(this, "Time: " + String.Format("{0:00}:{1:00}", sceneTime.Hours, sceneTime.Minutes));
                         }
                         Refresh();
                     }
@@ -1289,7 +1289,7 @@ namespace LordeMex
             public bool IsInLine(Point pnt)
             {
                 CheckDisposedStatus();
-                bool line = false;
+                bool isInLine = false;
 
                 if (Mark1.Center != Mark2.Center)
                 {
@@ -1303,11 +1303,11 @@ namespace LordeMex
 
                         if (path.IsVisible(pnt))
                         {
-                            line = true;
+                            isInLine = true;
                         }
                     }
                 }
-                return line;
+                return isInLine;
             }
 
             private void CheckDisposedStatus()

@@ -832,11 +832,10 @@ namespace LordeMex.Features
         private void ZentevikDataGridView1ChannelOneCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewCell cell = zentevikDataGridView1Channel1[e.ColumnIndex, e.RowIndex];
-            var value = ((TextBox)((DataGridView)sender).EditingControl);
-            if (value.Text.Length != 5 && e.RowIndex == 0)
+            var editingTextBox = ((TextBox)((DataGridView)sender).EditingControl);
+            if (editingTextBox.Text.Length != 5 && e.RowIndex == 0)
             {
-                var str = value.Text;
-                var strSplited = str.Split(':');
+                var strSplited = editingTextBox.Text.Split(':');
                 if (strSplited[0].Length != 2)
                 {
                     strSplited[0] = strSplited[0].PadLeft(2, '0');
@@ -865,11 +864,10 @@ namespace LordeMex.Features
         private void ZentevikDataGridView1ChannelTwoCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewCell cell = zentevikDataGridView2Channel2[e.ColumnIndex, e.RowIndex];
-            var value = ((TextBox)((DataGridView)sender).EditingControl);
-            if (value.Text.Length != 5 && e.RowIndex == 0)
+            var editingTextBox = ((TextBox)((DataGridView)sender).EditingControl);
+            if (editingTextBox.Text.Length != 5 && e.RowIndex == 0)
             {
-                var str = value.Text;
-                var strSplited = str.Split(':');
+                var strSplited = editingTextBox.Text.Split(':');
                 if (strSplited[0].Length != 2)
                 {
                     strSplited[0] = strSplited[0].PadLeft(2, '0');

@@ -2363,15 +2363,15 @@ namespace LordeMex.Features
         {
             // The same handler serves all thirteen scene spinners. The sender identifies which one
             // changed.
-            var value = sender as ZentevikNumericUpDown;
+            var sceneSpinner = sender as ZentevikNumericUpDown;
 
-            if (value == null)
+            if (sceneSpinner == null)
             {
                 return;
             }
 
             // The spinner's control name, for example "nudScene3", is passed as the property name.
-            OnChangedScenes(new PropertyEventArgs(value.Name));
+            OnChangedScenes(new PropertyEventArgs(sceneSpinner.Name));
         }
 
         private void Scene0DoNothingCheckChangedEvent(object sender, EventArgs e)

@@ -1128,14 +1128,14 @@ namespace LordeMex.Features
         {
             // The grid reuses its editing TextBox between cells. Removing the handler before
             // adding it keeps exactly one subscription instead of one more per edit.
-            e.Control.KeyPress -= IsKeyAllowed;
-            e.Control.KeyPress += IsKeyAllowed;
+            e.Control.KeyPress -= ScheduleCellKeyPress;
+            e.Control.KeyPress += ScheduleCellKeyPress;
         }
 
         private void ZentevikDataGridView1ChannelTwoEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            e.Control.KeyPress -= IsKeyAllowedChannel2;
-            e.Control.KeyPress += IsKeyAllowedChannel2;
+            e.Control.KeyPress -= ScheduleCellKeyPressChannel2;
+            e.Control.KeyPress += ScheduleCellKeyPressChannel2;
         }
         #endregion
 
@@ -1169,7 +1169,7 @@ namespace LordeMex.Features
         /// value is committed immediately. Tab on an empty cell writes "0" so the int parse in
         /// InitValuesFromGrid does not fail on empty text.
         /// </summary>
-        private void IsKeyAllowed(object sender, KeyPressEventArgs e)
+        private void ScheduleCellKeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r') { this.Validate(); }
             e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == 8);
@@ -1194,7 +1194,7 @@ namespace LordeMex.Features
         /// <summary>
         /// Channel 2 copy of the key filter, with the same character rules.
         /// </summary>
-        private void IsKeyAllowedChannel2(object sender, KeyPressEventArgs e)
+        private void ScheduleCellKeyPressChannel2(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r') { this.Validate(); }
             e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == 8);

@@ -963,8 +963,8 @@ namespace LordeMex.Features
             // The handler is removed before it is added because DataGridView reuses one editing
             // TextBox; otherwise each edit would attach the handler again and run it several times
             // per key.
-            e.Control.KeyPress -= IsKeyAllowed;
-            e.Control.KeyPress += IsKeyAllowed;
+            e.Control.KeyPress -= ScheduleCellKeyPress;
+            e.Control.KeyPress += ScheduleCellKeyPress;
         }
 
         /// <summary>
@@ -1023,7 +1023,7 @@ namespace LordeMex.Features
             OverrideChanged?.Invoke(this, new EventArgs());
         }
 
-        private void IsKeyAllowed(object sender, KeyPressEventArgs e)
+        private void ScheduleCellKeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter forces validation so CellValidating runs before the value is committed.
             if (e.KeyChar == (char)Keys.Enter)

@@ -25,7 +25,7 @@ namespace LordeMex.Features
 			_features = features;
 			// Must run before InitializeFeatures so the removed entry never gets a checkbox. This
 			// mutates the caller's list, since _features is the same instance.
-			CheckForOwp(_features);
+			RemoveOwpFeature(_features);
 
 			InitializeComponent();
 			InitializeFeatures();
@@ -617,7 +617,7 @@ namespace LordeMex.Features
 			e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
 		}
 
-		void CheckForOwp(IEnumerable<ZentevikOwpControlFeature> features)
+		void RemoveOwpFeature(IEnumerable<ZentevikOwpControlFeature> features)
 		{
 			ZentevikOwpControlFeature found = null;
 

@@ -1172,7 +1172,7 @@ namespace LordeMex.Features
         private void ScheduleCellKeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r') { this.Validate(); }
-            e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == 8);
+            e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == (char)Keys.Back);
             if (zentevikDataGridView1Channel1.CurrentCell != null && zentevikDataGridView1Channel1.CurrentCell.RowIndex == 0)
             {
                 if (e.KeyChar == ':')
@@ -1197,7 +1197,7 @@ namespace LordeMex.Features
         private void ScheduleCellKeyPressChannel2(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r') { this.Validate(); }
-            e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == 8);
+            e.Handled = !(char.IsDigit(e.KeyChar) || e.KeyChar == (char)Keys.Back);
             if (zentevikDataGridView2Channel2.CurrentCell != null && zentevikDataGridView2Channel2.CurrentCell.RowIndex == 0)
             {
                 if (e.KeyChar == ':')

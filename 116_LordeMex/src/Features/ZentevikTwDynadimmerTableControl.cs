@@ -1069,7 +1069,7 @@ namespace LordeMex.Features
                 {
                     if (!char.IsDigit(e.KeyChar))
                     {
-                        if (e.KeyChar == 8)
+                        if (e.KeyChar == (char)Keys.Back)
                         {
                             e.Handled = false;
                             return;
@@ -1207,7 +1207,7 @@ namespace LordeMex.Features
 
                     if (concatText.Length > 4)
                     {
-                        e.Handled = e.KeyChar == 8 ? false : true;
+                        e.Handled = e.KeyChar == (char)Keys.Back ? false : true;
                         return;
                     }
 

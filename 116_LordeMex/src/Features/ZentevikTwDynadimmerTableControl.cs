@@ -685,14 +685,14 @@ namespace LordeMex.Features
             zentevikDataGridView1.EndEdit();
 
             //removing columns from Grid DataTable but leave dynadimmer 
-            var tempTable = (DataTable) zentevikDataGridView1.DataSource;
+            var gridTable = (DataTable) zentevikDataGridView1.DataSource;
             // The old grid table's columns are cleared before it is swapped out, so stale scene
             // columns are not left behind on the displaced table; the grid then gets its own copy
             // so edits do not touch _values until InitValuesFromGrid runs.
-            tempTable.Columns.Clear();
+            gridTable.Columns.Clear();
 
-            tempTable = _values.Copy();
-            zentevikDataGridView1.DataSource = tempTable;
+            gridTable = _values.Copy();
+            zentevikDataGridView1.DataSource = gridTable;
             zentevikDataGridView1.ScrollBars = ScrollBars.Horizontal;
             // Row 0 holds DateTime values; the format shows only hours and minutes, matching the
             // "HH:mm" parse used when reading back.
@@ -780,45 +780,45 @@ namespace LordeMex.Features
             // column from the grid's DataSource, which is the source of truth after an edit.
             _values.Clear();
             _values = GetDimmingScheduleTable();
-            var tempTable = (DataTable) zentevikDataGridView1.DataSource;
-            for (var j = 1; j < tempTable.Columns.Count; j++)
+            var gridTable = (DataTable) zentevikDataGridView1.DataSource;
+            for (var j = 1; j < gridTable.Columns.Count; j++)
             {
                 _values.Columns.Add(new DataColumn());
                 // Row order is fixed by GetDimmingScheduleTable: 0 time, 1 output level, 2 fade
                 // time, 3 CCT. Column 0 holds the row labels, so scene data starts at j = 1.
                 // Non-numeric or empty cells make Parse throw.
-                _values.Rows[0][j] = DateTime.ParseExact(Convert.ToString(tempTable.Rows[0][j]), "HH:mm",
+                _values.Rows[0][j] = DateTime.ParseExact(Convert.ToString(gridTable.Rows[0][j]), "HH:mm",
                     CultureInfo.InvariantCulture);
-                _values.Rows[1][j] = int.Parse(Convert.ToString(tempTable.Rows[1][j]));
-                _values.Rows[2][j] = int.Parse(Convert.ToString(tempTable.Rows[2][j]));
-                _values.Rows[3][j] = int.Parse(Convert.ToString(tempTable.Rows[3][j]));
+                _values.Rows[1][j] = int.Parse(Convert.ToString(gridTable.Rows[1][j]));
+                _values.Rows[2][j] = int.Parse(Convert.ToString(gridTable.Rows[2][j]));
+                _values.Rows[3][j] = int.Parse(Convert.ToString(gridTable.Rows[3][j]));
             }
         }
 
         private void ZentevikDataGridView1CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            var dc = this.zentevikDataGridView1[e.ColumnIndex, e.RowIndex];
+            var cell = this.zentevikDataGridView1[e.ColumnIndex, e.RowIndex];
             // Time entries that are not exactly five characters are zero-padded per part, e.g.
             // "7:5" becomes "07:05", so the "HH:mm" ParseExact in InitValuesFromGrid accepts them.
-            // Input without a ':' leaves finalTemp with one element and finalTemp[1] throws.
+            // Input without a ':' leaves timeParts with one element and timeParts[1] throws.
             if (((TextBox) ((DataGridView) sender).EditingControl).Text.Length != 5 && e.RowIndex == 0)
             {
                 var newTime = ((TextBox) ((DataGridView) sender).EditingControl).Text.ToString();
-                var finalTemp = newTime.Split(':');
-                if (finalTemp[0].Length != 2)
+                var timeParts = newTime.Split(':');
+                if (timeParts[0].Length != 2)
                 {
-                    finalTemp[0] = finalTemp[0].PadLeft(2, '0');
+                    timeParts[0] = timeParts[0].PadLeft(2, '0');
                 }
 
-                if (finalTemp[1].Length != 2)
+                if (timeParts[1].Length != 2)
                 {
-                    finalTemp[1] = finalTemp[1].PadLeft(2, '0');
+                    timeParts[1] = timeParts[1].PadLeft(2, '0');
                 }
 
                 // Writing the cell value raises CellValueChanged again, which is this same
                 // handler; on that pass the text is five characters long, so the padding branch is
                 // skipped.
-                dc.OwningRow.Cells[e.ColumnIndex].Value = finalTemp[0].ToString() + ":" + finalTemp[1].ToString();
+                cell.OwningRow.Cells[e.ColumnIndex].Value = timeParts[0].ToString() + ":" + timeParts[1].ToString();
             }
 
             // This handler is wired to CellValueChanged, not CellEndEdit, so every committed
@@ -888,8 +888,8 @@ namespace LordeMex.Features
             {
                 if (e.RowIndex == 0)
                 {
-                    DateTime res;
-                    if (!DateTime.TryParse(Convert.ToString(e.FormattedValue), out res))
+                    DateTime parsedTime;
+                    if (!DateTime.TryParse(Convert.ToString(e.FormattedValue), out parsedTime))
                     {
                         zentevikDataGridView1.EditingControl.Text =
                             zentevikDataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString();
@@ -897,8 +897,8 @@ namespace LordeMex.Features
                 }
                 else
                 {
-                    int res;
-                    if (!int.TryParse(Convert.ToString(e.FormattedValue), out res))
+                    int parsedNumber;
+                    if (!int.TryParse(Convert.ToString(e.FormattedValue), out parsedNumber))
                     {
                         zentevikDataGridView1.EditingControl.Text =
                             zentevikDataGridView1[e.ColumnIndex, e.RowIndex].Value.ToString();

@@ -918,7 +918,7 @@ namespace LordeMex.Features
         {
             // The dialog works on a copy of the view model, so cancelling leaves the current one
             // untouched apart from the flags copied back below.
-            using (var myComposer = new LocationSelector(new LocationViewModel(LocationVm)))
+            using (var locationSelector = new LocationSelector(new LocationViewModel(LocationVm)))
             {
                 // A non-zero shift already on screen counts as a manual change, so the dialog
                 // opens with MidnightShiftChanged set.
@@ -927,21 +927,21 @@ namespace LordeMex.Features
                     LocationVm.MidnightShiftChanged = true;
                 }
 
-                var locationDialogResult = myComposer.ShowDialog();
+                var locationDialogResult = locationSelector.ShowDialog();
                 if (locationDialogResult == DialogResult.OK)
                 {
                     // The dialog's view model is adopted only when a location was picked; the flag
                     // is then cleared so the resulting spinner change counts as manual from then
                     // on.
-                    if (myComposer.LocationVm.MidnightShiftLocationChanged)
+                    if (locationSelector.LocationVm.MidnightShiftLocationChanged)
                     {
-                        LocationVm = myComposer.LocationVm;
+                        LocationVm = locationSelector.LocationVm;
                         LocationVm.MidnightShiftLocationChanged = false;
                     }
                 }
                 else if (locationDialogResult == DialogResult.Cancel)
                 {
-                    LocationVm.MidnightShiftChanged = myComposer.LocationVm.MidnightShiftChanged;
+                    LocationVm.MidnightShiftChanged = locationSelector.LocationVm.MidnightShiftChanged;
                     LocationVm.MidnightShiftLocationChanged = false;
                 }
             }

@@ -498,13 +498,13 @@ namespace LordeMex.Features
         /// </summary>
         private void UpdateSliderInnerRange()
         {
-            int totalMum = 0;
+            int totalSum = 0;
 
             // NumberOfActiveChannels above the six sliders throws ArgumentOutOfRangeException
             // here.
             for (int i = 0; i < NumberOfActiveChannels; i++)
             {
-                totalMum += _sliders[i].Value;
+                totalSum += _sliders[i].Value;
             }
 
             for (int i = 0; i < NumberOfActiveChannels; i++)
@@ -515,10 +515,10 @@ namespace LordeMex.Features
 
                 // When the other channels already reach MinSumValue, this goes negative and is
                 // clamped to the slider's own Minimum.
-                int innerMin = MinSumValue - (totalMum - value);
+                int innerMin = MinSumValue - (totalSum - value);
                 _sliders[i].InnerMinValue = innerMin < widgetMin ? widgetMin : innerMin;
 
-                int innerMax = MaxSumValue - (totalMum - value);
+                int innerMax = MaxSumValue - (totalSum - value);
                 _sliders[i].InnerMaxValue = innerMax > widgetMax ? widgetMax : innerMax;
 
             }

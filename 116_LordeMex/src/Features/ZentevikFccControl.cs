@@ -604,8 +604,8 @@ namespace LordeMex.Features
         {
             // The slider's unit text shows the approximate percentage for the current slider
             // value. It is refreshed on every value change, before subscribers are notified.
-            Int32 checkSum = Dali.ArcPowerToLightLevel(slrLightLevel.Value);
-            slrLightLevel.Unit = string.Format("({0} {1} %)", ALMOSTEQUALTO, checkSum);
+            Int32 lightLevel = Dali.ArcPowerToLightLevel(slrLightLevel.Value);
+            slrLightLevel.Unit = string.Format("({0} {1} %)", ALMOSTEQUALTO, lightLevel);
             OnLightLevelChanged();
         }
 

@@ -132,13 +132,12 @@ namespace LordeMex
                 CheckDisposedStatus();
                 if (value != null)
                 {
-                    var lampTypes = value; 
                     Threading.ExecuteAction(() => { comboBox1.Items.Clear(); }, this);
-                    foreach (var item in lampTypes)
+                    foreach (var item in value)
                     {
                         // The local copy gives each queued add its own item.
-                        var lampType = item;
-                        Threading.ExecuteAction(() => { comboBox1.Items.Add(lampType); }, this);
+                        var entry = item;
+                        Threading.ExecuteAction(() => { comboBox1.Items.Add(entry); }, this);
                     }
                 }
             }

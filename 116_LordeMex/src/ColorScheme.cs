@@ -15,72 +15,71 @@ namespace LordeMex
         #region Pallette
 
         /// <summary>Absolute black (0, 0, 0)</summary>
-        private static readonly Color _cxa = Color.FromArgb(0, 0, 0);
+        private static readonly Color _absoluteBlack = Color.FromArgb(0, 0, 0);
         /// <summary>Highly dark gray (25, 25, 25)</summary>
-        private static readonly Color _cxb = Color.FromArgb(25, 25, 25);
+        private static readonly Color _highlyDarkGray = Color.FromArgb(25, 25, 25);
         /// <summary>Very dark gray (50, 50, 50)</summary>
-        private static readonly Color _cxc = Color.FromArgb(50, 50, 50);
+        private static readonly Color _veryDarkGray = Color.FromArgb(50, 50, 50);
         /// <summary>Relatively dark gray (75, 75, 75)</summary>
-        private static readonly Color _cxd = Color.FromArgb(75, 75, 75);
+        private static readonly Color _relativelyDarkGray = Color.FromArgb(75, 75, 75);
         /// <summary>Semi-dark gray (100, 100, 100)</summary>
-        private static readonly Color _cxe = Color.FromArgb(100, 100, 100);
+        private static readonly Color _semiDarkGray = Color.FromArgb(100, 100, 100);
         /// <summary>Neutral gray (125, 125, 125)</summary>
-        private static readonly Color _cxf = Color.FromArgb(125, 125, 125);
+        private static readonly Color _neutralGray = Color.FromArgb(125, 125, 125);
         /// <summary>Semi-bright gray (150, 150, 150)</summary>
-        private static readonly Color _cxg = Color.FromArgb(150, 150, 150);
+        private static readonly Color _semiBrightGray = Color.FromArgb(150, 150, 150);
         /// <summary>Relatively bright gray (200, 200, 200)</summary>
-        private static readonly Color _cxh = Color.FromArgb(200, 200, 200);
+        private static readonly Color _relativelyBrightGray = Color.FromArgb(200, 200, 200);
         /// <summary>Highly bright gray (225, 225, 225)</summary>
-        private static readonly Color _cxi = Color.FromArgb(225, 225, 225);
+        private static readonly Color _highlyBrightGray = Color.FromArgb(225, 225, 225);
         /// <summary>Absolute white (255, 255, 255)</summary>
-        private static readonly Color _cxj = Color.FromArgb(255, 255, 255);
+        private static readonly Color _absoluteWhite = Color.FromArgb(255, 255, 255);
 
         /// <summary>Bright lime (204, 255, 0)</summary>
-        private static readonly Color _cxk = Color.FromArgb(204, 255, 0);
+        private static readonly Color _brightLime = Color.FromArgb(204, 255, 0);
         /// <summary>Dark lime (153, 204, 0)</summary>
-        private static readonly Color _cxl = Color.FromArgb(153, 204, 0);
+        private static readonly Color _limeGreen = Color.FromArgb(153, 204, 0);
         /// <summary>Bright cyan (0, 255, 255)</summary>
-        private static readonly Color _cxm = Color.FromArgb(0, 255, 255);
+        private static readonly Color _brightCyan = Color.FromArgb(0, 255, 255);
         /// <summary>Dark cyan (0, 204, 255)</summary>
-        private static readonly Color _cxn = Color.FromArgb(0, 204, 255);
+        private static readonly Color _darkCyan = Color.FromArgb(0, 204, 255);
         /// <summary>Bright orange (255, 102, 0)</summary>
-        private static readonly Color _cxo = Color.FromArgb(255, 102, 0);
+        private static readonly Color _brightOrange = Color.FromArgb(255, 102, 0);
         /// <summary>Red (204, 0, 0)</summary>
-        private static readonly Color _cxp = Color.FromArgb(204, 0, 0);
+        private static readonly Color _red = Color.FromArgb(204, 0, 0);
 
         /// <summary>Semi-dark blue (11, 94, 215)</summary>
-        private static readonly Color _cxq = Color.FromArgb(11, 94, 215);
+        private static readonly Color _semiDarkBlue = Color.FromArgb(11, 94, 215);
 
         /// <summary>Dark gray (50, 50, 50)</summary>
-        private static readonly Color _cga = Color.FromArgb(50, 50, 50);
+        private static readonly Color _darkGray = Color.FromArgb(50, 50, 50);
         /// <summary>Gray (100, 100, 100)</summary>
-        private static readonly Color _cgb = Color.FromArgb(100, 100, 100);
+        private static readonly Color _gray = Color.FromArgb(100, 100, 100);
         /// <summary>White (255, 255, 255)</summary>
-        private static readonly Color _cgc = Color.FromArgb(255, 255, 255);
+        private static readonly Color _white = Color.FromArgb(255, 255, 255);
         /// <summary>Brownish (153, 101, 51)</summary>
-        private static readonly Color _cgd = Color.FromArgb(153, 101, 51);
+        private static readonly Color _brownish = Color.FromArgb(153, 101, 51);
         /// <summary>Dark green (52,151,69)</summary>
-        private static readonly Color _cge = Color.FromArgb(52, 151, 69);
+        private static readonly Color _darkGreen = Color.FromArgb(52, 151, 69);
         /// <summary>Yellow/gold (254,200,48)</summary>
-        private static readonly Color _cgf = Color.FromArgb(254, 200, 48);
+        private static readonly Color _gold = Color.FromArgb(254, 200, 48);
         /// <summary>Orange (247,148,55)</summary>
-        private static readonly Color _cgg = Color.FromArgb(247, 148, 55);
+        private static readonly Color _orange = Color.FromArgb(247, 148, 55);
         /// <summary>bright red (237,56,61)</summary>
-        private static readonly Color _cgh = Color.FromArgb(237, 56, 61);
+        private static readonly Color _brightRed = Color.FromArgb(237, 56, 61);
         /// <summary>Purple (152,52,151)</summary>
-        private static readonly Color _cgi = Color.FromArgb(152, 52, 151);
+        private static readonly Color _purple = Color.FromArgb(152, 52, 151);
         /// <summary>blue (60,102,176)</summary>
-        private static readonly Color _cgj = Color.FromArgb(60, 102, 176);
+        private static readonly Color _blue = Color.FromArgb(60, 102, 176);
 
         /// <summary>
-        /// This colour and the three below have no counterpart among the palette entries above and
-        /// are kept outside that naming scheme. This one backs ZentevikButtonColors.FocusColor
-        /// only.
+        /// This colour and the three below have no counterpart among the palette entries above.
+        /// This one backs ZentevikButtonColors.FocusColor only.
         /// </summary>
-        private static readonly Color _someKindOfOrange = Color.FromArgb(234, 89, 40);
+        private static readonly Color _reddishOrange = Color.FromArgb(234, 89, 40);
         /// <summary>
-        /// This is close to _cxl (153, 204, 0) but not equal, with a green of 191 against 204. It
-        /// backs only ZentevikStatusTabColors.ProgressBarDark. Merging it into _cxl would shift
+        /// This is close to _limeGreen (153, 204, 0) but not equal, with a green of 191 against 204. It
+        /// backs only ZentevikStatusTabColors.ProgressBarDark. Merging it into _limeGreen would shift
         /// that progress bar's shade.
         /// </summary>
         private static readonly Color _darkLime = Color.FromArgb(153, 191, 0);
@@ -91,10 +90,10 @@ namespace LordeMex
         /// </summary>
         private static readonly Color _brightYellow = Color.FromArgb(255, 255, 0);
         /// <summary>
-        /// This backs only ZentevikStatusTabColors.StatusBorder. It sits between _cxf (125) and
-        /// _cxg (150), so no existing palette grey can replace it without changing that border.
+        /// This backs only ZentevikStatusTabColors.StatusBorder. It sits between _neutralGray (125) and
+        /// _semiBrightGray (150), so no existing palette grey can replace it without changing that border.
         /// </summary>
-        private static readonly Color _someKindOfGray = Color.FromArgb(139, 139, 139);
+        private static readonly Color _mediumGray = Color.FromArgb(139, 139, 139);
 
         /// <summary>Verdana font, 8 pt size</summary>
         private static readonly Font _defaultFont = new Font("Verdana", 8, FontStyle.Regular);
@@ -126,52 +125,52 @@ namespace LordeMex
         public static class GeneralColors
         {
             /// <summary>Error (red)</summary>
-            public static readonly Color StatusBorderError = _cxp;
+            public static readonly Color StatusBorderError = _red;
 
             /// <summary>Warning (orange)</summary>
-            public static readonly Color StatusBorderWarning = _cgg;
+            public static readonly Color StatusBorderWarning = _orange;
 
             /// <summary>No status (same as background)</summary>
-            public static readonly Color StatusBorderNoBorder = _cxj;
+            public static readonly Color StatusBorderNoBorder = _absoluteWhite;
 
             /// <summary>Busy (light grey)</summary>
-            public static readonly Color StatusBorderBusy = _cxg;
+            public static readonly Color StatusBorderBusy = _semiBrightGray;
 
             /// <summary>Dark gray. For any background color requiring the darkest contrast to its neighbor.</summary>
-            public static readonly Color BackgroundColor4 = _cxe;
+            public static readonly Color BackgroundColor4 = _semiDarkGray;
 
             /// <summary>Gray. For any background color requiring dark contrast to its neighbor.</summary>
-            public static readonly Color BackgroundColor3 = _cxg;
+            public static readonly Color BackgroundColor3 = _semiBrightGray;
 
             /// <summary>Bright gray. For any background color requiring moderate contrast to its neighbor.</summary>
-            public static readonly Color BackgroundColor2 = _cxi;
+            public static readonly Color BackgroundColor2 = _highlyBrightGray;
 
             /// <summary>White. For any background color requiring the least amount of contrast to it's neighbor color.</summary>
-            public static readonly Color BackgroundColor1 = _cxj;
+            public static readonly Color BackgroundColor1 = _absoluteWhite;
 
             /// <summary>Black. For any foreground text that sits on TextColor1, TextColor2 or TextColor3 backgrounds.</summary>
-            public static readonly Color ForegroundColor1 = _cxa;
+            public static readonly Color ForegroundColor1 = _absoluteBlack;
 
             /// <summary>Gray</summary>
-            public static readonly Color TextColor = _cxd;
+            public static readonly Color TextColor = _relativelyDarkGray;
 
             /// <summary>Black</summary>
-            public static readonly Color TextColorDark = _cxb;
+            public static readonly Color TextColorDark = _highlyDarkGray;
 
             /// <summary>White</summary>
-            public static readonly Color TextColorBright = _cxj;
+            public static readonly Color TextColorBright = _absoluteWhite;
 
             /// <summary>Bright lime</summary>
-            public static readonly Color SelectedBackColor = _cxk;
+            public static readonly Color SelectedBackColor = _brightLime;
 
             /// <summary>Black</summary>
-            public static readonly Color SelectedForeColor = _cxb;
+            public static readonly Color SelectedForeColor = _highlyDarkGray;
 
             /// <summary>Bright orange</summary>
-            public static readonly Color PressedBackColor = _cxo;
+            public static readonly Color PressedBackColor = _brightOrange;
 
             /// <summary>Black</summary>
-            public static readonly Color PressedForeColor = _cxb;
+            public static readonly Color PressedForeColor = _highlyDarkGray;
 
             /// <summary>Verdana font, 8 pt size</summary>
             public static readonly Font DefaultFont = _defaultFont;
@@ -192,35 +191,35 @@ namespace LordeMex
         public static class ZentevikButtonColors
         {
             /// <summary>Black</summary>
-            public static readonly Color PressedDarkColor = _cxa;
+            public static readonly Color PressedDarkColor = _absoluteBlack;
 
             /// <summary>Gray</summary>
-            public static readonly Color PressedBrightColor = _cxf;
+            public static readonly Color PressedBrightColor = _neutralGray;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color InactiveColor = _cxg;
+            public static readonly Color InactiveColor = _semiBrightGray;
 
             /// <summary>Dark gray</summary>
-            public static readonly Color DarkColor = _cxd;
+            public static readonly Color DarkColor = _relativelyDarkGray;
 
             /// <summary>Gray</summary>
-            public static readonly Color BrightColor = _cxf;
+            public static readonly Color BrightColor = _neutralGray;
 
             /// <summary>White</summary>
-            public static readonly Color ForeColor = _cxj;
+            public static readonly Color ForeColor = _absoluteWhite;
 
             /// <summary>Transparent (none). Color used when button does not require acknowledgement because its functionality doesn't depend on it, or because it does not require confirmation of its execution.</summary>
             public static readonly Color BorderColor = Color.Transparent;
 
             /// <summary>Red, for when user acknowledgment is required on the button's functionality.</summary> 
-            public static readonly Color BorderWarningColor = _cxp;
+            public static readonly Color BorderWarningColor = _red;
 
             /// <summary>Dark lime, for when button has been acknowledged.</summary> 
             [SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "Bool", Justification = "Reviewed. Suppression is OK here.")]
-            public static readonly Color BorderOkColor = _cxl;
+            public static readonly Color BorderOkColor = _limeGreen;
 
             /// <summary>Orange</summary>
-            public static readonly Color FocusColor = _someKindOfOrange;
+            public static readonly Color FocusColor = _reddishOrange;
 
             /// <summary>Verdana font, 8 pt size</summary>
             public static readonly Font ButtonFont = _defaultFont;
@@ -241,22 +240,22 @@ namespace LordeMex
         public static class ZentevikDataGridViewColors
         {
             /// <summary>White</summary>
-            public static readonly Color HeaderFontColor = _cxj;
+            public static readonly Color HeaderFontColor = _absoluteWhite;
 
             /// <summary>Gray</summary>
-            public static readonly Color TextColor = _cxe;
+            public static readonly Color TextColor = _semiDarkGray;
 
             /// <summary>Neutral gray</summary>
-            public static readonly Color HeaderColor = _cxf;
+            public static readonly Color HeaderColor = _neutralGray;
 
             /// <summary>Relatively bright gray</summary>
-            public static readonly Color DarkColor = _cxh;
+            public static readonly Color DarkColor = _relativelyBrightGray;
 
             /// <summary>Highly bright gray</summary>
-            public static readonly Color BrightColor = _cxi;
+            public static readonly Color BrightColor = _highlyBrightGray;
 
             /// <summary>Gray</summary>
-            public static readonly Color GridColor = _cxe;
+            public static readonly Color GridColor = _semiDarkGray;
         }
 
         /// <summary>
@@ -265,16 +264,16 @@ namespace LordeMex
         public static class ZentevikTabControlColors
         {
             /// <summary>Highly bright gray</summary>
-            public static readonly Color SelectedColor = _cxi;
+            public static readonly Color SelectedColor = _highlyBrightGray;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color InactiveColor = _cxg;
+            public static readonly Color InactiveColor = _semiBrightGray;
 
             /// <summary>Black</summary>
-            public static readonly Color ActiveTextColor = _cxb;
+            public static readonly Color ActiveTextColor = _highlyDarkGray;
 
             /// <summary>White</summary>
-            public static readonly Color InactiveTextColor = _cxj;
+            public static readonly Color InactiveTextColor = _absoluteWhite;
         }
 
         /// <summary>
@@ -283,10 +282,10 @@ namespace LordeMex
         public static class ZentevikGroupsBoxColors
         {
             /// <summary>White</summary>
-            public static readonly Color BackColor = _cxj;
+            public static readonly Color BackColor = _absoluteWhite;
 
             /// <summary>Gray</summary>
-            public static readonly Color ForeColor = _cxe;
+            public static readonly Color ForeColor = _semiDarkGray;
 
             /// <summary>Verdana font, 8 pt size, bold</summary>
             public static readonly Font Font = _defaultFontBold;
@@ -301,10 +300,10 @@ namespace LordeMex
         public static class ZentevikGraphControlColors
         {
             /// <summary>White</summary>
-            public static readonly Color BackColor = _cxj;
+            public static readonly Color BackColor = _absoluteWhite;
 
             /// <summary>Bright orange</summary>
-            public static readonly Color DarkColor = _cxo;
+            public static readonly Color DarkColor = _brightOrange;
 
             /// <summary>Bright Yellow</summary>
             public static readonly Color BrightColor = Color.Yellow;
@@ -325,7 +324,7 @@ namespace LordeMex
             public static readonly Color GridColor = Color.White;
 
             /// <summary>Relatively bright grey</summary>
-            public static readonly Color GridBackColor = _cxh;
+            public static readonly Color GridBackColor = _relativelyBrightGray;
 
             /// <summary>Black</summary>
             public static readonly Color AxisColor = Color.Black;
@@ -340,10 +339,10 @@ namespace LordeMex
         public static class ZentevikCloColors
         {
             /// <summary>Dark cyan</summary>
-            public static readonly Color TopColor = _cxn;
+            public static readonly Color TopColor = _darkCyan;
 
             /// <summary>Gray</summary>
-            public static readonly Color BottomColor = _cxe;
+            public static readonly Color BottomColor = _semiDarkGray;
         }
 
         /// <summary>
@@ -352,10 +351,10 @@ namespace LordeMex
         public static class ZentevikTrackBarColors
         {
             /// <summary>White</summary>
-            public static readonly Color BackColor = _cxj;
+            public static readonly Color BackColor = _absoluteWhite;
 
             /// <summary>Black</summary>
-            public static readonly Color ForeColor = _cxa;
+            public static readonly Color ForeColor = _absoluteBlack;
         }
 
         /// <summary>
@@ -364,16 +363,16 @@ namespace LordeMex
         public static class ZentevikCheckBoxColors
         {
             /// <summary>White</summary>
-            public static readonly Color BackColor = _cxj;
+            public static readonly Color BackColor = _absoluteWhite;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color CheckBoxColor = _cxg;
+            public static readonly Color CheckBoxColor = _semiBrightGray;
 
             /// <summary>Black</summary>
-            public static readonly Color CheckColor = _cxa;
+            public static readonly Color CheckColor = _absoluteBlack;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color InactiveForeColor = _cxg;
+            public static readonly Color InactiveForeColor = _semiBrightGray;
 
             /// <summary>Verdana font, 8 pt size</summary>
             public static readonly Font Font = _defaultFont;
@@ -385,19 +384,19 @@ namespace LordeMex
         public static class ZentevikCollapsiblePanelColors
         {
             /// <summary>Dark lime</summary>
-            public static readonly Color ProgressColor = _cxl;
+            public static readonly Color ProgressColor = _limeGreen;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color HeaderColorBright = _cxg;
+            public static readonly Color HeaderColorBright = _semiBrightGray;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color HeaderColorDark = _cxg;
+            public static readonly Color HeaderColorDark = _semiBrightGray;
 
             /// <summary>Black</summary>
-            public static readonly Color HeaderFontColorDark = _cxb;
+            public static readonly Color HeaderFontColorDark = _highlyDarkGray;
 
             /// <summary>White</summary>
-            public static readonly Color HeaderFontColorBright = _cxj;
+            public static readonly Color HeaderFontColorBright = _absoluteWhite;
         }
 
         /// <summary>
@@ -406,25 +405,25 @@ namespace LordeMex
         public static class ZentevikScrollablePanelColors
         {
             /// <summary>Bright gray</summary>
-            public static readonly Color Background = _cxi;
+            public static readonly Color Background = _highlyBrightGray;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color ScrollInactiveBackground = _cxg;
+            public static readonly Color ScrollInactiveBackground = _semiBrightGray;
 
             /// <summary>White</summary>
-            public static readonly Color ScrollInactiveForeground = _cxj;
+            public static readonly Color ScrollInactiveForeground = _absoluteWhite;
 
             /// <summary>Black</summary>
-            public static readonly Color ScrollInactiveBorder = _cxa;
+            public static readonly Color ScrollInactiveBorder = _absoluteBlack;
 
             /// <summary>Dark gray</summary>
-            public static readonly Color ScrollActiveBackground = _cxc;
+            public static readonly Color ScrollActiveBackground = _veryDarkGray;
 
             /// <summary>White</summary>
-            public static readonly Color ScrollActiveForeground = _cxj;
+            public static readonly Color ScrollActiveForeground = _absoluteWhite;
 
             /// <summary>Black</summary>
-            public static readonly Color ScrollActiveBorder = _cxa;
+            public static readonly Color ScrollActiveBorder = _absoluteBlack;
         }
 
         /// <summary>
@@ -433,40 +432,40 @@ namespace LordeMex
         public static class ZentevikStatusTabColors
         {
             /// <summary>Relatively bright grey</summary>
-            public static readonly Color InactiveBackground = _cxh;
+            public static readonly Color InactiveBackground = _relativelyBrightGray;
 
             /// <summary>Gray</summary>
-            public static readonly Color InactiveForeground = _cxe;
+            public static readonly Color InactiveForeground = _semiDarkGray;
 
             /// <summary>White</summary>
-            public static readonly Color ActiveBackground = _cxj;
+            public static readonly Color ActiveBackground = _absoluteWhite;
 
             /// <summary>Gray</summary>
-            public static readonly Color ActiveForeground = _cxe;
+            public static readonly Color ActiveForeground = _semiDarkGray;
 
             /// <summary>Dark lime</summary>
             public static readonly Color ProgressBarDark = _darkLime;
 
             /// <summary>Bright lime</summary>
-            public static readonly Color ProgressBarLight = _cxk;
+            public static readonly Color ProgressBarLight = _brightLime;
 
             /// <summary>White</summary>
-            public static readonly Color PendingStatus = _cxj;
+            public static readonly Color PendingStatus = _absoluteWhite;
 
             /// <summary>White</summary>
-            public static readonly Color InProgressStatus = _cxj;
+            public static readonly Color InProgressStatus = _absoluteWhite;
 
             /// <summary>Dark lime</summary>
-            public static readonly Color SuccessStatus = _cxl;
+            public static readonly Color SuccessStatus = _limeGreen;
 
             /// <summary>Yellow</summary>
             public static readonly Color WarningStatus = _brightYellow;
 
             /// <summary>Red</summary>
-            public static readonly Color ErrorStatus = _cxp;
+            public static readonly Color ErrorStatus = _red;
 
             /// <summary>Gray</summary>
-            public static readonly Color StatusBorder = _someKindOfGray;
+            public static readonly Color StatusBorder = _mediumGray;
 
             /// <summary>Verdana font, 8 pt size, bold</summary>
             [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "Bold", Justification = "Reviewed. Suppression is OK here.")]
@@ -479,13 +478,13 @@ namespace LordeMex
         public static class ZentevikVerticalTabControlColors
         {
             /// <summary>Bright gray</summary>
-            public static readonly Color Background = _cxi;
+            public static readonly Color Background = _highlyBrightGray;
 
             /// <summary>Bright gray</summary>
-            public static readonly Color HeaderBackground = _cxi;
+            public static readonly Color HeaderBackground = _highlyBrightGray;
 
             /// <summary>Gray</summary>
-            public static readonly Color HeaderForeground = _cxe;
+            public static readonly Color HeaderForeground = _semiDarkGray;
 
             /// <summary>Verdana font, 8 pt size, bold</summary>
             [SuppressMessage("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId = "Bold", Justification = "Reviewed. Suppression is OK here.")]
@@ -510,31 +509,31 @@ namespace LordeMex
             public static readonly Font Font18 = _defaultFont18;
 
             /// <summary>Black label font</summary>
-            public static readonly Color ForeColorBlack = _cxa;
+            public static readonly Color ForeColorBlack = _absoluteBlack;
 
             /// <summary>Gray label font</summary>
-            public static readonly Color ForeColorGray = _cxd;
+            public static readonly Color ForeColorGray = _relativelyDarkGray;
 
             /// <summary>Green label font</summary>
-            public static readonly Color ForeColorGreen = _cxl;
+            public static readonly Color ForeColorGreen = _limeGreen;
 
             /// <summary>Orange label font</summary>
-            public static readonly Color ForeColorOrange = _cxo;
+            public static readonly Color ForeColorOrange = _brightOrange;
 
             /// <summary>Red label font</summary>
-            public static readonly Color ForeColorRed = _cxp;
+            public static readonly Color ForeColorRed = _red;
 
             /// <summary>White label font</summary>
-            public static readonly Color ForeColorWhite = _cxj;
+            public static readonly Color ForeColorWhite = _absoluteWhite;
 
             /// <summary>Semi-dark blue label font</summary>
-            public static readonly Color ForeColorBlue = _cxq;
+            public static readonly Color ForeColorBlue = _semiDarkBlue;
 
             /// <summary>Green status label font</summary>
-            public static readonly Color SuccessStatus = _cxl;
+            public static readonly Color SuccessStatus = _limeGreen;
 
             /// <summary>Red status label font</summary>
-            public static readonly Color ErrorStatus = _cxp;
+            public static readonly Color ErrorStatus = _red;
         }
 
         /// <summary>
@@ -552,10 +551,10 @@ namespace LordeMex
         public static class ZentevikTextBoxColors
         {
             /// <summary>Black</summary>
-            public static readonly Color ActiveForeColor = _cxa;
+            public static readonly Color ActiveForeColor = _absoluteBlack;
 
             /// <summary>Gray</summary>
-            public static readonly Color InactiveForeColor = _cxg;
+            public static readonly Color InactiveForeColor = _semiBrightGray;
 
             /// <summary>Verdana font, 8 pt size</summary>
             public static readonly Font Font = _defaultFont;
@@ -576,19 +575,19 @@ namespace LordeMex
         public static class NetworkViewColors
         {
             /// <summary>Red</summary>
-            public static readonly Color CollisionStatus = _cxp;
+            public static readonly Color CollisionStatus = _red;
 
             /// <summary>Dodger Blue</summary>
             public static readonly Color UnsupportedStatus = Color.DodgerBlue;
 
             /// <summary>Black</summary>
-            public static readonly Color ForeColor = _cxa;
+            public static readonly Color ForeColor = _absoluteBlack;
 
             /// <summary>White</summary>
-            public static readonly Color BackColor = _cxj;
+            public static readonly Color BackColor = _absoluteWhite;
 
             /// <summary>White</summary>
-            public static readonly Color ForeColorSelected = _cxj;
+            public static readonly Color ForeColorSelected = _absoluteWhite;
 
             /// <summary>Dark Blue</summary>
             public static readonly Color BackColorSelected = Color.DarkBlue;

@@ -292,8 +292,7 @@ namespace LordeMex
 			base.OnMouseWheel (e);
 			// A standard notch of 120 gives 120/100 = 1 step. Deltas under 100 move nothing.
 			int delta = e.Delta/100;
-			int newVal = this._value+delta;
-			Value = newVal;
+			Value = this._value+delta;
 			InvokeScrollEvent();
 
 		}

@@ -98,8 +98,7 @@ namespace LordeMex.Features
         // Relies on _interfaces enumerating in insertion order so the combo index matches the
         // dictionary position. A SelectedIndex of -1 (nothing selected) returns -1.
         if (interfacesComboBoxSelection.SelectedIndex < 0) return -1;
-        var selectedDimInterfaceId = _interfaces.ElementAt(interfacesComboBoxSelection.SelectedIndex).Value;
-        return selectedDimInterfaceId;
+        return _interfaces.ElementAt(interfacesComboBoxSelection.SelectedIndex).Value;
       }
       set
       {

@@ -60,8 +60,8 @@ namespace LordeMex.Features
                 // SelectedIndex is -1 when nothing is selected, so the getter falls back to 0
                 // instead of unboxing a null SelectedValue. Both reads go through Threading so the
                 // combo box is only touched on its owning thread.
-                var selectedIndexGreaterThanZero = Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedIndex > -1; }, this);
-                return selectedIndexGreaterThanZero ? (ushort)Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedValue; }, this) : (ushort)0;
+                var hasSelection = Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedIndex > -1; }, this);
+                return hasSelection ? (ushort)Threading.ExecuteActionWithReturn(() => { return cboContentFormatId.SelectedValue; }, this) : (ushort)0;
             }
             set
             {

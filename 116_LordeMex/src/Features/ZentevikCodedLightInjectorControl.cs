@@ -753,9 +753,8 @@ namespace LordeMex.Features
                 tb.Text = "0";
             }
 
-            var currentString = tb.Text;
             int v;
-            if (!int.TryParse(currentString, out v))
+            if (!int.TryParse(tb.Text, out v))
             {
                 tb.Text = "0";
             }

@@ -761,7 +761,7 @@ namespace LordeMex.Features
             else
             {
                 v = Math.Max(0, v);
-                v = Math.Min(255, v);
+                v = Math.Min(byte.MaxValue, v);
                 // Invariant culture keeps the text parseable as a plain number whatever the UI
                 // culture is.
                 tb.Text = v.ToString(System.Globalization.CultureInfo.InvariantCulture);

@@ -174,9 +174,9 @@ namespace LordeMex
 
                     //Paint the border
                     var hdc = GetWindowDC(Handle);
-                    using (var grafo = Graphics.FromHdc(hdc))
+                    using (var graphics = Graphics.FromHdc(hdc))
                     {
-                        WidgetStatusUtility.DrawBorder(grafo, DisplayRectangle, _borderStatus);
+                        WidgetStatusUtility.DrawBorder(graphics, DisplayRectangle, _borderStatus);
                     }
                     // This releases the window DC taken with GetWindowDC. Each acquired DC must be
                     // released once.

@@ -429,9 +429,9 @@ namespace LordeMex.Features
 				int slideEmergencyLevelLevelInRange = Math.Max(slideEmergencyLevel.Minimum, slideEmergencyLevel.Value);
 				slideEmergencyLevelLevelInRange = Math.Min(slideEmergencyLevel.Maximum, slideEmergencyLevelLevelInRange);
 
-				int precentage = Dali.ArcPowerToLightLevel(slideEmergencyLevelLevelInRange);
+				int percentage = Dali.ArcPowerToLightLevel(slideEmergencyLevelLevelInRange);
 
-				slideEmergencyLevel.Unit = $"({'≈'} {precentage} %)";
+				slideEmergencyLevel.Unit = $"({'≈'} {percentage} %)";
 			}
 		}
 
@@ -467,7 +467,7 @@ namespace LordeMex.Features
 			ArcPower,
 
 			/// <summary>
-			/// Level unit is precentage.
+			/// Level unit is percentage.
 			/// </summary>
 			Precentage,
 			InArcPower = ArcPower,

@@ -530,8 +530,8 @@ namespace LordeMex.Features
                 // Applied on every set, even without a change. Visibility is applied to the
                 // fade-time row of each grid.
                 _showFadeTime = value;
-                EnabledDisableFadeTimeChannelOne();
-                EnabledDisableFadeTimeChannelTwo();
+                UpdateFadeTimeRowVisibilityChannelOne();
+                UpdateFadeTimeRowVisibilityChannelTwo();
             }
         }
         #endregion
@@ -696,7 +696,7 @@ namespace LordeMex.Features
                 zentevikDataGridView1Channel1.Columns[0].Selected = true;
             }
 
-            EnabledDisableFadeTimeChannelOne();
+            UpdateFadeTimeRowVisibilityChannelOne();
         }
 
         private void PutValuesInGridChannelTwo()
@@ -730,10 +730,10 @@ namespace LordeMex.Features
 
             zentevikDataGridView2Channel2.ScrollBars = ScrollBars.None;
 
-            EnabledDisableFadeTimeChannelTwo();
+            UpdateFadeTimeRowVisibilityChannelTwo();
         }
 
-        private void EnabledDisableFadeTimeChannelOne()
+        private void UpdateFadeTimeRowVisibilityChannelOne()
         {
             // The grids have no bound columns in the designer, so the lookup is skipped there.
             if (!DesignMode)
@@ -746,7 +746,7 @@ namespace LordeMex.Features
             }
         }
 
-        private void EnabledDisableFadeTimeChannelTwo()
+        private void UpdateFadeTimeRowVisibilityChannelTwo()
         {
             if (!DesignMode)
             {

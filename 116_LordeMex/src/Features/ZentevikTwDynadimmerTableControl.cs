@@ -564,7 +564,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
                 _showFadeTime = value;
-                EnabledDisableFadeTime();
+                UpdateFadeTimeRowVisibility();
             }
         }
 
@@ -584,7 +584,7 @@ namespace LordeMex.Features
             {
                 CheckDisposedStatus();
                 _showCctPower = value;
-                EnabledDisableCctPower();
+                UpdateCctPowerRowVisibility();
             }
         }
 
@@ -705,8 +705,8 @@ namespace LordeMex.Features
             zentevikDataGridView1.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
 
             zentevikDataGridView1.Columns[0].DefaultCellStyle.BackColor = Color.White;
-            EnabledDisableFadeTime();
-            EnabledDisableCctPower();
+            UpdateFadeTimeRowVisibility();
+            UpdateCctPowerRowVisibility();
 
             // ColumnCount includes the label column, so with MaxNumberOfScenes = 4 adding stays
             // enabled until there are 4 scene columns (5 in total). MaxNumberOfScenes is 0 until
@@ -723,25 +723,25 @@ namespace LordeMex.Features
             }
         }
 
-        private void EnabledDisableFadeTime()
+        private void UpdateFadeTimeRowVisibility()
         {
             if (!DesignMode)
             {
-                var columnFadeTime = zentevikDataGridView1.Rows.Cast<DataGridViewRow>()
+                var fadeTimeRow = zentevikDataGridView1.Rows.Cast<DataGridViewRow>()
                     .FirstOrDefault(r => Convert.ToString(r.Cells[0].Value) == SCENE_FADE_TIME);
-                if (columnFadeTime != null)
-                    columnFadeTime.Visible = _showFadeTime;
+                if (fadeTimeRow != null)
+                    fadeTimeRow.Visible = _showFadeTime;
             }
         }
 
-        private void EnabledDisableCctPower()
+        private void UpdateCctPowerRowVisibility()
         {
             if (!DesignMode)
             {
-                var columnCctPower = zentevikDataGridView1.Rows.Cast<DataGridViewRow>()
+                var cctPowerRow = zentevikDataGridView1.Rows.Cast<DataGridViewRow>()
                     .FirstOrDefault(r => Convert.ToString(r.Cells[0].Value) == SCENE_CCT_POWER);
-                if (columnCctPower != null)
-                    columnCctPower.Visible = _showCctPower;
+                if (cctPowerRow != null)
+                    cctPowerRow.Visible = _showCctPower;
             }
         }
 

@@ -73,7 +73,7 @@ namespace LordeMex
             // checked, so a click can never clear the group.
             this.Checked = true;
             this.Invalidate();
-            this.DisableOtherRadioButtons();
+            this.UncheckOtherRadioButtons();
         }
 
         protected override void Dispose(bool disposing)
@@ -87,7 +87,7 @@ namespace LordeMex
         {
             if (this.Checked)
             {
-                this.DisableOtherRadioButtons();
+                this.UncheckOtherRadioButtons();
             }
         }
 
@@ -95,7 +95,7 @@ namespace LordeMex
         /// Siblings are found through Parent.Controls, so radio buttons in different containers
         /// never affect each other. With no parent, nothing is unchecked.
         /// </summary>
-        private void DisableOtherRadioButtons()
+        private void UncheckOtherRadioButtons()
         {
             if (this.Parent != null)
             {

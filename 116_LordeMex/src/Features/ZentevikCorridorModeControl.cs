@@ -39,7 +39,7 @@ namespace LordeMex.Features
 
             // The graph spans x 0 to MAX_X and y 0 to MAX_Y percent. X movement is off by default,
             // and each point turns on its own moves in PutValuesInGraph.
-            _graphControl = new GraphControl(0, MAX_X, 0, MAX_Y, 10, 10, string.Empty, "Dim level (%)", PlotStyle.Line, true, true, ColorScheme.ZentevikGraphControlColors.DarkColor, ColorScheme.ZentevikGraphControlColors.BrightColor)
+            _graphControl = new GraphControl(MIN_X, MAX_X, MIN_Y, MAX_Y, 10, 10, string.Empty, "Dim level (%)", PlotStyle.Line, true, true, ColorScheme.ZentevikGraphControlColors.DarkColor, ColorScheme.ZentevikGraphControlColors.BrightColor)
             {
                 Dock = DockStyle.Fill,
                 XEnabled = false,
@@ -539,7 +539,7 @@ namespace LordeMex.Features
                     {
                         MoveDirection = i == 0 ? Direction.Left | Direction.Right : Direction.None,
                         LinkedXPoint = LinkedPoint.None,
-                        MaxY = 100
+                        MaxY = MAX_Y
                     };
 
                     if (i == 0)

@@ -332,7 +332,7 @@ namespace LordeMex.Features
         private void InitPlotControl(bool limitToMinDimLevel)
         {
             // The graph spans 0 to 24 hours and 0 to 100 percent output.
-            this._plotControl = new PlotControlTime(0, 24, 0, 100, 1, 10, "Time (h)", "Output level (%)", true, true, true, limitToMinDimLevel) { Name = "plotControl" };
+            this._plotControl = new PlotControlTime(0, 24, MIN_LIGHT_LEVEL, MAX_LIGHT_LEVEL, 1, 10, "Time (h)", "Output level (%)", true, true, true, limitToMinDimLevel) { Name = "plotControl" };
             this._plotControl.SceneChanged += this.PlotControlSceneChanged;
             this._plotControl.SceneEdit += this.PlotControlSceneEdit;
             this.panel1.Controls.Add(this._plotControl);

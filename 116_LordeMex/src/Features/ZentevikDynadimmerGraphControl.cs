@@ -438,9 +438,9 @@ namespace LordeMex.Features
             {
                 // Walks the graph's rows by index alongside _values, so both tables must hold the
                 // same number of rows in the same order; an extra graph row throws on the index.
-                int hour = (int)row["Hour"];
-                int minute = (int)row["Minute"];
-                int level = (int)row["Dimlevel"];
+                int hour = (int)row[PlotControlTime.SCENE_HOUR];
+                int minute = (int)row[PlotControlTime.SCENE_MINUTE];
+                int level = (int)row[PlotControlTime.SCENE_DIM_LEVEL];
 
                 var time = (DateTime)this._values.Rows[i]["Time (hh:mm)"];
                 if (time.Hour != hour)
@@ -533,8 +533,8 @@ namespace LordeMex.Features
                 {
                     // First schedule the start time, then the end time.
                     var startTime = new DateTime();
-                    startTime = startTime.AddHours((int)dt.Rows[i]["Hour"]);
-                    startTime = startTime.AddMinutes((int)dt.Rows[i]["Minute"]);
+                    startTime = startTime.AddHours((int)dt.Rows[i][PlotControlTime.SCENE_HOUR]);
+                    startTime = startTime.AddMinutes((int)dt.Rows[i][PlotControlTime.SCENE_MINUTE]);
                     // Converts a schedule entry to trackbar units of 100 per hour, minutes scaled
                     // to hundredths: 22:30 gives 2200 + 50 = 2250, 01:15 gives 100 + 25 = 125.
                     int trackbarformattedStartTime = (startTime.Hour * 100) + (int)((startTime.Minute / 60.0) * 100);
@@ -551,8 +551,8 @@ namespace LordeMex.Features
                     if (i != dt.Rows.Count - 1) // indexes start at 0
                     {
                         var endTime = new DateTime();
-                        endTime = endTime.AddHours((int)dt.Rows[i + 1]["Hour"]);
-                        endTime = endTime.AddMinutes((int)dt.Rows[i + 1]["Minute"]);
+                        endTime = endTime.AddHours((int)dt.Rows[i + 1][PlotControlTime.SCENE_HOUR]);
+                        endTime = endTime.AddMinutes((int)dt.Rows[i + 1][PlotControlTime.SCENE_MINUTE]);
                         trackbarformattedEndTime = (endTime.Hour * 100) + (int)((endTime.Minute / 60.0) * 100);
                     }
 

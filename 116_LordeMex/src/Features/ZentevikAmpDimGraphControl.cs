@@ -371,17 +371,17 @@ namespace LordeMex.Features
         private void GraphChanged(object sender, GraphChangedEventArgs e)
         {
             //Find the new values of the amp dim points.
-            List<GraphPoint> gpl = _graph.GraphPoints;
+            List<GraphPoint> graphPoints = _graph.GraphPoints;
             // With any count other than four, the old values are kept, but bounds are still
             // recomputed and ValuesChanged still fires.
-            if (gpl.Count == 4)
+            if (graphPoints.Count == 4)
             {
                 // Dragged positions are rounded to whole numbers. Math.Round rounds halves to
                 // even, so 120.5 becomes 120 and 121.5 becomes 122.
-                _values.StopLevel = (int)Math.Round(gpl[1].Value.Y);
-                _values.StopVoltage = (int)Math.Round(gpl[1].Value.X);
-                _values.StartLevel = (int)Math.Round(gpl[2].Value.Y);
-                _values.StartVoltage = (int)Math.Round(gpl[2].Value.X);
+                _values.StopLevel = (int)Math.Round(graphPoints[1].Value.Y);
+                _values.StopVoltage = (int)Math.Round(graphPoints[1].Value.X);
+                _values.StartLevel = (int)Math.Round(graphPoints[2].Value.Y);
+                _values.StartVoltage = (int)Math.Round(graphPoints[2].Value.X);
             }
             // Bounds are refreshed after every drag, so the neighbouring point's limits follow the
             // point just moved.

@@ -50,7 +50,7 @@ namespace LordeMex.Features
             // X runs from 0 to DEFAULT_MAX_X and Y from 0 to 100 %. With both axes fixed, dragging
             // cannot rescale the graph.
             _graphControl = new GraphControl(
-                0, DEFAULT_MAX_X, MIN_Y, MAX_Y, 10, 10,
+                MIN_X, DEFAULT_MAX_X, MIN_Y, MAX_Y, 10, 10,
                 "Temperature (°C)", "Dim level (%)",
                 PlotStyle.Line, true, true, ColorScheme.ZentevikGraphControlColors.DarkColor, ColorScheme.ZentevikGraphControlColors.BrightColor)
             {

@@ -22,7 +22,7 @@ namespace LordeMex.Features
         /// <summary>
         /// Kept in step with MaxOhm: never less than DEFAULT_MAX_X.
         /// </summary>
-        private int _maxX = 7100;           // Max value for the x axis (graph).
+        private int _maxX = DEFAULT_MAX_X;           // Max value for the x axis (graph).
         /// <summary>
         /// Used both as the point spacing in the graph and as the gap kept between the start and
         /// stop limits.
@@ -50,7 +50,7 @@ namespace LordeMex.Features
             InitializeComponent();
             // The axis range here matches MIN_X, DEFAULT_MAX_X, MIN_Y and MAX_Y; a later MaxOhm
             // change widens the x range.
-            _graphControl = new GraphControl(0f, 7100f, 0f, 100f,
+            _graphControl = new GraphControl(MIN_X, DEFAULT_MAX_X, MIN_Y, MAX_Y,
                 1000f, 10f, string.Empty, "Dim level (%)", PlotStyle.Line, true, true,
                 ColorScheme.ZentevikGraphControlColors.DarkColor, ColorScheme.ZentevikGraphControlColors.BrightColor)
             {
@@ -439,7 +439,7 @@ namespace LordeMex.Features
             List<GraphPoint> graphPoints = new List<GraphPoint>();
 
             GraphPoint startPoints = _graphControl.DefaultGraphPoint;
-            startPoints.Value = new PointF(MIN_Y, MAX_Y);
+            startPoints.Value = new PointF(MIN_X, MAX_Y);
             startPoints.Properties.MoveDirection = Direction.None;
             startPoints.Properties.LinkedXPoint = LinkedPoint.None;
             startPoints.Properties.LinkedYPoint = LinkedPoint.None;

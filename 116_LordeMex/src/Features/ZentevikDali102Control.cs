@@ -1965,7 +1965,7 @@ namespace LordeMex.Features
             if (_holdEvents) return;
             ChangedExtendedFadeTimeMultiplier?.Invoke(this, EventArgs.Empty);
         }
-        private void OnChangedOpertingMode()
+        private void OnChangedOperatingMode()
         {
             if (_holdEvents) return;
             ChangedOperatingMode?.Invoke(this, EventArgs.Empty);
@@ -2050,7 +2050,7 @@ namespace LordeMex.Features
             if (nudOperatingMode.Value == 127) nudOperatingMode.Value = 0;
             // Catches values typed directly into the 2..126 gap, for example 50 becomes 0.
             if (nudOperatingMode.Value > 0 && nudOperatingMode.Value < 128) nudOperatingMode.Value = 0;
-            OnChangedOpertingMode();
+            OnChangedOperatingMode();
         }
 
         private void ShortAddressValueChanged(object sender, EventArgs e)

@@ -164,7 +164,7 @@ namespace LordeMex.Features
             }
             ChangedExtendedFadeTimeMultiplier2?.Invoke(this, EventArgs.Empty);
         }
-        private void OnChangedOpertingMode()
+        private void OnChangedOperatingMode()
         {
             if (_holdEvents)
             {
@@ -172,7 +172,7 @@ namespace LordeMex.Features
             }
             ChangedOperatingMode?.Invoke(this, EventArgs.Empty);
         }
-        private void OnChangedOpertingMode2()
+        private void OnChangedOperatingMode2()
         {
             if (_holdEvents)
             {
@@ -334,7 +334,7 @@ namespace LordeMex.Features
             }
             // Assigning Value above raises this handler again. The nested call then notifies the
             // host, so one edit can produce two notifications.
-            OnChangedOpertingMode();
+            OnChangedOperatingMode();
         }
         /// <summary>
         /// Same gap rule as the first channel: only 0 and 128 and above are kept. For example, 1
@@ -354,7 +354,7 @@ namespace LordeMex.Features
             {
                 nudOperatingMode2.Value = 0;
             }
-            OnChangedOpertingMode2();
+            OnChangedOperatingMode2();
         }
         /// <summary>
         /// Valid values are 0 to 63 plus 255. Stepping up from 63 lands on 64, so jump to 255. This

@@ -474,7 +474,7 @@ namespace LordeMex.Features
         brownOutLevelSlider.Unit = string.Format("({0} {1} %)", '≈', logarithmicArcPower);
       }
 
-      this.InvokeBrownOutLevelChangedChanged();
+      this.InvokeBrownOutLevelChanged();
     }
 
     private void PowerOnCCTSliderValueChangedEvent(object sender, EventArgs e)
@@ -516,7 +516,7 @@ namespace LordeMex.Features
     /// Each raise method checks for subscribers first, so a control with no subscribers raises
     /// nothing.
     /// </summary>
-    private void InvokeBrownOutLevelChangedChanged()
+    private void InvokeBrownOutLevelChanged()
     {
       if (this.BrownOutLevelChanged != null)
       {

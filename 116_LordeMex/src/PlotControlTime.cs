@@ -42,8 +42,8 @@ namespace LordeMex
         private List<MarkControl> _markControls = new List<MarkControl>();
         private DataTable _dimmingSchedule = new DataTable();
 
-        private int _yMin;
-        private int _yMax;
+        private int _dragBottomY;
+        private int _dragTopY;
         private int _xScreenScale;
         private int _yScreenScale;
         private int _minDimLevel;
@@ -347,7 +347,7 @@ namespace LordeMex
                 int demoPosX = XValueToScreen((float)(_demoTime * 0.01));
                 using (Pen markerPen = new Pen(ColorScheme.ZentevikGraphControlColors.AxisColor))
                 {
-                    g.DrawLine(markerPen, demoPosX, _yMax, demoPosX, _yMin);
+                    g.DrawLine(markerPen, demoPosX, _dragTopY, demoPosX, _dragBottomY);
                 }
             }
         }
@@ -628,10 +628,10 @@ namespace LordeMex
 
             float currentDimLevel = 0;
 
-            // The drag range runs from _yMin to _yMax. When _limitToMinDimLevel is set, the lower
+            // The drag range runs from _dragBottomY to _dragTopY. When _limitToMinDimLevel is set, the lower
             // edge is the minimum dim level, so a drag cannot go below it.
-            _yMin = YValueToScreen(_limitToMinDimLevel ? _minDimLevel : 0);
-            _yMax = YValueToScreen(_fYMax);
+            _dragBottomY = YValueToScreen(_limitToMinDimLevel ? _minDimLevel : 0);
+            _dragTopY = YValueToScreen(_fYMax);
 
             // The level before the first switch time is the last row's level, because the schedule
             // wraps around from the previous night.
@@ -1025,22 +1025,22 @@ namespace LordeMex
                         // The OS cursor is pushed back inside the allowed band, so the drag stays
                         // pinned at the limit instead of running off the plot.
                         Point pos = Cursor.Position;
-                        if (e.Y < _yMax)
+                        if (e.Y < _dragTopY)
                         {
-                            pos.Y = pos.Y - (e.Y - _yMax);
+                            pos.Y = pos.Y - (e.Y - _dragTopY);
                         }
-                        if (e.Y > _yMin)
+                        if (e.Y > _dragBottomY)
                         {
-                            pos.Y = pos.Y + (_yMin - e.Y);
+                            pos.Y = pos.Y + (_dragBottomY - e.Y);
                         }
                         Cursor.Position = pos;
-                        if (e.Y < _yMax)
+                        if (e.Y < _dragTopY)
                         {
-                            p.Y = _yMax;
+                            p.Y = _dragTopY;
                         }
-                        if (e.Y > _yMin)
+                        if (e.Y > _dragBottomY)
                         {
-                            p.Y = _yMin;
+                            p.Y = _dragBottomY;
                         }
 
                         // Which segment is horizontal depends on whether a start mark exists. With

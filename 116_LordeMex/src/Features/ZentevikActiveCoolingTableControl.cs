@@ -210,11 +210,11 @@ namespace LordeMex.Features
             var index = 0;
             // Copies every value from the bound copy back into _tableValues by row position, so
             // both tables must have the same row count and order.
-            foreach (DataRow value in ((DataTable)dgvValues.DataSource).Rows)
+            foreach (DataRow row in ((DataTable)dgvValues.DataSource).Rows)
             {
                 // Parsing goes through a string so a boxed int or a numeric string is accepted
                 // alike.
-                _tableValues.Rows[index][1] = int.Parse(Convert.ToString(value[1]));
+                _tableValues.Rows[index][1] = int.Parse(Convert.ToString(row[1]));
                 index++;
             }
 
@@ -233,7 +233,7 @@ namespace LordeMex.Features
 
         private bool IsKeyAllowed(KeyPressEventArgs e)
         {
-            return IsKeyDigit(e) || IsKeyDelete(e);
+            return IsKeyDigit(e) || IsKeyBackspace(e);
         }
 
         private bool IsKeyDigit(KeyPressEventArgs e)
@@ -241,7 +241,7 @@ namespace LordeMex.Features
             return char.IsDigit(e.KeyChar);
         }
 
-        private bool IsKeyDelete(KeyPressEventArgs e)
+        private bool IsKeyBackspace(KeyPressEventArgs e)
         {
             return e.KeyChar == (char)Keys.Back;
         }

@@ -800,8 +800,7 @@ namespace LordeMex
                     midnightHour += 24;
                 }
 
-                double time = midnightHour;
-                time = time + (midnightMinute / 60.0);
+                double time = midnightHour + (midnightMinute / 60.0);
                 float xLinePosition = (float)((time * _xScreenScale) / _xTickValue) + _xAxisIndent - (int)(_fXOrigin * _xScreenScale / _xTickValue);
                 using (Pen gridPen = new Pen(ColorScheme.ZentevikGraphControlColors.LineColor, 2) { DashStyle = DashStyle.Dot })
                 {

@@ -252,21 +252,15 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		DataTable data = base.Script.GetData(featureName);
 		if (featureName == FeatureSet.Dynadim.Enabled)
 		{
-			DynadimmerViewModelData tempModel = TempModel;
-			DataRow dataRow = data.Rows[0];
-			tempModel.FeatureEnabled = (bool)dataRow[FeatureSet.Dynadim.Enabled];
+			TempModel.FeatureEnabled = (bool)data.Rows[0][FeatureSet.Dynadim.Enabled];
 		}
 		else if (featureName == FeatureSet.Dynadim.MidnightLine)
 		{
-			DynadimmerViewModelData tempModel2 = TempModel;
-			DataRow dataRow2 = data.Rows[0];
-			tempModel2.MidnightOffset.Value = dataRow2.Field<int>(FeatureSet.Dynadim.MidnightLine);
+			TempModel.MidnightOffset.Value = data.Rows[0].Field<int>(FeatureSet.Dynadim.MidnightLine);
 		}
 		else if (featureName == FeatureSet.Dynadim.MinDimLevel)
 		{
-			DynadimmerViewModelData tempModel3 = TempModel;
-			DataRow dataRow3 = data.Rows[0];
-			tempModel3.MinDimLevel.Value = dataRow3.Field<int>(FeatureSet.Dynadim.MinDimLevel);
+			TempModel.MinDimLevel.Value = data.Rows[0].Field<int>(FeatureSet.Dynadim.MinDimLevel);
 		}
 		else if (featureName == FeatureSet.Dynadim.Scenes)
 		{
@@ -290,23 +284,17 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 			data = base.Script.GetData(FeatureSet.Dynadim.NumberOfScenes);
 			if (data != null && data.Rows.Count > 0)
 			{
-				DynadimmerViewModelData tempModel6 = TempModel;
-				DataRow dataRow6 = data.Rows[0];
-				tempModel6.NumberOfScenes = dataRow6.Field<int>(FeatureSet.Dynadim.NumberOfScenes);
+				TempModel.NumberOfScenes = data.Rows[0].Field<int>(FeatureSet.Dynadim.NumberOfScenes);
 			}
 		}
 		else if (featureName == FeatureSet.Dynadim.TimeBased)
 		{
-			DynadimmerViewModelData tempModel4 = TempModel;
-			DataRow dataRow4 = data.Rows[0];
-			tempModel4.TimeBased.Value = dataRow4.Field<bool>(FeatureSet.Dynadim.TimeBased);
+			TempModel.TimeBased.Value = data.Rows[0].Field<bool>(FeatureSet.Dynadim.TimeBased);
 			TempModel.InitTimeBasedValue();
 		}
 		else if (featureName == FeatureSet.Dynadim.Override)
 		{
-			DynadimmerViewModelData tempModel5 = TempModel;
-			DataRow dataRow5 = data.Rows[0];
-			tempModel5.OverrideEnabled.Value = dataRow5.Field<bool>(FeatureSet.Dynadim.Override);
+			TempModel.OverrideEnabled.Value = data.Rows[0].Field<bool>(FeatureSet.Dynadim.Override);
 		}
 	}
 

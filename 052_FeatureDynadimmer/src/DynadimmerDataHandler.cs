@@ -51,52 +51,52 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		// requires them back under the same conditions.
 		if (base.Model.HasEnabled)
 		{
-			DataTable dataTable = new DataTable(FeatureSet.Dynadim.Enabled);
-			dataTable.Columns.Add(FeatureSet.Dynadim.Enabled, typeof(bool));
-			dataTable.Rows.Add(Model.FeatureEnabled);
-			FeatureItemData featureItemData2 = new FeatureItemData
+			DataTable enabled = new DataTable(FeatureSet.Dynadim.Enabled);
+			enabled.Columns.Add(FeatureSet.Dynadim.Enabled, typeof(bool));
+			enabled.Rows.Add(Model.FeatureEnabled);
+			FeatureItemData enabledData = new FeatureItemData
 			{
 				ItemName = FeatureSet.Dynadim.Enabled,
-				FeatureData = dataTable
+				FeatureData = enabled
 			};
-			featureData.ItemData.Add(featureItemData2.ItemName, featureItemData2);
+			featureData.ItemData.Add(enabledData.ItemName, enabledData);
 		}
 		DataTable results = GetResults(Model);
-		FeatureItemData featureItemData = new FeatureItemData
+		FeatureItemData scenesData = new FeatureItemData
 		{
 			ItemName = FeatureSet.Dynadim.Scenes,
 			FeatureData = results
 		};
-		featureData.ItemData.Add(featureItemData.ItemName, featureItemData);
-		DataTable dataTable2 = new DataTable(FeatureSet.Dynadim.TimeBased);
-		dataTable2.Columns.Add(FeatureSet.Dynadim.TimeBased, typeof(bool));
-		dataTable2.Rows.Add(Model.TimeBased.Value);
-		FeatureItemData featureItemData3 = new FeatureItemData
+		featureData.ItemData.Add(scenesData.ItemName, scenesData);
+		DataTable timeBased = new DataTable(FeatureSet.Dynadim.TimeBased);
+		timeBased.Columns.Add(FeatureSet.Dynadim.TimeBased, typeof(bool));
+		timeBased.Rows.Add(Model.TimeBased.Value);
+		FeatureItemData timeBasedData = new FeatureItemData
 		{
 			ItemName = FeatureSet.Dynadim.TimeBased,
-			FeatureData = dataTable2
+			FeatureData = timeBased
 		};
-		featureData.ItemData.Add(featureItemData3.ItemName, featureItemData3);
-		DataTable dataTable3 = new DataTable(FeatureSet.Dynadim.MidnightLine);
-		dataTable3.Columns.Add(FeatureSet.Dynadim.MidnightLine, typeof(int));
-		dataTable3.Rows.Add(Model.MidnightOffset.Value);
-		FeatureItemData featureItemData4 = new FeatureItemData
+		featureData.ItemData.Add(timeBasedData.ItemName, timeBasedData);
+		DataTable midnightLine = new DataTable(FeatureSet.Dynadim.MidnightLine);
+		midnightLine.Columns.Add(FeatureSet.Dynadim.MidnightLine, typeof(int));
+		midnightLine.Rows.Add(Model.MidnightOffset.Value);
+		FeatureItemData midnightLineData = new FeatureItemData
 		{
 			ItemName = FeatureSet.Dynadim.MidnightLine,
-			FeatureData = dataTable3
+			FeatureData = midnightLine
 		};
-		featureData.ItemData.Add(featureItemData4.ItemName, featureItemData4);
+		featureData.ItemData.Add(midnightLineData.ItemName, midnightLineData);
 		if (Model.HasOverride)
 		{
-			DataTable dataTable4 = new DataTable(FeatureSet.Dynadim.Override);
-			dataTable4.Columns.Add(FeatureSet.Dynadim.Override, typeof(bool));
-			dataTable4.Rows.Add(Model.OverrideEnabled.Value);
-			FeatureItemData featureItemData5 = new FeatureItemData
+			DataTable overrideEnabled = new DataTable(FeatureSet.Dynadim.Override);
+			overrideEnabled.Columns.Add(FeatureSet.Dynadim.Override, typeof(bool));
+			overrideEnabled.Rows.Add(Model.OverrideEnabled.Value);
+			FeatureItemData overrideEnabledData = new FeatureItemData
 			{
 				ItemName = FeatureSet.Dynadim.Override,
-				FeatureData = dataTable4
+				FeatureData = overrideEnabled
 			};
-			featureData.ItemData.Add(featureItemData5.ItemName, featureItemData5);
+			featureData.ItemData.Add(overrideEnabledData.ItemName, overrideEnabledData);
 		}
 		return featureData;
 	}
@@ -438,18 +438,18 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		{
 			return;
 		}
-		FeatureItemData featureItemData = data.ItemData[FeatureSet.Dynadim.TimeBased];
-		tempModel.TimeBased.Value = (bool)featureItemData.FeatureData.Rows[0][FeatureSet.Dynadim.TimeBased];
+		FeatureItemData timeBasedData = data.ItemData[FeatureSet.Dynadim.TimeBased];
+		tempModel.TimeBased.Value = (bool)timeBasedData.FeatureData.Rows[0][FeatureSet.Dynadim.TimeBased];
 		ContainerParameter<DynadimScene> parameter = GetParameter(data.ItemData[FeatureSet.Dynadim.Scenes].FeatureData);
 		tempModel.Schedule.Copy(parameter);
-		FeatureItemData featureItemData2 = data.ItemData[FeatureSet.Dynadim.MidnightLine];
-		tempModel.MidnightOffset.Value = (int)featureItemData2.FeatureData.Rows[0][FeatureSet.Dynadim.MidnightLine];
+		FeatureItemData midnightLineData = data.ItemData[FeatureSet.Dynadim.MidnightLine];
+		tempModel.MidnightOffset.Value = (int)midnightLineData.FeatureData.Rows[0][FeatureSet.Dynadim.MidnightLine];
 		// Override is copied only when present. If the model has override, IsOverrideDataMissing
 		// has already required it.
 		if (data.ItemData.ContainsKey(FeatureSet.Dynadim.Override))
 		{
-			FeatureItemData featureItemData3 = data.ItemData[FeatureSet.Dynadim.Override];
-			tempModel.OverrideEnabled.Value = (bool)featureItemData3.FeatureData.Rows[0][FeatureSet.Dynadim.Override];
+			FeatureItemData overrideEnabledData = data.ItemData[FeatureSet.Dynadim.Override];
+			tempModel.OverrideEnabled.Value = (bool)overrideEnabledData.FeatureData.Rows[0][FeatureSet.Dynadim.Override];
 		}
 	}
 

@@ -79,17 +79,17 @@ internal abstract class DynadimScriptBase : FeatureScript
 		featureData.Columns.Add(FeatureParameters.Fade, typeof(int));
 		featureData.Columns.Add(FeatureParameters.ConfigurationValid, typeof(bool));
 		base.FeatureData.Add(FeatureSet.Dynadim.Scenes, featureData);
-		DataTable dataTable2 = new DataTable(FeatureSet.Dynadim.MinDimLevel);
-		dataTable2.Columns.Add(FeatureParameters.MinDimLevel, typeof(int));
-		base.FeatureData.Add(FeatureSet.Dynadim.MinDimLevel, dataTable2);
-		DataTable dataTable4 = new DataTable(FeatureSet.Dynadim.TimeBased);
+		DataTable minDimLevel = new DataTable(FeatureSet.Dynadim.MinDimLevel);
+		minDimLevel.Columns.Add(FeatureParameters.MinDimLevel, typeof(int));
+		base.FeatureData.Add(FeatureSet.Dynadim.MinDimLevel, minDimLevel);
+		DataTable timeBased = new DataTable(FeatureSet.Dynadim.TimeBased);
 		// This column takes its name from the FeatureSet key rather than from FeatureParameters,
 		// so readers must use that same name.
-		dataTable4.Columns.Add(FeatureSet.Dynadim.TimeBased, typeof(bool));
-		base.FeatureData.Add(FeatureSet.Dynadim.TimeBased, dataTable4);
-		DataTable dataTable = new DataTable(FeatureSet.Dynadim.NumberOfScenes);
-		dataTable.Columns.Add(FeatureParameters.NumberOfScenes, typeof(int));
-		base.FeatureData.Add(FeatureSet.Dynadim.NumberOfScenes, dataTable);
+		timeBased.Columns.Add(FeatureSet.Dynadim.TimeBased, typeof(bool));
+		base.FeatureData.Add(FeatureSet.Dynadim.TimeBased, timeBased);
+		DataTable numberOfScenes = new DataTable(FeatureSet.Dynadim.NumberOfScenes);
+		numberOfScenes.Columns.Add(FeatureParameters.NumberOfScenes, typeof(int));
+		base.FeatureData.Add(FeatureSet.Dynadim.NumberOfScenes, numberOfScenes);
 	}
 
 	/// <exclude />

@@ -33,39 +33,39 @@ abstract class DynadimmerDualChannelScript : FeatureScript
     {
         // Both scene tables share this five-column schema. The Add*Rows methods fill rows by
         // position, so the column order here decides which value lands in which column.
-        DataTable table = new DataTable(FeatureSet.DynadimmerDualChannel.ChannelOneScenes);
-        table.Columns.Add("hour", typeof(int));
-        table.Columns.Add("minute", typeof(int));
-        table.Columns.Add("dimLevel", typeof(int));
-        table.Columns.Add("fade", typeof(int));
-        table.Columns.Add("configurationValid", typeof(bool));
-        FeatureData.Add(FeatureSet.DynadimmerDualChannel.ChannelOneScenes, table);
+        DataTable channelOneScenes = new DataTable(FeatureSet.DynadimmerDualChannel.ChannelOneScenes);
+        channelOneScenes.Columns.Add("hour", typeof(int));
+        channelOneScenes.Columns.Add("minute", typeof(int));
+        channelOneScenes.Columns.Add("dimLevel", typeof(int));
+        channelOneScenes.Columns.Add("fade", typeof(int));
+        channelOneScenes.Columns.Add("configurationValid", typeof(bool));
+        FeatureData.Add(FeatureSet.DynadimmerDualChannel.ChannelOneScenes, channelOneScenes);
 
-        DataTable table2 = new DataTable(FeatureSet.DynadimmerDualChannel.ChannelTwoScenes);
-        table2.Columns.Add("hour", typeof(int));
-        table2.Columns.Add("minute", typeof(int));
-        table2.Columns.Add("dimLevel", typeof(int));
-        table2.Columns.Add("fade", typeof(int));
-        table2.Columns.Add("configurationValid", typeof(bool));
-        FeatureData.Add(FeatureSet.DynadimmerDualChannel.ChannelTwoScenes, table2);
+        DataTable channelTwoScenes = new DataTable(FeatureSet.DynadimmerDualChannel.ChannelTwoScenes);
+        channelTwoScenes.Columns.Add("hour", typeof(int));
+        channelTwoScenes.Columns.Add("minute", typeof(int));
+        channelTwoScenes.Columns.Add("dimLevel", typeof(int));
+        channelTwoScenes.Columns.Add("fade", typeof(int));
+        channelTwoScenes.Columns.Add("configurationValid", typeof(bool));
+        FeatureData.Add(FeatureSet.DynadimmerDualChannel.ChannelTwoScenes, channelTwoScenes);
 
 
-        DataTable table3 = new DataTable(FeatureSet.DynadimmerDualChannel.MinDimLevel);
-        table3.Columns.Add("minDimLevel", typeof(int));
-        FeatureData.Add(FeatureSet.DynadimmerDualChannel.MinDimLevel, table3);
+        DataTable minDimLevel = new DataTable(FeatureSet.DynadimmerDualChannel.MinDimLevel);
+        minDimLevel.Columns.Add("minDimLevel", typeof(int));
+        FeatureData.Add(FeatureSet.DynadimmerDualChannel.MinDimLevel, minDimLevel);
 
-        DataTable table5 = new DataTable(FeatureSet.DynadimmerDualChannel.TimeBased);
+        DataTable timeBased = new DataTable(FeatureSet.DynadimmerDualChannel.TimeBased);
         // This column is named with the same key as its table.
-        table5.Columns.Add(FeatureSet.DynadimmerDualChannel.TimeBased, typeof(bool));
-        FeatureData.Add(FeatureSet.DynadimmerDualChannel.TimeBased, table5);
+        timeBased.Columns.Add(FeatureSet.DynadimmerDualChannel.TimeBased, typeof(bool));
+        FeatureData.Add(FeatureSet.DynadimmerDualChannel.TimeBased, timeBased);
 
-        DataTable table6 = new DataTable(FeatureSet.DynadimmerDualChannel.NumberOfChannelOneScenes);
-        table6.Columns.Add("numberOfScenes", typeof(int));
-        FeatureData.Add(FeatureSet.DynadimmerDualChannel.NumberOfChannelOneScenes, table6);
+        DataTable numberOfChannelOneScenes = new DataTable(FeatureSet.DynadimmerDualChannel.NumberOfChannelOneScenes);
+        numberOfChannelOneScenes.Columns.Add("numberOfScenes", typeof(int));
+        FeatureData.Add(FeatureSet.DynadimmerDualChannel.NumberOfChannelOneScenes, numberOfChannelOneScenes);
 
-        DataTable table7 = new DataTable(FeatureSet.DynadimmerDualChannel.NumberOfChannelTwoScenes);
-        table7.Columns.Add("numberOfScenes", typeof(int));
-        FeatureData.Add(FeatureSet.DynadimmerDualChannel.NumberOfChannelTwoScenes, table7);
+        DataTable numberOfChannelTwoScenes = new DataTable(FeatureSet.DynadimmerDualChannel.NumberOfChannelTwoScenes);
+        numberOfChannelTwoScenes.Columns.Add("numberOfScenes", typeof(int));
+        FeatureData.Add(FeatureSet.DynadimmerDualChannel.NumberOfChannelTwoScenes, numberOfChannelTwoScenes);
 
     }
 

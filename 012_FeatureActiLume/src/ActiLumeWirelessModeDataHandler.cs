@@ -46,62 +46,62 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       this.InvokeErrorMessage(FeatureGenerics.FeatureGenericStrings.DataHandler_Error_ViewModelIsInvalid, null);
       return featureData;
     }
-    FeatureGenerics.DataHandler.FeatureItemData featureItemData1 = new FeatureGenerics.DataHandler.FeatureItemData()
+    FeatureGenerics.DataHandler.FeatureItemData generalValues = new FeatureGenerics.DataHandler.FeatureItemData()
     {
       ItemName = Utility.FeatureSet.ActiLumeWirelessMode.GeneralValues,
       FeatureData = new DataTable(Utility.FeatureSet.ActiLumeWirelessMode.GeneralValues)
     };
-    featureItemData1.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.HoldTimer, typeof (int));
-    featureItemData1.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.ProlongTimer, typeof (int));
-    featureItemData1.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.ProlongTimeBackgroundLevel, typeof (int));
-    featureItemData1.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.LightStatusOnPowerUp, typeof (int));
-    featureItemData1.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.CalibratedSetpoint, typeof (int));
+    generalValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.HoldTimer, typeof (int));
+    generalValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.ProlongTimer, typeof (int));
+    generalValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.ProlongTimeBackgroundLevel, typeof (int));
+    generalValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.LightStatusOnPowerUp, typeof (int));
+    generalValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.CalibratedSetpoint, typeof (int));
     if (this.ModelData.HasRetentionTime)
     {
-      featureItemData1.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.RetentionTime, typeof (int));
+      generalValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.RetentionTime, typeof (int));
     }
-    DataRowCollection rows = featureItemData1.FeatureData.Rows;
-    object[] objArray = new object[6];
-    objArray[0] = this.ModelData.HoldTimer.Value;
+    DataRowCollection rows = generalValues.FeatureData.Rows;
+    object[] generalRow = new object[6];
+    generalRow[0] = this.ModelData.HoldTimer.Value;
     // When the infinite flag is set, the reserved value 255 is written in place of the timer,
     // whatever the timer holds; loading turns it back into the flag with a timer of 0.
-    objArray[1] = !this.ModelData.ProlongTimeInfinite.Value ? this.ModelData.ProlongTimer.Value : PROLONG_TIME_INFINITE_VALUE;
-    objArray[2] = this.ModelData.ProlongTimeBackgroundLevel.Value;
-    objArray[3] = this.ModelData.LightStatus.Value;
-    objArray[4] = this.ModelData.CalibratedSetpoint.Value;
+    generalRow[1] = !this.ModelData.ProlongTimeInfinite.Value ? this.ModelData.ProlongTimer.Value : PROLONG_TIME_INFINITE_VALUE;
+    generalRow[2] = this.ModelData.ProlongTimeBackgroundLevel.Value;
+    generalRow[3] = this.ModelData.LightStatus.Value;
+    generalRow[4] = this.ModelData.CalibratedSetpoint.Value;
     if (this.ModelData.HasRetentionTime)
     {
-      objArray[5] = this.ModelData.RetentionTime.Value;
+      generalRow[5] = this.ModelData.RetentionTime.Value;
     }
     else
-      objArray = objArray.Take<object>(5).ToArray<object>();
-    rows.Add(objArray);
-    featureData.ItemData.Add(featureItemData1.ItemName, featureItemData1);
-    FeatureGenerics.DataHandler.FeatureItemData featureItemData2 = new FeatureGenerics.DataHandler.FeatureItemData()
+      generalRow = generalRow.Take<object>(5).ToArray<object>();
+    rows.Add(generalRow);
+    featureData.ItemData.Add(generalValues.ItemName, generalValues);
+    FeatureGenerics.DataHandler.FeatureItemData groupValues = new FeatureGenerics.DataHandler.FeatureItemData()
     {
       ItemName = Utility.FeatureSet.ActiLumeWirelessMode.GroupValues,
       FeatureData = new DataTable()
     };
-    featureItemData2.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.GroupOccupancyMode, typeof (int));
+    groupValues.FeatureData.Columns.Add(Utility.FeatureSet.ActiLumeWirelessMode.GroupOccupancyMode, typeof (int));
     using (List<FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData>.Enumerator enumerator = ModelData.GroupData.Parameters.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {
         FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData current = enumerator.Current;
-        DataRowCollection rows1 = featureItemData2.FeatureData.Rows;
+        DataRowCollection rows1 = groupValues.FeatureData.Rows;
         object[] objArray1 = new object[1];
         objArray1[0] = current.OccupancyMode.Value;
         rows1.Add(objArray1);
       }
     }
-    featureData.ItemData.Add(featureItemData2.ItemName, featureItemData2);
+    featureData.ItemData.Add(groupValues.ItemName, groupValues);
     return featureData;
   }
 
   public FeatureGenerics.ViewModel.FeatureViewModel SetFeatureData(FeatureGenerics.DataHandler.FeatureData data, bool allowLoadingEnabled, bool allowLoadingConfiguration)
   {
-    FeatureGenerics.DataHandler.FeatureItemData featureItemData1;
-    FeatureGenerics.DataHandler.FeatureItemData featureItemData2;
+    FeatureGenerics.DataHandler.FeatureItemData generalValues;
+    FeatureGenerics.DataHandler.FeatureItemData groupValues;
     int featureVersion = this.Model.FeatureVersion;
     FeatureGenerics.Interfaces.IFeatureConversion featureConversion = new WirelessModeConverter();
     // Loaded data is first converted to the current feature version. If conversion is not possible
@@ -134,10 +134,10 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
     // Values are loaded into a clone, so the current model stays unchanged and the caller gets the
     // loaded result as a separate, validated view model.
     FeatureActiLume.ViewModel.ActiLumeWirelessModeViewModelData clone = (FeatureActiLume.ViewModel.ActiLumeWirelessModeViewModelData) this.Model.Clone();
-    featureItemData1 = data.ItemData[Utility.FeatureSet.ActiLumeWirelessMode.GeneralValues];
-    this.LoadGeneralValues(featureItemData1.FeatureData, clone);
-    featureItemData2 = data.ItemData[Utility.FeatureSet.ActiLumeWirelessMode.GroupValues];
-    this.LoadGroupValues(featureItemData2.FeatureData, clone);
+    generalValues = data.ItemData[Utility.FeatureSet.ActiLumeWirelessMode.GeneralValues];
+    this.LoadGeneralValues(generalValues.FeatureData, clone);
+    groupValues = data.ItemData[Utility.FeatureSet.ActiLumeWirelessMode.GroupValues];
+    this.LoadGroupValues(groupValues.FeatureData, clone);
     clone.Validate();
     return clone;
   }

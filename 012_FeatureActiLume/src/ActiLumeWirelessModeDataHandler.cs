@@ -88,10 +88,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       while (enumerator.MoveNext())
       {
         FeatureActiLume.ViewModel.ActiLumeWirelessModeGroupData current = enumerator.Current;
-        DataRowCollection rows1 = groupValues.FeatureData.Rows;
-        object[] objArray1 = new object[1];
-        objArray1[0] = current.OccupancyMode.Value;
-        rows1.Add(objArray1);
+        groupValues.FeatureData.Rows.Add(current.OccupancyMode.Value);
       }
     }
     featureData.ItemData.Add(groupValues.ItemName, groupValues);
@@ -262,8 +259,7 @@ internal class ActiLumeWirelessModeDataHandler : FeatureGenerics.DataHandler.Fea
       // Row order must match the group order used in GetFeatureData, which writes one row per
       // group in list order.
       FeatureGenerics.ViewModel.Parameter<int> occupancyMode = model.GroupData.Parameters[index].OccupancyMode;
-      int num = groupData.Rows[index].Field<int>(Utility.FeatureSet.ActiLumeWirelessMode.GroupOccupancyMode);
-      occupancyMode.Value = num;
+      occupancyMode.Value = groupData.Rows[index].Field<int>(Utility.FeatureSet.ActiLumeWirelessMode.GroupOccupancyMode);
     }
   }
 

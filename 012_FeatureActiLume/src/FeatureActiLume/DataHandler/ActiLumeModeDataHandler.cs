@@ -72,22 +72,22 @@ namespace FeatureActiLume.DataHandler
             }
 
             DataTable general = GetGeneralValuesTable();
-            FeatureItemData featureItemData = new FeatureItemData
+            FeatureItemData generalData = new FeatureItemData
             {
                 ItemName = FeatureSet.ActiLumeMode.GeneralValues,
                 FeatureData = general
             };
             // ItemData.Add throws on a duplicate key, so each item name may be added only once per
             // call.
-            featureData.ItemData.Add(featureItemData.ItemName, featureItemData);
+            featureData.ItemData.Add(generalData.ItemName, generalData);
 
             DataTable groupValues = GetGroupValuesTable();
-            FeatureItemData featureItemData2 = new FeatureItemData
+            FeatureItemData groupData = new FeatureItemData
             {
                 ItemName = FeatureSet.ActiLumeMode.GroupValues,
                 FeatureData = groupValues
             };
-            featureData.ItemData.Add(featureItemData2.ItemName, featureItemData2);
+            featureData.ItemData.Add(groupData.ItemName, groupData);
 
             DataTable dataTable;
             // ModeBasedLinking is written only with full functionality. SetFeatureData treats this
@@ -95,21 +95,21 @@ namespace FeatureActiLume.DataHandler
             if (model.FullFunctionality)
             {
                 dataTable = GetLinkingValuesTable(model.ModeBasedLinkingValues);
-                FeatureItemData featureItemData4 = new FeatureItemData
+                FeatureItemData modeBasedLinkingData = new FeatureItemData
                 {
                     ItemName = FeatureSet.ActiLumeMode.ModeBasedLinking,
                     FeatureData = dataTable
                 };
-                featureData.ItemData.Add(featureItemData4.ItemName, featureItemData4);
+                featureData.ItemData.Add(modeBasedLinkingData.ItemName, modeBasedLinkingData);
             }
 
             dataTable = GetLinkingValuesTable(model.GroupBasedLinkingValues);
-            FeatureItemData featureItemData5 = new FeatureItemData
+            FeatureItemData groupBasedLinkingData = new FeatureItemData
             {
                 ItemName = FeatureSet.ActiLumeMode.GroupBasedLinking,
                 FeatureData = dataTable
             };
-            featureData.ItemData.Add(featureItemData5.ItemName, featureItemData5);
+            featureData.ItemData.Add(groupBasedLinkingData.ItemName, groupBasedLinkingData);
             return featureData;
         }
 
@@ -143,11 +143,11 @@ namespace FeatureActiLume.DataHandler
             // exists. Data saved without full functionality therefore loads without error.
             if (tempModel.FullFunctionality && data.ItemData.ContainsKey(FeatureSet.ActiLumeMode.ModeBasedLinking))
             {
-                FeatureItemData featureItemData2 = data.ItemData[FeatureSet.ActiLumeMode.ModeBasedLinking];
-                ReadLinkingValues(featureItemData2.FeatureData, tempModel);
+                FeatureItemData modeBasedLinkingData = data.ItemData[FeatureSet.ActiLumeMode.ModeBasedLinking];
+                ReadLinkingValues(modeBasedLinkingData.FeatureData, tempModel);
             }
-            FeatureItemData featureItemData3 = data.ItemData[FeatureSet.ActiLumeMode.GroupBasedLinking];
-            ReadGroupBasedLinkingValues(featureItemData3.FeatureData, tempModel);
+            FeatureItemData groupBasedLinkingData = data.ItemData[FeatureSet.ActiLumeMode.GroupBasedLinking];
+            ReadGroupBasedLinkingValues(groupBasedLinkingData.FeatureData, tempModel);
             // Validation runs on the loaded clone. The clone is returned even if it is invalid,
             // and the caller decides what to do with it.
             tempModel.Validate();

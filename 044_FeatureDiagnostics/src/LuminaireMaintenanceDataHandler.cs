@@ -58,16 +58,16 @@ internal class LuminaireMaintenanceDataHandler : FeatureDataHandlerBase, IFileDa
 			// half-loaded model.
 			viewModel.SuspendEvents();
 
-			FeatureItemData data1 = data.ItemData[FeatureSet.DiiADiagnosticsLuminaireMaintenance.InternalControlGearReferenceTemperature];
-			FeatureItemData data2 = data.ItemData[FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLifeOfLuminaire];
-			FeatureItemData data3 = data.ItemData[FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLightSourceStarts];
+			FeatureItemData referenceTemperatureData = data.ItemData[FeatureSet.DiiADiagnosticsLuminaireMaintenance.InternalControlGearReferenceTemperature];
+			FeatureItemData usefulLifeData = data.ItemData[FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLifeOfLuminaire];
+			FeatureItemData lightSourceStartsData = data.ItemData[FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLightSourceStarts];
 
 			// The casts must match the column types written by GetFeatureData (short, byte,
 			// ushort). A boxed value of another type throws InvalidCastException, and a missing
 			// item or empty table also throws.
-			viewModel.InternalControlGearReferenceTemperature.Value = (short)data1.FeatureData.Rows[0][FeatureSet.DiiADiagnosticsLuminaireMaintenance.InternalControlGearReferenceTemperature];
-			viewModel.RatedMedianUsefulLifeOfLuminaire.Value = (byte)data2.FeatureData.Rows[0][FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLifeOfLuminaire];
-			viewModel.RatedMedianUsefulLightSourceStarts.Value = (ushort)data3.FeatureData.Rows[0][FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLightSourceStarts];
+			viewModel.InternalControlGearReferenceTemperature.Value = (short)referenceTemperatureData.FeatureData.Rows[0][FeatureSet.DiiADiagnosticsLuminaireMaintenance.InternalControlGearReferenceTemperature];
+			viewModel.RatedMedianUsefulLifeOfLuminaire.Value = (byte)usefulLifeData.FeatureData.Rows[0][FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLifeOfLuminaire];
+			viewModel.RatedMedianUsefulLightSourceStarts.Value = (ushort)lightSourceStartsData.FeatureData.Rows[0][FeatureSet.DiiADiagnosticsLuminaireMaintenance.RatedMedianUsefulLightSourceStarts];
 
 			viewModel.ResumeEvents();
 		}

@@ -107,17 +107,17 @@ internal class ActiLumeWirelessGeneralDataHandler : FeatureDataHandlerBase, IFil
         }
         // The clone is filled and validated instead of Model, so a failed or partial load leaves
         // the current settings untouched; the caller decides whether to apply the returned copy.
-        ActiLumeWirelessGeneralViewModelData data2 = (ActiLumeWirelessGeneralViewModelData)Model.Clone();
+        ActiLumeWirelessGeneralViewModelData clone = (ActiLumeWirelessGeneralViewModelData)Model.Clone();
         FeatureItemData valuesItem = data.ItemData[FeatureSet.ActiLumeWirelessGeneral.Values];
 
         //Scope - Mode
         {
             // Each table holds exactly one row, as written by GetFeatureData; an empty table
             // throws here, and Field<int> throws on a DBNull cell.
-            data2.Mode.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.Mode);
-            data2.IrChannel.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.IrChannel);
-            data2.SetpointCorrectionFactor.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.SetpointCorrectionFactor);
-            data2.OccupancyModeOverride.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.OccupancyModeOverride);
+            clone.Mode.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.Mode);
+            clone.IrChannel.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.IrChannel);
+            clone.SetpointCorrectionFactor.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.SetpointCorrectionFactor);
+            clone.OccupancyModeOverride.Value = valuesItem.FeatureData.Rows[0].Field<int>(FeatureSet.ActiLumeWirelessGeneral.OccupancyModeOverride);
         }
 
         // Only the Values table is checked above; a file without a BurnIn table throws
@@ -126,16 +126,16 @@ internal class ActiLumeWirelessGeneralDataHandler : FeatureDataHandlerBase, IFil
 
         //Scope - BurnIn
         {
-            data2.BurnIn.Value = burnInItem.FeatureData.Rows[0].Field<bool>(FeatureSet.ActiLumeWirelessGeneral.BurnIn);
+            clone.BurnIn.Value = burnInItem.FeatureData.Rows[0].Field<bool>(FeatureSet.ActiLumeWirelessGeneral.BurnIn);
         }
 
         //Validate
         {
             // Validation runs after every field is set, so the result reflects the loaded
             // combination of values rather than each value on its own.
-            data2.Validate();
+            clone.Validate();
         }
-        return data2;
+        return clone;
     }
 
     /// <inheritdoc/>

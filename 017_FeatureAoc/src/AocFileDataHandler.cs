@@ -74,30 +74,30 @@ internal class AocFileDataHandler : FeatureDataHandlerBase, IFileDataHandler {
         if (data.ItemData.ContainsKey(FeatureSet.Aoc.Enabled) && data.ItemData.ContainsKey(FeatureSet.Aoc.Value)) {
             // The loaded values go into a clone, so Model is unchanged until the caller takes the
             // returned object.
-            AocViewModelData x = (AocViewModelData)Model.Clone();
+            AocViewModelData clone = (AocViewModelData)Model.Clone();
 
             if (allowLoadingEnabled) {
                 FeatureItemData enabledItem = data.ItemData[FeatureSet.Aoc.Enabled];
                 // Only the first row is read. An empty table throws here, and a value of another
                 // type fails the cast.
-                x.FeatureEnabled = (bool)enabledItem.FeatureData.Rows[0][FeatureSet.Aoc.Enabled];
+                clone.FeatureEnabled = (bool)enabledItem.FeatureData.Rows[0][FeatureSet.Aoc.Enabled];
                 // Loaded data has no separate PWM flag, so PWM on/off follows the loaded enabled
                 // state.
-                x.PwmEnabled = x.FeatureEnabled;
+                clone.PwmEnabled = clone.FeatureEnabled;
             }
 
             if (allowLoadingConfiguration && data.ItemData.ContainsKey(FeatureSet.Aoc.Value)) {
                 FeatureItemData item = data.ItemData[FeatureSet.Aoc.Value];
-                x.AocValue.Value = (int)item.FeatureData.Rows[0][FeatureSet.Aoc.Value];
+                clone.AocValue.Value = (int)item.FeatureData.Rows[0][FeatureSet.Aoc.Value];
                 // The width is derived from the clone after its new value is set, so it must stay
                 // below that assignment. Otherwise it would be computed from the old value.
-                x.PwmWidth = AocUtility.CalculatePwmWidthValue(x);
+                clone.PwmWidth = AocUtility.CalculatePwmWidthValue(clone);
             }
 
             // The clone is validated even when both flags are false and nothing was loaded.
-            x.Validate();
+            clone.Validate();
 
-            return x;
+            return clone;
         } else {
             InvokeErrorMessage(string.Format(FeatureGenericStrings.DataHandler_Error_WhileLoadingFeatureValues, FeatureId), null);
             return null;

@@ -73,8 +73,7 @@ internal class ResistanceFeature : DimmerDeviceAlt
 	private void OnResistanceRead(CommLayerInterface.CommunicationMessage message)
 	{
 		byte addr = message.Addr;
-		int num = ConstantTable.tb(31);
-		if (addr == num)
+		if (addr == ConstantTable.tb(31))
 		{
 			// Only cached here; a row is added once the resistance reply arrives.
 			_betaValue = (message.Data[ConstantTable.tb(2)] << ConstantTable.tb(30)) + message.Data[ConstantTable.tb(0)];

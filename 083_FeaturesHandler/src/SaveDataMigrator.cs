@@ -175,15 +175,15 @@ internal static class SaveDataMigrator
 					foreach (System.Data.DataRow row in f.ItemData[MTP_VALUES].FeatureData.Rows)
 					{
 						int highTempPerc = (int)row[MTP_HIGH_TEMP_PERC];
-						double value1 = Convert.ToDouble((int)row[MTP_DIM_START]);
-						double value2 = Convert.ToDouble((int)row[MTP_DIM_STOP]);
-						double value3 = Convert.ToDouble((int)row[MTP_DIM_SWITCH_OFF]);
+						double startDimTemperature = Convert.ToDouble((int)row[MTP_DIM_START]);
+						double stopDimTemperature = Convert.ToDouble((int)row[MTP_DIM_STOP]);
+						double switchOffTemperature = Convert.ToDouble((int)row[MTP_DIM_SWITCH_OFF]);
 						// Stored temperatures become resistances using fixed 3950 and 7500
 						// constants, the same pair written as Beta and R in the indoor block
 						// below.
-						int startDimming = Utility.Calculation.TemperatureToResistance(value1, 3950, 7500, 0);
-						int stopDimming = Utility.Calculation.TemperatureToResistance(value2, 3950, 7500, 0);
-						int switchOff = Utility.Calculation.TemperatureToResistance(value3, 3950, 7500, 0);
+						int startDimming = Utility.Calculation.TemperatureToResistance(startDimTemperature, 3950, 7500, 0);
+						int stopDimming = Utility.Calculation.TemperatureToResistance(stopDimTemperature, 3950, 7500, 0);
+						int switchOff = Utility.Calculation.TemperatureToResistance(switchOffTemperature, 3950, 7500, 0);
 						itemTable.Rows.Add(highTempPerc, startDimming, stopDimming, switchOff);
 					}
 

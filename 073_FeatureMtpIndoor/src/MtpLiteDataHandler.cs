@@ -75,8 +75,7 @@ class MtpLiteDataHandler : FeatureDataHandlerBase, IFileDataHandler
             // the caller always gets a copy.
             if (allowLoadingEnabled)
             {
-                var table1 = data.ItemData[FeatureSet.MtpLite.Enabled].FeatureData;
-                FillDataTable(table1, m);
+                FillDataTable(data.ItemData[FeatureSet.MtpLite.Enabled].FeatureData, m);
 
             }
         

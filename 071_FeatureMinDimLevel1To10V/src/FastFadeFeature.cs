@@ -23,10 +23,10 @@ internal class FastFadeFeature : DimToOffFeature
 
         // The table is stored under the same name it is given, and every read, write and store
         // call finds it by that key.
-        DataTable dt1 = new DataTable(FeatureSet.MinDimLevelOneToTenVolt.FastFadeValues);
-        dt1.Columns.Add(FeatureSet.MinDimLevelOneToTenVolt.EnabledFastFade, typeof(bool));
-        dt1.Columns.Add(FeatureSet.MinDimLevelOneToTenVolt.EnabledDimtoOffthreshold, typeof(Int32));
-        base.FeatureData.Add(FeatureSet.MinDimLevelOneToTenVolt.FastFadeValues, dt1);
+        DataTable fastFadeValues = new DataTable(FeatureSet.MinDimLevelOneToTenVolt.FastFadeValues);
+        fastFadeValues.Columns.Add(FeatureSet.MinDimLevelOneToTenVolt.EnabledFastFade, typeof(bool));
+        fastFadeValues.Columns.Add(FeatureSet.MinDimLevelOneToTenVolt.EnabledDimtoOffthreshold, typeof(Int32));
+        base.FeatureData.Add(FeatureSet.MinDimLevelOneToTenVolt.FastFadeValues, fastFadeValues);
 
     }
 

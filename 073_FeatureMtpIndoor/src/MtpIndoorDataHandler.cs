@@ -52,11 +52,11 @@ internal class MtpIndoorDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		}
 		else if (allowSaving)
 		{
-			DataTable featureData2 = GetFeatureData();
+			DataTable valuesTable = GetFeatureData();
 			value = new FeatureItemData
 			{
 				ItemName = FeatureSet.MtpIndoor.Values,
-				FeatureData = featureData2
+				FeatureData = valuesTable
 			};
 			featureData.ItemData.Add(value.ItemName, value);
 			// The light-engine flag is stored in its own single-column table, so files from models

@@ -6,7 +6,7 @@ internal static class BinRangesStrategyFactory
     /// With the LED script V1 flag set, only bin sets 2 and 3 keep their own strategy; any other
     /// value, null included, gets the V1 strategy.
     /// </summary>
-    public static IDiagnosticsBinRangesStrategy ds(int? binSet = 0, bool isDiagnosticsLedScriptV1 = false)
+    public static IDiagnosticsBinRangesStrategy GetStrategy(int? binSet = 0, bool isDiagnosticsLedScriptV1 = false)
     {
         if (isDiagnosticsLedScriptV1)
         {

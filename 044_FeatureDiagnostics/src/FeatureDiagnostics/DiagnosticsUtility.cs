@@ -36,19 +36,19 @@ namespace FeatureDiagnostics
         internal static HistogramBins GetLightOnDriverBinRanges(int? driverBinSet)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, true).GetLightOnDriverTemperatureBinRanges();
+            return BinRangesStrategyFactory.GetStrategy(binSet, true).GetLightOnDriverTemperatureBinRanges();
         }
 
         internal static HistogramBins GetSteadyStateModuleBinRanges(int? driverBinSet)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, true).GetSteadyStateModuleTemperatureBinRanges(false);
+            return BinRangesStrategyFactory.GetStrategy(binSet, true).GetSteadyStateModuleTemperatureBinRanges(false);
         }
 
         internal static HistogramBins GetSteadyStateDriverBinRanges(int? driverBinSet)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, true).GetSteadyStateDriverTemperatureBinRanges(false);
+            return BinRangesStrategyFactory.GetStrategy(binSet, true).GetSteadyStateDriverTemperatureBinRanges(false);
         }
 
         internal static HistogramBins GetMainsVoltageBinRanges(int? driverBinSet)
@@ -56,45 +56,45 @@ namespace FeatureDiagnostics
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
             // Zeros stand in for all mains limits because this path is meant for strategies that
             // ignore them; use GetMainsVoltageBinRangesForLimits when limits matter.
-            return BinRangesStrategyFactory.ds(binSet, true).GetMainsVoltageBinRanges(0, 0, 0, 0, 0);
+            return BinRangesStrategyFactory.GetStrategy(binSet, true).GetMainsVoltageBinRanges(0, 0, 0, 0, 0);
         }
 
         internal static HistogramBins GetStartUpDriverBinRanges(int? driverBinSet, bool isOutdoor)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, false).GetStartUpDriverTemperatureBinRanges(isOutdoor);
+            return BinRangesStrategyFactory.GetStrategy(binSet, false).GetStartUpDriverTemperatureBinRanges(isOutdoor);
         }
 
         internal static HistogramBins GetSteadyStateDriverBinRangesOutdoor(int? driverBinSet, bool isOutdoor)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, false).GetSteadyStateDriverTemperatureBinRanges(isOutdoor);
+            return BinRangesStrategyFactory.GetStrategy(binSet, false).GetSteadyStateDriverTemperatureBinRanges(isOutdoor);
         }
 
         internal static HistogramBins GetSteadyStateModuleBinRangesOutdoor(int? driverBinSet, bool isOutdoor)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, false).GetSteadyStateModuleTemperatureBinRanges(isOutdoor);
+            return BinRangesStrategyFactory.GetStrategy(binSet, false).GetSteadyStateModuleTemperatureBinRanges(isOutdoor);
         }
 
         internal static HistogramBins GetLedCurrentBinRanges(int? driverBinSet, int? maxCurrent)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
             // A null maximum becomes 0, so the strategy must cope with a zero maximum.
-            return BinRangesStrategyFactory.ds(binSet, false).GetLedCurrentBinRanges(maxCurrent.GetValueOrDefault());
+            return BinRangesStrategyFactory.GetStrategy(binSet, false).GetLedCurrentBinRanges(maxCurrent.GetValueOrDefault());
         }
 
         internal static HistogramBins GetLedVoltageBinRanges(int? driverBinSet, int? maxVoltage)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
-            return BinRangesStrategyFactory.ds(binSet, false).GetLedVoltageBinRanges(maxVoltage.GetValueOrDefault());
+            return BinRangesStrategyFactory.GetStrategy(binSet, false).GetLedVoltageBinRanges(maxVoltage.GetValueOrDefault());
         }
 
         internal static HistogramBins GetMainsVoltageBinRangesForLimits(int? driverBinSet, int? mainsStartingVoltage, int? mainsNominalLowVoltage, int? mainsNominalHighVoltage, int? mainsPerformanceLowVoltage, int? mainsPerformanceHighVoltage)
         {
             int binSet = driverBinSet ?? DRIVER_BIN_SET;
             // Every null limit becomes 0 before it reaches the strategy.
-            return BinRangesStrategyFactory.ds(binSet, false).GetMainsVoltageBinRanges(mainsStartingVoltage.GetValueOrDefault(),
+            return BinRangesStrategyFactory.GetStrategy(binSet, false).GetMainsVoltageBinRanges(mainsStartingVoltage.GetValueOrDefault(),
                 mainsNominalLowVoltage.GetValueOrDefault(), mainsNominalHighVoltage.GetValueOrDefault(),
                 mainsPerformanceLowVoltage.GetValueOrDefault(), mainsPerformanceHighVoltage.GetValueOrDefault());
         }

@@ -10,8 +10,7 @@ internal static class BinRangesStrategyFactory
     {
         if (isDiagnosticsLedScriptV1)
         {
-            var binSetValue = binSet;
-            if (!(binSetValue == 2) && !(binSetValue == 3))
+            if (!(binSet == 2) && !(binSet == 3))
             {
                 return new DiagnosticsBinRangesStrategyLedScriptV1();
             }

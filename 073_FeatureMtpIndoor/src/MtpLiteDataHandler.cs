@@ -75,7 +75,7 @@ class MtpLiteDataHandler : FeatureDataHandlerBase, IFileDataHandler
             // the caller always gets a copy.
             if (allowLoadingEnabled)
             {
-                FillDataTable(data.ItemData[FeatureSet.MtpLite.Enabled].FeatureData, m);
+                LoadEnabledFromTable(data.ItemData[FeatureSet.MtpLite.Enabled].FeatureData, m);
 
             }
         
@@ -111,7 +111,7 @@ class MtpLiteDataHandler : FeatureDataHandlerBase, IFileDataHandler
 
         if (featureName == FeatureSet.MtpLite.Enabled)
         {
-            FillDataTable(data, TempModel); 
+            LoadEnabledFromTable(data, TempModel); 
 
         }
     }
@@ -130,7 +130,7 @@ class MtpLiteDataHandler : FeatureDataHandlerBase, IFileDataHandler
     /// A table without the column or with other than exactly one row, including an empty one from a
     /// failed read, leaves the model's flag unchanged.
     /// </summary>
-    void FillDataTable(DataTable table, MTPLiteViewModelData model)
+    void LoadEnabledFromTable(DataTable table, MTPLiteViewModelData model)
     {
         if (table.Columns.Contains(FeatureSet.MtpLite.Enabled) && table.Rows.Count == 1)
             model.FeatureEnabled = (bool)table.Rows[0][FeatureSet.MtpLite.Enabled];

@@ -30,7 +30,7 @@ internal class DimmingController : MtpIndoorScript
     /// Three reads are issued in order: start, stop, then switch-off. HandleMessage only
     /// emits a row on the switch-off reply.
     /// </summary>
-    protected override void ApplyTempValuesNode(NetworkNode node)
+    protected override void ReadTempValuesNode(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.tb(31),             // Bank
               (byte)ConstantTable.tb(7),                           // Start address
@@ -46,7 +46,7 @@ internal class DimmingController : MtpIndoorScript
               response => HandleMessage(response), node);
     }
 
-    protected override void ApplyDimLevelNode(NetworkNode node)
+    protected override void ReadDimLevelNode(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.tb(31),
             (byte)ConstantTable.tb(6),

@@ -187,11 +187,11 @@ internal class MtpIndoorDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		}
 		ExecuteReadWriteFunction(delegate
 		{
-			mtpScript.ResetTempValuesForNode(base.ReadNode);
+			mtpScript.ReadTempValuesForNode(base.ReadNode);
 		}, FeatureSet.MtpIndoor.TempValues);
 		ExecuteReadWriteFunction(delegate
 		{
-			mtpScript.ResetDimLevelForNode(base.ReadNode);
+			mtpScript.ReadDimLevelForNode(base.ReadNode);
 		}, FeatureSet.MtpIndoor.DimLevel);
 	}
 

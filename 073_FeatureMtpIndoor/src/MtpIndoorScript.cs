@@ -17,9 +17,9 @@ internal abstract class MtpIndoorScript : FeatureScript
 {
     #region Abstract Functions
 
-    protected abstract void ApplyTempValuesNode(NetworkNode node);
+    protected abstract void ReadTempValuesNode(NetworkNode node);
 
-    protected abstract void ApplyDimLevelNode(NetworkNode node);
+    protected abstract void ReadDimLevelNode(NetworkNode node);
 
     protected abstract void ApplyDimRangeSwitch(int dimStart, int dimStop, int switchOff, NetworkNode node);
 
@@ -58,26 +58,26 @@ internal abstract class MtpIndoorScript : FeatureScript
 
     #region Functions to Send V030
 
-    #region Send Node Reset
+    #region Send Node Read
 
-    internal void ResetTempValuesForNode(NetworkNode node)
+    internal void ReadTempValuesForNode(NetworkNode node)
     {
-        // Clearing the table before queueing means the queued write starts from an empty table
+        // Clearing the table before queueing means the queued read starts from an empty table
         // instead of earlier rows.
         base.FeatureData[FeatureSet.MtpIndoor.TempValues].Clear();
 
-        // Resets queue as ConfigurationChange while the validated writes below use Configuration.
-        base.QueueAction(() => this.ApplyTempValuesNode(node), FeatureSet.MtpIndoor.TempValues, ReadWriteStatus.ConfigurationChange, node);
+        // Reads queue as ConfigurationChange while the validated writes below use Configuration.
+        base.QueueAction(() => this.ReadTempValuesNode(node), FeatureSet.MtpIndoor.TempValues, ReadWriteStatus.ConfigurationChange, node);
     }
 
-    internal void ResetDimLevelForNode(NetworkNode node)
+    internal void ReadDimLevelForNode(NetworkNode node)
     {
         base.FeatureData[FeatureSet.MtpIndoor.DimLevel].Clear();
 
-        base.QueueAction(() => this.ApplyDimLevelNode(node), FeatureSet.MtpIndoor.DimLevel, ReadWriteStatus.ConfigurationChange, node);
+        base.QueueAction(() => this.ReadDimLevelNode(node), FeatureSet.MtpIndoor.DimLevel, ReadWriteStatus.ConfigurationChange, node);
     }
 
-    #endregion Send Node Reset
+    #endregion Send Node Read
 
     #region Send DimAway
 

@@ -27,7 +27,7 @@ internal class SecondDimmingController : MtpIndoorScript
     /// Reads go in order start, stop, switch-off. Only the switch-off reply in HandleMessage
     /// adds a row.
     /// </summary>
-    protected override void ApplyTempValuesNode(NetworkNode node)
+    protected override void ReadTempValuesNode(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.tb(31),             // Bank
               (byte)ConstantTable.tb(7),                           // Start address
@@ -43,7 +43,7 @@ internal class SecondDimmingController : MtpIndoorScript
               response => HandleMessage(response), node);
     }
 
-    protected override void ApplyDimLevelNode(NetworkNode node)
+    protected override void ReadDimLevelNode(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantTable.tb(31),
             (byte)ConstantTable.tb(6),

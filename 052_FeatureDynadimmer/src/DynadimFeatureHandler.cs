@@ -98,15 +98,15 @@ internal class DynadimFeatureHandler : DynadimScriptBase {
         ReadMemoryBank((ushort)ConstantTable.vc(102), (byte)ConstantTable.vc(4), (byte)ConstantTable.vc(0), (x) => ProcessEnabledResponse(x), node);
     }
 
-    protected override void SendMinDimLevelReset(NetworkNode node) {
+    protected override void SendMinDimLevelRead(NetworkNode node) {
         ReadCommand(ConstantTable.vc(98), (x) => HandleMessageForNode(x, node), node);
     }
 
-    protected override void SendMidnightLineReset(NetworkNode node) {
+    protected override void SendMidnightLineRead(NetworkNode node) {
         ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(3), (byte)ConstantTable.vc(2), (x) => HandleMessage(x), node);
     }
 
-    protected override void SendTimeBasedReset(NetworkNode node) {
+    protected override void SendTimeBasedRead(NetworkNode node) {
         ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(26), (byte)ConstantTable.vc(0), (x) => HandleResponseMessage(x), node);
     }
 

@@ -38,13 +38,13 @@ internal abstract class DynadimScriptBase : FeatureScript
 	public abstract void ApplyScene(DynadimScriptScene scene, int sceneNumber, NetworkLayout.NetworkNode node, int maxNumberOfScenes);
 
 	/// <exclude />
-	protected abstract void SendMinDimLevelReset(NetworkLayout.NetworkNode node);
+	protected abstract void SendMinDimLevelRead(NetworkLayout.NetworkNode node);
 
 	/// <exclude />
-	protected abstract void SendMidnightLineReset(NetworkLayout.NetworkNode node);
+	protected abstract void SendMidnightLineRead(NetworkLayout.NetworkNode node);
 
 	/// <exclude />
-	protected abstract void SendTimeBasedReset(NetworkLayout.NetworkNode node);
+	protected abstract void SendTimeBasedRead(NetworkLayout.NetworkNode node);
 
 	/// <exclude />
 	protected abstract void SendScenesUpdate(NetworkLayout.NetworkNode node, int maxNumberOfScenes);
@@ -105,34 +105,34 @@ internal abstract class DynadimScriptBase : FeatureScript
 	}
 
 	/// <exclude />
-	public void QueueMinDimLevelReset(NetworkLayout.NetworkNode node)
+	public void QueueMinDimLevelRead(NetworkLayout.NetworkNode node)
 	{
 		FeatureData[FeatureSet.Dynadim.MinDimLevel].Clear();
-		// Resets are queued as PeriodicallyCheck rather than Write, unlike the set operations
+		// Reads are queued as PeriodicallyCheck rather than Write, unlike the set operations
 		// below.
 		QueueAction(delegate
 		{
-			SendMinDimLevelReset(node);
+			SendMinDimLevelRead(node);
 		}, FeatureSet.Dynadim.MinDimLevel, ReadWriteStatus.PeriodicallyCheck, node);
 	}
 
 	/// <exclude />
-	public void QueueMidnightLineReset(NetworkLayout.NetworkNode node)
+	public void QueueMidnightLineRead(NetworkLayout.NetworkNode node)
 	{
 		FeatureData[FeatureSet.Dynadim.MidnightLine].Clear();
 		QueueAction(delegate
 		{
-			SendMidnightLineReset(node);
+			SendMidnightLineRead(node);
 		}, FeatureSet.Dynadim.MidnightLine, ReadWriteStatus.PeriodicallyCheck, node);
 	}
 
 	/// <exclude />
-	public void QueueTimeBasedReset(NetworkLayout.NetworkNode node)
+	public void QueueTimeBasedRead(NetworkLayout.NetworkNode node)
 	{
 		FeatureData[FeatureSet.Dynadim.TimeBased].Clear();
 		QueueAction(delegate
 		{
-			SendTimeBasedReset(node);
+			SendTimeBasedRead(node);
 		}, FeatureSet.Dynadim.TimeBased, ReadWriteStatus.PeriodicallyCheck, node);
 	}
 

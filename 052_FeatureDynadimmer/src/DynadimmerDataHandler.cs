@@ -147,11 +147,11 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		DynadimScriptBase dynadimScript = (DynadimScriptBase)base.Script;
 		ExecuteReadWriteFunction(delegate
 		{
-			dynadimScript.QueueMinDimLevelReset(ReadNode);
+			dynadimScript.QueueMinDimLevelRead(ReadNode);
 		}, FeatureSet.Dynadim.MinDimLevel);
 		ExecuteReadWriteFunction(delegate
 		{
-			dynadimScript.QueueMidnightLineReset(ReadNode);
+			dynadimScript.QueueMidnightLineRead(ReadNode);
 		}, FeatureSet.Dynadim.MidnightLine);
 		ExecuteReadWriteFunction(delegate
 		{
@@ -163,7 +163,7 @@ internal class DynadimmerDataHandler : FeatureDataHandlerBase, IFileDataHandler
 		{
 			ExecuteReadWriteFunction(delegate
 			{
-				dynadimScript.QueueTimeBasedReset(ReadNode);
+				dynadimScript.QueueTimeBasedRead(ReadNode);
 			}, FeatureSet.Dynadim.TimeBased);
 		}
 		if (!Model.HasOverride)

@@ -98,17 +98,17 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
         DynadimmerLedFeature dynadimScript = (DynadimmerLedFeature)base.Script;
 
         // Scenes = Scenes & Min Dim Level
-        base.ExecuteReadWriteFunction(() => dynadimScript.QueueMinDimLevelReset(base.ReadNode), FeatureSet.DynadimLed.MinDimLevel);
+        base.ExecuteReadWriteFunction(() => dynadimScript.QueueMinDimLevelRead(base.ReadNode), FeatureSet.DynadimLed.MinDimLevel);
         // The scene read is bounded by the model's MaxNumberOfScenes.
         base.ExecuteReadWriteFunction(() => dynadimScript.QueueScenesUpdate(base.ReadNode, Model.MaxNumberOfScenes), FeatureSet.DynadimLed.Scenes);
 
         // MidnightLine = MidnightLine
-        base.ExecuteReadWriteFunction(() => dynadimScript.QueueMidnightLineReset(base.ReadNode), FeatureSet.DynadimLed.MidnightLine);
+        base.ExecuteReadWriteFunction(() => dynadimScript.QueueMidnightLineRead(base.ReadNode), FeatureSet.DynadimLed.MidnightLine);
 
         // TimeBased
         if (Model.TimeBasedType == DynadimTimeBased.DayLight)
         {
-            base.ExecuteReadWriteFunction(() => dynadimScript.QueueTimeBasedReset(base.ReadNode), FeatureSet.DynadimLed.TimeBased);
+            base.ExecuteReadWriteFunction(() => dynadimScript.QueueTimeBasedRead(base.ReadNode), FeatureSet.DynadimLed.TimeBased);
         }
 
         // Override

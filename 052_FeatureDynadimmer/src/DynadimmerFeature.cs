@@ -127,7 +127,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(3), (byte)ConstantTable.vc(0), new Action<CommunicationMessage>(this.ProcessEnabledResponse), node);
     }
 
-    protected override void SendMinDimLevelReset(NetworkNode node)
+    protected override void SendMinDimLevelRead(NetworkNode node)
     {
         this.ReadMemoryBank((ushort)ConstantTable.vc(110), (byte)ConstantTable.vc(3), (byte)ConstantTable.vc(0), (m) => this.HandleMessageForNode(m, node), node);
     }
@@ -163,7 +163,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(15), (byte)ConstantTable.vc(0), new Action<CommunicationMessage>(this.OnOverrideRead), node);
     }
 
-    protected override void SendTimeBasedReset(NetworkNode node)
+    protected override void SendTimeBasedRead(NetworkNode node)
     {
         this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(15), (byte)ConstantTable.vc(0), new Action<CommunicationMessage>(this.HandleResponseMessage), node);
     }
@@ -173,7 +173,7 @@ internal class DynadimmerFeature : OverrideFeatureHandler
         this.AddEnabledRow(Convert.ToBoolean(message.Data[ConstantTable.vc(1)]));
     }
 
-    protected override void SendMidnightLineReset(NetworkNode node)
+    protected override void SendMidnightLineRead(NetworkNode node)
     {
         this.ReadMemoryBank((ushort)ConstantTable.vc(99), (byte)ConstantTable.vc(4), (byte)ConstantTable.vc(2), new Action<CommunicationMessage>(this.HandleMessage), node);
     }

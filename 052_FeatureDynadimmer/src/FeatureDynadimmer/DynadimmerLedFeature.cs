@@ -162,17 +162,17 @@ namespace FeatureDynadimmer
             FeatureData[FeatureSet.DynadimLed.Override].Rows.Add(new object[] { enabled });
         }
 
-        protected override void SendMinDimLevelReset(NetworkNode node)
+        protected override void SendMinDimLevelRead(NetworkNode node)
         {
             ReadCommand(0x62, (message) => HandleMessageForNode(message, node), node);
         }
 
-        protected override void SendMidnightLineReset(NetworkNode node)
+        protected override void SendMidnightLineRead(NetworkNode node)
         {
             ReadMemoryBank(0x60, 0x1A, 0x02, HandleMessage, node);
         }
 
-        protected override void SendTimeBasedReset(NetworkNode node)
+        protected override void SendTimeBasedRead(NetworkNode node)
         {
             ReadMemoryBank(0x61, 0x30, 0x01, HandleResponseMessage, node);
         }

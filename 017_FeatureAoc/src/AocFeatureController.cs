@@ -15,7 +15,7 @@ internal class AocFeatureController : NodeFeatureScript
         return new List<ushort> { (ushort)ConstantLookup.ol(6), (ushort)ConstantLookup.ol(7) };
     }
 
-    protected override void ApplyEnabledState(NetworkNode node)
+    protected override void ReadEnabledState(NetworkNode node)
     {
         // The enable byte is requested before the period because OnCommandMessage combines both,
         // using the enable flag stored by the first reply.
@@ -23,12 +23,12 @@ internal class AocFeatureController : NodeFeatureScript
         ReadMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnCommandMessage, node);
     }
 
-    protected override void ApplyValueState(NetworkNode node)
+    protected override void ReadValueState(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnReplyMessage, node);
     }
 
-    protected override void ApplyPwmControl(NetworkNode node)
+    protected override void ReadPwmControl(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantLookup.ol(6), (byte)ConstantLookup.ol(5), (byte)ConstantLookup.ol(5), OnStatusMessage, node);
     }
@@ -105,7 +105,7 @@ internal class AocFeatureController : NodeFeatureScript
         else if (message.DC == ConstantLookup.ol(7) && message.Addr == ConstantLookup.ol(9))
         {
             var pwmPeriodValue = BitConverter.ToUInt16(message.Data, 0);
-            // Relies on the one-byte enable read (issued first in ApplyEnabledState) having set
+            // Relies on the one-byte enable read (issued first in ReadEnabledState) having set
             // _enabledValue before this reply arrives. A period equal to ol(2) counts as disabled
             // even when the flag is on.
             bool enabled = _enabledValue && pwmPeriodValue != ConstantLookup.ol(2);

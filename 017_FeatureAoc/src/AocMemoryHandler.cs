@@ -28,7 +28,7 @@ internal class AocMemoryHandler : NodeFeatureScript
 
     #region TransWrapperFactoryReferences
 
-    protected override void ApplyEnabledState(NetworkNode node)
+    protected override void ReadEnabledState(NetworkNode node)
     {
         // The enable byte is requested before the pulse width because OnCommandMessage caches it
         // in _enabledValue and uses it when the pulse-width reply is handled.
@@ -38,13 +38,13 @@ internal class AocMemoryHandler : NodeFeatureScript
             (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnCommandMessage, node);
     }
 
-    protected override void ApplyValueState(NetworkNode node)
+    protected override void ReadValueState(NetworkNode node)
     {
         ReadMemoryBank(
             (ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3), OnReplyMessage, node);
     }
 
-    protected override void ApplyPwmControl(NetworkNode node)
+    protected override void ReadPwmControl(NetworkNode node)
     {
         ReadMemoryBank((ushort)ConstantLookup.ol(6), (byte)ConstantLookup.ol(5), (byte)ConstantLookup.ol(5), OnStatusMessage, node);
     }
@@ -92,7 +92,7 @@ internal class AocMemoryHandler : NodeFeatureScript
         var tempLow = BitConverter.GetBytes(Convert.ToUInt16(ConstantLookup.ol(4)));
         if(BitConverter.IsLittleEndian == false)
             Array.Reverse(tempLow);  
-        // The buffer length matches the length that ApplyPwmControl reads,
+        // The buffer length matches the length that ReadPwmControl reads,
         // so the whole block is rewritten in one write.
         var eep05 = new byte[ConstantLookup.ol(5)];
  

@@ -23,7 +23,7 @@ internal abstract partial class NodeFeatureScript
         // The same status code as the other Reset methods marks this as a read request, unlike the
         // Set methods.
         QueueAction(
-            () => ApplyEnabledState(node), 
+            () => ReadEnabledState(node), 
             FeatureSet.Aoc.Enabled, 
             (ReadWriteStatus)ConstantLookup.ol(3), 
             node
@@ -31,10 +31,10 @@ internal abstract partial class NodeFeatureScript
     }
 
     /// <summary>
-    /// Function to apply the AOC enable status
+    /// Function to read the AOC enable status
     /// </summary>
     /// <param name="node">node for which the action will be called</param>
-    protected abstract void ApplyEnabledState(NetworkNode node);
+    protected abstract void ReadEnabledState(NetworkNode node);
 
 
     /// <summary>
@@ -74,7 +74,7 @@ internal abstract partial class NodeFeatureScript
 
         // The action is keyed by the feature name, matching the table cleared just above.
         QueueAction(
-            () => ApplyValueState(node),
+            () => ReadValueState(node),
             FeatureSet.Aoc.Value,
             (ReadWriteStatus)ConstantLookup.ol(3),
             node
@@ -82,10 +82,10 @@ internal abstract partial class NodeFeatureScript
     }
 
     /// <summary>
-    /// Function to apply the AOC value state
+    /// Function to read the AOC value state
     /// </summary>
     /// <param name="node">Node for which the action is performed</param>
-    protected abstract void ApplyValueState(NetworkNode node);
+    protected abstract void ReadValueState(NetworkNode node);
 
     /// <summary>
     /// Function to set AOC value
@@ -120,10 +120,10 @@ internal abstract partial class NodeFeatureScript
     protected abstract void ApplyPwmFeature(bool featureEnabled, int pwmWidthValue, NetworkNode node);
 
     /// <summary>
-    /// Function to apply the PWM control state through the communication interface
+    /// Function to read the PWM control state through the communication interface
     /// </summary>
     /// <param name="node">Node for which the action is performed</param>
-    protected abstract void ApplyPwmControl(NetworkNode node);
+    protected abstract void ReadPwmControl(NetworkNode node);
 
     /// <summary>
     /// Function that prepares and queue action for setting pwm ctrl
@@ -157,7 +157,7 @@ internal abstract partial class NodeFeatureScript
         // Queued under PwmCtrl, the same key SetPwmFeature uses, rather than under any single
         // table name.
         QueueAction(
-            () => ApplyPwmControl(node),
+            () => ReadPwmControl(node),
             FeatureSet.Aoc.PwmCtrl,
             (ReadWriteStatus)ConstantLookup.ol(3),
             node

@@ -31,7 +31,7 @@ internal class AltToggleBankHandler : AocFeatureScript
       new Action<CommunicationMessage>(this.HandleMessage), node);
   }
 
-  protected override void _listenToChanges(NetworkNode node)
+  protected override void ReadNodeValue(NetworkNode node)
   {
     this.ReadMemoryBank((ushort)ConstantLookup.ol(18), (byte)ConstantLookup.ol(8), (byte)ConstantLookup.ol(3),
       new Action<CommunicationMessage>(this.ProcessMessage), node);

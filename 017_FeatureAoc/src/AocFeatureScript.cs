@@ -34,7 +34,7 @@ internal abstract class AocFeatureScript : FeatureScript
     #region Low level calls that must be implemented
 
     protected abstract void ResetNode(NetworkNode node);
-    protected abstract void _listenToChanges(NetworkNode node);
+    protected abstract void ReadNodeValue(NetworkNode node);
     protected abstract void SetNodeEnabled(bool enabled, NetworkNode node);
     protected abstract void SetNodeValue(int value, NetworkNode node);
     protected abstract void HandleMessage(CommunicationMessage message);
@@ -59,7 +59,7 @@ internal abstract class AocFeatureScript : FeatureScript
     internal void QueueNodeClear(NetworkNode node)
     {
         FeatureData[FeatureSet.Aoc.Value].Clear();
-        QueueAction(() => _listenToChanges(node), FeatureSet.Aoc.Value, ReadWriteStatus.ReadWriteData, node);
+        QueueAction(() => ReadNodeValue(node), FeatureSet.Aoc.Value, ReadWriteStatus.ReadWriteData, node);
     }
 
     internal void QueueNodeEnabled(bool enabled, NetworkNode node)

@@ -28,7 +28,7 @@ internal class ToggleBankHandler : AocFeatureScript
       new Action<CommunicationMessage>(this.HandleMessage), node);
   }
 
-  protected override void _listenToChanges(NetworkNode node)
+  protected override void ReadNodeValue(NetworkNode node)
   {
     this.ReadMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3),
       new Action<CommunicationMessage>(this.ProcessMessage), node);

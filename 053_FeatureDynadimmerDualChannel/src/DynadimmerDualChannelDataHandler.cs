@@ -277,7 +277,7 @@ internal class DynadimmerDualChannelDataHandler : FeatureDataHandlerBase, IFileD
             var scriptV1 = this.Script as DynadimmerDualChannelSceneFeature;
             if (scriptV1 != null)
             {
-                ExecuteReadWriteFunction(() => scriptV1.QueueOverrideReset(ReadNode), Utility.FeatureSet.DynadimmerDualChannel.Override);
+                ExecuteReadWriteFunction(() => scriptV1.QueueOverrideRead(ReadNode), Utility.FeatureSet.DynadimmerDualChannel.Override);
             }
             else
             {

@@ -89,13 +89,13 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
     }
 
     /// <summary>
-    /// Despite its name, this queues a read of the mode byte whose result is stored in the Override
+    /// Queues a read of the mode byte whose result is stored in the Override
     /// table. Nothing is written.
     /// </summary>
-    internal void QueueOverrideReset(NetworkNode node)
+    internal void QueueOverrideRead(NetworkNode node)
     {
         FeatureData[FeatureSet.DynadimmerDualChannel.Override].Clear();
-        QueueAction(delegate { ReadChannelOneCount(node); }, FeatureSet.DynadimmerDualChannel.Override, ReadWriteStatus.Get, node);
+        QueueAction(delegate { ReadOverride(node); }, FeatureSet.DynadimmerDualChannel.Override, ReadWriteStatus.Get, node);
     }
 
     internal void QueueOverrideUpdate(bool overrideEnabled, NetworkNode node)
@@ -245,7 +245,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
         ReadMemoryBank((ushort)ValueProvider.GetValue(86), (byte)ValueProvider.GetValue(47), (byte)(ValueProvider.GetValue(6) * LoadedSceneCount), delegate(CommunicationMessage message) { HandleChannelTwoMessage(message, maxNumberOfScenes); }, node);
     }
 
-    protected void ReadChannelOneCount(NetworkNode node)
+    protected void ReadOverride(NetworkNode node)
     {
         ReadMemoryBank((ushort)ValueProvider.GetValue(86), (byte)ValueProvider.GetValue(9), (byte)ValueProvider.GetValue(81), HandleOverrideMessage, node);
     }

@@ -114,7 +114,7 @@ class DynadimmerDataHandler2 : FeatureDataHandlerBase, IFileDataHandler
         // Override
         if (Model.HasOverride)
         {
-            base.ExecuteReadWriteFunction(() => dynadimScript.QueueOverrideReset(base.ReadNode), FeatureSet.DynadimLed.Override);
+            base.ExecuteReadWriteFunction(() => dynadimScript.QueueOverrideRead(base.ReadNode), FeatureSet.DynadimLed.Override);
         }
     }
 

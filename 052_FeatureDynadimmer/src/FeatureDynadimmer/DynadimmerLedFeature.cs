@@ -119,7 +119,7 @@ namespace FeatureDynadimmer
             }
         }
 
-        internal void QueueOverrideReset(NetworkNode node)
+        internal void QueueOverrideRead(NetworkNode node)
         {
             FeatureData[FeatureSet.DynadimLed.Override].Clear();
 

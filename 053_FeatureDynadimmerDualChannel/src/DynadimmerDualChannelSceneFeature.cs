@@ -223,9 +223,9 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
     /// <summary>
     /// The two bytes are swapped before BitConverter reads them, because the device stores the
     /// value high byte first while BitConverter uses the machine's byte order. This is the inverse
-    /// of ConvertToBytes. Despite its name, this handler publishes the midnight-line row.
+    /// of ConvertToBytes. This handler publishes the midnight-line row.
     /// </summary>
-    protected override void HandleTimeBasedMessage(CommunicationMessage message)
+    protected override void HandleMidnightLineMessage(CommunicationMessage message)
     {
         byte[] newMessage = new byte[ValueProvider.GetValue(0)];
         newMessage[ValueProvider.GetValue(18)] = message.Data[ValueProvider.GetValue(81)];
@@ -252,7 +252,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
 
     protected override void UpdateTimeBased(NetworkNode node)
     {
-        ReadMemoryBank((ushort)ValueProvider.GetValue(86), (byte)ValueProvider.GetValue(9), (byte)ValueProvider.GetValue(81), HandleMidnightLineMessage, node);
+        ReadMemoryBank((ushort)ValueProvider.GetValue(86), (byte)ValueProvider.GetValue(9), (byte)ValueProvider.GetValue(81), HandleTimeBasedMessage, node);
     }
 
     protected void HandleEnabledMessage(CommunicationMessage message)
@@ -270,7 +270,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
 
     protected override void UpdateMidnightLine(NetworkNode node)
     {
-        ReadMemoryBank((ushort)ValueProvider.GetValue(86), (byte)ValueProvider.GetValue(6), (byte)ValueProvider.GetValue(0), HandleTimeBasedMessage, node);
+        ReadMemoryBank((ushort)ValueProvider.GetValue(86), (byte)ValueProvider.GetValue(6), (byte)ValueProvider.GetValue(0), HandleMidnightLineMessage, node);
     }
 
     protected void ReadSceneSubBank(NetworkNode node, int maxNumberOfScenes)
@@ -284,10 +284,10 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
     }
 
     /// <summary>
-    /// Despite its name, this handler publishes the time-based flag, taken from one bit of the mode
+    /// This handler publishes the time-based flag, taken from one bit of the mode
     /// byte.
     /// </summary>
-    protected override void HandleMidnightLineMessage(CommunicationMessage message)
+    protected override void HandleTimeBasedMessage(CommunicationMessage message)
     {
         AddTimeBasedRow(Convert.ToBoolean(message.Data[ValueProvider.GetValue(18)] & ValueProvider.GetValue(81)));
     }
@@ -395,7 +395,7 @@ internal class DynadimmerDualChannelSceneFeature : DynadimmerDualChannelScript
 
     #region COMMANDS
     /// <summary>
-    /// The value is split high byte first to match the device layout that HandleTimeBasedMessage
+    /// The value is split high byte first to match the device layout that HandleMidnightLineMessage
     /// reads back. A midnightLine outside the short range is truncated by the cast in
     /// SetMidnightLine.
     /// </summary>

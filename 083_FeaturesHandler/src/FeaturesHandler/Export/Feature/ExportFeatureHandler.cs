@@ -169,7 +169,7 @@ namespace FeaturesHandler.Export.Feature
             var selectedDevices = _viewModel.Devices.Where(x => x.Selected).ToList();
             // Only selected devices not yet exported are marked InExport, so the ExportCompleted
             // filter below skips the devices an earlier run already exported.
-            CloseConnectionToSelectedDevices(selectedDevices.Where(x => x.ExportState != ExportProcessState.ExportCompleted), ExportProcessState.InExport);
+            SetExportState(selectedDevices.Where(x => x.ExportState != ExportProcessState.ExportCompleted), ExportProcessState.InExport);
 
             if (selectedDevices.Any(x => x.ExportState != ExportProcessState.ExportCompleted))
             {
@@ -377,10 +377,10 @@ namespace FeaturesHandler.Export.Feature
 
 
         /// <summary>
-        /// Despite its name, this only sets the given export state on each device. It does not
+        /// Sets only the given export state on each device. It does not
         /// close any connection.
         /// </summary>
-        private void CloseConnectionToSelectedDevices(IEnumerable<IExportDevice> devices, ExportProcessState state)
+        private void SetExportState(IEnumerable<IExportDevice> devices, ExportProcessState state)
         {
             foreach (var device in devices)
             {

@@ -45,8 +45,8 @@ internal static class MtpIndoorRange
 /// </summary>
 internal static class DataTableCount
 {
-    internal const int OneRow = 1;
-    internal const int ThreeRows = 3;
+    internal const int OneValue = 1;
+    internal const int ThreeValues = 3;
 }
 
 internal static class DataTablePosition

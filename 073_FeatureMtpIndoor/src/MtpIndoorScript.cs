@@ -88,7 +88,7 @@ internal abstract class MtpIndoorScript : FeatureScript
         DataRowCollection dataRows = base.FeatureData[FeatureSet.MtpIndoor.DimLevel].Rows;
         // The array length comes from DataTableCount and must equal the table's column count;
         // DataRowCollection.Add rejects an array with more values than columns.
-        object[] data = new object[DataTableCount.OneRow];
+        object[] data = new object[DataTableCount.OneValue];
 
         data[DataTablePosition.DimLevel] = dimLevel;
         dataRows.Add(data);
@@ -168,9 +168,7 @@ internal abstract class MtpIndoorScript : FeatureScript
     void AddTempValuesRow(int dimStart, int dimstop, int switchOff)
     {
         DataRowCollection dataRows = base.FeatureData[FeatureSet.MtpIndoor.TempValues].Rows;
-        // Despite the name, this is the length of one row's value array, three columns, not a row
-        // count.
-        object[] data = new object[DataTableCount.ThreeRows];
+        object[] data = new object[DataTableCount.ThreeValues];
 
         data[DataTablePosition.DimStart] = dimStart;
         data[DataTablePosition.DimStop] = dimstop;

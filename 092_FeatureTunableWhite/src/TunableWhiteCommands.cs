@@ -63,9 +63,9 @@ internal class TunableWhiteCommands : TunableWhiteController
         // The properties table is cleared here because the response handlers only append to it.
         FeatureData[Utility.FeatureSet.TunableWhite.FlexTuneProperties].Clear();
 
-        // Despite its name, the queued method only starts a one-byte read of the properties bank;
+        // The queued method only starts a one-byte read of the properties bank;
         // the result arrives later in ProcessResponseMessage.
-        QueueAction(() => { WriteSystemFailure(node); }, Utility.FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
+        QueueAction(() => { ReadSystemFailurePageStart(node); }, Utility.FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
     }
 
     internal override void ClearConfiguration(NetworkNode node)
@@ -73,7 +73,7 @@ internal class TunableWhiteCommands : TunableWhiteController
         QueueAction(() => { ReadSystemFailure(node); }, Utility.FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
     }
 
-    protected override void WriteSystemFailure(NetworkNode node)
+    protected override void ReadSystemFailurePageStart(NetworkNode node)
     {
         // Reads one byte at offset zero; the handler branches on that byte to decide whether a
         // second read is needed.

@@ -73,7 +73,7 @@ internal class TunableWhiteController : TunableWhiteScript
         // Cleared before the queued read so the single failure value added later is the only row
         // in this table.
         FeatureData[FeatureSet.TunableWhite.FlexTuneProperties].Clear();
-        QueueAction(() => { WriteSystemFailure(node); }, FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
+        QueueAction(() => { ReadSystemFailurePageStart(node); }, FeatureSet.TunableWhite.FlexTuneProperties, (ReadWriteStatus)CalibrationConstants.qu(3), node);
     }
 
     /// <summary>
@@ -93,7 +93,7 @@ internal class TunableWhiteController : TunableWhiteScript
     /// </summary>
     /// <param name="node">device node</param>
     override
-    protected void WriteSystemFailure(NetworkNode node)
+    protected void ReadSystemFailurePageStart(NetworkNode node)
     {
         ReadMemoryBank((UInt16)CalibrationConstants.qu(112), (byte)CalibrationConstants.qu(0), (byte)CalibrationConstants.qu(4), ProcessResponseMessage, node);
     }

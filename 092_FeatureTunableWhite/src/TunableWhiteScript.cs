@@ -21,7 +21,7 @@ internal abstract class TunableWhiteScript : FeatureScript
 
     protected abstract void ReadSystemFailure(NetworkNode node);
 
-    protected abstract void WriteSystemFailure(NetworkNode node);
+    protected abstract void ReadSystemFailurePageStart(NetworkNode node);
 
     protected abstract void ReadFlexTuneProperties(NetworkNode node);
 

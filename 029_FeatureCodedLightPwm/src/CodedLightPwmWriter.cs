@@ -87,7 +87,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// Sends command to read out the duty cycles from the RAM memory bank.
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
-    protected override void ClearDutyCycles(NetworkNode node)
+    protected override void ReadDutyCycles(NetworkNode node)
     {
         ReadMemoryBank(DataStructureRAM, StartRamIndex, DutyCycleCount * ValueLength, DutyCyclesReadOut, node);
     }
@@ -238,7 +238,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// Sends command to read out the calibrated current.
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
-    protected override void ClearCalibratedCurrent(NetworkNode node)
+    protected override void ReadCalibratedCurrent(NetworkNode node)
     {
         ReadMemoryBank(DataStructureRAM, CalibratedCurrentAddress, ValueLength, CalibratedCurrentReadOut, node);
     }
@@ -263,7 +263,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// Sends command to read out the reference voltage.
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
-    protected override void ClearReferenceVoltage(NetworkNode node)
+    protected override void ReadReferenceVoltage(NetworkNode node)
     {
         ReadMemoryBank(DataStructureRAM, ReferenceVoltageAddress, ValueLength, ReferenceVoltageReadOut, node);
     }
@@ -272,7 +272,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// Sends command to read out the crc of the RAM memory bank.
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
-    protected override void ClearConfigurationCrc(NetworkNode node)
+    protected override void ReadConfigurationCrc(NetworkNode node)
     {
         ReadMemoryBank(DataStructureRAM, ConfigurationCrcAddress, CrcLength, ConfigurationCrcReadOut, node);
     }
@@ -303,7 +303,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// Sends command to read out the crc of the first ROM memory bank.
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
-    protected override void ClearOffset10To50Crc(NetworkNode node)
+    protected override void ReadOffset10To50Crc(NetworkNode node)
     {
         ReadMemoryBank(DataStructureROM1, OffsetCrcAddress, CrcLength, Offset10To50CrcReadOut, node);
     }
@@ -332,7 +332,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
     /// Sends command to read out the crc of the second ROM memory bank.
     /// </summary>
     /// <param name="node">Node that represents device that to send the command to.</param>
-    protected override void ClearOffset60To100Crc(NetworkNode node)
+    protected override void ReadOffset60To100Crc(NetworkNode node)
     {
         ReadMemoryBank(DataStructureROM2, OffsetCrcAddress, CrcLength, Offset60To100CrcReadOut, node);
     }

@@ -30,21 +30,21 @@ internal abstract class PwmFeatureScript : FeatureScript
     /// tables and queues the jobs.
     /// </summary>
     protected abstract void ApplyDutyCycles(List<DimmingState> dutyCycles, NetworkNode node);
-    protected abstract void ClearDutyCycles(NetworkNode node);
+    protected abstract void ReadDutyCycles(NetworkNode node);
     protected abstract void ApplyOffsets(List<CodedLightTable> offsets, NetworkNode node);
     protected abstract void ApplyOffsetPercent(NetworkNode node, int percent);
     protected abstract void ApplyHighOffsetPercent(NetworkNode node, int percent);
     protected abstract void ApplyCalibratedCurrent(ushort data, NetworkNode node);
-    protected abstract void ClearCalibratedCurrent(NetworkNode node);
+    protected abstract void ReadCalibratedCurrent(NetworkNode node);
     protected abstract void ApplyReferenceVoltage(ushort data, NetworkNode node);
-    protected abstract void ClearReferenceVoltage(NetworkNode node);
-    protected abstract void ClearConfigurationCrc(NetworkNode node);
+    protected abstract void ReadReferenceVoltage(NetworkNode node);
+    protected abstract void ReadConfigurationCrc(NetworkNode node);
     protected abstract void ResetAllTables();
     protected abstract void ApplyConfigurationCrc(NetworkNode node);
-    protected abstract void ClearOffset10To50Crc(NetworkNode node);
+    protected abstract void ReadOffset10To50Crc(NetworkNode node);
     protected abstract void StartOffsetTables();
     protected abstract void ApplyOffset10To50Crc(NetworkNode node);
-    protected abstract void ClearOffset60To100Crc(NetworkNode node);
+    protected abstract void ReadOffset60To100Crc(NetworkNode node);
     protected abstract void FinishOffsetTables();
     protected abstract void ApplyOffset60To100Crc(NetworkNode node);
 
@@ -147,7 +147,7 @@ internal abstract class PwmFeatureScript : FeatureScript
         // The local table is emptied at once, before the queued job runs. Until rows are added
         // again, the table shows no value rather than a stale one.
         this.FeatureData[Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues].Clear();
-        this.QueueAction( () => this.ClearDutyCycles( node ), Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues,
+        this.QueueAction( () => this.ReadDutyCycles( node ), Utility.FeatureSet.CodedLightPwm.PwmDutyCycleValues,
             ReadWriteStatus.Read, node );
 			}
 
@@ -288,7 +288,7 @@ internal abstract class PwmFeatureScript : FeatureScript
 			{
         // The cached current is dropped now, ahead of the queued device job.
         this.FeatureData[Utility.FeatureSet.CodedLightPwm.CalibratedLedCurrent].Clear();
-        this.QueueAction( () => this.ClearCalibratedCurrent( node ),
+        this.QueueAction( () => this.ReadCalibratedCurrent( node ),
                           Utility.FeatureSet.CodedLightPwm.CalibratedLedCurrent, ReadWriteStatus.Read, node );
 			}
 
@@ -305,7 +305,7 @@ internal abstract class PwmFeatureScript : FeatureScript
 			{
 				// The cached voltage is dropped now, ahead of the queued device job.
 				this.FeatureData[Utility.FeatureSet.CodedLightPwm.ReferenceVoltage].Clear();
-				this.QueueAction( () => this.ClearReferenceVoltage( node ),
+				this.QueueAction( () => this.ReadReferenceVoltage( node ),
                             Utility.FeatureSet.CodedLightPwm.ReferenceVoltage, ReadWriteStatus.Read, node );
 			}
 
@@ -323,7 +323,7 @@ internal abstract class PwmFeatureScript : FeatureScript
 			{
         // Only this CRC table is emptied; the two offset CRC tables keep their rows.
         this.FeatureData[Utility.FeatureSet.CodedLightPwm.ConfigurationCrc].Clear();
-        this.QueueAction( () => this.ClearConfigurationCrc( node ),
+        this.QueueAction( () => this.ReadConfigurationCrc( node ),
                           Utility.FeatureSet.CodedLightPwm.ConfigurationCrc, ReadWriteStatus.Read, node );
 			}
 
@@ -337,7 +337,7 @@ internal abstract class PwmFeatureScript : FeatureScript
 			{
         // Only the CRC for steps 10 to 50 is emptied here.
         this.FeatureData[Utility.FeatureSet.CodedLightPwm.Offset10To50Crc].Clear();
-        this.QueueAction( () => this.ClearOffset10To50Crc( node ),
+        this.QueueAction( () => this.ReadOffset10To50Crc( node ),
                           Utility.FeatureSet.CodedLightPwm.Offset10To50Crc, ReadWriteStatus.Read, node );
 			}
 
@@ -351,7 +351,7 @@ internal abstract class PwmFeatureScript : FeatureScript
 			{
         // Only the CRC for steps 60 to 100 is emptied here.
         this.FeatureData[Utility.FeatureSet.CodedLightPwm.Offset60To100Crc].Clear();
-        this.QueueAction( () => this.ClearOffset60To100Crc( node ),
+        this.QueueAction( () => this.ReadOffset60To100Crc( node ),
                           Utility.FeatureSet.CodedLightPwm.Offset60To100Crc, ReadWriteStatus.Read, node );
 			}
 

@@ -230,9 +230,9 @@ internal class CodedLightPwmDataHandler : FeatureGenerics.DataHandler.FeatureDat
     {
         PwmFeatureScript script = (PwmFeatureScript)this.Script;
 
-        // Tables are configured before any write is queued, so every later write targets
-        // configured tables.
-        script.ConfigureAllTables();
+        // The CRC byte lists are reset before any write is queued, so each CRC covers only the
+        // bytes of this write.
+        script.ResetAllCrcs();
         // Duty-cycle levels are queued before the offset tables and checksums. Keep the checksum
         // writes last so they follow all of the data they belong to.
         this.ExecuteReadWriteFunction(() => script.QueueDutyCycleWrite(this.GetDimmingStates(), this.WriteNode), FeatureSet.CodedLightPwm.PwmDutyCycleValues);

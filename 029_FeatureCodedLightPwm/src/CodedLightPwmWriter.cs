@@ -277,7 +277,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
         ReadMemoryBank(DataStructureRAM, ConfigurationCrcAddress, CrcLength, ConfigurationCrcReadOut, node);
     }
 
-    protected override void ResetAllTables()
+    protected override void ResetConfigurationCrc()
     {
         // A new list is assigned rather than cleared. Bytes gathered before a reset never reach
         // the next CRC.
@@ -308,7 +308,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
         ReadMemoryBank(DataStructureROM1, OffsetCrcAddress, CrcLength, Offset10To50CrcReadOut, node);
     }
 
-    protected override void StartOffsetTables()
+    protected override void ResetOffset10To50Crc()
     {
         _calculateOffset10To50Crc = new List<byte>();
     }
@@ -337,7 +337,7 @@ internal class CodedLightPwmWriter : PwmFeatureScript
         ReadMemoryBank(DataStructureROM2, OffsetCrcAddress, CrcLength, Offset60To100CrcReadOut, node);
     }
 
-    protected override void FinishOffsetTables()
+    protected override void ResetOffset60To100Crc()
     {
         _calculateOffset60To100Crc = new List<byte>();
     }

@@ -39,13 +39,13 @@ internal abstract class PwmFeatureScript : FeatureScript
     protected abstract void ApplyReferenceVoltage(ushort data, NetworkNode node);
     protected abstract void ReadReferenceVoltage(NetworkNode node);
     protected abstract void ReadConfigurationCrc(NetworkNode node);
-    protected abstract void ResetAllTables();
+    protected abstract void ResetConfigurationCrc();
     protected abstract void ApplyConfigurationCrc(NetworkNode node);
     protected abstract void ReadOffset10To50Crc(NetworkNode node);
-    protected abstract void StartOffsetTables();
+    protected abstract void ResetOffset10To50Crc();
     protected abstract void ApplyOffset10To50Crc(NetworkNode node);
     protected abstract void ReadOffset60To100Crc(NetworkNode node);
-    protected abstract void FinishOffsetTables();
+    protected abstract void ResetOffset60To100Crc();
     protected abstract void ApplyOffset60To100Crc(NetworkNode node);
 
     /// <summary>
@@ -356,14 +356,13 @@ internal abstract class PwmFeatureScript : FeatureScript
 			}
 
 			/// <summary>
-			/// The order is reset first, then start and finish of the offset tables, so the offset
-			/// work begins from reset tables.
+			/// Starts the configuration CRC and both offset-table CRCs from empty byte lists.
 			/// </summary>
-			internal void ConfigureAllTables()
+			internal void ResetAllCrcs()
 			{
-        this.ResetAllTables();
-        this.StartOffsetTables();
-        this.FinishOffsetTables();
+        this.ResetConfigurationCrc();
+        this.ResetOffset10To50Crc();
+        this.ResetOffset60To100Crc();
 			}
 
 			protected void AddDutyCycleRows( List<DimmingState> dutyCycles )

@@ -23,7 +23,7 @@ internal class AltToggleBankHandler : AocFeatureScript
     return new List<ushort> { (ushort)ConstantLookup.ol(18) };
   }
 
-  protected override void ResetNode(NetworkNode node)
+  protected override void ReadNodeEnabled(NetworkNode node)
   {
     // The status read and the change read use different addresses and lengths, so each reply goes
     // to its own parser.

@@ -33,7 +33,7 @@ internal abstract class AocFeatureScript : FeatureScript
 
     #region Low level calls that must be implemented
 
-    protected abstract void ResetNode(NetworkNode node);
+    protected abstract void ReadNodeEnabled(NetworkNode node);
     protected abstract void ReadNodeValue(NetworkNode node);
     protected abstract void SetNodeEnabled(bool enabled, NetworkNode node);
     protected abstract void SetNodeValue(int value, NetworkNode node);
@@ -44,19 +44,19 @@ internal abstract class AocFeatureScript : FeatureScript
 
     #region Should be called from relevant device-file handlers
 
-    internal void QueueNodeReset(NetworkNode node)
+    internal void QueueNodeEnabledRead(NetworkNode node)
     {
         // Old rows are cleared before queuing, so the table holds only results from the coming
         // action.
         FeatureData[FeatureSet.Aoc.Enabled].Clear();
-        QueueAction(() => ResetNode(node), FeatureSet.Aoc.Enabled, ReadWriteStatus.ReadWriteData,
+        QueueAction(() => ReadNodeEnabled(node), FeatureSet.Aoc.Enabled, ReadWriteStatus.ReadWriteData,
                     node);
     }
 
     /// <summary>
     /// Clears the value table and queues a read of the node.
     /// </summary>
-    internal void QueueNodeClear(NetworkNode node)
+    internal void QueueNodeValueRead(NetworkNode node)
     {
         FeatureData[FeatureSet.Aoc.Value].Clear();
         QueueAction(() => ReadNodeValue(node), FeatureSet.Aoc.Value, ReadWriteStatus.ReadWriteData, node);

@@ -121,7 +121,7 @@ internal class AocFileDataHandler : FeatureDataHandlerBase, IFileDataHandler {
         }
         else
         {
-            ExecuteReadWriteFunction(() => aocScript.QueueNodeReset(ReadNode), FeatureSet.Aoc.Enabled);
+            ExecuteReadWriteFunction(() => aocScript.QueueNodeEnabledRead(ReadNode), FeatureSet.Aoc.Enabled);
         }
     }
 
@@ -131,7 +131,7 @@ internal class AocFileDataHandler : FeatureDataHandlerBase, IFileDataHandler {
 
         if (aocScript != null)
         {
-            ExecuteReadWriteFunction(() => aocScript.QueueNodeClear(ReadNode), FeatureSet.Aoc.Value);
+            ExecuteReadWriteFunction(() => aocScript.QueueNodeValueRead(ReadNode), FeatureSet.Aoc.Value);
             return;
         }
 

@@ -23,7 +23,7 @@ internal class DualBankToggleHandler : AocFeatureScript
     return new List<ushort> { (ushort)ConstantLookup.ol(7) };
   }
 
-  protected override void ResetNode(NetworkNode node)
+  protected override void ReadNodeEnabled(NetworkNode node)
   {
     // The flag read must be handled before the value read, since the value handler uses
     // _enabledValue.
@@ -80,7 +80,7 @@ internal class DualBankToggleHandler : AocFeatureScript
 
   protected override void HandleMessage(CommunicationMessage message)
   {
-    // DC and Addr tell apart the two replies requested in ResetNode; any other reply is ignored.
+    // DC and Addr tell apart the two replies requested in ReadNodeEnabled; any other reply is ignored.
     if (message.DC == ConstantLookup.ol(7) && message.Addr == ConstantLookup.ol(8))
     {
       this._enabledValue = message.Data[ConstantLookup.ol(1)] == ConstantLookup.ol(3);

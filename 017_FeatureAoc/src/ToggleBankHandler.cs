@@ -22,7 +22,7 @@ internal class ToggleBankHandler : AocFeatureScript
     return new List<ushort> { (ushort)ConstantLookup.ol(7) };
   }
 
-  protected override void ResetNode(NetworkNode node)
+  protected override void ReadNodeEnabled(NetworkNode node)
   {
     this.ReadMemoryBank((ushort)ConstantLookup.ol(7), (byte)ConstantLookup.ol(9), (byte)ConstantLookup.ol(3),
       new Action<CommunicationMessage>(this.HandleMessage), node);

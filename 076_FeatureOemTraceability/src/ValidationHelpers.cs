@@ -30,22 +30,22 @@ internal static class ValidationHelpers
 
     internal static string NormalizeGtin(Parameter<string> value)
     {
-        string str =
+        string gtin =
             value?.Value is string ?
             value.Value :
             null;
         // Returns the placeholder for null or empty input and the input otherwise; the inner
         // comparison yields the same string either way.
-        return ((!string.IsNullOrEmpty(str)) ? (str == PlaceholderGtin ? PlaceholderGtin : str) : PlaceholderGtin);
+        return ((!string.IsNullOrEmpty(gtin)) ? (gtin == PlaceholderGtin ? PlaceholderGtin : gtin) : PlaceholderGtin);
     }
 
     internal static string NormalizeIdentificationNumber(Parameter<string> value)
     {
-        string str =
+        string identificationNumber =
             value?.Value is string ?
             value.Value :
             null;
-        return ((!string.IsNullOrEmpty(str)) ? (str == PlaceholderIdentificationNumber ? PlaceholderIdentificationNumber : str) : PlaceholderIdentificationNumber);
+        return ((!string.IsNullOrEmpty(identificationNumber)) ? (identificationNumber == PlaceholderIdentificationNumber ? PlaceholderIdentificationNumber : identificationNumber) : PlaceholderIdentificationNumber);
     }
     internal static void ValidateModelFields(FeatureViewModel viewModel)
     {

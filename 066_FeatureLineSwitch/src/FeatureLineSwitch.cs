@@ -71,17 +71,17 @@ internal class FadeLineSwitchBase : LineSwitchFeature
 
 	protected virtual void WriteFadeValuesCommand(int fadeOnTime, int switchOffDelayTime, int fadeOffTime, NetworkNode node)
 	{
-		byte[] array = new byte[IntegerLookup.@oi(12)];
+		byte[] fadeValues = new byte[IntegerLookup.@oi(12)];
 		// The byte casts keep only the low byte, so the range checks in SetFadeValues are what
 		// stop larger fade times from being cut short.
-		array[IntegerLookup.@oi(2)] = (byte)fadeOffTime;
+		fadeValues[IntegerLookup.@oi(2)] = (byte)fadeOffTime;
 		// The switch-off delay is split into a shifted-and-masked high byte and a masked low byte.
 		// OnFadeValueRead rebuilds it by shifting the first byte back and adding the second.
-		array[IntegerLookup.@oi(0)] = (byte)(switchOffDelayTime >> IntegerLookup.@oi(7) & IntegerLookup.@oi(13));
-		array[IntegerLookup.@oi(3)] = (byte)(switchOffDelayTime & IntegerLookup.@oi(13));
-		array[IntegerLookup.@oi(4)] = (byte)fadeOnTime;
-		array[IntegerLookup.@oi(1)] = (byte)IntegerLookup.@oi(0);
-		base.WriteCommandEntry((ushort)IntegerLookup.@oi(14), (byte)IntegerLookup.@oi(21), array, node, IntegerLookup.@oi(0) != 0);
+		fadeValues[IntegerLookup.@oi(0)] = (byte)(switchOffDelayTime >> IntegerLookup.@oi(7) & IntegerLookup.@oi(13));
+		fadeValues[IntegerLookup.@oi(3)] = (byte)(switchOffDelayTime & IntegerLookup.@oi(13));
+		fadeValues[IntegerLookup.@oi(4)] = (byte)fadeOnTime;
+		fadeValues[IntegerLookup.@oi(1)] = (byte)IntegerLookup.@oi(0);
+		base.WriteCommandEntry((ushort)IntegerLookup.@oi(14), (byte)IntegerLookup.@oi(21), fadeValues, node, IntegerLookup.@oi(0) != 0);
 	}
 
 	private void ReadFadeValueBanks(NetworkNode node)

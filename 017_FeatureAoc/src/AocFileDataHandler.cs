@@ -237,8 +237,8 @@ internal class AocFileDataHandler : FeatureDataHandlerBase, IFileDataHandler {
                 // A received value equal to ConstantLookup.ol(2) is dropped and the model keeps
                 // its old value, except when the script is an AltToggleBankHandler, which always
                 // takes the value.
-                bool writeIsFalse = !isAltToggleBankHandler && val == ConstantLookup.ol(2);
-                if (!writeIsFalse)
+                bool ignoreValue = !isAltToggleBankHandler && val == ConstantLookup.ol(2);
+                if (!ignoreValue)
                 {
                     TempModel.AocValue.Value = tDataCoarsePot.Rows[0].Field<int>(FeatureSet.Aoc.Value);
                 }

@@ -88,7 +88,7 @@ internal abstract class EnergyMeterScriptBase2 : FeatureScript
     }
   }
 
-  protected abstract void OnConsumedTotalMessage(CommunicationMessage message);
+  protected abstract void OnConsumedMessage(CommunicationMessage message);
 
-  protected abstract void OnResetMessage(CommunicationMessage message);
+  protected abstract void OnConsumedTotalMessage(CommunicationMessage message);
 }

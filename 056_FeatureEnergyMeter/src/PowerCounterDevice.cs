@@ -28,7 +28,7 @@ class PowerCounterDevice : EnergyMeterScriptBase2
         // indices changes which device bytes are read.
         base.ReadMemoryBank((ushort)ValueHelper.pp(6),
                             (byte)ValueHelper.pp(7), (byte)ValueHelper.pp(8),
-                            OnConsumedTotalMessage, node);
+                            OnConsumedMessage, node);
     }
 
     // Reads the ActivePowerExport value stored in the device
@@ -38,7 +38,7 @@ class PowerCounterDevice : EnergyMeterScriptBase2
         // only in the offset argument.
         base.ReadMemoryBank((ushort)ValueHelper.pp(6),
                             (byte)ValueHelper.pp(3), (byte)ValueHelper.pp(8),
-                            OnResetMessage, node);
+                            OnConsumedTotalMessage, node);
     }
 
     // Resets the CumulativeActivePowerImport_Export to zero
@@ -56,7 +56,7 @@ class PowerCounterDevice : EnergyMeterScriptBase2
     //
     // Callback for when the energy meter requests the unit of active power import
     //
-    protected override void OnConsumedTotalMessage(CommunicationMessage message)
+    protected override void OnConsumedMessage(CommunicationMessage message)
     {
         // The counter bytes are reordered by BytesToUInt64 before the value is stored as a
         // consumed row.
@@ -66,7 +66,7 @@ class PowerCounterDevice : EnergyMeterScriptBase2
     //
     // Callback for when the energy meter requests the unit of active power export
     //
-    protected override void OnResetMessage(CommunicationMessage message)
+    protected override void OnConsumedTotalMessage(CommunicationMessage message)
     {
         AddConsumedTotalRow(BytesToUInt64(ExtractMessageData(message)));
     }

@@ -203,34 +203,34 @@ internal static class DaliNodeReader
 	{
 		// The probes run in a fixed order, and that order defines the order of the list. Every
 		// probe is sent even after an earlier one has matched.
-		List<NetworkLayout.DeviceType> list = new List<NetworkLayout.DeviceType>();
+		List<NetworkLayout.DeviceType> matchedTypes = new List<NetworkLayout.DeviceType>();
 		if (comm.CommandSend(address, ConstantTable.MapStatusCode(81), (byte)ConstantTable.MapStatusCode(2)).Result == DaliCommunicationModule.CommunicationResult.OK)
 		{
-			list.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(12));
+			matchedTypes.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(12));
 		}
 		if (comm.CommandSend(address, ConstantTable.MapStatusCode(82), (byte)ConstantTable.MapStatusCode(2)).Result == DaliCommunicationModule.CommunicationResult.OK)
 		{
-			list.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(3));
+			matchedTypes.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(3));
 		}
 		if (comm.CommandSend(address, ConstantTable.MapStatusCode(83), (byte)ConstantTable.MapStatusCode(2)).Result == DaliCommunicationModule.CommunicationResult.OK)
 		{
-			list.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(11));
+			matchedTypes.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(11));
 		}
 		if (comm.CommandSend(address, ConstantTable.MapStatusCode(84), (byte)ConstantTable.MapStatusCode(2)).Result == DaliCommunicationModule.CommunicationResult.OK)
 		{
-			list.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(13));
+			matchedTypes.Add((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(13));
 		}
 		// With no matches the default type is returned, so exactly one type comes back either way.
-		if (list.Any())
+		if (matchedTypes.Any())
 		{
-			return list[ConstantTable.MapStatusCode(2)];
+			return matchedTypes[ConstantTable.MapStatusCode(2)];
 		}
 		return (NetworkLayout.DeviceType)ConstantTable.MapStatusCode(2);
 	}
 
 	private static bool ReadIdentification(NetworkLayout.DeviceNode node, DaliCommunicationModule.IDaliCommunicationModule comm, DatabaseHandler.IMemoryBanksDatabaseHandler memoryBanksDatabaseHandler, ushort identificationMemorybank)
 	{
-		string text = null;
+		string versionText = null;
 		byte address = ((NetworkLayout.DaliAddress)node.Address).Address;
 		DaliCommunicationModule.CommunicationData communicationData = comm.Read(address, identificationMemorybank, (byte)ConstantTable.MapStatusCode(11), (byte)ConstantTable.MapStatusCode(1));
 		if (communicationData.Result != DaliCommunicationModule.CommunicationResult.OK)
@@ -252,50 +252,50 @@ internal static class DaliNodeReader
 			memoryBankType = (byte)ConstantTable.MapStatusCode(1);
 			memoryBankVersion = (byte)ConstantTable.MapStatusCode(23);
 		}
-		bool flag = ConstantTable.MapStatusCode(1) != 0;
+		bool allReadsSucceeded = ConstantTable.MapStatusCode(1) != 0;
 		communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(2), (byte)ConstantTable.MapStatusCode(77), (byte)ConstantTable.MapStatusCode(1));
-		// flag only accumulates failures through &=. A failed read does not stop the later reads,
+		// allReadsSucceeded only accumulates failures through &=. A failed read does not stop the later reads,
 		// and their values are still stored on the node.
-		flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+		allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
 		int versionMajor = communicationData.Data[ConstantTable.MapStatusCode(2)];
 		int versionMinor;
 		// The string-based version path is taken only when the numeric version read failed and the
 		// node was already typed as this device type.
-		if (!flag && node.DeviceType.Contains((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(4)))
+		if (!allReadsSucceeded && node.DeviceType.Contains((NetworkLayout.DeviceType)ConstantTable.MapStatusCode(4)))
 		{
-			flag = ConstantTable.MapStatusCode(1) != 0;
+			allReadsSucceeded = ConstantTable.MapStatusCode(1) != 0;
 			communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(85), (byte)ConstantTable.MapStatusCode(86), (byte)ConstantTable.MapStatusCode(1));
-			flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
-			text = Encoding.Default.GetString(communicationData.Data);
-			if (flag)
+			allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+			versionText = Encoding.Default.GetString(communicationData.Data);
+			if (allReadsSucceeded)
 			{
 				communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(85), (byte)ConstantTable.MapStatusCode(89), (byte)ConstantTable.MapStatusCode(24));
-				flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
-				text += Encoding.Default.GetString(communicationData.Data);
+				allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+				versionText += Encoding.Default.GetString(communicationData.Data);
 			}
 			else
 			{
-				// When the first string bank fails, flag is reset and a second bank is tried
-				// instead. Its result alone then decides flag for this path.
-				flag = ConstantTable.MapStatusCode(1) != 0;
+				// When the first string bank fails, allReadsSucceeded is reset and a second bank is tried
+				// instead. Its result alone then decides allReadsSucceeded for this path.
+				allReadsSucceeded = ConstantTable.MapStatusCode(1) != 0;
 				communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(87), (byte)ConstantTable.MapStatusCode(88), (byte)ConstantTable.MapStatusCode(1));
-				flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
-				text = Encoding.Default.GetString(communicationData.Data);
-				if (flag)
+				allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+				versionText = Encoding.Default.GetString(communicationData.Data);
+				if (allReadsSucceeded)
 				{
 					communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(87), (byte)ConstantTable.MapStatusCode(33), (byte)ConstantTable.MapStatusCode(24));
-					flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
-					text += Encoding.Default.GetString(communicationData.Data);
+					allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+					versionText += Encoding.Default.GetString(communicationData.Data);
 				}
 			}
 			// A new char[n] contains only '\0' characters, so this trims the NUL padding from the
 			// fixed-length read.
-			text = text.TrimEnd(new char[ConstantTable.MapStatusCode(1)]);
+			versionText = versionText.TrimEnd(new char[ConstantTable.MapStatusCode(1)]);
 			Regex regex = new Regex(ResourceStringTable.GetString(20719));
 			// If the text fails the pattern, the version is reported as the default pair rather
 			// than a parsing error being raised. A match is what lets the Split and int.Parse
 			// calls below be reached. int.Parse would throw on a part that is not numeric.
-			if (!regex.IsMatch(text))
+			if (!regex.IsMatch(versionText))
 			{
 				versionMajor = ConstantTable.MapStatusCode(2);
 				versionMinor = ConstantTable.MapStatusCode(2);
@@ -304,7 +304,7 @@ internal static class DaliNodeReader
 			{
 				char[] separators = new char[ConstantTable.MapStatusCode(1)];
 				separators[ConstantTable.MapStatusCode(2)] = (char)ConstantTable.MapStatusCode(46);
-				string[] parts = text.Split(separators);
+				string[] parts = versionText.Split(separators);
 				versionMajor = int.Parse(parts[ConstantTable.MapStatusCode(2)]);
 				versionMinor = int.Parse(parts[ConstantTable.MapStatusCode(1)]);
 			}
@@ -312,7 +312,7 @@ internal static class DaliNodeReader
 		else
 		{
 			communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(2), (byte)ConstantTable.MapStatusCode(10), (byte)ConstantTable.MapStatusCode(1));
-			flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+			allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
 			versionMinor = communicationData.Data[ConstantTable.MapStatusCode(2)];
 		}
 		// The family, sub-family and name offsets and lengths come from the database for this
@@ -322,41 +322,41 @@ internal static class DaliNodeReader
 		if (parameterValues != null)
 		{
 			communicationData = comm.Read(address, identificationMemorybank, Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
-			flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+			allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
 			familyType = communicationData.Data[ConstantTable.MapStatusCode(2)];
 		}
 		else
 		{
 			// A missing parameter definition marks the whole identification as failed, but the
 			// remaining fields are still read.
-			flag = ConstantTable.MapStatusCode(2) != 0;
+			allReadsSucceeded = ConstantTable.MapStatusCode(2) != 0;
 		}
 		int subFamilyType = ConstantTable.MapStatusCode(2);
 		parameterValues = memoryBanksDatabaseHandler.GetParameterValues(identificationMemorybank, memoryBankType, memoryBankVersion, ResourceStringTable.GetString(21251));
 		if (parameterValues != null)
 		{
 			communicationData = comm.Read(address, identificationMemorybank, Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
-			flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+			allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
 			subFamilyType = communicationData.Data[ConstantTable.MapStatusCode(2)];
 		}
 		else
 		{
-			flag = ConstantTable.MapStatusCode(2) != 0;
+			allReadsSucceeded = ConstantTable.MapStatusCode(2) != 0;
 		}
 		string name = string.Empty;
 		parameterValues = memoryBanksDatabaseHandler.GetParameterValues(identificationMemorybank, memoryBankType, memoryBankVersion, ResourceStringTable.GetString(21277));
 		if (parameterValues != null)
 		{
 			communicationData = comm.Read(address, identificationMemorybank, Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
-			flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+			allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
 			name = Encoding.Default.GetString(communicationData.Data).TrimEnd(new char[ConstantTable.MapStatusCode(1)]);
 		}
 		else
 		{
-			flag = ConstantTable.MapStatusCode(2) != 0;
+			allReadsSucceeded = ConstantTable.MapStatusCode(2) != 0;
 		}
 		bool supportsSubMemoryBanks = ConstantTable.MapStatusCode(2) != 0;
-		// Sub memory bank support defaults to false. If this first read fails, the flag is left
+		// Sub memory bank support defaults to false. If this first read fails, allReadsSucceeded is left
 		// untouched and the support stays false.
 		communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(90), (byte)ConstantTable.MapStatusCode(2), (byte)ConstantTable.MapStatusCode(4));
 		if (communicationData.Result == DaliCommunicationModule.CommunicationResult.OK)
@@ -367,7 +367,7 @@ internal static class DaliNodeReader
 			if (parameterValues != null)
 			{
 				communicationData = comm.Read(address, (ushort)ConstantTable.MapStatusCode(90), Convert.ToByte(parameterValues.Offset), Convert.ToByte(parameterValues.BytesToRead));
-				flag &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
+				allReadsSucceeded &= (int)communicationData.Result == ConstantTable.MapStatusCode(2);
 				supportsSubMemoryBanks = communicationData.Data[ConstantTable.MapStatusCode(2)] == ConstantTable.MapStatusCode(1);
 			}
 		}
@@ -376,13 +376,13 @@ internal static class DaliNodeReader
         node.SupportsSubMemoryBanks = supportsSubMemoryBanks;
 		((NetworkLayout.DaliNodeInfo)node.NodeInfo).FamilyType = familyType;
 		((NetworkLayout.DaliNodeInfo)node.NodeInfo).SubFamilyType = subFamilyType;
-		return flag;
+		return allReadsSucceeded;
 	}
 
 	private static void DetermineDeviceType(NetworkLayout.DeviceNode node, DaliCommunicationModule.IDaliCommunicationModule comm, DatabaseHandler.IMemoryBanksDatabaseHandler memoryBanksDatabaseHandler)
 	{
-		byte b = ((NetworkLayout.DaliAddress)node.Address).Address;
-		DaliCommunicationModule.CommunicationData communicationData = comm.CommandSend(b, ConstantTable.MapStatusCode(91), (byte)ConstantTable.MapStatusCode(2));
+		byte address = ((NetworkLayout.DaliAddress)node.Address).Address;
+		DaliCommunicationModule.CommunicationData communicationData = comm.CommandSend(address, ConstantTable.MapStatusCode(91), (byte)ConstantTable.MapStatusCode(2));
 		// Every branch appends exactly one entry to node.DeviceType and never clears the list.
 		// Calling this twice would add a second entry.
 		if ((int)communicationData.Result == ConstantTable.MapStatusCode(3))
@@ -393,7 +393,7 @@ internal static class DaliNodeReader
 		}
 		if ((int)communicationData.Result == ConstantTable.MapStatusCode(11))
 		{
-			node.DeviceType.Add(QueryDeviceTypeByMemoryBank(b, comm));
+			node.DeviceType.Add(QueryDeviceTypeByMemoryBank(address, comm));
 			return;
 		}
 		// A reply that is not exactly the expected length is treated as unknown rather than
@@ -410,7 +410,7 @@ internal static class DaliNodeReader
 			// instead.
 			if (deviceTypeCode == 0)
 			{
-				node.DeviceType.Add(ReadDeviceTypeFromMemoryBanks(b, comm, memoryBanksDatabaseHandler));
+				node.DeviceType.Add(ReadDeviceTypeFromMemoryBanks(address, comm, memoryBanksDatabaseHandler));
 				return;
 			}
 			if (deviceTypeCode == ConstantTable.MapStatusCode(3))
@@ -444,7 +444,7 @@ internal static class DaliNodeReader
 			}
 			if (deviceTypeCode == ConstantTable.MapStatusCode(16))
 			{
-				node.DeviceType.Add(QueryExtendedDeviceType(b, comm));
+				node.DeviceType.Add(QueryExtendedDeviceType(address, comm));
 				return;
 			}
 			break;

@@ -90,9 +90,9 @@ namespace FileHandler
             {
                 foreach (var line in completeStructure)
                 {
-                    var tmp = line.Select(x => x.Replace(';', '_')).ToList();
-                    var secondTMP = string.Join(";", tmp);
-                    outputFile.WriteLine(secondTMP);
+                    var escapedFields = line.Select(x => x.Replace(';', '_')).ToList();
+                    var csvLine = string.Join(";", escapedFields);
+                    outputFile.WriteLine(csvLine);
                 }
             }
         }

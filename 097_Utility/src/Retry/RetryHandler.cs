@@ -32,14 +32,13 @@ namespace Utility.Retry
 
         public void Execute()
         {
-            _operations.ForEach(fe =>
+            _operations.ForEach(operation =>
             {
-                _currentOperation = fe;
-                var op = fe;
+                _currentOperation = operation;
                 // With maxRetry = 1, a method that keeps failing runs twice, once at first and
                 // once as the retry.
                 var retryCount = 0;
-                var sync = op.Sync;
+                var sync = operation.Sync;
 
                 bool retry;
                 do
@@ -48,13 +47,13 @@ namespace Utility.Retry
                     sync.Reset();
 
                     // execute the method
-                    ((dynamic)op.Method).DynamicInvoke(op.Params);
+                    ((dynamic)operation.Method).DynamicInvoke(operation.Params);
 
                     // wait until the event is manually set
-                    op.Sync.Wait(0);
+                    operation.Sync.Wait(0);
 
                     // make sure we run the loop a few times, not infinitely
-                    retry = op.Sync.Retry() && retryCount++ < _maxRetryCount;
+                    retry = operation.Sync.Retry() && retryCount++ < _maxRetryCount;
                 } while (retry);
             });
 

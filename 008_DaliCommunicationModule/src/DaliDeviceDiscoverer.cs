@@ -463,7 +463,7 @@ internal class DaliDeviceDiscoverer
         // DTR0 is loaded with 255 first so that SET_SHORT_ADDRESS then stores "no short address"
         // in the addressed devices; the two commands must stay in this order.
         var result = handler.WriteCommand(shortAddressToReset, new Dali_DTR0(),
-            BROADCAST_ADDRESS);
+            NO_SHORT_ADDRESS);
         // The second command is sent even when loading DTR0 failed; a failure of either one gives
         // GenericError.
         var setResult = handler.WriteCommand(shortAddressToReset,

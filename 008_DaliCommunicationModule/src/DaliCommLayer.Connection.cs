@@ -27,8 +27,8 @@ internal sealed partial class DaliCommLayer : ICommunicationInterface, ISniffer,
         var deviceAddresses = new List<string>();
         // Holds addresses "0".."63" and then "R0".."R63", 128 entries in all, always in this
         // order.
-        deviceAddresses.AddRange(Enumerable.Range(0, 64).Select(a => a.ToString()).ToList());
-        deviceAddresses.AddRange(Enumerable.Range(0, 64).Select(a => "R" + a.ToString()).ToList());
+        deviceAddresses.AddRange(Enumerable.Range(0, MAX_CHANNELS).Select(a => a.ToString()).ToList());
+        deviceAddresses.AddRange(Enumerable.Range(0, MAX_CHANNELS).Select(a => "R" + a.ToString()).ToList());
         return deviceAddresses;
     }
 

@@ -51,7 +51,7 @@ internal class DaliDeviceDiscoverer
         var resetResult        = SearchPhysicalLightSource(BROADCAST_ADDRESS);
         // Both commands are sent before either result is checked, so the short addresses are
         // cleared even when the reset failed.
-        var shortAddressResult = SetShortAddress(BROADCAST_ADDRESS);
+        var shortAddressResult = ClearShortAddress(BROADCAST_ADDRESS);
         if (resetResult != DaliResults.Ok)
         {
             return false;
@@ -165,11 +165,11 @@ internal class DaliDeviceDiscoverer
 
     public List<byte> ReassignShortAddresses(List<byte> shortAddresses)
     {
-        // The result of each SetShortAddress call is ignored; the rescan below shows what actually
+        // The result of each ClearShortAddress call is ignored; the rescan below shows what actually
         // took effect.
         foreach (var shortAddress in shortAddresses)
         {
-            SetShortAddress(shortAddress);
+            ClearShortAddress(shortAddress);
         }
 
         return DiscoverAllShortAddresses();
@@ -319,7 +319,7 @@ internal class DaliDeviceDiscoverer
         {
             // In single-device mode all short addresses are cleared first; if that fails nothing
             // is commissioned and an empty list is returned.
-            if (SetShortAddress(BROADCAST_ADDRESS) != DaliResults.Ok)
+            if (ClearShortAddress(BROADCAST_ADDRESS) != DaliResults.Ok)
             {
                 handler.CommissioningProgressed -= OnShortAddressSet;
                 return new List<byte>();
@@ -457,7 +457,7 @@ internal class DaliDeviceDiscoverer
         DeviceDiscovered?.Invoke(this, new DiscoverEventArgs("Devices found", numberOfDevicesFound));
     }
 
-    private DaliResults SetShortAddress(byte shortAddressToReset)
+    private DaliResults ClearShortAddress(byte shortAddressToReset)
     {
         var handler = _daliIoHandlers.First(x => x.Usable);
         // DTR0 is loaded with 255 first so that SET_SHORT_ADDRESS then stores "no short address"

@@ -864,20 +864,20 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
                 }
 
                 //TwelveNumberedCode = MAC Address
-                if (UpdateProperty(out var result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_MACADDRESS))
+                if (ReadProperty(out var result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_MACADDRESS))
                     data.TwelveNumberedCode = result.Data;
 
                 //FirmwareRevision
-                if (UpdateProperty(out result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_FIRMWAREVERSION))
+                if (ReadProperty(out result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_FIRMWAREVERSION))
                     data.FirmwareRevision = (result.Data[0] << 8) | result.Data[1];
 
                 //UidType
-                if (UpdateProperty(out result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_UIDTYPE))
+                if (ReadProperty(out result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_UIDTYPE))
                     data.UidType = ConvertToUidType(result.Data[0]);
             }
 
             //DeviceIdentifier
-            data.DeviceIdentifier = UpdateDeviceIdentifier(data, node);
+            data.DeviceIdentifier = ReadDeviceIdentifier(data, node);
 
             data.PropertiesRead = true;
             RaiseNodePropertiesChangedEvent();
@@ -904,14 +904,14 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
                     minor = MB_CONTROLS_PRODUCT_IDENTIFICATION_INITIAL_MINOR_VERSION;
                 }
 
-                UpdateProperty(out var result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_PRODUCTCODE);
+                ReadProperty(out var result, node, MB_CONTROLS_PRODUCT_IDENTIFICATION, major, minor, NfcMessageStrings.FIELD_NAME_PRODUCTCODE);
 
                 //_12NC = ProductCode
                 data.TwelveNumberedCode = result.Data;
             }
 
             //DeviceIdentifier
-            data.DeviceIdentifier = UpdateDeviceIdentifier(data, node);
+            data.DeviceIdentifier = ReadDeviceIdentifier(data, node);
 
             data.PropertiesRead = true;
             RaiseNodePropertiesChangedEvent();
@@ -941,7 +941,7 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
         NodePropertiesChanged?.Invoke(this, new System.EventArgs());
     }
 
-    private string UpdateDeviceIdentifier(NfcNodeInfo deviceNode, NetworkNode node)
+    private string ReadDeviceIdentifier(NfcNodeInfo deviceNode, NetworkNode node)
     {
         switch (deviceNode.UidType)
         {
@@ -949,10 +949,10 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
                 return _adapter.GetTagUid();
 
             case UidType.ProductCode12NC:
-                return UpdateTwelveNumberedCode(node);
+                return ReadTwelveNumberedCode(node);
 
             case UidType.MacAddress:
-                return UpdateMacAddress(node);
+                return ReadMacAddress(node);
 
             default:
             case UidType.Informationless:
@@ -974,7 +974,7 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
         }
     }
 
-    private string UpdateTwelveNumberedCode(NetworkNode node)
+    private string ReadTwelveNumberedCode(NetworkNode node)
     {
         var result = _memoryManager.ReadMemoryBank(node, MemoryBankIds.PRO_INF_MEMBER_CODE, 0x02, 0x0A);
         if (result.Result == ResultValue.Successful)
@@ -987,7 +987,7 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
 
     private string Get12NcOrRandomIdIfFailed(NetworkNode node)
     {
-        var twelveNumberedCode = UpdateTwelveNumberedCode(node);
+        var twelveNumberedCode = ReadTwelveNumberedCode(node);
         if (twelveNumberedCode == null)
         {
             twelveNumberedCode = _adapter.GetTagUid();
@@ -996,7 +996,7 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
         return twelveNumberedCode;
     }
 
-    private string UpdateMacAddress(NetworkNode node)
+    private string ReadMacAddress(NetworkNode node)
     {
         var result = _memoryManager.GetMemoryBankVersions(node, MB_PRODUCT_IDENTIFICATION_MAC_ADDRESS, out var major, out var minor);
         if (result.Result != ResultValue.Successful)
@@ -1004,7 +1004,7 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
             return string.Empty;
         }
 
-        UpdateProperty(out result, node, MB_PRODUCT_IDENTIFICATION_MAC_ADDRESS, major, minor, NfcMessageStrings.FIELD_NAME_MACADDRESS_MULTIPLE);
+        ReadProperty(out result, node, MB_PRODUCT_IDENTIFICATION_MAC_ADDRESS, major, minor, NfcMessageStrings.FIELD_NAME_MACADDRESS_MULTIPLE);
 
         if (result.Result == ResultValue.Successful)
         {
@@ -1014,16 +1014,16 @@ internal class NfcCommLayer : ICommHandler, IDisposable, ICommInitialization, ID
     }
 
     /// <summary>
-    /// Updates a property of a node by reading it from its memory bank.
+    /// Reads a property of a node from its memory bank.
     /// </summary>
     /// <param name="result">The result of the property read</param>
     /// <param name="node">MCD node</param>
     /// <param name="memoryBank">The memory bank in which the property is located</param>
     /// <param name="majorVersion">The memory bank's major version</param>
     /// <param name="minorVersion">The memory bank's minor version</param>
-    /// <param name="propertyName">The name of the property to update</param>
+    /// <param name="propertyName">The name of the property to read</param>
     /// <returns>True if successful, false otherwise.</returns>
-    private bool UpdateProperty(out CommunicationResult result, NetworkNode node, ushort memoryBank, int majorVersion, int minorVersion, string propertyName)
+    private bool ReadProperty(out CommunicationResult result, NetworkNode node, ushort memoryBank, int majorVersion, int minorVersion, string propertyName)
     {
         var parameters = _memoryBanksDatabaseHandler.GetParameterValues(memoryBank, majorVersion, minorVersion,
             propertyName);

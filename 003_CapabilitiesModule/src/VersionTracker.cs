@@ -64,7 +64,7 @@ internal class LayoutMap
 
 /// <summary>
 /// Capability and property layouts per memory bank version. The layout tables and their version
-/// dispatch in this folder (MemoryBankReaders.cs, CapabilitiesModule_DeviceFlora.cs and the
+/// dispatch in this folder (MemoryBankReaders.cs, CapabilityAndFeatureFactories.cs and the
 /// *CapabilitySet/*PropertySet/*Profile tables) come from another version and rest on layout
 /// classes that exist nowhere; they are out of the build, so no bank version has a known
 /// layout here (null: the bank is left out of the layout).

@@ -187,11 +187,11 @@ namespace Utility
             for (var j = 0; j < table.Length; ++j)
             {
                 ushort current = 0;
-                var current1 = (ushort)(j << 8);
+                var shiftedByte = (ushort)(j << 8);
 
                 for (var k = 0; k < 8; ++k)
                 {
-                    var currentWithHighBitSet = ((current ^ current1) & 1 << 15) != 0;
+                    var currentWithHighBitSet = ((current ^ shiftedByte) & 1 << 15) != 0;
                     if (currentWithHighBitSet)
                     {
                         current = (ushort)((current << 1) ^ 0x1021);
@@ -200,7 +200,7 @@ namespace Utility
                     {
                         current <<= 1;
                     }
-                    current1 <<= 1;
+                    shiftedByte <<= 1;
                 }
 
                 table[j] = current;

@@ -84,14 +84,14 @@ namespace Utility
             while (index < hexString.Length)
             {
                 // GET
-                var temp1 = hexString.Substring(index, 2);
+                var hexPair = hexString.Substring(index, 2);
 
                 // Convert.ToByte's own FormatException is rethrown with the message from Strings
                 // so callers see one consistent error.
                 try
                 {
                     // ADD
-                    result[index / 2] = Convert.ToByte(temp1, 16);
+                    result[index / 2] = Convert.ToByte(hexPair, 16);
                 }
                 catch (FormatException)
                 {

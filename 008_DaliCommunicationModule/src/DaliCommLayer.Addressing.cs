@@ -22,13 +22,13 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 		networkNode.Name = ResourceStringTable.GetString(22727);
 		networkNode.Address = new DaliAddress((byte)ConstantTable.MapStatusCode(16));
 		node.AddNode(networkNode);
-		foreach (KeyValuePair<byte, bool> current in devices)
+		foreach (KeyValuePair<byte, bool> device in devices)
 		{
 			DeviceNode deviceNode = new DeviceNode((ProtocolType)ConstantTable.MapStatusCode(1));
-			deviceNode.Address = new DaliAddress(current.Key);
+			deviceNode.Address = new DaliAddress(device.Key);
 			deviceNode.Name = ResourceStringTable.GetString(22739);
 			deviceNode.NodeInfo = new DaliNodeInfo();
-			deviceNode.IsCommissioned = current.Value;
+			deviceNode.IsCommissioned = device.Value;
 			networkNode.AddNode(deviceNode);
 		}
 	}
@@ -45,14 +45,14 @@ internal sealed partial class DaliCommLayer : ICommissioning, ICommunicationInte
 			OnScanFinished();
 			return;
 		}
-		foreach (NetworkNode current in node.Nodes)
+		foreach (NetworkNode childNode in node.Nodes)
 		{
 			if (_cancellationToken.IsCancellationRequested)
 			{
 				OnScanFinished();
 				return;
 			}
-			DeviceNode deviceNode = current as DeviceNode;
+			DeviceNode deviceNode = childNode as DeviceNode;
 			if (deviceNode != null)
 			{
 				// Only DeviceNode children are read; other node kinds are skipped.

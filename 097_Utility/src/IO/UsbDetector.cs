@@ -98,19 +98,19 @@ namespace Utility.IO
             using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
                 comports = new List<string>();
-                foreach (ManagementBaseObject current in searcher.Get())
+                foreach (ManagementBaseObject entry in searcher.Get())
                 {
-                    var managementObject = (ManagementObject)current;
-                    string text = managementObject["Name"].ToString();
+                    var managementObject = (ManagementObject)entry;
+                    string name = managementObject["Name"].ToString();
                     // Only entries whose display name carries a "(COMn)" suffix add a port; others
                     // are skipped.
-                    if (text.Contains("(COM"))
+                    if (name.Contains("(COM"))
                     {
                         // Takes the text after the last "(", so "Radio (COM7)" becomes "COM7" once
                         // the ")" is removed.
-                        text = text.Substring(text.LastIndexOf("(COM", StringComparison.Ordinal) + 1);
-                        text = text.Replace(")", string.Empty);
-                        comports.Add(text);
+                        name = name.Substring(name.LastIndexOf("(COM", StringComparison.Ordinal) + 1);
+                        name = name.Replace(")", string.Empty);
+                        comports.Add(name);
                     }
                 }
             }

@@ -108,11 +108,11 @@ namespace Utility
                 throw new ArgumentException(cg.pw(6345));
 
             // Default result when the loop breaks on its first entry.
-            int res = cj.pz(1);
+            int arcPower = cj.pz(1);
             // The starting distance is the same cj.vx(21) used as the percentage scale; every
-            // first entry must lie within it, or the loop breaks at once and res stays at
+            // first entry must lie within it, or the loop breaks at once and arcPower stays at
             // cj.pz(1).
-            double val = cj.vx(21);
+            double closestOffset = cj.vx(21);
             // Walks the table in insertion order and stops at the first entry whose distance to
             // lightLevel grows, so the result is only the nearest level if the stored light levels
             // rise monotonically along that order; reordering or inserting out of sequence
@@ -122,12 +122,12 @@ namespace Utility
                 double offset = Math.Abs(lightLevel - pair.Value);
                 // Strict comparison means a tie keeps the later key, so when two entries are
                 // equally distant the loop moves on and picks the one further along the table.
-                if (offset > val) break;
-                res = pair.Key;
-                val = offset;
+                if (offset > closestOffset) break;
+                arcPower = pair.Key;
+                closestOffset = offset;
             }
 
-            return res;
+            return arcPower;
         }
 
         /// <summary>

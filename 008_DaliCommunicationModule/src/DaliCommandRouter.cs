@@ -23,21 +23,21 @@ internal class DaliCommandRouter : CommandSender
         DaliCommands cmd = (DaliCommands)cmdId;
         // An unrecognised command id yields null here and is reported as NoAnswer without reaching
         // any handler.
-        IDaliObject obj = DaliUtils.Convert(cmd);
+        IDaliObject daliObject = DaliUtils.Convert(cmd);
 
-        if (obj != null)
+        if (daliObject != null)
         {
             //If the command is a query, use query method with the 'QueryResultValue' property
-            if (obj.Query)
+            if (daliObject.Query)
             {
                 // Queries pass data by ref so the handler can overwrite it with the reply byte,
                 // which is then returned below.
-                daliResult = _comm.First(x => x.TwoLineSupport).SendCommand(shortAddress, obj, ref data);
+                daliResult = _comm.First(x => x.TwoLineSupport).SendCommand(shortAddress, daliObject, ref data);
             }
             else //Else use Send method
             {
                 // First throws InvalidOperationException when no handler has TwoLineSupport set.
-                daliResult = _comm.First(x => x.TwoLineSupport).WriteCommand(shortAddress, obj, data);
+                daliResult = _comm.First(x => x.TwoLineSupport).WriteCommand(shortAddress, daliObject, data);
             }
         }
         else

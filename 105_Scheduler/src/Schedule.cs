@@ -110,9 +110,9 @@ namespace Scheduler
 
         public void ParseMemoryBankDetails()
         {
-            foreach (ScheduleItem t in _items)
+            foreach (ScheduleItem item in _items)
             {
-                ParseCommandProperties(t);
+                ParseCommandProperties(item);
             }
         }
 
@@ -464,22 +464,22 @@ namespace Scheduler
         {
             var itemFound = ScheduleItems.Find(item);
             var itemFoundPrevious = itemFound.Previous ?? throw new ArgumentNullException(SchedulerResources.LocalizedText01);
-            var i = 0;
+            var depth = 0;
 
             while (itemFoundPrevious != null)
             {
                 if(itemFoundPrevious.Value is BeginForItem)
                 {
-                    if (i == 0)
+                    if (depth == 0)
                     {
                         break;
                     }
 
-                    i--;
+                    depth--;
                 }
                 else if(itemFoundPrevious.Value is EndForItem)
                 {
-                    i++;
+                    depth++;
                 }
 
                 itemFoundPrevious = itemFoundPrevious.Previous;
@@ -502,22 +502,22 @@ namespace Scheduler
         {
             var itemFound = ScheduleItems.Find(item);
             var itemNextFind = itemFound.Next ?? throw new ArgumentNullException(SchedulerResources.LocalizedText05);
-            var i = 0;
+            var depth = 0;
 
             while (itemNextFind != null)
             {
                 if(itemNextFind.Value is BeginForItem)
                 {
-                    i++;
+                    depth++;
                 }
                 else if(itemNextFind.Value is EndForItem)
                 {
-                    if (i == 0)
+                    if (depth == 0)
                     {
                         break;
                     }
 
-                    i--;
+                    depth--;
                 }
 
                 itemNextFind = itemNextFind.Next;

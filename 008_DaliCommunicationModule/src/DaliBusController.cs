@@ -1050,18 +1050,18 @@ class DaliBusController : DaliIoHandler
             daliFrames = busterDali.FrameScope.GetObjects(id);
 
             // Get date format for all frames types
-            foreach (var t in daliFrames)
+            foreach (var frame in daliFrames)
             {
                 var sniffingArgs = new SniffingEventArgs();
                 // Frame bytes are shown as one hex string. Two bytes 0x01 and 0xA0 give "0x01A0",
                 // and a frame with no bytes gives "0xNA".
                 var bufferData = new StringBuilder("0x");
 
-                if (t.NumberOfBytes != 0)
+                if (frame.NumberOfBytes != 0)
                 {
-                    for (var b = 0; b < t.NumberOfBytes; b++)
+                    for (var b = 0; b < frame.NumberOfBytes; b++)
                     {
-                        bufferData.Append(t.Data[b].ToString("X2"));
+                        bufferData.Append(frame.Data[b].ToString("X2"));
                     }
                 }
                 else
@@ -1071,15 +1071,15 @@ class DaliBusController : DaliIoHandler
 
                 sniffingArgs.Data = bufferData.ToString();
 
-                sniffingArgs.TimeStamp = t.Time.ToString("HH:mm:ss.fff");
+                sniffingArgs.TimeStamp = frame.Time.ToString("HH:mm:ss.fff");
 
-                sniffingArgs.ErrorCode = t.ErrorCode;
+                sniffingArgs.ErrorCode = frame.ErrorCode;
 
-                sniffingArgs.ErrorMessage = Enum.GetName(typeof (FrameErrors), t.ErrorCode);
+                sniffingArgs.ErrorMessage = Enum.GetName(typeof (FrameErrors), frame.ErrorCode);
 
                 // Error frames take priority over the answer check, and all command fields are
                 // marked NA.
-                if (t.ErrorCode != 0)
+                if (frame.ErrorCode != 0)
                 {
                     sniffingArgs.IsAnswer = ANSWER_ERROR;
                     sniffingArgs.CommandName = "NA";
@@ -1087,10 +1087,10 @@ class DaliBusController : DaliIoHandler
                     sniffingArgs.CommandType = "NA";
                     sniffingArgs.CommandAddress = "NA";
                 }
-                else if (t.IsAnswer())
+                else if (frame.IsAnswer())
                 {
                     sniffingArgs.IsAnswer = ANSWER_READ;
-                    sniffingArgs.CommandName = t.Data0.ToString(CultureInfo.InvariantCulture);
+                    sniffingArgs.CommandName = frame.Data0.ToString(CultureInfo.InvariantCulture);
                     sniffingArgs.CommandType = "NA";
                     sniffingArgs.CommandId = "NA";
                     sniffingArgs.CommandAddress = "NA";
@@ -1100,14 +1100,14 @@ class DaliBusController : DaliIoHandler
                     sniffingArgs.IsAnswer = ANSWER_WRITE;
 
                     // With action, search for action
-                    var rowData = CreateCommand(t.Data0, t.Data1);
+                    var rowData = CreateCommand(frame.Data0, frame.Data1);
 
                     sniffingArgs.CommandName = rowData.Field<string>("Name");
                     var commandCode = rowData.Field<int>("Cmd");
 
                     if (commandCode == -1 || commandCode == ConstantTable.MapStatusCode(37))
                     {
-                        sniffingArgs.CommandName = sniffingArgs.CommandName + " (" + t.Data1.ToString(CultureInfo.InvariantCulture);
+                        sniffingArgs.CommandName = sniffingArgs.CommandName + " (" + frame.Data1.ToString(CultureInfo.InvariantCulture);
                         sniffingArgs.CommandId = "NA";
                     }
                     else
@@ -1130,7 +1130,7 @@ class DaliBusController : DaliIoHandler
 
                 // Frame times are reported relative to the previous frame. For example, a previous
                 // timestamp of 1000 and a current one of 1250 give "250".
-                var tempTimeStamp = t.Timestamp - _startTime;
+                var tempTimeStamp = frame.Timestamp - _startTime;
 
                 // While _startTime is 0, as it is for the first frame after StartSniffing, the
                 // reported time is "0" rather than the raw timestamp.
@@ -1139,7 +1139,7 @@ class DaliBusController : DaliIoHandler
 
                 // The stored value becomes the reference for the next frame. _startTime is static,
                 // so it is shared by all instances.
-                _startTime = t.Timestamp;
+                _startTime = frame.Timestamp;
             }
 
             // Short pause between polls

@@ -48,18 +48,18 @@ namespace DevLayer.Activity
             {
                 NodePropertiesProxy proxy = new NodePropertiesProxy(_activityContent.CommunicationManager);
 
-                foreach (IDevice d in devices)
+                foreach (IDevice device in devices)
                 {
-                    proxy.ReadNodeProperties(d.Node);
+                    proxy.ReadNodeProperties(device.Node);
                 }
             }
             else
             {
                 NodePropertiesProxy proxy = new NodePropertiesProxy(_activityContent.CommunicationManager);
 
-                foreach (IDevice d in devices)
+                foreach (IDevice device in devices)
                 {
-                    proxy.ReadNodePropertiesProductcode(d.Node);
+                    proxy.ReadNodePropertiesProductcode(device.Node);
                 }
             }
 

@@ -50,17 +50,17 @@ namespace NetworkLayout
 
         public override string GetDisplayableHardwareVersion()
         {
-            string rtn = Strings.LocalizedTextPb;
+            string hardwareVersion = Strings.LocalizedTextPb;
 
             // Both parts are required. If either is missing, the placeholder text is shown instead
             // of a half-formed version.
             if ((HardwareVersionMajor != null)
                 && (HardwareVersionMinor != null))
             {
-                rtn = HardwareVersionMajor + "." + HardwareVersionMinor;
+                hardwareVersion = HardwareVersionMajor + "." + HardwareVersionMinor;
             }
 
-            return rtn;
+            return hardwareVersion;
         }
 
         private string GetDisplayableSupportedDaliVersion()

@@ -27,15 +27,15 @@ internal class ActivityLog
 	{
 		get
 		{
-			List<string> list = new List<string>();
+			List<string> trace = new List<string>();
 			// Returns a fresh copy each call, so callers cannot alter the queue; when clipped, a
 			// marker line precedes the surviving entries.
 			if (_clipped)
 			{
-				list.Add(Strings.LookupText03);
+				trace.Add(Strings.LookupText03);
 			}
-			list.AddRange(_activityTrace);
-			return list;
+			trace.AddRange(_activityTrace);
+			return trace;
 		}
 	}
 

@@ -831,7 +831,7 @@ class DaliBusController : DaliIoHandler
     /// <returns>Returns an empty list on failure, otherwise returns list of configured gears short address.</returns>
     public List<byte> RunCommissioning(bool keepShortAddress, bool automatic)
     {
-        var list = new DaliAddress[0];
+        var gearAddresses = new DaliAddress[0];
         var dali = new DaliFunctional(_dali);
         // A new DaliFunctional is created per call, so its progress handler does not accumulate
         // across runs.
@@ -841,7 +841,7 @@ class DaliBusController : DaliIoHandler
         {
             // Both flags are inverted for StartCommissioning. keepShortAddress=true means short
             // addresses are not cleared, and automatic=true means manual mode is off.
-            dali.StartCommissioning(!keepShortAddress, !automatic, true, ref list);
+            dali.StartCommissioning(!keepShortAddress, !automatic, true, ref gearAddresses);
         }
         catch (Exception)
         {
@@ -850,7 +850,7 @@ class DaliBusController : DaliIoHandler
             return new List<byte>();
         }
 
-        return list.Select(GetShortAddress).ToList();
+        return gearAddresses.Select(GetShortAddress).ToList();
     }
 
     /// <summary>
@@ -861,19 +861,19 @@ class DaliBusController : DaliIoHandler
     /// <returns>Returns list of configured gears short address.</returns>
     public List<byte> CommissionAddresses()
     {
-        DaliAddress[] list;
+        DaliAddress[] gearAddresses;
         try
         {
             // extraSafe is always on here, so found gears are read back and re-searched if
             // invalid.
-            DiscoverDaliGears(true, out list);
+            DiscoverDaliGears(true, out gearAddresses);
         }
         catch (Exception)
         {
             return new List<byte>();
         }
         
-        return list.Select(GetShortAddress).ToList();
+        return gearAddresses.Select(GetShortAddress).ToList();
     }
 
     /// <summary>

@@ -173,8 +173,8 @@ class LayoutLoader {
         {
             IEnumerable<KeyValuePair<MemoryBank, DeviceFeature>> source = from x in _layout.DeviceTypeProtocolBasedKeyStore where x.Key.Id == message.DC select x;
             // Single throws if the map has no bank, or several banks, with this Id.
-            DeviceFeature capabilities = (from x in source select (x.Value)).Single();
-            _capabilities.Add(capabilities);
+            DeviceFeature feature = (from x in source select (x.Value)).Single();
+            _capabilities.Add(feature);
         }
         ReadNextBank();
     }
@@ -191,9 +191,7 @@ class LayoutLoader {
     }
 
     private bool IsStopped() {
-        CancellationToken cancellationToken = StopToken;
-        
-        if (cancellationToken.IsCancellationRequested)
+        if (StopToken.IsCancellationRequested)
         {
             _keysToRead.Clear();
             _capabilities.Clear();

@@ -72,9 +72,9 @@ internal class CommInitializer
 		SetAccessLevelOrWriteMemoryBanks();
 	}
 
-	internal void ApplyAccessLevel(bool accessLevel)
+	internal void BeginFinalization(bool resetAccessLevel)
 	{
-		if (accessLevel && CapabilitiesModule.AccessControl.Levels.Any())
+		if (resetAccessLevel && CapabilitiesModule.AccessControl.Levels.Any())
 		{
 			CapabilitiesModule.AccessControl.AccessLevelSet += OnAccessLevelReset;
 			CapabilitiesModule.AccessControl.ResetAccessLevel(_node);

@@ -632,7 +632,7 @@ namespace DevLayer
         {
             // This is a one-shot subscription removed in CommunicationFinalizationDone.
             _commInit.CommunicationFinalizeDone += CommunicationFinalizationDone;
-            _commInit.ApplyAccessLevel(_deviceProperties.AccessLevelRequired);
+            _commInit.BeginFinalization(_deviceProperties.AccessLevelRequired);
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using WorkflowActivities.Storage;
 using WorkflowActivities;
 using WorkflowActivities.Enumerations;
 
-internal class ActivityTransitionModifier : WorkflowStateMachineFactory3
+internal class ActivityTransitionModifier : NfcWorkflowStateMachineFactory
 {
     protected override string CancelTargetId { get; } = nameof(ItemsDispensedActivity);
 

@@ -14,7 +14,7 @@ class SelectFileStateMachineFactory : IAbstractStateMachineFactory
     private const string PREPARE_SYSTEM = "PrepareSystem";
     private const string SELECT_FEATURE_FILE = "SelectFeatureFile";
     /// <summary>
-    /// Its value differs from the STOP id in WorkflowStateMachineFactory3; ids are only compared
+    /// Its value differs from the STOP id in NfcWorkflowStateMachineFactory; ids are only compared
     /// within one machine.
     /// </summary>
     private const string STOP = "STOP";

@@ -9,7 +9,7 @@ internal partial class WorkflowStateMachineFactory
     }
 }
 
-partial class WorkflowStateMachineFactory3
+partial class NfcWorkflowStateMachineFactory
 {
     /// <summary>The user is asked for the label's per-device fields (custom fields) while devices are programmed.</summary>
     protected static bool IsRestrictedUserInputDuringProgramming(WorkflowStorage workflowStorage)

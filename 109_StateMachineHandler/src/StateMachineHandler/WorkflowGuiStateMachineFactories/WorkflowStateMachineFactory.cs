@@ -29,7 +29,7 @@ namespace StateMachineHandler.WorkflowGuiStateMachineFactories
             switch (commType)
             {
                 case CommType.NotAvailable:
-                    _currentStateMachineFactory = new WorkflowStateMachineFactory2();
+                    _currentStateMachineFactory = new NoInterfaceStateMachineFactory();
                     return;
                 case CommType.Hid:
                     switch (deviceConfigurationMode)
@@ -47,10 +47,10 @@ namespace StateMachineHandler.WorkflowGuiStateMachineFactories
                     switch (deviceConfigurationMode)
                     {
                         case DeviceConfigurationMode.None:
-                            _currentStateMachineFactory = new WorkflowStateMachineFactory3();
+                            _currentStateMachineFactory = new NfcWorkflowStateMachineFactory();
                             return;
                         default:
-                            _currentStateMachineFactory = new WorkflowStateMachineFactory3();
+                            _currentStateMachineFactory = new NfcWorkflowStateMachineFactory();
                             return;
                     }
                 default:

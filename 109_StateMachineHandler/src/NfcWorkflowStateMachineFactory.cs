@@ -13,7 +13,7 @@ using WorkflowActivities.Generic;
 using WorkflowActivities.Storage;
 using WorkflowActivities.Workflow;
 
-partial class WorkflowStateMachineFactory3 : IAbstractStateMachineFactory
+partial class NfcWorkflowStateMachineFactory : IAbstractStateMachineFactory
 {
     protected const string PREPARE_SYSTEM = "PrepareSystem";
     protected const string OPEN_FILE = "OpenFile";

@@ -10,7 +10,7 @@ using WorkflowActivities.Storage;
 /// <summary>
 /// Two-state workflow: PrepareSystem always moves on to Stop, whether it succeeds or fails.
 /// </summary>
-class WorkflowStateMachineFactory2 : IAbstractStateMachineFactory
+class NoInterfaceStateMachineFactory : IAbstractStateMachineFactory
 {
     private const string PREPARE_SYSTEM = "PrepareSystem";
 

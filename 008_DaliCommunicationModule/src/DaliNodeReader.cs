@@ -76,7 +76,7 @@ internal static class DaliNodeReader
 						NodeDetailsLoader.LoadNodeDetails(node, comm);
 						break;
 					case 2:
-						DeviceInfoReader2.ProbeDevice(node, comm);
+						IndoorOutdoorDeviceInfoReader.ProbeDevice(node, comm);
 						break;
 					case 3:
 						DeviceInfoReader.ReadDeviceInfo(node, comm);

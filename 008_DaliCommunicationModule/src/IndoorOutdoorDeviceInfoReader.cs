@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DaliCommunicationModule;
 using NetworkLayout;
 
-internal static class DeviceInfoReader2
+internal static class IndoorOutdoorDeviceInfoReader
 {
     #region Offset of Read MB function
 

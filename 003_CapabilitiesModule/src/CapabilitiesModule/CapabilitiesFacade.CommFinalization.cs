@@ -5,13 +5,13 @@ namespace CapabilitiesModule
     public partial class CapabilitiesFacade
     {
         /// <summary>
-        /// End of the communication finalization started by AbortEvents: the run is reported done.
+        /// End of the communication finalization started by FinalizeCommunication: the run is reported done.
         /// </summary>
         private void OnCommFinalizationDone(object sender, StatusEventArgs eventArgs)
         {
             _commInitializationProxy.CommFinalizationDone -= OnCommFinalizationDone;
 
-            AbortMethods(false);
+            RaiseInitializationDone(false);
         }
     }
 }

@@ -95,7 +95,7 @@ namespace CapabilitiesModule
             // InitializationDone are always answered.
             if (_cancellationToken.IsCancellationRequested)
             {
-                AbortMethods(false);
+                RaiseInitializationDone(false);
                 return;
             }
 
@@ -129,10 +129,10 @@ namespace CapabilitiesModule
                     }
                 }
                 else
-                    AbortMethods(false);
+                    RaiseInitializationDone(false);
             }
             else
-                AbortMethods(false);
+                RaiseInitializationDone(false);
         }
 
         private void OnCommInitializationDone(object sender, StatusEventArgs eventArgs)
@@ -144,7 +144,7 @@ namespace CapabilitiesModule
 
             if (_cancellationToken.IsCancellationRequested)
             {
-                AbortMethods(false);
+                RaiseInitializationDone(false);
                 return;
             }
 
@@ -159,7 +159,7 @@ namespace CapabilitiesModule
 
             if (_cancellationToken.IsCancellationRequested)
             {
-                AbortMethods(false);
+                RaiseInitializationDone(false);
                 return;
             }
 
@@ -194,7 +194,7 @@ namespace CapabilitiesModule
 
             if (_cancellationToken.IsCancellationRequested)
             {
-                AbortMethods(false);
+                RaiseInitializationDone(false);
                 return;
             }
 
@@ -231,12 +231,12 @@ namespace CapabilitiesModule
         {
             _capabilitiesModule.CapabilitiesInitDone -= OnCapabilityInitDone;
 
-            // Cancellation at this point runs AbortEvents instead of AbortMethods. That way
+            // Cancellation at this point runs FinalizeCommunication instead of RaiseInitializationDone. That way
             // communication is still finalized, but the results are not stored and the access
             // level is not reset.
             if (_cancellationToken.IsCancellationRequested)
             {
-                AbortEvents();
+                FinalizeCommunication();
                 return;
             }
 
@@ -256,17 +256,17 @@ namespace CapabilitiesModule
                 AccessControl.ResetAccessLevel(_node);
             }
             else
-                AbortEvents();
+                FinalizeCommunication();
         }
 
         private void ResetAccessLevelDone(object sender, EventArgs eventArgs)
         {
             AccessControl.AccessLevelSet -= ResetAccessLevelDone;
 
-            AbortEvents();
+            FinalizeCommunication();
         }
 
-        private void AbortEvents()
+        private void FinalizeCommunication()
         {
             // The same InitializationRequired check that chose between setup and direct elevation
             // decides here whether communication needs finalizing. Without finalization the caller
@@ -278,10 +278,10 @@ namespace CapabilitiesModule
                 _commInitializationProxy.FinalizeCommunication(_node);
             }
             else
-                AbortMethods(false);
+                RaiseInitializationDone(false);
         }
 
-        private void AbortMethods(bool success)
+        private void RaiseInitializationDone(bool success)
         {
             // This is the only place InitializationDone is raised. Every path in the code shown
             // passes false, including normal completion, so success cannot be told from abort by

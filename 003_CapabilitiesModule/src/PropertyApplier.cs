@@ -21,7 +21,7 @@ internal static class PropertyApplier
     /// <param name="propertiesAsBytes">Properties retrieved from device</param>
     /// <param name="deviceProperties">Empty device properties</param>
     /// <param name="mode">Decides whether to only read the write protection properties or all of them</param>
-    internal static void ReadDeviceProperties(Dictionary<ConfigurationSetting, List<byte>> propertiesAsBytes, DeviceProperties deviceProperties, CapabilitiesMode mode = CapabilitiesMode.Default)
+    internal static void ApplyDeviceProperties(Dictionary<ConfigurationSetting, List<byte>> propertiesAsBytes, DeviceProperties deviceProperties, CapabilitiesMode mode = CapabilitiesMode.Default)
     {
         // The names of these two lists do not match their use below: the first receives the LPT
         // mask and the second the FCC/RED mask.

@@ -93,7 +93,7 @@ namespace CapabilitiesModule.CapabilitiesModules
          // properties to be updated yet.
          NotifyPropertiesRead();
 
-         PropertyApplier.ReadDeviceProperties(propertiesAndValues, _deviceProperties, _mode);
+         PropertyApplier.ApplyDeviceProperties(propertiesAndValues, _deviceProperties, _mode);
       }
 
       private void NotifyPropertiesRead()

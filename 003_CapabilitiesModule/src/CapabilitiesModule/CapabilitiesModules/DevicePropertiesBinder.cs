@@ -34,32 +34,32 @@ namespace CapabilitiesModule.CapabilitiesModules
          {
             // Lock-free subscribe: retries until no other thread swapped the delegate between the
             // read and the CompareExchange, so concurrent adds are never lost.
-            EventHandler<EventArgs> eventHandler = PropertiesRead;
+            EventHandler<EventArgs> current = PropertiesRead;
             EventHandler<EventArgs> prev;
             do
             {
-               prev = eventHandler;
+               prev = current;
                var next      = (EventHandler<EventArgs>)Delegate.Combine(prev, value);
-               eventHandler = System.Threading.Interlocked.CompareExchange(
+               current = System.Threading.Interlocked.CompareExchange(
                   ref PropertiesRead, next, prev);
             }
-            while (eventHandler != prev);
+            while (current != prev);
          }
 
          remove
          {
             // Same retry loop as add; removing a handler that was never added leaves the delegate
             // unchanged and the loop ends after one pass.
-            EventHandler<EventArgs> eventHandler = PropertiesRead;
+            EventHandler<EventArgs> current = PropertiesRead;
             EventHandler<EventArgs> prev;
             do
             {
-               prev = eventHandler;
+               prev = current;
                var next      = (EventHandler<EventArgs>)Delegate.Remove(prev, value);
-               eventHandler = System.Threading.Interlocked.CompareExchange(
+               current = System.Threading.Interlocked.CompareExchange(
                   ref PropertiesRead, next, prev);
             }
-            while (eventHandler != prev);
+            while (current != prev);
          }
       }
 
@@ -100,13 +100,13 @@ namespace CapabilitiesModule.CapabilitiesModules
       {
          // Copies the field first so a concurrent remove between the null check and the call
          // cannot cause a null invocation.
-         EventHandler<EventArgs> eventHandler = PropertiesRead;
-         if (eventHandler == null)
+         EventHandler<EventArgs> handler = PropertiesRead;
+         if (handler == null)
          {
             return;
          }
 
-         eventHandler(this, new EventArgs());
+         handler(this, new EventArgs());
       }
 
       private void UpdatePropertiesReaderCancellationToken()

@@ -31,7 +31,7 @@ internal class AccessLevelModule
         // If cancelled, the event is raised at once and no read is requested.
         if (CancelSignal.IsCancellationRequested)
         {
-            CheckNodeAccessLevel();
+            RaiseAccessLevelSet();
             return;
         }
 
@@ -45,11 +45,11 @@ internal class AccessLevelModule
         else
         {
             _deviceProperties.AccessLevelRequired = false;
-            CheckNodeAccessLevel();
+            RaiseAccessLevelSet();
         }
 
         if (CancelSignal.IsCancellationRequested)
-            CheckNodeAccessLevel();
+            RaiseAccessLevelSet();
     }
 
     private void CheckNodeAccessLevel(CommunicationMessage message)
@@ -58,7 +58,7 @@ internal class AccessLevelModule
 
         if (CancelSignal.IsCancellationRequested)
         {
-            CheckNodeAccessLevel();
+            RaiseAccessLevelSet();
             return;
         }
 
@@ -76,10 +76,10 @@ internal class AccessLevelModule
         if (_deviceProperties.AccessLevelRequired)
             AccessControl.AddDefaultKeys();
 
-        CheckNodeAccessLevel();
+        RaiseAccessLevelSet();
     }
 
-    private void CheckNodeAccessLevel()
+    private void RaiseAccessLevelSet()
     {
         AccessLevelSet?.Invoke(this, new EventArgs());
     }

@@ -86,7 +86,7 @@ internal class MemoryBankVersionsReader
 
 		if (!_keysToRead.Any())
 		{
-			MemoryBankVersionRead();
+			RaiseVersionsRead();
 			return;
 		}
 
@@ -214,17 +214,17 @@ internal class MemoryBankVersionsReader
 		DataContainerRead();
 	}
 
-	private void MemoryBankVersionRead()
+	private void RaiseVersionsRead()
 	{
 		// The local copy keeps an unsubscribe between the null check and the call from causing a
 		// null call.
-		var eh = VersionReailabilityKnown;
-		if (eh == null)
+		var handler = VersionReailabilityKnown;
+		if (handler == null)
 		{
 			return;
 		}
 
-		eh(this, new EventArgs());
+		handler(this, new EventArgs());
 	}
 
 	/// <summary>
@@ -239,7 +239,7 @@ internal class MemoryBankVersionsReader
 		}
 
 		_keysToRead.Clear();
-		MemoryBankVersionRead();
+		RaiseVersionsRead();
 		return true;
 	}
 }

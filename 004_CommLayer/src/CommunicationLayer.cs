@@ -90,7 +90,7 @@ namespace CommLayer
         {
             // Detaches this layer's handlers from the previous handler and receiver before
             // replacing them, so that old handlers no longer raise events here.
-            if (_commHandler != null) CommLayer_OnConnectionStatusChanged();
+            if (_commHandler != null) DetachFromCommHandler();
 
             ProtocolType = type;
             _commHandler = handler;
@@ -117,7 +117,7 @@ namespace CommLayer
             if (_commHandler == null) return;
             // Unsubscribes before the handler is disposed, so no connection, log or reply events
             // arrive during teardown. The handler reference is kept after Dispose.
-            CommLayer_OnConnectionStatusChanged();
+            DetachFromCommHandler();
             StopSniffing();
             _sender.Running = false;
             _receiver.Running = false;
@@ -373,7 +373,7 @@ namespace CommLayer
             SniffingDataEvent?.Invoke(this, e);
         }
 
-        private void CommLayer_OnConnectionStatusChanged()
+        private void DetachFromCommHandler()
         {
             if (_commHandler == null) return;
             _receiver.MessageReceived -= CommHandler_OnMessageReceived;

@@ -118,18 +118,18 @@ namespace CommLayer.InterfaceProxy
         {
             // Copy the delegate first so a subscriber leaving on another thread between the null
             // check and the call cannot cause a NullReferenceException.
-            EventHandler<ResultEventArgs> wasBroadAddrRstSuccess = AllAddressesReset;
-            wasBroadAddrRstSuccess?.Invoke(this, new ResultEventArgs(result, null, null));
+            EventHandler<ResultEventArgs> handler = AllAddressesReset;
+            handler?.Invoke(this, new ResultEventArgs(result, null, null));
         }
         private void OnAddressReset(bool result)
         {
-            EventHandler<ResultEventArgs> wasAddrRstSucess = AddressReset;
-            wasAddrRstSucess?.Invoke(this, new ResultEventArgs(result, null, null));
+            EventHandler<ResultEventArgs> handler = AddressReset;
+            handler?.Invoke(this, new ResultEventArgs(result, null, null));
         }
         private void OnAddressSet(bool result)
         {
-            EventHandler<ResultEventArgs> wasAddrSetSucess = AddressSet;
-            wasAddrSetSucess?.Invoke(this, new ResultEventArgs(result, null, null));
+            EventHandler<ResultEventArgs> handler = AddressSet;
+            handler?.Invoke(this, new ResultEventArgs(result, null, null));
         }
         #endregion
         #endregion

@@ -75,11 +75,11 @@ namespace CommLayer
 
         private void OnMessageReceived(CommunicationMessage message)
         {
-            EventHandler<MessageReceivedEventArgs> args = MessageReceived;
-            if (args == null)
+            EventHandler<MessageReceivedEventArgs> handler = MessageReceived;
+            if (handler == null)
                 return;
 
-            args(this, new MessageReceivedEventArgs {Message = message});
+            handler(this, new MessageReceivedEventArgs {Message = message});
         }
     }
 }

@@ -781,13 +781,13 @@ internal abstract class MemoryBankBase : IDisposable
                 return new CommunicationResult(ResultValue.ValueOutOfRangeFailure, new byte[0x01]);
             case LOCKBYTE_ADDRESS:
                 // the lock byte is statically unlocked
-                var langibView = new byte[0x01];
-                langibView[0x00] = UNLOCKED_VALUE;
-                return new CommunicationResult(ResultValue.OK, langibView);
+                var lockByteData = new byte[0x01];
+                lockByteData[0x00] = UNLOCKED_VALUE;
+                return new CommunicationResult(ResultValue.OK, lockByteData);
             case MEMORYBANK_VERSION_ADDRESS:
-                var mobankData = new byte[0x01];
-                mobankData[0x00] = memoryBankToRead.Flags;
-                return new CommunicationResult(ResultValue.OK, mobankData);
+                var versionData = new byte[0x01];
+                versionData[0x00] = memoryBankToRead.Flags;
+                return new CommunicationResult(ResultValue.OK, versionData);
             // ReadBytes only calls this for addresses 0 to 3, so this branch is not reached from
             // there.
             default:
@@ -818,9 +818,9 @@ internal abstract class MemoryBankBase : IDisposable
                 return new CommunicationResult(ResultValue.OK, checksumBytes);
             case LOCKBYTE_ADDRESS:
                // the lock byte is statically unlocked
-                var langibView = new byte[0x01];
-                langibView[0x00] = UNLOCKED_VALUE;
-                return new CommunicationResult(ResultValue.OK, langibView);
+                var lockByteData = new byte[0x01];
+                lockByteData[0x00] = UNLOCKED_VALUE;
+                return new CommunicationResult(ResultValue.OK, lockByteData);
             // ReadBytes only calls this for addresses 0 to 2, so this branch is not reached from
             // there.
             default:

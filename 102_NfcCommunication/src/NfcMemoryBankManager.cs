@@ -565,23 +565,23 @@ internal class NfcMemoryBankManager : INfcMemoryManager, IDisposable
 
         try
         {
-            byte[] scaffold = ReadMemoryBankData(indirectionAddress, indirectionBytesToRead - MEMORYBANK_HEADER_OVERHEAD);
+            byte[] indirectedData = ReadMemoryBankData(indirectionAddress, indirectionBytesToRead - MEMORYBANK_HEADER_OVERHEAD);
             // The buffer is cut to the sector-1 header length before data is appended, so the
             // indirected data always starts at byte 128.
             buffer = buffer.Take(maxHeaderLengthSector1).ToArray();
-            buffer = buffer.Concat(scaffold).ToArray();
+            buffer = buffer.Concat(indirectedData).ToArray();
 
             var followedIndirections = new HashSet<int>();
             // The loop ends once the last entry of the newly read block is not an indirection.
-            while (ParseFirstSector(scaffold, headerMemorybankLength, out indirectionAddress, out indirectionBytesToRead)) // this is the case when mb header contains indirection
+            while (ParseFirstSector(indirectedData, headerMemorybankLength, out indirectionAddress, out indirectionBytesToRead)) // this is the case when mb header contains indirection
             {
                 if (indirectionBytesToRead < MEMORYBANK_HEADER_OVERHEAD || !followedIndirections.Add(indirectionAddress))
                 {
                     return Constants.False;
                 }
 
-                scaffold = ReadMemoryBankData(NumberSource.GetNumber(42), indirectionBytesToRead - MEMORYBANK_HEADER_OVERHEAD);
-                buffer = buffer.Concat(scaffold).ToArray();
+                indirectedData = ReadMemoryBankData(NumberSource.GetNumber(42), indirectionBytesToRead - MEMORYBANK_HEADER_OVERHEAD);
+                buffer = buffer.Concat(indirectedData).ToArray();
             }
 
             return Constants.True;

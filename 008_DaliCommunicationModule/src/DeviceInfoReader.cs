@@ -22,7 +22,7 @@ internal static class DeviceInfoReader
     public static void ReadDeviceInfo(DeviceNode node, IDaliCommunicationModule comm)
     {
         byte shortAddress = ((NetworkLayout.DaliAddress)node.Address).Address;
-        var comp = true;
+        var allReadsSucceeded = true;
         CommunicationData readResult;
         int deviceFamilyType = 0;
         int deviceFamilySubtype = 0;
@@ -32,20 +32,20 @@ internal static class DeviceInfoReader
         readResult = comm.Read(shortAddress, DALIMB0, DEVICE_FAMILY_TYPE_ADDRESS, 1);
         // Result 0 is compared directly here, while the version reads compare against
         // ReceiveSucces.
-        comp = comp && readResult.Result == 0;
+        allReadsSucceeded = allReadsSucceeded && readResult.Result == 0;
         // Data is read even on failure; a failed read yields a zero byte from the fallback buffer.
         deviceFamilyType = readResult.Data[0];
 
         readResult = comm.Read(shortAddress, DALIMB0, DEVICE_FAMILY_SUBTYPE_ADDRESS, 1);
-        comp = comp && readResult.Result == 0;
+        allReadsSucceeded = allReadsSucceeded && readResult.Result == 0;
         deviceFamilySubtype = readResult.Data[0];
 
         readResult = comm.Read(shortAddress, DALIMB0, VERSION_MAJOR_ADDRESS, 1);
-        comp = comp && readResult.Result == (int)DaliResults.ReceiveSucces;
+        allReadsSucceeded = allReadsSucceeded && readResult.Result == (int)DaliResults.ReceiveSucces;
         versionMajor = readResult.Data[0];
 
         readResult = comm.Read(shortAddress, DALIMB0, VERSION_MINOR_ADDRESS, 1);
-        comp = comp && readResult.Result == (int)DaliResults.ReceiveSucces;
+        allReadsSucceeded = allReadsSucceeded && readResult.Result == (int)DaliResults.ReceiveSucces;
         versionMinor = readResult.Data[0];
 
         ((DaliNodeInfo)node.NodeInfo).FamilyType = deviceFamilyType;
@@ -61,7 +61,7 @@ internal static class DeviceInfoReader
 
         // Any failed read overrides the name and marks the node as running, after the family
         // values have already been stored.
-        if (!comp)
+        if (!allReadsSucceeded)
         {
             node.Name = "Structure";
             node.State = NetworkState.Running;

@@ -125,7 +125,7 @@ namespace DevLayer.Activity
 			// The second filter indexes UnsupportedDevices by DisplayName, so it must stay after
 			// the ContainsKey filter. Where runs per element in order, so only listed names reach
 			// the lookup. Only the first match is reported before returning.
-			foreach (var device in physicalDevices.Where(UnsupportedDeviceIsDetected).Where(SupportedFirmwareIsDetected))
+			foreach (var device in physicalDevices.Where(UnsupportedDeviceIsDetected).Where(UnsupportedFirmwareIsDetected))
 			{
 				InvokeLoggableEvent(string.Format(Languages.Languages.GetEnglishResourceTextFromResource(Strings.IdentifyDevicesUnsupportedDeviceDetected), device.DisplayName, device.Version), LoggableEventArgs.Levels.Fatal);
 				InvokeStepEvent(IdentifyDeviceActivityStep.IdentifyDevices, ExitCode.UnsupportedDevice, ((int)DbCode.NegRow).ToString(), new object[] { device.DisplayName, device.Version });
@@ -334,13 +334,13 @@ namespace DevLayer.Activity
 			// The write device is a clone of the read device given a new node that keeps the read
 			// device's NodeInfo but carries the root node's address and type. The read device
 			// keeps its own node.
-			var rootNode = new DeviceNode(_rootNode.Type)
+			var writeNode = new DeviceNode(_rootNode.Type)
 			{
 				NodeInfo = readDevice.Node.NodeInfo,
 				Address = _rootNode.Address
 			};
 			IDevice writeDevice = (IDevice)readDevice.Clone();
-			writeDevice.SetDeviceNode(rootNode);
+			writeDevice.SetDeviceNode(writeNode);
 			_activityContent.WriteDevice = writeDevice;
 		}
 
@@ -349,7 +349,7 @@ namespace DevLayer.Activity
 			return _activityContent.UnsupportedDevices.ContainsKey(device.DisplayName);
 		}
 
-		private bool SupportedFirmwareIsDetected(IDevice device)
+		private bool UnsupportedFirmwareIsDetected(IDevice device)
 		{
 			return _activityContent.UnsupportedDevices[device.DisplayName] == device.Version;
 		}

@@ -63,7 +63,7 @@ namespace DevLayer.Activity
 
 			_findDevicesStrategy = DeviceSearchFactory.CreateActivity(_activityContent, _rootNode, _activityContent.CommunicationAddress);
 			_findDevicesStrategy.LogRaised += FindDevicesStrategy_LogMessageSent;
-			_findDevicesStrategy.FindDevicesCompleted += FindDevicesStrategy_Succeeded;
+			_findDevicesStrategy.FindDevicesCompleted += FindDevicesStrategy_Completed;
 			_findDevicesStrategy.Execute();
 		}
 
@@ -72,13 +72,13 @@ namespace DevLayer.Activity
 			InvokeLoggableEvent(e.Message, e.Level);
 		}
 
-		private void FindDevicesStrategy_Succeeded(object sender, ResultEventArgs e)
+		private void FindDevicesStrategy_Completed(object sender, ResultEventArgs e)
 		{
 			// Handlers are detached first because FindDevices builds a new strategy on every pass,
 			// including the rerun after CancelAndSave, and a stale subscription would keep the old
 			// strategy's events routed here.
 			_findDevicesStrategy.LogRaised -= FindDevicesStrategy_LogMessageSent;
-			_findDevicesStrategy.FindDevicesCompleted -= FindDevicesStrategy_Succeeded;
+			_findDevicesStrategy.FindDevicesCompleted -= FindDevicesStrategy_Completed;
 
 			if (e.Result)
 			{

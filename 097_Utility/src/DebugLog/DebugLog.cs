@@ -170,7 +170,7 @@ namespace Utility.DebugLog
             // matches anything.
             var setNodes = doc.SelectNodes("//Setting");
 
-            var list = new List<Message>();
+            var filters = new List<Message>();
 
             foreach (XmlNode node in setNodes)
             {
@@ -187,10 +187,10 @@ namespace Utility.DebugLog
                     NrOfBytes = node.SelectSingleNode("NrOfBytes")?.InnerText
                 };
 
-                list.Add(setting);
+                filters.Add(setting);
             }
 
-            return new Settings() { to = list.ToArray() };
+            return new Settings() { Filters = filters.ToArray() };
         }
 
         private Message CreateMessage(dynamic msg)
@@ -215,13 +215,13 @@ namespace Utility.DebugLog
 
         internal class Settings
         {
-            public Message[] to { get; set; }
+            public Message[] Filters { get; set; }
 
             public bool IsValid(Message m)
             {
                 // A message is logged when at least one Setting matches it. With no Setting
                 // elements, nothing is logged by this path.
-                return to.FirstOrDefault(x => x.IsMatch(m)) != null;
+                return Filters.FirstOrDefault(x => x.IsMatch(m)) != null;
             }
         }
 

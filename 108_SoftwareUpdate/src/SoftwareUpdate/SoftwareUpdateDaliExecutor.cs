@@ -99,7 +99,7 @@ namespace SoftwareUpdate
 				{
 					var length = (int)fs.Length;
 					_fileData = new byte[length];
-					var numBytesRead = fs.Read(_fileData, 0, length);
+					fs.Read(_fileData, 0, length);
 				}
 				CheckFileResults();
 				RetrieveUpdateFileDetails();

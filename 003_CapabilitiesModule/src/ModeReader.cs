@@ -97,10 +97,7 @@ internal class ModeReader
      /// </summary>
      private void DeviceModesReplyDataGetter(CommunicationMessage message)
      {
-         var publicReply = message.Result;
-         var success = StringResources.aas(5);
-
-         if ((int)publicReply == success)
+         if ((int)message.Result == StringResources.aas(5))
          {
              int modeNumber = message.Data[StringResources.aas(2)];
 
@@ -154,10 +151,7 @@ internal class ModeReader
 
      private void ModeAvailableReplyDataGetter(CommunicationMessage message)
      {
-         var publicReply = message.Result;
-         var success = StringResources.aas(5);
-
-         if ((int)publicReply == success)
+         if ((int)message.Result == StringResources.aas(5))
          {
              var mode = message.Data[StringResources.aas(2)];
              // A failed reply adds no flag but the chain still continues, so one failure leaves

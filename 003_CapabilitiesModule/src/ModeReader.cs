@@ -83,7 +83,7 @@ internal class ModeReader
              key = this._keysToRead.Dequeue();
 
              this._commManager.DataContainerRead(key.Node, key.DC, key.Addr, (byte)StringResources.aas(5),
-                 DeviceModesReplyDataGetter, null);
+                 OnModeRead, null);
          }
          else
          {
@@ -95,7 +95,7 @@ internal class ModeReader
      /// The mode list ends at the first failed reply or at the first mode value not above the
      /// aas(2) bound. Modes read up to that point are kept and the availability phase starts.
      /// </summary>
-     private void DeviceModesReplyDataGetter(CommunicationMessage message)
+     private void OnModeRead(CommunicationMessage message)
      {
          if ((int)message.Result == StringResources.aas(5))
          {
@@ -141,7 +141,7 @@ internal class ModeReader
              key = this._keysToRead.Dequeue();
 
              this._commManager.DataContainerRead(key.Node, key.DC, key.Addr, (byte)StringResources.aas(5),
-                 ModeAvailableReplyDataGetter, null);
+                 OnModeAvailabilityRead, null);
          }
          else
          {
@@ -149,7 +149,7 @@ internal class ModeReader
          }
      }
 
-     private void ModeAvailableReplyDataGetter(CommunicationMessage message)
+     private void OnModeAvailabilityRead(CommunicationMessage message)
      {
          if ((int)message.Result == StringResources.aas(5))
          {

@@ -108,9 +108,9 @@ internal class PropertiesReader
         }
 
         // Only one read is outstanding at a time. Each completion callback starts the next read.
-        GetNextProperty();
+        ReadNextProperty();
     }
-    private void GetNextProperty()
+    private void ReadNextProperty()
     {
         if (AbortOperation())
         {
@@ -134,7 +134,7 @@ internal class PropertiesReader
         // request. The self-call recurses once per skipped block.
         if (_nonRespondingMemoryBanks.Contains(message.DC))
         {
-            GetNextProperty();
+            ReadNextProperty();
             return;
         }
 
@@ -191,7 +191,7 @@ internal class PropertiesReader
             }
         }
 
-        GetNextProperty();
+        ReadNextProperty();
     }
     private void RaisePropertiesRead()
     {

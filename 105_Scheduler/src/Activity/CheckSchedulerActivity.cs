@@ -38,18 +38,18 @@ namespace Scheduler.Activity
                     // schedules are not checked.
                     if(CheckInfiniteLoop(typeSchedule.Value))
                     {
-                        // The overload taking the key/value pair records the exit code and
+                        // ReportInfiniteLoop records the exit code and
                         // message; the key decides whether the HFT or ETT step gets reported.
-                        CheckInfiniteLoop(typeSchedule);
-                        InvokeLoop(false);
+                        ReportInfiniteLoop(typeSchedule);
+                        FinishActivity(false);
                         return;
                     }
                 }
             }
-            InvokeLoop(true);
+            FinishActivity(true);
         }
 
-        private void CheckInfiniteLoop(KeyValuePair<ScheduleFileTypes, Schedule> typeSchedule)
+        private void ReportInfiniteLoop(KeyValuePair<ScheduleFileTypes, Schedule> typeSchedule)
         {
             // Every key other than Hft is reported as the ETT file step.
             var stepInfiniteLoop = typeSchedule.Key == ScheduleFileTypes.Hft
@@ -63,7 +63,7 @@ namespace Scheduler.Activity
         /// <summary>
         /// Ends the step either as done with a success purpose or as unsuccessful, never both.
         /// </summary>
-        private void InvokeLoop(bool success)
+        private void FinishActivity(bool success)
         {
             if(success)
             {

@@ -91,7 +91,7 @@ namespace Scheduler.Activity
             }
             // Reached after every executor has finished, and when Schedules is null; it unhooks
             // the handlers and reports success.
-            RunScheduler(true);
+            FinishActivity(true);
         }
 
         private void RunScheduler(ScheduleExecutor schedule)
@@ -115,7 +115,7 @@ namespace Scheduler.Activity
                 // A failure in one schedule unhooks every executor and finishes as unsuccessful,
                 // and the loop in RunActivity stops without waiting on the pulse.
                 _scheduleFailed = true;
-                RunScheduler(false);
+                FinishActivity(false);
             }
 
         }
@@ -198,7 +198,7 @@ namespace Scheduler.Activity
             }
         }
 
-        private void RunScheduler(bool success)
+        private void FinishActivity(bool success)
         {
             // Unhooks every executor, including ones never started, so that later events no longer
             // reach this activity.

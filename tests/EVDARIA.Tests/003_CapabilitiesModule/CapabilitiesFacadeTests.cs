@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using CapabilitiesModule;
 using CommLayer;
@@ -78,6 +80,24 @@ namespace EVDARIA.Tests.CapabilitiesModule
             cancelled.AbortLoadDevices();
             Assert.True(Initialize(cancelled));
             Assert.Null(cancelled.SubCapabilities);
+        }
+
+        [Fact]
+        public void PropertiesReadListenersSeeTheAppliedProperties()
+        {
+            // The internal binder as the facade builds it, here over bank versions with nothing to read.
+            var assembly = typeof(CapabilitiesFacade).Assembly;
+            var binderType = assembly.GetType("CapabilitiesModule.CapabilitiesModules.DevicePropertiesBinder");
+            var versions = Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(assembly.GetType("MemoryBank"), typeof(int)));
+            var binder = Activator.CreateInstance(binderType, BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { Led(), CommunicationManager.Instance, versions, CancellationToken.None, CapabilitiesMode.Full, null }, null);
+            var properties = new DeviceProperties { MinimumDimLevel = 5 };
+            int? seen = 5;
+            EventHandler<EventArgs> read = (s, e) => seen = properties.MinimumDimLevel;
+            binderType.GetEvent("PropertiesReadEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetAddMethod(true).Invoke(binder, new object[] { read });
+            binderType.GetMethod("BindDeviceProperties", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(binder, new object[] { properties });
+            // Nothing was read, so the applied value is null when the listener looks.
+            Assert.Null(seen);
         }
 
         [Fact]

@@ -89,11 +89,11 @@ namespace CapabilitiesModule.CapabilitiesModules
 
          Dictionary<ConfigurationSetting, List<byte>> propertiesAndValues = _propertiesReader.PropertiesAndValues;
 
-         // Listeners are told before values are applied, so a handler must not expect the device
-         // properties to be updated yet.
-         NotifyPropertiesRead();
-
          PropertyApplier.ApplyDeviceProperties(propertiesAndValues, _deviceProperties, _mode);
+
+         // Listeners are told after values are applied, so a handler sees the updated device
+         // properties.
+         NotifyPropertiesRead();
       }
 
       private void NotifyPropertiesRead()

@@ -104,9 +104,9 @@ internal static class IndoorOutdoorDeviceInfoReader
         daliData = comm.Read(shortAddress, INPUT_SELECTOR_MB, INPUT_SELECTOR_ADDRESS, 1);
         var inputSelect = daliData.Data[0];
 
-        // The full version joins major, minor and revision, e.g. major 3, minor 12, revision
-        // "A001" gives "3.12.A001"; this is the string matched in FriendlyName.
-        var fullVersion = $"{dataMajor}.{dataMinor}.{versionString}";
+        // The name is matched on major and minor only, e.g. major 3, minor 12 gives "3.12"; the
+        // revision is not part of it.
+        var fullVersion = $"{dataMajor}.{dataMinor}";
         node.Name = FriendlyName(familyType, subFamilyType, fullVersion, inputSelect);
 
         // The stored node version holds only major and minor, e.g. "3.12", without the revision.
@@ -211,9 +211,8 @@ internal static class IndoorOutdoorDeviceInfoReader
     }
 
     /// <summary>
-    /// Matches are exact string comparisons against the full version, so "3.12" matches only when
-    /// nothing follows the minor number; a version with a revision part falls to the final default
-    /// unless a resource string equals it.
+    /// Matches are exact string comparisons against major and minor, e.g. "3.12"; a version that no
+    /// branch names falls to the final default.
     /// </summary>
     private static string FriendlyName(string version, int inputSelect)
     {

@@ -167,6 +167,20 @@ namespace EVDARIA.Tests.DaliCommunicationModule
         }
 
         [Fact]
+        public void NamesAnIndoorDeviceOfFamily0SubFamily2ByItsVersion()
+        {
+            // Bank 0: family 0 (75), sub-family 2 (76), major 3 (77), minor 12 (10), revision "A001" (94..97).
+            var bank = string.Join(" ", Enumerable.Range(0, 98).Select(i => (i == 76 ? 2 : i == 77 ? 3 : i == 10 ? 12 : i >= 94 ? "A001"[i - 94] : 0).ToString("X2")));
+            var handler = Connected(xml => xml.Replace("<Device name=\"SimLED 75W DALI\"", "<Device name=\"SimLED 75W DALI\" shortAddress=\"1\"")
+                .Replace("1A 00 00 00 17 48 76 E8 02 02 01 00 00 00 00 00 00 00 03 01 00 04 04 FF 00 01 00", bank));
+            var node = Device(1);
+            var comm = handler.GetType().GetField("_comm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(handler);
+            handler.GetType().Assembly.GetType("IndoorOutdoorDeviceInfoReader").GetMethod("ProbeDevice").Invoke(null, new[] { node, comm });
+            Assert.Equal("DIS", node.Name);
+            Assert.Equal("3.12", node.Version);
+        }
+
+        [Fact]
         public void ReadingADeviceThatIsNotOnTheBusFails()
         {
             var handler = Connected();

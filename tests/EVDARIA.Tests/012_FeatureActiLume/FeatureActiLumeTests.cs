@@ -136,6 +136,17 @@ namespace EVDARIA.Tests.FeatureActiLume
         }
 
         [Fact]
+        public void WiredGeneralCloneKeepsValuesAndRanges()
+        {
+            IFeaturePlugin plugin = new FeatureActiLumeWiredGeneral();
+            var model = (ActiLumeWiredGeneralViewModelData)plugin.GetViewModel(1, fullFunctionality: new List<int> { 1, 2 });
+            model.IrChannel.Value = 3;
+            var clone = (ActiLumeWiredGeneralViewModelData)model.Clone();
+            Assert.Equal(3, clone.IrChannel.Value);
+            Assert.Equal(2, clone.Mode.Max);
+        }
+
+        [Fact]
         public void ModeValidatorRejectsProlongTimesFromElevenToNineteen()
         {
             IFeaturePlugin plugin = new FeatureActiLumeMode();

@@ -152,11 +152,11 @@ namespace FeatureActiLume.ViewModel
             ValidateModelDelegate = ActiLumeWiredGeneralValidator.ValidateWiredGeneralData;
             CorrectModelDelegate = ActiLumeWiredGeneralValidator.Validate;
 
-            // Runs only after AvailableModes and the delegates are set, so the base copy sees a
-            // fully prepared target.
-            base.Copy(model);
-
             InitializeParameterDictionary();
+
+            // Runs only after AvailableModes, the delegates and the dictionary are set, so the base
+            // copy sees a fully prepared target.
+            base.Copy(model);
         }
 
         #endregion

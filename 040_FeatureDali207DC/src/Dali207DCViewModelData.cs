@@ -96,18 +96,18 @@ namespace FeatureDali207DC
             this.FastFadeTime.Min = 0;
             this.FastFadeTime.Value = 0;
 
-            // The dimming curve is a two-way choice, 0 or 1, defaulting to 0.
-            this.DimmingCurve.Max = 1;
-            this.DimmingCurve.Min = 0;
-            this.DimmingCurve.Value = 0;
+            // The dimming curve is a two-way choice, 1 (linear) or 2 (logarithmic), defaulting to 1.
+            this.DimmingCurve.Max = 2;
+            this.DimmingCurve.Min = 1;
+            this.DimmingCurve.Value = 1;
 
             this.FastFadeTime2.Max = (byte)ConstantTable.lc(3);
             this.FastFadeTime2.Min = 0;
             this.FastFadeTime2.Value = 0;
 
-            this.DimmingCurve2.Max = 1;
-            this.DimmingCurve2.Min = 0;
-            this.DimmingCurve2.Value = 0;
+            this.DimmingCurve2.Max = 2;
+            this.DimmingCurve2.Min = 1;
+            this.DimmingCurve2.Value = 1;
 
             // Channel mode is 1 or 2 and defaults to 1; zero is outside the range.
             this.Channel1.Max = 2;

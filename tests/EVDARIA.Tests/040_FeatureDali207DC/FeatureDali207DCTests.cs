@@ -45,10 +45,12 @@ namespace EVDARIA.Tests.FeatureDali207DC
             model.FastFadeTime.Value = 6; // above the maximum (a hidden value, 3 here): clipped
             Assert.Equal(model.FastFadeTime.Max, model.FastFadeTime.Value);
             model.FastFadeTime.Value = 2;
+            Assert.Contains((int)model.DimmingCurve.Value, Dali207DCViewModelDefaults.DimmingCurveConfigurations.Keys);
+            model.DimmingCurve.Value = 2; // the logarithmic option
             model.Validate();
             var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
             var loaded = (Dali207DCViewModelData)((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(1))).SetFeatureData(data, true, true);
-            Assert.Equal(2, loaded.FastFadeTime.Value);
+            Assert.Equal(new byte[] { 2, 2 }, new[] { loaded.FastFadeTime.Value, loaded.DimmingCurve.Value });
         }
     }
 }

@@ -82,7 +82,7 @@ namespace FeatureDali207MC
             // Reads six bytes starting at offset 0x04 of the feature memory bank. The callback
             // receives them in order, so Data[0] comes from offset 0x04 and Data[5] from offset
             // 0x09.
-            ReadMemoryBank(FEATURE_MB, FIRST_ADDRESS, NUMBER_OF_BYTES, AddDataToViewModelDali207MCSettings, node);
+            ReadMemoryBank(FEATURE_MB, FIRST_ADDRESS, NUMBER_OF_BYTES, AddDataToViewModelChannels, node);
         }
 
         /// <summary>
@@ -92,9 +92,9 @@ namespace FeatureDali207MC
         protected override void ReadChannelValuesData(NetworkNode node)
         {
             // Reads the same six bytes as ReadValuesData, starting at offset 0x04.
-            // AddDataToViewModelChannels splits them differently, as a fade time and dimming curve
-            // pair per channel.
-            ReadMemoryBank(FEATURE_MB, FIRST_ADDRESS, NUMBER_OF_BYTES, AddDataToViewModelChannels, node);
+            // AddDataToViewModelDali207MCSettings splits them differently, as one settings byte
+            // per channel.
+            ReadMemoryBank(FEATURE_MB, FIRST_ADDRESS, NUMBER_OF_BYTES, AddDataToViewModelDali207MCSettings, node);
         }
 
         /// <summary>

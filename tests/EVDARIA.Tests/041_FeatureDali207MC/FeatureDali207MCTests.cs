@@ -1,4 +1,6 @@
+using EVDARIA.Tests.FeatureAlo;
 using FeatureGenerics.DataHandler;
+using FeatureGenerics.ViewModel;
 using FeatureDali207MC;
 using Xunit;
 
@@ -7,6 +9,7 @@ namespace EVDARIA.Tests.FeatureDali207MC
     /// <summary>
     /// Four channels (feature version 4, Dali207MCVersionEnum.ValueV2).
     /// </summary>
+    [Collection("CommunicationManager")]
     public class FeatureDali207MCTests
     {
         private static readonly global::FeatureDali207MC.FeatureDali207MC Plugin = new global::FeatureDali207MC.FeatureDali207MC();
@@ -32,6 +35,24 @@ namespace EVDARIA.Tests.FeatureDali207MC
             var loader = (IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(4));
             var loaded = (Dali207MCViewModelData)loader.SetFeatureData(data, true, true);
             Assert.Equal(model.DimmingCurve4.Max, loaded.DimmingCurve4.Value);
+        }
+
+        [Fact]
+        public void Version1ReadsTheFadeTimeAndCurveOfThreeChannels()
+        {
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0xC1\" sub=\"11\" data=\"0F 00 FF 00 02 03 04 02 05 03 00 00\" />"))
+            {
+                var model = (Dali207MCViewModel)Plugin.GetViewModel(3);
+                var handler = Plugin.GetDataHandler(model);
+                handler.Script = Plugin.GetScript("Dali207MCScriptV1", bus.Manager);
+                handler.ReadNode = bus.Node;
+                handler.TempModel = (FeatureViewModel)model.Clone();
+                var values = global::Utility.FeatureSet.Dali207MC.Values;
+                Assert.Equal("+" + values, Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
+                handler.HandleFeatureDataReceived(values);
+                var device = (Dali207MCViewModelData)handler.TempModel;
+                Assert.Equal(new byte[] { 2, 3, 4, 2, 5, 3 }, new[] { device.FastFadeTime.Value, device.DimmingCurve.Value, device.FastFadeTime2.Value, device.DimmingCurve2.Value, device.FastFadeTime3.Value, device.DimmingCurve3.Value });
+            }
         }
     }
 }

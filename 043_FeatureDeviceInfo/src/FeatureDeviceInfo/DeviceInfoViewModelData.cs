@@ -11,9 +11,9 @@ namespace FeatureDeviceInfo
             : base(featureId, readableName, featureVersion, featureIdExtension)
         {
             InitializeParameterDictionary();
-            ViewModelDefaults(featureVersion);
             ValidateModelDelegate = new ViewModelValidator.ValidateModel(FeatureViewModelValidator.ValidateViewModel);
             CorrectModelDelegate = new ViewModelValidator.CorrectModel(FeatureViewModelValidator.Validate);
+            ViewModelDefaults(featureVersion);
         }
 
         /// <summary>

@@ -73,6 +73,7 @@ namespace EVDARIA.Tests.FeatureDeviceInfo
         public void OnlyLettersAndDigitsPassTheValidator()
         {
             var model = (DeviceInfoViewModel)Plugin.GetViewModel(1);
+            Assert.False(model.OrderCode.IsValid); // the default order code is not all digits
             model.OrderCode.Value = "";
             model.DeviceModel.Value = "model";
             model.Validate();

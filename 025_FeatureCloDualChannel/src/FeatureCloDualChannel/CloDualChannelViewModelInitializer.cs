@@ -49,7 +49,7 @@ namespace FeatureCloDualChannel
                 scene.WorkingHours.Value = model.StepValue * multipleOfStepValue;
                 scene.DimLevel.Value = ConfigValues.ld(13);
                 model.ChannelOneSchedule.Parameters.Add(scene);
-                model.ChannelTwoSchedule.Parameters.Add(scene);
+                model.ChannelTwoSchedule.Parameters.Add((CLOScene)scene.Clone());
             }
         }
     }

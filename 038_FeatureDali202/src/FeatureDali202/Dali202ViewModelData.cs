@@ -130,12 +130,12 @@ namespace FeatureDali202
 
         /// <summary>
         /// Sets Max, then Min, then Value for each parameter. Every key used here must already
-        /// exist in Parameters, or the indexer throws. Max is 5 for all parameters except
-        /// DurationTestInterval, which uses 8.
+        /// exist in Parameters, or the indexer throws. Max follows the settings control's limits
+        /// where it has one; the prolong time and lamp times keep 5.
         /// </summary>
         private void InitializeFactoryParameterDictionary()
         {
-            ((Parameter<byte>)Parameters[FeatureSet.Dali202.EmergencyLevel]).Max = 5;
+            ((Parameter<byte>)Parameters[FeatureSet.Dali202.EmergencyLevel]).Max = 254;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.EmergencyLevel]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.EmergencyLevel]).Value = 6;
 
@@ -143,15 +143,15 @@ namespace FeatureDali202
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.ProlongTime]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.ProlongTime]).Value = 0;
 
-            ((Parameter<byte>)Parameters[FeatureSet.Dali202.FunctionTestInterval]).Max = 5;
+            ((Parameter<byte>)Parameters[FeatureSet.Dali202.FunctionTestInterval]).Max = 255;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.FunctionTestInterval]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.FunctionTestInterval]).Value = 7;
 
-            ((Parameter<byte>)Parameters[FeatureSet.Dali202.DurationTestInterval]).Max = 8;
+            ((Parameter<byte>)Parameters[FeatureSet.Dali202.DurationTestInterval]).Max = 97;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.DurationTestInterval]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.DurationTestInterval]).Value = 9;
 
-            ((Parameter<byte>)Parameters[FeatureSet.Dali202.TestExecutionTimeout]).Max = 5;
+            ((Parameter<byte>)Parameters[FeatureSet.Dali202.TestExecutionTimeout]).Max = 255;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.TestExecutionTimeout]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.TestExecutionTimeout]).Value = 7;
 

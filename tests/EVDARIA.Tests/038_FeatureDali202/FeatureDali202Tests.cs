@@ -44,6 +44,8 @@ namespace EVDARIA.Tests.FeatureDali202
         public void SavedSettingsLoadBack()
         {
             var model = (Dali202ViewModel)Plugin.GetViewModel(1);
+            model.Validate();
+            Assert.True(model.IsValid); // the factory defaults lie within their limits
             model.ProlongTime.Value = 3;
             model.Validate();
             var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);

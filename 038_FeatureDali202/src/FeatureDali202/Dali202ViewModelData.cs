@@ -131,7 +131,7 @@ namespace FeatureDali202
         /// <summary>
         /// Sets Max, then Min, then Value for each parameter. Every key used here must already
         /// exist in Parameters, or the indexer throws. Max follows the settings control's limits
-        /// where it has one; the prolong time and lamp times keep 5.
+        /// where it has one; the lamp times, which it only shows, keep 5.
         /// </summary>
         private void InitializeFactoryParameterDictionary()
         {
@@ -139,7 +139,7 @@ namespace FeatureDali202
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.EmergencyLevel]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.EmergencyLevel]).Value = 6;
 
-            ((Parameter<byte>)Parameters[FeatureSet.Dali202.ProlongTime]).Max = 5;
+            ((Parameter<byte>)Parameters[FeatureSet.Dali202.ProlongTime]).Max = 255;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.ProlongTime]).Min = 0;
             ((Parameter<byte>)Parameters[FeatureSet.Dali202.ProlongTime]).Value = 0;
 

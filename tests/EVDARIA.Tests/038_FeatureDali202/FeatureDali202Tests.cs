@@ -46,11 +46,11 @@ namespace EVDARIA.Tests.FeatureDali202
             var model = (Dali202ViewModel)Plugin.GetViewModel(1);
             model.Validate();
             Assert.True(model.IsValid); // the factory defaults lie within their limits
-            model.ProlongTime.Value = 3;
+            model.ProlongTime.Value = 30;
             model.Validate();
             var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
             var loaded = (Dali202ViewModelData)((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(1))).SetFeatureData(data, true, true);
-            Assert.Equal(3, loaded.ProlongTime.Value);
+            Assert.Equal(30, loaded.ProlongTime.Value);
         }
     }
 }

@@ -63,7 +63,7 @@ internal static class DtlUnlockValidator
         var value = model.IsValid;
 
         // Unlock command set while the lock status is not unlocked
-        if (value && model.UnlockCommandValue.Value == UNLOCK_COMMAND_ENABLED && model.LockStatusValue.Value != UNLOCK_COMMAND_ENABLED)
+        if (value && model.UnlockCommandValue.Value == UNLOCK_COMMAND_ENABLED && model.LockStatusValue.Value != LOCK_STATUS_MIN)
         {
             model.UnlockCommandValue.Status = FeatureGenerics.ViewModel.ParameterStatus.Warning;
             model.UnlockCommandValue.StatusMessage =   string.Format(Strings.ResourceText, Strings.UnlockCommandName);  

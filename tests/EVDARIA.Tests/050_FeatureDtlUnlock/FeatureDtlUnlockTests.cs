@@ -37,6 +37,29 @@ namespace EVDARIA.Tests.FeatureDtlUnlock
         }
 
         [Fact]
+        public void EnabledUnlockCommandWarnsOnlyWhileTheDeviceIsLocked()
+        {
+            foreach (var lockByte in new[] { "00", "01" })
+            {
+                using (var bus = new SimulatedDaliBus("<Bank number=\"0x87\" sub=\"0\" data=\"0F 00 FF 00 01 " + lockByte + " 00\" />"))
+                {
+                    var model = (DtlUnlockViewModelData)Plugin.GetViewModel(1);
+                    Plugin.InitializeViewModel(null, model);
+                    var handler = Plugin.GetDataHandler(model);
+                    handler.Script = Plugin.GetScript("DtlUnlock", bus.Manager);
+                    handler.ReadNode = bus.Node;
+                    handler.TempModel = (FeatureViewModel)model.Clone();
+
+                    Assert.StartsWith("+", Assert.Single(bus.Run(handler.Script, handler.ReadConfiguration, 1)));
+                    handler.HandleFeatureDataReceived(global::Utility.FeatureSet.DtlUnlock.Values);
+                    var device = (DtlUnlockViewModelData)handler.TempModel;
+                    device.ValidateAndCorrect();
+                    Assert.Equal(lockByte == "00", device.UnlockCommandValue.IsValid);
+                }
+            }
+        }
+
+        [Fact]
         public void OtherScriptIdGivesNoScript()
         {
             Assert.Null(Plugin.GetScript("DtlLock", null));

@@ -50,6 +50,7 @@ namespace FeatureDynadimmer
                 (DimLevel == other.DimLevel) &&
                 (Hour == other.Hour) &&
                 (Minute == other.Minute) &&
+                (Cct == other.Cct) &&
                 (SceneIndex == other.SceneIndex);
         }
 

@@ -19,5 +19,13 @@ namespace EVDARIA.Tests.FeatureDynadimmer
         {
             Assert.Null(Plugin.GetScript("AloScript", null));
         }
+
+        [Fact]
+        public void ScriptScenesThatDifferOnlyInColourTemperatureAreNotEqual()
+        {
+            var scene = new DynadimScriptScene(300, 50, 22, 30, 2700, 1);
+            Assert.True(scene.Equals(new DynadimScriptScene(300, 50, 22, 30, 2700, 1)));
+            Assert.False(scene.Equals(new DynadimScriptScene(300, 50, 22, 30, 4000, 1)));
+        }
     }
 }

@@ -163,14 +163,14 @@ abstract class DynadimmerDualChannelScript : FeatureScript
     /// </summary>
     public void ApplyMidnightLine(int midnightLine, NetworkNode node)
     {
-        int minRange = 0, maxRange = 0;
+        int minRange = -120, maxRange = 120;
         FeatureData[FeatureSet.DynadimmerDualChannel.MidnightLine].Rows.Clear();
         // Both bounds are inclusive. A value equal to minRange or maxRange is accepted.
         if (midnightLine < minRange || midnightLine > maxRange)
         {
             throw new ArgumentException(
                  string.Format(FeatureGenericStrings.Script_FeatureValueNotWithinRange,
-                     "midnightLine", "[0 - 0]"));
+                     "midnightLine", "[-120 - 120]"));
         }
 
         QueueAction(() => SetMidnightLine(midnightLine, node), FeatureSet.DynadimmerDualChannel.MidnightLine, ReadWriteStatus.Write, node);

@@ -21,43 +21,43 @@ class EnergyMeterReader : EnergyMeterScriptBase
 
     protected override void RequestMemoryBank(NetworkNode node)
     {
-        ReadMemoryBank(31, 
-            3,
-            17,
+        ReadMemoryBank(ENERGY_MB, 
+            START_ADDRESS,
+            LENGTH,
             ParseResponse, node);
     }
 
     protected override void ParseResponse(CommunicationMessage message)
     {
         sbyte exponent = (sbyte)EnergyDataConverter.ExtractRange(message.Data,
-            3,
-            1, 
-            3)[0];
+            SCALE_FACTOR_FOR_ENERGY_START_ADDRESS,
+            SCALE_FACTOR_LENGTH, 
+            START_ADDRESS)[0];
 
         EnergyValues.Add(new EnergyMeterValue
                    {
                        DisplayName = FeatureEnergyMeter.DiiA.Strings.ForwardEnergyName,
                        DisplayUnit = EnergyDataConverter.GetUnitText(exponent) + "Wh",
                        DisplayValue = EnergyDataConverter.ToUnsignedLong(
-                           EnergyDataConverter.ExtractRange(message.Data, 13,
-                           8,
-                            3)),
+                           EnergyDataConverter.ExtractRange(message.Data, ENERGY_START_ADDRESS,
+                           ENERGY_LENGTH,
+                            START_ADDRESS)),
                        DisplayNumberOfDecimalDigits = 0,
                        DisplayValueFactor = EnergyDataConverter.ToFactor(exponent)
                    });
 
         exponent = (sbyte)EnergyDataConverter.ExtractRange(message.Data,
-            26, 1, 
-            3)[0];
+            SCALE_FACTOR_FOR_POWER_START_ADDRESS, SCALE_FACTOR_LENGTH, 
+            START_ADDRESS)[0];
 
         EnergyValues.Add(new EnergyMeterValue
                    {
                        DisplayName = FeatureEnergyMeter.DiiA.Strings.ReverseEnergyName,
                        DisplayUnit = EnergyDataConverter.GetUnitText(exponent) + "Wh",
                        DisplayValue = EnergyDataConverter.ToUnsignedLong(
-                            EnergyDataConverter.ExtractRange(message.Data, 17,
-                            3,
-                            3)),
+                            EnergyDataConverter.ExtractRange(message.Data, POWER_START_ADDRESS,
+                            POWER_LENGTH,
+                            START_ADDRESS)),
                        DisplayNumberOfDecimalDigits = 0,
                        DisplayValueFactor = EnergyDataConverter.ToFactor(exponent)
                    });

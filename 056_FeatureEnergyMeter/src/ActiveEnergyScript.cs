@@ -99,7 +99,7 @@ class ActiveEnergyScript : EnergyMeterScriptBase
         EnergyValues.Add(new EnergyMeterValue
         {
             DisplayName = FeatureEnergyMeter.DiiA.Strings.ReactiveEnergyName,
-            DisplayUnit = EnergyDataConverter.GetUnitText(scalefactorForRQ3Range).ToString() + ENERGY_UNIT,
+            DisplayUnit = EnergyDataConverter.GetUnitText(scalefactorForRQ3Range).ToString() + POWER_UNIT,
             DisplayValue = EnergyDataConverter.ToUnsignedLong(
                EnergyDataConverter.ExtractRange(
                     responseData,

@@ -31,6 +31,8 @@ namespace EVDARIA.Tests.FeatureEnergyMeter
                 var values = model.GetValues();
                 Assert.Equal(0x010203UL, values[0].DisplayValue);
                 Assert.Equal(0x2AUL, values.Last().DisplayValue);
+                // Both fields have the same scale byte: the power shows in W (VA) where the energy shows in Wh (VAh).
+                Assert.Equal(values[0].DisplayUnit.TrimEnd('h'), values.Last().DisplayUnit);
             }
         }
     }

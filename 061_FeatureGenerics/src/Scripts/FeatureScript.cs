@@ -243,7 +243,7 @@ namespace FeatureGenerics.Scripts
             DataCollector.DataChangedHandler newDataChangedHandler = message =>
                                                                      {
                                                                          // The &= means one failed reply keeps the flag false
-                                                                         // until NextAction resets it.
+                                                                         // until its sub-queue's result has been reported.
                                                                          _readWriteResult &= (message.Result == Result.Success);
                                                                          // The caller's callback runs before the queue
                                                                          // advances, so it sees the data before the next
@@ -285,10 +285,6 @@ namespace FeatureGenerics.Scripts
         {
             lock (_actionQueue)
             {
-                // The success flag is reset for each action. The flag reported when a sub-queue
-                // empties therefore covers only the replies received since the last action
-                // started.
-                _readWriteResult = true;
                 if (_actionQueue.IsEmpty)
                 {
                     _currentAction = null;
@@ -350,9 +346,10 @@ namespace FeatureGenerics.Scripts
                     throw new InvalidOperationException();
             }
 
-            // This runs from the Dequeue that empties the sub-queue, before NextAction resets the
-            // flag, so it reports the result of that sub-queue's last action.
+            // This runs from the Dequeue that empties the sub-queue, so the flag covers every reply
+            // to that sub-queue's actions. It is reset here, before the next sub-queue starts.
             InvokeFeatureEvent(featureName, _readWriteResult, node, handler);
+            _readWriteResult = true;
         }
 
         private void InvokeFeatureEvent(string featureName, bool result, NetworkNode node,

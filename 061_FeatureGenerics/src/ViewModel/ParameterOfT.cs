@@ -216,9 +216,9 @@ namespace FeatureGenerics.ViewModel
         /// <returns>True if value is above other value</returns>
         private static bool IsGreaterThanWithMask<T0>(T0 value, T0 other, ulong maskValue, bool checkMaskMinus1) where T0 : IComparable
         {
-            // Convert.ToInt32 runs before the comparison, so a value outside the int range throws
-            // even when it is not above Max.
-            int intValue = Convert.ToInt32(value);
+            // Converted to decimal, which holds every integer type, so 64-bit and unsigned values
+            // beyond the int range compare with the mask as well.
+            decimal intValue = Convert.ToDecimal(value);
 
             if (value.CompareTo(other) <= 0)
             {
@@ -230,10 +230,10 @@ namespace FeatureGenerics.ViewModel
                 // A non-clipping parameter may exceed Max only when it equals the mask, or mask-1
                 // if enabled. With the default mask 0xFFFF, a Max of 100 accepts 65535 (and 65534
                 // with the flag) but rejects 200.
-                return intValue != (long)maskValue && intValue != (long)maskValue - 1;
+                return intValue != (decimal)maskValue && intValue != (decimal)maskValue - 1;
             }
 
-            return intValue != (long)maskValue;
+            return intValue != (decimal)maskValue;
         }
 
         /// <summary>

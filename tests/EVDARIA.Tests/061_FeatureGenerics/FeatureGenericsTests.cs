@@ -5,6 +5,7 @@ using CommLayer;
 using CommLayerInterface;
 using EVDARIA.Tests.FeatureAlo;
 using FeatureGenerics.Scripts;
+using FeatureGenerics.ViewModel;
 using NetworkLayout;
 using Xunit;
 
@@ -39,5 +40,20 @@ namespace EVDARIA.Tests
             }
         }
 
+        [Fact]
+        public void NonClippingWideParameterKeepsItsMaskSentinelAndRefusesOtherValuesAboveMax()
+        {
+            var parameter = new Parameter<uint>("Mask", "Mask", false, 0xFFFFFFFF) { Min = 0, Max = 100, Value = 0xFFFFFFFF };
+            parameter.Validate();
+            Assert.True(parameter.IsValid);
+            parameter.Clip();
+            Assert.Equal(0xFFFFFFFFu, parameter.Value);
+
+            parameter.Value = 0x80000000;
+            parameter.Validate();
+            Assert.False(parameter.IsValid);
+            parameter.Clip();
+            Assert.Equal(100u, parameter.Value);
+        }
     }
 }

@@ -28,7 +28,6 @@ class LevelBankWriter : CommFeatureBase
     protected override void WriteLevelEntries(int activeLevel, int inactiveLevel, int polarity, NetworkNode node)
     {
         byte[] data = new byte[12];
-        LockMemoryBank((ushort)Banks.InteractionFeatures, node);
 
         // Each level is split into two 7-bit bytes, LSB then MSB, so every byte stays below 0x80;
         // 300 becomes 0x2C and 0x02. Values above 16383 lose their high bits.
@@ -41,5 +40,6 @@ class LevelBankWriter : CommFeatureBase
         UnlockMemoryBank((ushort)Banks.InteractionFeatures, node);
 
         WriteMemoryBank((ushort)Banks.InteractionFeatures, (byte)MemoryPages.InteractionPage, data, node);
+        LockMemoryBank((ushort)Banks.InteractionFeatures, node);
     }
 }

@@ -75,14 +75,14 @@ namespace FeatureOwp
             // protection is recorded as enabled, this call writes nothing.
             if (!_bufferedEnabledData)
             {
-                WritePasswordValues(password, node, PWD_MB, PWD_ADDRESS);
-
                 if (allowEnabledWrite)
                 {
-                    // The enabled flag is written only after the new password, because that write
+                    // The enabled flag is written before the new password, because that write
                     // clears the password bank first.
                     WriteEnabledData(true, node);
                 }                
+
+                WritePasswordValues(password, node, PWD_MB, PWD_ADDRESS);
             }
         }
 

@@ -232,9 +232,18 @@ namespace FeatureMultiConfigMode
                 item = new FeatureItemData() { ItemName = FeatureSet.MultiConfigMode.ConfigurationMode, FeatureData = dataTable };
                 data.ItemData.Add(item.ItemName, item);
 
+                //2. Mode values, each under the name SetFeatureData reads it back with.
+                foreach (string mode in new[] { FeatureSet.MultiConfigMode.OneOf207, FeatureSet.MultiConfigMode.TwoOf207, FeatureSet.MultiConfigMode.ThreeOf207, FeatureSet.MultiConfigMode.FourOf207, FeatureSet.MultiConfigMode.OneOf209TC, FeatureSet.MultiConfigMode.TwoOf209TC, FeatureSet.MultiConfigMode.OneOf209RGBWAF, FeatureSet.MultiConfigMode.OneOf209RGBWAFPlusXY, FeatureSet.MultiConfigMode.OneOf207PlusOneOf209TC })
+                {
+                    dataTable = new DataTable(mode);
+                    dataTable.Columns.Add(mode, typeof(byte));
+                    dataTable.Rows.Add(((Parameter<byte>)Model.Parameters[mode]).Value);
+                    item = new FeatureItemData() { ItemName = mode, FeatureData = dataTable };
+                    data.ItemData.Add(item.ItemName, item);
+                }
+
                 // When any mode value equals 1, testValue stays cleared, so later device reads
-                // still refresh the mode values. Only ConfigurationMode is added
-                // to the saved data, so the nine mode values are never written to the file.
+                // still refresh the mode values.
                 if (this.Model.OneOf207.Value == 1
                     || this.Model.TwoOf207.Value == 1
                     || this.Model.ThreeOf207.Value == 1

@@ -138,13 +138,13 @@ namespace FeatureSelfContainedEmergency
             // This is a hard cast, so passing a model of another feature type throws
             // InvalidCastException after the base copy has already run.
             SelfContainedEmergencyViewModelData selfContainedEmergencyViewModelData = (SelfContainedEmergencyViewModelData)model;
-            // Change notification is raised after the base parameters are copied but before the
-            // three local properties are assigned. Handlers therefore still see the previous
-            // EnableManualSelection and battery-type flags.
-            InvokeViewModelChanged(false);
             EnableManualSelection = selfContainedEmergencyViewModelData.EnableManualSelection;
             BatteryTypeConfigurableProperty = selfContainedEmergencyViewModelData.BatteryTypeConfigurableProperty;
             BatteryTypeProperty = selfContainedEmergencyViewModelData.BatteryTypeProperty;
+            // Change notification is raised after the base parameters and the three local
+            // properties are copied, so handlers see the new EnableManualSelection and
+            // battery-type flags.
+            InvokeViewModelChanged(false);
         }
 
         public sealed override void InitializeParameterDictionary()  // 初始化

@@ -42,5 +42,20 @@ namespace EVDARIA.Tests.FeatureSelfContainedEmergency
             Assert.Equal(model.FunctionTestIntervalFixedMode, model.EmFunctionTestInterval.Value);
             Assert.Equal(model.DurationTestIntervalFixedMode, model.EmDurationTestInterval.Value);
         }
+
+        [Fact]
+        public void CopyingAModelShowsItsFlagsToTheChangeHandlers()
+        {
+            var model = (SelfContainedEmergencyViewModel)Plugin.GetViewModel(1);
+            var other = (SelfContainedEmergencyViewModel)Plugin.GetViewModel(1);
+            Plugin.InitializeViewModel(new DeviceProperties { SelfContainedEmergencyBatteryType = 2, SelfContainedEmergencyBatteryTypeConfigurable = true }, other);
+            other.EnableManualSelection = false;
+            var seen = new System.Collections.Generic.List<string>();
+            model.ViewModelReplaced += (s, e) => seen.Add(model.EnableManualSelection + "/" + model.BatteryTypeConfigurableProperty + "/" + model.BatteryTypeProperty);
+
+            model.Copy(other);
+            Assert.NotEmpty(seen);
+            Assert.All(seen, flags => Assert.Equal("False/True/2", flags));
+        }
     }
 }

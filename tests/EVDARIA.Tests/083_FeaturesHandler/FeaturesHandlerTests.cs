@@ -177,6 +177,35 @@ namespace EVDARIA.Tests.FeaturesHandler
         }
 
         [Fact]
+        public void TheDali207MCHandlerRereadsOnlyBeforeAPartialWriteOfTheMultiChannelFeature()
+        {
+            // No script is attached, so each started read or write reports its failure at once: enough to see which
+            // one the handler started.
+            var single = Build(FeatureSet.Dali207);
+            var multi = Build(FeatureSet.Dali207MC);
+            var reads = 0;
+            var writes = 0;
+            single.DataHandlerFacade.WriteDone += (s, e) => writes++;
+            multi.DataHandlerFacade.ReadDone += (s, e) => reads++;
+            multi.DataHandlerFacade.WriteDone += (s, e) => writes++;
+
+            // The single-channel feature without the multi-channel one is written directly.
+            var handler = new Dali207MCMasterFeatureHandler();
+            handler.AddFeatureInfo(single);
+            handler.SetDataHandlerFacadeEvents(single);
+            Assert.NotNull(Wait<MasterFeatureHandlerResultEventArgs>(h => handler.ActionDone += h, () => handler.HandleFeatureInfos(ReadWriteStatus.Writing, false, false)));
+            Assert.Equal(1, writes);
+
+            // A partial write of the multi-channel feature rereads it first.
+            var master = MasterFeatureHandlerFactory.CreateMasterFeatureHandler(new List<IFeatureInfo> { multi }, new List<IFeatureInfo> { multi });
+            master.SetDataHandlerFacadeEvents(multi);
+            ((global::FeatureDali207MC.Dali207MCViewModel)multi.ViewModel).IsPartialWrite = true;
+            Assert.NotNull(Wait<MasterFeatureHandlerResultEventArgs>(h => master.ActionDone += h, () => master.HandleFeatureInfos(ReadWriteStatus.Writing, false, false)));
+            Assert.Equal(1, reads);
+            Assert.Equal(1, writes);
+        }
+
+        [Fact]
         public void SavesAndOpensAFeatureFileAndRefusesOneThatIsNot()
         {
             var info = Build(FeatureSet.Alo);

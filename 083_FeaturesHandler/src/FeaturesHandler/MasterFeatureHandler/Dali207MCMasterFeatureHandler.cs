@@ -46,7 +46,7 @@ namespace FeaturesHandler.MasterFeatureHandler
             if (Status == CommLayerInterface.ReadWriteStatus.WritingAndVerifying || Status == CommLayerInterface.ReadWriteStatus.Recovering || Status == CommLayerInterface.ReadWriteStatus.Writing)
             {
                 //DALI207state is also updated DALI207MC. Only the information in the DALI207MC control should be taken into account.
-                if (current.FeatureSettings.FeatureId != Utility.FeatureSet.Dali207.FeatureId || FeatureInfos.Any(f => f.FeatureSettings.FeatureId == Utility.FeatureSet.Dali207.FeatureId) == false)
+                if (current.FeatureSettings.FeatureId != Utility.FeatureSet.Dali207MC.FeatureId || FeatureInfos.Any(f => f.FeatureSettings.FeatureId == Utility.FeatureSet.Dali207MC.FeatureId) == false)
                 {
                     HandleNextFeatureInfo(current);
                     return;
@@ -56,9 +56,9 @@ namespace FeaturesHandler.MasterFeatureHandler
 
                 if (vm.IsPartialWrite)
                 {
-                    // A partial write of the single-channel feature first rereads the
-                    // multi-channel settings. ReadDone is moved from CommunicationDone to the
-                    // local handler for that one read.
+                    // A partial write of the multi-channel feature first rereads its settings.
+                    // ReadDone is moved from CommunicationDone to the local handler for that one
+                    // read.
                     _dali207MCFeatureInfo = FeatureInfos.First(f => f.FeatureSettings.FeatureId == Utility.FeatureSet.Dali207MC.FeatureId);
                     _dali207MCFeatureInfo.DataHandlerFacade.ReadDone -= CommunicationDone;
                     _dali207MCFeatureInfo.DataHandlerFacade.ReadDone += Dali207MCReadDone;

@@ -53,7 +53,7 @@ class EnergyMeterReader : EnergyMeterScriptBase
         EnergyValues.Add(new EnergyMeterValue
                    {
                        DisplayName = FeatureEnergyMeter.DiiA.Strings.ReverseEnergyName,
-                       DisplayUnit = EnergyDataConverter.GetUnitText(exponent) + "W",
+                       DisplayUnit = EnergyDataConverter.GetUnitText(exponent) + POWER_UNIT,
                        DisplayValue = EnergyDataConverter.ToUnsignedLong(
                             EnergyDataConverter.ExtractRange(message.Data, POWER_START_ADDRESS,
                             POWER_LENGTH,

@@ -377,13 +377,12 @@ namespace Utility
         }
 
         /// <summary>
-        /// Maps a wired operating-mode code to a name: 2..9 are looked up, 10..114 all read as a
+        /// Maps a wired operating-mode code to a name: 2..38 are looked up, 39..114 all read as a
         /// 24-bit DALI command, and anything else throws ArgumentException.
         /// </summary>
         public string GetActiLumeWiredModeName(int mode)
         {
-            // Only slots 0..7 are reachable through the range checks below, so the entries at 16
-            // and above are never returned.
+            // Slots that are never assigned stay null, so codes that map to them return null.
             string[] modes = new string[37];
 
             modes[1] = "External control";
@@ -405,18 +404,18 @@ namespace Utility
                 throw new ArgumentException("Mode out of range");
             }
 
-            // Any code from 10 to 114 gives the same fixed text, without looking at the array.
+            // Any code from 39 to 114 gives the same fixed text, without looking at the array.
             if (mode > 114)
             {
                 throw new ArgumentException("Mode out of range");
             }
-            else if (mode >= 10)
+            else if (mode >= 39)
             {
                 return "24 bit DALI command";
             }
 
-            // Shifted by 2: code 3 gives "External control" and code 9 gives slot 7, which is
-            // unset and so null.
+            // Shifted by 2: code 3 gives "External control", code 9 gives slot 7, which is unset
+            // and so null, and code 38 gives slot 36, "SCM Battery support".
             return modes[mode - 2];
         }
 

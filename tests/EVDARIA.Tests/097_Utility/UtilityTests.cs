@@ -54,6 +54,14 @@ namespace EVDARIA.Tests.Utility
         }
 
         [Fact]
+        public void WiredModeCodesWithANameGetItAndHigherCodesReadAsDaliCommands()
+        {
+            Assert.Equal("Accelerated hold", FeatureSet.ActiLumeWiredMode.GetActiLumeWiredModeName(18));
+            Assert.Equal("SCM Battery support", FeatureSet.ActiLumeWiredMode.GetActiLumeWiredModeName(38));
+            Assert.Equal("24 bit DALI command", FeatureSet.ActiLumeWiredMode.GetActiLumeWiredModeName(39));
+        }
+
+        [Fact]
         public void NumbersInNamesSortByTheirValue()
         {
             Assert.True(new NaturalStringComparer().Compare("Scene 9", "Scene 10") < 0);

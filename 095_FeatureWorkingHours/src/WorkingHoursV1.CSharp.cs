@@ -51,10 +51,10 @@ class WorkingHoursSync : NetworkFeature
         var workingHoursLittleEndian = BitConverter.GetBytes(Convert.ToUInt32(workingHours));
 
         System.Array.Reverse(workingHoursLittleEndian);
-        // The bank is locked, written and unlocked in this order for each write.
-        LockMemoryBank(HmmLib.BankWorkingHoursV1, node);
-        WriteMemoryBank(HmmLib.BankWorkingHoursV1, HmmLib.BankWorkingHoursAddressV1, workingHoursLittleEndian, node);
+        // The bank is unlocked, written and locked again in this order for each write.
         UnlockMemoryBank(HmmLib.BankWorkingHoursV1, node);
+        WriteMemoryBank(HmmLib.BankWorkingHoursV1, HmmLib.BankWorkingHoursAddressV1, workingHoursLittleEndian, node);
+        LockMemoryBank(HmmLib.BankWorkingHoursV1, node);
     }
 
 

@@ -25,9 +25,9 @@ class EncodedWorkingMinutesSync : WorkingMinutesSync
     {
         var workingHoursLittleEndian = GetWorkingHoursForV34(workingHours);
 
-        LockMemoryBank(HmmLib.BankWorkingHoursV3, node);
-        WriteMemoryBank(HmmLib.BankWorkingHoursV3, HmmLib.BankWorkingHoursAddressV3, workingHoursLittleEndian, node);
         UnlockMemoryBank(HmmLib.BankWorkingHoursV3, node);
+        WriteMemoryBank(HmmLib.BankWorkingHoursV3, HmmLib.BankWorkingHoursAddressV3, workingHoursLittleEndian, node);
+        LockMemoryBank(HmmLib.BankWorkingHoursV3, node);
 
     }
 

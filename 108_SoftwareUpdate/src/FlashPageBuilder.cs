@@ -82,13 +82,14 @@ internal static class FlashPageBuilder
         foreach (var line in lines)
         {
             // A bad record anywhere ends the conversion with false. Valid non-data records, such as
-            // header or end-of-file records, are skipped.
-            if (!line.HasError && !line.IsDataRecord())
+            // header or end-of-file records, are skipped. ParseLine leaves HasError true only for a
+            // record that parsed and whose checksum is right.
+            if (line.HasError && !line.IsDataRecord())
             {
                 continue;
             }
 
-            if (!line.HasError && line.IsDataRecord())
+            if (line.HasError && line.IsDataRecord())
             {
                 // A record is skipped only when its address is below the start address. Its bytes
                 // are not split, so a record that begins below the start address is dropped as a

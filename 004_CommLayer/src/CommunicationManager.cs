@@ -131,7 +131,7 @@ namespace CommLayer
         }
 
         /// <summary>
-        /// Returns (type, port, interface). A valid saved port wins; otherwise a single connected
+        /// Returns (type, interface, port). A valid saved port wins; otherwise a single connected
         /// port or a single connected interface type is taken automatically. With nothing usable,
         /// port and interface stay empty and the type falls back to the saved type, or Dali without
         /// saved settings.

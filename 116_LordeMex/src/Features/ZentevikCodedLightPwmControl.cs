@@ -146,7 +146,7 @@ namespace LordeMex.Features
         }
 
         /// <summary>
-        /// A null table clears the grid, but SetRowHeader then finds no rows and throws.
+        /// A null table clears the grid.
         /// </summary>
         public void SetOffsetTable(DataTable value)
         {
@@ -240,9 +240,13 @@ namespace LordeMex.Features
         private void SetRowHeader()
         {
             zentevikOffsetDataGridView.RowHeadersVisible = true;
-            // Rows 0 to 4 are indexed directly, so the offset table must have at least five rows,
-            // or this throws ArgumentOutOfRangeException from both FillOffsetTable and every row
-            // paint.
+            // Rows 0 to 4 are indexed directly, so a table of fewer than five rows (or none, after a
+            // null table cleared the grid) gets no row labels.
+            if (zentevikOffsetDataGridView.Rows.Count < 5)
+            {
+                return;
+            }
+
             zentevikOffsetDataGridView.Rows[0].HeaderCell.Value = ZentevikCodedLightPwmControlStrings.OffsetFromMinusOneHeader;
             zentevikOffsetDataGridView.Rows[1].HeaderCell.Value = ZentevikCodedLightPwmControlStrings.OffsetFromMinusHHeader;
             zentevikOffsetDataGridView.Rows[2].HeaderCell.Value = ZentevikCodedLightPwmControlStrings.OffsetFromZeroHeader;

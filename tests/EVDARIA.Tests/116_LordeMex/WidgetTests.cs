@@ -496,6 +496,23 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void CodedLightPwmShowsAShortOffsetTableAndClearsIt()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikCodedLightPwmControl();
+                form.Controls.Add(editor);
+                form.Show();
+                var table = new DataTable();
+                table.Columns.Add("Offset", typeof(short));
+                table.Rows.Add((short)1);
+
+                Assert.Null(Record.Exception(() => editor.SetOffsetTable(table)));
+                Assert.Null(Record.Exception(() => editor.SetOffsetTable(null)));
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -76,10 +76,9 @@ namespace LordeMex.Features
             set
             {
                 CheckDisposedStatus();
-                // This compares against the value last set, not the current selection. Setting the
-                // same value twice does nothing the second time, even if the user changed the
-                // selection in between.
-                if (_fastfadeTime != value)
+                // This compares against the current selection, so setting the same value again
+                // after the user changed the selection reselects it.
+                if (FastFadeTime != value)
                 {
                     _fastfadeTime = value;
                     // A value missing from the option list selects the first option instead. See
@@ -104,7 +103,7 @@ namespace LordeMex.Features
             set
             {
                 CheckDisposedStatus();
-                if (_dimmingCurve != value)
+                if (DimmingCurve != value)
                 {
                     _dimmingCurve = value;
                     Utility.Threading.ExecuteAction(() => { SetComboBoxValue(cboDimmingCurve, value); }, this);

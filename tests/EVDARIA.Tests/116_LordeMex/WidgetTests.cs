@@ -513,6 +513,22 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void Dali207EditorShowsTheFadeTimeSetAfterTheUserChoseAnother()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikDali207Control();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.FadeTimeConfigurations(new Dictionary<int, string> { { 0, "0 s" }, { 1, "1 s" }, { 2, "2 s" } });
+
+                ((ComboBox)editor.Controls.Find("cboFastFadeTime", true).Single()).SelectedIndex = 2;
+                editor.FastFadeTime = 0;
+                Assert.Equal(0, editor.FastFadeTime);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -336,11 +336,12 @@ namespace LordeMex.Features
             // List<KeyValuePair<int, string>>. Binding any other collection type would make that
             // cast throw.
             var data = dataSource.ToList();
-            comboBox.DataSource = data;
             // "Key" and "Value" are the KeyValuePair property names. SelectedValue therefore holds
-            // the int key, and the list shows the text.
+            // the int key, and the list shows the text. They are set before DataSource, whose
+            // first selection already raises SelectedIndexChanged.
             comboBox.ValueMember = "Key";
             comboBox.DisplayMember = "Value";
+            comboBox.DataSource = data;
         }
 
         /// <summary>

@@ -529,6 +529,23 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void LumiStepListenerReadsTheDimPeriodWhileTheOptionsAreSet()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ZentevikLumiStepControl();
+                form.Controls.Add(editor);
+                form.Show();
+                var periods = new List<int>();
+                editor.DimPeriodChanged += (s, e) => periods.Add(editor.DimPeriod);
+                editor.ResumeEvents();
+
+                editor.SetConfigurations(new Dictionary<int, string> { { 4, "4 h" }, { 6, "6 h" } });
+                Assert.Equal(4, periods.LastOrDefault());
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -96,5 +96,20 @@ namespace EVDARIA.Tests.MultiOne
                 Assert.Equal(FeatureSet.CodedMains.FeatureId, model.AvailableInterfaces.Parameters[model.SelectedInterface.Value].Name);
             }
         }
+
+        [Fact]
+        public void BurnInViewLeavesTheStoredValuesAsTheyAreWhenItOpens()
+        {
+            var model = (global::FeatureBurnIn.BurnInViewModel)new global::FeatureBurnIn.FeatureBurnIn().GetViewModel(1);
+            model.BurnInLevel.Max = 254;
+            model.BurnInTime.Max = 65535;
+            model.BurnInLevel.Value = 200;
+            model.BurnInTime.Value = 600;
+            using (new BurnInView(model, new PrivilegesNative()))
+            {
+                Assert.Equal(200, model.BurnInLevel.Value);
+                Assert.Equal(600, model.BurnInTime.Value);
+            }
+        }
     }
 }

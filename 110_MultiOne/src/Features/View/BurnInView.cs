@@ -73,13 +73,12 @@ namespace MultiOne.Features.View
             _control.UseDefaultBurnInLevel = _viewModel.DefaultLevel.Value;
             _control.UseDefaultBurnInTime = _viewModel.DefaultTime.Value;
 
+            // The control's values are copied back before events resume, so the refill's guard
+            // keeps a load, including the one during construction, from changing the view model.
+            PutValuesInViewModel();
+
             // resume value changed events
             _suspendEventHandling = false;
-
-            // Once the refill is done, the control's values are copied back. Whatever the control
-            // holds after the assignments becomes the view model's value, including during
-            // construction.
-            PutValuesInViewModel();
         }
 
         private void AddControls()

@@ -111,5 +111,16 @@ namespace EVDARIA.Tests.MultiOne
                 Assert.Equal(600, model.BurnInTime.Value);
             }
         }
+
+        [Fact]
+        public void LineSwitchViewLeavesAStoredLevelTwoAsItIsWhenItOpens()
+        {
+            var model = (global::FeatureLineSwitch.LineSwitchViewModel)new global::FeatureLineSwitch.FeatureLineSwitch().GetViewModel(1, null, null);
+            model.LevelTwo.Value = 5050;
+            using (new LineSwitchView(model, new PrivilegesNative()))
+            {
+                Assert.Equal(5050, model.LevelTwo.Value);
+            }
+        }
     }
 }

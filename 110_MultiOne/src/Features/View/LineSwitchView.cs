@@ -120,11 +120,10 @@ namespace MultiOne.Features.View
             _control.LevelTwoStatus = ViewUtility.ParameterStatusToBorderStatus(levelTwoStatus);
             _control.LevelTwoStatusMessage = messageLevelTwo;
 
-            // Once the load is finished, whatever the control now holds is written back into the
-            // view model. That includes any value it adjusted and LevelTwo after the /100 and *100
-            // round trip. This runs on every load, including the first one from AddControls.
-            _suspendEventHandling = false;
+            // The control's values are copied back before events resume, so the refill's guard
+            // keeps a load, including the first one from AddControls, from changing the view model.
             PutValuesInViewModel();
+            _suspendEventHandling = false;
         }
 
         private void AddControls()

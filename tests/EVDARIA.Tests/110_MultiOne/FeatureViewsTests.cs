@@ -122,5 +122,27 @@ namespace EVDARIA.Tests.MultiOne
                 Assert.Equal(5050, model.LevelTwo.Value);
             }
         }
+
+        [Fact]
+        public void MtpOutdoorViewShowsTheScheduleOfANamedResistance()
+        {
+            var model = (global::FeatureMtpIndoor.Outdoor.MTPOutdoorViewModel)new global::FeatureMtpIndoor.FeatureMtpOutdoor().GetViewModel(1, null, null);
+            model.HasMTPExtend = true;
+            var schedule = model.Schedule;
+            schedule.TempStartDim.Value = schedule.TempStartDim.Min + 1;
+            schedule.TempStopDim.Value = schedule.TempStopDim.Max - 1;
+            schedule.DimLevel.Value = 42;
+            // Detached, so the model's revalidation does not overwrite the status the view shows.
+            model.UnsubscribeEvents();
+            schedule.Status = ParameterStatus.Ok;
+            Assert.NotEqual(2, model.SelectedResistance.Value);
+            using (var view = new MTPOutdoorView(model, new PrivilegesNative()))
+            {
+                var values = view.Controls.OfType<ZentevikMtpControl>().Single().Values;
+                Assert.Equal(schedule.TempStartDim.Value, values.StartDim);
+                Assert.Equal(schedule.TempStopDim.Value, values.StopDim);
+                Assert.Equal(schedule.DimLevel.Value, values.DimLevel);
+            }
+        }
     }
 }

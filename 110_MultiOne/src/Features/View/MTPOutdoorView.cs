@@ -200,9 +200,9 @@ namespace MultiOne.Features.View
                         _viewModel.Schedule.DimLevel.Value);
                     return;
                 }
-                _control.Values = new MtpValues(_viewModel.Schedule.TempStartDim.Value, _viewModel.Schedule.TempStopDim.Value,
-                    _control.LedLightEnginesEnabled ? _control.MaxTemp : defaultMaxTempLed, _viewModel.Schedule.DimLevel.Value);
             }
+            _control.Values = new MtpValues(_viewModel.Schedule.TempStartDim.Value, _viewModel.Schedule.TempStopDim.Value,
+                _control.LedLightEnginesEnabled ? _control.MaxTemp : defaultMaxTempLed, _viewModel.Schedule.DimLevel.Value);
         }
 
         private void PutValuesInViewModel()

@@ -153,13 +153,14 @@ namespace MultiOne
         /// <summary>
         /// Events are detached before the child forms close, so late notifications do not reach
         /// closing controls. StopServices runs on its own thread, so closing goes on without
-        /// waiting for it to return.
+        /// waiting for it to return. Null-conditional because a cancelled or failed start exits
+        /// before _formController and _commManager are set.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
             UnsubscribeToEvents();
-            _formController.CloseForms();
-            new Thread(() => _commManager.StopServices()) { Name = "Closing" }.Start();
+            _formController?.CloseForms();
+            new Thread(() => _commManager?.StopServices()) { Name = "Closing" }.Start();
 
             // Passes true, the counterpart of the false passed in InitPreferences when
             // PreventSleepMode is on.

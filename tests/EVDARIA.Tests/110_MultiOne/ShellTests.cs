@@ -25,14 +25,19 @@ namespace EVDARIA.Tests.MultiOne
         private readonly AppDomain _domain;
         private readonly string _previousDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
-        public ProgramRun()
+        public ProgramRun() : this(false)
+        {
+        }
+
+        /// <summary>With cancelModeSelector the start's mode selector is cancelled, as a user closing it does.</summary>
+        internal ProgramRun(bool cancelModeSelector)
         {
             DataFolder = Path.Combine(Path.GetTempPath(), "evdaria-shell-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
             Environment.SetEnvironmentVariable("IOLAB_DALIBUS_CONFIG", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IOLab.DaliBus.xml"));
             _domain = AppDomain.CreateDomain("MultiOne", null, AppDomain.CurrentDomain.SetupInformation);
             Driver = (ProgramDriver)_domain.CreateInstanceAndUnwrap(typeof(ProgramDriver).Assembly.FullName, typeof(ProgramDriver).FullName);
-            StartDialogs = Driver.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MultiOne.exe"));
+            StartDialogs = Driver.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MultiOne.exe"), cancelModeSelector);
         }
 
         internal ProgramDriver Driver { get; }
@@ -62,21 +67,24 @@ namespace EVDARIA.Tests.MultiOne
         internal static MainForm Main => Open<MainForm>().FirstOrDefault();
 
         /// <summary>Starts the program and answers its start-up dialogs until the main window stands; returns what they said.</summary>
-        public string[] Start(string exe)
+        public string[] Start(string exe, bool cancelModeSelector)
         {
             _program = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe)) { Name = "MultiOne" };
             _program.SetApartmentState(ApartmentState.STA);
             _program.Start();
             var seen = new List<string>();
             DateTime quiet = DateTime.MaxValue, end = DateTime.Now.AddSeconds(90);
-            while (DateTime.Now < end && DateTime.Now < quiet)
+            while (DateTime.Now < end && DateTime.Now < quiet && _program.IsAlive)
             {
                 foreach (ZentevikMessageBox box in Open<ZentevikMessageBox>())
                     seen.Add(Answer(box, DialogResult.OK));
                 foreach (ModeSelector selector in Open<ModeSelector>())
                 {
                     seen.Add(selector.Text);
-                    Do(selector, () => Call(selector, "SwitchMode", global::MultiOne.MainForm.ApplicationMode.All));
+                    if (cancelModeSelector)
+                        Answer(selector, DialogResult.Cancel);
+                    else
+                        Do(selector, () => Call(selector, "SwitchMode", global::MultiOne.MainForm.ApplicationMode.All));
                 }
                 foreach (SettingsForm settings in Open<SettingsForm>())
                 {
@@ -84,7 +92,8 @@ namespace EVDARIA.Tests.MultiOne
                     seen.Add(Texts(settings));
                     Do(settings, () => Call(settings, "OkButtonClick", settings, EventArgs.Empty));
                 }
-                if (quiet == DateTime.MaxValue && Main != null && Main.Visible && Item("aboutToolStripMenuItem") != null)
+                // A cancelled start ends the program: the loop ends with it (Item would wait on its closing window).
+                if (!cancelModeSelector && quiet == DateTime.MaxValue && Main != null && Main.Visible && Item("aboutToolStripMenuItem") != null)
                     quiet = DateTime.Now.AddSeconds(4);
                 Thread.Sleep(100);
             }
@@ -459,6 +468,20 @@ namespace EVDARIA.Tests.MultiOne
             layer.LoadDevices(network.Root, ApplicationState.ApplicationType);
             for (int i = 0; i < 100 && layer.SelectedDevice == null; i++) Thread.Sleep(100);
             return new[] { (network.SelectedNode as DeviceNode)?.Name, layer.SelectedDevice?.Node.Name };
+        }
+
+        /// <summary>
+        /// Cancelling the start's mode selector ends the program (MainForm.ExitApplication) before its panels and
+        /// connection exist: the trial warning and the mode selector are all it shows, no crash dialog.
+        /// </summary>
+        [Fact]
+        public void CancellingTheModeSelectorEndsTheProgramWithoutTheCrashPath()
+        {
+            using (var run = new ProgramRun(true))
+            {
+                Assert.True(run.Driver.Stop());
+                Assert.Equal(2, run.StartDialogs.Length);
+            }
         }
 
         private static string[] Activation()

@@ -11,7 +11,9 @@ using ActivitiesInterface;
 using DevLayer;
 using DevLayer.Activity;
 using NetworkLayout;
+using NfcCommunication;
 using Utility;
+using WorkflowActivities.Storage;
 using Xunit;
 
 namespace EVDARIA.Tests.DevLayer
@@ -222,6 +224,41 @@ namespace EVDARIA.Tests.DevLayer
             activity.Run();
             Assert.True(done.Wait(5000));
             Assert.IsType<SuccessPurpose>(purpose);
+        }
+
+        [Fact]
+        public void StopUpdatingWhileTheNfcInitializationWaitsCancelsIt()
+        {
+            // The reader stand-in's tag layout is not accepted, so the initialization waits out its timeout.
+            var wmi = Path.Combine(Path.GetTempPath(), "wmi-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(wmi, "<Wmi><Win32_PnPEntity Name=\"NFC reader\" DeviceID=\"USB\\VID_1C34&amp;PID_9610\\1\" PNPDeviceID=\"USB\\VID_1C34&amp;PID_9610\\1\" /></Wmi>");
+            Environment.SetEnvironmentVariable("EVDARIA_WMI_SETTINGS", wmi);
+            var manager = CommunicationManager.Instance;
+            try
+            {
+                manager.StopServices();
+                var handler = NfcCommunicationFactory.CreateNfcCommunicationModule(true);
+                manager.InitProtocol(CommType.NFC, handler);
+                handler.Settings = handler.ChangeInterfaceAndPortInSettings("Zentevik LCN9610", "9610001");
+                Assert.Equal(InterfaceConnectionStatus.Connected, manager.SwitchToProtocol(CommType.NFC).Connect());
+                manager.GetNetworkLayout(CommType.NFC).Root.AddNode(new DeviceNode(ProtocolType.NFC) { Address = new NullAddress(), NodeInfo = new NfcNodeInfo() });
+                var storage = new WorkflowStorage { CommunicationManager = manager, CommunicationType = CommType.NFC };
+                var activity = new InitializeNfcCommunicationActivity(storage, false);
+                IMessagePurpose purpose = null;
+                var done = new ManualResetEventSlim();
+                activity.Done += (s, e) => { purpose = e.Purpose; done.Set(); };
+                new Thread(activity.Run).Start();
+                Thread.Sleep(1000);
+                storage.UserAction = UserAction.STOP_UPDATING_ACTION;
+                Assert.True(done.Wait(3000), "still waiting");
+                Assert.IsType<CancelPurpose>(purpose);
+            }
+            finally
+            {
+                manager.StopServices();
+                Environment.SetEnvironmentVariable("EVDARIA_WMI_SETTINGS", null);
+                File.Delete(wmi);
+            }
         }
     }
 }

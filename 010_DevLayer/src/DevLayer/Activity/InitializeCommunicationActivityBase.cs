@@ -65,12 +65,15 @@ namespace DevLayer.Activity
                 // is not missed.
                 _proxy.CommInitializationDone += CommInitializationDone;
                 _cancellationToken = _cancellationTokenSource.Token;
-
-                _proxy.InitializeCommunication(node, ReadWriteStatus.ReadAndWrite, ActivityContent.UserAction == UserAction.STOP_UPDATING_ACTION);
+                // Cancelling aborts the pending initialization, which then reports itself cancelled.
+                _cancellationToken.Register(() => _proxy.AbortInitialization(ActivityContent.CommunicationManager.CurrentCommType));
 
                 // Storage changes are watched only while an initialization is pending, and
-                // CommInitializationDone unsubscribes both handlers.
+                // CommInitializationDone unsubscribes both handlers. Subscribed before the call,
+                // which blocks until the initialization ends on all but the virtual comm type.
                 ActivityContent.StorageChangedEvent += OnStorageChangedEvent;
+
+                _proxy.InitializeCommunication(node, ReadWriteStatus.ReadAndWrite, ActivityContent.UserAction == UserAction.STOP_UPDATING_ACTION);
                 return;
             }
 

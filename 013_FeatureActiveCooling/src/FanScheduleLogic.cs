@@ -103,12 +103,12 @@ internal static class FanScheduleLogic
 		// For example, start 80 with max 60 sets start to 60.
 		if (data[3] > data[4])
 		{
-			clone.Schedule.FanStartLevel.Value = data[4];
+			clone.Schedule.FanStartLevel.Value = data[3] = data[4];
 
 			sorting = true;
 		}
-		// This compares against the unclamped start level in data[3]. With min 90, start 80 and
-		// max 60, min becomes 80 and start becomes 60.
+		// This compares against the clamped start level in data[3]. With min 90, start 80 and
+		// max 60, min and start both become 60.
 		if (data[2] > data[3])
 		{
 			clone.Schedule.FanMinLevel.Value = data[3];

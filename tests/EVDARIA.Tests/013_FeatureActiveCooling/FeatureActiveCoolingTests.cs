@@ -109,5 +109,20 @@ namespace EVDARIA.Tests.FeatureActiveCooling
             Assert.Equal(18, loaded.ResistanceValue.Value);
             Assert.Null(((IFileDataHandler)plugin.GetDataHandler(plugin.GetViewModel(1))).SetFeatureData(new FeatureData(data.FeatureId, null, 1), true, true));
         }
+
+        [Fact]
+        public void FanLevelCorrectionPutsMinAboveStartAboveMaxInOrder()
+        {
+            var model = new ActiveCoolingViewModelData("ActiveCooling", "Active cooling");
+            model.BetaValue.Value = 3950;
+            model.ResistanceValue.Value = model.Schedule.RFanStartTemperature.Value = 10000;
+            model.Schedule.RFanMaxTemperature.Value = 5000;
+            model.Schedule.FanMaxLevel.Value = 3;
+            model.Schedule.FanStartLevel.Value = 5;
+            model.Schedule.FanMinLevel.Value = 6;
+            model.GetType().Assembly.GetType("FanScheduleLogic").GetMethod("ApplyFanLevels", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { model });
+            Assert.Equal(3, model.Schedule.FanStartLevel.Value);
+            Assert.Equal(3, model.Schedule.FanMinLevel.Value);
+        }
     }
 }

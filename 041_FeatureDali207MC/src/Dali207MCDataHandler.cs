@@ -77,10 +77,10 @@ namespace FeatureDali207MC
                 newViewModelData.FastFadeTime3.Value = (byte)channel3SettingsItem.FeatureData.Rows[0].ItemArray[0];
                 newViewModelData.DimmingCurve3.Value = (byte)channel3SettingsItem.FeatureData.Rows[0].ItemArray[1];
 
-                // The fourth channel is read only when the current model is version 4. A version-4
-                // file loaded into a version-3 model leaves the fourth channel untouched in the
-                // clone.
-                if (Model.FeatureVersion == 4)
+                // The fourth channel is read only when both the current model and the file are
+                // version 4. A version-4 file loaded into a version-3 model, or a version-3 file
+                // into a version-4 model, leaves the fourth channel untouched in the clone.
+                if (Model.FeatureVersion == 4 && data.FeatureVersion == 4)
                 {
                     FeatureItemData channel4SettingsItem = data.ItemData[FeatureSet.Dali207MC.ChannelFourSettingsMC];
                     newViewModelData.FastFadeTime4.Value = (byte)channel4SettingsItem.FeatureData.Rows[0].ItemArray[0];

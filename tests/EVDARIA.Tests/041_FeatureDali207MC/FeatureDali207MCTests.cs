@@ -14,11 +14,9 @@ namespace EVDARIA.Tests.FeatureDali207MC
     {
         private static readonly global::FeatureDali207MC.FeatureDali207MC Plugin = new global::FeatureDali207MC.FeatureDali207MC();
 
-        [Fact]
-        public void PluginServesTheFeatureAndItsSavedSettingsLoadBack()
+        private static Dali207MCViewModel ValidModel(int version)
         {
-            Assert.Equal(global::Utility.FeatureSet.Dali207MC.FeatureId, Plugin.FeatureId);
-            var model = (Dali207MCViewModel)Plugin.GetViewModel(4);
+            var model = (Dali207MCViewModel)Plugin.GetViewModel(version);
             Plugin.InitializeViewModel(null, model);
             model.Validate();
             // Some defaults lie outside limits that are hidden values (pass-through keys): bring those to their minimum.
@@ -26,6 +24,14 @@ namespace EVDARIA.Tests.FeatureDali207MC
             {
                 if (!p.IsValid && p is FeatureGenerics.ViewModel.Parameter<byte> b) b.Value = b.Min;
             }
+            return model;
+        }
+
+        [Fact]
+        public void PluginServesTheFeatureAndItsSavedSettingsLoadBack()
+        {
+            Assert.Equal(global::Utility.FeatureSet.Dali207MC.FeatureId, Plugin.FeatureId);
+            var model = ValidModel(4);
             model.DimmingCurve4.Value = model.DimmingCurve4.Max;
             model.Validate();
             Assert.True(model.IsValid);
@@ -35,6 +41,18 @@ namespace EVDARIA.Tests.FeatureDali207MC
             var loader = (IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(4));
             var loaded = (Dali207MCViewModelData)loader.SetFeatureData(data, true, true);
             Assert.Equal(model.DimmingCurve4.Max, loaded.DimmingCurve4.Value);
+        }
+
+        [Fact]
+        public void AVersion3FileLoadsIntoAVersion4Model()
+        {
+            var model = ValidModel(3);
+            model.DimmingCurve3.Value = model.DimmingCurve3.Max;
+            model.Validate();
+            var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
+
+            var loaded = (Dali207MCViewModelData)((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(4))).SetFeatureData(data, true, true);
+            Assert.Equal(model.DimmingCurve3.Max, loaded.DimmingCurve3.Value);
         }
 
         [Fact]

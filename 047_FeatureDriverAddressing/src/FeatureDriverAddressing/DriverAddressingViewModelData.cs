@@ -50,6 +50,7 @@ namespace FeatureDriverAddressing
         {
             InitializeParameterDictionary();
             base.Copy(model);
+            HasPersonality = model.HasPersonality;
         }
 
         #endregion Ctor

@@ -29,6 +29,18 @@ namespace EVDARIA.Tests.FeatureDriverAddressing
         }
 
         [Fact]
+        public void LoadedAddressingKeepsThePersonality()
+        {
+            var model = (DriverAddressingViewModel)Plugin.GetViewModel(2);
+            Plugin.InitializeViewModel(null, model);
+            model.Validate();
+            var data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
+
+            var loaded = (DriverAddressingViewModelData)((IFileDataHandler)Plugin.GetDataHandler(model)).SetFeatureData(data, true, true);
+            Assert.True(loaded.HasPersonality);
+        }
+
+        [Fact]
         public void ConversionAddsAndDropsThePersonality()
         {
             var converter = (IFeatureConversion)Activator.CreateInstance(typeof(DriverAddressingViewModel).Assembly.GetType("DriverAddressingConverter"), true);

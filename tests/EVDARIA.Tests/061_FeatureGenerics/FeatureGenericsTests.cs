@@ -41,6 +41,16 @@ namespace EVDARIA.Tests
         }
 
         [Fact]
+        public void PlainEqualsComparesTheParameterValues()
+        {
+            var plugin = new global::FeatureDriverAddressing.FeatureDriverAddressing();
+            var model = plugin.GetViewModel(1);
+            var other = plugin.GetViewModel(1);
+            ((global::FeatureDriverAddressing.DriverAddressingViewModel)other).DmxAddress.Value = 10;
+            Assert.False(model.Equals(other));
+        }
+
+        [Fact]
         public void NonClippingWideParameterKeepsItsMaskSentinelAndRefusesOtherValuesAboveMax()
         {
             var parameter = new Parameter<uint>("Mask", "Mask", false, 0xFFFFFFFF) { Min = 0, Max = 100, Value = 0xFFFFFFFF };

@@ -199,10 +199,10 @@ internal abstract class LineSwitchScript : FeatureScript
 	/// <param name="node"> The node to used as the target for the action (ref params node) </param>
 	private void DoActionRecallMinDimlevel2_MB25650_BA65( CommunicationMessage message, NetworkNode node )
 	{
-		// Any reply to the command counts as success and triggers a follow-up memory read of the
-		// same value. This method is also the callback for that memory read, so its reply comes
+		// A failed reply to the command (or a command not sent) triggers a follow-up memory read of
+		// the same value. This method is also the callback for that memory read, so its reply comes
 		// back here again.
-		if( message.Result != Result.MessageNotSent && message.Type == MessageType.Response )
+		if( message.Result != Result.Success && message.Type == MessageType.Response )
 		{
 			SetReadWriteStatus( true );
 
@@ -210,8 +210,8 @@ internal abstract class LineSwitchScript : FeatureScript
 			return;
 		}
 
-		// Reached when the command was not sent or the reply is not a response; Data[0] is taken
-		// as it stands.
+		// Reached with the answered command or the memory read's reply; Data[0] is taken as it
+		// stands.
 		int minDimLevel = message.Data[0];
 
 		// Only response data is an arc power level that needs converting to a light level.

@@ -17,7 +17,10 @@ namespace EVDARIA.Tests.FeatureLineSwitch
         {
             // Bank 25605 (DTR1 0x64/DTR2 0x05): active level at 4, inactive at 6 (volts * 255, big-endian), polarity at 8.
             // Polarity 1: the active level is the high voltage (4 V), the inactive one the low voltage (3 V).
-            using (var bus = new SimulatedDaliBus("<Bank number=\"0x64\" sub=\"0x05\" data=\"00 00 00 00 03 FC 02 FD 01\" />"))
+            // The min dim level is the answer to QUERY PHYSICAL MINIMUM LEVEL (arc power 1) as a light level; bank
+            // 25650 (0x64/0x32, 51 at 65) is read only when the query fails.
+            using (var bus = new SimulatedDaliBus("<Bank number=\"0x64\" sub=\"0x05\" data=\"00 00 00 00 03 FC 02 FD 01\" />" +
+                "<Bank number=\"0x64\" sub=\"0x32\" data=\"" + string.Join(" ", Enumerable.Repeat("33", 66)) + "\" />"))
             {
                 var model = Plugin.GetViewModel(1, null, null);
                 var handler = Plugin.GetDataHandler(model, null);
@@ -32,6 +35,9 @@ namespace EVDARIA.Tests.FeatureLineSwitch
                 var device = (LineSwitchViewModelData)handler.TempModel;
                 Assert.Equal(4, device.HighVoltageLevel.Value);
                 Assert.Equal(3, device.LowVoltageLevel.Value);
+                var minDimLevel = global::Utility.FeatureSet.LineSwitch.MinDimLevel;
+                Assert.Contains("+" + minDimLevel, done);
+                Assert.Equal(global::Utility.Dali.ArcPowerToLightLevel(1), (int)handler.Script.GetData(minDimLevel).Rows[0][minDimLevel]);
             }
         }
 

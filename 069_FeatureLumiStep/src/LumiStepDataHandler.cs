@@ -69,8 +69,8 @@ internal class LumiStepDataHandler : FeatureDataHandlerBase, IFileDataHandler
             return featureData;
         }
 
-        // The enabled item is written only for models that have an enabled state, but
-        // SetFeatureData needs all three keys, so a file saved without it will not load back.
+        // The enabled item is written only for models that have an enabled state; SetFeatureData
+        // asks for it only from those models.
         if (this.Model.HasEnabled)
         {
             FeatureItemData item = new FeatureItemData();
@@ -119,9 +119,10 @@ internal class LumiStepDataHandler : FeatureDataHandlerBase, IFileDataHandler
     /// <returns></returns>
     public FeatureViewModel SetFeatureData(FeatureData data, bool allowLoadingEnabled, bool allowLoadingConfiguration)
     {
-        // All three items must be present, even when a flag below skips loading them; otherwise an
-        // error is shown and null is returned, leaving the current model unchanged.
-        if (!(data.ItemData.ContainsKey(FeatureSet.LumiStep.Enabled) &&
+        // All items must be present (the enabled item only for a model with an enabled state), even
+        // when a flag below skips loading them; otherwise an error is shown and null is returned,
+        // leaving the current model unchanged.
+        if (!((!this.Model.HasEnabled || data.ItemData.ContainsKey(FeatureSet.LumiStep.Enabled)) &&
               data.ItemData.ContainsKey(FeatureSet.LumiStep.DimPeriod) &&
               data.ItemData.ContainsKey(FeatureSet.LumiStep.DimLevel)))
         {
@@ -135,7 +136,7 @@ internal class LumiStepDataHandler : FeatureDataHandlerBase, IFileDataHandler
         // Values go into a clone, so the live model changes only if the caller takes the returned
         // copy.
         LumiStepViewModelData model = (LumiStepViewModelData) this.Model.Clone();
-        if (allowLoadingEnabled)
+        if (this.Model.HasEnabled && allowLoadingEnabled)
         {
             DataTable table = data.ItemData[FeatureSet.LumiStep.Enabled].FeatureData;
             // The cast picks the overload that reads only the enabled column.

@@ -59,6 +59,14 @@ namespace EVDARIA.Tests.FeatureLumiStep
             var loaded = (LumiStepViewModelData)((IFileDataHandler)Plugin.GetDataHandler(Plugin.GetViewModel(1))).SetFeatureData(data, true, true);
             Assert.True(loaded.FeatureEnabled);
             Assert.Equal(new[] { 5, 40 }, new[] { loaded.DimPeriod.Value, loaded.DimLevel.Value });
+
+            // A device without an enabled state saves no enabled item, and its file still loads back.
+            model.HasEnabled = false;
+            var withoutEnabled = Plugin.GetViewModel(1);
+            withoutEnabled.HasEnabled = false;
+            data = ((IFileDataHandler)Plugin.GetDataHandler(model)).GetFeatureData(true);
+            loaded = (LumiStepViewModelData)((IFileDataHandler)Plugin.GetDataHandler(withoutEnabled)).SetFeatureData(data, true, true);
+            Assert.Equal(new[] { 5, 40 }, new[] { loaded.DimPeriod.Value, loaded.DimLevel.Value });
         }
     }
 }

@@ -222,7 +222,7 @@ internal static class FeatureViewModelValidator
 
     private static bool IsWithinMaximum(string value)
     {
-        return int.TryParse(value, out int parsed) && parsed <= OwpViewModelData.MAX_OWP_0_1_VALUE;
+        return int.TryParse(value, out int parsed) && parsed >= 0 && parsed <= OwpViewModelData.MAX_OWP_0_1_VALUE;
     }
 
     private static void CheckPasswordRange(OwpViewModelData model)
@@ -234,8 +234,8 @@ internal static class FeatureViewModelValidator
         }
         else
         {
-            // Only the upper bound is checked here. The lower bound of 1 is enforced only for the
-            // whole set, in CheckRepeatedValues.
+            // Each value must fit a byte, 0 to MAX_OWP_0_1_VALUE. A set of all 1s or all
+            // MAX_OWP_0_1_VALUE is refused as a whole, in CheckRepeatedValues.
             if (IsWithinMaximum(model.Password0.Value))
             {
             }
@@ -283,8 +283,8 @@ internal static class FeatureViewModelValidator
     }
 
     /// <summary>
-    /// Mirrors CheckPasswordRange for the confirmation fields, so a confirmation over the maximum
-    /// gets its own range message.
+    /// Mirrors CheckPasswordRange for the confirmation fields, so a confirmation out of range gets
+    /// its own range message.
     /// </summary>
     private static void CheckVerifyRange(OwpViewModelData model)
     {

@@ -241,6 +241,25 @@ namespace EVDARIA.Tests.MultiOne
             }
         }
 
+        /// <summary>A feature failed during the action; the device's finalization (NFC: with its memory bank results) keeps the action failed.</summary>
+        [Fact]
+        public void FinalizationWithMemoryBankResultsKeepsAnEarlierFeatureFailure()
+        {
+            using (var bus = new SimulatedDaliBus(""))
+            {
+                var form = Panel(bus, null);
+                var panel = typeof(global::MultiOne.Forms.FeaturesForm.FeaturesForm);
+                panel.GetField("CommunicationStatus", Own).SetValue(form, false);
+                CommunicationStatusEventArgs status = null;
+                EventHandler<CommunicationStatusEventArgs> onStatus = (s, e) => status = e;
+                ParentUserForm.CommunicationStatusEvent += onStatus;
+                panel.GetMethod("DeviceCommFinalizationDone", Own).Invoke(form, new object[] { form, new InitializeFinalizeStatusEventArgs(StatusResultValue.Successful, new List<ushort>()) });
+                ParentUserForm.CommunicationStatusEvent -= onStatus;
+                Assert.Equal(ParentUserForm.ComResult.Failed, status.Result);
+                form.Close();
+            }
+        }
+
         /// <summary>
         /// File > Save writes the selected features to the chosen XML; File > Open (filter "*.xml") puts them back on
         /// the page; a file that is no feature file shows the file handler's own message.

@@ -1674,9 +1674,8 @@ namespace MultiOne.Forms.FeaturesForm
                 // elsewhere goes stale.
                 InvalidDirtyBitsMemoryBanks = args.MemoryBankIds;
                 SetMultiOneDirtyBitsStatus();
-                // With these args the overall result is set to true regardless of the earlier
-                // feature results. Features that use an invalid bank are marked Unknown instead.
-                CommunicationStatus = true;
+                // With these args the overall result keeps the earlier feature results. Features
+                // that use an invalid bank are marked Unknown instead of failing the action.
             }
             else
             {

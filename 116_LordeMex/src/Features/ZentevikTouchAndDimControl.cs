@@ -779,6 +779,7 @@ namespace LordeMex.Features
       this.chkEnabled.TabIndex = 0;
       this.chkEnabled.WidgetStatus = LordeMex.BorderStatus.Valid;
       this.chkEnabled.CheckChangedEvent += new System.EventHandler(this.EnabledCheckBoxCheckChangedEvent);
+      this.chkEnabled.CheckChangedEvent += new System.EventHandler(this.FeatureEnableValueChangedEvent);
       // 
       // chkEnableTW
       // 

@@ -546,6 +546,18 @@ namespace EVDARIA.Tests.Widgets
             }
         }
 
+        [Fact]
+        public void TouchAndDimEditorTellsItsListenerWhenTheFeatureIsSwitchedOff()
+        {
+            using (var editor = new ZentevikTouchAndDimControl())
+            {
+                int changes = 0;
+                editor.FeatureEnabledChanged += (s, e) => changes++;
+                editor.FeatureEnabled = false;
+                Assert.Equal(1, changes);
+            }
+        }
+
         private static IEnumerable<Control> Descendants(Control control)
         {
             return new[] { control }.Concat(control.Controls.OfType<Control>().SelectMany(Descendants));

@@ -956,9 +956,10 @@ namespace LordeMex
                             }
                             else
                             {
-                                // For segment i this works out to (i-1)/2, so segments 1 and 2
-                                // select scene 0 and segments 3 and 4 select scene 1.
-                                selectScene.SceneNumber = (int)((_markControlsSelected / 2.0) - 0.5);
+                                // With a start mark, segment i works out to (i-1)/2, so segments
+                                // 1 and 2 select scene 0 and segments 3 and 4 select scene 1.
+                                // Without it, segment i belongs to scene i/2.
+                                selectScene.SceneNumber = FillStartOfGraph ? (int)((_markControlsSelected / 2.0) - 0.5) : _markControlsSelected / 2;
                             }
 
                             // A SceneEditEventArgs with no scene set is sent on mouse up to clear
